@@ -1,0 +1,42 @@
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Zalrivex.Skyline.Setup.Database;
+
+
+namespace Zalrivex.Skyline.Web.Pages
+{
+    public class ApplicationProvider : SqlMembershipProvider
+    {
+		public override string ApplicationName
+		{
+			get
+            {
+                string appName = (string)HttpContext.Current.Items["ApplicationName"];
+                string tempApplicationName = string.Empty;
+                if (HttpContext.Current != null && HttpContext.Current.Session != null)
+                {
+                    tempApplicationName = (string)HttpContext.Current.Session["TempApplicationName"];
+                }
+			    if (appName != "NA") 
+			    {
+                    if (tempApplicationName == null || tempApplicationName.Length< 1)
+			        {
+                        return appName;
+                    }
+			        else
+			        {
+                        return tempApplicationName;
+                    }
+			    }
+			    
+                    return base.ApplicationName;
+                
+			}
+		}
+
+    }
+}

@@ -1,0 +1,18 @@
+namespace Zalrivex.Skyline.Web.Pages {
+  using System;
+  using System.Web;
+  using System.Web.UI;
+  using System.Web.UI.HtmlControls;
+  using Zalrivex.Skyline.Web.Controls;
+  using Zalrivex.Skyline.EntityFramework;
+  using Zalrivex.Skyline.Translations;
+
+  public partial class CustomUserPage : BasePage {
+    #region event handlers
+    protected override void Page_Load(object sender, EventArgs e) {
+      base.Page_Load(sender, e);
+      Master.LanguageHasChanged += new MasterPageLanguageChanged(this.MasterPage_LanguageChanged);
+    }
+    #endregion
+  }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Zalrivex.Skyline.BusinessLayer;
+
+public partial class Licensing_TrialExpired : System.Web.UI.Page
+{
+	protected void Page_Load(object sender, EventArgs e)
+	{
+	}
+}
