@@ -1,0 +1,31 @@
+using Xunit;
+
+namespace Skyline.Tests
+{
+    [Collection("site")]
+    public class StartTests
+    {
+        readonly SiteFixture site;
+        public StartTests(SiteFixture site) { this.site = site; }
+
+        [Fact]
+        public void UnknownHostLandsOnNoPortal()
+        {
+            var r = site.Host.Get("Default.aspx", host: "no-such-portal.example");
+            Assert.Equal(302, r.Status);
+            Assert.Contains("/NoPortal.aspx", r.Location);
+
+            var page = site.Host.Get("NoPortal.aspx", host: "no-such-portal.example");
+            Assert.Equal(200, page.Status);
+            Assert.Contains("no-such-portal.example", page.Body);
+        }
+
+        [Fact]
+        public void UnlicensedSiteLandsOnLicencePage()
+        {
+            var r = site.Host.Get("Default.aspx");
+            Assert.Equal(302, r.Status);
+            Assert.Contains("/Licensing/License.aspx", r.Location);
+        }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Zalrivex.Skyline.Web.Pages.Global" Language="C#" %>
