@@ -7,10 +7,8 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Zalrivex.Skyline.Debug;
-using Zalrivex.Skyline.Common;
 using Zalrivex.Skyline.EntityClasses;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
-using Zalrivex.Skyline.Web.Pages.Controls;
 
 /// <summary>
 /// Grabs profile datafrom DB

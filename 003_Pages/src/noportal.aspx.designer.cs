@@ -1,4 +1,5 @@
 public partial class NoPortal
 {
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.WebControls.Label lbl_url;
 }

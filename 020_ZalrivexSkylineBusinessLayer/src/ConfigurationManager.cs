@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Zalrivex.Skyline.FactoryClasses;
 using Zalrivex.Skyline.HelperClasses;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using System.Data;

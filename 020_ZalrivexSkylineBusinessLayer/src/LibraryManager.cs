@@ -473,7 +473,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                     //if the name of the user library is the same as the username, then change the name to "my library"
                     if (lib.Name.ToLower() == userName.ToLower())
                     {
-                        lib.Name = Website.MyLibrary;
+                        lib.Name = Translations.Website.MyLibrary;
                     }
                     libraries.Add(lib);
                 }

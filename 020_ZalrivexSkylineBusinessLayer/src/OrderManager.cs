@@ -76,7 +76,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             var frontCoverSheets = 0;
             var frontCoverMediaIntentName = GetNodeAttribute(xmlDoc, "//MediaIntent[@ID='id_215000']/@DescriptiveName");
             result.FrontCoverSheets = 0;
-            if(!String.IsNullOrEmpty(frontCoverMediaIntentName) && frontCoverMediaIntentName != Common.None) {
+            if(!String.IsNullOrEmpty(frontCoverMediaIntentName) && frontCoverMediaIntentName != Translations.Common.None) {
                 var frontSides = GetNodeAttribute(xmlDoc, "//LayoutIntent[@ID='id_213000']/@Sides");
                 if(!string.IsNullOrEmpty(frontSides)) {
                     if (frontSides.ToLower().Contains("one")) {
@@ -113,7 +113,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             var backCoverSheets = 0;
             var backCoverMediaIntentName = GetNodeAttribute(xmlDoc, "//MediaIntent[@ID='id_315000']/@DescriptiveName");
             result.BackCoverSheets = 0;
-            if (!String.IsNullOrEmpty(backCoverMediaIntentName) && backCoverMediaIntentName != Common.None) {
+            if (!String.IsNullOrEmpty(backCoverMediaIntentName) && backCoverMediaIntentName != Translations.Common.None) {
                 var backSides = GetNodeAttribute(xmlDoc, "//LayoutIntent[@ID='id_313000']/@Sides");
                 if(!string.IsNullOrEmpty(backSides)) {
                     if(backSides.ToLower().Contains("one")) {
@@ -926,7 +926,8 @@ namespace Zalrivex.Skyline.BusinessLayer
             Off = 0,
             PriceManager = 1,
             Manual = 2,
-            CostManager = 3
+            CostManager = 3,
+            Quote = 4
         }
     }
 }

@@ -580,7 +580,7 @@ namespace Zalrivex.Skyline.BusinessLayer
 
             if (results.Errors.Count == 0)
             {
-                IScript s = (IScript)Zalrivex.Skyline.Library.Scripting.FindInterface(results.CompiledAssembly, "IScript");
+                IScript s = (IScript)Scripting.FindInterface(results.CompiledAssembly, "IScript");
                 try
                 {
                     result = s.Price();

@@ -8,12 +8,13 @@ using System.Xml.XPath;
 using Zalrivex.Skyline.DatabaseLayer.HelperClasses;
 using Zalrivex.Skyline.EntityClasses;
 using Zalrivex.Skyline.EntityFramework;
+using Zalrivex.Skyline.FactoryClasses;
 using Zalrivex.Skyline.HelperClasses;
 using Zalrivex.Skyline.Library;
 using Zalrivex.Skyline.Library.Enums;
 using Zalrivex.Skyline.SqlServerDataLayer;
 using Zalrivex.Skyline.Library.ProductDataModel;
-using Zalrivex.Skyline.Library.ProductManagerEnums;
+using ControlType = Zalrivex.Skyline.Library.ProductManagerEnums.ControlType;
 using DataModelElement = Zalrivex.Skyline.Library.ProductDataModel.Element;
 using DataModelPart = Zalrivex.Skyline.Library.ProductDataModel.Part;
 using DataModelFile = Zalrivex.Skyline.Library.ProductDataModel.File;
@@ -42,6 +43,7 @@ using Zalrivex.Skyline.BusinessLayer.PDF;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Data.Entity;
+using PortalProduct = Zalrivex.Skyline.DatabaseLayer.HelperClasses.PortalProduct;
 
 namespace Zalrivex.Skyline.BusinessLayer
 {

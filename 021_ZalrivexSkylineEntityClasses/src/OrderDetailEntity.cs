@@ -640,7 +640,7 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			// Delegates to the generated lookup. A field name with no mapping yields whatever that
 			// lookup returns for unknown names.
-			return this.GetRelationsForField(fieldName);
+			return GetRelationsForField(fieldName);
 		}
 		#endregion
 		

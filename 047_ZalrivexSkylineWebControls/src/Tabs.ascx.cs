@@ -215,7 +215,7 @@ namespace Zalrivex.Skyline.Web.Controls
 
                 ShowTemplateMenu = (Global.TemplateManagerLicensed == true && Convert.ToBoolean(ConfigHelper.GetConfig(Global.GlobalConfigs, "BusinessStationery.ShowTab", base.PortalId)));
 
-                var chiliWorkspaces = ef.ChiliDocumentWorkspaces.Where(cdw => cdw.PortalId == base.PortalId);
+                var chiliWorkspaces = ef.ChiliDocumentWorkspaces.Where(cdw => cdw.PortalId == PortalId);
                 // Chili needs both at least one workspace for this portal and the licence flag.
                 ShowChiliPublisher = chiliWorkspaces.Any() == false ? false : Global.ChiliPublisherLicensed == true ? true : false;
 

@@ -233,7 +233,7 @@ public partial class LicensingLicense : BasePage
             // no -- insert new license record
             if (lic == null)
             {
-                lic = new Licence();
+                lic = new EntityFramework.Licence();
                 lic.LicenseId = Guid.NewGuid();
                 lic.PortalId = null;
                 lic.MachineName = machineName;

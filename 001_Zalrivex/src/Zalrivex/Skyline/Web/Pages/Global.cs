@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using Zalrivex.Skyline.BusinessLayer;
+using Zalrivex.Skyline.DatabaseLayer.Helpers;
+using Zalrivex.Skyline.EntityFramework;
+using Zalrivex.Skyline.Library.CommonHelper;
+using Zalrivex.Skyline.Licence.Enums;
+using Zalrivex.Skyline.Setup.Database;
+
+namespace Zalrivex.Skyline.Web.Pages
+{
+    /// <summary>
+    /// The application class (Global.asax): loads the websites, the global configuration and the
+    /// licence at start, and answers the static questions that pages ask about the current request.
+    /// </summary>
+    public class Global : System.Web.HttpApplication
+    {
+        public static List<Website> GlobalWebsites;
+        public static List<Configuration> GlobalConfigs;
+        public static List<WebSiteTab> Tabs = new List<WebSiteTab>();
+
+        public static LicenseHelper.LicenseDetails License;
+        public static bool isLicensed;
+        public static bool LicenseActivated;
+        public static int PortalLicences;
+        public static int PrintStationLicences;
+        public static bool TemplateManagerLicensed;
+        public static bool PriceManagerLicensed;
+        public static bool ChiliPublisherLicensed;
+        public static bool AzureAuthentication;
+
+        protected void Application_Start(object sender, EventArgs e)
+        {
+            using (var context = new SkylineEntities())
+            {
+                GlobalWebsites = context.Websites.ToList();
+                GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+
+                var licence = Zalrivex.Skyline.DatabaseLayer.Helpers.LicenseHelper.GetPortalLicense(context, Environment.MachineName);
+                if (licence != null)
+                {
+                    License = LicenseHelper.License.GetLicense(licence);
+                    isLicensed = LicenseHelper.License.ValidateLicense(License);
+                    LicenseActivated = License.Activated;
+                    PortalLicences = License.Portals;
+                    PrintStationLicences = License.PrintStations;
+                    TemplateManagerLicensed = License.TemplateManager;
+                    PriceManagerLicensed = License.Pricing;
+                    ChiliPublisherLicensed = License.ChiliPublisher;
+                    Application[ApplicationVariables.SerialNumbers.ToString()] = new[] { License.SerialNumber };
+                    Application[ApplicationVariables.TemplateManager.ToString()] = License.TemplateManager;
+                    Application[ApplicationVariables.PriceManager.ToString()] = License.Pricing;
+                }
+            }
+        }
+
+        public static Guid GetPortalId()
+        {
+            return ApplicationManager.PortalId(ContextFactory.GetEfContextPerRequest());
+        }
+
+        static string UserName => ApplicationManager.GetUserName();
+
+        static string ApplicationName => ApplicationManager.ApplicationName(GlobalWebsites);
+
+        public static bool IsHost()
+        {
+            return UserManager.IsHost(UserName, ApplicationName);
+        }
+
+        public static bool IsAdmin()
+        {
+            return UserManager.IsAdministrator(UserName, ApplicationName);
+        }
+
+        public static bool IsManager()
+        {
+            return UserManager.IsManager(UserName, ApplicationName);
+        }
+
+        public static bool IsEditor()
+        {
+            return UserManager.IsEditor(UserName, ApplicationName);
+        }
+
+        public static bool IsApprover()
+        {
+            return UserManager.IsApprover(UserName, ApplicationName);
+        }
+
+        public static bool IsUser()
+        {
+            return UserManager.IsUser(UserName, ApplicationName);
+        }
+    }
+}

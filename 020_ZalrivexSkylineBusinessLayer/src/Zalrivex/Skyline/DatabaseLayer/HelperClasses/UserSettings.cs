@@ -1,0 +1,13 @@
+using System;
+
+namespace Zalrivex.Skyline.DatabaseLayer.HelperClasses
+{
+    /// <summary>
+    /// A Skyline user of a membership application (UserHelper.GetAllUsersInApplication).
+    /// </summary>
+    public class UserSettings
+    {
+        public Guid UserId { get; set; }
+        public string UserName { get; set; }
+    }
+}

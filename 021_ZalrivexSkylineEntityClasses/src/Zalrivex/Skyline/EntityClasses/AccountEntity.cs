@@ -1,0 +1,279 @@
+///////////////////////////////////////////////////////////////
+// This is generated code. Entity layer of the project (LLBLGen Pro adapter shape).
+///////////////////////////////////////////////////////////////
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+using SD.LLBLGen.Pro.ORMSupportClasses;
+using Zalrivex.Skyline.FactoryClasses;
+using Zalrivex.Skyline.HelperClasses;
+using Zalrivex.Skyline.RelationClasses;
+
+namespace Zalrivex.Skyline.EntityClasses
+{
+	/// <summary>Entity class which represents the entity 'Account'.</summary>
+	[Serializable]
+	public partial class AccountEntity : CommonEntityBase, ISerializable
+	{
+		#region Class Member Declarations
+		private static Dictionary<string, string> _customProperties;
+		private static Dictionary<string, Dictionary<string, string>> _fieldsCustomProperties;
+		#endregion
+
+		/// <summary>Static CTor for setting up custom property hashtables.</summary>
+		static AccountEntity()
+		{
+			SetupCustomPropertyHashtables();
+		}
+
+		/// <summary>CTor</summary>
+		public AccountEntity() : base("AccountEntity")
+		{
+			InitClassEmpty(null, CreateFields());
+		}
+
+		/// <summary>CTor</summary>
+		/// <param name="fields">Fields object to set as the fields for this entity.</param>
+		public AccountEntity(IEntityFields2 fields) : base("AccountEntity")
+		{
+			InitClassEmpty(null, fields);
+		}
+
+		/// <summary>CTor</summary>
+		/// <param name="validator">The custom validator object for this AccountEntity</param>
+		public AccountEntity(IValidator validator) : base("AccountEntity")
+		{
+			InitClassEmpty(validator, CreateFields());
+		}
+
+		/// <summary>CTor</summary>
+		public AccountEntity(System.Guid accountId) : base("AccountEntity")
+		{
+			InitClassEmpty(null, CreateFields());
+			this.AccountId = accountId;
+		}
+
+		/// <summary>Protected CTor for deserialization</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		protected AccountEntity(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+			if(SerializationHelper.Optimization != SerializationOptimization.Fast)
+			{
+				this.FixupDeserialization(FieldInfoProviderSingleton.GetInstance());
+			}
+		}
+
+		/// <summary>Performs the desync setup when an FK field has been changed.</summary>
+		protected override void PerformDesyncSetupFKFieldChange(int fieldIndex)
+		{
+			switch((AccountFieldIndex)fieldIndex)
+			{
+				default:
+					base.PerformDesyncSetupFKFieldChange(fieldIndex);
+					break;
+			}
+		}
+
+		/// <summary>Sets the related entity property to the entity specified.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void SetRelatedEntityProperty(string propertyName, IEntity2 entity)
+		{
+			switch(propertyName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Gets the relation objects which represent the relation the fieldName specified.</summary>
+		public override RelationCollection GetRelationsForFieldOfType(string fieldName)
+		{
+			return GetRelationsForField(fieldName);
+		}
+
+		/// <summary>Gets the relation objects which represent the relation the fieldName specified.</summary>
+		public static RelationCollection GetRelationsForField(string fieldName)
+		{
+			RelationCollection toReturn = new RelationCollection();
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+			return toReturn;
+		}
+
+		/// <summary>Sets the internal parameter related to the fieldname passed to the instance relatedEntity.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void SetRelatedEntity(IEntity2 relatedEntity, string fieldName)
+		{
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Unsets the internal parameter related to the fieldname passed to the instance relatedEntity.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void UnsetRelatedEntity(IEntity2 relatedEntity, string fieldName, bool signalRelatedEntityManyToOne)
+		{
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Gets a list of all entities which depend on this entity (this entity is their PK side, 1:1).</summary>
+		public override List<IEntity2> GetDependingRelatedEntities()
+		{
+			List<IEntity2> toReturn = new List<IEntity2>();
+			return toReturn;
+		}
+
+		/// <summary>Gets a list of all entities this entity depends on (this entity holds their PK as FK).</summary>
+		public override List<IEntity2> GetDependentRelatedEntities()
+		{
+			List<IEntity2> toReturn = new List<IEntity2>();
+			return toReturn;
+		}
+
+		/// <summary>Gets a list of all EntityCollections this entity has a 1:n relation to.</summary>
+		public override List<IEntityCollection2> GetMemberEntityCollections()
+		{
+			List<IEntityCollection2> toReturn = new List<IEntityCollection2>();
+			return toReturn;
+		}
+
+		/// <summary>Returns all relations of this entity.</summary>
+		public override List<IEntityRelation> GetAllRelations()
+		{
+			return new AccountRelations().GetAllRelations();
+		}
+
+		/// <summary>ISerializable member. Does custom serialization so event handlers do not get serialized.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			if(SerializationHelper.Optimization != SerializationOptimization.Fast)
+			{
+			}
+			base.GetObjectData(info, context);
+		}
+
+		/// <summary>Gets the inheritance info provider instance of the project this entity instance is located in.</summary>
+		protected override IInheritanceInfoProvider GetInheritanceInfoProvider()
+		{
+			return InheritanceInfoProviderSingleton.GetInstance();
+		}
+
+		/// <summary>Creates entity fields object for this entity.</summary>
+		protected virtual IEntityFields2 CreateFields()
+		{
+			return EntityFieldsFactory.CreateEntityFieldsObject(Zalrivex.Skyline.EntityType.AccountEntity);
+		}
+
+		/// <summary>Creates a new instance of the factory related to this entity.</summary>
+		protected override IEntityFactory2 CreateEntityFactory()
+		{
+			return EntityFactoryCache2.GetEntityFactory(typeof(AccountEntityFactory));
+		}
+
+		/// <summary>Initializes the class with empty data, as if it is a new Entity.</summary>
+		private void InitClassEmpty(IValidator validator, IEntityFields2 fields)
+		{
+			base.InitClassEmptyCore(validator, fields ?? CreateFields());
+			InitClassMembers();
+		}
+
+		/// <summary>Initializes the class members</summary>
+		private void InitClassMembers()
+		{
+			OnInitClassMembersComplete();
+		}
+
+		/// <summary>Initializes the hashtables for the entity type and entity field custom properties.</summary>
+		private static void SetupCustomPropertyHashtables()
+		{
+			_customProperties = new Dictionary<string, string>();
+			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
+			_fieldsCustomProperties.Add("AccountId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PortalId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("UserId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("AccountCode", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Description", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Detail", new Dictionary<string, string>());
+		}
+
+		#region Class Property Declarations
+		/// <summary>The relations object holding all relations of this entity with other entity classes.</summary>
+		public static AccountRelations Relations
+		{
+			get { return new AccountRelations(); }
+		}
+
+		/// <summary>The custom properties for this entity type.</summary>
+		public static Dictionary<string, string> CustomProperties
+		{
+			get { return _customProperties; }
+		}
+
+		/// <summary>The custom properties for the fields of this entity type.</summary>
+		public static Dictionary<string, Dictionary<string, string>> FieldsCustomProperties
+		{
+			get { return _fieldsCustomProperties; }
+		}
+
+		/// <summary>The AccountId property of the Entity Account (mapped on "Account"."AccountId").</summary>
+		public virtual System.Guid AccountId
+		{
+			get { return (System.Guid)GetValue((int)AccountFieldIndex.AccountId, true); }
+			set	{ SetValue((int)AccountFieldIndex.AccountId, value, true); }
+		}
+
+		/// <summary>The PortalId property of the Entity Account (mapped on "Account"."PortalId").</summary>
+		public virtual Nullable<System.Guid> PortalId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)AccountFieldIndex.PortalId, false); }
+			set	{ SetValue((int)AccountFieldIndex.PortalId, value, true); }
+		}
+
+		/// <summary>The UserId property of the Entity Account (mapped on "Account"."UserId").</summary>
+		public virtual Nullable<System.Guid> UserId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)AccountFieldIndex.UserId, false); }
+			set	{ SetValue((int)AccountFieldIndex.UserId, value, true); }
+		}
+
+		/// <summary>The AccountCode property of the Entity Account (mapped on "Account"."AccountCode").</summary>
+		public virtual System.String AccountCode
+		{
+			get { return (System.String)GetValue((int)AccountFieldIndex.AccountCode, true); }
+			set	{ SetValue((int)AccountFieldIndex.AccountCode, value, true); }
+		}
+
+		/// <summary>The Description property of the Entity Account (mapped on "Account"."Description").</summary>
+		public virtual System.String Description
+		{
+			get { return (System.String)GetValue((int)AccountFieldIndex.Description, true); }
+			set	{ SetValue((int)AccountFieldIndex.Description, value, true); }
+		}
+
+		/// <summary>The Detail property of the Entity Account (mapped on "Account"."Detail").</summary>
+		public virtual System.String Detail
+		{
+			get { return (System.String)GetValue((int)AccountFieldIndex.Detail, true); }
+			set	{ SetValue((int)AccountFieldIndex.Detail, value, true); }
+		}
+
+		/// <summary>Returns the EntityType enum value for this entity.</summary>
+		[Browsable(false)]
+		public virtual int LLBLGenProEntityTypeValue
+		{
+			get { return (int)Zalrivex.Skyline.EntityType.AccountEntity; }
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,295 @@
+///////////////////////////////////////////////////////////////
+// This is generated code. Entity layer of the project (LLBLGen Pro adapter shape).
+///////////////////////////////////////////////////////////////
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+using SD.LLBLGen.Pro.ORMSupportClasses;
+using Zalrivex.Skyline.FactoryClasses;
+using Zalrivex.Skyline.HelperClasses;
+using Zalrivex.Skyline.RelationClasses;
+
+namespace Zalrivex.Skyline.EntityClasses
+{
+	/// <summary>Entity class which represents the entity 'Configuration'.</summary>
+	[Serializable]
+	public partial class ConfigurationEntity : CommonEntityBase, ISerializable
+	{
+		#region Class Member Declarations
+		private static Dictionary<string, string> _customProperties;
+		private static Dictionary<string, Dictionary<string, string>> _fieldsCustomProperties;
+		#endregion
+
+		/// <summary>Static CTor for setting up custom property hashtables.</summary>
+		static ConfigurationEntity()
+		{
+			SetupCustomPropertyHashtables();
+		}
+
+		/// <summary>CTor</summary>
+		public ConfigurationEntity() : base("ConfigurationEntity")
+		{
+			InitClassEmpty(null, CreateFields());
+		}
+
+		/// <summary>CTor</summary>
+		/// <param name="fields">Fields object to set as the fields for this entity.</param>
+		public ConfigurationEntity(IEntityFields2 fields) : base("ConfigurationEntity")
+		{
+			InitClassEmpty(null, fields);
+		}
+
+		/// <summary>CTor</summary>
+		/// <param name="validator">The custom validator object for this ConfigurationEntity</param>
+		public ConfigurationEntity(IValidator validator) : base("ConfigurationEntity")
+		{
+			InitClassEmpty(validator, CreateFields());
+		}
+
+		/// <summary>CTor</summary>
+		public ConfigurationEntity(System.Guid configurationId) : base("ConfigurationEntity")
+		{
+			InitClassEmpty(null, CreateFields());
+			this.ConfigurationId = configurationId;
+		}
+
+		/// <summary>Protected CTor for deserialization</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		protected ConfigurationEntity(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+			if(SerializationHelper.Optimization != SerializationOptimization.Fast)
+			{
+				this.FixupDeserialization(FieldInfoProviderSingleton.GetInstance());
+			}
+		}
+
+		/// <summary>Performs the desync setup when an FK field has been changed.</summary>
+		protected override void PerformDesyncSetupFKFieldChange(int fieldIndex)
+		{
+			switch((ConfigurationFieldIndex)fieldIndex)
+			{
+				default:
+					base.PerformDesyncSetupFKFieldChange(fieldIndex);
+					break;
+			}
+		}
+
+		/// <summary>Sets the related entity property to the entity specified.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void SetRelatedEntityProperty(string propertyName, IEntity2 entity)
+		{
+			switch(propertyName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Gets the relation objects which represent the relation the fieldName specified.</summary>
+		public override RelationCollection GetRelationsForFieldOfType(string fieldName)
+		{
+			return GetRelationsForField(fieldName);
+		}
+
+		/// <summary>Gets the relation objects which represent the relation the fieldName specified.</summary>
+		public static RelationCollection GetRelationsForField(string fieldName)
+		{
+			RelationCollection toReturn = new RelationCollection();
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+			return toReturn;
+		}
+
+		/// <summary>Sets the internal parameter related to the fieldname passed to the instance relatedEntity.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void SetRelatedEntity(IEntity2 relatedEntity, string fieldName)
+		{
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Unsets the internal parameter related to the fieldname passed to the instance relatedEntity.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void UnsetRelatedEntity(IEntity2 relatedEntity, string fieldName, bool signalRelatedEntityManyToOne)
+		{
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Gets a list of all entities which depend on this entity (this entity is their PK side, 1:1).</summary>
+		public override List<IEntity2> GetDependingRelatedEntities()
+		{
+			List<IEntity2> toReturn = new List<IEntity2>();
+			return toReturn;
+		}
+
+		/// <summary>Gets a list of all entities this entity depends on (this entity holds their PK as FK).</summary>
+		public override List<IEntity2> GetDependentRelatedEntities()
+		{
+			List<IEntity2> toReturn = new List<IEntity2>();
+			return toReturn;
+		}
+
+		/// <summary>Gets a list of all EntityCollections this entity has a 1:n relation to.</summary>
+		public override List<IEntityCollection2> GetMemberEntityCollections()
+		{
+			List<IEntityCollection2> toReturn = new List<IEntityCollection2>();
+			return toReturn;
+		}
+
+		/// <summary>Returns all relations of this entity.</summary>
+		public override List<IEntityRelation> GetAllRelations()
+		{
+			return new ConfigurationRelations().GetAllRelations();
+		}
+
+		/// <summary>ISerializable member. Does custom serialization so event handlers do not get serialized.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			if(SerializationHelper.Optimization != SerializationOptimization.Fast)
+			{
+			}
+			base.GetObjectData(info, context);
+		}
+
+		/// <summary>Gets the inheritance info provider instance of the project this entity instance is located in.</summary>
+		protected override IInheritanceInfoProvider GetInheritanceInfoProvider()
+		{
+			return InheritanceInfoProviderSingleton.GetInstance();
+		}
+
+		/// <summary>Creates entity fields object for this entity.</summary>
+		protected virtual IEntityFields2 CreateFields()
+		{
+			return EntityFieldsFactory.CreateEntityFieldsObject(Zalrivex.Skyline.EntityType.ConfigurationEntity);
+		}
+
+		/// <summary>Creates a new instance of the factory related to this entity.</summary>
+		protected override IEntityFactory2 CreateEntityFactory()
+		{
+			return EntityFactoryCache2.GetEntityFactory(typeof(ConfigurationEntityFactory));
+		}
+
+		/// <summary>Initializes the class with empty data, as if it is a new Entity.</summary>
+		private void InitClassEmpty(IValidator validator, IEntityFields2 fields)
+		{
+			base.InitClassEmptyCore(validator, fields ?? CreateFields());
+			InitClassMembers();
+		}
+
+		/// <summary>Initializes the class members</summary>
+		private void InitClassMembers()
+		{
+			OnInitClassMembersComplete();
+		}
+
+		/// <summary>Initializes the hashtables for the entity type and entity field custom properties.</summary>
+		private static void SetupCustomPropertyHashtables()
+		{
+			_customProperties = new Dictionary<string, string>();
+			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
+			_fieldsCustomProperties.Add("ConfigurationId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Key", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Value", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PortalId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("DataType", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("AvailableValues", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("HostCanView", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PortalCanView", new Dictionary<string, string>());
+		}
+
+		#region Class Property Declarations
+		/// <summary>The relations object holding all relations of this entity with other entity classes.</summary>
+		public static ConfigurationRelations Relations
+		{
+			get { return new ConfigurationRelations(); }
+		}
+
+		/// <summary>The custom properties for this entity type.</summary>
+		public static Dictionary<string, string> CustomProperties
+		{
+			get { return _customProperties; }
+		}
+
+		/// <summary>The custom properties for the fields of this entity type.</summary>
+		public static Dictionary<string, Dictionary<string, string>> FieldsCustomProperties
+		{
+			get { return _fieldsCustomProperties; }
+		}
+
+		/// <summary>The ConfigurationId property of the Entity Configuration (mapped on "Configuration"."ConfigurationId").</summary>
+		public virtual System.Guid ConfigurationId
+		{
+			get { return (System.Guid)GetValue((int)ConfigurationFieldIndex.ConfigurationId, true); }
+			set	{ SetValue((int)ConfigurationFieldIndex.ConfigurationId, value, true); }
+		}
+
+		/// <summary>The Key property of the Entity Configuration (mapped on "Configuration"."Key").</summary>
+		public virtual System.String Key
+		{
+			get { return (System.String)GetValue((int)ConfigurationFieldIndex.Key, true); }
+			set	{ SetValue((int)ConfigurationFieldIndex.Key, value, true); }
+		}
+
+		/// <summary>The Value property of the Entity Configuration (mapped on "Configuration"."Value").</summary>
+		public virtual System.String Value
+		{
+			get { return (System.String)GetValue((int)ConfigurationFieldIndex.Value, true); }
+			set	{ SetValue((int)ConfigurationFieldIndex.Value, value, true); }
+		}
+
+		/// <summary>The PortalId property of the Entity Configuration (mapped on "Configuration"."PortalId").</summary>
+		public virtual Nullable<System.Guid> PortalId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)ConfigurationFieldIndex.PortalId, false); }
+			set	{ SetValue((int)ConfigurationFieldIndex.PortalId, value, true); }
+		}
+
+		/// <summary>The DataType property of the Entity Configuration (mapped on "Configuration"."DataType").</summary>
+		public virtual System.String DataType
+		{
+			get { return (System.String)GetValue((int)ConfigurationFieldIndex.DataType, true); }
+			set	{ SetValue((int)ConfigurationFieldIndex.DataType, value, true); }
+		}
+
+		/// <summary>The AvailableValues property of the Entity Configuration (mapped on "Configuration"."AvailableValues").</summary>
+		public virtual System.String AvailableValues
+		{
+			get { return (System.String)GetValue((int)ConfigurationFieldIndex.AvailableValues, true); }
+			set	{ SetValue((int)ConfigurationFieldIndex.AvailableValues, value, true); }
+		}
+
+		/// <summary>The HostCanView property of the Entity Configuration (mapped on "Configuration"."HostCanView").</summary>
+		public virtual Nullable<System.Boolean> HostCanView
+		{
+			get { return (Nullable<System.Boolean>)GetValue((int)ConfigurationFieldIndex.HostCanView, false); }
+			set	{ SetValue((int)ConfigurationFieldIndex.HostCanView, value, true); }
+		}
+
+		/// <summary>The PortalCanView property of the Entity Configuration (mapped on "Configuration"."PortalCanView").</summary>
+		public virtual Nullable<System.Boolean> PortalCanView
+		{
+			get { return (Nullable<System.Boolean>)GetValue((int)ConfigurationFieldIndex.PortalCanView, false); }
+			set	{ SetValue((int)ConfigurationFieldIndex.PortalCanView, value, true); }
+		}
+
+		/// <summary>Returns the EntityType enum value for this entity.</summary>
+		[Browsable(false)]
+		public virtual int LLBLGenProEntityTypeValue
+		{
+			get { return (int)Zalrivex.Skyline.EntityType.ConfigurationEntity; }
+		}
+		#endregion
+	}
+}

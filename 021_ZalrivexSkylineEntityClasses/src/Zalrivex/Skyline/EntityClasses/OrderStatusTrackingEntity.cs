@@ -1,0 +1,279 @@
+///////////////////////////////////////////////////////////////
+// This is generated code. Entity layer of the project (LLBLGen Pro adapter shape).
+///////////////////////////////////////////////////////////////
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+using SD.LLBLGen.Pro.ORMSupportClasses;
+using Zalrivex.Skyline.FactoryClasses;
+using Zalrivex.Skyline.HelperClasses;
+using Zalrivex.Skyline.RelationClasses;
+
+namespace Zalrivex.Skyline.EntityClasses
+{
+	/// <summary>Entity class which represents the entity 'OrderStatusTracking'.</summary>
+	[Serializable]
+	public partial class OrderStatusTrackingEntity : CommonEntityBase, ISerializable
+	{
+		#region Class Member Declarations
+		private static Dictionary<string, string> _customProperties;
+		private static Dictionary<string, Dictionary<string, string>> _fieldsCustomProperties;
+		#endregion
+
+		/// <summary>Static CTor for setting up custom property hashtables.</summary>
+		static OrderStatusTrackingEntity()
+		{
+			SetupCustomPropertyHashtables();
+		}
+
+		/// <summary>CTor</summary>
+		public OrderStatusTrackingEntity() : base("OrderStatusTrackingEntity")
+		{
+			InitClassEmpty(null, CreateFields());
+		}
+
+		/// <summary>CTor</summary>
+		/// <param name="fields">Fields object to set as the fields for this entity.</param>
+		public OrderStatusTrackingEntity(IEntityFields2 fields) : base("OrderStatusTrackingEntity")
+		{
+			InitClassEmpty(null, fields);
+		}
+
+		/// <summary>CTor</summary>
+		/// <param name="validator">The custom validator object for this OrderStatusTrackingEntity</param>
+		public OrderStatusTrackingEntity(IValidator validator) : base("OrderStatusTrackingEntity")
+		{
+			InitClassEmpty(validator, CreateFields());
+		}
+
+		/// <summary>CTor</summary>
+		public OrderStatusTrackingEntity(System.Int32 orderStatusTrackingId) : base("OrderStatusTrackingEntity")
+		{
+			InitClassEmpty(null, CreateFields());
+			this.OrderStatusTrackingId = orderStatusTrackingId;
+		}
+
+		/// <summary>Protected CTor for deserialization</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		protected OrderStatusTrackingEntity(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+			if(SerializationHelper.Optimization != SerializationOptimization.Fast)
+			{
+				this.FixupDeserialization(FieldInfoProviderSingleton.GetInstance());
+			}
+		}
+
+		/// <summary>Performs the desync setup when an FK field has been changed.</summary>
+		protected override void PerformDesyncSetupFKFieldChange(int fieldIndex)
+		{
+			switch((OrderStatusTrackingFieldIndex)fieldIndex)
+			{
+				default:
+					base.PerformDesyncSetupFKFieldChange(fieldIndex);
+					break;
+			}
+		}
+
+		/// <summary>Sets the related entity property to the entity specified.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void SetRelatedEntityProperty(string propertyName, IEntity2 entity)
+		{
+			switch(propertyName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Gets the relation objects which represent the relation the fieldName specified.</summary>
+		public override RelationCollection GetRelationsForFieldOfType(string fieldName)
+		{
+			return GetRelationsForField(fieldName);
+		}
+
+		/// <summary>Gets the relation objects which represent the relation the fieldName specified.</summary>
+		public static RelationCollection GetRelationsForField(string fieldName)
+		{
+			RelationCollection toReturn = new RelationCollection();
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+			return toReturn;
+		}
+
+		/// <summary>Sets the internal parameter related to the fieldname passed to the instance relatedEntity.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void SetRelatedEntity(IEntity2 relatedEntity, string fieldName)
+		{
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Unsets the internal parameter related to the fieldname passed to the instance relatedEntity.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void UnsetRelatedEntity(IEntity2 relatedEntity, string fieldName, bool signalRelatedEntityManyToOne)
+		{
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Gets a list of all entities which depend on this entity (this entity is their PK side, 1:1).</summary>
+		public override List<IEntity2> GetDependingRelatedEntities()
+		{
+			List<IEntity2> toReturn = new List<IEntity2>();
+			return toReturn;
+		}
+
+		/// <summary>Gets a list of all entities this entity depends on (this entity holds their PK as FK).</summary>
+		public override List<IEntity2> GetDependentRelatedEntities()
+		{
+			List<IEntity2> toReturn = new List<IEntity2>();
+			return toReturn;
+		}
+
+		/// <summary>Gets a list of all EntityCollections this entity has a 1:n relation to.</summary>
+		public override List<IEntityCollection2> GetMemberEntityCollections()
+		{
+			List<IEntityCollection2> toReturn = new List<IEntityCollection2>();
+			return toReturn;
+		}
+
+		/// <summary>Returns all relations of this entity.</summary>
+		public override List<IEntityRelation> GetAllRelations()
+		{
+			return new OrderStatusTrackingRelations().GetAllRelations();
+		}
+
+		/// <summary>ISerializable member. Does custom serialization so event handlers do not get serialized.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			if(SerializationHelper.Optimization != SerializationOptimization.Fast)
+			{
+			}
+			base.GetObjectData(info, context);
+		}
+
+		/// <summary>Gets the inheritance info provider instance of the project this entity instance is located in.</summary>
+		protected override IInheritanceInfoProvider GetInheritanceInfoProvider()
+		{
+			return InheritanceInfoProviderSingleton.GetInstance();
+		}
+
+		/// <summary>Creates entity fields object for this entity.</summary>
+		protected virtual IEntityFields2 CreateFields()
+		{
+			return EntityFieldsFactory.CreateEntityFieldsObject(Zalrivex.Skyline.EntityType.OrderStatusTrackingEntity);
+		}
+
+		/// <summary>Creates a new instance of the factory related to this entity.</summary>
+		protected override IEntityFactory2 CreateEntityFactory()
+		{
+			return EntityFactoryCache2.GetEntityFactory(typeof(OrderStatusTrackingEntityFactory));
+		}
+
+		/// <summary>Initializes the class with empty data, as if it is a new Entity.</summary>
+		private void InitClassEmpty(IValidator validator, IEntityFields2 fields)
+		{
+			base.InitClassEmptyCore(validator, fields ?? CreateFields());
+			InitClassMembers();
+		}
+
+		/// <summary>Initializes the class members</summary>
+		private void InitClassMembers()
+		{
+			OnInitClassMembersComplete();
+		}
+
+		/// <summary>Initializes the hashtables for the entity type and entity field custom properties.</summary>
+		private static void SetupCustomPropertyHashtables()
+		{
+			_customProperties = new Dictionary<string, string>();
+			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
+			_fieldsCustomProperties.Add("OrderStatusTrackingId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("OrderDetailId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("OrderDetailStatusId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PrinstationId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("UserId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Date", new Dictionary<string, string>());
+		}
+
+		#region Class Property Declarations
+		/// <summary>The relations object holding all relations of this entity with other entity classes.</summary>
+		public static OrderStatusTrackingRelations Relations
+		{
+			get { return new OrderStatusTrackingRelations(); }
+		}
+
+		/// <summary>The custom properties for this entity type.</summary>
+		public static Dictionary<string, string> CustomProperties
+		{
+			get { return _customProperties; }
+		}
+
+		/// <summary>The custom properties for the fields of this entity type.</summary>
+		public static Dictionary<string, Dictionary<string, string>> FieldsCustomProperties
+		{
+			get { return _fieldsCustomProperties; }
+		}
+
+		/// <summary>The OrderStatusTrackingId property of the Entity OrderStatusTracking (mapped on "OrderStatusTracking"."OrderStatusTrackingId").</summary>
+		public virtual System.Int32 OrderStatusTrackingId
+		{
+			get { return (System.Int32)GetValue((int)OrderStatusTrackingFieldIndex.OrderStatusTrackingId, true); }
+			set	{ SetValue((int)OrderStatusTrackingFieldIndex.OrderStatusTrackingId, value, true); }
+		}
+
+		/// <summary>The OrderDetailId property of the Entity OrderStatusTracking (mapped on "OrderStatusTracking"."OrderDetailId").</summary>
+		public virtual Nullable<System.Guid> OrderDetailId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)OrderStatusTrackingFieldIndex.OrderDetailId, false); }
+			set	{ SetValue((int)OrderStatusTrackingFieldIndex.OrderDetailId, value, true); }
+		}
+
+		/// <summary>The OrderDetailStatusId property of the Entity OrderStatusTracking (mapped on "OrderStatusTracking"."OrderDetailStatusId").</summary>
+		public virtual Nullable<System.Guid> OrderDetailStatusId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)OrderStatusTrackingFieldIndex.OrderDetailStatusId, false); }
+			set	{ SetValue((int)OrderStatusTrackingFieldIndex.OrderDetailStatusId, value, true); }
+		}
+
+		/// <summary>The PrinstationId property of the Entity OrderStatusTracking (mapped on "OrderStatusTracking"."PrinstationId").</summary>
+		public virtual Nullable<System.Guid> PrinstationId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)OrderStatusTrackingFieldIndex.PrinstationId, false); }
+			set	{ SetValue((int)OrderStatusTrackingFieldIndex.PrinstationId, value, true); }
+		}
+
+		/// <summary>The UserId property of the Entity OrderStatusTracking (mapped on "OrderStatusTracking"."UserId").</summary>
+		public virtual Nullable<System.Guid> UserId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)OrderStatusTrackingFieldIndex.UserId, false); }
+			set	{ SetValue((int)OrderStatusTrackingFieldIndex.UserId, value, true); }
+		}
+
+		/// <summary>The Date property of the Entity OrderStatusTracking (mapped on "OrderStatusTracking"."Date").</summary>
+		public virtual System.DateTime Date
+		{
+			get { return (System.DateTime)GetValue((int)OrderStatusTrackingFieldIndex.Date, true); }
+			set	{ SetValue((int)OrderStatusTrackingFieldIndex.Date, value, true); }
+		}
+
+		/// <summary>Returns the EntityType enum value for this entity.</summary>
+		[Browsable(false)]
+		public virtual int LLBLGenProEntityTypeValue
+		{
+			get { return (int)Zalrivex.Skyline.EntityType.OrderStatusTrackingEntity; }
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,16 @@
+namespace Zalrivex.Skyline.EntityFramework
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial class BasketItemAdditionalField
+    {
+        public Guid ID { get; set; }
+        public Guid BasketId { get; set; }
+        public Guid? AdditionalFieldId { get; set; }
+        public string AdditionalFieldName { get; set; }
+        public string AdditionalFieldValue { get; set; }
+        public int? ControlId { get; set; }
+        public double? AdditionalFieldCost { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Zalrivex.Skyline.EntityFramework
+{
+    using System;
+    using System.Collections.Generic;
+
+    public partial class ReportQuery
+    {
+        public Guid ReportQueryId { get; set; }
+        public Guid PortalID { get; set; }
+        public string Query { get; set; }
+    }
+}

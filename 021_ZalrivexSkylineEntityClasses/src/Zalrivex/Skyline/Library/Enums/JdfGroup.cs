@@ -1,0 +1,21 @@
+namespace Zalrivex.Skyline.Library.Enums
+{
+    /// <summary>
+    /// Groups of the JDF fields of an order detail (see JdfGroupsAttribute on the Jdf*
+    /// properties of OrderDetailEntity).
+    /// </summary>
+    public enum JdfGroup
+    {
+        JobTicket,
+        DocumentBody,
+        FrontCoverStatus,
+        BackCoverStatus,
+        ProductionColor,
+        ProductionQuantity,
+        ColorIntent,
+        Processing,
+        Materials,
+        Notes,
+        Layout
+    }
+}

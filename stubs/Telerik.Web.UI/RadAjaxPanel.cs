@@ -1,0 +1,16 @@
+// Stand-in for Telerik.Web.UI's RadAjaxPanel (Telerik UI for ASP.NET AJAX is not available here).
+// A plain Panel; Alert shows the message in a browser alert once the page has loaded.
+using System.Web;
+using System.Web.UI.WebControls;
+
+namespace Telerik.Web.UI
+{
+    public class RadAjaxPanel : Panel
+    {
+        public void Alert(string message)
+        {
+            Page.ClientScript.RegisterStartupScript(typeof(RadAjaxPanel), ClientID + "_alert",
+                "alert('" + HttpUtility.JavaScriptStringEncode(message) + "');", true);
+        }
+    }
+}

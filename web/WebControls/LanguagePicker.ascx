@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="WebControls_LanguagePicker" %>
+<asp:PlaceHolder ID="plButtons" runat="server" />
