@@ -620,6 +620,7 @@ CREATE TABLE IF NOT EXISTS public."User" (
     "ApplicationName" text,
     "ApprovalLevel" integer,
     "DeliveryTemplateId" uuid,
+    "Inactive" boolean NOT NULL DEFAULT false,
     PRIMARY KEY ("UserId")
 );
 

@@ -44,3 +44,5 @@ namespace Zalrivex.Skyline.Globals { }
 namespace Zalrivex.Skyline.EntityClasses.CollectionClasses { }
 namespace Zalrivex.Skyline.CollectionClasses { }
 namespace Zalrivex.Skyline.DatabaseLayer.Managers { }
+namespace Stripe { }
+namespace Zalrivex.Skyline.Objects.StatusObjects { }

@@ -26,6 +26,10 @@ namespace Skyline.Tests
             var r = site.Host.Get("Default.aspx");
             Assert.Equal(302, r.Status);
             Assert.Contains("/Licensing/License.aspx", r.Location);
+
+            var page = site.Host.Get("Licensing/License.aspx");
+            Assert.Equal(200, page.Status);
+            Assert.Contains("tbSerial", page.Body);
         }
     }
 }

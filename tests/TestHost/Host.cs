@@ -42,7 +42,7 @@ namespace Skyline.TestHost
 
         class Request : SimpleWorkerRequest
         {
-            readonly string verb, host, cookies;
+            readonly string verb, host, cookies, path;
             readonly byte[] body;
             public int Status = 200;
             public Dictionary<string, string> Headers = new Dictionary<string, string>();
@@ -52,12 +52,18 @@ namespace Skyline.TestHost
                 : base(page, query, output)
             {
                 this.verb = verb;
+                path = "/" + page;
                 this.host = host;
                 this.cookies = cookies;
                 body = form == null ? null : Encoding.UTF8.GetBytes(form);
             }
 
             public override string GetHttpVerbName() => verb;
+            // The page's whole path (SimpleWorkerRequest would take what follows its first '/' as path info).
+            public override string GetUriPath() => path;
+            public override string GetFilePath() => path;
+            public override string GetPathInfo() => "";
+            public override string GetFilePathTranslated() => Path.Combine(HttpRuntime.AppDomainAppPath, path.TrimStart('/'));
             public override string GetServerName() => host;
             public override string GetServerVariable(string name) => name == "SERVER_NAME" ? host : base.GetServerVariable(name);
             public override string GetKnownRequestHeader(int index)

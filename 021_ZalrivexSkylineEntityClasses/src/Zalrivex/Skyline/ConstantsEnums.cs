@@ -238,6 +238,7 @@ namespace Zalrivex.Skyline
 	public enum MenuFieldIndex
 	{
 		MenuId,
+		Name,
 		AmountOfFields
 	}
 

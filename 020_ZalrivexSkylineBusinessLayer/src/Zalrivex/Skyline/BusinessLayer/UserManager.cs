@@ -50,6 +50,11 @@ namespace Zalrivex.Skyline.BusinessLayer
         /// <summary>
         /// Gets the Skyline user id of a user name in a membership application, or Guid.Empty.
         /// </summary>
+        public static bool UserExists(string userName, string applicationName, SkylineEntities context)
+        {
+            return context.Users.Any(u => u.UserName == userName && u.ApplicationName == applicationName);
+        }
+
         public static Guid GetUserId(string userName, string applicationName)
         {
             if (string.IsNullOrEmpty(userName) || applicationName == null)

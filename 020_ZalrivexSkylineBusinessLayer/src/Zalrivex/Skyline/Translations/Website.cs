@@ -23,6 +23,7 @@ namespace Zalrivex.Skyline.Translations
         public static string Reset { get { return "Reset"; } }
         public static string ResetSkyline { get { return "Reset Skyline"; } }
         public static string SerialNumber { get { return "Serial number"; } }
+        public static string UserIsInactive { get { return "This user is inactive"; } }
         public static string Validate { get { return "Validate"; } }
     }
 }

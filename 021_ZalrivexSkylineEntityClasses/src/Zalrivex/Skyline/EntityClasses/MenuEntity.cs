@@ -200,6 +200,7 @@ namespace Zalrivex.Skyline.EntityClasses
 			_customProperties = new Dictionary<string, string>();
 			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
 			_fieldsCustomProperties.Add("MenuId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Name", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -226,6 +227,13 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (System.Guid)GetValue((int)MenuFieldIndex.MenuId, true); }
 			set	{ SetValue((int)MenuFieldIndex.MenuId, value, true); }
+		}
+
+		/// <summary>The Name property of the Entity Menu (mapped on "Menu"."Name").</summary>
+		public virtual System.String Name
+		{
+			get { return (System.String)GetValue((int)MenuFieldIndex.Name, true); }
+			set	{ SetValue((int)MenuFieldIndex.Name, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

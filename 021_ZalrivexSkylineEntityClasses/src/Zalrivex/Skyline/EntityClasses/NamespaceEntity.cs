@@ -48,7 +48,7 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>CTor</summary>
-		public NamespaceEntity(System.Guid namespaceId) : base("NamespaceEntity")
+		public NamespaceEntity(System.Int32 namespaceId) : base("NamespaceEntity")
 		{
 			InitClassEmpty(null, CreateFields());
 			this.NamespaceId = namespaceId;
@@ -223,9 +223,9 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>The NamespaceId property of the Entity Namespace (mapped on "Namespace"."NamespaceId").</summary>
-		public virtual System.Guid NamespaceId
+		public virtual System.Int32 NamespaceId
 		{
-			get { return (System.Guid)GetValue((int)NamespaceFieldIndex.NamespaceId, true); }
+			get { return (System.Int32)GetValue((int)NamespaceFieldIndex.NamespaceId, true); }
 			set	{ SetValue((int)NamespaceFieldIndex.NamespaceId, value, true); }
 		}
 

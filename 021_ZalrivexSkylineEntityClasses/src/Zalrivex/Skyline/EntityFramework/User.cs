@@ -10,6 +10,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public string ApplicationName { get; set; }
         public int? ApprovalLevel { get; set; }
         public Guid? DeliveryTemplateId { get; set; }
+        public bool Inactive { get; set; }
         public virtual DeliveryTemplate DeliveryTemplate { get; set; }
     }
 }

@@ -337,6 +337,8 @@ namespace Zalrivex.Skyline.HelperClasses
 	{
 		/// <summary>Creates a new MenuEntity.MenuId field instance</summary>
 		public static EntityField2 MenuId { get { return (EntityField2)EntityFieldFactory.Create(MenuFieldIndex.MenuId); } }
+		/// <summary>Creates a new MenuEntity.Name field instance</summary>
+		public static EntityField2 Name { get { return (EntityField2)EntityFieldFactory.Create(MenuFieldIndex.Name); } }
 	}
 
 	/// <summary>Field Creation Class for entity NamespaceEntity</summary>

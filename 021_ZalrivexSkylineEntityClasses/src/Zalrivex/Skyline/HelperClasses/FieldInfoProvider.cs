@@ -312,12 +312,13 @@ namespace Zalrivex.Skyline.HelperClasses
 		{
 			this.AddElementMapping("MenuEntity", "Menu");
 			this.AddElementFieldInfo("MenuEntity", "MenuId", typeof(System.Guid), true, false, false, false, (int)MenuFieldIndex.MenuId, 0, "MenuId", false);
+			this.AddElementFieldInfo("MenuEntity", "Name", typeof(System.String), false, false, false, true, (int)MenuFieldIndex.Name, 0, "Name", false);
 		}
 
 		private void InitNamespaceEntityInfos()
 		{
 			this.AddElementMapping("NamespaceEntity", "Namespace");
-			this.AddElementFieldInfo("NamespaceEntity", "NamespaceId", typeof(System.Guid), true, false, false, false, (int)NamespaceFieldIndex.NamespaceId, 0, "NamespaceId", false);
+			this.AddElementFieldInfo("NamespaceEntity", "NamespaceId", typeof(System.Int32), true, false, true, false, (int)NamespaceFieldIndex.NamespaceId, 0, "NamespaceId", true);
 			this.AddElementFieldInfo("NamespaceEntity", "Name", typeof(System.String), false, false, false, true, (int)NamespaceFieldIndex.Name, 0, "Name", false);
 		}
 

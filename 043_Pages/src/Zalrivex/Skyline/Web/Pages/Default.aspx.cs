@@ -98,7 +98,7 @@ namespace Zalrivex.Skyline.Web.Pages
                     var inactive = GetEfContext().Users.Where(u => u.UserName == azureUserName && u.ApplicationName == ApplicationName).Select(u => u.Inactive).FirstOrDefault();
                     if (inactive)
                     {
-                        string errorMessage = azureUserName + " - " + Website.UserIsInactive;
+                        string errorMessage = azureUserName + " - " + Translations.Website.UserIsInactive;
                         Response.Redirect("~/SignIn.aspx?errormessage=" + errorMessage);
                     }
                 }

@@ -1,0 +1,7 @@
+namespace Zalrivex.Skyline.Web.Pages
+{
+    public partial class Default
+    {
+        public new MasterPage Master => (MasterPage)base.Master;
+    }
+}
