@@ -6,4 +6,11 @@ root=$(cd "$(dirname "$0")" && pwd)
 export MONO_IOMAP=all
 dotnet build "$root/tests/Skyline.Tests/Skyline.Tests.csproj" -v q -clp:NoSummary -nologo
 out="$root/tests/Skyline.Tests/bin/Debug"
-mono "$out/runner/xunit.console.exe" "$out/Skyline.Tests.dll" -noshadow -parallel none "$@"
+set +e
+mono "$out/runner/xunit.console.exe" "$out/Skyline.Tests.dll" -noshadow -parallel none "$@" | tee /tmp/skyline-tests.log
+rc=${PIPESTATUS[0]}
+set -e
+# The runner's summary as one plain line: "N passed, N failed".
+sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' /tmp/skyline-tests.log |
+  awk '{ printf "%d passed, %d failed, %d skipped\n", $1-$2-$3-$4, $2+$3, $4 }'
+exit $rc
