@@ -11,7 +11,7 @@ mkdir -p "$run" /tmp/skyline-mail
 
 bash "$root/db/setup.sh"
 
-pkill -f "fastcgi-mono-server4.*$root/web" 2>/dev/null || true
+pkill -f "fastcgi-mono-server4.*tcp:127.0.0.1:$fcgi" 2>/dev/null || true
 [ -f "$run/nginx.pid" ] && kill "$(cat "$run/nginx.pid")" 2>/dev/null || true
 sleep 1
 
