@@ -13,10 +13,35 @@ namespace Skyline.TestHost
     {
         public static Host Create(string webDir)
         {
-            return (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", Path.GetFullPath(webDir));
+            var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", Path.GetFullPath(webDir));
+            host.LoadFrom(AppDomain.CurrentDomain.BaseDirectory);
+            host.Get("NoPortal.aspx"); // the first request starts the application (Global.Application_Start)
+            return host;
         }
 
         public override object InitializeLifetimeService() => null;
+
+        /// <summary>
+        /// Runs a static method of a test inside the site's AppDomain, in a request for the host
+        /// <paramref name="host"/>, so that the site's managers see its Web.config, HttpContext and statics.
+        /// </summary>
+        public void Run(Action test, string host = "localhost")
+        {
+            HttpContext.Current = new HttpContext(new Request("GET", "Default.aspx", "", new StringWriter(), host, null, null));
+            try { test(); }
+            catch (Exception e) { throw new Exception(e.GetType().FullName + ": " + e.Message + Environment.NewLine + e.StackTrace); } // xunit's own exceptions don't cross AppDomains
+            finally { HttpContext.Current = null; }
+        }
+
+        /// <summary>Lets the site's AppDomain load the test assemblies from their folder.</summary>
+        public void LoadFrom(string dir)
+        {
+            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+            {
+                var file = Path.Combine(dir, new System.Reflection.AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? System.Reflection.Assembly.LoadFrom(file) : null;
+            };
+        }
 
         /// <summary>Sets a static field or property of a type of the site (for instance Global.isLicensed).</summary>
         public void SetStatic(string typeName, string member, object value)
