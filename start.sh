@@ -16,6 +16,9 @@ pkill -f "fastcgi-mono-server4.*tcp:127.0.0.1:$fcgi" 2>/dev/null || true
 sleep 1
 
 export MONO_IOMAP=all
+# Mono on Linux knows the IANA zone names only; the code falls back to the Windows name "GMT Standard Time".
+tz=/tmp/skyline-zoneinfo; mkdir -p "$tz"; ln -sfn /usr/share/zoneinfo/* "$tz/"; ln -sfn /usr/share/zoneinfo/Europe/London "$tz/GMT Standard Time"
+export TZDIR=$tz
 nohup fastcgi-mono-server4 /applications=/:"$root/web" /socket=tcp:127.0.0.1:$fcgi \
   /logfile="$run/fastcgi.log" /loglevels=Standard > "$run/fastcgi.out" 2>&1 &
 

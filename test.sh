@@ -4,13 +4,17 @@
 set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 export MONO_IOMAP=all
+# Mono on Linux knows the IANA zone names only; the code falls back to the Windows name "GMT Standard Time".
+tz=/tmp/skyline-zoneinfo; mkdir -p "$tz"; ln -sfn /usr/share/zoneinfo/* "$tz/"; ln -sfn /usr/share/zoneinfo/Europe/London "$tz/GMT Standard Time"
+export TZDIR=$tz
 dotnet build "$root/tests/Skyline.Tests/Skyline.Tests.csproj" -v q -clp:NoSummary -nologo
 out="$root/tests/Skyline.Tests/bin/Debug"
+log=$(mktemp /tmp/skyline-tests.XXXXXX.log)
 set +e
-mono "$out/runner/xunit.console.exe" "$out/Skyline.Tests.dll" -noshadow -parallel none "$@" | tee /tmp/skyline-tests.log
+mono "$out/runner/xunit.console.exe" "$out/Skyline.Tests.dll" -noshadow -parallel none "$@" | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
 # The runner's summary as one plain line: "N passed, N failed".
-sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' /tmp/skyline-tests.log |
+sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$log" |
   awk '{ printf "%d passed, %d failed, %d skipped\n", $1-$2-$3-$4, $2+$3, $4 }'
 exit $rc

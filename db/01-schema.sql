@@ -52,10 +52,12 @@ CREATE TABLE IF NOT EXISTS public."AdditionalFieldsOrder" (
     PRIMARY KEY ("AdditionalFieldsOrdersId")
 );
 
-CREATE TABLE IF NOT EXISTS public."ApproverL2Order" (
-    "ApproverL2OrderId" uuid NOT NULL,
+CREATE TABLE IF NOT EXISTS public."ApproverL2Orders" (
+    "JobId" uuid NOT NULL,
+    "ApproverId" uuid NOT NULL,
     "OrderDetailId" uuid NOT NULL,
-    PRIMARY KEY ("ApproverL2OrderId")
+    "date" timestamp without time zone NOT NULL,
+    PRIMARY KEY ("JobId")
 );
 
 CREATE TABLE IF NOT EXISTS public."ApproverUser" (
@@ -302,6 +304,18 @@ CREATE TABLE IF NOT EXISTS public."Licence" (
     PRIMARY KEY ("LicenseId")
 );
 
+CREATE TABLE IF NOT EXISTS public."Log" (
+    "LogId" uuid NOT NULL,
+    "PortalId" uuid,
+    "Source" text,
+    "computer" text,
+    "MessageLevel" integer NOT NULL,
+    "EventId" integer NOT NULL,
+    "Message" text,
+    "DateTime" timestamp without time zone NOT NULL,
+    PRIMARY KEY ("LogId")
+);
+
 CREATE TABLE IF NOT EXISTS public."Order" (
     "OrderId" uuid NOT NULL,
     "PortalId" uuid NOT NULL,
@@ -487,6 +501,7 @@ CREATE TABLE IF NOT EXISTS public."PricingOption" (
     "PortalId" uuid NOT NULL,
     "QtyFrom" integer,
     "QtyTo" integer,
+    "Order" integer,
     PRIMARY KEY ("PricingOptionId")
 );
 

@@ -238,6 +238,11 @@ CREATE TABLE IF NOT EXISTS public."PricePart" (
     "String" boolean,
     PRIMARY KEY ("PricePartId")
 );
+-- A part saved without its flags (AddNewPricePart) is an ordinary formula: not constant, not global static.
+ALTER TABLE public."PricePart" ALTER COLUMN "Constant" SET DEFAULT false;
+ALTER TABLE public."PricePart" ALTER COLUMN "GlobalStatic" SET DEFAULT false;
+ALTER TABLE public."PricePart" ALTER COLUMN "Number" SET DEFAULT false;
+ALTER TABLE public."PricePart" ALTER COLUMN "String" SET DEFAULT false;
 
 ALTER TABLE public."PriceQuote" ADD COLUMN IF NOT EXISTS "Approved" boolean;
 
@@ -320,6 +325,13 @@ CREATE TABLE IF NOT EXISTS public."Watermark" (
     "PortalId" uuid,
     PRIMARY KEY ("WatermarkId")
 );
+ALTER TABLE public."Watermark" ADD COLUMN IF NOT EXISTS "Text" text;
+ALTER TABLE public."Watermark" ADD COLUMN IF NOT EXISTS "FontFamily" text;
+ALTER TABLE public."Watermark" ADD COLUMN IF NOT EXISTS "Size" integer NOT NULL DEFAULT 0;
+ALTER TABLE public."Watermark" ADD COLUMN IF NOT EXISTS "Alpha" integer NOT NULL DEFAULT 0;
+ALTER TABLE public."Watermark" ADD COLUMN IF NOT EXISTS "Red" integer NOT NULL DEFAULT 0;
+ALTER TABLE public."Watermark" ADD COLUMN IF NOT EXISTS "Green" integer NOT NULL DEFAULT 0;
+ALTER TABLE public."Watermark" ADD COLUMN IF NOT EXISTS "Blue" integer NOT NULL DEFAULT 0;
 
 -- The retrieval procedure RetrievalProcedures.GetAllConfigSettingsForPortal calls: the settings of
 -- a portal, its own rows first, then the host defaults (PortalId NULL) it has no row for; with

@@ -18,6 +18,7 @@ using Zalrivex.Skyline.Setup.Database;
 using Zalrivex.Skyline.HelperClasses;
 using Zalrivex.Skyline.HelperClasses.Esm;
 using Zalrivex.Skyline.Webservice;
+using Global = Zalrivex.Skyline.Web.Pages.Global;
 
 [WebService(Namespace = "http://skyline.example/")]
 [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]

@@ -34,6 +34,7 @@ using ProductUsageManager = Zalrivex.Skyline.BusinessLayer.ProductUsageManager;
 using PricingManager = Zalrivex.Skyline.BusinessLayer.PricingManager;
 using ObjectsExtensions = Zalrivex.Skyline.Library.ObjectsExtensions;
 using DataTable = System.Data.DataTable;
+using PortalProduct = Zalrivex.Skyline.DatabaseLayer.HelperClasses.PortalProduct;
 
 [WebService(Namespace = "http://tempuri.org/")]
 [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]

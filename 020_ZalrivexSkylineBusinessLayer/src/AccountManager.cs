@@ -505,9 +505,16 @@ namespace Zalrivex.Skyline.BusinessLayer
 			}
 
 			// If this is a default account, the account will be copied as
-			// a portal account.
+			// a portal account, with the other defaults as in DeletePortalAccount.
 			if (!ae.PortalId.HasValue)
 			{
+				foreach (AccountEntity a in GetDefaultAccounts())
+				{
+					if (a.AccountId != accountId)
+					{
+						AddPortalAccount(a.AccountCode, portalId, a.Description, a.Detail);
+					}
+				}
 				AddPortalAccount(accountCode, portalId, description, detail);
 			}
 			else

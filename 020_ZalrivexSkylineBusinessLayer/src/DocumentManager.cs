@@ -401,7 +401,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                         DocumentManager.DeleteFileFormUploadDirectory(uploadDir, documentId, d.OriginalExtension);
 
                         // delete the doc folder and the doc files
-                        string docPath = Path.Combine(uploadDir, documentId.ToString());
+                        string docPath = Path.Combine(docDir, documentId.ToString());
 
                         if (Directory.Exists(docPath))
                         {

@@ -50,7 +50,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                     mailMessage.Body = body;
                     mailMessage.IsBodyHtml = isHtml;
 
-                    SmtpClient client = new SmtpClient(smtpServer);
+                    SmtpClient client = NewSmtpClient(smtpServer);
 
                     if (smtpUserName != string.Empty || smtpPassword != string.Empty)
                     {
@@ -61,7 +61,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                     }
                     else
                     {
-                        client.UseDefaultCredentials = true;
+                        client.UseDefaultCredentials = Type.GetType("Mono.Runtime") == null;
                     }
 
                     // Same rule as in SendEmail: only "True" enables SSL.
@@ -153,10 +153,10 @@ namespace Zalrivex.Skyline.BusinessLayer
                 mailMessage.Body = body;
                 mailMessage.IsBodyHtml = true;
 
-                SmtpClient client = new SmtpClient(smtpServer);
+                SmtpClient client = NewSmtpClient(smtpServer);
 
                 // Explicit credentials are used if either the user name or the password is set.
-                // Otherwise the process's default credentials are sent.
+                // Otherwise the process's default credentials are sent (not under Mono, whose SmtpClient has none).
                 if (!string.IsNullOrEmpty(smtpUserName) || !string.IsNullOrEmpty(smtpPassword))
                 {
                     System.Net.NetworkCredential credentials = new System.Net.NetworkCredential(smtpUserName, smtpPassword);
@@ -166,7 +166,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                 }
                 else
                 {
-                    client.UseDefaultCredentials = true;
+                    client.UseDefaultCredentials = Type.GetType("Mono.Runtime") == null;
                 }
 
                 // Only the exact string "True" enables SSL. "true" or "1" leaves it off.
@@ -245,7 +245,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                 Attachment attachment = new Attachment(filePath);
                 mailMessage.Attachments.Add(attachment);
 
-                SmtpClient client = new SmtpClient(smtpServer);
+                SmtpClient client = NewSmtpClient(smtpServer);
 
                 if (!string.IsNullOrEmpty(smtpUserName) || !string.IsNullOrEmpty(smtpPassword))
                 {
@@ -254,7 +254,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                 }
                 else
                 {
-                    client.UseDefaultCredentials = true;
+                    client.UseDefaultCredentials = Type.GetType("Mono.Runtime") == null;
                 }
 
                 client.EnableSsl = (useSsl == "True");
@@ -313,6 +313,22 @@ namespace Zalrivex.Skyline.BusinessLayer
             // The Guid portalId converts to Guid?, so the portal settings and global fallback in
             // SendEmail apply.
             return Email.SendEmail(context, toEmail, subject, body, portalId, out errorMessage);
+        }
+
+        /// <summary>
+        /// A client for the server that takes the delivery method and pickup folder of
+        /// system.net/mailSettings, as .NET's SmtpClient does by itself and Mono's does not.
+        /// </summary>
+        private static SmtpClient NewSmtpClient(string smtpServer)
+        {
+            SmtpClient client = new SmtpClient(smtpServer);
+            var settings = System.Configuration.ConfigurationManager.GetSection("system.net/mailSettings/smtp") as System.Net.Configuration.SmtpSection;
+            if (settings != null && settings.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+            {
+                client.DeliveryMethod = settings.DeliveryMethod;
+                client.PickupDirectoryLocation = settings.SpecifiedPickupDirectory.PickupDirectoryLocation;
+            }
+            return client;
         }
 
         /// <summary>

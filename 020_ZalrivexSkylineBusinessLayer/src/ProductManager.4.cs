@@ -253,20 +253,22 @@ namespace Zalrivex.Skyline.BusinessLayer
                 filter.PredicateExpression.Add(ProductControlFields.GroupType == "Media");
                 // The first column of the first row must hold a portal id. A DBNull there makes
                 // the cast throw.
-                filter.PredicateExpression.AddWithAnd(ProductControlFields.PortalId == (Guid?)portals.Tables[0].Rows[0][0]);
+                // The portal alternatives are grouped, so the Media filter applies to each of them.
+                IPredicateExpression portalFilter = new PredicateExpression(ProductControlFields.PortalId == (Guid?)portals.Tables[0].Rows[0][0]);
 
                 if (global)
                 {
                     // When global is set, controls with no portal are added as an alternative.
-                    filter.PredicateExpression.AddWithOr(ProductControlFields.PortalId == DBNull.Value);
+                    portalFilter.AddWithOr(ProductControlFields.PortalId == DBNull.Value);
                 }
                 else
                 {
                     foreach (System.Data.DataRow row in portals.Tables[0].Rows)
                     {
-                        filter.PredicateExpression.AddWithOr(ProductControlFields.PortalId == (Guid?)row[0]);
+                        portalFilter.AddWithOr(ProductControlFields.PortalId == (Guid?)row[0]);
                     }
                 }
+                filter.PredicateExpression.AddWithAnd(portalFilter);
                 using (DataAccessAdapter adapter = new DataAccessAdapter())
                 {
                     adapter.FetchEntityCollection(result, filter, prefetch);

@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace Zalrivex.Skyline.Web.Controls
 {
-public partial class WebControls_AdminHeader : Zalrivex.Skyline.Web.ControlBase{
+public partial class WebControls_AdminHeader : Zalrivex.Skyline.Web.Controls.ControlBase{
 
 
     protected override void Page_Load(object sender, EventArgs e)

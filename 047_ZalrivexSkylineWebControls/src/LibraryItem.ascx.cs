@@ -19,6 +19,7 @@ using Zalrivex.Skyline.EntityLayer.Configuration;
 using ConfigHelper = Zalrivex.Skyline.DatabaseLayer.Helpers.ConfigHelper;
 using DocumentHelper = Zalrivex.Skyline.DatabaseLayer.Helpers.DocumentHelper;
 using Global = Zalrivex.Skyline.Web.Pages.Global;
+using Website = Zalrivex.Skyline.Translations.Website;
 
 namespace Zalrivex.Skyline.Web.Controls
 {

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 
 namespace Zalrivex.Skyline.Web.Controls {
-    public partial class Pager : Zalrivex.Skyline.Web.ControlBase {
+    public partial class Pager : Zalrivex.Skyline.Web.Controls.ControlBase {
 
         protected override void OnInit(EventArgs e) {
             base.OnInit(e);

@@ -6,7 +6,7 @@ using System.Globalization;
 
 namespace Zalrivex.Skyline.Web.Controls
 {
-    public partial class QuoteItem : Zalrivex.Skyline.Web.ControlBase
+    public partial class QuoteItem : Zalrivex.Skyline.Web.Controls.ControlBase
         {
         
         

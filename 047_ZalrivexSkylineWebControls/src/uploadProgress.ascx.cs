@@ -6,7 +6,7 @@ using Zalrivex.Skyline.LinqProviderCore;
 
 namespace Zalrivex.Skyline.Web.Controls
 {
-public partial class WebControls_UploadProgress : Zalrivex.Skyline.Web.ControlBase
+public partial class WebControls_UploadProgress : Zalrivex.Skyline.Web.Controls.ControlBase
 {
     protected override void Page_Load(object sender, System.EventArgs e)
     {

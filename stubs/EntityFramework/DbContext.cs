@@ -2,7 +2,7 @@
 // DbContext, DbSet<T>, EntityState and the few model-building members the project's own model uses.
 // Rows are read and written with Npgsql (PostgreSQL) instead of the SQL Server provider:
 // a set loads its table's rows into objects and runs LINQ-to-objects over them; SaveChanges writes the
-// added, changed and removed rows back.
+// added, changed and removed rows back (in a local transaction, or in the ambient one of a TransactionScope).
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Entity.Internal;
@@ -114,13 +114,16 @@ namespace System.Data.Entity
             }
             all = sets.Values.ToList();
 
+            // Inside a TransactionScope the connection is enlisted in the ambient transaction, which
+            // commits or rolls back the writes; only without one does the save take a local transaction.
             int count = 0;
             using (NpgsqlConnection conn = OpenConnection())
-            using (NpgsqlTransaction transaction = conn.BeginTransaction())
+            using (NpgsqlTransaction transaction = System.Transactions.Transaction.Current == null ? conn.BeginTransaction() : null)
             {
                 foreach (IInternalSet set in all)
                     count += set.WriteChanges(conn, transaction);
-                transaction.Commit();
+                if (transaction != null)
+                    transaction.Commit();
             }
             foreach (IInternalSet set in all)
                 set.AcceptChanges();

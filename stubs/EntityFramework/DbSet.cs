@@ -205,6 +205,15 @@ namespace System.Data.Entity
                         snapshots[entity] = values;
                         materialized.Add(entity);
                     }
+                    else if (snapshots.ContainsKey(entity) && Enumerable.Range(0, values.Length).All(i => EntityMap.SameValue(snapshots[entity][i], m.Columns[i].GetValue(entity, null))))
+                    {
+                        // A tracked row left unchanged takes the stored values, so a query sees what was
+                        // written since by other code (Entity Framework's projections read the database).
+                        for (int i = 0; i < values.Length; i++)
+                            if (values[i] != null || !m.Columns[i].PropertyType.IsValueType)
+                                m.Columns[i].SetValue(entity, values[i], null);
+                        snapshots[entity] = values;
+                    }
                     current.Add(entity);
                 }
             }

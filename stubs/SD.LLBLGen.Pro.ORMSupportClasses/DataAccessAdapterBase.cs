@@ -749,7 +749,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			if (keys.Count == 0) return new List<IEntity2>();
 			var factory = element.EntityFactoryToUse;
 			var template = factory.CreateFields();
-			const string linkAlias = "LinkEntity__";
+			const string linkAlias = "LPA_P2"; // callers sort on the link table under this alias (ProductManager.GetControlWithItems)
 			var columns = new List<string>();
 			for (int i = 0; i < template.Count; i++) columns.Add(ColumnOf(template[i]));
 			foreach (var lf in linkFields) columns.Add(PostgreSqlSpecificCreator.Quote(linkAlias) + "." + PostgreSqlSpecificCreator.Quote(lf.SourceColumnName));
@@ -1066,9 +1066,9 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			return true;
 		}
 
+		/// <summary>Deletes the row by the entity's primary key; callers delete an unfetched entity made with just its key.</summary>
 		public bool DeleteEntity(IEntity2 entityToDelete)
 		{
-			if (entityToDelete.IsNew) return false;
 			var parameters = new List<IDataParameter>();
 			int marker = 0;
 			string sql = "DELETE FROM " + _creator.CreateObjectName(entityToDelete.Fields[0].SourceObjectName) + Where(PrimaryKeyFilter(entityToDelete), parameters, ref marker);

@@ -452,13 +452,40 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 	/// <summary>A typed list of entities; also the non-generic collection's base.</summary>
 	[Serializable]
-	public abstract class EntityCollectionBase2<TEntity> : IEntityCollection2, IList<TEntity>
+	public abstract class EntityCollectionBase2<TEntity> : IEntityCollection2, IList<TEntity>, IXmlSerializable
 		where TEntity : EntityBase2, IEntity2
 	{
 		private readonly List<TEntity> _items = new List<TEntity>();
 		private IEntityFactory2 _factory;
 		private IEntity2 _containingEntity;
 		private string _containingEntityMappedField;
+
+		// XML (web services): one element per entity, named as the entity, holding its fields.
+		XmlSchema IXmlSerializable.GetSchema() { return null; }
+
+		void IXmlSerializable.WriteXml(XmlWriter writer)
+		{
+			foreach (var e in _items)
+			{
+				writer.WriteStartElement(e.LLBLGenProEntityName);
+				e.WriteXml(writer);
+				writer.WriteEndElement();
+			}
+		}
+
+		void IXmlSerializable.ReadXml(XmlReader reader)
+		{
+			if (reader.IsEmptyElement) { reader.Read(); return; }
+			reader.ReadStartElement();
+			while (reader.NodeType != XmlNodeType.EndElement && !reader.EOF)
+			{
+				if (reader.NodeType != XmlNodeType.Element || _factory == null) { reader.Skip(); continue; }
+				var e = (TEntity)_factory.Create();
+				e.ReadXml(reader);
+				Add(e);
+			}
+			reader.ReadEndElement();
+		}
 
 		protected EntityCollectionBase2() { }
 		protected EntityCollectionBase2(IEntityFactory2 entityFactoryToUse) { _factory = entityFactoryToUse; }
@@ -567,9 +594,19 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			});
 		}
 
+		/// <summary>The indexes of the items a field = / &lt;&gt; value filter matches (the one kind callers filter in memory with).</summary>
 		public List<int> FindMatches(IPredicate filter)
 		{
-			throw new NotSupportedException("In-memory filtering is not available.");
+			var compare = filter as FieldCompareValuePredicate;
+			if (compare == null || (compare.Operator != ComparisonOperator.Equal && compare.Operator != ComparisonOperator.NotEqual))
+				throw new NotSupportedException("In-memory filtering is available for field = value only.");
+			var matches = new List<int>();
+			for (int i = 0; i < _items.Count; i++)
+			{
+				bool equal = Equals(_items[i].Fields[compare.FieldCore.Name].CurrentValue ?? DBNull.Value, compare.Value ?? DBNull.Value);
+				if (equal == (compare.Operator == ComparisonOperator.Equal) != compare.Negate) matches.Add(i);
+			}
+			return matches;
 		}
 
 		public IEnumerator<TEntity> GetEnumerator() { return _items.GetEnumerator(); }

@@ -5,10 +5,15 @@
 // dbo when the name has none: SELECT * FROM dbo.name("Param" => @p0, ...), with the input parameters'
 // names without '@'. Output and InputOutput parameters are filled from the function's out column of
 // their name, a ReturnValue parameter from the out column "ReturnValue".
+// Inside a TransactionScope a connection that is opened while another of the same transaction and
+// connection string is still open shares that one (Mono's SqlMembershipProvider.CreateUser calls GetUser
+// before it closes its connection): a second enlisted Npgsql connection would need a two-phase commit,
+// which PostgreSQL refuses without prepared transactions.
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using Transaction = System.Transactions.Transaction;
 using Npgsql;
 
 namespace SqlServer
@@ -19,7 +24,7 @@ namespace SqlServer
 
         public override DbConnection CreateConnection()
         {
-            return new NpgsqlConnection();
+            return new ProviderConnection();
         }
 
         public override DbCommand CreateCommand()
@@ -42,7 +47,8 @@ namespace SqlServer
         public override CommandType CommandType { get; set; } = CommandType.Text;
         public override bool DesignTimeVisible { get; set; }
         public override UpdateRowSource UpdatedRowSource { get; set; }
-        protected override DbConnection DbConnection { get { return command.Connection; } set { command.Connection = (NpgsqlConnection)value; } }
+        private DbConnection connection;
+        protected override DbConnection DbConnection { get { return connection; } set { connection = value; } }
         protected override DbTransaction DbTransaction { get { return command.Transaction; } set { command.Transaction = (NpgsqlTransaction)value; } }
         protected override DbParameterCollection DbParameterCollection { get { return command.Parameters; } }
 
@@ -60,8 +66,14 @@ namespace SqlServer
         {
         }
 
+        private NpgsqlConnection Inner
+        {
+            get { return connection is ProviderConnection ? ((ProviderConnection)connection).Inner : (NpgsqlConnection)connection; }
+        }
+
         public override int ExecuteNonQuery()
         {
+            command.Connection = Inner;
             if (CommandType != CommandType.StoredProcedure)
                 return command.ExecuteNonQuery();
             Call();
@@ -70,6 +82,7 @@ namespace SqlServer
 
         public override object ExecuteScalar()
         {
+            command.Connection = Inner;
             if (CommandType != CommandType.StoredProcedure)
                 return command.ExecuteScalar();
             DataTable result = Call();
@@ -78,6 +91,7 @@ namespace SqlServer
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {
+            command.Connection = Inner;
             if (CommandType != CommandType.StoredProcedure)
                 return command.ExecuteReader(behavior);
             return Call().CreateDataReader();
@@ -87,7 +101,7 @@ namespace SqlServer
         // caller reads the rows (Mono's providers read a ReturnValue while the reader is still open).
         private DataTable Call()
         {
-            var call = new NpgsqlCommand { Connection = command.Connection, Transaction = command.Transaction, CommandTimeout = command.CommandTimeout };
+            var call = new NpgsqlCommand { Connection = Inner, Transaction = command.Transaction, CommandTimeout = command.CommandTimeout };
             var arguments = new List<string>();
             foreach (NpgsqlParameter parameter in command.Parameters)
             {
@@ -131,6 +145,93 @@ namespace SqlServer
         private static string Quote(string identifier)
         {
             return "\"" + identifier.Replace("\"", "\"\"") + "\"";
+        }
+    }
+
+    /// <summary>
+    /// The factory's connection: an Npgsql connection of its own, or inside a transaction scope the one
+    /// that is already open for the same transaction and connection string.
+    /// </summary>
+    internal sealed class ProviderConnection : DbConnection
+    {
+        private sealed class Shared
+        {
+            public NpgsqlConnection Connection;
+            public int Users;
+        }
+
+        private static readonly Dictionary<Tuple<Transaction, string>, Shared> open = new Dictionary<Tuple<Transaction, string>, Shared>();
+
+        private Tuple<Transaction, string> key;
+        private Shared shared;
+
+        public override string ConnectionString { get; set; }
+        public override string Database { get { return Inner == null ? null : Inner.Database; } }
+        public override string DataSource { get { return Inner == null ? null : Inner.DataSource; } }
+        public override string ServerVersion { get { return Inner == null ? null : Inner.ServerVersion; } }
+        public override ConnectionState State { get { return shared == null ? ConnectionState.Closed : ConnectionState.Open; } }
+
+        internal NpgsqlConnection Inner { get { return shared == null ? null : shared.Connection; } }
+
+        public override void Open()
+        {
+            if (shared != null)
+                return;
+            Transaction transaction = Transaction.Current;
+            key = transaction == null ? null : Tuple.Create(transaction, ConnectionString);
+            lock (open)
+            {
+                if (key != null && open.TryGetValue(key, out shared))
+                {
+                    shared.Users++;
+                    return;
+                }
+            }
+            var connection = new NpgsqlConnection(ConnectionString);
+            connection.Open();
+            shared = new Shared { Connection = connection, Users = 1 };
+            if (key != null)
+                lock (open)
+                    open[key] = shared;
+        }
+
+        public override void Close()
+        {
+            if (shared == null)
+                return;
+            bool last;
+            lock (open)
+            {
+                last = --shared.Users == 0;
+                if (last && key != null)
+                    open.Remove(key);
+            }
+            if (last)
+                shared.Connection.Dispose();
+            shared = null;
+            key = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                Close();
+            base.Dispose(disposing);
+        }
+
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
+        {
+            return Inner.BeginTransaction(isolationLevel);
+        }
+
+        public override void ChangeDatabase(string databaseName)
+        {
+            Inner.ChangeDatabase(databaseName);
+        }
+
+        protected override DbCommand CreateDbCommand()
+        {
+            return new ProcedureCommand { Connection = this };
         }
     }
 }

@@ -33,13 +33,34 @@ namespace Skyline.TestHost
             finally { HttpContext.Current = null; }
         }
 
+        /// <summary>As Run, for a static method that hands a value (an id, a cookie) back to the test.</summary>
+        public T Run<T>(Func<T> test, string host = "localhost")
+        {
+            T result = default(T);
+            Run(() => { result = test(); }, host);
+            return result;
+        }
+
         /// <summary>Lets the site's AppDomain load the test assemblies from their folder.</summary>
         public void LoadFrom(string dir)
         {
+            // Loaded from their bytes, once each: Mono binds the references of an assembly loaded from a
+            // path to the copies beside it, which would load a second Zalrivex.Skyline.Web and
+            // EntityFramework next to the site's; from bytes they bind to the site's own (web/bin).
+            var loaded = new Dictionary<string, System.Reflection.Assembly>();
             AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
             {
-                var file = Path.Combine(dir, new System.Reflection.AssemblyName(e.Name).Name + ".dll");
-                return File.Exists(file) ? System.Reflection.Assembly.LoadFrom(file) : null;
+                var name = new System.Reflection.AssemblyName(e.Name).Name;
+                lock (loaded)
+                {
+                    if (loaded.TryGetValue(name, out var assembly)) return assembly;
+                    var file = Path.Combine(dir, name + ".dll");
+                    if (!File.Exists(file)) return null;
+                    var pdb = Path.ChangeExtension(file, ".pdb");
+                    return loaded[name] = File.Exists(pdb)
+                        ? System.Reflection.Assembly.Load(File.ReadAllBytes(file), File.ReadAllBytes(pdb))
+                        : System.Reflection.Assembly.Load(File.ReadAllBytes(file));
+                }
             };
         }
 
@@ -57,9 +78,13 @@ namespace Skyline.TestHost
         public Response Post(string page, string form, string host = "localhost", string cookies = null) => Send("POST", page, "", host, form, cookies);
 
         public Response Send(string verb, string page, string query, string host, string form, string cookies)
+            => Send(verb, page, query, host, form, cookies, null, null);
+
+        /// <summary>Sends a raw body of the given content type with extra headers (for instance a SOAP call with its SOAPAction).</summary>
+        public Response Send(string verb, string page, string query, string host, string body, string cookies, string contentType, Dictionary<string, string> headers)
         {
             var writer = new StringWriter();
-            var request = new Request(verb, page, query, writer, host, form, cookies);
+            var request = new Request(verb, page, query, writer, host, body, cookies) { ContentType = contentType, Extra = headers ?? new Dictionary<string, string>() };
             HttpRuntime.ProcessRequest(request);
             request.Done.WaitOne(TimeSpan.FromSeconds(60));
             return new Response { Status = request.Status, Headers = request.Headers, Body = writer.ToString() };
@@ -71,6 +96,8 @@ namespace Skyline.TestHost
             readonly byte[] body;
             public int Status = 200;
             public Dictionary<string, string> Headers = new Dictionary<string, string>();
+            public string ContentType;
+            public Dictionary<string, string> Extra = new Dictionary<string, string>();
             public readonly System.Threading.ManualResetEvent Done = new System.Threading.ManualResetEvent(false);
 
             public Request(string verb, string page, string query, TextWriter output, string host, string form, string cookies)
@@ -95,15 +122,31 @@ namespace Skyline.TestHost
             {
                 if (index == HeaderHost) return host;
                 if (index == HeaderCookie && cookies != null) return cookies;
-                if (body != null && index == HeaderContentType) return "application/x-www-form-urlencoded";
+                if (body != null && index == HeaderContentType) return ContentType ?? "application/x-www-form-urlencoded";
                 if (body != null && index == HeaderContentLength) return body.Length.ToString();
                 return base.GetKnownRequestHeader(index);
+            }
+            public override string GetUnknownRequestHeader(string name) => Extra.TryGetValue(name, out var v) ? v : base.GetUnknownRequestHeader(name);
+            public override string[][] GetUnknownRequestHeaders()
+            {
+                var list = new List<string[]>();
+                foreach (var h in Extra) list.Add(new[] { h.Key, h.Value });
+                return list.ToArray();
             }
             public override byte[] GetPreloadedEntityBody() => body;
             public override bool IsEntireEntityBodyIsPreloaded() => body != null;
             public override void SendStatus(int statusCode, string statusDescription) => Status = statusCode;
             public override void SendKnownResponseHeader(int index, string value) => Headers[GetKnownResponseHeaderName(index)] = value;
             public override void SendUnknownResponseHeader(string name, string value) => Headers[name] = value;
+            // Response.TransmitFile hands the file over here (SimpleWorkerRequest drops it).
+            public override void SendResponseFromFile(string filename, long offset, long length)
+            {
+                byte[] data = File.ReadAllBytes(filename);
+                if (length < 0) length = data.Length - offset;
+                var part = new byte[length];
+                Array.Copy(data, offset, part, 0, length);
+                SendResponseFromMemory(part, part.Length);
+            }
             public override void EndOfRequest() { base.EndOfRequest(); Done.Set(); }
         }
     }

@@ -2,7 +2,8 @@
 // A query's sets are replaced by their freshly loaded rows and the query runs as LINQ-to-objects.
 // Before that, the expression is adjusted to what the database would have answered: a member read
 // through a null navigation property, and a string method called on a null column, give the default
-// value instead of throwing. String comparisons stay exact, as in PostgreSQL.
+// value instead of throwing; strings compare equal regardless of case, as under SQL Server's default
+// collation, which the code was written against (application names are written in both cases).
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.Entity.Infrastructure;
@@ -116,6 +117,18 @@ namespace System.Data.Entity.Internal
                 if (instance != null && !(instance is ParameterExpression) && !instance.Type.IsValueType && DependsOnParameter(instance))
                     return Expression.Condition(Expression.Equal(instance, Expression.Constant(null, instance.Type)), Expression.Default(node.Type), access);
                 return access;
+            }
+
+            protected override Expression VisitBinary(BinaryExpression node)
+            {
+                if ((node.NodeType == ExpressionType.Equal || node.NodeType == ExpressionType.NotEqual)
+                    && node.Left.Type == typeof(string) && node.Right.Type == typeof(string) && node.Method?.DeclaringType == typeof(string))
+                {
+                    Expression equals = Expression.Call(typeof(string).GetMethod("Equals", new[] { typeof(string), typeof(string), typeof(StringComparison) }),
+                        Visit(node.Left), Visit(node.Right), Expression.Constant(StringComparison.OrdinalIgnoreCase));
+                    return node.NodeType == ExpressionType.Equal ? equals : Expression.Not(equals);
+                }
+                return base.VisitBinary(node);
             }
 
             protected override Expression VisitMethodCall(MethodCallExpression node)

@@ -764,6 +764,13 @@ namespace Zalrivex.Skyline
 	{
 		WatermarkId,
 		PortalId,
+		Text,
+		FontFamily,
+		Size,
+		Alpha,
+		Red,
+		Green,
+		Blue,
 		AmountOfFields
 	}
 

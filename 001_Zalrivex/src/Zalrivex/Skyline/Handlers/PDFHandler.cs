@@ -13,7 +13,6 @@ using System.Web.Configuration;
 using Zalrivex.Skyline.EntityClasses;
 using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer;
-using Zalrivex.Skyline.Common;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.Web.Pages;
 using System.Drawing;

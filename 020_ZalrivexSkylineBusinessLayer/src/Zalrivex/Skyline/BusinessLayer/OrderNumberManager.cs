@@ -62,6 +62,37 @@ namespace Zalrivex.Skyline.BusinessLayer
         }
 
         /// <summary>
+        /// Gets the last order number the portal gave, 0 when it has given none.
+        /// </summary>
+        public static int GetLastOrderNumber(Guid portalId)
+        {
+            OrderNumberEntity orderNumber = new OrderNumberEntity(portalId);
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.FetchEntity(orderNumber);
+            }
+
+            return orderNumber.Number;
+        }
+
+        /// <summary>
+        /// Sets the last order number of the portal (Admin_OrderNumber); the next order gets the one
+        /// after it.
+        /// </summary>
+        public static void AddOrderNumber(Guid portalId, int lastOrderNumber)
+        {
+            OrderNumberEntity orderNumber = new OrderNumberEntity(portalId);
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.FetchEntity(orderNumber);
+                orderNumber.Number = lastOrderNumber;
+                adapter.SaveEntity(orderNumber);
+            }
+        }
+
+        /// <summary>
         /// Deletes the portal's order number row.
         /// </summary>
         public static void DeletePortalOrderNumber(Guid portalId)

@@ -14,7 +14,7 @@ namespace Zalrivex.Skyline.BusinessLayer
     /// The Skyline users: the User row that belongs to each membership user of a portal's
     /// application, its roles, basket and default library.
     /// </summary>
-    public class UserManager
+    public partial class UserManager
     {
         /// <summary>
         /// The Entity Framework context shared by the current request.

@@ -20,6 +20,7 @@ namespace Zalrivex.Skyline.Translations
         public static string MyLibrary { get { return "My Library"; } }
         public static string NotLicenseActivated { get { return "License not activated"; } }
         public static string PasswordExpired { get { return "Your password has expired."; } }
+        public static string PDFNotFound { get { return "The PDF file could not be found."; } }
         public static string Reset { get { return "Reset"; } }
         public static string ResetSkyline { get { return "Reset Skyline"; } }
         public static string SerialNumber { get { return "Serial number"; } }

@@ -201,6 +201,13 @@ namespace Zalrivex.Skyline.EntityClasses
 			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
 			_fieldsCustomProperties.Add("WatermarkId", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("PortalId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Text", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("FontFamily", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Size", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Alpha", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Red", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Green", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Blue", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -234,6 +241,55 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (Nullable<System.Guid>)GetValue((int)WatermarkFieldIndex.PortalId, false); }
 			set	{ SetValue((int)WatermarkFieldIndex.PortalId, value, true); }
+		}
+
+		/// <summary>The Text property of the Entity Watermark (mapped on "Watermark"."Text").</summary>
+		public virtual System.String Text
+		{
+			get { return (System.String)GetValue((int)WatermarkFieldIndex.Text, true); }
+			set	{ SetValue((int)WatermarkFieldIndex.Text, value, true); }
+		}
+
+		/// <summary>The FontFamily property of the Entity Watermark (mapped on "Watermark"."FontFamily").</summary>
+		public virtual System.String FontFamily
+		{
+			get { return (System.String)GetValue((int)WatermarkFieldIndex.FontFamily, true); }
+			set	{ SetValue((int)WatermarkFieldIndex.FontFamily, value, true); }
+		}
+
+		/// <summary>The Size property of the Entity Watermark (mapped on "Watermark"."Size").</summary>
+		public virtual System.Int32 Size
+		{
+			get { return (System.Int32)GetValue((int)WatermarkFieldIndex.Size, true); }
+			set	{ SetValue((int)WatermarkFieldIndex.Size, value, true); }
+		}
+
+		/// <summary>The Alpha property of the Entity Watermark (mapped on "Watermark"."Alpha").</summary>
+		public virtual System.Int32 Alpha
+		{
+			get { return (System.Int32)GetValue((int)WatermarkFieldIndex.Alpha, true); }
+			set	{ SetValue((int)WatermarkFieldIndex.Alpha, value, true); }
+		}
+
+		/// <summary>The Red property of the Entity Watermark (mapped on "Watermark"."Red").</summary>
+		public virtual System.Int32 Red
+		{
+			get { return (System.Int32)GetValue((int)WatermarkFieldIndex.Red, true); }
+			set	{ SetValue((int)WatermarkFieldIndex.Red, value, true); }
+		}
+
+		/// <summary>The Green property of the Entity Watermark (mapped on "Watermark"."Green").</summary>
+		public virtual System.Int32 Green
+		{
+			get { return (System.Int32)GetValue((int)WatermarkFieldIndex.Green, true); }
+			set	{ SetValue((int)WatermarkFieldIndex.Green, value, true); }
+		}
+
+		/// <summary>The Blue property of the Entity Watermark (mapped on "Watermark"."Blue").</summary>
+		public virtual System.Int32 Blue
+		{
+			get { return (System.Int32)GetValue((int)WatermarkFieldIndex.Blue, true); }
+			set	{ SetValue((int)WatermarkFieldIndex.Blue, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

@@ -14,5 +14,6 @@ namespace Zalrivex.Skyline.EntityFramework
         public Guid PortalId { get; set; }
         public int? QtyFrom { get; set; }
         public int? QtyTo { get; set; }
+        public int? Order { get; set; }
     }
 }

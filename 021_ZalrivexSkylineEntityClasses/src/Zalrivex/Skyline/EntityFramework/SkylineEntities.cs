@@ -19,6 +19,7 @@ namespace Zalrivex.Skyline.EntityFramework
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             modelBuilder.Entity<AdditionalFieldsOrder>().HasKey(e => e.AdditionalFieldsOrdersId);
+            modelBuilder.Entity<ApproverL2Orders>().HasKey(e => e.JobId);
             modelBuilder.Entity<BasketItem>().HasKey(e => e.ItemId);
             modelBuilder.Entity<BasketItemAdditionalField>().HasKey(e => e.ID);
             modelBuilder.Entity<DocumentBackCoverTracking>().HasKey(e => e.TrackingId);
@@ -38,7 +39,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public virtual DbSet<AdditionalFieldAssignment> AdditionalFieldAssignments { get; set; }
         public virtual DbSet<AdditionalField> AdditionalFields { get; set; }
         public virtual DbSet<AdditionalFieldsOrder> AdditionalFieldsOrders { get; set; }
-        public virtual DbSet<ApproverL2Order> ApproverL2Orders { get; set; }
+        public virtual DbSet<ApproverL2Orders> ApproverL2Orders { get; set; }
         public virtual DbSet<ApproverUser> ApproverUsers { get; set; }
         public virtual DbSet<BasketItemAdditionalField> BasketItemAdditionalFields { get; set; }
         public virtual DbSet<BasketItem> BasketItems { get; set; }
@@ -56,6 +57,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public virtual DbSet<JobTicketTracking> JobTicketTrackings { get; set; }
         public virtual DbSet<Library> Libraries { get; set; }
         public virtual DbSet<Licence> Licences { get; set; }
+        public virtual DbSet<Log> Logs { get; set; }
         public virtual DbSet<OrderDetailStatus> OrderDetailStatus { get; set; }
         public virtual DbSet<OrderDetailStatusCClist> OrderDetailStatusCClists { get; set; }
         public virtual DbSet<OrderDetail> OrderDetails { get; set; }

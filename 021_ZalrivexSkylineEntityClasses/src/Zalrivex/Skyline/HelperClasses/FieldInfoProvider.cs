@@ -792,6 +792,13 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementMapping("WatermarkEntity", "Watermark");
 			this.AddElementFieldInfo("WatermarkEntity", "WatermarkId", typeof(System.Guid), true, false, false, false, (int)WatermarkFieldIndex.WatermarkId, 0, "WatermarkId", false);
 			this.AddElementFieldInfo("WatermarkEntity", "PortalId", typeof(Nullable<System.Guid>), false, false, false, true, (int)WatermarkFieldIndex.PortalId, 0, "PortalId", false);
+			this.AddElementFieldInfo("WatermarkEntity", "Text", typeof(System.String), false, false, false, true, (int)WatermarkFieldIndex.Text, 0, "Text", false);
+			this.AddElementFieldInfo("WatermarkEntity", "FontFamily", typeof(System.String), false, false, false, true, (int)WatermarkFieldIndex.FontFamily, 0, "FontFamily", false);
+			this.AddElementFieldInfo("WatermarkEntity", "Size", typeof(System.Int32), false, false, false, false, (int)WatermarkFieldIndex.Size, 0, "Size", false);
+			this.AddElementFieldInfo("WatermarkEntity", "Alpha", typeof(System.Int32), false, false, false, false, (int)WatermarkFieldIndex.Alpha, 0, "Alpha", false);
+			this.AddElementFieldInfo("WatermarkEntity", "Red", typeof(System.Int32), false, false, false, false, (int)WatermarkFieldIndex.Red, 0, "Red", false);
+			this.AddElementFieldInfo("WatermarkEntity", "Green", typeof(System.Int32), false, false, false, false, (int)WatermarkFieldIndex.Green, 0, "Green", false);
+			this.AddElementFieldInfo("WatermarkEntity", "Blue", typeof(System.Int32), false, false, false, false, (int)WatermarkFieldIndex.Blue, 0, "Blue", false);
 		}
 
 		private void InitWebsiteEntityInfos()

@@ -29,6 +29,7 @@ namespace Zalrivex.Skyline.Web.Pages
         public static bool TemplateManagerLicensed;
         public static bool PriceManagerLicensed;
         public static bool ChiliPublisherLicensed;
+        public static bool PullPrintLicensed;
         public static bool AzureAuthentication;
 
         protected void Application_Start(object sender, EventArgs e)
@@ -49,6 +50,7 @@ namespace Zalrivex.Skyline.Web.Pages
                     TemplateManagerLicensed = License.TemplateManager;
                     PriceManagerLicensed = License.Pricing;
                     ChiliPublisherLicensed = License.ChiliPublisher;
+                    PullPrintLicensed = License.PullPrint;
                     Application[ApplicationVariables.SerialNumbers.ToString()] = new[] { License.SerialNumber };
                     Application[ApplicationVariables.TemplateManager.ToString()] = License.TemplateManager;
                     Application[ApplicationVariables.PriceManager.ToString()] = License.Pricing;
@@ -59,6 +61,16 @@ namespace Zalrivex.Skyline.Web.Pages
         public static Guid GetPortalId()
         {
             return ApplicationManager.PortalId(ContextFactory.GetEfContextPerRequest());
+        }
+
+        /// <summary>
+        /// Creates the cache of the web services (Application["cache"]) if it doesn't exist.
+        /// </summary>
+        public static void FillCache(Guid portalId)
+        {
+            var application = HttpContext.Current.Application;
+            if (application["cache"] == null)
+                application["cache"] = new Zalrivex.Skyline.SkylineCache.SkyCache(portalId);
         }
 
         static string UserName => ApplicationManager.GetUserName();

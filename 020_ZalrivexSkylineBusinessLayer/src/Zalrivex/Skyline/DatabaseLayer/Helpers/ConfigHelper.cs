@@ -86,6 +86,35 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
             return languages.Split(',').Select(l => l.Trim()).Where(l => l.Length > 0).ToArray();
         }
 
+        /// <summary>
+        /// Stores a setting: the row with this key for exactly this portal (null: the global row)
+        /// takes the value, or a new row is added. Without a context one is opened for the call.
+        /// </summary>
+        public static void SaveConfigString(string key, string value, Guid? portalId = null, SkylineEntities context = null)
+        {
+            if (context == null)
+            {
+                using (var own = new SkylineEntities())
+                {
+                    SaveConfigString(key, value, portalId, own);
+                }
+
+                return;
+            }
+
+            var row = context.Configurations
+                .Where(c => c.Key != null && c.Key.ToLower() == key.ToLower() && c.PortalId == portalId)
+                .FirstOrDefault();
+            if (row == null)
+            {
+                row = new Configuration { ConfigurationId = Guid.NewGuid(), Key = key, PortalId = portalId };
+                context.Configurations.Add(row);
+            }
+
+            row.Value = value;
+            context.SaveChanges();
+        }
+
         private static string FindValue(IEnumerable<Configuration> configs, string key, Guid? portalId)
         {
             Configuration global = null;

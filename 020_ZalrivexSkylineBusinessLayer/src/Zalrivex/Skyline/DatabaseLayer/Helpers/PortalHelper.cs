@@ -7,7 +7,7 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
     /// <summary>
     /// Portal lookups over the Portal table.
     /// </summary>
-    public class PortalHelper
+    public partial class PortalHelper
     {
         /// <summary>
         /// True when the portal is set to be served over https. An unknown portal, or one with no

@@ -10,7 +10,7 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
     /// option prices (PricingOption) and the media prices (PricingMedia). Global prices are stored
     /// under PortalId Guid.Empty.
     /// </summary>
-    public class PricingHelper
+    public partial class PricingHelper
     {
         /// <summary>
         /// Gets the pricing settings of a product, or null when the product has none.

@@ -131,6 +131,26 @@ namespace Zalrivex.Skyline.EntityLayer.Configuration
         }
 
         /// <summary>
+        /// The DataType of the Configuration rows whose value is a folder: the settings pages check
+        /// that such a folder exists before they save it.
+        /// </summary>
+        public enum DataType
+        {
+            Directory,
+            DirectoryPath,
+            folder
+        }
+
+        /// <summary>
+        /// The physical folder a directory setting names: a virtual path ("~/Documents") is
+        /// mapped into the site, any other path is kept as it is.
+        /// </summary>
+        public static string SetVirtualPath(string directory)
+        {
+            return MapDirectory(directory);
+        }
+
+        /// <summary>
         /// A directory may be stored as a virtual path ("~/Documents"); it is turned into the
         /// physical folder of the site.
         /// </summary>

@@ -3,17 +3,19 @@ namespace Zalrivex.Skyline.Library.Scripting
     using System;
     using System.CodeDom.Compiler;
     using System.Collections;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
     using System.Reflection;
-    using Microsoft.CSharp;
-    using Microsoft.VisualBasic;
+    using Microsoft.CodeAnalysis;
+    using Microsoft.CodeAnalysis.VisualBasic;
 
     /// <summary>
     /// The source languages CompileScript accepts.
     /// </summary>
     public enum Languages
     {
-        VB,
-        CSharp
+        VB
     }
 
     /// <summary>
@@ -38,33 +40,56 @@ namespace Zalrivex.Skyline.Library.Scripting
         }
 
         /// <summary>
-        /// Compiles source into an in-memory assembly. references holds assembly file paths.
+        /// Compiles VB source into an in-memory assembly with the Roslyn compiler (Mono's
+        /// VBCodeProvider needs the vbnc program, which is not to be had). references holds assembly
+        /// file paths; mscorlib, System and the VB runtime are referenced as the VB compiler does by
+        /// default. Errors come back in the results, as from a CodeDomProvider.
         /// </summary>
         public static CompilerResults CompileScript(string source, ArrayList references, Languages language)
         {
-            CodeDomProvider provider = language == Languages.VB ? (CodeDomProvider)new VBCodeProvider() : new CSharpCodeProvider();
-
-            CompilerParameters parameters = new CompilerParameters();
-            parameters.GenerateExecutable = false;
-            parameters.GenerateInMemory = true;
-            parameters.IncludeDebugInformation = false;
-            parameters.ReferencedAssemblies.Add("System.dll");
+            List<string> paths = new List<string>
+            {
+                typeof(object).Assembly.Location,
+                typeof(Uri).Assembly.Location,
+                typeof(Microsoft.VisualBasic.Constants).Assembly.Location
+            };
 
             if (references != null)
             {
                 foreach (object reference in references)
                 {
-                    if (reference != null && !parameters.ReferencedAssemblies.Contains(reference.ToString()))
+                    if (reference != null && !paths.Contains(reference.ToString()))
                     {
-                        parameters.ReferencedAssemblies.Add(reference.ToString());
+                        paths.Add(reference.ToString());
                     }
                 }
             }
 
-            using (provider)
+            VisualBasicCompilation compilation = VisualBasicCompilation.Create(
+                "Script" + Guid.NewGuid().ToString("N"),
+                new[] { VisualBasicSyntaxTree.ParseText(source) },
+                paths.Select(p => MetadataReference.CreateFromFile(p)),
+                new VisualBasicCompilationOptions(OutputKind.DynamicallyLinkedLibrary));
+
+            CompilerResults results = new CompilerResults(new TempFileCollection());
+
+            using (MemoryStream image = new MemoryStream())
             {
-                return provider.CompileAssemblyFromSource(parameters, source);
+                var emitted = compilation.Emit(image);
+
+                foreach (Diagnostic diagnostic in emitted.Diagnostics.Where(d => d.Severity == DiagnosticSeverity.Error))
+                {
+                    var position = diagnostic.Location.GetLineSpan().StartLinePosition;
+                    results.Errors.Add(new CompilerError(string.Empty, position.Line + 1, position.Character + 1, diagnostic.Id, diagnostic.GetMessage()));
+                }
+
+                if (emitted.Success)
+                {
+                    results.CompiledAssembly = Assembly.Load(image.ToArray());
+                }
             }
+
+            return results;
         }
 
         /// <summary>

@@ -1,0 +1,207 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using Npgsql;
+using PdfSharp.Pdf;
+using Skyline.TestHost;
+using Xunit;
+using Zalrivex.Skyline.BusinessLayer;
+using Zalrivex.Skyline.DatabaseLayer.Helpers;
+using Zalrivex.Skyline.EntityFramework;
+using Zalrivex.Skyline.Web.Pages;
+
+namespace Skyline.Tests
+{
+    /// <summary>The site core (001): the PDF handler and the gatekeeping of the page bases.</summary>
+    [Collection("site")]
+    public class CoreTests
+    {
+        readonly SiteFixture site;
+        public CoreTests(SiteFixture site) { this.site = site; }
+
+        // ---- PDF handler (*.pdf?id=) ----
+
+        [Fact]
+        public void StoredDocumentDownloadsAsPdf()
+        {
+            string id = site.Host.Run(StoredDocumentInSite);
+
+            var r = site.Host.Get("pdf.pdf", "id=" + id + "&PrintStationId=" + Guid.NewGuid());
+
+            Assert.Equal(200, r.Status);
+            Assert.StartsWith("%PDF", r.Body);
+            Assert.Equal("attachment;filename=Brochure.pdf", r.Headers["Content-Disposition"]);
+        }
+
+        [Fact]
+        public void StorefrontDownloadServesNothingWhileThePdfLibraryIsLocked()
+        {
+            string id = site.Host.Run(StoredDocumentInSite);
+
+            var r = site.Host.Get("pdf.pdf", "id=" + id); // the quote item's link: the secured (watermarked) copy
+
+            Assert.Equal(200, r.Status);
+            Assert.Equal("", r.Body);
+        }
+
+        static string StoredDocumentInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                // The global documents folder (written only when missing), then the settings list the
+                // site keeps, reloaded as the configuration pages do after a change.
+                Zalrivex.Skyline.EntityLayer.Configuration.Global.Add("Document.Directory", Path.Combine(Path.GetTempPath(), "skyline-documents"));
+                Directory.CreateDirectory(ConfigurationManager.GetDefaultValue("Document.Directory"));
+
+                var website = NewPortal(context, null);
+                var portal = context.Portals.Single(p => p.PortalId == website.PortalId);
+                var user = new User { UserId = Guid.NewGuid(), UserName = "core" + Guid.NewGuid().ToString("N"), ApplicationName = "skyline:" + portal.PortalName.ToLower() };
+                context.Users.Add(user);
+                context.SaveChanges();
+                UserManager.InitDefaultLibrary(user.UserName, user.UserId, context);
+
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "Brochure.pdf");
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                using (var pdf = new PdfDocument())
+                {
+                    pdf.AddPage();
+                    pdf.Save(file);
+                }
+
+                string id = DocumentManager.AddDocumentAndCreateThumbnail(file, user.UserId, context);
+                Directory.Delete(Path.GetDirectoryName(file), true);
+                Assert.True(Guid.TryParse(id, out _), id);
+                return id;
+            }
+        }
+
+        // ---- page gatekeeping ----
+
+        [Fact]
+        public void AdminPageLetsInOnlyAdministrators()
+        {
+            string[] hostAndCookie = site.Host.Run(PortalAdministratorInSite).Split('|');
+
+            var visitor = Licensed(() => site.Host.Get("Admin/ChiliUsers.aspx", host: hostAndCookie[0]));
+            var admin = Licensed(() => site.Host.Send("GET", "Admin/ChiliUsers.aspx", "", hostAndCookie[0], null, hostAndCookie[1]));
+
+            Assert.Equal(302, visitor.Status);
+            Assert.Equal("/default.aspx", visitor.Location);
+            Assert.Equal(200, admin.Status);
+        }
+
+        [Fact]
+        public void ExpiredPortalLandsOnPortalExpired()
+        {
+            string host = site.Host.Run(ExpiredPortalInSite);
+
+            var r = Licensed(() => site.Host.Get("Default.aspx", host: host));
+
+            Assert.Equal(302, r.Status);
+            Assert.StartsWith("/PortalExpired.aspx?Date=", r.Location);
+        }
+
+        [Fact]
+        public void ExpiredPasswordLandsOnChangePassword()
+        {
+            string[] hostAndCookie = site.Host.Run(UserWithExpiredPasswordInSite).Split('|');
+
+            var r = Licensed(() => site.Host.Send("GET", "Default.aspx", "", hostAndCookie[0], null, hostAndCookie[1]));
+
+            Assert.Equal(302, r.Status);
+            Assert.StartsWith("/UserAdmin/changePassword.aspx?reason=", r.Location);
+        }
+
+        /// <summary>Sends a request past the licence check (a test's own call), then puts the check back.</summary>
+        Response Licensed(Func<Response> request)
+        {
+            site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
+            try { return request(); }
+            finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
+        }
+
+        /// <summary>An administrator of a new portal: the portal's host name and the forms sign-in cookie.</summary>
+        static string PortalAdministratorInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, null);
+                string userName = NewUser(context, website);
+                HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
+                if (!Roles.RoleExists("Administrator"))
+                    Roles.CreateRole("Administrator");
+                Roles.AddUserToRole(userName, "Administrator");
+                return website.Url + "|" + SignInCookie(userName);
+            }
+        }
+
+        static string ExpiredPortalInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                return NewPortal(context, DateTime.Now.AddDays(-2)).Url;
+            }
+        }
+
+        /// <summary>
+        /// A user registered in a portal whose passwords expire after 30 days, whose password was last
+        /// changed 31 days ago: its host name and forms sign-in cookie.
+        /// </summary>
+        static string UserWithExpiredPasswordInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, null);
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "password_expiry_days", Value = "30" });
+                context.SaveChanges();
+                string userName = NewUser(context, website);
+
+                using (var connection = new NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["SkylineMembership"].ConnectionString))
+                using (var command = new NpgsqlCommand("UPDATE dbo.\"aspnet_Membership\" SET \"LastPasswordChangedDate\" = @Changed WHERE \"UserId\" = @UserId", connection))
+                {
+                    command.Parameters.AddWithValue("Changed", DateTime.UtcNow.AddDays(-31));
+                    command.Parameters.AddWithValue("UserId", UserManager.GetUserId(userName, "skyline:" + website.Url.Replace(".test", "")));
+                    connection.Open();
+                    Assert.Equal(1, command.ExecuteNonQuery());
+                }
+
+                return website.Url + "|" + SignInCookie(userName);
+            }
+        }
+
+        /// <summary>A user registered in the portal of the website, as the site registers users.</summary>
+        static string NewUser(SkylineEntities context, Website website)
+        {
+            string userName = "core" + Guid.NewGuid().ToString("N");
+            Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-" + Guid.NewGuid(), userName + "@localhost", out string error);
+            Assert.True(userId != Guid.Empty, error);
+            return userName;
+        }
+
+        static string SignInCookie(string userName)
+        {
+            HttpCookie cookie = FormsAuthentication.GetAuthCookie(userName, false);
+            return cookie.Name + "=" + cookie.Value;
+        }
+
+        /// <summary>
+        /// A portal signing in through the database, with its own host name and the settings its pages
+        /// read (time zone, pricing mode), as the site's website and settings lists know them.
+        /// </summary>
+        static Website NewPortal(SkylineEntities context, DateTime? expiryDate)
+        {
+            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Core" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database", ExpiryDate = expiryDate };
+            var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
+            context.Portals.Add(portal);
+            context.Websites.Add(website);
+            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Portal.Timezone", Value = "Europe/London" });
+            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Pricing.Mode", Value = "Off" });
+            context.SaveChanges();
+            Global.GlobalWebsites = context.Websites.ToList();
+            Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+            return website;
+        }
+    }
+}
