@@ -7,7 +7,7 @@ root=$(cd "$(dirname "$0")" && pwd)
 port=${1:-8080}
 fcgi=${FCGI_PORT:-9000}
 run=/tmp/skyline-run
-mkdir -p "$run" /tmp/skyline-mail
+mkdir -p "$run" /tmp/skyline-mail /tmp/skyline-documents /tmp/skyline-upload /tmp/skyline-errors
 
 bash "$root/db/setup.sh"
 
@@ -19,7 +19,7 @@ export MONO_IOMAP=all
 # Mono on Linux knows the IANA zone names only; the code falls back to the Windows name "GMT Standard Time".
 tz=/tmp/skyline-zoneinfo; mkdir -p "$tz"; ln -sfn /usr/share/zoneinfo/* "$tz/"; ln -sfn /usr/share/zoneinfo/Europe/London "$tz/GMT Standard Time"
 export TZDIR=$tz
-nohup fastcgi-mono-server4 /applications=/:"$root/web" /socket=tcp:127.0.0.1:$fcgi \
+nohup fastcgi-mono-server4 /applications=/:"$root/web",/chili:"$root/stubs/ChiliPublisher" /socket=tcp:127.0.0.1:$fcgi \
   /logfile="$run/fastcgi.log" /loglevels=Standard > "$run/fastcgi.out" 2>&1 &
 
 cat > "$run/nginx.conf" <<CONF

@@ -7,6 +7,9 @@ export MONO_IOMAP=all
 # Mono on Linux knows the IANA zone names only; the code falls back to the Windows name "GMT Standard Time".
 tz=/tmp/skyline-zoneinfo; mkdir -p "$tz"; ln -sfn /usr/share/zoneinfo/* "$tz/"; ln -sfn /usr/share/zoneinfo/Europe/London "$tz/GMT Standard Time"
 export TZDIR=$tz
+mkdir -p /tmp/skyline-mail /tmp/skyline-documents /tmp/skyline-upload /tmp/skyline-errors
+dotnet build "$root/tools/FrmChangePortal/FrmChangePortal.csproj" -v q -clp:NoSummary -nologo
+dotnet build "$root/tools/PrintstationExample/PrintstationExample.csproj" -v q -clp:NoSummary -nologo
 dotnet build "$root/tests/Skyline.Tests/Skyline.Tests.csproj" -v q -clp:NoSummary -nologo
 out="$root/tests/Skyline.Tests/bin/Debug"
 log=$(mktemp /tmp/skyline-tests.XXXXXX.log)

@@ -78,9 +78,30 @@ CREATE TABLE IF NOT EXISTS public."Localisation" (
     PRIMARY KEY ("LocalisationId")
 );
 
+-- Templates and their folders are known by database-made integer ids (the template services
+-- take int ids); a database made when they were uuid-keyed gets them anew (the tables were unused).
+DO $$ BEGIN
+    IF (SELECT data_type FROM information_schema.columns WHERE table_schema = 'public' AND table_name = 'MediaTemplate' AND column_name = 'MediaTemplateId') = 'uuid' THEN
+        DROP TABLE public."MediaTemplate";
+        DROP TABLE IF EXISTS public."UserMediaTemplate";
+    END IF;
+    IF (SELECT data_type FROM information_schema.columns WHERE table_schema = 'public' AND table_name = 'TemplateLibrary' AND column_name = 'TemplateLibraryId') = 'uuid' THEN
+        DROP TABLE public."TemplateLibrary";
+        DROP TABLE IF EXISTS public."UserTemplateLibrary";
+    END IF;
+END $$;
+
 CREATE TABLE IF NOT EXISTS public."MediaTemplate" (
-    "MediaTemplateId" uuid NOT NULL,
+    "MediaTemplateId" serial NOT NULL,
     "PortalId" uuid,
+    "TemplateId" uuid,
+    "TemplateLibraryId" integer,
+    "ProductId" uuid,
+    "Thumbnail" bytea,
+    "Title" text,
+    "Description" text,
+    "Xml" text,
+    "UploadedBy" uuid,
     PRIMARY KEY ("MediaTemplateId")
 );
 
@@ -245,6 +266,8 @@ ALTER TABLE public."PricePart" ALTER COLUMN "Number" SET DEFAULT false;
 ALTER TABLE public."PricePart" ALTER COLUMN "String" SET DEFAULT false;
 
 ALTER TABLE public."PriceQuote" ADD COLUMN IF NOT EXISTS "Approved" boolean;
+ALTER TABLE public."PriceQuote" ADD COLUMN IF NOT EXISTS "Quote" numeric NOT NULL DEFAULT 0;
+ALTER TABLE public."PriceQuote" ADD COLUMN IF NOT EXISTS "QuoteNotes" text;
 
 CREATE TABLE IF NOT EXISTS public."PriceSection" (
     "PriceSectionId" uuid NOT NULL,
@@ -278,6 +301,16 @@ CREATE TABLE IF NOT EXISTS public."Printstation" (
     "PrintstationId" uuid NOT NULL,
     PRIMARY KEY ("PrintstationId")
 );
+ALTER TABLE public."Printstation" ADD COLUMN IF NOT EXISTS "ServerName" text;
+ALTER TABLE public."Printstation" ADD COLUMN IF NOT EXISTS "Preferences" text;
+ALTER TABLE public."Printstation" ADD COLUMN IF NOT EXISTS "Culture" text;
+
+CREATE TABLE IF NOT EXISTS public."PrintLocation" (
+    "PrintLocationId" uuid NOT NULL,
+    "PrintStationId" uuid NOT NULL,
+    "Name" text,
+    PRIMARY KEY ("PrintLocationId")
+);
 
 ALTER TABLE public."Product" ADD COLUMN IF NOT EXISTS "Order" integer;
 
@@ -299,8 +332,11 @@ CREATE TABLE IF NOT EXISTS public."SecurityGroupName" (
 );
 
 CREATE TABLE IF NOT EXISTS public."TemplateLibrary" (
-    "TemplateLibraryId" uuid NOT NULL,
+    "TemplateLibraryId" serial NOT NULL,
     "PortalId" uuid,
+    "Name" text,
+    "ParentId" integer,
+    "Order" integer NOT NULL DEFAULT 0,
     PRIMARY KEY ("TemplateLibraryId")
 );
 
@@ -309,14 +345,14 @@ ALTER TABLE public."User" ADD COLUMN IF NOT EXISTS "DeliveryXml" text;
 CREATE TABLE IF NOT EXISTS public."UserMediaTemplate" (
     "UserMediaTemplateId" uuid NOT NULL,
     "UserId" uuid NOT NULL,
-    "MediaTemplateId" uuid NOT NULL,
+    "MediaTemplateId" integer NOT NULL,
     PRIMARY KEY ("UserMediaTemplateId")
 );
 
 CREATE TABLE IF NOT EXISTS public."UserTemplateLibrary" (
     "UserTemplateLibraryId" uuid NOT NULL,
     "UserId" uuid NOT NULL,
-    "TemplateLibraryId" uuid NOT NULL,
+    "TemplateLibraryId" integer NOT NULL,
     PRIMARY KEY ("UserTemplateLibraryId")
 );
 
@@ -344,3 +380,10 @@ RETURNS SETOF public."Configuration" AS $$
       AND ($2 IS NOT TRUE OR c."PortalCanView" IS TRUE)
     ORDER BY c."Key";
 $$ LANGUAGE sql STABLE;
+
+ALTER TABLE public."ProductCategoryProduct" ADD COLUMN IF NOT EXISTS "ProductCategoryId" uuid;
+
+ALTER TABLE public."PaymentProvider" ADD COLUMN IF NOT EXISTS "ProviderType" integer NOT NULL DEFAULT 0;
+ALTER TABLE public."PortalPaymentProvider" ADD COLUMN IF NOT EXISTS "PayPalEmail" text;
+ALTER TABLE public."PortalPaymentProvider" ADD COLUMN IF NOT EXISTS "TransactionCurrency" text;
+ALTER TABLE public."PortalPaymentProvider" ADD COLUMN IF NOT EXISTS "Sandbox" boolean NOT NULL DEFAULT false;

@@ -38,7 +38,7 @@ namespace Zalrivex.Skyline.BusinessLayer
     /// <summary>
     /// Manager class for Orders entity. Provides additional finder methods
     /// </summary>
-    public class OrderManager
+    public partial class OrderManager
     {
         public static ArrayList QueuedOrders
         {

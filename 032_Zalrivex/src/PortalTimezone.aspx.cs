@@ -8,7 +8,7 @@ using Telerik.Web.UI;
 /// <summary>
 /// Lets hosts and portal admins set the time zone stored per portal in config.
 /// </summary>
-public class Admin_PortalTimezone : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, System.Web.SessionState.IRequiresSessionState
+public partial class Admin_PortalTimezone : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, System.Web.SessionState.IRequiresSessionState
 {
     protected Zalrivex.Skyline.Web.Controls.WebControls_AdminHeader adminheader;
     protected Zalrivex.Skyline.Web.Controls.WebControls_PortalSelector PortalSelector1;

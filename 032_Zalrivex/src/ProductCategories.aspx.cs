@@ -9,7 +9,7 @@ using Zalrivex.Skyline.Library.Helpers.ConversionHelpers;
 using Zalrivex.Skyline.Web.Controls;
 using Zalrivex.Skyline.Web.Objects;
 using Zalrivex.Skyline.Web.Pages.Admin;
-using Zalrivex.Skyline.Web.Pages.Global;
+using static Zalrivex.Skyline.Web.Pages.Global;
 using Zalrivex.Syline.Translations;
 using Telerik.Web.UI;
 using Zalrivex.Skyline.Library.Constants;

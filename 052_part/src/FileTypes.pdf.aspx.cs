@@ -36,7 +36,7 @@ public partial class FileTypes_pdf : System.Web.UI.Page
         DocumentEntity doc = DocumentManager.GetDocument(new Guid(docid));
 
         // The File Path of this document
-        string filename = System.IO.Path.Combine(configs.Document.Directory, docid + "\\" + docid + ".pdf");
+        string filename = System.IO.Path.Combine(configs.Document.Directory, docid, docid + ".pdf");
 
         /* Check if the file exists */
         if (System.IO.File.Exists(filename))

@@ -36,7 +36,7 @@ public partial class FileTypes_ZIP : System.Web.UI.Page
         DocumentEntity doc = DocumentManager.GetDocument(new Guid(docid));
 
         // The File Path of this document
-        string filename = System.IO.Path.Combine(configs.Document.Directory, docid + "\\" + docid + ".zip");
+        string filename = System.IO.Path.Combine(configs.Document.Directory, docid, docid + ".zip");
 
         /* Check if the file exists */
         if (System.IO.File.Exists(filename))

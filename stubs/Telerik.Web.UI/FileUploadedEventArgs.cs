@@ -44,6 +44,22 @@ namespace Telerik.Web.UI
             return cut < 0 ? name : name.Substring(cut + 1);
         }
 
+        /// <summary>The extension of the file name, with its dot.</summary>
+        public string GetExtension()
+        {
+            return Path.GetExtension(GetName());
+        }
+
+        public string GetNameWithoutExtension()
+        {
+            return Path.GetFileNameWithoutExtension(GetName());
+        }
+
+        public void SaveAs(string fileName)
+        {
+            SaveAs(fileName, true);
+        }
+
         public void SaveAs(string fileName, bool overwrite)
         {
             if (!overwrite && System.IO.File.Exists(fileName))

@@ -1,5 +1,6 @@
 // Stand-in for Telerik.Web.UI's RadAjaxPanel (Telerik UI for ASP.NET AJAX is not available here).
-// A plain Panel; Alert shows the message in a browser alert once the page has loaded.
+// A plain Panel; Alert shows the message in a browser alert once the page has loaded, and
+// Redirect sends the browser to another page.
 using System.Web;
 using System.Web.UI.WebControls;
 
@@ -11,6 +12,11 @@ namespace Telerik.Web.UI
         {
             Page.ClientScript.RegisterStartupScript(typeof(RadAjaxPanel), ClientID + "_alert",
                 "alert('" + HttpUtility.JavaScriptStringEncode(message) + "');", true);
+        }
+
+        public void Redirect(string url)
+        {
+            Page.Response.Redirect(url, false);
         }
     }
 }

@@ -130,6 +130,13 @@ namespace Telerik.Web.UI
         public DateTime MinDate { get; set; } = new DateTime(1980, 1, 1);
         public DateTime MaxDate { get; set; } = new DateTime(2099, 12, 31);
         public bool EnableTyping { get; set; } = true;
+
+        /// <summary>Posts the page back as soon as the date changes.</summary>
+        public bool AutoPostBack
+        {
+            get { return DateInput.AutoPostBack; }
+            set { DateInput.AutoPostBack = value; }
+        }
         public string Skin { get; set; }
         public RenderMode RenderMode { get; set; }
 

@@ -174,7 +174,6 @@ namespace Telerik.Web.UI
                     }
                     break;
                 case "Update":
-                    System.IO.File.AppendAllText("/tmp/telerik-dbg.txt", "update handlers=" + (UpdateCommand != null) + " item=" + e.Item.ItemIndex + " edit=" + e.Item.IsInEditMode + " cells=" + e.Item.Cells.Count + " text=" + string.Join("|", e.Item.Cells.Cast<TableCell>().Select(c => c.Controls.OfType<TextBox>().Select(t => t.Text).FirstOrDefault() ?? ("T:" + c.Text))) + " keys=" + string.Join(",", ((Hashtable)view.DataKeyValues[0]).Values.Cast<object>()) + "\n");
                     UpdateCommand?.Invoke(this, e);
                     if (!e.Canceled)
                     {
@@ -235,6 +234,9 @@ namespace Telerik.Web.UI
         }
 
         internal void EnsureItems() => EnsureChildControls();
+
+        /// <summary>The table views keep their state (keys, edit rows, page, sort) with the grid's.</summary>
+        internal StateBag State => ViewState;
 
         internal void OnItemCreated(GridItem item) => ItemCreated?.Invoke(this, new GridItemEventArgs(item));
 
@@ -322,6 +324,16 @@ namespace Telerik.Web.UI
 
         public RadGrid OwnerGrid { get; internal set; }
 
+        private StateBag State
+        {
+            get { return OwnerGrid == null ? ViewState : OwnerGrid.State; }
+        }
+
+        private string Key(string name)
+        {
+            return (Name ?? "") + "." + name;
+        }
+
         public string Name { get; set; }
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
@@ -353,8 +365,8 @@ namespace Telerik.Web.UI
 
         private ArrayList StoredKeys
         {
-            get { return (ArrayList)ViewState["Keys"] ?? new ArrayList(); }
-            set { ViewState["Keys"] = value; }
+            get { return (ArrayList)State[Key("Keys")] ?? new ArrayList(); }
+            set { State[Key("Keys")] = value; }
         }
 
         public GridDataItemCollection Items
@@ -397,26 +409,26 @@ namespace Telerik.Web.UI
 
         public int PageSize
         {
-            get { return (int?)ViewState["PageSize"] ?? 10; }
-            set { ViewState["PageSize"] = value; }
+            get { return (int?)State[Key("PageSize")] ?? 10; }
+            set { State[Key("PageSize")] = value; }
         }
 
         public int CurrentPageIndex
         {
-            get { return (int?)ViewState["Page"] ?? 0; }
-            set { ViewState["Page"] = value; }
+            get { return (int?)State[Key("Page")] ?? 0; }
+            set { State[Key("Page")] = value; }
         }
 
         public bool AllowPaging
         {
-            get { return (bool?)ViewState["AllowPaging"] ?? (OwnerGrid != null && OwnerGrid.AllowPaging); }
-            set { ViewState["AllowPaging"] = value; }
+            get { return (bool?)State[Key("AllowPaging")] ?? (OwnerGrid != null && OwnerGrid.AllowPaging); }
+            set { State[Key("AllowPaging")] = value; }
         }
 
         public bool AllowSorting
         {
-            get { return (bool?)ViewState["AllowSorting"] ?? (OwnerGrid != null && OwnerGrid.AllowSorting); }
-            set { ViewState["AllowSorting"] = value; }
+            get { return (bool?)State[Key("AllowSorting")] ?? (OwnerGrid != null && OwnerGrid.AllowSorting); }
+            set { State[Key("AllowSorting")] = value; }
         }
 
         public bool AllowFilteringByColumn { get; set; }
@@ -442,14 +454,14 @@ namespace Telerik.Web.UI
 
         public bool IsItemInserted
         {
-            get { return (bool?)ViewState["Inserted"] ?? false; }
-            set { ViewState["Inserted"] = value; }
+            get { return (bool?)State[Key("Inserted")] ?? false; }
+            set { State[Key("Inserted")] = value; }
         }
 
         internal IEnumerable<int> EditIndexes
         {
-            get { return (int[])ViewState["Edit"] ?? new int[0]; }
-            set { ViewState["Edit"] = value.ToArray(); }
+            get { return (int[])State[Key("Edit")] ?? new int[0]; }
+            set { State[Key("Edit")] = value.ToArray(); }
         }
 
         public void ClearEditItems()
@@ -461,13 +473,13 @@ namespace Telerik.Web.UI
         {
             get
             {
-                var sorts = (GridSortExpressionCollection)ViewState["Sort"];
+                var sorts = (GridSortExpressionCollection)State[Key("Sort")];
                 if (sorts == null)
                 {
-                    ViewState["Sort"] = sorts = new GridSortExpressionCollection();
+                    State[Key("Sort")] = sorts = new GridSortExpressionCollection();
                 }
                 // The collection changes in place, so it is saved with the page every time.
-                ViewState.SetItemDirty("Sort", true);
+                State.SetItemDirty(Key("Sort"), true);
                 return sorts;
             }
         }
@@ -504,10 +516,10 @@ namespace Telerik.Web.UI
             }
 
             var list = rows.ToList();
-            var total = dataBinding ? list.Count : (int?)ViewState["Total"] ?? list.Count;
+            var total = dataBinding ? list.Count : (int?)State[Key("Total")] ?? list.Count;
             if (dataBinding)
             {
-                ViewState["Total"] = total;
+                State[Key("Total")] = total;
                 if (AllowPaging)
                 {
                     var pages = Math.Max(1, (total + PageSize - 1) / PageSize);
@@ -524,6 +536,10 @@ namespace Telerik.Web.UI
             }
 
             var keys = dataBinding ? new ArrayList() : StoredKeys;
+            if (dataBinding)
+            {
+                StoredKeys = keys; // filled row by row, so an ItemDataBound handler reads its row's keys
+            }
             for (var i = 0; i < list.Count; i++)
             {
                 var edit = EditIndexes.Contains(i);
@@ -603,7 +619,7 @@ namespace Telerik.Web.UI
                     fields.Add(property.Name);
                 }
             }
-            ViewState["AutoColumns"] = fields.ToArray();
+            State[Key("AutoColumns")] = fields.ToArray();
             foreach (var field in fields)
             {
                 var column = new GridBoundColumn { DataField = field, HeaderText = field, SortExpression = field, Owner = this };
@@ -615,7 +631,7 @@ namespace Telerik.Web.UI
         private void RestoreGeneratedColumns()
         {
             autoColumns.Clear();
-            foreach (var field in (string[])ViewState["AutoColumns"] ?? new string[0])
+            foreach (var field in (string[])State[Key("AutoColumns")] ?? new string[0])
             {
                 autoColumns.Add(new GridBoundColumn { DataField = field, HeaderText = field, SortExpression = field, Owner = this });
             }
@@ -1097,17 +1113,48 @@ namespace Telerik.Web.UI
         public string CommandName { get; set; }
         public string Text { get; set; }
         public string ConfirmText { get; set; }
+        /// <summary>ImageButton puts an image button (ImageUrl) in the cell instead of a link.</summary>
+        public GridButtonColumnType ButtonType { get; set; }
+        public string ImageUrl { get; set; }
 
         internal override void InitializeCell(GridTableCell cell, GridItem item)
         {
             base.InitializeCell(cell, item);
             if (item is GridDataItem)
             {
-                var button = new LinkButton { ID = "B_" + UniqueName, Text = HttpUtility.HtmlEncode(Text ?? CommandName), CommandName = CommandName };
+                IButtonControl button = ButtonType == GridButtonColumnType.ImageButton
+                    ? (IButtonControl)new ImageButton { ID = "B_" + UniqueName, ImageUrl = ImageUrl, AlternateText = Text ?? CommandName }
+                    : new LinkButton { ID = "B_" + UniqueName, Text = HttpUtility.HtmlEncode(Text ?? CommandName) };
+                button.CommandName = CommandName;
                 if (!string.IsNullOrEmpty(ConfirmText))
-                    button.OnClientClick = "return confirm('" + HttpUtility.JavaScriptStringEncode(ConfirmText) + "');";
-                cell.Controls.Add(button);
+                    ((IAttributeAccessor)button).SetAttribute("onclick", "return confirm('" + HttpUtility.JavaScriptStringEncode(ConfirmText) + "');");
+                cell.Controls.Add((Control)button);
             }
+        }
+    }
+
+    public enum GridButtonColumnType
+    {
+        LinkButton,
+        ImageButton,
+        PushButton
+    }
+
+    /// <summary>A bound column shown as a read-only check box per row.</summary>
+    public class GridCheckBoxColumn : GridBoundColumn
+    {
+        internal override void InitializeCell(GridTableCell cell, GridItem item)
+        {
+            if (item is GridDataItem)
+                cell.Controls.Add(new CheckBox { ID = "CB_" + UniqueName, Enabled = false });
+            else
+                base.InitializeCell(cell, item);
+        }
+
+        internal override void FillCell(GridTableCell cell, GridItem item, object dataItem)
+        {
+            var value = dataItem == null ? null : DataBinder.Eval(dataItem, DataField);
+            cell.Controls.OfType<CheckBox>().First().Checked = value is bool && (bool)value;
         }
     }
 
@@ -1138,6 +1185,25 @@ namespace Telerik.Web.UI
             base.InitializeCell(cell, item);
             if (item is GridDataItem || item is GridHeaderItem)
                 cell.Controls.Add(new CheckBox { ID = "S_" + UniqueName });
+        }
+    }
+
+    /// <summary>A column whose data cells hold the controls of its ItemTemplate, bound with their row.</summary>
+    public class GridTemplateColumn : GridColumn
+    {
+        [PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridItem))]
+        public ITemplate ItemTemplate { get; set; }
+
+        /// <summary>The controls of a row in edit mode (the ItemTemplate's when there is none).</summary>
+        [PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(GridItem))]
+        public ITemplate EditItemTemplate { get; set; }
+
+        internal override void InitializeCell(GridTableCell cell, GridItem item)
+        {
+            base.InitializeCell(cell, item);
+            var template = item.IsInEditMode && EditItemTemplate != null ? EditItemTemplate : ItemTemplate;
+            if (item is GridDataItem && template != null)
+                template.InstantiateIn(cell);
         }
     }
 

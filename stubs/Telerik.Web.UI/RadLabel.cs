@@ -6,5 +6,6 @@ namespace Telerik.Web.UI
 {
     public class RadLabel : Label
     {
+        public RenderMode RenderMode { get; set; }
     }
 }

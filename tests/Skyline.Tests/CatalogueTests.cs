@@ -33,7 +33,9 @@ namespace Skyline.Tests
         // ---- delivery templates and types ----
 
         [Fact]
-        public void DeliveryTemplateIsAddedChosenForPortalAndDeletedOnceFree()
+        public void DeliveryTemplateIsAddedChosenForPortalAndDeletedOnceFree() => site.Host.Run(DeliveryTemplateIsAddedChosenForPortalAndDeletedOnceFreeInSite);
+
+        static void DeliveryTemplateIsAddedChosenForPortalAndDeletedOnceFreeInSite()
         {
             var portal = Guid.NewGuid();
             var control = ProductManager.AddControl(Unique("addr"), "Address", "TextBox", "Delivery", portal, null, "<control />");
@@ -54,7 +56,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void SelectingAPortalTemplateClearsUsersOfThePreviousOne()
+        public void SelectingAPortalTemplateClearsUsersOfThePreviousOne() => site.Host.Run(SelectingAPortalTemplateClearsUsersOfThePreviousOneInSite);
+
+        static void SelectingAPortalTemplateClearsUsersOfThePreviousOneInSite()
         {
             var portal = Guid.NewGuid();
             var first = DeliveryTemplateManager.Add(Unique("tpl"), "", ProductXml("a"), portal);
@@ -72,7 +76,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void PortalWithoutChoiceGetsAnEmptyTemplateAndGlobalsComeOnlyWhenAsked()
+        public void PortalWithoutChoiceGetsAnEmptyTemplateAndGlobalsComeOnlyWhenAsked() => site.Host.Run(PortalWithoutChoiceGetsAnEmptyTemplateAndGlobalsComeOnlyWhenAskedInSite);
+
+        static void PortalWithoutChoiceGetsAnEmptyTemplateAndGlobalsComeOnlyWhenAskedInSite()
         {
             var portal = Guid.NewGuid();
             Assert.True(DeliveryTemplateManager.Selected(portal).IsNew);
@@ -91,7 +97,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void DeliveryTypeIsAddedChosenAndRefusedDeleteWhileInUse()
+        public void DeliveryTypeIsAddedChosenAndRefusedDeleteWhileInUse() => site.Host.Run(DeliveryTypeIsAddedChosenAndRefusedDeleteWhileInUseInSite);
+
+        static void DeliveryTypeIsAddedChosenAndRefusedDeleteWhileInUseInSite()
         {
             var portal = Guid.NewGuid();
             var id = DeliveryTypeManager.Add(Unique("type"), "courier", ProductXml("c"), portal);
@@ -111,7 +119,9 @@ namespace Skyline.Tests
         // ---- billing accounts ----
 
         [Fact]
-        public void PortalAccountIsAddedFoundEditedAndDeleted()
+        public void PortalAccountIsAddedFoundEditedAndDeleted() => site.Host.Run(PortalAccountIsAddedFoundEditedAndDeletedInSite);
+
+        static void PortalAccountIsAddedFoundEditedAndDeletedInSite()
         {
             var portal = Guid.NewGuid();
             var code = Unique("ACC");
@@ -128,7 +138,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void PortalWithoutAccountsFallsBackToDefaultsAndDeletingADefaultCopiesTheRest()
+        public void PortalWithoutAccountsFallsBackToDefaultsAndDeletingADefaultCopiesTheRest() => site.Host.Run(PortalWithoutAccountsFallsBackToDefaultsAndDeletingADefaultCopiesTheRestInSite);
+
+        static void PortalWithoutAccountsFallsBackToDefaultsAndDeletingADefaultCopiesTheRestInSite()
         {
             var portal = Guid.NewGuid();
             string a = Unique("DEF"), b = Unique("DEF");
@@ -156,7 +168,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void EditingADefaultForAPortalCopiesItWithTheOtherDefaults()
+        public void EditingADefaultForAPortalCopiesItWithTheOtherDefaults() => site.Host.Run(EditingADefaultForAPortalCopiesItWithTheOtherDefaultsInSite);
+
+        static void EditingADefaultForAPortalCopiesItWithTheOtherDefaultsInSite()
         {
             var portal = Guid.NewGuid();
             string a = Unique("DEF"), b = Unique("DEF");
@@ -182,7 +196,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void ExternalAccountSourceIsLinkedToOnePortalAndInUseUntilUnlinked()
+        public void ExternalAccountSourceIsLinkedToOnePortalAndInUseUntilUnlinked() => site.Host.Run(ExternalAccountSourceIsLinkedToOnePortalAndInUseUntilUnlinkedInSite);
+
+        static void ExternalAccountSourceIsLinkedToOnePortalAndInUseUntilUnlinkedInSite()
         {
             var portal = Guid.NewGuid();
             var source = new ExternalAccountEntity { ExternalAccountId = Guid.NewGuid(), Name = Unique("ext"), PortalId = portal, ConnectionString = "Host=127.0.0.1", SelectStatement = "SELECT code FROM accounts", SelectOneStatement = "SELECT code FROM accounts WHERE code = {0}" };
@@ -212,7 +228,9 @@ namespace Skyline.Tests
             ProductManager.GetAssignedPortalProducts(portal, new SkylineEntities()).Select(p => p.ProductId).ToArray();
 
         [Fact]
-        public void ProductIsAddedAssignedReorderedEditedAndDeleted()
+        public void ProductIsAddedAssignedReorderedEditedAndDeleted() => site.Host.Run(ProductIsAddedAssignedReorderedEditedAndDeletedInSite);
+
+        static void ProductIsAddedAssignedReorderedEditedAndDeletedInSite()
         {
             var portal = Guid.NewGuid();
             var context = new SkylineEntities();
@@ -243,7 +261,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void ProductNamedByAnOrderIsOnlyFlaggedDeleted()
+        public void ProductNamedByAnOrderIsOnlyFlaggedDeleted() => site.Host.Run(ProductNamedByAnOrderIsOnlyFlaggedDeletedInSite);
+
+        static void ProductNamedByAnOrderIsOnlyFlaggedDeletedInSite()
         {
             var portal = Guid.NewGuid();
             var product = ProductManager.Add(Unique("prod"), "", "", ProductXml("p"), portal, false);
@@ -261,7 +281,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void ControlItemsComeInTheirOrderAndOutliveTheirControl()
+        public void ControlItemsComeInTheirOrderAndOutliveTheirControl() => site.Host.Run(ControlItemsComeInTheirOrderAndOutliveTheirControlInSite);
+
+        static void ControlItemsComeInTheirOrderAndOutliveTheirControlInSite()
         {
             var portal = Guid.NewGuid();
             var control = ProductManager.AddControl(Unique("paper"), "Paper", "DropDown", "Media", portal, null, "<control />");
@@ -283,7 +305,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void PrintStationCatalogueListsItsPortalsProductsWithoutTemplates()
+        public void PrintStationCatalogueListsItsPortalsProductsWithoutTemplates() => site.Host.Run(PrintStationCatalogueListsItsPortalsProductsWithoutTemplatesInSite);
+
+        static void PrintStationCatalogueListsItsPortalsProductsWithoutTemplatesInSite()
         {
             var portal = Guid.NewGuid();
             var context = new SkylineEntities();
@@ -301,7 +325,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void PrintStationGetsOnlyTheMediaControlsOfItsPortals()
+        public void PrintStationGetsOnlyTheMediaControlsOfItsPortals() => site.Host.Run(PrintStationGetsOnlyTheMediaControlsOfItsPortalsInSite);
+
+        static void PrintStationGetsOnlyTheMediaControlsOfItsPortalsInSite()
         {
             var portal = Guid.NewGuid();
             var media = ProductManager.AddControl(Unique("paper"), "Paper", "DropDown", "Media", portal, null, "<control />");
@@ -317,7 +343,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void CopyingDefaultsGivesThePortalItsOwnCatalogue()
+        public void CopyingDefaultsGivesThePortalItsOwnCatalogue() => site.Host.Run(CopyingDefaultsGivesThePortalItsOwnCatalogueInSite);
+
+        static void CopyingDefaultsGivesThePortalItsOwnCatalogueInSite()
         {
             var context = new SkylineEntities();
             string elementName = Unique("gsm"), elementControlName = Unique("weights"), controlName = Unique("paper");
@@ -357,7 +385,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void AddingARuleReplacesOnlyTheRuleOfThatType()
+        public void AddingARuleReplacesOnlyTheRuleOfThatType() => site.Host.Run(AddingARuleReplacesOnlyTheRuleOfThatTypeInSite);
+
+        static void AddingARuleReplacesOnlyTheRuleOfThatTypeInSite()
         {
             var product = Guid.NewGuid();
             RulesManager.Add(product, "<rules>old</rules>", RuleType.PartsControl);
@@ -372,7 +402,9 @@ namespace Skyline.Tests
         static XmlDocument Rule(string xml) { var doc = new XmlDocument(); doc.LoadXml(xml); return doc; }
 
         [Fact]
-        public void PageRangeRuleTakesZeroAsUnset()
+        public void PageRangeRuleTakesZeroAsUnset() => site.Host.Run(PageRangeRuleTakesZeroAsUnsetInSite);
+
+        static void PageRangeRuleTakesZeroAsUnsetInSite()
         {
             Assert.True(RulesManager.CheckRule(500, Rule("<r><minPages>0</minPages><maxPages>0</maxPages></r>"), "", RuleType.PAGERANGE));
             var minOnly = Rule("<r><minPages>5</minPages><maxPages>0</maxPages></r>");
@@ -384,7 +416,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void LimitRulesCompareStrictlyAndFailOnABadValue()
+        public void LimitRulesCompareStrictlyAndFailOnABadValue() => site.Host.Run(LimitRulesCompareStrictlyAndFailOnABadValueInSite);
+
+        static void LimitRulesCompareStrictlyAndFailOnABadValueInSite()
         {
             var limit = Rule("<r><limit>10</limit></r>");
             Assert.True(RulesManager.CheckRule(9, limit, "limit", RuleType.INTEGER));
@@ -395,7 +429,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void TextRulesCompareWithOrWithoutCase()
+        public void TextRulesCompareWithOrWithoutCase() => site.Host.Run(TextRulesCompareWithOrWithoutCaseInSite);
+
+        static void TextRulesCompareWithOrWithoutCaseInSite()
         {
             var rule = Rule("<r><name>Gloss</name></r>");
             Assert.True(RulesManager.CheckRule("GLOSS", rule, "name", RuleType.IGNORECASECOMPARE));
@@ -409,7 +445,9 @@ namespace Skyline.Tests
         const string StoredQuery = "SELECT{PrintedTracking.OrderDetailId}FILTERS{}SORT{PrintedTracking.OrderDetailId}";
 
         [Fact]
-        public void ReportQueryIsSavedListedEditedAndDeleted()
+        public void ReportQueryIsSavedListedEditedAndDeleted() => site.Host.Run(ReportQueryIsSavedListedEditedAndDeletedInSite);
+
+        static void ReportQueryIsSavedListedEditedAndDeletedInSite()
         {
             var portal = Guid.NewGuid();
             var name = Unique("report");
@@ -438,7 +476,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void ReportListsThePrintedLinesOfThePortalsOrdersOnly()
+        public void ReportListsThePrintedLinesOfThePortalsOrdersOnly() => site.Host.Run(ReportListsThePrintedLinesOfThePortalsOrdersOnlyInSite);
+
+        static void ReportListsThePrintedLinesOfThePortalsOrdersOnlyInSite()
         {
             var portal = Guid.NewGuid();
             var mine = new[] { PrintedLine(portal), PrintedLine(portal) };
@@ -473,7 +513,9 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void LicenceIsRefusedWithoutASerialOrForAnotherMachineOrDisk()
+        public void LicenceIsRefusedWithoutASerialOrForAnotherMachineOrDisk() => site.Host.Run(LicenceIsRefusedWithoutASerialOrForAnotherMachineOrDiskInSite);
+
+        static void LicenceIsRefusedWithoutASerialOrForAnotherMachineOrDiskInSite()
         {
             Assert.False(LicenseHelper.License.ValidateSerial(null));
             var here = LicenseHelper.License.GetMachineDetails();

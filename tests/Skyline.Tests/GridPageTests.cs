@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Security;
 using System.Xml;
-using Skyline.TestHost;
 using Xunit;
 
 namespace Skyline.Tests
@@ -24,6 +22,7 @@ namespace Skyline.Tests
             string file = Path.Combine(SiteFixture.WebDir, "configs", "xpaths.xml");
             string name = "GridTest" + Guid.NewGuid().ToString("N");
             string original = File.Exists(file) ? File.ReadAllText(file) : null;
+            bool newFolder = !Directory.Exists(Path.GetDirectoryName(file));
             var document = new XmlDocument();
             document.LoadXml(original ?? "<configuration/>");
             var row = document.CreateElement("xpath");
@@ -37,7 +36,7 @@ namespace Skyline.Tests
             try
             {
                 var list = site.Host.Send("GET", "Admin/xPaths.aspx", "", "localhost", null, admin);
-                Assert.True(list.Status == 200, list.Body);
+                Assert.Equal(200, list.Status);
                 Assert.Contains(name, list.Body);
                 Assert.Contains("/JDF/Old", list.Body);
 
@@ -50,7 +49,6 @@ namespace Skyline.Tests
                 var update = site.Host.Post("Admin/xPaths.aspx", PostBack(edit.Body, name, "UpdateButton", editor + "=" + HttpUtility.UrlEncode("/JDF/New")), "localhost", admin);
                 Assert.Equal(200, update.Status);
 
-                System.IO.File.WriteAllText("/tmp/telerik-edit.html", edit.Body); System.IO.File.WriteAllText("/tmp/telerik-update.html", update.Body); System.IO.File.Copy(file, "/tmp/telerik-xpaths.xml", true); System.IO.File.WriteAllText("/tmp/telerik-form.txt", PostBack(edit.Body, name, "UpdateButton", editor + "=" + HttpUtility.UrlEncode("/JDF/New")));
                 var saved = new XmlDocument();
                 saved.Load(file);
                 Assert.Equal("/JDF/New", ((XmlElement)saved.SelectSingleNode("/configuration/xpath[@name='" + name + "']")).GetAttribute("value"));
@@ -61,6 +59,7 @@ namespace Skyline.Tests
                 site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false);
                 if (original == null) File.Delete(file);
                 else File.WriteAllText(file, original);
+                if (newFolder) Directory.Delete(Path.GetDirectoryName(file));
             }
         }
 

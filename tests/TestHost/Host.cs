@@ -64,6 +64,44 @@ namespace Skyline.TestHost
             };
         }
 
+        /// <summary>The forms-authentication cookie ("name=value") that the site's own sign-in gives <paramref name="userName"/>.</summary>
+        public string SignIn(string userName)
+        {
+            HttpCookie cookie = System.Web.Security.FormsAuthentication.GetAuthCookie(userName, false);
+            return cookie.Name + "=" + cookie.Value;
+        }
+
+        /// <summary>
+        /// The form a browser posts back from <paramref name="html"/>: every input with its value, the
+        /// postback target, and <paramref name="extra"/> ("name=value&amp;...") added or replacing fields.
+        /// </summary>
+        public static string PostBack(string html, string eventTarget, string extra = null)
+        {
+            var fields = new Dictionary<string, string>();
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(html, "<input[^>]*>"))
+            {
+                string name = Attribute(m.Value, "name"), type = Attribute(m.Value, "type");
+                if (name == null || type == "submit" || type == "button" || type == "image" || ((type == "checkbox" || type == "radio") && !m.Value.Contains("checked"))) continue;
+                fields[name] = Attribute(m.Value, "value") ?? "";
+            }
+            fields["__EVENTTARGET"] = eventTarget ?? "";
+            fields["__EVENTARGUMENT"] = "";
+            foreach (var pair in (extra ?? "").Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int eq = pair.IndexOf('=');
+                fields[HttpUtility.UrlDecode(pair.Substring(0, eq))] = HttpUtility.UrlDecode(pair.Substring(eq + 1));
+            }
+            var form = new StringBuilder();
+            foreach (var f in fields) form.Append(form.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(f.Key)).Append('=').Append(HttpUtility.UrlEncode(f.Value));
+            return form.ToString();
+        }
+
+        static string Attribute(string tag, string name)
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(tag, "\\b" + name + "=\"([^\"]*)\"");
+            return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
+        }
+
         /// <summary>Sets a static field or property of a type of the site (for instance Global.isLicensed).</summary>
         public void SetStatic(string typeName, string member, object value)
         {

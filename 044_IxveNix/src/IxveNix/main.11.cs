@@ -561,9 +561,9 @@ namespace IxveNix {
         
         private void OnTaskGetEditorCliLogOperationCompleted(object arg) {
             // The result is dropped if nothing is subscribed.
-            if ((this.TaskGetEditorCliLogCompleted != null)) {
+            if ((this.ba != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.TaskGetEditorCliLogCompleted(this, new TaskGetEditorCliLogCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ba(this, new TaskGetEditorCliLogCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -611,9 +611,9 @@ namespace IxveNix {
         
         private void OnTaskGetStatusOperationCompleted(object arg) {
             // With no subscriber, the status is discarded.
-            if ((this.TaskGetStatusCompleted != null)) {
+            if ((this.bb != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.TaskGetStatusCompleted(this, new TaskGetStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bb(this, new TaskGetStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -663,9 +663,9 @@ namespace IxveNix {
         private void OnTaskGetStatusAndRemoveIfCompletedOperationCompleted(object arg) {
             // If no handler is attached, the status and any error are lost, even if the service
             // has already removed the task.
-            if ((this.TaskGetStatusAndRemoveIfCompletedCompleted != null)) {
+            if ((this.bc != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.TaskGetStatusAndRemoveIfCompletedCompleted(this, new TaskGetStatusAndRemoveIfCompletedCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bc(this, new TaskGetStatusAndRemoveIfCompletedCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -7,55 +7,7 @@ namespace IxveNix {
     using System.ComponentModel;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="mainSoap", Namespace="http://www.chili-publisher.com/")]
     public partial class main : System.Web.Services.Protocols.SoapHttpClientProtocol {
-        
-        private System.Threading.SendOrPostCallback DocumentCreatePDFOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DocumentCreateTempFoldingOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DocumentCreateTempHTMLOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DocumentCreateTempIDMLOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DocumentCreateTempImagesOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DocumentCreateTempImagesAndPDFOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DocumentCreateTempODFOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DocumentCreateTempPackageOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DocumentCreateTempPDFOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DocumentGetAnnotationsOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback DocumentGetDefaultSettingsOperationCompleted;
-        
-        public event DocumentCreatePDFCompletedEventHandler DocumentCreatePDFCompleted;
-        
-        public event DocumentCreateTempFoldingCompletedEventHandler DocumentCreateTempFoldingCompleted;
-        
-        public event DocumentCreateTempHTMLCompletedEventHandler DocumentCreateTempHTMLCompleted;
-        
-        public event DocumentCreateTempIDMLCompletedEventHandler DocumentCreateTempIDMLCompleted;
-        
-        public event DocumentCreateTempImagesCompletedEventHandler DocumentCreateTempImagesCompleted;
-        
-        public event DocumentCreateTempImagesAndPDFCompletedEventHandler DocumentCreateTempImagesAndPDFCompleted;
-        
-        public event DocumentCreateTempODFCompletedEventHandler DocumentCreateTempODFCompleted;
-        
-        public event DocumentCreateTempPackageCompletedEventHandler DocumentCreateTempPackageCompleted;
-        
-        public event DocumentCreateTempPDFCompletedEventHandler DocumentCreateTempPDFCompleted;
-        
-        public event DocumentGetAnnotationsCompletedEventHandler DocumentGetAnnotationsCompleted;
-        
-        public event DocumentGetDefaultSettingsCompletedEventHandler DocumentGetDefaultSettingsCompleted;
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.chili-publisher.com/DocumentCreatePDF", RequestNamespace="http://www.chili-publisher.com/", ResponseNamespace="http://www.chili-publisher.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string DocumentCreatePDF(string apiKey, string itemID, string settingsXML, int taskPriority) {
@@ -96,9 +48,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentCreatePDFOperationCompleted(object arg) {
-            if ((this.DocumentCreatePDFCompleted != null)) {
+            if ((this.co != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentCreatePDFCompleted(this, new DocumentCreatePDFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.co(this, new DocumentCreatePDFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -141,9 +93,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentCreateTempFoldingOperationCompleted(object arg) {
-            if ((this.DocumentCreateTempFoldingCompleted != null)) {
+            if ((this.cp != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentCreateTempFoldingCompleted(this, new DocumentCreateTempFoldingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cp(this, new DocumentCreateTempFoldingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -189,9 +141,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentCreateTempHTMLOperationCompleted(object arg) {
-            if ((this.DocumentCreateTempHTMLCompleted != null)) {
+            if ((this.cq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentCreateTempHTMLCompleted(this, new DocumentCreateTempHTMLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cq(this, new DocumentCreateTempHTMLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -237,9 +189,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentCreateTempIDMLOperationCompleted(object arg) {
-            if ((this.DocumentCreateTempIDMLCompleted != null)) {
+            if ((this.cr != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentCreateTempIDMLCompleted(this, new DocumentCreateTempIDMLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cr(this, new DocumentCreateTempIDMLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -288,9 +240,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentCreateTempImagesOperationCompleted(object arg) {
-            if ((this.DocumentCreateTempImagesCompleted != null)) {
+            if ((this.cs != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentCreateTempImagesCompleted(this, new DocumentCreateTempImagesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cs(this, new DocumentCreateTempImagesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -339,9 +291,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentCreateTempImagesAndPDFOperationCompleted(object arg) {
-            if ((this.DocumentCreateTempImagesAndPDFCompleted != null)) {
+            if ((this.ct != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentCreateTempImagesAndPDFCompleted(this, new DocumentCreateTempImagesAndPDFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ct(this, new DocumentCreateTempImagesAndPDFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -387,9 +339,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentCreateTempODFOperationCompleted(object arg) {
-            if ((this.DocumentCreateTempODFCompleted != null)) {
+            if ((this.cu != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentCreateTempODFCompleted(this, new DocumentCreateTempODFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cu(this, new DocumentCreateTempODFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -432,9 +384,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentCreateTempPackageOperationCompleted(object arg) {
-            if ((this.DocumentCreateTempPackageCompleted != null)) {
+            if ((this.cv != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentCreateTempPackageCompleted(this, new DocumentCreateTempPackageCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cv(this, new DocumentCreateTempPackageCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -480,9 +432,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentCreateTempPDFOperationCompleted(object arg) {
-            if ((this.DocumentCreateTempPDFCompleted != null)) {
+            if ((this.cw != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentCreateTempPDFCompleted(this, new DocumentCreateTempPDFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cw(this, new DocumentCreateTempPDFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -519,9 +471,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetAnnotationsOperationCompleted(object arg) {
-            if ((this.DocumentGetAnnotationsCompleted != null)) {
+            if ((this.cx != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetAnnotationsCompleted(this, new DocumentGetAnnotationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cx(this, new DocumentGetAnnotationsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -567,9 +519,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetDefaultSettingsOperationCompleted(object arg) {
-            if ((this.DocumentGetDefaultSettingsCompleted != null)) {
+            if ((this.cy != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetDefaultSettingsCompleted(this, new DocumentGetDefaultSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cy(this, new DocumentGetDefaultSettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -7,10 +7,6 @@ namespace IxveNix {
     using System.Xml.Serialization;
 
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="mainSoap", Namespace="http://www.chili-publisher.com/")]
     public partial class main : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public void DocumentGetDocumentEventActionsAsync(string apiKey, string itemID) {
@@ -27,9 +23,9 @@ namespace IxveNix {
         }
 
         private void OnDocumentGetDocumentEventActionsOperationCompleted(object arg) {
-            if ((this.DocumentGetDocumentEventActionsCompleted != null)) {
+            if ((this.cz != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetDocumentEventActionsCompleted(this, new DocumentGetDocumentEventActionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cz(this, new DocumentGetDocumentEventActionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -81,9 +77,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetEditorURLOperationCompleted(object arg) {
-            if ((this.DocumentGetEditorURLCompleted != null)) {
+            if ((this.da != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetEditorURLCompleted(this, new DocumentGetEditorURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.da(this, new DocumentGetEditorURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -126,9 +122,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetFoldingViewerURLOperationCompleted(object arg) {
-            if ((this.DocumentGetFoldingViewerURLCompleted != null)) {
+            if ((this.db != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetFoldingViewerURLCompleted(this, new DocumentGetFoldingViewerURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.db(this, new DocumentGetFoldingViewerURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -180,9 +176,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetHTMLEditorURLOperationCompleted(object arg) {
-            if ((this.DocumentGetHTMLEditorURLCompleted != null)) {
+            if ((this.dc != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetHTMLEditorURLCompleted(this, new DocumentGetHTMLEditorURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.dc(this, new DocumentGetHTMLEditorURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -225,9 +221,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetHTMLFoldingViewerURLOperationCompleted(object arg) {
-            if ((this.DocumentGetHTMLFoldingViewerURLCompleted != null)) {
+            if ((this.dd != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetHTMLFoldingViewerURLCompleted(this, new DocumentGetHTMLFoldingViewerURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.dd(this, new DocumentGetHTMLFoldingViewerURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -273,9 +269,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetHTMLPreloadOperationCompleted(object arg) {
-            if ((this.DocumentGetHTMLPreloadCompleted != null)) {
+            if ((this.de != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetHTMLPreloadCompleted(this, new DocumentGetHTMLPreloadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.de(this, new DocumentGetHTMLPreloadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -321,9 +317,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetHTMLPreloadURLOperationCompleted(object arg) {
-            if ((this.DocumentGetHTMLPreloadURLCompleted != null)) {
+            if ((this.df != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetHTMLPreloadURLCompleted(this, new DocumentGetHTMLPreloadURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.df(this, new DocumentGetHTMLPreloadURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -366,9 +362,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetHTMLThreeDModelViewerURLOperationCompleted(object arg) {
-            if ((this.DocumentGetHTMLThreeDModelViewerURLCompleted != null)) {
+            if ((this.dg != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetHTMLThreeDModelViewerURLCompleted(this, new DocumentGetHTMLThreeDModelViewerURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.dg(this, new DocumentGetHTMLThreeDModelViewerURLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -408,9 +404,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetInfoOperationCompleted(object arg) {
-            if ((this.DocumentGetInfoCompleted != null)) {
+            if ((this.dh != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetInfoCompleted(this, new DocumentGetInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.dh(this, new DocumentGetInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -447,9 +443,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetIpadXMLOperationCompleted(object arg) {
-            if ((this.DocumentGetIpadXMLCompleted != null)) {
+            if ((this.di != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetIpadXMLCompleted(this, new DocumentGetIpadXMLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.di(this, new DocumentGetIpadXMLCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -486,9 +482,9 @@ namespace IxveNix {
         }
         
         private void OnDocumentGetPlacedAdsAndEditOperationCompleted(object arg) {
-            if ((this.DocumentGetPlacedAdsAndEditCompleted != null)) {
+            if ((this.dj != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DocumentGetPlacedAdsAndEditCompleted(this, new DocumentGetPlacedAdsAndEditCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.dj(this, new DocumentGetPlacedAdsAndEditCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -7,10 +7,6 @@ namespace IxveNix {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="mainSoap", Namespace="http://www.chili-publisher.com/")]
     public partial class main : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>

@@ -25,11 +25,11 @@ namespace Printstation {
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "1.0.3705.0")]
-    public delegate void ApplyEmailTemplateAndSendEmailCompletedEventHandler(object sender, ApplyEmailTemplateAndSendEmailCompletedEventArgs e);
+    public delegate void ApplyEmailTemplateAndSendEmailCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "1.0.3705.0")]
-    public delegate void sendAnEmailCompletedEventHandler(object sender, sendAnEmailCompletedEventArgs e);
+    public delegate void sendAnEmailCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "1.0.3705.0")]
@@ -53,7 +53,7 @@ namespace Printstation {
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "1.0.3705.0")]
-    public delegate void StorePrintStationPreferencesCompletedEventHandler(object sender, StorePrintStationPreferencesCompletedEventArgs e);
+    public delegate void StorePrintStationPreferencesCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "1.0.3705.0")]
@@ -65,7 +65,7 @@ namespace Printstation {
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "1.0.3705.0")]
-    public delegate void SavePrintStationCultureCompletedEventHandler(object sender, SavePrintStationCultureCompletedEventArgs e);
+    public delegate void SavePrintStationCultureCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "1.0.3705.0")]
@@ -101,7 +101,7 @@ namespace Printstation {
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "1.0.3705.0")]
-    public delegate void AddOrderDetailInfoToTrackinCompletedEventHandler(object sender, AddOrderDetailInfoToTrackinCompletedEventArgs e);
+    public delegate void AddOrderDetailInfoToTrackinCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "1.0.3705.0")]
@@ -109,5 +109,5 @@ namespace Printstation {
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "1.0.3705.0")]
-    public delegate void SaveOrderItemPricingCompletedEventHandler(object sender, SaveOrderItemPricingCompletedEventArgs e);
+    public delegate void SaveOrderItemPricingCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
 }

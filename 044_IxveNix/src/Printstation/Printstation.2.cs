@@ -1,10 +1,5 @@
 namespace Printstation {
     /// <remarks/>
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-    [global::System.Xml.Serialization.XmlIncludeAttribute(typeof(object[]))]
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.Web.Services.WebServiceBindingAttribute(Name="PrintstationSoap", Namespace="http://skyline.zalrivex.net/")]
     public partial class Printstation : System.Web.Services.Protocols.SoapHttpClientProtocol {
 
         /// <summary>

@@ -9,11 +9,6 @@ using System.Xml;
 namespace Printstation {
     using System.Xml.Serialization;
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="PrintstationSoap", Namespace="http://printportal.example/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(object[]))]
     public partial class Printstation : System.Web.Services.Protocols.SoapHttpClientProtocol {
         public System.Xml.XmlElement EndGetOrderStatusEntity(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
@@ -33,13 +28,13 @@ namespace Printstation {
         }
 
         private void OnGetOrderStatusEntityOperationCompleted(object arg) {
-            if ((this.GetOrderStatusEntityCompleted != null)) {
+            if ((this.hu != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetOrderStatusEntityCompleted(this, new GetOrderStatusEntityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.hu(this, new GetOrderStatusEntityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/GetPortalIDByOrderDetailID", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/GetPortalIDByOrderDetailID", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Guid GetPortalIDByOrderDetailID(System.Guid orderDetailID) {
             object[] results = this.Invoke("GetPortalIDByOrderDetailID", new object[] {
                         orderDetailID});
@@ -69,13 +64,13 @@ namespace Printstation {
         }
 
         private void OnGetPortalIDByOrderDetailIDOperationCompleted(object arg) {
-            if ((this.GetPortalIDByOrderDetailIDCompleted != null)) {
+            if ((this.hv != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetPortalIDByOrderDetailIDCompleted(this, new GetPortalIDByOrderDetailIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.hv(this, new GetPortalIDByOrderDetailIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/GetPortalIDByOrderDetailStatusID", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/GetPortalIDByOrderDetailStatusID", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
         public System.Nullable<System.Guid> GetPortalIDByOrderDetailStatusID(System.Guid orderDetailStatusID) {
             object[] results = this.Invoke("GetPortalIDByOrderDetailStatusID", new object[] {
@@ -106,13 +101,13 @@ namespace Printstation {
         }
 
         private void OnGetPortalIDByOrderDetailStatusIDOperationCompleted(object arg) {
-            if ((this.GetPortalIDByOrderDetailStatusIDCompleted != null)) {
+            if ((this.hw != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetPortalIDByOrderDetailStatusIDCompleted(this, new GetPortalIDByOrderDetailStatusIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.hw(this, new GetPortalIDByOrderDetailStatusIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/TranslateValue", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/TranslateValue", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string TranslateValue([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] System.Nullable<System.Guid> portalId, string pageName, string name, string culture, string subculture, string type, string defaultvalue) {
             object[] results = this.Invoke("TranslateValue", new object[] {
                         portalId,
@@ -160,13 +155,13 @@ namespace Printstation {
         }
 
         private void OnTranslateValueOperationCompleted(object arg) {
-            if ((this.TranslateValueCompleted != null)) {
+            if ((this.hx != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.TranslateValueCompleted(this, new TranslateValueCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.hx(this, new TranslateValueCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/ApplyEmailTemplateAndSendEmail", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/ApplyEmailTemplateAndSendEmail", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void ApplyEmailTemplateAndSendEmail(string toEmail, string subject, string body, System.Guid portalId) {
             this.Invoke("ApplyEmailTemplateAndSendEmail", new object[] {
                         toEmail,
@@ -203,13 +198,13 @@ namespace Printstation {
         }
 
         private void OnApplyEmailTemplateAndSendEmailOperationCompleted(object arg) {
-            if ((this.ApplyEmailTemplateAndSendEmailCompleted != null)) {
+            if ((this.hy != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ApplyEmailTemplateAndSendEmailCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.hy(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/sendAnEmail", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/sendAnEmail", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void sendAnEmail(string toEmail, string subject, string body, bool isHTML, System.Guid portalId) {
             this.Invoke("sendAnEmail", new object[] {
                         toEmail,
@@ -249,13 +244,13 @@ namespace Printstation {
         }
 
         private void OnsendAnEmailOperationCompleted(object arg) {
-            if ((this.sendAnEmailCompleted != null)) {
+            if ((this.hz != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.sendAnEmailCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.hz(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/TranslateStatusEmailMessage", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/TranslateStatusEmailMessage", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string TranslateStatusEmailMessage(System.Guid portalId, string culture, string subculture) {
             object[] results = this.Invoke("TranslateStatusEmailMessage", new object[] {
                         portalId,
@@ -291,13 +286,13 @@ namespace Printstation {
         }
 
         private void OnTranslateStatusEmailMessageOperationCompleted(object arg) {
-            if ((this.TranslateStatusEmailMessageCompleted != null)) {
+            if ((this.ia != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.TranslateStatusEmailMessageCompleted(this, new TranslateStatusEmailMessageCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ia(this, new TranslateStatusEmailMessageCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/TranslateStatusEmailSubject", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/TranslateStatusEmailSubject", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string TranslateStatusEmailSubject(System.Guid portalId, string culture, string subculture) {
             object[] results = this.Invoke("TranslateStatusEmailSubject", new object[] {
                         portalId,
@@ -333,13 +328,13 @@ namespace Printstation {
         }
 
         private void OnTranslateStatusEmailSubjectOperationCompleted(object arg) {
-            if ((this.TranslateStatusEmailSubjectCompleted != null)) {
+            if ((this.ib != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.TranslateStatusEmailSubjectCompleted(this, new TranslateStatusEmailSubjectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ib(this, new TranslateStatusEmailSubjectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/GetFileNameOption", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/GetFileNameOption", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool GetFileNameOption() {
             object[] results = this.Invoke("GetFileNameOption", new object[0]);
             return ((bool)(results[0]));
@@ -366,13 +361,13 @@ namespace Printstation {
         }
 
         private void OnGetFileNameOptionOperationCompleted(object arg) {
-            if ((this.GetFileNameOptionCompleted != null)) {
+            if ((this.ic != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetFileNameOptionCompleted(this, new GetFileNameOptionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ic(this, new GetFileNameOptionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/OrderExists", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/OrderExists", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool OrderExists(System.Guid orderDetailId) {
             object[] results = this.Invoke("OrderExists", new object[] {
                         orderDetailId});
@@ -402,13 +397,13 @@ namespace Printstation {
         }
 
         private void OnOrderExistsOperationCompleted(object arg) {
-            if ((this.OrderExistsCompleted != null)) {
+            if ((this.ie != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.OrderExistsCompleted(this, new OrderExistsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ie(this, new OrderExistsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/GetUsersEmail", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/GetUsersEmail", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetUsersEmail(System.Guid orderDetailId) {
             object[] results = this.Invoke("GetUsersEmail", new object[] {
                         orderDetailId});
@@ -438,13 +433,13 @@ namespace Printstation {
         }
 
         private void OnGetUsersEmailOperationCompleted(object arg) {
-            if ((this.GetUsersEmailCompleted != null)) {
+            if ((this.ig != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetUsersEmailCompleted(this, new GetUsersEmailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ig(this, new GetUsersEmailCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/StorePrintStationPreferences", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/StorePrintStationPreferences", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void StorePrintStationPreferences(System.Guid PrintStationId, string Preferences) {
             this.Invoke("StorePrintStationPreferences", new object[] {
                         PrintStationId,
@@ -475,13 +470,13 @@ namespace Printstation {
         }
 
         private void OnStorePrintStationPreferencesOperationCompleted(object arg) {
-            if ((this.StorePrintStationPreferencesCompleted != null)) {
+            if ((this.ih != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.StorePrintStationPreferencesCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ih(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/GetPrintStationPreferences", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/GetPrintStationPreferences", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetPrintStationPreferences(System.Guid PrintStationId) {
             object[] results = this.Invoke("GetPrintStationPreferences", new object[] {
                         PrintStationId});
@@ -511,13 +506,13 @@ namespace Printstation {
         }
 
         private void OnGetPrintStationPreferencesOperationCompleted(object arg) {
-            if ((this.GetPrintStationPreferencesCompleted != null)) {
+            if ((this.ii != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetPrintStationPreferencesCompleted(this, new GetPrintStationPreferencesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ii(this, new GetPrintStationPreferencesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printportal.example/GetPrintStationCulture", RequestNamespace="http://printportal.example/", ResponseNamespace="http://printportal.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/GetPrintStationCulture", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetPrintStationCulture(System.Guid PrintStationId) {
             object[] results = this.Invoke("GetPrintStationCulture", new object[] {
                         PrintStationId});
@@ -547,9 +542,9 @@ namespace Printstation {
         }
 
         private void OnGetPrintStationCultureOperationCompleted(object arg) {
-            if ((this.GetPrintStationCultureCompleted != null)) {
+            if ((this.ij != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetPrintStationCultureCompleted(this, new GetPrintStationCultureCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ij(this, new GetPrintStationCultureCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

@@ -133,7 +133,7 @@ namespace Printstation {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printstation.example/SavePricing", RequestNamespace="http://printstation.example/", ResponseNamespace="http://printstation.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/SavePricing", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Guid SavePricing(System.Guid orderId, decimal deliveryCost, decimal priorityCost, decimal deliveryTaxAmount, decimal fullOrderCost, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] System.Nullable<System.Guid> userId, object[] AdditionalPrices) {
             // This blocks the calling thread for the whole round trip. A SOAP fault is thrown here
             // as SoapException and a transport failure as WebException. userId is marked
@@ -213,7 +213,7 @@ namespace Printstation {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printstation.example/SaveOrderItemPricing", RequestNamespace="http://printstation.example/", ResponseNamespace="http://printstation.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/SaveOrderItemPricing", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void SaveOrderItemPricing(System.Guid orderPriceId, System.Guid orderDetailId, decimal bodyMediaCost, decimal bodyPrintingCost, decimal bodyLaminatingCost, decimal bodyLabourCost, decimal bodyAdditionalCost, decimal bodyTotalCost, decimal fCMediaCost, decimal fCPrintingCost, decimal fCLaminatingCost, decimal fCLabourCost, decimal fCAdditionalCost, decimal fCTotalCost, decimal bCMediaCost, decimal bCPrintingCost, decimal bCLaminatingCost, decimal bCLabourCost, decimal bCAdditionalCost, decimal bCTotalCost, decimal bindingCost, decimal additionalEach, decimal additional, decimal productMarkUp, decimal taxAmount, decimal totalItemCost, decimal productPrice, decimal scalingCost) {
             // The operation is void, but this still waits for the response, so faults are thrown
             // to the caller. The 28 values are positional and all decimals, so a reordering is
@@ -353,7 +353,7 @@ namespace Printstation {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printstation.example/GetCurrentJobsByStatus", RequestNamespace="http://printstation.example/", ResponseNamespace="http://printstation.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/GetCurrentJobsByStatus", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataTable GetCurrentJobsByStatus(System.Guid portalId, System.DateTime fromDate, System.DateTime toDate) {
             // fromDate and toDate are sent as xs:dateTime, and the text depends on each value's
             // Kind. Utc gets a Z, Local gets this machine's offset, and Unspecified gets none, so
@@ -416,7 +416,7 @@ namespace Printstation {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printstation.example/GetAllPrintedOrderDetails", RequestNamespace="http://printstation.example/", ResponseNamespace="http://printstation.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/GetAllPrintedOrderDetails", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataTable GetAllPrintedOrderDetails(System.Guid portalId, System.DateTime fromDate, System.DateTime toDate) {
             // This blocks for the round trip. The same Kind rule for fromDate and toDate applies
             // as for GetCurrentJobsByStatus.
@@ -476,7 +476,7 @@ namespace Printstation {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printstation.example/GetJobTicketReport", RequestNamespace="http://printstation.example/", ResponseNamespace="http://printstation.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/GetJobTicketReport", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataTable GetJobTicketReport(System.Guid orderDetailId) {
             // Guid.Empty is not treated specially. As a non-nullable Guid it is always sent as a
             // value, never omitted.
@@ -531,7 +531,7 @@ namespace Printstation {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printstation.example/GetCompletedOrders", RequestNamespace="http://printstation.example/", ResponseNamespace="http://printstation.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://printservice.example/GetCompletedOrders", RequestNamespace="http://printservice.example/", ResponseNamespace="http://printservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataTable GetCompletedOrders(System.Guid portalId, System.DateTime fromDate, System.DateTime toDate) {
             // This blocks the caller. fromDate and toDate are serialized with their Kind deciding
             // the offset, as in the other date-range queries.

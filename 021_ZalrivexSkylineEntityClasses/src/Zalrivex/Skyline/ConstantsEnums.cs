@@ -224,6 +224,14 @@ namespace Zalrivex.Skyline
 	{
 		MediaTemplateId,
 		PortalId,
+		TemplateId,
+		TemplateLibraryId,
+		ProductId,
+		Thumbnail,
+		Title,
+		Description,
+		Xml,
+		UploadedBy,
 		AmountOfFields
 	}
 
@@ -269,6 +277,8 @@ namespace Zalrivex.Skyline
 		PriorityPrice,
 		AwaitingPayment,
 		PaymentReceived,
+		PaymentStatus,
+		PayPalTxnID,
 		AmountOfFields
 	}
 
@@ -321,6 +331,8 @@ namespace Zalrivex.Skyline
 		AllowDelete,
 		ShowPrintStation,
 		ShowUser,
+		StatusName,
+		DisplayOrder,
 		AmountOfFields
 	}
 
@@ -395,6 +407,7 @@ namespace Zalrivex.Skyline
 	public enum PaymentProviderFieldIndex
 	{
 		PaymentProviderId,
+		ProviderType,
 		AmountOfFields
 	}
 
@@ -453,6 +466,9 @@ namespace Zalrivex.Skyline
 		PortalPaymentProviderId,
 		PortalId,
 		PaymentProviderId,
+		PayPalEmail,
+		TransactionCurrency,
+		Sandbox,
 		AmountOfFields
 	}
 
@@ -514,6 +530,8 @@ namespace Zalrivex.Skyline
 		PriceQuoteId,
 		OrderDetailId,
 		Approved,
+		Quote,
+		QuoteNotes,
 		AmountOfFields
 	}
 
@@ -524,6 +542,15 @@ namespace Zalrivex.Skyline
 		PortalId,
 		Name,
 		ContainsPrices,
+		AmountOfFields
+	}
+
+	/// <summary>Index enum to fast-access EntityFields in the IEntityFields collection for the entity: PrintLocation.</summary>
+	public enum PrintLocationFieldIndex
+	{
+		PrintLocationId,
+		PrintStationId,
+		Name,
 		AmountOfFields
 	}
 
@@ -557,6 +584,9 @@ namespace Zalrivex.Skyline
 	public enum PrintstationFieldIndex
 	{
 		PrintstationId,
+		ServerName,
+		Preferences,
+		Culture,
 		AmountOfFields
 	}
 
@@ -709,6 +739,9 @@ namespace Zalrivex.Skyline
 	{
 		TemplateLibraryId,
 		PortalId,
+		Name,
+		ParentId,
+		Order,
 		AmountOfFields
 	}
 
@@ -828,6 +861,7 @@ namespace Zalrivex.Skyline
 		PricePartEntity,
 		PriceQuoteEntity,
 		PriceSectionEntity,
+		PrintLocationEntity,
 		PrintStationPortalEntity,
 		PrintStationStaffPortalEntity,
 		PrintedTrackingEntity,

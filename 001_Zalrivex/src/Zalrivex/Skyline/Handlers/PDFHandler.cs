@@ -103,7 +103,7 @@ namespace Zalrivex.Skyline.Handlers
                 return;
             }
             System.Web.HttpContext.Current.Response.ContentType = "APPLICATION/pdf";
-            System.Web.HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment;filename=" + currentDocument.FileName + "." + currentDocument.FinalExtension);
+            System.Web.HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment;filename=" + currentDocument.FileName + currentDocument.FinalExtension);
 
             if (!string.IsNullOrEmpty(printStation))
             {

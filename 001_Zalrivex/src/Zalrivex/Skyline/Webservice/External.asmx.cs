@@ -19,6 +19,7 @@ using Zalrivex.Skyline.SkylineCache;
 using Zalrivex.Skyline.SqlServerDataLayer;
 using Zalrivex.Skyline.Web.Pages;
 using SD.LLBLGen.Pro.ORMSupportClasses;
+using Global = Zalrivex.Skyline.Web.Pages.Global;
 
 namespace Zalrivex.Skyline.Webservice
 {

@@ -12,6 +12,7 @@ using Zalrivex.Skyline.SkylineCache;
 using Zalrivex.Skyline.Web.Pages;
 using Telerik.Web.UI;
 using Exception = System.Exception;
+using Global = Zalrivex.Skyline.Web.Pages.Global;
 
 namespace Zalrivex.Skyline.Webservice
 {

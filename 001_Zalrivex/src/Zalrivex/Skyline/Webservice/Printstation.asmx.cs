@@ -29,6 +29,9 @@ using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Globalization;
 using System.Data;
+using Global = Zalrivex.Skyline.Web.Pages.Global;
+using DocumentManager = Zalrivex.Skyline.BusinessLayer.PrintStation.DocumentManager;
+using OrderFields = Zalrivex.Skyline.DatabaseLayer.HelperClasses.OrderFields;
 
 namespace Zalrivex.Skyline.Webservice
 {

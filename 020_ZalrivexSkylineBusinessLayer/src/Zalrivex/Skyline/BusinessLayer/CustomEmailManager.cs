@@ -16,7 +16,9 @@ namespace Zalrivex.Skyline.BusinessLayer
         public enum EmailType
         {
             /// <summary>Tells the customer that the quote they asked for is ready.</summary>
-            CustomerNewQuote = 1
+            CustomerNewQuote = 1,
+            /// <summary>Carries the link that sets a new password ({ChangePasswordLink}).</summary>
+            ResetPassword = 11
         }
 
 
@@ -54,6 +56,8 @@ namespace Zalrivex.Skyline.BusinessLayer
             {
                 case EmailType.CustomerNewQuote:
                     return "Your quote is ready";
+                case EmailType.ResetPassword:
+                    return "Reset your password";
                 default:
                     return string.Empty;
             }
@@ -65,6 +69,8 @@ namespace Zalrivex.Skyline.BusinessLayer
             {
                 case EmailType.CustomerNewQuote:
                     return "<p>The quote you requested has been completed. Please sign in to view your quote and place your order.</p>";
+                case EmailType.ResetPassword:
+                    return "<p>Please follow this link to set a new password:</p>{ChangePasswordLink}";
                 default:
                     return string.Empty;
             }

@@ -14,7 +14,7 @@ namespace Zalrivex.Skyline.BusinessLayer
     /// namespace (the page or control class name) and key (the control id), with a type (HTML, CSS,
     /// email, ...). Rows without a portal are the global texts.
     /// </summary>
-    public class LocalisationManager
+    public partial class LocalisationManager
     {
         /// <summary>
         /// Gets the portal's own texts as LocalisationEntity items.

@@ -18,7 +18,18 @@ namespace Zalrivex.Skyline.BusinessLayer
         public enum MembershipProviderType
         {
             Database,
-            ActiveDirectory
+            ActiveDirectory,
+            SQL,
+            AppFabric
+        }
+
+        /// <summary>
+        /// Gets the name of the membership provider the portal uses (Portal.MembershipProviderName),
+        /// or an empty string for an unknown portal.
+        /// </summary>
+        public static string GetMembershipProviderName(Guid portalId, SkylineEntities context)
+        {
+            return context.Portals.Where(p => p.PortalId == portalId).Select(p => p.MembershipProviderName).FirstOrDefault() ?? string.Empty;
         }
 
         /// <summary>
@@ -34,7 +45,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                 providerName = context.Portals.Where(p => p.PortalId == portalId).Select(p => p.MembershipProviderName).FirstOrDefault();
             }
 
-            if (string.IsNullOrEmpty(providerName) || providerName == MembershipProviderType.Database.ToString())
+            if (string.IsNullOrEmpty(providerName) || providerName == MembershipProviderType.Database.ToString() || providerName == MembershipProviderType.SQL.ToString())
                 return Membership.Provider;
 
             return Membership.Providers[providerName];

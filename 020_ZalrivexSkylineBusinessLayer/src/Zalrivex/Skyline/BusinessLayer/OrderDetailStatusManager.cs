@@ -13,7 +13,7 @@ namespace Zalrivex.Skyline.BusinessLayer
     /// the system statuses, each marked by its flag (InitialStatus, Downloaded, ...), and may add
     /// custom ones.
     /// </summary>
-    public class OrderDetailStatusManager
+    public partial class OrderDetailStatusManager
     {
         /// <summary>
         /// Gets the status a new order detail of the portal starts with, or Guid.Empty.

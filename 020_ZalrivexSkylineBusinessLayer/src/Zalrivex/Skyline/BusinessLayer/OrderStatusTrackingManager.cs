@@ -8,7 +8,7 @@ namespace Zalrivex.Skyline.BusinessLayer
     /// The status history of ordered items (OrderStatusTracking): one row per status an order
     /// detail was given, with who or which print station gave it and when.
     /// </summary>
-    public class OrderStatusTrackingManager
+    public partial class OrderStatusTrackingManager
     {
         /// <summary>
         /// Records that the order detail was given a status at the given (portal local) time.

@@ -9,7 +9,7 @@ namespace Zalrivex.Skyline.BusinessLayer
     /// The print stations and the portals they serve: PrintStationPortal links a print station to
     /// a portal, PrintStationStaffPortal links a staff user to a portal.
     /// </summary>
-    public class PrintstationManager
+    public partial class PrintstationManager
     {
         /// <summary>
         /// Removes the portal from all staff users.

@@ -10,7 +10,7 @@ namespace Zalrivex.Skyline.BusinessLayer
     /// Puts the translated texts (see LocalisationManager) on pages and into messages. A page's
     /// texts are stored under the page's class name as namespace and the control id as key.
     /// </summary>
-    public class ResourceStrings
+    public partial class ResourceStrings
     {
         /// <summary>
         /// The value the page's language cache holds for a key without a text.

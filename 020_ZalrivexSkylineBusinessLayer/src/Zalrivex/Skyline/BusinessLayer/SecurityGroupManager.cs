@@ -1,4 +1,5 @@
 using System;
+using System.Web.Security;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using Zalrivex.Skyline.HelperClasses;
 using Zalrivex.Skyline.SqlServerDataLayer;
@@ -52,6 +53,48 @@ namespace Zalrivex.Skyline.BusinessLayer
         public static string GetUserName(Guid portalId)
         {
             return UserRole;
+        }
+
+        /// <summary>
+        /// The security groups a role of the current membership application is linked to: the
+        /// SecurityGroup rows keyed by the role's id (one row per group and role).
+        /// </summary>
+        public static EntityCollection GetRolesSecurityGroups(string roleName)
+        {
+            EntityCollection groups = new EntityCollection(new FactoryClasses.SecurityGroupEntityFactory());
+            IRelationPredicateBucket bucket = new RelationPredicateBucket();
+            bucket.PredicateExpression.Add(SecurityGroupFields.SecurityGroupId == UserManager.GetRoleId(Roles.ApplicationName, roleName));
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.FetchEntityCollection(groups, bucket);
+            }
+            return groups;
+        }
+
+        /// <summary>True when a role other than this one is linked to the security group.</summary>
+        public static bool IsThereAnotherRoleLinkedToThisSecurityGroup(string securityGroupName, string roleName)
+        {
+            IRelationPredicateBucket bucket = new RelationPredicateBucket();
+            bucket.PredicateExpression.Add(SecurityGroupFields.SecurityGroupName == securityGroupName);
+            bucket.PredicateExpression.Add(SecurityGroupFields.SecurityGroupId != UserManager.GetRoleId(Roles.ApplicationName, roleName));
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                return adapter.GetDbCount(new EntityCollection(new FactoryClasses.SecurityGroupEntityFactory()), bucket) > 0;
+            }
+        }
+
+        /// <summary>Deletes the security group links of a role of the current membership application.</summary>
+        public static void DeleteRoleSecurityGroups(string roleName)
+        {
+            IRelationPredicateBucket bucket = new RelationPredicateBucket();
+            bucket.PredicateExpression.Add(SecurityGroupFields.SecurityGroupId == UserManager.GetRoleId(Roles.ApplicationName, roleName));
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.DeleteEntitiesDirectly("SecurityGroupEntity", bucket);
+            }
         }
 
         /// <summary>

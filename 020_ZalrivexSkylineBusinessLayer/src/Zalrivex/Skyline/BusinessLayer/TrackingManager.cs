@@ -18,7 +18,7 @@ namespace Zalrivex.Skyline.BusinessLayer
     /// OrderPriceTracking (per order) and OrderItemPriceTracking (per item), the status changes in
     /// OrderStatusTracking, and CurrentTrackedOrderDetails points at the current row of each.
     /// </summary>
-    public class TrackingManager
+    public partial class TrackingManager
     {
         /// <summary>
         /// Stores a snapshot of an ordered item's job ticket, as the order detail's JDF values give

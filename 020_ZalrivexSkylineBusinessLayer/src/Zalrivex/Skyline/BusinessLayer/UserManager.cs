@@ -94,6 +94,17 @@ namespace Zalrivex.Skyline.BusinessLayer
             return IsInRole(userName, SecurityGroupManager.AdministratorRole, applicationName);
         }
 
+        /// <summary>The roles live in the portal's own membership application, so the portal adds nothing to the look-up.</summary>
+        public static bool IsHost(string userName, string applicationName, Guid portalId)
+        {
+            return IsHost(userName, applicationName);
+        }
+
+        public static bool IsAdministrator(string userName, string applicationName, Guid portalId)
+        {
+            return IsAdministrator(userName, applicationName);
+        }
+
         public static bool IsApprover(string userName, string applicationName)
         {
             return IsInRole(userName, SecurityGroupManager.ApproverRole, applicationName);
@@ -295,18 +306,27 @@ namespace Zalrivex.Skyline.BusinessLayer
 
         /// <summary>
         /// Deletes the Skyline user with its library links. The membership user is deleted by the
-        /// caller.
+        /// caller. Returns the error message, empty when the user was deleted.
         /// </summary>
-        public static void DeleteUser(SkylineEntities context, Guid userId)
+        public static string DeleteUser(SkylineEntities context, Guid userId)
         {
-            context.UserDefaultLibraries.RemoveRange(context.UserDefaultLibraries.Where(udl => udl.UserId == userId).ToList());
-            context.UserLibraries.RemoveRange(context.UserLibraries.Where(ul => ul.UserId == userId).ToList());
+            try
+            {
+                context.UserDefaultLibraries.RemoveRange(context.UserDefaultLibraries.Where(udl => udl.UserId == userId).ToList());
+                context.UserLibraries.RemoveRange(context.UserLibraries.Where(ul => ul.UserId == userId).ToList());
 
-            User user = context.Users.Where(u => u.UserId == userId).FirstOrDefault();
-            if (user != null)
-                context.Users.Remove(user);
+                User user = context.Users.Where(u => u.UserId == userId).FirstOrDefault();
+                if (user != null)
+                    context.Users.Remove(user);
 
-            context.SaveChanges();
+                context.SaveChanges();
+                return string.Empty;
+            }
+            catch (Exception ex)
+            {
+                Logging.ErrorLog("UserManager", "DeleteUser", ex.Message);
+                return ex.Message;
+            }
         }
     }
 }

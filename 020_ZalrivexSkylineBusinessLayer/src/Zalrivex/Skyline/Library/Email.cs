@@ -33,6 +33,14 @@ namespace Zalrivex.Skyline.Library
 
                     using (SmtpClient client = new SmtpClient())
                     {
+                        // Mono's SmtpClient does not take the pickup directory of mailSettings itself
+                        var settings = System.Configuration.ConfigurationManager.GetSection("system.net/mailSettings/smtp") as System.Net.Configuration.SmtpSection;
+                        if (settings != null && settings.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                        {
+                            client.DeliveryMethod = settings.DeliveryMethod;
+                            client.PickupDirectoryLocation = settings.SpecifiedPickupDirectory.PickupDirectoryLocation;
+                        }
+
                         if (!string.IsNullOrEmpty(smtpServer))
                         {
                             client.Host = smtpServer;

@@ -1,9 +1,10 @@
-namespace Zalrivex.Skyline.Objects
+namespace Zalrivex.Skyline.Web.Pages
 {
     using System;
 
     /// <summary>
     /// The signed-in user and the roles found at sign-in, kept in Session["SkylineUser"].
+    /// (In the namespace of the pages that make it: BasePage and Login.)
     /// </summary>
     [Serializable]
     public class SkylineUser

@@ -383,9 +383,9 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>The AllUsersHaveFullControl property of the Entity Library (mapped on "Library"."AllUsersHaveFullControl").</summary>
-		public virtual Nullable<System.Boolean> AllUsersHaveFullControl
+		public virtual System.Boolean AllUsersHaveFullControl
 		{
-			get { return (Nullable<System.Boolean>)GetValue((int)LibraryFieldIndex.AllUsersHaveFullControl, false); }
+			get { return (System.Boolean)GetValue((int)LibraryFieldIndex.AllUsersHaveFullControl, true); }
 			set	{ SetValue((int)LibraryFieldIndex.AllUsersHaveFullControl, value, true); }
 		}
 

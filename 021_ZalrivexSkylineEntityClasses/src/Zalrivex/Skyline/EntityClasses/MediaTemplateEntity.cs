@@ -48,7 +48,7 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>CTor</summary>
-		public MediaTemplateEntity(System.Guid mediaTemplateId) : base("MediaTemplateEntity")
+		public MediaTemplateEntity(System.Int32 mediaTemplateId) : base("MediaTemplateEntity")
 		{
 			InitClassEmpty(null, CreateFields());
 			this.MediaTemplateId = mediaTemplateId;
@@ -201,6 +201,14 @@ namespace Zalrivex.Skyline.EntityClasses
 			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
 			_fieldsCustomProperties.Add("MediaTemplateId", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("PortalId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("TemplateId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("TemplateLibraryId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("ProductId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Thumbnail", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Title", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Description", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Xml", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("UploadedBy", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -223,9 +231,9 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>The MediaTemplateId property of the Entity MediaTemplate (mapped on "MediaTemplate"."MediaTemplateId").</summary>
-		public virtual System.Guid MediaTemplateId
+		public virtual System.Int32 MediaTemplateId
 		{
-			get { return (System.Guid)GetValue((int)MediaTemplateFieldIndex.MediaTemplateId, true); }
+			get { return (System.Int32)GetValue((int)MediaTemplateFieldIndex.MediaTemplateId, true); }
 			set	{ SetValue((int)MediaTemplateFieldIndex.MediaTemplateId, value, true); }
 		}
 
@@ -234,6 +242,62 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (Nullable<System.Guid>)GetValue((int)MediaTemplateFieldIndex.PortalId, false); }
 			set	{ SetValue((int)MediaTemplateFieldIndex.PortalId, value, true); }
+		}
+
+		/// <summary>The TemplateId property of the Entity MediaTemplate (mapped on "MediaTemplate"."TemplateId").</summary>
+		public virtual Nullable<System.Guid> TemplateId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)MediaTemplateFieldIndex.TemplateId, false); }
+			set	{ SetValue((int)MediaTemplateFieldIndex.TemplateId, value, true); }
+		}
+
+		/// <summary>The TemplateLibraryId property of the Entity MediaTemplate (mapped on "MediaTemplate"."TemplateLibraryId").</summary>
+		public virtual Nullable<System.Int32> TemplateLibraryId
+		{
+			get { return (Nullable<System.Int32>)GetValue((int)MediaTemplateFieldIndex.TemplateLibraryId, false); }
+			set	{ SetValue((int)MediaTemplateFieldIndex.TemplateLibraryId, value, true); }
+		}
+
+		/// <summary>The ProductId property of the Entity MediaTemplate (mapped on "MediaTemplate"."ProductId").</summary>
+		public virtual Nullable<System.Guid> ProductId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)MediaTemplateFieldIndex.ProductId, false); }
+			set	{ SetValue((int)MediaTemplateFieldIndex.ProductId, value, true); }
+		}
+
+		/// <summary>The Thumbnail property of the Entity MediaTemplate (mapped on "MediaTemplate"."Thumbnail").</summary>
+		public virtual System.Byte[] Thumbnail
+		{
+			get { return (System.Byte[])GetValue((int)MediaTemplateFieldIndex.Thumbnail, false); }
+			set	{ SetValue((int)MediaTemplateFieldIndex.Thumbnail, value, true); }
+		}
+
+		/// <summary>The Title property of the Entity MediaTemplate (mapped on "MediaTemplate"."Title").</summary>
+		public virtual System.String Title
+		{
+			get { return (System.String)GetValue((int)MediaTemplateFieldIndex.Title, false); }
+			set	{ SetValue((int)MediaTemplateFieldIndex.Title, value, true); }
+		}
+
+		/// <summary>The Description property of the Entity MediaTemplate (mapped on "MediaTemplate"."Description").</summary>
+		public virtual System.String Description
+		{
+			get { return (System.String)GetValue((int)MediaTemplateFieldIndex.Description, false); }
+			set	{ SetValue((int)MediaTemplateFieldIndex.Description, value, true); }
+		}
+
+		/// <summary>The Xml property of the Entity MediaTemplate (mapped on "MediaTemplate"."Xml").</summary>
+		public virtual System.String Xml
+		{
+			get { return (System.String)GetValue((int)MediaTemplateFieldIndex.Xml, false); }
+			set	{ SetValue((int)MediaTemplateFieldIndex.Xml, value, true); }
+		}
+
+		/// <summary>The UploadedBy property of the Entity MediaTemplate (mapped on "MediaTemplate"."UploadedBy").</summary>
+		public virtual Nullable<System.Guid> UploadedBy
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)MediaTemplateFieldIndex.UploadedBy, false); }
+			set	{ SetValue((int)MediaTemplateFieldIndex.UploadedBy, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

@@ -217,6 +217,8 @@ namespace Zalrivex.Skyline.EntityClasses
 			_fieldsCustomProperties.Add("AllowDelete", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("ShowPrintStation", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("ShowUser", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("StatusName", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("DisplayOrder", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -362,6 +364,20 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (System.Boolean)GetValue((int)OrderDetailStatusFieldIndex.ShowUser, true); }
 			set	{ SetValue((int)OrderDetailStatusFieldIndex.ShowUser, value, true); }
+		}
+
+		/// <summary>The StatusName property of the Entity OrderDetailStatus (mapped on "OrderDetailStatus"."StatusName").</summary>
+		public virtual System.String StatusName
+		{
+			get { return (System.String)GetValue((int)OrderDetailStatusFieldIndex.StatusName, true); }
+			set	{ SetValue((int)OrderDetailStatusFieldIndex.StatusName, value, true); }
+		}
+
+		/// <summary>The DisplayOrder property of the Entity OrderDetailStatus (mapped on "OrderDetailStatus"."DisplayOrder").</summary>
+		public virtual Nullable<System.Int32> DisplayOrder
+		{
+			get { return (Nullable<System.Int32>)GetValue((int)OrderDetailStatusFieldIndex.DisplayOrder, false); }
+			set	{ SetValue((int)OrderDetailStatusFieldIndex.DisplayOrder, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

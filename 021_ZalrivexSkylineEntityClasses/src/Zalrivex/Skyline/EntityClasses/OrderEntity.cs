@@ -307,6 +307,8 @@ namespace Zalrivex.Skyline.EntityClasses
 			_fieldsCustomProperties.Add("PriorityPrice", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("AwaitingPayment", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("PaymentReceived", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PaymentStatus", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PayPalTxnID", new Dictionary<string, string>());
 		}
 
 		/// <summary>Removes the sync logic for member _portal</summary>
@@ -510,6 +512,20 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (System.Boolean)GetValue((int)OrderFieldIndex.PaymentReceived, true); }
 			set	{ SetValue((int)OrderFieldIndex.PaymentReceived, value, true); }
+		}
+
+		/// <summary>The PaymentStatus property of the Entity Order (mapped on "Order"."PaymentStatus").</summary>
+		public virtual System.String PaymentStatus
+		{
+			get { return (System.String)GetValue((int)OrderFieldIndex.PaymentStatus, true); }
+			set	{ SetValue((int)OrderFieldIndex.PaymentStatus, value, true); }
+		}
+
+		/// <summary>The PayPalTxnID property of the Entity Order (mapped on "Order"."PayPalTxnID").</summary>
+		public virtual System.String PayPalTxnID
+		{
+			get { return (System.String)GetValue((int)OrderFieldIndex.PayPalTxnID, true); }
+			set	{ SetValue((int)OrderFieldIndex.PayPalTxnID, value, true); }
 		}
 
 		/// <summary>Gets the EntityCollection with the related entities of type 'OrderDetailEntity'.</summary>

@@ -200,6 +200,7 @@ namespace Zalrivex.Skyline.EntityClasses
 			_customProperties = new Dictionary<string, string>();
 			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
 			_fieldsCustomProperties.Add("PaymentProviderId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("ProviderType", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -226,6 +227,13 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (System.Guid)GetValue((int)PaymentProviderFieldIndex.PaymentProviderId, true); }
 			set	{ SetValue((int)PaymentProviderFieldIndex.PaymentProviderId, value, true); }
+		}
+
+		/// <summary>The ProviderType property of the Entity PaymentProvider (mapped on "PaymentProvider"."ProviderType").</summary>
+		public virtual System.Int32 ProviderType
+		{
+			get { return (System.Int32)GetValue((int)PaymentProviderFieldIndex.ProviderType, true); }
+			set	{ SetValue((int)PaymentProviderFieldIndex.ProviderType, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

@@ -202,6 +202,9 @@ namespace Zalrivex.Skyline.EntityClasses
 			_fieldsCustomProperties.Add("PortalPaymentProviderId", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("PortalId", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("PaymentProviderId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PayPalEmail", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("TransactionCurrency", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Sandbox", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -242,6 +245,27 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (System.Guid)GetValue((int)PortalPaymentProviderFieldIndex.PaymentProviderId, true); }
 			set	{ SetValue((int)PortalPaymentProviderFieldIndex.PaymentProviderId, value, true); }
+		}
+
+		/// <summary>The PayPalEmail property of the Entity PortalPaymentProvider (mapped on "PortalPaymentProvider"."PayPalEmail").</summary>
+		public virtual System.String PayPalEmail
+		{
+			get { return (System.String)GetValue((int)PortalPaymentProviderFieldIndex.PayPalEmail, false); }
+			set	{ SetValue((int)PortalPaymentProviderFieldIndex.PayPalEmail, value, true); }
+		}
+
+		/// <summary>The TransactionCurrency property of the Entity PortalPaymentProvider (mapped on "PortalPaymentProvider"."TransactionCurrency").</summary>
+		public virtual System.String TransactionCurrency
+		{
+			get { return (System.String)GetValue((int)PortalPaymentProviderFieldIndex.TransactionCurrency, false); }
+			set	{ SetValue((int)PortalPaymentProviderFieldIndex.TransactionCurrency, value, true); }
+		}
+
+		/// <summary>The Sandbox property of the Entity PortalPaymentProvider (mapped on "PortalPaymentProvider"."Sandbox").</summary>
+		public virtual System.Boolean Sandbox
+		{
+			get { return (System.Boolean)GetValue((int)PortalPaymentProviderFieldIndex.Sandbox, true); }
+			set	{ SetValue((int)PortalPaymentProviderFieldIndex.Sandbox, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

@@ -202,6 +202,8 @@ namespace Zalrivex.Skyline.EntityClasses
 			_fieldsCustomProperties.Add("PriceQuoteId", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("OrderDetailId", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("Approved", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Quote", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("QuoteNotes", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -242,6 +244,20 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (Nullable<System.Boolean>)GetValue((int)PriceQuoteFieldIndex.Approved, false); }
 			set	{ SetValue((int)PriceQuoteFieldIndex.Approved, value, true); }
+		}
+
+		/// <summary>The Quote property of the Entity PriceQuote (mapped on "PriceQuote"."Quote").</summary>
+		public virtual System.Decimal Quote
+		{
+			get { return (System.Decimal)GetValue((int)PriceQuoteFieldIndex.Quote, true); }
+			set	{ SetValue((int)PriceQuoteFieldIndex.Quote, value, true); }
+		}
+
+		/// <summary>The QuoteNotes property of the Entity PriceQuote (mapped on "PriceQuote"."QuoteNotes").</summary>
+		public virtual System.String QuoteNotes
+		{
+			get { return (System.String)GetValue((int)PriceQuoteFieldIndex.QuoteNotes, true); }
+			set	{ SetValue((int)PriceQuoteFieldIndex.QuoteNotes, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

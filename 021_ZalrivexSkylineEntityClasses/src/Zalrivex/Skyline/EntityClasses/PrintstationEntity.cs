@@ -200,6 +200,9 @@ namespace Zalrivex.Skyline.EntityClasses
 			_customProperties = new Dictionary<string, string>();
 			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
 			_fieldsCustomProperties.Add("PrintstationId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("ServerName", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Preferences", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Culture", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -226,6 +229,27 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (System.Guid)GetValue((int)PrintstationFieldIndex.PrintstationId, true); }
 			set	{ SetValue((int)PrintstationFieldIndex.PrintstationId, value, true); }
+		}
+
+		/// <summary>The ServerName property of the Entity Printstation (mapped on "Printstation"."ServerName").</summary>
+		public virtual System.String ServerName
+		{
+			get { return (System.String)GetValue((int)PrintstationFieldIndex.ServerName, true); }
+			set	{ SetValue((int)PrintstationFieldIndex.ServerName, value, true); }
+		}
+
+		/// <summary>The Preferences property of the Entity Printstation (mapped on "Printstation"."Preferences").</summary>
+		public virtual System.String Preferences
+		{
+			get { return (System.String)GetValue((int)PrintstationFieldIndex.Preferences, true); }
+			set	{ SetValue((int)PrintstationFieldIndex.Preferences, value, true); }
+		}
+
+		/// <summary>The Culture property of the Entity Printstation (mapped on "Printstation"."Culture").</summary>
+		public virtual System.String Culture
+		{
+			get { return (System.String)GetValue((int)PrintstationFieldIndex.Culture, true); }
+			set	{ SetValue((int)PrintstationFieldIndex.Culture, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

@@ -48,7 +48,7 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>CTor</summary>
-		public TemplateLibraryEntity(System.Guid templateLibraryId) : base("TemplateLibraryEntity")
+		public TemplateLibraryEntity(System.Int32 templateLibraryId) : base("TemplateLibraryEntity")
 		{
 			InitClassEmpty(null, CreateFields());
 			this.TemplateLibraryId = templateLibraryId;
@@ -201,6 +201,9 @@ namespace Zalrivex.Skyline.EntityClasses
 			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
 			_fieldsCustomProperties.Add("TemplateLibraryId", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("PortalId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Name", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("ParentId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Order", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -223,9 +226,9 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>The TemplateLibraryId property of the Entity TemplateLibrary (mapped on "TemplateLibrary"."TemplateLibraryId").</summary>
-		public virtual System.Guid TemplateLibraryId
+		public virtual System.Int32 TemplateLibraryId
 		{
-			get { return (System.Guid)GetValue((int)TemplateLibraryFieldIndex.TemplateLibraryId, true); }
+			get { return (System.Int32)GetValue((int)TemplateLibraryFieldIndex.TemplateLibraryId, true); }
 			set	{ SetValue((int)TemplateLibraryFieldIndex.TemplateLibraryId, value, true); }
 		}
 
@@ -234,6 +237,27 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (Nullable<System.Guid>)GetValue((int)TemplateLibraryFieldIndex.PortalId, false); }
 			set	{ SetValue((int)TemplateLibraryFieldIndex.PortalId, value, true); }
+		}
+
+		/// <summary>The Name property of the Entity TemplateLibrary (mapped on "TemplateLibrary"."Name").</summary>
+		public virtual System.String Name
+		{
+			get { return (System.String)GetValue((int)TemplateLibraryFieldIndex.Name, false); }
+			set	{ SetValue((int)TemplateLibraryFieldIndex.Name, value, true); }
+		}
+
+		/// <summary>The ParentId property of the Entity TemplateLibrary (mapped on "TemplateLibrary"."ParentId").</summary>
+		public virtual Nullable<System.Int32> ParentId
+		{
+			get { return (Nullable<System.Int32>)GetValue((int)TemplateLibraryFieldIndex.ParentId, false); }
+			set	{ SetValue((int)TemplateLibraryFieldIndex.ParentId, value, true); }
+		}
+
+		/// <summary>The Order property of the Entity TemplateLibrary (mapped on "TemplateLibrary"."Order").</summary>
+		public virtual System.Int32 Order
+		{
+			get { return (System.Int32)GetValue((int)TemplateLibraryFieldIndex.Order, true); }
+			set	{ SetValue((int)TemplateLibraryFieldIndex.Order, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

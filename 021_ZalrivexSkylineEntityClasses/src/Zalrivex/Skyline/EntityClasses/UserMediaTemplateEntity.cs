@@ -238,9 +238,9 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>The MediaTemplateId property of the Entity UserMediaTemplate (mapped on "UserMediaTemplate"."MediaTemplateId").</summary>
-		public virtual System.Guid MediaTemplateId
+		public virtual System.Int32 MediaTemplateId
 		{
-			get { return (System.Guid)GetValue((int)UserMediaTemplateFieldIndex.MediaTemplateId, true); }
+			get { return (System.Int32)GetValue((int)UserMediaTemplateFieldIndex.MediaTemplateId, true); }
 			set	{ SetValue((int)UserMediaTemplateFieldIndex.MediaTemplateId, value, true); }
 		}
 

@@ -238,9 +238,9 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>The TemplateLibraryId property of the Entity UserTemplateLibrary (mapped on "UserTemplateLibrary"."TemplateLibraryId").</summary>
-		public virtual System.Guid TemplateLibraryId
+		public virtual System.Int32 TemplateLibraryId
 		{
-			get { return (System.Guid)GetValue((int)UserTemplateLibraryFieldIndex.TemplateLibraryId, true); }
+			get { return (System.Int32)GetValue((int)UserTemplateLibraryFieldIndex.TemplateLibraryId, true); }
 			set	{ SetValue((int)UserTemplateLibraryFieldIndex.TemplateLibraryId, value, true); }
 		}
 

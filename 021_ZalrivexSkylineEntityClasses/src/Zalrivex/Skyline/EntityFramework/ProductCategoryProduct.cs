@@ -9,5 +9,6 @@ namespace Zalrivex.Skyline.EntityFramework
         public Guid? PortalId { get; set; }
         public Guid ProductId { get; set; }
         public bool Global { get; set; }
+        public Guid? ProductCategoryId { get; set; }
     }
 }

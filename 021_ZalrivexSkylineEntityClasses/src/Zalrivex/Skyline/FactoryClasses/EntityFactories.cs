@@ -21,7 +21,7 @@ namespace Zalrivex.Skyline.FactoryClasses
 	/// <summary>Factory to create new, empty EntityField2 objects.</summary>
 	public static partial class EntityFieldFactory
 	{
-		private static IEntityField2 Create(string entityName, string fieldName)
+		public static IEntityField2 Create(string entityName, string fieldName)
 		{
 			return new EntityField2(FieldInfoProviderSingleton.GetInstance().GetFieldInfo(entityName, fieldName));
 		}
@@ -276,6 +276,12 @@ namespace Zalrivex.Skyline.FactoryClasses
 		public static IEntityField2 Create(PriceSectionFieldIndex fieldIndex)
 		{
 			return Create("PriceSectionEntity", fieldIndex.ToString());
+		}
+
+		/// <summary>Creates a new IEntityField2 instance for the field of PrintLocationEntity.</summary>
+		public static IEntityField2 Create(PrintLocationFieldIndex fieldIndex)
+		{
+			return Create("PrintLocationEntity", fieldIndex.ToString());
 		}
 
 		/// <summary>Creates a new IEntityField2 instance for the field of PrintStationPortalEntity.</summary>
@@ -1518,6 +1524,32 @@ namespace Zalrivex.Skyline.FactoryClasses
 		public override IEntityCollection2 CreateEntityCollection()
 		{
 			return new EntityCollection<PriceSectionEntity>(this);
+		}
+	}
+
+	/// <summary>Factory to create new, empty PrintLocationEntity objects.</summary>
+	[Serializable]
+	public partial class PrintLocationEntityFactory : EntityFactoryBase2<PrintLocationEntity>
+	{
+		/// <summary>CTor</summary>
+		public PrintLocationEntityFactory() : base("PrintLocationEntity", (int)Zalrivex.Skyline.EntityType.PrintLocationEntity) { }
+
+		/// <summary>Creates a new PrintLocationEntity instance using the fields passed in.</summary>
+		public override IEntity2 Create(IEntityFields2 fields)
+		{
+			return new PrintLocationEntity(fields);
+		}
+
+		/// <summary>Creates a new, empty fields object for the entity.</summary>
+		public override IEntityFields2 CreateFields()
+		{
+			return EntityFieldsFactory.CreateEntityFieldsObject(Zalrivex.Skyline.EntityType.PrintLocationEntity);
+		}
+
+		/// <summary>Creates a new generic EntityCollection(Of T) for the entity this factory is for.</summary>
+		public override IEntityCollection2 CreateEntityCollection()
+		{
+			return new EntityCollection<PrintLocationEntity>(this);
 		}
 	}
 

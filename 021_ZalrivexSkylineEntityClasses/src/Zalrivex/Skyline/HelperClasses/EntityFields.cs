@@ -323,6 +323,22 @@ namespace Zalrivex.Skyline.HelperClasses
 		public static EntityField2 MediaTemplateId { get { return (EntityField2)EntityFieldFactory.Create(MediaTemplateFieldIndex.MediaTemplateId); } }
 		/// <summary>Creates a new MediaTemplateEntity.PortalId field instance</summary>
 		public static EntityField2 PortalId { get { return (EntityField2)EntityFieldFactory.Create(MediaTemplateFieldIndex.PortalId); } }
+		/// <summary>Creates a new MediaTemplateEntity.TemplateId field instance</summary>
+		public static EntityField2 TemplateId { get { return (EntityField2)EntityFieldFactory.Create(MediaTemplateFieldIndex.TemplateId); } }
+		/// <summary>Creates a new MediaTemplateEntity.TemplateLibraryId field instance</summary>
+		public static EntityField2 TemplateLibraryId { get { return (EntityField2)EntityFieldFactory.Create(MediaTemplateFieldIndex.TemplateLibraryId); } }
+		/// <summary>Creates a new MediaTemplateEntity.ProductId field instance</summary>
+		public static EntityField2 ProductId { get { return (EntityField2)EntityFieldFactory.Create(MediaTemplateFieldIndex.ProductId); } }
+		/// <summary>Creates a new MediaTemplateEntity.Thumbnail field instance</summary>
+		public static EntityField2 Thumbnail { get { return (EntityField2)EntityFieldFactory.Create(MediaTemplateFieldIndex.Thumbnail); } }
+		/// <summary>Creates a new MediaTemplateEntity.Title field instance</summary>
+		public static EntityField2 Title { get { return (EntityField2)EntityFieldFactory.Create(MediaTemplateFieldIndex.Title); } }
+		/// <summary>Creates a new MediaTemplateEntity.Description field instance</summary>
+		public static EntityField2 Description { get { return (EntityField2)EntityFieldFactory.Create(MediaTemplateFieldIndex.Description); } }
+		/// <summary>Creates a new MediaTemplateEntity.Xml field instance</summary>
+		public static EntityField2 Xml { get { return (EntityField2)EntityFieldFactory.Create(MediaTemplateFieldIndex.Xml); } }
+		/// <summary>Creates a new MediaTemplateEntity.UploadedBy field instance</summary>
+		public static EntityField2 UploadedBy { get { return (EntityField2)EntityFieldFactory.Create(MediaTemplateFieldIndex.UploadedBy); } }
 	}
 
 	/// <summary>Field Creation Class for entity MembershipProviderEntity</summary>
@@ -385,6 +401,10 @@ namespace Zalrivex.Skyline.HelperClasses
 		public static EntityField2 AwaitingPayment { get { return (EntityField2)EntityFieldFactory.Create(OrderFieldIndex.AwaitingPayment); } }
 		/// <summary>Creates a new OrderEntity.PaymentReceived field instance</summary>
 		public static EntityField2 PaymentReceived { get { return (EntityField2)EntityFieldFactory.Create(OrderFieldIndex.PaymentReceived); } }
+		/// <summary>Creates a new OrderEntity.PaymentStatus field instance</summary>
+		public static EntityField2 PaymentStatus { get { return (EntityField2)EntityFieldFactory.Create(OrderFieldIndex.PaymentStatus); } }
+		/// <summary>Creates a new OrderEntity.PayPalTxnID field instance</summary>
+		public static EntityField2 PayPalTxnID { get { return (EntityField2)EntityFieldFactory.Create(OrderFieldIndex.PayPalTxnID); } }
 	}
 
 	/// <summary>Field Creation Class for entity OrderDetailEntity</summary>
@@ -439,6 +459,10 @@ namespace Zalrivex.Skyline.HelperClasses
 	/// <summary>Field Creation Class for entity OrderDetailStatusEntity</summary>
 	public partial class OrderDetailStatusFields
 	{
+		/// <summary>Creates a new OrderDetailStatusEntity.StatusName field instance</summary>
+		public static EntityField2 StatusName { get { return (EntityField2)EntityFieldFactory.Create(OrderDetailStatusFieldIndex.StatusName); } }
+		/// <summary>Creates a new OrderDetailStatusEntity.DisplayOrder field instance</summary>
+		public static EntityField2 DisplayOrder { get { return (EntityField2)EntityFieldFactory.Create(OrderDetailStatusFieldIndex.DisplayOrder); } }
 		/// <summary>Creates a new OrderDetailStatusEntity.OrderDetailStatusId field instance</summary>
 		public static EntityField2 OrderDetailStatusId { get { return (EntityField2)EntityFieldFactory.Create(OrderDetailStatusFieldIndex.OrderDetailStatusId); } }
 		/// <summary>Creates a new OrderDetailStatusEntity.PortalId field instance</summary>
@@ -588,6 +612,8 @@ namespace Zalrivex.Skyline.HelperClasses
 	{
 		/// <summary>Creates a new PaymentProviderEntity.PaymentProviderId field instance</summary>
 		public static EntityField2 PaymentProviderId { get { return (EntityField2)EntityFieldFactory.Create(PaymentProviderFieldIndex.PaymentProviderId); } }
+		/// <summary>Creates a new PaymentProviderEntity.ProviderType field instance</summary>
+		public static EntityField2 ProviderType { get { return (EntityField2)EntityFieldFactory.Create(PaymentProviderFieldIndex.ProviderType); } }
 	}
 
 	/// <summary>Field Creation Class for entity PortalEntity</summary>
@@ -662,6 +688,12 @@ namespace Zalrivex.Skyline.HelperClasses
 		public static EntityField2 PortalId { get { return (EntityField2)EntityFieldFactory.Create(PortalPaymentProviderFieldIndex.PortalId); } }
 		/// <summary>Creates a new PortalPaymentProviderEntity.PaymentProviderId field instance</summary>
 		public static EntityField2 PaymentProviderId { get { return (EntityField2)EntityFieldFactory.Create(PortalPaymentProviderFieldIndex.PaymentProviderId); } }
+		/// <summary>Creates a new PortalPaymentProviderEntity.PayPalEmail field instance</summary>
+		public static EntityField2 PayPalEmail { get { return (EntityField2)EntityFieldFactory.Create(PortalPaymentProviderFieldIndex.PayPalEmail); } }
+		/// <summary>Creates a new PortalPaymentProviderEntity.TransactionCurrency field instance</summary>
+		public static EntityField2 TransactionCurrency { get { return (EntityField2)EntityFieldFactory.Create(PortalPaymentProviderFieldIndex.TransactionCurrency); } }
+		/// <summary>Creates a new PortalPaymentProviderEntity.Sandbox field instance</summary>
+		public static EntityField2 Sandbox { get { return (EntityField2)EntityFieldFactory.Create(PortalPaymentProviderFieldIndex.Sandbox); } }
 	}
 
 	/// <summary>Field Creation Class for entity PortalPricePartEntity</summary>
@@ -757,6 +789,17 @@ namespace Zalrivex.Skyline.HelperClasses
 		public static EntityField2 ContainsPrices { get { return (EntityField2)EntityFieldFactory.Create(PriceSectionFieldIndex.ContainsPrices); } }
 	}
 
+	/// <summary>Field Creation Class for entity PrintLocationEntity</summary>
+	public partial class PrintLocationFields
+	{
+		/// <summary>Creates a new PrintLocationEntity.PrintLocationId field instance</summary>
+		public static EntityField2 PrintLocationId { get { return (EntityField2)EntityFieldFactory.Create(PrintLocationFieldIndex.PrintLocationId); } }
+		/// <summary>Creates a new PrintLocationEntity.PrintStationId field instance</summary>
+		public static EntityField2 PrintStationId { get { return (EntityField2)EntityFieldFactory.Create(PrintLocationFieldIndex.PrintStationId); } }
+		/// <summary>Creates a new PrintLocationEntity.Name field instance</summary>
+		public static EntityField2 Name { get { return (EntityField2)EntityFieldFactory.Create(PrintLocationFieldIndex.Name); } }
+	}
+
 	/// <summary>Field Creation Class for entity PrintStationPortalEntity</summary>
 	public partial class PrintStationPortalFields
 	{
@@ -793,6 +836,12 @@ namespace Zalrivex.Skyline.HelperClasses
 	{
 		/// <summary>Creates a new PrintstationEntity.PrintstationId field instance</summary>
 		public static EntityField2 PrintstationId { get { return (EntityField2)EntityFieldFactory.Create(PrintstationFieldIndex.PrintstationId); } }
+		/// <summary>Creates a new PrintstationEntity.ServerName field instance</summary>
+		public static EntityField2 ServerName { get { return (EntityField2)EntityFieldFactory.Create(PrintstationFieldIndex.ServerName); } }
+		/// <summary>Creates a new PrintstationEntity.Preferences field instance</summary>
+		public static EntityField2 Preferences { get { return (EntityField2)EntityFieldFactory.Create(PrintstationFieldIndex.Preferences); } }
+		/// <summary>Creates a new PrintstationEntity.Culture field instance</summary>
+		public static EntityField2 Culture { get { return (EntityField2)EntityFieldFactory.Create(PrintstationFieldIndex.Culture); } }
 	}
 
 	/// <summary>Field Creation Class for entity ProductEntity</summary>
@@ -999,6 +1048,12 @@ namespace Zalrivex.Skyline.HelperClasses
 		public static EntityField2 TemplateLibraryId { get { return (EntityField2)EntityFieldFactory.Create(TemplateLibraryFieldIndex.TemplateLibraryId); } }
 		/// <summary>Creates a new TemplateLibraryEntity.PortalId field instance</summary>
 		public static EntityField2 PortalId { get { return (EntityField2)EntityFieldFactory.Create(TemplateLibraryFieldIndex.PortalId); } }
+		/// <summary>Creates a new TemplateLibraryEntity.Name field instance</summary>
+		public static EntityField2 Name { get { return (EntityField2)EntityFieldFactory.Create(TemplateLibraryFieldIndex.Name); } }
+		/// <summary>Creates a new TemplateLibraryEntity.ParentId field instance</summary>
+		public static EntityField2 ParentId { get { return (EntityField2)EntityFieldFactory.Create(TemplateLibraryFieldIndex.ParentId); } }
+		/// <summary>Creates a new TemplateLibraryEntity.Order field instance</summary>
+		public static EntityField2 Order { get { return (EntityField2)EntityFieldFactory.Create(TemplateLibraryFieldIndex.Order); } }
 	}
 
 	/// <summary>Field Creation Class for entity UserEntity</summary>

@@ -71,6 +71,7 @@ namespace Zalrivex.Skyline.HelperClasses
 			InitPricePartEntityInfos();
 			InitPriceQuoteEntityInfos();
 			InitPriceSectionEntityInfos();
+			InitPrintLocationEntityInfos();
 			InitPrintStationPortalEntityInfos();
 			InitPrintStationStaffPortalEntityInfos();
 			InitPrintedTrackingEntityInfos();
@@ -279,7 +280,7 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementFieldInfo("LibraryEntity", "LibraryId", typeof(System.Guid), true, false, false, false, (int)LibraryFieldIndex.LibraryId, 0, "LibraryId", false);
 			this.AddElementFieldInfo("LibraryEntity", "Name", typeof(System.String), false, false, false, true, (int)LibraryFieldIndex.Name, 0, "Name", false);
 			this.AddElementFieldInfo("LibraryEntity", "OwnerId", typeof(Nullable<System.Guid>), false, true, false, false, (int)LibraryFieldIndex.OwnerId, 0, "OwnerId", false);
-			this.AddElementFieldInfo("LibraryEntity", "AllUsersHaveFullControl", typeof(Nullable<System.Boolean>), false, false, false, false, (int)LibraryFieldIndex.AllUsersHaveFullControl, 0, "AllUsersHaveFullControl", false);
+			this.AddElementFieldInfo("LibraryEntity", "AllUsersHaveFullControl", typeof(System.Boolean), false, false, false, false, (int)LibraryFieldIndex.AllUsersHaveFullControl, 0, "AllUsersHaveFullControl", false);
 			this.AddElementFieldInfo("LibraryEntity", "orderColumn", typeof(System.Int32), false, false, false, false, (int)LibraryFieldIndex.orderColumn, 0, "orderColumn", false);
 		}
 
@@ -298,8 +299,16 @@ namespace Zalrivex.Skyline.HelperClasses
 		private void InitMediaTemplateEntityInfos()
 		{
 			this.AddElementMapping("MediaTemplateEntity", "MediaTemplate");
-			this.AddElementFieldInfo("MediaTemplateEntity", "MediaTemplateId", typeof(System.Guid), true, false, false, false, (int)MediaTemplateFieldIndex.MediaTemplateId, 0, "MediaTemplateId", false);
+			this.AddElementFieldInfo("MediaTemplateEntity", "MediaTemplateId", typeof(System.Int32), true, false, true, false, (int)MediaTemplateFieldIndex.MediaTemplateId, 0, "MediaTemplateId", true);
 			this.AddElementFieldInfo("MediaTemplateEntity", "PortalId", typeof(Nullable<System.Guid>), false, false, false, true, (int)MediaTemplateFieldIndex.PortalId, 0, "PortalId", false);
+			this.AddElementFieldInfo("MediaTemplateEntity", "TemplateId", typeof(Nullable<System.Guid>), false, false, false, true, (int)MediaTemplateFieldIndex.TemplateId, 0, "TemplateId", false);
+			this.AddElementFieldInfo("MediaTemplateEntity", "TemplateLibraryId", typeof(Nullable<System.Int32>), false, true, false, true, (int)MediaTemplateFieldIndex.TemplateLibraryId, 0, "TemplateLibraryId", false);
+			this.AddElementFieldInfo("MediaTemplateEntity", "ProductId", typeof(Nullable<System.Guid>), false, false, false, true, (int)MediaTemplateFieldIndex.ProductId, 0, "ProductId", false);
+			this.AddElementFieldInfo("MediaTemplateEntity", "Thumbnail", typeof(System.Byte[]), false, false, false, true, (int)MediaTemplateFieldIndex.Thumbnail, 0, "Thumbnail", false);
+			this.AddElementFieldInfo("MediaTemplateEntity", "Title", typeof(System.String), false, false, false, true, (int)MediaTemplateFieldIndex.Title, 0, "Title", false);
+			this.AddElementFieldInfo("MediaTemplateEntity", "Description", typeof(System.String), false, false, false, true, (int)MediaTemplateFieldIndex.Description, 0, "Description", false);
+			this.AddElementFieldInfo("MediaTemplateEntity", "Xml", typeof(System.String), false, false, false, true, (int)MediaTemplateFieldIndex.Xml, 0, "Xml", false);
+			this.AddElementFieldInfo("MediaTemplateEntity", "UploadedBy", typeof(Nullable<System.Guid>), false, false, false, true, (int)MediaTemplateFieldIndex.UploadedBy, 0, "UploadedBy", false);
 		}
 
 		private void InitMembershipProviderEntityInfos()
@@ -341,6 +350,8 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementFieldInfo("OrderEntity", "PriorityPrice", typeof(System.Decimal), false, false, false, false, (int)OrderFieldIndex.PriorityPrice, 0, "PriorityPrice", false);
 			this.AddElementFieldInfo("OrderEntity", "AwaitingPayment", typeof(System.Boolean), false, false, false, false, (int)OrderFieldIndex.AwaitingPayment, 0, "AwaitingPayment", false);
 			this.AddElementFieldInfo("OrderEntity", "PaymentReceived", typeof(System.Boolean), false, false, false, false, (int)OrderFieldIndex.PaymentReceived, 0, "PaymentReceived", false);
+			this.AddElementFieldInfo("OrderEntity", "PaymentStatus", typeof(System.String), false, false, false, true, (int)OrderFieldIndex.PaymentStatus, 0, "PaymentStatus", false);
+			this.AddElementFieldInfo("OrderEntity", "PayPalTxnID", typeof(System.String), false, false, false, true, (int)OrderFieldIndex.PayPalTxnID, 0, "PayPalTxnID", false);
 		}
 
 		private void InitOrderDetailEntityInfos()
@@ -391,6 +402,8 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementFieldInfo("OrderDetailStatusEntity", "AllowDelete", typeof(System.Boolean), false, false, false, false, (int)OrderDetailStatusFieldIndex.AllowDelete, 0, "AllowDelete", false);
 			this.AddElementFieldInfo("OrderDetailStatusEntity", "ShowPrintStation", typeof(System.Boolean), false, false, false, false, (int)OrderDetailStatusFieldIndex.ShowPrintStation, 0, "ShowPrintStation", false);
 			this.AddElementFieldInfo("OrderDetailStatusEntity", "ShowUser", typeof(System.Boolean), false, false, false, false, (int)OrderDetailStatusFieldIndex.ShowUser, 0, "ShowUser", false);
+			this.AddElementFieldInfo("OrderDetailStatusEntity", "StatusName", typeof(System.String), false, false, false, true, (int)OrderDetailStatusFieldIndex.StatusName, 0, "StatusName", false);
+			this.AddElementFieldInfo("OrderDetailStatusEntity", "DisplayOrder", typeof(Nullable<System.Int32>), false, false, false, true, (int)OrderDetailStatusFieldIndex.DisplayOrder, 0, "DisplayOrder", false);
 		}
 
 		private void InitOrderItemPriceTrackingEntityInfos()
@@ -460,6 +473,7 @@ namespace Zalrivex.Skyline.HelperClasses
 		{
 			this.AddElementMapping("PaymentProviderEntity", "PaymentProvider");
 			this.AddElementFieldInfo("PaymentProviderEntity", "PaymentProviderId", typeof(System.Guid), true, false, false, false, (int)PaymentProviderFieldIndex.PaymentProviderId, 0, "PaymentProviderId", false);
+			this.AddElementFieldInfo("PaymentProviderEntity", "ProviderType", typeof(System.Int32), false, false, false, false, (int)PaymentProviderFieldIndex.ProviderType, 0, "ProviderType", false);
 		}
 
 		private void InitPortalEntityInfos()
@@ -512,6 +526,9 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementFieldInfo("PortalPaymentProviderEntity", "PortalPaymentProviderId", typeof(System.Guid), true, false, false, false, (int)PortalPaymentProviderFieldIndex.PortalPaymentProviderId, 0, "PortalPaymentProviderId", false);
 			this.AddElementFieldInfo("PortalPaymentProviderEntity", "PortalId", typeof(System.Guid), false, true, false, false, (int)PortalPaymentProviderFieldIndex.PortalId, 0, "PortalId", false);
 			this.AddElementFieldInfo("PortalPaymentProviderEntity", "PaymentProviderId", typeof(System.Guid), false, true, false, false, (int)PortalPaymentProviderFieldIndex.PaymentProviderId, 0, "PaymentProviderId", false);
+			this.AddElementFieldInfo("PortalPaymentProviderEntity", "PayPalEmail", typeof(System.String), false, false, false, true, (int)PortalPaymentProviderFieldIndex.PayPalEmail, 0, "PayPalEmail", false);
+			this.AddElementFieldInfo("PortalPaymentProviderEntity", "TransactionCurrency", typeof(System.String), false, false, false, true, (int)PortalPaymentProviderFieldIndex.TransactionCurrency, 0, "TransactionCurrency", false);
+			this.AddElementFieldInfo("PortalPaymentProviderEntity", "Sandbox", typeof(System.Boolean), false, false, false, false, (int)PortalPaymentProviderFieldIndex.Sandbox, 0, "Sandbox", false);
 		}
 
 		private void InitPortalPricePartEntityInfos()
@@ -567,6 +584,8 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementFieldInfo("PriceQuoteEntity", "PriceQuoteId", typeof(System.Guid), true, false, false, false, (int)PriceQuoteFieldIndex.PriceQuoteId, 0, "PriceQuoteId", false);
 			this.AddElementFieldInfo("PriceQuoteEntity", "OrderDetailId", typeof(System.Guid), false, true, false, false, (int)PriceQuoteFieldIndex.OrderDetailId, 0, "OrderDetailId", false);
 			this.AddElementFieldInfo("PriceQuoteEntity", "Approved", typeof(Nullable<System.Boolean>), false, false, false, true, (int)PriceQuoteFieldIndex.Approved, 0, "Approved", false);
+			this.AddElementFieldInfo("PriceQuoteEntity", "Quote", typeof(System.Decimal), false, false, false, false, (int)PriceQuoteFieldIndex.Quote, 0, "Quote", false);
+			this.AddElementFieldInfo("PriceQuoteEntity", "QuoteNotes", typeof(System.String), false, false, false, true, (int)PriceQuoteFieldIndex.QuoteNotes, 0, "QuoteNotes", false);
 		}
 
 		private void InitPriceSectionEntityInfos()
@@ -576,6 +595,14 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementFieldInfo("PriceSectionEntity", "PortalId", typeof(Nullable<System.Guid>), false, false, false, true, (int)PriceSectionFieldIndex.PortalId, 0, "PortalId", false);
 			this.AddElementFieldInfo("PriceSectionEntity", "Name", typeof(System.String), false, false, false, true, (int)PriceSectionFieldIndex.Name, 0, "Name", false);
 			this.AddElementFieldInfo("PriceSectionEntity", "ContainsPrices", typeof(Nullable<System.Boolean>), false, false, false, true, (int)PriceSectionFieldIndex.ContainsPrices, 0, "ContainsPrices", false);
+		}
+
+		private void InitPrintLocationEntityInfos()
+		{
+			this.AddElementMapping("PrintLocationEntity", "PrintLocation");
+			this.AddElementFieldInfo("PrintLocationEntity", "PrintLocationId", typeof(System.Guid), true, false, false, false, (int)PrintLocationFieldIndex.PrintLocationId, 0, "PrintLocationId", false);
+			this.AddElementFieldInfo("PrintLocationEntity", "PrintStationId", typeof(System.Guid), false, true, false, false, (int)PrintLocationFieldIndex.PrintStationId, 0, "PrintStationId", false);
+			this.AddElementFieldInfo("PrintLocationEntity", "Name", typeof(System.String), false, false, false, true, (int)PrintLocationFieldIndex.Name, 0, "Name", false);
 		}
 
 		private void InitPrintStationPortalEntityInfos()
@@ -605,6 +632,9 @@ namespace Zalrivex.Skyline.HelperClasses
 		{
 			this.AddElementMapping("PrintstationEntity", "Printstation");
 			this.AddElementFieldInfo("PrintstationEntity", "PrintstationId", typeof(System.Guid), true, false, false, false, (int)PrintstationFieldIndex.PrintstationId, 0, "PrintstationId", false);
+			this.AddElementFieldInfo("PrintstationEntity", "ServerName", typeof(System.String), false, false, false, true, (int)PrintstationFieldIndex.ServerName, 0, "ServerName", false);
+			this.AddElementFieldInfo("PrintstationEntity", "Preferences", typeof(System.String), false, false, false, true, (int)PrintstationFieldIndex.Preferences, 0, "Preferences", false);
+			this.AddElementFieldInfo("PrintstationEntity", "Culture", typeof(System.String), false, false, false, true, (int)PrintstationFieldIndex.Culture, 0, "Culture", false);
 		}
 
 		private void InitProductEntityInfos()
@@ -741,8 +771,11 @@ namespace Zalrivex.Skyline.HelperClasses
 		private void InitTemplateLibraryEntityInfos()
 		{
 			this.AddElementMapping("TemplateLibraryEntity", "TemplateLibrary");
-			this.AddElementFieldInfo("TemplateLibraryEntity", "TemplateLibraryId", typeof(System.Guid), true, false, false, false, (int)TemplateLibraryFieldIndex.TemplateLibraryId, 0, "TemplateLibraryId", false);
+			this.AddElementFieldInfo("TemplateLibraryEntity", "TemplateLibraryId", typeof(System.Int32), true, false, true, false, (int)TemplateLibraryFieldIndex.TemplateLibraryId, 0, "TemplateLibraryId", true);
 			this.AddElementFieldInfo("TemplateLibraryEntity", "PortalId", typeof(Nullable<System.Guid>), false, true, false, true, (int)TemplateLibraryFieldIndex.PortalId, 0, "PortalId", false);
+			this.AddElementFieldInfo("TemplateLibraryEntity", "Name", typeof(System.String), false, false, false, true, (int)TemplateLibraryFieldIndex.Name, 0, "Name", false);
+			this.AddElementFieldInfo("TemplateLibraryEntity", "ParentId", typeof(Nullable<System.Int32>), false, false, false, true, (int)TemplateLibraryFieldIndex.ParentId, 0, "ParentId", false);
+			this.AddElementFieldInfo("TemplateLibraryEntity", "Order", typeof(System.Int32), false, false, false, false, (int)TemplateLibraryFieldIndex.Order, 0, "Order", false);
 		}
 
 		private void InitUserEntityInfos()
@@ -776,7 +809,7 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementMapping("UserMediaTemplateEntity", "UserMediaTemplate");
 			this.AddElementFieldInfo("UserMediaTemplateEntity", "UserMediaTemplateId", typeof(System.Guid), true, false, false, false, (int)UserMediaTemplateFieldIndex.UserMediaTemplateId, 0, "UserMediaTemplateId", false);
 			this.AddElementFieldInfo("UserMediaTemplateEntity", "UserId", typeof(System.Guid), false, true, false, false, (int)UserMediaTemplateFieldIndex.UserId, 0, "UserId", false);
-			this.AddElementFieldInfo("UserMediaTemplateEntity", "MediaTemplateId", typeof(System.Guid), false, true, false, false, (int)UserMediaTemplateFieldIndex.MediaTemplateId, 0, "MediaTemplateId", false);
+			this.AddElementFieldInfo("UserMediaTemplateEntity", "MediaTemplateId", typeof(System.Int32), false, true, false, false, (int)UserMediaTemplateFieldIndex.MediaTemplateId, 0, "MediaTemplateId", false);
 		}
 
 		private void InitUserTemplateLibraryEntityInfos()
@@ -784,7 +817,7 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementMapping("UserTemplateLibraryEntity", "UserTemplateLibrary");
 			this.AddElementFieldInfo("UserTemplateLibraryEntity", "UserTemplateLibraryId", typeof(System.Guid), true, false, false, false, (int)UserTemplateLibraryFieldIndex.UserTemplateLibraryId, 0, "UserTemplateLibraryId", false);
 			this.AddElementFieldInfo("UserTemplateLibraryEntity", "UserId", typeof(System.Guid), false, true, false, false, (int)UserTemplateLibraryFieldIndex.UserId, 0, "UserId", false);
-			this.AddElementFieldInfo("UserTemplateLibraryEntity", "TemplateLibraryId", typeof(System.Guid), false, true, false, false, (int)UserTemplateLibraryFieldIndex.TemplateLibraryId, 0, "TemplateLibraryId", false);
+			this.AddElementFieldInfo("UserTemplateLibraryEntity", "TemplateLibraryId", typeof(System.Int32), false, true, false, false, (int)UserTemplateLibraryFieldIndex.TemplateLibraryId, 0, "TemplateLibraryId", false);
 		}
 
 		private void InitWatermarkEntityInfos()

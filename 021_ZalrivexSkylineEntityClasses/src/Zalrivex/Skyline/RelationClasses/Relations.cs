@@ -2006,6 +2006,17 @@ namespace Zalrivex.Skyline.RelationClasses
 		}
 	}
 
+	/// <summary>Implements the relations factory for the entity: PrintLocation.</summary>
+	public partial class PrintLocationRelations
+	{
+		/// <summary>Gets all relations of the PrintLocationEntity as a list of IEntityRelation objects.</summary>
+		public virtual List<IEntityRelation> GetAllRelations()
+		{
+			List<IEntityRelation> toReturn = new List<IEntityRelation>();
+			return toReturn;
+		}
+	}
+
 	/// <summary>Implements the relations factory for the entity: PrintStationPortal.</summary>
 	public partial class PrintStationPortalRelations
 	{

@@ -31,6 +31,12 @@ namespace Zalrivex.Skyline.Web.Pages
         public static bool ChiliPublisherLicensed;
         public static bool PullPrintLicensed;
         public static bool AzureAuthentication;
+        public static bool PharosUniprintLicensed;
+        public static bool ColourAnalysisLicensed;
+        /// <summary>Set by the users page when a portal is picked in its portal selector.</summary>
+        public static bool fromPortaluser;
+        /// <summary>Documents queued for ordering, of every user; each entry names its user.</summary>
+        public static List<Zalrivex.Skyline.Objects.Order> QueuedOrders = new List<Zalrivex.Skyline.Objects.Order>();
 
         protected void Application_Start(object sender, EventArgs e)
         {
@@ -51,6 +57,8 @@ namespace Zalrivex.Skyline.Web.Pages
                     PriceManagerLicensed = License.Pricing;
                     ChiliPublisherLicensed = License.ChiliPublisher;
                     PullPrintLicensed = License.PullPrint;
+                    PharosUniprintLicensed = License.PharosUniprint;
+                    ColourAnalysisLicensed = License.ColourAnalysis;
                     Application[ApplicationVariables.SerialNumbers.ToString()] = new[] { License.SerialNumber };
                     Application[ApplicationVariables.TemplateManager.ToString()] = License.TemplateManager;
                     Application[ApplicationVariables.PriceManager.ToString()] = License.Pricing;
@@ -73,6 +81,33 @@ namespace Zalrivex.Skyline.Web.Pages
                 application["cache"] = new Zalrivex.Skyline.SkylineCache.SkyCache(portalId);
         }
 
+        /// <summary>
+        /// The Skyline user id of the signed-in user (Guid.Empty when nobody is signed in).
+        /// </summary>
+        public static Guid UserId()
+        {
+            return ApplicationManager.CurrentUserGuid(GlobalWebsites);
+        }
+
+        /// <summary>
+        /// Takes every queued order of the user out of QueuedOrders.
+        /// </summary>
+        public static void RemoveUserFromOrderQueue(Guid userId)
+        {
+            lock (QueuedOrders)
+            {
+                QueuedOrders.RemoveAll(o => o.UserId == userId);
+            }
+        }
+
+        /// <summary>
+        /// Logs an exception caught by a page, with where it was caught and the request URL.
+        /// </summary>
+        public static void LogError(Exception ex, string location, string url)
+        {
+            Zalrivex.Skyline.Library.Debugging.Logging.ErrorLog(location, url, ex.ToString());
+        }
+
         static string UserName => ApplicationManager.GetUserName();
 
         static string ApplicationName => ApplicationManager.ApplicationName(GlobalWebsites);
@@ -90,6 +125,11 @@ namespace Zalrivex.Skyline.Web.Pages
         public static bool IsManager()
         {
             return UserManager.IsManager(UserName, ApplicationName);
+        }
+
+        public static bool IsStaff()
+        {
+            return UserManager.IsStaff(UserName, ApplicationName);
         }
 
         public static bool IsEditor()

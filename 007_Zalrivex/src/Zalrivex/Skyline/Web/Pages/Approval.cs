@@ -9,7 +9,6 @@ using Telerik.Web.UI;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.DataTypes;
 using Zalrivex.Skyline.Objects;
-using Zalrivex.Skyline.BusinessLayer.Objects;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.DatabaseLayer.DatabaseObjects;
 using System.Data;

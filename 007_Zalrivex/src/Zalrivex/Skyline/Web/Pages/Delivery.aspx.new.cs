@@ -14,7 +14,7 @@ using Zalrivex.Skyline.Library.DataObjects;
 
 namespace Zalrivex.Skyline.Web.Pages
 {
-	public partial class Delivery : Zalrivex.Skyline.Web.UI.BasePage, IRequiresSessionState
+	public partial class Delivery : Zalrivex.Skyline.Web.Pages.BasePage, IRequiresSessionState
 	{
 		protected Telerik.Web.UI.RadAjaxPanel pnl;
 		protected Zalrivex.Skyline.Web.Controls.CheckoutHeader checkoutHeader;
@@ -36,9 +36,9 @@ namespace Zalrivex.Skyline.Web.Pages
 			}
 		}
 
-		public new Zalrivex.Skyline.Web.MasterPage Master
+		public new Zalrivex.Skyline.Web.Pages.MasterPage Master
 		{
-			get { return (Zalrivex.Skyline.Web.MasterPage)base.Master; }
+			get { return (Zalrivex.Skyline.Web.Pages.MasterPage)base.Master; }
 		}
 
 		/// <summary>

@@ -1,14 +1,14 @@
-namespace Zalrivex.Skyline.BusinessLayer
+namespace Zalrivex.Skyline
 {
     using System.Text.RegularExpressions;
     using System.Xml;
 
     /// <summary>
     /// Edits of product XML (the &lt;order&gt;&lt;part type="..."&gt; document of an order item).
-    /// Declared in the BusinessLayer namespace, where the managers and the pages that import
-    /// only Zalrivex.Skyline.BusinessLayer find it.
+    /// Declared in the Zalrivex.Skyline namespace (the admin pages name Zalrivex.Skyline.XmlHelper),
+    /// where the managers and the pages under Zalrivex.Skyline find it before their imports.
     /// </summary>
-    public class XmlHelper
+    public partial class XmlHelper
     {
         private static readonly Regex partIdPlaceHolder = new Regex(@"\{partid(?:\s*\+\s*(\d+))?\}", RegexOptions.IgnoreCase);
 

@@ -9,5 +9,8 @@ namespace Zalrivex.Skyline.DatabaseLayer.HelperClasses
     {
         public Guid UserId { get; set; }
         public string UserName { get; set; }
+        public string Email { get; set; }
+        public bool Inactive { get; set; }
+        public bool Locked { get; set; }
     }
 }

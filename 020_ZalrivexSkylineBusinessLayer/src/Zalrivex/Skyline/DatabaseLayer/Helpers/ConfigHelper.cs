@@ -10,7 +10,7 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
     /// either global (PortalId null) or a portal's own override of the global row. Keys are compared
     /// without regard to case, as the callers spell the same key in different cases.
     /// </summary>
-    public class ConfigHelper
+    public partial class ConfigHelper
     {
         /// <summary>
         /// Loads every configuration row, global and per portal, for the application to hold in

@@ -9,7 +9,7 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
     /// and the title shown over each option type. They are configuration rows of the portal
     /// (a null portal is the default for all portals), keyed by the option type.
     /// </summary>
-    public class DocumentHelper
+    public partial class DocumentHelper
     {
         public static string GetCustomDocumentOptionName(Guid? portalId, string customDocumentOptionType, SkylineEntities context)
         {
@@ -29,6 +29,14 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
         public static void SetDocumentOptionTitle(string caption, Guid? portalId, string elementType, SkylineEntities context)
         {
             Set(context, portalId, "DocumentOptionTitle." + elementType, caption);
+        }
+
+        /// <summary>
+        /// Whether the document has been previewed (its Previewed flag is set).
+        /// </summary>
+        public static bool DocumentPreviewed(SkylineEntities context, Guid documentId)
+        {
+            return context.Documents.Where(d => d.DocumentId == documentId).Select(d => d.Previewed).FirstOrDefault() == true;
         }
 
         private static string Get(SkylineEntities context, Guid? portalId, string key)

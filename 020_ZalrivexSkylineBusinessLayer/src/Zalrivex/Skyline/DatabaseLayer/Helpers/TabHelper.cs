@@ -23,5 +23,50 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
                 .OrderBy(t => t.Order)
                 .ToList();
         }
+
+        /// <summary>
+        /// The tabs every portal has in each of its languages (name, title shown, url, place).
+        /// </summary>
+        static readonly string[,] DefaultTabs =
+        {
+            { "Home", "Home", "/Default.aspx" },
+            { "Upload", "Upload", "/Upload.aspx" },
+            { "PaperOriginals", "Paper Originals", "/PaperOriginals.aspx" },
+            { "BusinessStationery", "Business Stationery", "/BusinessStationery.aspx" },
+            { "Libraries", "Libraries", "/Libraries.aspx" }
+        };
+
+        /// <summary>
+        /// Makes sure the portal has the default tabs in each of the languages (culture names):
+        /// a tab missing for a language is added; existing tabs keep their titles and order.
+        /// </summary>
+        public static void CheckDefaultTabs(Guid portalId, string[] languages)
+        {
+            using (var context = new SkylineEntities())
+            {
+                var tabs = context.Tabs.Where(t => t.PortalId == portalId).ToList();
+                foreach (string language in languages)
+                {
+                    for (int i = 0; i < DefaultTabs.GetLength(0); i++)
+                    {
+                        string name = DefaultTabs[i, 0];
+                        if (tabs.Any(t => t.Name == name && string.Equals(t.Language, language, StringComparison.OrdinalIgnoreCase)))
+                            continue;
+
+                        context.Tabs.Add(new Tab
+                        {
+                            TabId = Guid.NewGuid(),
+                            PortalId = portalId,
+                            Language = language,
+                            Name = name,
+                            Title = DefaultTabs[i, 1],
+                            Url = DefaultTabs[i, 2],
+                            Order = i
+                        });
+                    }
+                }
+                context.SaveChanges();
+            }
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
     /// <summary>
     /// Lookups over the Skyline user rows (User, UserDefaultLibrary).
     /// </summary>
-    public class UserHelper
+    public partial class UserHelper
     {
         /// <summary>
         /// Gets the id of the user's default library, or Guid.Empty when none is set.
@@ -20,19 +20,34 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
         }
 
         /// <summary>
+        /// Switches the user's access off (inactive) or on; false when there is no such user.
+        /// </summary>
+        public static bool UpdateUserInactive(Guid userId, bool inactive, SkylineEntities context)
+        {
+            var user = context.Users.FirstOrDefault(u => u.UserId == userId);
+            if (user == null)
+                return false;
+
+            user.Inactive = inactive;
+            context.SaveChanges();
+            return true;
+        }
+
+        /// <summary>
         /// Lists the users of a membership application ("skyline:" + portal name), by user name.
         /// </summary>
         public static List<UserSettings> GetAllUsersInApplication(string applicationName, SkylineEntities context)
         {
-            return context.Users
+            return WithMembership(context.Users
                 .Where(u => u.ApplicationName != null && u.ApplicationName.ToLower() == applicationName.ToLower())
                 .OrderBy(u => u.UserName)
                 .Select(u => new UserSettings
                 {
                     UserId = u.UserId,
-                    UserName = u.UserName
+                    UserName = u.UserName,
+                    Inactive = u.Inactive
                 })
-                .ToList();
+                .ToList());
         }
     }
 }

@@ -30,6 +30,7 @@ namespace Zalrivex.Skyline.EntityLayer.Configuration
             PrintStation = new PrintStationSettings();
             FormsCreator = new FormsCreatorSettings();
             CheckOut = new CheckOutSettings();
+            Accounts = new AccountsSettings();
 
             updateproperties();
         }
@@ -45,6 +46,8 @@ namespace Zalrivex.Skyline.EntityLayer.Configuration
         public FormsCreatorSettings FormsCreator { get; private set; }
 
         public CheckOutSettings CheckOut { get; private set; }
+
+        public AccountsSettings Accounts { get; private set; }
 
         /// <summary>
         /// Reads the portal's settings from the database again and sets every group property
@@ -216,6 +219,11 @@ namespace Zalrivex.Skyline.EntityLayer.Configuration
         public class CheckOutSettings
         {
             public bool ShowDeliveryTypePage { get; set; }
+        }
+
+        public class AccountsSettings
+        {
+            public bool showAccountsScreen { get; set; }
         }
     }
 }

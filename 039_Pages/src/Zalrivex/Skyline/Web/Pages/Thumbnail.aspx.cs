@@ -72,19 +72,19 @@ namespace Zalrivex.Skyline.Web.Pages
                 else
                 {
                     //go get them and send then to writer
-                    file = System.IO.Path.Combine(configs.Document.Directory, docid + "\\" + zeroed + ".gif");
+                    file = System.IO.Path.Combine(configs.Document.Directory, docid, zeroed + ".gif");
                     extention = "gif";
                     //if the GIF file does not exist then use the JPG
                     if (!System.IO.File.Exists(file))
                     {
-                        file = System.IO.Path.Combine(configs.Document.Directory, docid + "\\" + zeroed + ".jpg");
+                        file = System.IO.Path.Combine(configs.Document.Directory, docid, zeroed + ".jpg");
                         extention = "jpg";
                     }
                 }
             }
             else
             {
-                file = System.IO.Path.Combine(configs.Document.Directory, docid + "\\" + zeroed + ".jpeg");
+                file = System.IO.Path.Combine(configs.Document.Directory, docid, zeroed + ".jpeg");
                 extention = "jpeg";
             }
             if (System.IO.File.Exists(file))

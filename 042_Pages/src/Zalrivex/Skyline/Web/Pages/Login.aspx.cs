@@ -18,6 +18,7 @@ using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using lcHelper = LicenseHelper;
 using System.Data.Entity;
 using Zalrivex.Skyline.EntityFramework;
+using Website = Zalrivex.Skyline.Translations.Website;
 
 namespace Zalrivex.Skyline.Web.Pages
 {
@@ -52,11 +53,11 @@ namespace Zalrivex.Skyline.Web.Pages
         //
         //  This property is a shortcut to the Site's master page.
         //
-        public new Zalrivex.Skyline.Web.MasterPage Master
+        public new Zalrivex.Skyline.Web.Pages.MasterPage Master
         {
             get
             {
-                return ((Zalrivex.Skyline.Web.MasterPage)(base.Master));
+                return ((Zalrivex.Skyline.Web.Pages.MasterPage)(base.Master));
             }
         }
 

@@ -15,7 +15,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
     /// <summary>
     /// Server side of the Admin page.
     /// </summary>
-    public class Admin_Default : AdminBasePage
+    public partial class Admin_Default : AdminBasePage
     {
         protected WebControls_AdminHeader adminheader;
         protected Label PermissionsErrorHeader;

@@ -207,7 +207,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             if (!Guid.TryParse(portalIdString, out portalId))
                 return;
 
-            string connstr = ConfigurationManager.ConnectionStrings["SkylineMembership"].ToString();
+            string connstr = System.Configuration.ConfigurationManager.ConnectionStrings["SkylineMembership"].ToString();
             DeletePortal(GetEfContext(), portalId, CurrentMembershipProvider, connstr);
             Global.GlobalWebsites.Clear();
             Global.GlobalWebsites = WebsiteHelper.GetAllWebsites(ContextFactory.GetEfContextPerRequest());

@@ -8,7 +8,7 @@ using Telerik.Web.UI;
 
 namespace Zalrivex.Skyline.Web.Pages.Admin
 {
-    public class Admin_DeliveryTemplates : AdminBasePage
+    public partial class Admin_DeliveryTemplates : AdminBasePage
     {
         protected WebControls_AdminHeader adminheader;
         protected HyperLink AddDeliveryTemplate;
@@ -106,7 +106,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         /// <summary>
         /// Event is fired when a new portal is selcted from the portal dropdown
         /// </summary>
-        public void PortalSelector1_SelectionChanged(object sender, Controls.SelectionChangedEventArgs e)
+        public void PortalSelector1_SelectionChanged(object sender, Web.Controls.SelectionChangedEventArgs e)
         {
             this.BindGrid();
         }

@@ -36,7 +36,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
     /// 
     /// Code behind class for Admin_PortalDeliveryTypes.aspx
     /// 
-    public class Admin_PortalDeliveryTypes : AdminBasePage, System.Web.SessionState.IRequiresSessionState
+    public partial class Admin_PortalDeliveryTypes : AdminBasePage, System.Web.SessionState.IRequiresSessionState
     {
         protected Zalrivex.Skyline.Web.Controls.WebControls_AdminHeader AdminHeader1;
         protected Zalrivex.Skyline.Web.Controls.WebControls_PortalSelector PortalSelector1;
@@ -61,7 +61,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         {
             get
             {
-                return (ASP.global_asax)base.ApplicationInstance;
+                return (ASP.global_asax)Context.ApplicationInstance;
             }
         }
 

@@ -17,7 +17,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
     /// Host page for maintaining security groups. A group still linked to a role must not be
     /// deleted.
     /// </summary>
-    public class Admin_SecurityGroups : Zalrivex.Skyline.Web.Pages.AdminBasePage, System.Web.SessionState.IRequiresSessionState
+    public class Admin_SecurityGroups : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, System.Web.SessionState.IRequiresSessionState
     {
 
         /// <summary>

@@ -1,0 +1,19 @@
+namespace Zalrivex.Skyline.Translations
+{
+    /// <summary>
+    /// Texts of the storefront's basket and checkout pages (English).
+    /// </summary>
+    public partial class Website
+    {
+        public static string EditProblem { get { return "There was a problem editing this item."; } }
+        public static string PricingNotSet { get { return "Pricing has not been set up for this product."; } }
+        public static string BasketQuantityZeroError { get { return "The quantity must be more than 0."; } }
+        public static string HasNotBeenSetUp { get { return "has not been set up"; } }
+        public static string YourShoppingBasketIsEmpty { get { return "Your shopping basket is empty."; } }
+        public static string RecalculatePrice { get { return "Recalculate price"; } }
+        public static string Delete { get { return "Delete"; } }
+        public static string OrderingProblem { get { return "There was a problem ordering documentName. Please try ordering it again."; } }
+        public static string EmptyBasket { get { return "Your basket is empty."; } }
+        public static string SaveDeliveryAddress { get { return "Save this delivery address"; } }
+    }
+}

@@ -1,0 +1,4 @@
+public partial class PreviewMissing
+{
+    protected global::System.Web.UI.WebControls.Label UxLabelPreviewMissing;
+}

@@ -1,0 +1,58 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Inherits="Zalrivex.Skyline.Web.Pages.Admin.Admin_Portals" %>
+<%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
+<%@ Register TagPrefix="uc" TagName="AdminHeader" Src="~/WebControls/AdminHeader.ascx" %>
+<%@ Register TagPrefix="uc" TagName="AdminFooter" Src="~/WebControls/AdminFooter.ascx" %>
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<uc:AdminHeader ID="adminheader" runat="server" />
+<telerik:RadAjaxManager ID="RadAjaxManager1" runat="server" />
+<telerik:RadAjaxLoadingPanel ID="RadAjaxLoadingPanel1" runat="server" />
+<telerik:RadAjaxPanel ID="pnl" runat="server">
+<telerik:RadGrid ID="grdPortals" runat="server" AutoGenerateColumns="false" OnNeedDataSource="grdPortals_NeedDataSource" OnUpdateCommand="grdPortals_UpdateCommand" OnItemDataBound="grdPortal_ItemDataBound">
+<MasterTableView DataKeyNames="PortalId,HTTPS">
+<Columns>
+<telerik:GridBoundColumn UniqueName="Portal" DataField="PortalName" ReadOnly="true" />
+<telerik:GridBoundColumn UniqueName="PortalName" DataField="PortalName" ReadOnly="true" />
+<telerik:GridBoundColumn UniqueName="ExpiryDate" DataField="ExpiryDate" />
+<telerik:GridBoundColumn UniqueName="AutoDeleteDate" DataField="AutoDeleteDate" />
+<telerik:GridBoundColumn UniqueName="https" DataField="HTTPS" ReadOnly="true" />
+<telerik:GridBoundColumn UniqueName="membershipProviders" DataField="MembershipProviderName" ReadOnly="true" />
+</Columns>
+</MasterTableView>
+</telerik:RadGrid>
+<asp:Label ID="PortalsUsedLabel" runat="server" />
+<div id="addNewDiv" runat="server">
+<asp:Label ID="AddNewPortalLabel" runat="server" />
+<asp:Label ID="nameLabel" runat="server" />
+<telerik:RadTextBox ID="nameTextBox" runat="server" />
+<asp:RequiredFieldValidator ID="nameRequiredFieldValidator" runat="server" ControlToValidate="nameTextBox" />
+<asp:Label ID="urlLabel" runat="server" />
+<telerik:RadTextBox ID="urlTextBox" runat="server" />
+<asp:RequiredFieldValidator ID="urlRequiredFieldValidator" runat="server" ControlToValidate="urlTextBox" />
+<asp:Label ID="adminUsernameLabel" runat="server" />
+<telerik:RadTextBox ID="adminUsernameTextBox" runat="server" />
+<asp:RequiredFieldValidator ID="adminUsernameRequiredFieldValidator" runat="server" ControlToValidate="adminUsernameTextBox" />
+<asp:Label ID="adminEmailLabel" runat="server" />
+<telerik:RadTextBox ID="adminEmailTextBox" runat="server" />
+<asp:RequiredFieldValidator ID="EmailRequiredFieldValidator" runat="server" ControlToValidate="adminEmailTextBox" />
+<asp:RegularExpressionValidator ID="ValidEmailExpressionValidator" runat="server" ControlToValidate="adminEmailTextBox" />
+<asp:Label ID="adminPasswordLabel" runat="server" />
+<telerik:RadTextBox ID="adminPasswordTextBox" runat="server" />
+<asp:RequiredFieldValidator ID="adminPasswordRequiredFieldValidator" runat="server" ControlToValidate="adminPasswordTextBox" />
+<asp:Label ID="ConfirmPasswordLabel" runat="server" />
+<telerik:RadTextBox ID="ConfirmPasswordTextbox" runat="server" />
+<asp:RequiredFieldValidator ID="ConfirmPasswordRequiredFieldValidator" runat="server" ControlToValidate="ConfirmPasswordTextbox" />
+<asp:CompareValidator ID="PasswordCompareValidator" runat="server" ControlToValidate="ConfirmPasswordTextbox" ControlToCompare="adminPasswordTextBox" />
+<asp:Label ID="clonePortalLabel" runat="server" />
+<telerik:RadComboBox ID="clonePortalDropDown" runat="server" />
+<asp:Label ID="PortalExpiryDateLabel" runat="server" />
+<telerik:RadDatePicker ID="ExpiryDatePicker" runat="server" />
+<asp:ValidationSummary ID="valSummary" runat="server" />
+<asp:Label ID="portalExistsLabel" runat="server" Visible="false" />
+<asp:Label ID="PortalNameLengthError" runat="server" Visible="false" />
+<asp:Label ID="autoDeletCompulsaryLabel" runat="server" Visible="false" />
+<asp:Label ID="expiryDateCompulsaryLabel" runat="server" Visible="false" />
+</div>
+<asp:Label ID="ErrorMessage" runat="server" />
+<uc:AdminFooter ID="AdminFooter1" runat="server" />
+</telerik:RadAjaxPanel>
+</asp:Content>

@@ -1,0 +1,18 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Inherits="Zalrivex.Skyline.Web.Pages.Manager.Manager_HiddenStatuses" %>
+<%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<telerik:RadGrid ID="RadGrid2" runat="server" AutoGenerateColumns="false" OnNeedDataSource="RadGrid2_NeedDataSource">
+<MasterTableView DataKeyNames="OrderDetailId,OrderId">
+<Columns>
+<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" />
+<telerik:GridBoundColumn DataField="OrderDate" UniqueName="OrderDate" />
+<telerik:GridBoundColumn DataField="FileName" UniqueName="FileName" />
+<telerik:GridBoundColumn DataField="StatusName" UniqueName="StatusName" />
+</Columns>
+</MasterTableView>
+</telerik:RadGrid>
+<asp:Label ID="ChangeStatusLabel" runat="server" />
+<asp:Label ID="OrderStatusLabel" runat="server" />
+<telerik:RadComboBox ID="StatusesDropDown" runat="server" />
+<asp:Button ID="UpdateStatusButton" runat="server" OnClick="UpdateStatusButton_Click" />
+</asp:Content>

@@ -1,0 +1,20 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Inherits="Zalrivex.Skyline.Web.Pages.Manager.Manager_OrderPaymentStatus" %>
+<%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
+<%@ Register TagPrefix="uc" TagName="PortalSelector" Src="~/WebControls/PortalSelector.ascx" %>
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<uc:PortalSelector ID="PortalSelector1" runat="server" OnSelectionChanged="PortalSelector_OnSelectionChanged" />
+<asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate>
+<telerik:RadGrid ID="RadGrid1" runat="server" AutoGenerateColumns="false" OnNeedDataSource="RadGrid1_NeedDataSource" OnItemDataBound="grid_ItemDataBound">
+<MasterTableView DataKeyNames="OrderDetailId,OrderId">
+<Columns>
+<telerik:GridClientSelectColumn UniqueName="Select" />
+<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" />
+<telerik:GridBoundColumn DataField="OrderDate" UniqueName="OrderDate" />
+<telerik:GridBoundColumn DataField="FileName" UniqueName="FileName" />
+<telerik:GridBoundColumn DataField="PaymentStatus" UniqueName="PaymentStatus" />
+</Columns>
+</MasterTableView>
+</telerik:RadGrid>
+<asp:Button ID="DeleteSelectedButton" runat="server" OnCommand="DeleteSelectedButton_Clicked" />
+</ContentTemplate></asp:UpdatePanel>
+</asp:Content>

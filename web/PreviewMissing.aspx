@@ -1,0 +1,2 @@
+<%@ Page Language="C#" Inherits="PreviewMissing" %>
+<asp:Label ID="UxLabelPreviewMissing" runat="server" />

@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="Zalrivex.Skyline.Web.Controls.DeliveryTypes" %>

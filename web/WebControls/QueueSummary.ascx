@@ -1,0 +1,14 @@
+<%@ Control Language="C#" Inherits="Zalrivex.Skyline.Web.Controls.WebControls_QueueSummary" %>
+<asp:Timer ID="timer" runat="server" />
+<asp:HiddenField ID="hidOldCount" runat="server" />
+<asp:HiddenField ID="hidOldThumbCount" runat="server" />
+<div id="QueueSummaryDiv" runat="server"></div>
+<asp:Panel ID="pnlQueue" runat="server" />
+<asp:Label ID="ConversionQueueLabel" runat="server" />
+<asp:Panel ID="pnlNew" runat="server" />
+<asp:Label ID="NewDocsAvailabelLabel" runat="server" />
+<div id="thumbnailsQueueDiv" runat="server"></div>
+<asp:Panel ID="pnlThumbQueue" runat="server" />
+<asp:Label ID="ThumbnailsConversionQueueLabel" runat="server" />
+<asp:Panel ID="pnlNewThumbnails" runat="server" />
+<asp:Label ID="NewThumbssAvailabelLabel" runat="server" />

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Zalrivex.Skyline.Web.Controls.TrialReminder" %>
+<asp:Label ID="msg" runat="server" />

@@ -1,0 +1,5 @@
+<%@ Control Language="C#" Inherits="Zalrivex.Skyline.Web.Controls.Pager" %>
+<asp:LinkButton ID="lnkPrev" runat="server" OnClick="lnkPrev_Click" />
+<asp:Literal ID="litCurrentPage" runat="server" />
+<asp:LinkButton ID="lnkNext" runat="server" OnClick="lnkNext_Click" />
+<asp:DropDownList ID="drpPageSize" runat="server" OnSelectedIndexChanged="drpPageSize_SelectedIndexChanged" AutoPostBack="true" />
