@@ -286,6 +286,14 @@ CREATE TABLE IF NOT EXISTS public."JobTicketTracking" (
     PRIMARY KEY ("TrackingId")
 );
 
+CREATE TABLE IF NOT EXISTS public."DocumentType" (
+    "DocumentTypeId" uuid NOT NULL,
+    "DocumentType1" text,
+    "Extension" text,
+    "PortalId" uuid,
+    PRIMARY KEY ("DocumentTypeId")
+);
+
 CREATE TABLE IF NOT EXISTS public."Library" (
     "LibraryId" uuid NOT NULL,
     "Name" text,
@@ -293,8 +301,10 @@ CREATE TABLE IF NOT EXISTS public."Library" (
     "AllUsersHaveFullControl" boolean NOT NULL,
     "orderColumn" integer NOT NULL,
     "ParentId" uuid,
+    "OrderBy" text,
     PRIMARY KEY ("LibraryId")
 );
+ALTER TABLE public."Library" ADD COLUMN IF NOT EXISTS "OrderBy" text;
 
 CREATE TABLE IF NOT EXISTS public."Licence" (
     "LicenseId" uuid NOT NULL,

@@ -123,3 +123,16 @@ namespace Zalrivex.Skyline.Library.Extensions { }
 namespace Zalrivex.Skyline.Library.Web { }
 namespace Zalrivex.Skyline.Payments.Code { }
 namespace Zalrivex.Skyline.Library.Web.ClientSearch { }
+namespace Zalrivex.Skyline.Library.Printing { }
+namespace Zalrivex.Skyline.Web.Classes { }
+namespace Zalrivex.Skyline.Web.MUI3.Controls { }
+namespace Zalrivex.Skyline.Web.Helpers { }
+namespace Zalrivex.Skyline.Security { }
+namespace Zalrivex.Skyline.Web.Shared.Helper { }
+namespace Zalrivex.Skyline.Web.JavaScriptServices { }
+namespace Zalrivex.Skyline.Web.WebServices { }
+namespace SD.LLBLGen.Pro.DQE.SqlServer { }
+namespace Zalrivex.Skyline.TypedListsAndQuickViews { }
+namespace Zalrivex.Skyline.Web.Pages.Manager.Distribution { }
+namespace Zalrivex.Skyline.Library.ExceptionHandling { }
+namespace Zalrivex.Skyline.Web.Utility { }

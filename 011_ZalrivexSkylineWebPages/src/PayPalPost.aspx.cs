@@ -9,6 +9,7 @@ using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Library;
 using Zalrivex.Skyline.Library.Enums;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 using Zalrivex.Skyline.Web.Pages;
 
 namespace Zalrivex.Skyline.Web.Pages

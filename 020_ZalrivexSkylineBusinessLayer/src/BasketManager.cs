@@ -13,6 +13,7 @@ using Zalrivex.Skyline.FactoryClasses;
 using Zalrivex.Skyline.Library.Contants;
 using Zalrivex.Skyline.Library.Debugging;
 using Zalrivex.Skyline.Objects;
+using Order = Zalrivex.Skyline.EntityFramework.Order;
 using Zalrivex.Skyline.SqlServerDataLayer;
 using Zalrivex.Skyline.HelperClasses;
 using SD.LLBLGen.Pro.ORMSupportClasses;

@@ -599,7 +599,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             return orderDetails;
         }
 
-        public static Order GetOrder(Guid orderId, SkylineEntities context)
+        public static EntityFramework.Order GetOrder(Guid orderId, SkylineEntities context)
         {
             return context.Orders.Where(o => o.OrderId == orderId).FirstOrDefault();
         }

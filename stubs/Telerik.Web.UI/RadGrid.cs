@@ -529,10 +529,11 @@ namespace Telerik.Web.UI
             }
 
             var visible = RenderColumns.Where(c => c.Visible).ToList();
-            AddItem(new GridHeaderItem(this), visible, null, dataBinding);
+            var all = RenderColumns.ToList(); // a column that is not Visible keeps its (unrendered) cells, as in the grid
+            AddItem(new GridHeaderItem(this), all, null, dataBinding);
             if (IsItemInserted)
             {
-                AddItem(new GridDataItem(this, -1, GridItemType.EditItem) { IsInEditMode = true }, visible, null, dataBinding);
+                AddItem(new GridDataItem(this, -1, GridItemType.EditItem) { IsInEditMode = true }, all, null, dataBinding);
             }
 
             var keys = dataBinding ? new ArrayList() : StoredKeys;
@@ -555,7 +556,7 @@ namespace Telerik.Web.UI
                     keys.Add(key);
                 }
                 items.Add(item);
-                AddItem(item, visible, list[i], dataBinding);
+                AddItem(item, all, list[i], dataBinding);
             }
             if (dataBinding)
             {
@@ -582,7 +583,7 @@ namespace Telerik.Web.UI
         {
             foreach (var column in columns)
             {
-                var cell = new GridTableCell { Column = column };
+                var cell = new GridTableCell { Column = column, Visible = column.Visible };
                 if (!column.Display)
                 {
                     cell.Style[HtmlTextWriterStyle.Display] = "none";

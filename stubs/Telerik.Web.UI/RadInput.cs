@@ -47,6 +47,17 @@ namespace Telerik.Web.UI
             get { return (InputMode)base.TextMode; }
             set { base.TextMode = (TextBoxMode)value; }
         }
+
+        /// <summary>The client-side strength indicator's settings (kept, not shown).</summary>
+        public PasswordStrengthSettings PasswordStrengthSettings { get; } = new PasswordStrengthSettings();
+    }
+
+    public class PasswordStrengthSettings
+    {
+        public int PreferredPasswordLength { get; set; }
+        public int MinimumNumericCharacters { get; set; }
+        public int MinimumSymbolCharacters { get; set; }
+        public int MinimumUpperCaseCharacters { get; set; }
     }
 
     public enum NumericType

@@ -109,10 +109,13 @@ namespace Telerik.Web.UI
 
         public string Text { get; set; }
         public string Value { get; set; }
-        public string ImageUrl { get; set; }
+        /// <summary>Empty (not null) when no image is set.</summary>
+        public string ImageUrl { get { return imageUrl ?? string.Empty; } set { imageUrl = value; } }
         public string ToolTip { get; set; }
         public bool Enabled { get; set; }
         public bool Visible { get; set; }
+
+        string imageUrl;
     }
 
     public class RadToolBarButton : RadToolBarItem

@@ -105,6 +105,73 @@ namespace Skyline.Tests
             Assert.Equal(email + "|True", UserState(user[1]));
         }
 
+        // ---- Roles: list, delete ----
+
+        [Fact]
+        public void RoleIsListedAndDeletedFromTheRolesPage()
+        {
+            string role = site.Host.Run(NewHostRole);
+            var deleted = Licensed(() =>
+            {
+                var list = AsAdmin("Admin/roles.aspx");
+                Assert.True(list.Status == 200, list.Body);
+                Assert.Contains(role, list.Body);
+                string button = Regex.Match(list.Body, "<tr[^>]*>(?:(?!</tr>).)*?" + role + "(?:(?!</tr>).)*?name=\"([^\"]*btnDelete)\"", RegexOptions.Singleline).Groups[1].Value;
+                return AsAdmin("Admin/roles.aspx", Host.PostBack(list.Body, "", Uri.EscapeDataString(button + ".x") + "=1&" + Uri.EscapeDataString(button + ".y") + "=1"));
+            });
+
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.DoesNotContain(role, deleted.Body);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_Roles\" WHERE \"RoleName\" = @value", role));
+        }
+
+        static object Scalar(string sql, string value)
+        {
+            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("value", value);
+                return command.ExecuteScalar();
+            }
+        }
+
+        // ---- Quote requests: the host portal's orders awaiting a quote ----
+
+        [Fact]
+        public void QuoteRequestIsListedWithItsCreateQuoteLink()
+        {
+            string order = site.Host.Run(NewQuoteRequest);
+            var page = Licensed(() => AsAdmin("Admin/QuoteRequests.aspx"));
+
+            Assert.True(page.Status == 200, page.Body);
+            Assert.Matches("(?s)<tr[^>]*>(?:(?!</tr>).)*" + order.Split('|')[0] + "(?:(?!</tr>).)*createQuoteLink", page.Body);
+            Assert.DoesNotContain(order.Split('|')[1], page.Body);
+        }
+
+        /// <summary>An order of the host portal awaiting a quote and one still pending confirmation: "awaiting|pending".</summary>
+        static string NewQuoteRequest()
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid host = context.Websites.Single(w => w.Url == "localhost").PortalId;
+                string[] ids = { "Q" + Guid.NewGuid().ToString("N").Substring(0, 10), "P" + Guid.NewGuid().ToString("N").Substring(0, 10) };
+                foreach (var id in ids)
+                    context.Orders.Add(new Order { OrderId = Guid.NewGuid(), PortalId = host, ShortOrderId = id, OrderDate = DateTime.Now, AwaitingQuote = true, PendingConfirmation = id[0] == 'P', UserId = Guid.NewGuid() });
+                context.SaveChanges();
+                return ids[0] + "|" + ids[1];
+            }
+        }
+
+        /// <summary>A role of its own in the host portal's application.</summary>
+        static string NewHostRole()
+        {
+            string role = "r" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
+            System.Web.Security.Roles.CreateRole(role);
+            return role;
+        }
+
         /// <summary>A user of the host portal, as registration makes one: "name|id".</summary>
         static string NewHostUser()
         {

@@ -180,6 +180,43 @@ namespace Skyline.Tests
             return userName;
         }
 
+        // ---- stationery templates (MediaTemplate.asmx, MediaTemplateSilverLight.asmx) ----
+
+        [Fact]
+        public void TemplateAddedToANewFolderIsListedForTheBrowser()
+        {
+            Guid portalId = Guid.NewGuid();
+            string folder = "Letterheads " + Guid.NewGuid();
+
+            Soap("MediaTemplate.asmx", "http://skyline.example/", "AddTemplateLibrary",
+                "<portalId>" + portalId + "</portalId><name>" + folder + "</name><parentId xsi:nil=\"true\" /><index>0</index>");
+            string tree = Soap("MediaTemplateSilverLight.asmx", "http://tempuri.org/", "GetTreeviewTemplateLibraries",
+                "<portalId>" + portalId + "</portalId><userId>" + Guid.NewGuid() + "</userId><roles></roles><applicationName></applicationName><assignedOnly>false</assignedOnly>");
+            Assert.Contains("<Name>" + folder + "</Name>", tree);
+            string folderId = System.Text.RegularExpressions.Regex.Match(tree, "<TemplateLibraryId>(\\d+)</TemplateLibraryId>").Groups[1].Value;
+
+            Soap("MediaTemplate.asmx", "http://skyline.example/", "AddTemplate",
+                "<templateId>" + Guid.NewGuid() + "</templateId><folderId>" + folderId + "</folderId><productId>" + Guid.NewGuid() + "</productId>" +
+                "<thumbnail>" + Convert.ToBase64String(new byte[] { 1, 2, 3 }) + "</thumbnail><title>Blue letterhead</title><description>A4</description>" +
+                "<xml>&lt;doc/&gt;</xml><portalId>" + portalId + "</portalId><uploadedBy>" + Guid.NewGuid() + "</uploadedBy>");
+
+            string images = Soap("MediaTemplateSilverLight.asmx", "http://tempuri.org/", "GetTemplateImagesByLibrary", "<libraryid>" + folderId + "</libraryid>");
+            Assert.Contains("<Title>Blue letterhead</Title>", images);
+            Assert.Contains("<Thumbnail>AQID</Thumbnail>", images);
+        }
+
+        /// <summary>A SOAP 1.1 call as the template clients make it; returns the response body.</summary>
+        string Soap(string service, string ns, string method, string parameters)
+        {
+            var body = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
+                "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><soap:Body>" +
+                "<" + method + " xmlns=\"" + ns + "\">" + parameters + "</" + method + "></soap:Body></soap:Envelope>";
+            var r = site.Host.Send("POST", service, "", "localhost", body, null, "text/xml; charset=utf-8",
+                new System.Collections.Generic.Dictionary<string, string> { { "SOAPAction", "\"" + ns + method + "\"" } });
+            Assert.True(r.Status == 200, r.Status + ": " + r.Body);
+            return r.Body;
+        }
+
         // ---- ad-hoc reports (Report.DataLayer.Reports) ----
 
         [Fact]

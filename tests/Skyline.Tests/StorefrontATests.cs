@@ -8,6 +8,7 @@ using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Web.Pages;
+using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
 
 namespace Skyline.Tests
 {
@@ -27,7 +28,6 @@ namespace Skyline.Tests
             string host = hostUserItem[0], cookie = site.Host.SignIn(hostUserItem[1]), itemId = hostUserItem[2];
 
             var page = Licensed(() => site.Host.Send("GET", "Basket.aspx", "", host, null, cookie));
-            System.IO.File.WriteAllText("/tmp/sfa2/page.html", page.Status + "\n" + page.Body);
             Assert.Contains("flyer-" + hostUserItem[1], page.Body);
             string row = Regex.Match(page.Body, "name=\"([^\"]*)quantityTextBox\"").Groups[1].Value;
 
@@ -79,6 +79,88 @@ namespace Skyline.Tests
             "<JDF ID='id_0' DescriptiveName='Flyer'>" +
             "<ResourcePool><Component ID='OutputComponent' DescriptiveName='flyer.pdf' ReaderPageCount='4'/></ResourcePool>" +
             "<ResourceLinkPool><ComponentLink Amount='" + copies + "'/></ResourceLinkPool></JDF>";
+
+        // ---- forgotten and reset password (~/Forgotpassword.aspx, ~/ResetPassword.aspx) ----
+
+        [Fact]
+        public void ForgottenPasswordMailsAResetLink()
+        {
+            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
+            string host = hostAndUser[0], user = hostAndUser[1];
+
+            var page = Licensed(() => site.Host.Get("Forgotpassword.aspx", "", host));
+            string p = Regex.Match(page.Body, "name=\"([^\"]*)usernameTextBox\"").Groups[1].Value;
+            var sent = Licensed(() => site.Host.Post("Forgotpassword.aspx", Host.PostBack(page.Body, null,
+                p + "usernameTextBox=" + user + "&" + p + "ForgotPasswordButton=x"), host));
+
+            Assert.Contains("An e-mail with a link to reset your password has been sent.", sent.Body);
+            string mail = System.IO.Directory.GetFiles("/tmp/skyline-mail").Select(System.IO.File.ReadAllText).Single(m => m.Contains(user + "@localhost"));
+            Assert.Contains("/ResetPassword.aspx?token=", mail.Replace("=\r\n", "").Replace("=3D", "="));
+        }
+
+        [Fact]
+        public void UnknownUserGetsNoResetMail()
+        {
+            string host = site.Host.Run(PortalUserInSite).Split('|')[0], user = "nobody" + Guid.NewGuid().ToString("N");
+
+            var page = Licensed(() => site.Host.Get("Forgotpassword.aspx", "", host));
+            string p = Regex.Match(page.Body, "name=\"([^\"]*)usernameTextBox\"").Groups[1].Value;
+            var sent = Licensed(() => site.Host.Post("Forgotpassword.aspx", Host.PostBack(page.Body, null,
+                p + "usernameTextBox=" + user + "&" + p + "ForgotPasswordButton=x"), host));
+
+            Assert.Contains("The username could not be found.", sent.Body);
+            Assert.DoesNotContain("An e-mail with a link", sent.Body);
+        }
+
+        [Fact]
+        public void ResetPasswordSetsTheNewPassword()
+        {
+            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
+            string host = hostAndUser[0], user = hostAndUser[1];
+            string query = "qZ0G9CUX=" + HttpUtility.UrlEncode(LicenseHelper.Encryption.Encrypt(user)) +
+                "&3Xw6Xbrs=" + HttpUtility.UrlEncode(LicenseHelper.Encryption.Encrypt(DateTime.Now.ToString("yyyyMMddHHmm")));
+
+            var page = Licensed(() => site.Host.Get("ResetPassword.aspx", query, host));
+            string p = Regex.Match(page.Body, "name=\"([^\"]*)UxTextBoxPassword1\"").Groups[1].Value;
+            var reset = Licensed(() => site.Host.Send("POST", "ResetPassword.aspx", query, host, Host.PostBack(page.Body, null,
+                p + "UxTextBoxPassword1=Renewed-77&" + p + "UxButtonValidate=x"), null));
+
+            Assert.Equal(302, reset.Status);
+            Assert.Equal(302, Licensed(() => LogIn(host, user, "Renewed-77")).Status);
+            Assert.Equal(200, Licensed(() => LogIn(host, user, "Secret-1")).Status);
+        }
+
+        Response LogIn(string host, string userName, string password)
+        {
+            var page = site.Host.Get("Login.aspx", host: host);
+            return site.Host.Post("Login.aspx", Host.PostBack(page.Body, null, "ctl00$ContentPlaceHolder1$Login1$UserName=" + HttpUtility.UrlEncode(userName) +
+                "&ctl00$ContentPlaceHolder1$Login1$Password=" + HttpUtility.UrlEncode(password) + "&ctl00$ContentPlaceHolder1$Login1$LoginButton=Log+in"), host);
+        }
+
+        /// <summary>A new portal with a user registered in it: "host|userName" (password Secret-1).</summary>
+        static string PortalUserInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                ConfigurationManager.Update(website.PortalId, "127.0.0.1", "email.smtpserver");
+                ConfigurationManager.Update(website.PortalId, "shop@example.com", "Email.FromAddress");
+                return website.Url + "|" + NewUser(context, website, out Guid userId);
+            }
+        }
+
+        // ---- sign out (~/SignOut.aspx) ----
+
+        [Fact]
+        public void SignOutLeadsToLogInWithoutDirectorySignIn()
+        {
+            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
+
+            var r = Licensed(() => site.Host.Send("GET", "SignOut.aspx", "", hostAndUser[0], null, site.Host.SignIn(hostAndUser[1])));
+
+            Assert.Equal(302, r.Status);
+            Assert.Equal("/Login.aspx", r.Location);
+        }
 
         // ---- shared ----
 

@@ -109,6 +109,39 @@ namespace Skyline.Tests
             Assert.Contains(name, r.Body);
         }
 
+        // ---- libraries (~/Libraries.aspx) ----
+
+        [Fact]
+        public void UserBrowsesOwnAndSharedLibrariesButNotAnotherUsersUnsharedOne()
+        {
+            string[] hostUserLibraries = site.Host.Run(UsersWithOwnSharedAndUnsharedLibrariesInSite).Split('|');
+            string host = hostUserLibraries[0], cookie = site.Host.SignIn(hostUserLibraries[1]);
+
+            var own = Licensed(() => site.Host.Send("GET", "Libraries.aspx", "lid=" + hostUserLibraries[2], host, null, cookie));
+            var shared = Licensed(() => site.Host.Send("GET", "Libraries.aspx", "lid=" + hostUserLibraries[3], host, null, cookie));
+            var other = Licensed(() => site.Host.Send("GET", "Libraries.aspx", "lid=" + hostUserLibraries[4], host, null, cookie));
+
+            Assert.Equal(200, own.Status);
+            Assert.Contains(hostUserLibraries[5], own.Body);
+            Assert.Equal(200, shared.Status);
+            Assert.Contains(hostUserLibraries[6], shared.Body);
+            Assert.Equal(302, other.Status);
+            Assert.Equal("/Error/Error.aspx", other.Location);
+        }
+
+        [Fact]
+        public void SearchFindsDocumentsOfLibrariesSharedWithTheUserOnly()
+        {
+            string[] hostUserLibraries = site.Host.Run(UsersWithOwnSharedAndUnsharedLibrariesInSite).Split('|');
+            string host = hostUserLibraries[0], cookie = site.Host.SignIn(hostUserLibraries[1]);
+
+            var r = Licensed(() => site.Host.Send("GET", "LibrarySearch.aspx", "Searchtxt=Poster", host, null, cookie));
+
+            Assert.Equal(200, r.Status);
+            Assert.Contains(hostUserLibraries[6].Substring(7), r.Body);
+            Assert.DoesNotContain(hostUserLibraries[7].Substring(7), r.Body);
+        }
+
         // ---- static pages ----
 
         [Fact]
@@ -184,6 +217,47 @@ namespace Skyline.Tests
                 context.SaveChanges();
                 return website.Url + "|" + NewUser(context, website);
             }
+        }
+
+        /// <summary>
+        /// A user of a new portal with a library of their own, plus two libraries of a second user,
+        /// the first of them shared with the user, each library holding one finished PDF:
+        /// "host|user|ownLibrary|sharedLibrary|unsharedLibrary|ownDocument|sharedDocument|unsharedDocument"
+        /// (the two documents of the second user are both named "Poster ..."; libraries are on; the
+        /// portal speaks en-GB).
+        /// </summary>
+        static string UsersWithOwnSharedAndUnsharedLibrariesInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string user = NewUser(context, website), other = NewUser(context, website);
+                string ownDocument = "Leaflet " + Guid.NewGuid().ToString("N").Substring(0, 8), sharedDocument = "Poster " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                Guid own = LibraryWithDocument(context, user, ownDocument);
+                Guid shared = LibraryWithDocument(context, other, sharedDocument);
+                string unsharedDocument = "Poster " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                Guid unshared = LibraryWithDocument(context, other, unsharedDocument);
+                context.UserLibraries.Add(new UserLibrary { UserLibraryId = Guid.NewGuid(), LibraryId = shared, UserId = context.Users.Where(u => u.UserName == user).Select(u => u.UserId).First() });
+                LanguageManager.AddLanguage(website.PortalId, "en-GB");
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "library.allowlibraries", Value = "true" });
+                context.SaveChanges();
+                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                return string.Join("|", website.Url, user, own, shared, unshared, ownDocument, sharedDocument, unsharedDocument);
+            }
+        }
+
+        static Guid LibraryWithDocument(SkylineEntities context, string userName, string fileName)
+        {
+            Guid userId = context.Users.Where(u => u.UserName == userName).Select(u => u.UserId).First();
+            var library = new Library { LibraryId = Guid.NewGuid(), Name = userName, OwnerId = userId };
+            context.Libraries.Add(library);
+            context.Documents.Add(new Document
+            {
+                DocumentId = Guid.NewGuid(), LibraryId = library.LibraryId, FileName = fileName, OriginalExtension = ".pdf", FinalExtension = ".pdf",
+                StatusId = "complete", CreatedDate = DateTime.Now, UpdateDate = DateTime.Now, FileSize = 12, NumberOfPages = 2, UploadedBy = userId, FileTypeId = 1
+            });
+            context.SaveChanges();
+            return library.LibraryId;
         }
 
         static string NewUser(SkylineEntities context, Website website)

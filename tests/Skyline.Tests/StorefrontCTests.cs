@@ -188,6 +188,100 @@ namespace Skyline.Tests
             Assert.Contains("The user ID is not valid", r.Body);
         }
 
+        // ---- payments: PayPal hand-off and notification, WPM notification (stand-ins, unpaid) ----
+
+        [Fact]
+        public void PayPalHandOffPostsTheOrderToPayPalWithTheNotifyAddress()
+        {
+            var o = site.Host.Run(PayPalOrderInSite).Split('|');
+
+            var r = Licensed(() => site.Host.Get("PaymentControls/PayPalPost.aspx", "orderId=" + o[1] + "&amount=12.50", o[0]));
+
+            Assert.Contains("action=\"https://www.paypal.com/cgi-bin/webscr\"", r.Body);
+            Assert.Contains("name=\"business\" value=\"" + o[3] + "\"", r.Body);
+            Assert.Contains("name=\"item_name_1\" value=\"order ID: " + o[2] + "\"", r.Body);
+            Assert.Contains("name=\"amount_1\" value=\"12.50\"", r.Body);
+            Assert.Contains("name=\"notify_url\" value=\"http://" + o[0] + "/PaypalReceiver/PayPalIPNReceiver.aspx\"", r.Body);
+            Assert.Contains("name=\"custom\" value=\"" + o[1] + "\"", r.Body);
+            Assert.Contains("ctlForm.submit();", r.Body);
+        }
+
+        [Fact]
+        public void PayPalHandOffWithoutAnOrderGoesHome()
+        {
+            var r = Licensed(() => site.Host.Get("PaymentControls/PayPalPost.aspx", "amount=5"));
+
+            Assert.Equal(302, r.Status);
+            Assert.EndsWith("/default.aspx", r.Headers["Location"]);
+        }
+
+        [Fact]
+        public void PayPalNotificationThatPayPalDoesNotConfirmLeavesTheOrderUnpaid()
+        {
+            var o = site.Host.Run(PayPalOrderInSite).Split('|');
+
+            var r = site.Host.Post("PaypalReceiver/PayPalIPNReceiver.aspx", Notification(o, "Completed", "cart"), o[0]);
+
+            Assert.Equal(200, r.Status);
+            Assert.Equal("pending:True awaiting:True received:False status: txn:", site.Host.Run(new OrderState { OrderId = o[1] }.Read));
+        }
+
+        [Fact]
+        public void PayPalNotificationConfirmedByPayPalMarksTheCartPaid()
+        {
+            var o = site.Host.Run(PayPalOrderInSite).Split('|');
+
+            site.Host.SetStatic("PayPal.Server", "Answer", "VERIFIED");
+            try { site.Host.Post("PaypalReceiver/PayPalIPNReceiver.aspx", Notification(o, "Completed", "cart"), o[0]); }
+            finally { site.Host.SetStatic("PayPal.Server", "Answer", "INVALID"); }
+
+            Assert.Equal("pending:False awaiting:False received:True status:completed txn:T" + o[2], site.Host.Run(new OrderState { OrderId = o[1] }.Read));
+        }
+
+        [Fact]
+        public void PayPalPendingNotificationConfirmsTheOrderButAwaitsPayment()
+        {
+            var o = site.Host.Run(PayPalOrderInSite).Split('|');
+
+            site.Host.SetStatic("PayPal.Server", "Answer", "VERIFIED");
+            try { site.Host.Post("PaypalReceiver/PayPalIPNReceiver.aspx", Notification(o, "Pending", "cart") + "&pending_reason=echeck", o[0]); }
+            finally { site.Host.SetStatic("PayPal.Server", "Answer", "INVALID"); }
+
+            Assert.Equal("pending:False awaiting:True received:False status:pending-echeck txn:T" + o[2], site.Host.Run(new OrderState { OrderId = o[1] }.Read));
+        }
+
+        [Fact]
+        public void WpmNotificationOfSuccessMarksTheOrderPaidAndIsAcknowledged()
+        {
+            var o = site.Host.Run(PayPalOrderInSite).Split('|');
+
+            var r = site.Host.Send("POST", "wpm/wpmdata.aspx", "", o[0], WpmNotification(o[2], "1"), null, "text/xml", null);
+
+            Assert.Equal("application/xml", r.Headers["Content-Type"].Split(';')[0]);
+            Assert.Contains("<wpmmessagevalidation msgid=\"m" + o[2] + "\"><validation>1</validation>", r.Body);
+            Assert.Equal("pending:False awaiting:False received:False status: txn:", site.Host.Run(new OrderState { OrderId = o[1] }.Read));
+        }
+
+        [Fact]
+        public void WpmNotificationOfFailureLeavesTheOrderUnpaid()
+        {
+            var o = site.Host.Run(PayPalOrderInSite).Split('|');
+
+            var r = site.Host.Send("POST", "wpm/wpmdata.aspx", "", o[0], WpmNotification(o[2], "0"), null, "text/xml", null);
+
+            Assert.DoesNotContain("wpmmessagevalidation", r.Body);
+            Assert.Equal("pending:True awaiting:True received:False status: txn:", site.Host.Run(new OrderState { OrderId = o[1] }.Read));
+        }
+
+        [Fact]
+        public void WpmNotificationPageRefusesAGet()
+        {
+            var r = site.Host.Get("wpm/wpmdata.aspx");
+
+            Assert.Equal(302, r.Status);
+            Assert.Contains("/Error/Error.aspx?error=", r.Headers["Location"]);
+        }
+
         // ---- helpers ----
 
         /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
@@ -273,6 +367,43 @@ namespace Skyline.Tests
         }
 
         static string EncryptedNonGuidInSite() => LicenseHelper.Encryption.Encrypt("not-a-user-" + Unique());
+
+        static string Notification(string[] order, string status, string txnType) =>
+            "txn_id=T" + order[2] + "&receiver_email=" + HttpUtility.UrlEncode(order[3]) + "&payment_status=" + status + "&txn_type=" + txnType + "&custom=" + order[1];
+
+        static string WpmNotification(string shortOrderId, string success) =>
+            "<wpmpaymentrequest msgid=\"m" + shortOrderId + "\"><transactionreference>" + shortOrderId + "</transactionreference><transaction><success>" + success + "</success></transaction></wpmpaymentrequest>";
+
+        /// <summary>A portal set up for PayPal with an order awaiting payment: "host|orderId|shortOrderId|payPalEmail".</summary>
+        static string PayPalOrderInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string email = "shop" + Unique() + "@example.test";
+                PaymentProviderManager.AddPortalPaymentProvider((ushort)Zalrivex.Skyline.Library.Enums.PaymentProvider.PayPal, website.PortalId, email, "GBP");
+                var order = new Order { OrderId = Guid.NewGuid(), PortalId = website.PortalId, ShortOrderId = "P" + Unique(), OrderDate = DateTime.Now, UserId = Guid.NewGuid(), PendingConfirmation = true, AwaitingPayment = true };
+                context.Orders.Add(order);
+                context.SaveChanges();
+                return website.Url + "|" + order.OrderId + "|" + order.ShortOrderId + "|" + email;
+            }
+        }
+
+        /// <summary>Reads an order's confirmation and payment state inside the site.</summary>
+        [Serializable]
+        class OrderState
+        {
+            public string OrderId;
+            public string Read()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid id = new Guid(OrderId);
+                    var o = context.Orders.Single(x => x.OrderId == id);
+                    return "pending:" + o.PendingConfirmation + " awaiting:" + o.AwaitingPayment + " received:" + o.PaymentReceived + " status:" + o.PaymentStatus + " txn:" + o.PayPalTxnID;
+                }
+            }
+        }
 
         static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 12);
 

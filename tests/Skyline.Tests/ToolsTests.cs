@@ -28,12 +28,7 @@ namespace Skyline.Tests
         [Fact]
         public void CostManagerSignsInAndSavesAProductPrice()
         {
-            var name = "Tools " + Guid.NewGuid().ToString("N").Substring(0, 10);
-            using (var context = new Zalrivex.Skyline.EntityFramework.SkylineEntities())
-            {
-                context.Products.Add(new Zalrivex.Skyline.EntityFramework.Product { ProductId = Guid.NewGuid(), PortalId = new Guid("00000000-0000-0000-0000-000000000001"), Name = name });
-                context.SaveChanges();
-            }
+            var name = HostWebRequest.Host.Run(NewHostProductInSite);
 
             // the administrator of db/09-seed.sql signs in
             Assert.Null(CtrlLogin.SignIn("skyline-host://localhost", "admin", "skyline-admin"));
@@ -52,6 +47,17 @@ namespace Skyline.Tests
             Assert.Equal(20, saved.TaxRate);
         }
 
+        static string NewHostProductInSite()
+        {
+            var name = "Tools " + Guid.NewGuid().ToString("N").Substring(0, 10);
+            using (var context = new Zalrivex.Skyline.EntityFramework.SkylineEntities())
+            {
+                context.Products.Add(new Zalrivex.Skyline.EntityFramework.Product { ProductId = Guid.NewGuid(), PortalId = new Guid("00000000-0000-0000-0000-000000000001"), Name = name });
+                context.SaveChanges();
+            }
+            return name;
+        }
+
         [Fact]
         public void CostManagerRefusesAWrongPassword()
         {
@@ -61,7 +67,20 @@ namespace Skyline.Tests
         [Fact]
         public void PrintstationProxyCountsAPortalsJobsByStatus()
         {
-            // a status of a new portal and a confirmed order with two jobs at it
+            var ids = HostWebRequest.Host.Run(NewJobsAtAStatusInSite).Split('|');
+            Guid portalId = Guid.Parse(ids[0]), statusId = Guid.Parse(ids[1]);
+
+            var printstation = new Printstation.Printstation { Url = "skyline-host://localhost/printstation.asmx" };
+            Assert.Equal(portalId, printstation.GetPortalIDByOrderDetailStatusID(statusId));
+            var queue = printstation.GetCurrentJobsByStatus(portalId, DateTime.Now.AddDays(-1), DateTime.Now.AddDays(1));
+            var row = Assert.Single(queue.Rows.Cast<System.Data.DataRow>());
+            Assert.Equal("Waiting " + statusId, row["StatusName"]);
+            Assert.Equal(2, Convert.ToInt32(row["Jobs"]));
+        }
+
+        /// <summary>A status of a new portal and a confirmed order with two jobs at it ("portal|status").</summary>
+        static string NewJobsAtAStatusInSite()
+        {
             Guid portalId = Guid.NewGuid(), statusId = Guid.NewGuid();
             using (var context = new Zalrivex.Skyline.EntityFramework.SkylineEntities())
             {
@@ -72,13 +91,7 @@ namespace Skyline.Tests
                     context.OrderDetails.Add(new Zalrivex.Skyline.EntityFramework.OrderDetail { OrderDetailId = Guid.NewGuid(), OrderId = order.OrderId, OrderDetailStatusId = statusId, Price = 1 });
                 context.SaveChanges();
             }
-
-            var printstation = new Printstation.Printstation { Url = "skyline-host://localhost/printstation.asmx" };
-            Assert.Equal(portalId, printstation.GetPortalIDByOrderDetailStatusID(statusId));
-            var queue = printstation.GetCurrentJobsByStatus(portalId, DateTime.Now.AddDays(-1), DateTime.Now.AddDays(1));
-            var row = Assert.Single(queue.Rows.Cast<System.Data.DataRow>());
-            Assert.Equal("Waiting " + statusId, row["StatusName"]);
-            Assert.Equal(2, Convert.ToInt32(row["Jobs"]));
+            return portalId + "|" + statusId;
         }
 
         /// <summary>A web request answered by the site in the in-process host.</summary>

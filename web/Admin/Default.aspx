@@ -116,7 +116,7 @@
 <asp:HyperLink ID="PortalsLabel" runat="server" NavigateUrl="~/Admin/Portals.aspx" />
 <asp:Label ID="PortalsDesriptionLabel" runat="server" />
 <asp:Panel ID="pnlPortals" runat="server" />
-<asp:HyperLink ID="PortalThemesLabel" runat="server" />
+<asp:HyperLink ID="PortalThemesLabel" runat="server" NavigateUrl="~/Admin/PortalThemes.aspx" />
 <asp:Label ID="PortalThemesDescriptionLabel" runat="server" />
 <div id="PoralThemesSpan" runat="server"></div>
 <asp:HyperLink ID="PortalMaintenaceLabel" runat="server" />

@@ -7,15 +7,7 @@
 <telerik:RadAjaxPanel ID="pnl" runat="server">
 <uc:PortalSelector ID="PortalSelector1" runat="server" AllowNull="false" SetRoleApplication="true" AutoPostBack="true" OnSelectionChanged="PortalSelector_OnSelectionChanged" />
 <telerik:RadButton ID="UxButtonAddUser" runat="server" OnClick="UxButtonAddUser_Click" />
-<telerik:RadComboBox ID="UxLoad" runat="server">
-<Items>
-<telerik:RadComboBoxItem Value="All" Text="All users" />
-<telerik:RadComboBoxItem Value="NotApproved" Text="Not approved" />
-<telerik:RadComboBoxItem Value="Duplicate" Text="Duplicates" />
-<telerik:RadComboBoxItem Value="NoEmail" Text="No e-mail address" />
-<telerik:RadComboBoxItem Value="DatabaseError" Text="Database errors" />
-</Items>
-</telerik:RadComboBox>
+<telerik:RadComboBox ID="UxLoad" runat="server" />
 <telerik:RadButton ID="UxButtonLoad" runat="server" Text="Load" OnClick="UxButtonLoad_Click" />
 <telerik:RadButton ID="UxDeleteSelected" runat="server" Text="Delete selected" OnClick="UxDeleteSelected_Click" />
 <telerik:RadButton ID="UxButtonExport" runat="server" Text="Export" OnClick="UxButtonExport_Click" />

@@ -3,7 +3,7 @@
 <asp:Panel ID="pnlShow" runat="server" />
 <asp:Label ID="PortalSelectorTitle" runat="server" />
 <asp:RadioButtonList ID="RadioButtonList1" runat="server" OnSelectedIndexChanged="RadioButtonList1_SelectedIndexChanged" AutoPostBack="true">
-<asp:ListItem Value="0" />
+<asp:ListItem Value="0" Selected="True" />
 <asp:ListItem Value="1" />
 </asp:RadioButtonList>
 <telerik:RadComboBox ID="DropDownList1" runat="server" OnSelectedIndexChanged="DropDownList1_SelectedIndexChanged" AutoPostBack="true" />

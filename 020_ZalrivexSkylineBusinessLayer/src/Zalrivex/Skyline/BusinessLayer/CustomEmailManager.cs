@@ -18,7 +18,9 @@ namespace Zalrivex.Skyline.BusinessLayer
             /// <summary>Tells the customer that the quote they asked for is ready.</summary>
             CustomerNewQuote = 1,
             /// <summary>Carries the link that sets a new password ({ChangePasswordLink}).</summary>
-            ResetPassword = 11
+            ResetPassword = 11,
+            /// <summary>The same e-mail as sent from the forgotten-password page.</summary>
+            RecoverPassword = ResetPassword
         }
 
 

@@ -63,6 +63,21 @@ namespace Zalrivex.Skyline.BusinessLayer
         }
 
         /// <summary>
+        /// Gets the portal's language with this culture name (e.g. "en-GB"), or null when the
+        /// portal does not have it.
+        /// </summary>
+        public static LanguageEntity GetPortalLanguage(Guid portalId, string language)
+        {
+            foreach (LanguageEntity entity in GetAllPortalLanguages(portalId))
+            {
+                if (string.Equals(entity.Language, language, StringComparison.OrdinalIgnoreCase))
+                    return entity;
+            }
+
+            return null;
+        }
+
+        /// <summary>
         /// Deletes the portal's languages.
         /// </summary>
         public static void DeletePortalLanguages(Guid portalId)

@@ -42,6 +42,28 @@ namespace Zalrivex.Skyline.BusinessLayer
             }
         }
 
+        /// <summary>
+        /// Sets the portal's theme (the choice of the portal themes page).
+        /// </summary>
+        public static void Select(Guid portalId, string theme)
+        {
+            Selected(portalId, theme);
+        }
+
+        /// <summary>
+        /// The names of the themes the site has: the folders of ~/App_Themes, by name.
+        /// </summary>
+        public static string[] GetThemes()
+        {
+            string folder = System.Web.Hosting.HostingEnvironment.MapPath("~/App_Themes");
+            if (folder == null || !System.IO.Directory.Exists(folder))
+                return new string[0];
+
+            string[] themes = Array.ConvertAll(System.IO.Directory.GetDirectories(folder), d => System.IO.Path.GetFileName(d));
+            Array.Sort(themes, StringComparer.OrdinalIgnoreCase);
+            return themes;
+        }
+
         private static PortalThemeEntity GetPortalTheme(Guid portalId)
         {
             EntityCollection themes = new EntityCollection(new PortalThemeEntityFactory());

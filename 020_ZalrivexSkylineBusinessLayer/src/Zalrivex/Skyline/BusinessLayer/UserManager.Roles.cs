@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Data;
 using Npgsql;
 
@@ -56,7 +55,7 @@ namespace Zalrivex.Skyline.BusinessLayer
 
         private static string MembershipConnection
         {
-            get { return ConfigurationManager.ConnectionStrings["SkylineMembership"].ConnectionString; }
+            get { return System.Configuration.ConfigurationManager.ConnectionStrings["SkylineMembership"].ConnectionString; }
         }
     }
 }

@@ -140,6 +140,12 @@ namespace Zalrivex.Skyline.BusinessLayer
             return IsAdministrator(GetUserName(userId), applicationName);
         }
 
+        /// <summary>True when the user is an administrator of the portal (its membership application).</summary>
+        public static bool IsAdministrator(Guid userId, Guid portalId)
+        {
+            return IsAdministrator(userId, PortalManager.GetPortal(portalId).ApplicationName);
+        }
+
         public static bool IsManager(Guid userId, string applicationName)
         {
             return IsManager(GetUserName(userId), applicationName);

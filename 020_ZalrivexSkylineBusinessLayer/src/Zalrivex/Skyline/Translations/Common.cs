@@ -14,8 +14,10 @@ namespace Zalrivex.Skyline.Translations
         public static string Confirm { get { return "Confirm"; } }
         public static string Content { get { return "Content"; } }
         public static string Created { get { return "Created"; } }
+        public static string Date { get { return "Date"; } }
         public static string DefaultConfiguration { get { return "Default configuration"; } }
         public static string Delivery { get { return "Delivery"; } }
+        public static string DocumentName { get { return "Document name"; } }
         public static string DocumentType { get { return "Document type"; } }
         public static string DownloadPdf { get { return "Download PDF"; } }
         public static string Downloads { get { return "Downloads"; } }
@@ -27,6 +29,7 @@ namespace Zalrivex.Skyline.Translations
         public static string Management { get { return "Management"; } }
         public static string None { get { return "None"; } }
         public static string NoRecordsToDisplay { get { return "No records to display"; } }
+        public static string NumberOfPages { get { return "Number of pages"; } }
         public static string Order { get { return "Order"; } }
         public static string Orders { get { return "Orders"; } }
         public static string Owner { get { return "Owner"; } }
@@ -45,9 +48,13 @@ namespace Zalrivex.Skyline.Translations
         public static string Products { get { return "Products"; } }
         public static string Roles { get { return "Roles"; } }
         public static string Save { get { return "Save"; } }
+        public static string Search { get { return "Search"; } }
+        public static string Select { get { return "Select"; } }
+        public static string SelectAll { get { return "Select all"; } }
         public static string Shipping { get { return "Shipping"; } }
         public static string Size { get { return "Size"; } }
         public static string Submit { get { return "Submit"; } }
+        public static string SupportedFileFormats { get { return "Supported file formats"; } }
         public static string Users { get { return "Users"; } }
         public static string VewBasket { get { return "View Basket"; } }
         public static string Websites { get { return "Websites"; } }

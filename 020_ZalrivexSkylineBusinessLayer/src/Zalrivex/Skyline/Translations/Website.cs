@@ -6,10 +6,15 @@ namespace Zalrivex.Skyline.Translations
     public partial class Website
     {
         public static string ClassicView { get { return "Classic view"; } }
+        public static string EditFileError { get { return "Only PDF documents can be edited"; } }
+        public static string NoDocumentSelected { get { return "No document selected"; } }
+        public static string NoDocumentsFound { get { return "No documents found"; } }
+        public static string Proceed { get { return "Proceed"; } }
         public static string ReviewDocument { get { return "Please review your document before you place the order."; } }
         public static string PlaceOrder { get { return "Place order"; } }
         public static string DocumentPreview { get { return "Document preview"; } }
         public static string CloseThisWindow { get { return "Close this window"; } }
+        public static string ContinueWithOrder { get { return "Continue with your order"; } }
         public static string Close { get { return "Close"; } }
         public static string MinorError { get { return "A minor error has occurred. Please try again."; } }
         public static string AddandRenewLicense { get { return "Add and renew the license"; } }
@@ -137,6 +142,7 @@ namespace Zalrivex.Skyline.Translations
         public static string Reset { get { return "Reset"; } }
         public static string ResetSkyline { get { return "Reset Skyline"; } }
         public static string Search { get { return "Search"; } }
+        public static string SelectMoreDocuments { get { return "Please select one or more documents"; } }
         public static string SerialNumber { get { return "Serial number"; } }
         public static string Tabs { get { return "Tabs"; } }
         public static string Themes { get { return "Themes"; } }

@@ -11,5 +11,6 @@ namespace Zalrivex.Skyline.EntityFramework
         public bool AllUsersHaveFullControl { get; set; }
         public int orderColumn { get; set; }
         public Guid? ParentId { get; set; }
+        public string OrderBy { get; set; }
     }
 }

@@ -54,9 +54,11 @@ namespace Zalrivex.Skyline.EntityFramework
         public virtual DbSet<DocumentBodyTracking> DocumentBodyTrackings { get; set; }
         public virtual DbSet<DocumentFrontCoverTracking> DocumentFrontCoverTrackings { get; set; }
         public virtual DbSet<Document> Documents { get; set; }
+        public virtual DbSet<DocumentType> DocumentTypes { get; set; }
         public virtual DbSet<JobTicketTracking> JobTicketTrackings { get; set; }
         public virtual DbSet<Library> Libraries { get; set; }
         public virtual DbSet<Licence> Licences { get; set; }
+        public virtual DbSet<Localisation> Localisations { get; set; }
         public virtual DbSet<Log> Logs { get; set; }
         public virtual DbSet<OrderDetailStatus> OrderDetailStatus { get; set; }
         public virtual DbSet<OrderDetailStatusCClist> OrderDetailStatusCClists { get; set; }

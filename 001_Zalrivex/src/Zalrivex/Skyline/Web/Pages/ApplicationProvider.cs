@@ -38,5 +38,14 @@ namespace Zalrivex.Skyline.Web.Pages
 			}
 		}
 
+        /// <summary>
+        /// MembershipUser.ResetPassword() hands no answer; without a question and answer to check,
+        /// the runtime's provider refuses a null one, so an empty answer goes through instead.
+        /// </summary>
+        public override string ResetPassword(string username, string answer)
+        {
+            return base.ResetPassword(username, answer ?? string.Empty);
+        }
+
     }
 }

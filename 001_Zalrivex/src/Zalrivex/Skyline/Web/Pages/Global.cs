@@ -33,6 +33,11 @@ namespace Zalrivex.Skyline.Web.Pages
         public static bool AzureAuthentication;
         public static bool PharosUniprintLicensed;
         public static bool ColourAnalysisLicensed;
+        /// <summary>
+        /// Set when the documents are converted by a converter cluster that watches the upload
+        /// folder: the site then only stores the upload and starts no conversion itself.
+        /// </summary>
+        public static bool NeeviaCluster;
         /// <summary>Set by the users page when a portal is picked in its portal selector.</summary>
         public static bool fromPortaluser;
         /// <summary>Documents queued for ordering, of every user; each entry names its user.</summary>

@@ -24,6 +24,8 @@ using System.Web.Security;
 using Zalrivex.Skyline.Translations;
 using App_Code;
 using Common = Zalrivex.Skyline.Translations.Common;
+using Order = Zalrivex.Skyline.Objects.Order;
+using Website = Zalrivex.Skyline.Translations.Website;
 
 namespace Zalrivex.Skyline.Web.Pages
 {

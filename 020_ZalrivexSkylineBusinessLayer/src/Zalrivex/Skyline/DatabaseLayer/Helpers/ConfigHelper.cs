@@ -65,6 +65,14 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
         }
 
         /// <summary>
+        /// Gets a global setting (no portal) through the given context, or null.
+        /// </summary>
+        public static string GetConfigString(string key, SkylineEntities context)
+        {
+            return GetConfigString(key, null, context);
+        }
+
+        /// <summary>
         /// Gets a setting of the portal through the given context: its own value, otherwise the
         /// global value, otherwise null.
         /// </summary>

@@ -25,6 +25,33 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
         }
 
         /// <summary>
+        /// Whether the right column shows on the pages of a namespace, in a portal language: the
+        /// column chooser (and BasePage's column defaults) hide it by saving the "ColumnCSS"
+        /// localisation of the namespace with "#rightbar{display:none;}".
+        /// </summary>
+        public static bool IsRightColVisible(SkylineEntities context, Guid portalId, int languageId, string nameSpace)
+        {
+            return !ColumnCss(context, portalId, languageId, nameSpace).Contains("#rightbar{display:none;}");
+        }
+
+        /// <summary>
+        /// Whether the left column shows ("#leftbar{display:none;}" in the "ColumnCSS" localisation
+        /// hides it); see IsRightColVisible.
+        /// </summary>
+        public static bool IsLeftColVisible(SkylineEntities context, Guid portalId, int languageId, string nameSpace)
+        {
+            return !ColumnCss(context, portalId, languageId, nameSpace).Contains("#leftbar{display:none;}");
+        }
+
+        static string ColumnCss(SkylineEntities context, Guid portalId, int languageId, string nameSpace)
+        {
+            return context.Localisations
+                .Where(l => l.PortalId == portalId && l.LanguageId == languageId && l.Namespace == nameSpace && l.Key == "ColumnCSS")
+                .Select(l => l.Value)
+                .FirstOrDefault() ?? string.Empty;
+        }
+
+        /// <summary>
         /// The tabs every portal has in each of its languages (name, title shown, url, place).
         /// </summary>
         static readonly string[,] DefaultTabs =

@@ -237,7 +237,7 @@ namespace Zalrivex.Skyline.Web.Pages
 
         private SkylineEntities GetEfContext()
         {
-            return Database.ContextFactory.GetEfContextPerRequest();
+            return Setup.Database.ContextFactory.GetEfContextPerRequest();
         }
 
         /// <summary>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="Zalrivex.Skyline.Webservice.MediaTemplate" %>
