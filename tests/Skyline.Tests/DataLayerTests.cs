@@ -128,6 +128,7 @@ namespace Skyline.Tests
         {
             AsHostPortalRequest();
             string imagesDir = HttpContext.Current.Server.MapPath("~/PortalImages");
+            Directory.CreateDirectory(imagesDir); // the site's images folder, made by the first portal added
             var dirsBefore = Directory.GetDirectories(imagesDir);
             string name = NewName(), url = name.ToLower() + ".example";
             try
