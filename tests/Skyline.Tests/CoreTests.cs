@@ -83,6 +83,7 @@ namespace Skyline.Tests
         public void AdminPageLetsInOnlyAdministrators()
         {
             string[] hostAndCookie = site.Host.Run(PortalAdministratorInSite).Split('|');
+            hostAndCookie[1] = site.Host.SignIn(hostAndCookie[1]);
 
             var visitor = Licensed(() => site.Host.Get("Admin/ChiliUsers.aspx", host: hostAndCookie[0]));
             var admin = Licensed(() => site.Host.Send("GET", "Admin/ChiliUsers.aspx", "", hostAndCookie[0], null, hostAndCookie[1]));
@@ -107,6 +108,7 @@ namespace Skyline.Tests
         public void ExpiredPasswordLandsOnChangePassword()
         {
             string[] hostAndCookie = site.Host.Run(UserWithExpiredPasswordInSite).Split('|');
+            hostAndCookie[1] = site.Host.SignIn(hostAndCookie[1]);
 
             var r = Licensed(() => site.Host.Send("GET", "Default.aspx", "", hostAndCookie[0], null, hostAndCookie[1]));
 
@@ -133,7 +135,7 @@ namespace Skyline.Tests
                 if (!Roles.RoleExists("Administrator"))
                     Roles.CreateRole("Administrator");
                 Roles.AddUserToRole(userName, "Administrator");
-                return website.Url + "|" + SignInCookie(userName);
+                return website.Url + "|" + userName;
             }
         }
 
@@ -167,7 +169,7 @@ namespace Skyline.Tests
                     Assert.Equal(1, command.ExecuteNonQuery());
                 }
 
-                return website.Url + "|" + SignInCookie(userName);
+                return website.Url + "|" + userName;
             }
         }
 
@@ -267,12 +269,6 @@ namespace Skyline.Tests
                 command.ExecuteNonQuery();
             }
             return printedId;
-        }
-
-        static string SignInCookie(string userName)
-        {
-            HttpCookie cookie = FormsAuthentication.GetAuthCookie(userName, false);
-            return cookie.Name + "=" + cookie.Value;
         }
 
         /// <summary>

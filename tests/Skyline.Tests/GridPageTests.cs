@@ -31,7 +31,7 @@ namespace Skyline.Tests
             document.DocumentElement.PrependChild(row);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             document.Save(file);
-            string admin = site.Host.Run(SeededAdministratorCookie);
+            string admin = site.Host.SignIn("admin");
             site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
             try
             {
@@ -76,13 +76,6 @@ namespace Skyline.Tests
             fields["__EVENTARGUMENT"] = "";
             var form = string.Join("&", fields.Select(f => f.Key + "=" + HttpUtility.UrlEncode(f.Value)));
             return extra == null ? form : form + "&" + extra;
-        }
-
-        /// <summary>The forms sign-in cookie of the seeded administrator (a host) of the host portal.</summary>
-        static string SeededAdministratorCookie()
-        {
-            HttpCookie cookie = FormsAuthentication.GetAuthCookie("admin", false);
-            return cookie.Name + "=" + cookie.Value;
         }
     }
 }
