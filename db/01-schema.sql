@@ -18,6 +18,7 @@ CREATE TABLE IF NOT EXISTS public."AdditionalDropdown" (
     "CostPerPage" double precision,
     "CostPerDocument" double precision,
     "CostPerOrder" double precision,
+    "ItemOrder" integer,
     PRIMARY KEY ("AdditionalDropdownId")
 );
 
@@ -33,10 +34,10 @@ CREATE TABLE IF NOT EXISTS public."AdditionalField" (
 );
 
 CREATE TABLE IF NOT EXISTS public."AdditionalFieldAssignment" (
-    "AdditionalFieldAssignmentId" uuid NOT NULL,
+    "AssignmentID" uuid NOT NULL,
     "ProductId" uuid NOT NULL,
     "AdditionalFieldId" uuid NOT NULL,
-    PRIMARY KEY ("AdditionalFieldAssignmentId")
+    PRIMARY KEY ("AssignmentID")
 );
 
 CREATE TABLE IF NOT EXISTS public."AdditionalFieldsOrder" (
@@ -64,6 +65,7 @@ CREATE TABLE IF NOT EXISTS public."ApproverUser" (
     "ApproverUserId" uuid NOT NULL,
     "PortalId" uuid NOT NULL,
     "UserId" uuid NOT NULL,
+    "ApproverId" uuid NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
     PRIMARY KEY ("ApproverUserId")
 );
 
@@ -687,6 +689,23 @@ CREATE TABLE IF NOT EXISTS public."ChiliDocumentWorkspace" (
     PRIMARY KEY ("ChiliDocumentWorkspaceId")
 );
 
+CREATE TABLE IF NOT EXISTS public."UserGoup" (
+    "UserGroupId" uuid NOT NULL,
+    "UserGroupParentId" uuid,
+    "PortalId" uuid NOT NULL,
+    "Name" text,
+    "Visible" boolean NOT NULL DEFAULT true,
+    "Position" integer,
+    PRIMARY KEY ("UserGroupId")
+);
+
+CREATE TABLE IF NOT EXISTS public."UserGroupTracking" (
+    "UserGroupTrackingId" uuid NOT NULL,
+    "UserGroupId" uuid NOT NULL,
+    "UserId" uuid NOT NULL,
+    PRIMARY KEY ("UserGroupTrackingId")
+);
+
 CREATE TABLE IF NOT EXISTS public."Website" (
     "WebsiteId" uuid NOT NULL,
     "PortalId" uuid NOT NULL,
@@ -694,3 +713,185 @@ CREATE TABLE IF NOT EXISTS public."Website" (
     PRIMARY KEY ("WebsiteId"),
     UNIQUE ("Url")
 );
+
+-- the Chili publisher pages (server details, portal environments, storefront folders, document
+-- assignments, editor working copies) and the user forms
+CREATE TABLE IF NOT EXISTS public."ChiliConfig" (
+    "ChiliConfigId" uuid NOT NULL,
+    "WsUrl" text,
+    "WsEnvironment" text,
+    "WsUser" text,
+    "WsPassword" text,
+    "UseProxy" boolean,
+    "ProxyUrl" text,
+    "ProxyPort" integer,
+    "ProxyBypass" boolean,
+    "ProxyUsername" text,
+    "ProxyPassword" text,
+    PRIMARY KEY ("ChiliConfigId")
+);
+
+CREATE TABLE IF NOT EXISTS public."ChiliPortal" (
+    "ChiliPortalId" uuid NOT NULL,
+    "PortalId" uuid NOT NULL,
+    "Environment" text,
+    PRIMARY KEY ("ChiliPortalId")
+);
+
+CREATE TABLE IF NOT EXISTS public."ChiliFolder" (
+    "ChiliFolderId" uuid NOT NULL,
+    "Environment" text,
+    "FolderName" text,
+    "Path" text,
+    "ParentFolderName" text,
+    "Title" text,
+    "SubTitle" text,
+    "Description" text,
+    "SpecialOffer" boolean,
+    "SpecialOfferText" text,
+    "TitleColour" text,
+    "BackgroundColour" text,
+    "ImageUrl" text,
+    "Selected" boolean,
+    PRIMARY KEY ("ChiliFolderId")
+);
+
+CREATE TABLE IF NOT EXISTS public."ChiliTemp" (
+    "ChiliTempId" uuid NOT NULL,
+    "Created" timestamp NOT NULL,
+    PRIMARY KEY ("ChiliTempId")
+);
+
+CREATE TABLE IF NOT EXISTS public."ChiliPdfSetting" (
+    "ChiliPdfSettingId" uuid NOT NULL,
+    "PortalId" uuid NOT NULL,
+    "DocumentId" uuid NOT NULL,
+    "PdfSettingId" uuid NOT NULL,
+    "PdfSettingName" text,
+    PRIMARY KEY ("ChiliPdfSettingId")
+);
+
+CREATE TABLE IF NOT EXISTS public."ChiliViewPreference" (
+    "ChiliViewPreferenceId" uuid NOT NULL,
+    "PortalId" uuid NOT NULL,
+    "DocumentId" uuid NOT NULL,
+    "ViewPreferenceId" uuid NOT NULL,
+    "ViewPreferenceName" text,
+    PRIMARY KEY ("ChiliViewPreferenceId")
+);
+
+CREATE TABLE IF NOT EXISTS public."ChiliProduct" (
+    "ChiliProductId" uuid NOT NULL,
+    "PortalId" uuid NOT NULL,
+    "DocumentId" uuid NOT NULL,
+    "ProductId" uuid NOT NULL,
+    PRIMARY KEY ("ChiliProductId")
+);
+
+ALTER TABLE public."ChiliDocumentWorkspace" ADD COLUMN IF NOT EXISTS "DocumentId" uuid NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000';
+ALTER TABLE public."ChiliDocumentWorkspace" ADD COLUMN IF NOT EXISTS "WorkspaceId" uuid NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000';
+ALTER TABLE public."ChiliDocumentWorkspace" ADD COLUMN IF NOT EXISTS "WorkspaceName" text;
+
+CREATE TABLE IF NOT EXISTS public."UserForm" (
+    "FormId" uuid NOT NULL,
+    "PortalId" uuid NOT NULL,
+    "FormName" text,
+    "FormDescription" text,
+    "AssignedTo" text,
+    "SubmitButtonText" text,
+    "ConfirmationMessage" text,
+    "EmailAddress" text,
+    "Protected" boolean NOT NULL DEFAULT false,
+    "CreatedDate" timestamp,
+    PRIMARY KEY ("FormId")
+);
+
+CREATE TABLE IF NOT EXISTS public."UserFormsField" (
+    "FieldId" uuid NOT NULL,
+    "FormId" uuid NOT NULL,
+    "FieldName" text,
+    "FieldCaption" text,
+    "FieldType" text,
+    "DisplayOrder" integer DEFAULT 0,
+    "Width" integer,
+    "Height" integer,
+    "Mandatory" boolean DEFAULT false,
+    "MandatoryMessage" text,
+    "Hidden" boolean DEFAULT false,
+    "Mask" text,
+    "HelpMessage" text,
+    "DefaultText" text,
+    "EmptyText" text,
+    "ValidationExpression" text,
+    "DataSource" text,
+    "DefaultOptionId" uuid,
+    "StartWithBlank" boolean DEFAULT false,
+    "WorksheatNumber" integer,
+    "WorksheatColumnNumber" integer,
+    "WorkseatRowHearer" boolean DEFAULT false,
+    "AllowCustomText" boolean DEFAULT false,
+    "DecimalDigits" integer,
+    "ShowSpinButtons" boolean DEFAULT false,
+    "DataFieldType" text,
+    "Protected" boolean NOT NULL DEFAULT false,
+    "ContainsText" boolean,
+    PRIMARY KEY ("FieldId")
+);
+
+CREATE TABLE IF NOT EXISTS public."UserFormsOption" (
+    "OptionId" uuid NOT NULL,
+    "FieldId" uuid NOT NULL,
+    "OptionText" text,
+    "DisplayOrder" integer NOT NULL DEFAULT 0,
+    PRIMARY KEY ("OptionId")
+);
+
+CREATE TABLE IF NOT EXISTS public."UserFormsUserAllocation" (
+    "UserFormsUserAllocationId" uuid NOT NULL,
+    "FormId" uuid NOT NULL,
+    "UserId" uuid NOT NULL,
+    PRIMARY KEY ("UserFormsUserAllocationId")
+);
+
+CREATE TABLE IF NOT EXISTS public."UserFormsGroupAllocation" (
+    "UserFormsGroupAllocationId" uuid NOT NULL,
+    "FormId" uuid NOT NULL,
+    "UserGroupId" uuid NOT NULL,
+    PRIMARY KEY ("UserFormsGroupAllocationId")
+);
+
+CREATE TABLE IF NOT EXISTS public."ProductElementTitle" (
+    "ProductElementTitleId" uuid NOT NULL,
+    "PortalId" uuid,
+    "ElementType" text,
+    "Title" text,
+    PRIMARY KEY ("ProductElementTitleId")
+);
+
+-- checkout (issue 8): columns the confirmation page reads and writes
+ALTER TABLE public."JobTicketTracking" ADD COLUMN IF NOT EXISTS "TotalPages" integer;
+ALTER TABLE public."Order" ADD COLUMN IF NOT EXISTS "PharosReferID" text;
+ALTER TABLE public."OrderDetail" ADD COLUMN IF NOT EXISTS "Pharos" boolean;
+ALTER TABLE public."ApproverUser" ADD COLUMN IF NOT EXISTS "ApprovalGroupId" uuid NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000';
+
+-- admina2 (issue 11): the additional fields pages (009 AdditionalFields, AssignAddtionalFields)
+DO $$ BEGIN
+    IF EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = 'public' AND table_name = 'AdditionalFieldAssignment' AND column_name = 'AdditionalFieldAssignmentId') THEN
+        ALTER TABLE public."AdditionalFieldAssignment" RENAME COLUMN "AdditionalFieldAssignmentId" TO "AssignmentID";
+    END IF;
+END $$;
+ALTER TABLE public."AdditionalFieldAssignment" ADD COLUMN IF NOT EXISTS "PortalId" uuid;
+ALTER TABLE public."AdditionalFieldAssignment" ADD COLUMN IF NOT EXISTS "Label" text;
+ALTER TABLE public."AdditionalFieldAssignment" ADD COLUMN IF NOT EXISTS "DisplayOrder" integer;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "Label" text;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "DefaultText" text;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "EmptyMessage" text;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "Required" boolean;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "ErrorMessage" text;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "MinValue" double precision;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "MaxValue" double precision;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "Checked" boolean;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "StartWithBlankEntry" boolean;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "DefaultOption" text;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "AllowDatesInThePast" boolean;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "AllowWeekends" boolean;

@@ -268,6 +268,7 @@ ALTER TABLE public."PricePart" ALTER COLUMN "String" SET DEFAULT false;
 ALTER TABLE public."PriceQuote" ADD COLUMN IF NOT EXISTS "Approved" boolean;
 ALTER TABLE public."PriceQuote" ADD COLUMN IF NOT EXISTS "Quote" numeric NOT NULL DEFAULT 0;
 ALTER TABLE public."PriceQuote" ADD COLUMN IF NOT EXISTS "QuoteNotes" text;
+ALTER TABLE public."PriceQuote" ADD COLUMN IF NOT EXISTS "DateCreated" timestamp;
 
 CREATE TABLE IF NOT EXISTS public."PriceSection" (
     "PriceSectionId" uuid NOT NULL,
@@ -296,6 +297,35 @@ CREATE TABLE IF NOT EXISTS public."PrintedTracking" (
     "OrderDetailId" uuid,
     PRIMARY KEY ("PrintedTrackingId")
 );
+
+-- the printing record the live orders page (Manager/Orders.aspx) writes and reads
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "PrintedId" uuid;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "OrderId" uuid;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "PortalId" uuid;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "ShortOrderId" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "UserName" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "ProductName" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "DocumentName" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "PrinterName" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "PrinterType" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "DatePrinted" timestamp;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "DateRequired" timestamp;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "DateSubmitted" timestamp;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "RequestedCopies" integer;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "PrintedCopies" integer;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "TotalPages" integer;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "PrintedPages" integer;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "PrintedSides" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "Price" numeric;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "AccountCode" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "AccountCodeName" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "AccountCodeDescription" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "BodyPaperName" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "FrontCoverPaperName" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "BackCoverPaperName" text;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "BodySheets" integer;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "FrontCoverSheets" integer;
+ALTER TABLE public."PrintedTracking" ADD COLUMN IF NOT EXISTS "BackCoverSheets" integer;
 
 CREATE TABLE IF NOT EXISTS public."Printstation" (
     "PrintstationId" uuid NOT NULL,
@@ -387,3 +417,6 @@ ALTER TABLE public."PaymentProvider" ADD COLUMN IF NOT EXISTS "ProviderType" int
 ALTER TABLE public."PortalPaymentProvider" ADD COLUMN IF NOT EXISTS "PayPalEmail" text;
 ALTER TABLE public."PortalPaymentProvider" ADD COLUMN IF NOT EXISTS "TransactionCurrency" text;
 ALTER TABLE public."PortalPaymentProvider" ADD COLUMN IF NOT EXISTS "Sandbox" boolean NOT NULL DEFAULT false;
+
+-- the Entity Framework's Language.Language1 (its own name for the column Language)
+ALTER TABLE public."Language" ADD COLUMN IF NOT EXISTS "Language1" text GENERATED ALWAYS AS ("Language") STORED;

@@ -136,3 +136,56 @@ namespace Zalrivex.Skyline.TypedListsAndQuickViews { }
 namespace Zalrivex.Skyline.Web.Pages.Manager.Distribution { }
 namespace Zalrivex.Skyline.Library.ExceptionHandling { }
 namespace Zalrivex.Skyline.Web.Utility { }
+// imported by the admin pages of 009, 006, 008 (admina)
+namespace MyMembershipProvider { }
+namespace Resources { }
+namespace Zalrivex.Skyline.DatabaseLayer.DAL { }
+namespace Zalrivex.Skyline.Entity.Configs { }
+namespace Zalrivex.Skyline.Entity.Configs.Account { }
+namespace Zalrivex.Skyline.Entity.Configs.Portal { }
+// imported by the smaller pages of 003, 024, 041, 055 (smallparts); the aliases of 003 _ChiliPreview name these too
+namespace Zalrivex.Skyline.Setup.Presentation { }
+namespace Zalrivex.Skyline.Web.CS2Control { }
+namespace Zalrivex.Skyline.Utility { }
+namespace Zalrivex.Skyline.Web.Scripts.Pages { }
+namespace Zalrivex.Skyline.HotFolder { }
+namespace Zalrivex.Skyline.Jdf.RefTypes { }
+namespace Zalrivex.Skyline.BusinessLayer.Exceptions { }
+namespace Zalrivex.Skyline.Library.Utilities.Jdf { }
+namespace Zalrivex.Skyline.Library.Utilities.FileSize { }
+namespace App_Code.ServerConfig { }
+namespace App_Code.BusinessLayer.DocumentManager { }
+namespace Zalrivex.Skyline.Web.UserControls { }
+namespace Zalrivex.Skyline.Library.Pdf { }
+namespace Zalrivex.Skyline.EntityLayer.TypedListClasses { }
+// imported by the storefront downloads page (approval)
+namespace Zalrivex.Skyline.DatabaseLayer.EntityKeys { }
+// imported by the storefront approval page (approval)
+namespace Zalrivex.Skyline.Web.UI { }
+namespace Zalrivex.Skyline.Library.Templates.Storefront { }
+namespace Zalrivex.Skyline.EntityFramework.Helpers { }
+namespace Zalrivex.Skyline.BusinessLayer.Handlers { }
+namespace Zalrivex.Skyline.DatabaseLayer.CollectionClasses { }
+namespace Zalrivex.Skyline.Web.Pages.ChiliWs { }
+namespace Zalrivex.Skyline.Web.Pages.Widgets { }
+namespace Zalrivex.Skyline.Web.Core.Controls { }
+// imported by the Admin B pages (Watermarks, QuoteCreator), the CorePrint pages of 004 and the report designer of 033
+namespace Zalrivex.Skyline.Web.Library.UrlEncryption { }
+namespace Zalrivex.Skyline.Web.Pages.HelperClasses { }
+namespace Zalrivex.Skyline.Web.Extensions { }
+namespace Zalrivex.Skyline.Staff.Web.Pages { }
+namespace Zalrivex.Skyline.Library.Printers.Snmp { }
+namespace Zalrivex.Skyline.Library.GlobalDefenitions { }
+namespace Zalrivex.Skyline.Library.GlobalConstants { }
+namespace Zalrivex.Skyline.Session { }
+namespace Zalrivex.Skyline.Library.Printers { }
+namespace Zalrivex.Skyline.EntityCollections { }
+namespace Zalrivex.Skyline.SqlServerDataAccess { }
+namespace Zalrivex.Skyline.Web.Objects { }
+namespace Zalrivex.Skyline.Library.Constants { }
+namespace Zalrivex.Skyline.Library.Helpers.ConversionHelpers { }
+namespace Zalrivex.Skyline.Web.Helpers.TimeJobs { }
+namespace Zalrivex.Skyline.EntityLayer.LicenseValues { }
+namespace Zalrivex.Skyline.EntityLayer.EventCodes { }
+namespace Zalrivex.Skyline.Enums { }
+namespace System.Data.Entity.Core.Metadata.Edm { }

@@ -16,9 +16,9 @@ public class VortexService : System.Web.Services.WebService
     }
 
     [WebMethod]
-    public Guid GetPortalIdFromUrl(SkylineEntities context, string portalUrl)
+    public Guid GetPortalIdFromUrl(string portalUrl)
     {
-        return PortalHelper.GetPortalGuidFromUrl(context, portalUrl);
+        return PortalHelper.GetPortalGuidFromUrl(ContextFactory.GetEfContextPerRequest(), portalUrl);
     }
     
 

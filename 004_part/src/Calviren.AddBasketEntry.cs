@@ -73,7 +73,7 @@ public class Calviren_AddBasketEntry : Zalrivex.Skyline.Web.Pages.BasePage
             httpClient.Timeout = TimeSpan.FromSeconds(30); // Set timeout
 
             // API endpoint and parameters
-            string url = "https://www.coreprint.net/test-ws/jsonfactory/?key=YOUR_API_KEY&service=addbasketentry";
+            string url = ConfigurationManager.AppSettings["CorePrintUrl"] + "?key=YOUR_API_KEY&service=addbasketentry";
             string username = ConfigurationManager.AppSettings["CorePrintUsername"];
             string password = ConfigurationManager.AppSettings["CorePrintPassword"];
 

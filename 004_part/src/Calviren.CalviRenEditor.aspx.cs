@@ -65,7 +65,7 @@ public class Calviren_CalviRenEditor : Zalrivex.Skyline.Web.Pages.BasePage
     private string GetInitialToken()
     {
         // API endpoint and parameters
-        string url = "https://www.coreprint.net/test-ws/jsonfactory/?key=YOUR_API_KEY&service=getinitialisetoken";
+        string url = ConfigurationManager.AppSettings["CorePrintUrl"] + "?key=YOUR_API_KEY&service=getinitialisetoken";
         string username = ConfigurationManager.AppSettings["CorePrintUsername"];
         string password = ConfigurationManager.AppSettings["CorePrintPassword"];
 

@@ -87,7 +87,7 @@ public class Calviren_GetOrderLines : Zalrivex.Skyline.Web.Pages.BasePage
             string password = ConfigurationManager.AppSettings["CorePrintPassword"];
 
             // API endpoint
-            string url = $"https://www.coreprint.net/test-ws/jsonfactory/?key=YOUR_API_KEY&service=getorderlines&orderid={orderId}";
+            string url = ConfigurationManager.AppSettings["CorePrintUrl"] + $"?key=YOUR_API_KEY&service=getorderlines&orderid={orderId}";
 
             // Create Basic Authentication header
             var byteArray = System.Text.Encoding.ASCII.GetBytes($"{username}:{password}");

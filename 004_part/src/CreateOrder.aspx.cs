@@ -38,7 +38,7 @@ public partial class Calviren_CreateOrder : BasePage
 
     private async Task CallCreateOrderAsync(string json)
     {
-        string url = @"https://www.coreprint.net/test-ws/jsonfactory/?key=YOUR-API-KEY&service=createorder";
+        string url = ConfigurationManager.AppSettings["CorePrintUrl"] + @"?key=YOUR-API-KEY&service=createorder";
         string username = ConfigurationManager.AppSettings["CorePrintUsername"];
         string password = ConfigurationManager.AppSettings["CorePrintPassword"];
 
@@ -113,7 +113,8 @@ public partial class Calviren_CreateOrder : BasePage
             "</body></html>";
 
         Response.Write(html);
-        Response.End();
+        // runs on a pool thread (Task.Run): Response.End there aborts that thread and fails the request
+        Context.ApplicationInstance.CompleteRequest();
     }
 
     public async Task PostToGetProofPdfAsync(string orderId, string orderNumber)

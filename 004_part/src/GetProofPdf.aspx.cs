@@ -52,7 +52,7 @@ public partial class Calviren_GetProofPdf : BasePage
             string username = ConfigurationManager.AppSettings["CorePrintUsername"];
             string password = ConfigurationManager.AppSettings["CorePrintPassword"];
 
-            string url = @"https://www.coreprint.net/test-ws/jsonfactory/?key=YOUR-API-KEY&service=getproof";
+            string url = ConfigurationManager.AppSettings["CorePrintUrl"] + @"?key=YOUR-API-KEY&service=getproof";
             string localFile = Server.MapPath("~/Temp/Calviren.pdf");
 
             // Basic auth

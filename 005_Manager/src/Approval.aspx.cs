@@ -14,9 +14,9 @@ public partial class Manager_Approval : ManagerBasePage
         get { return (ProfileCommon)Context.Profile; }
     }
 
-    new protected global_asax ApplicationInstance
+    new protected ASP.global_asax ApplicationInstance
     {
-        get { return (global_asax)Context.ApplicationInstance; }
+        get { return (ASP.global_asax)Context.ApplicationInstance; }
     }
 
     new public MasterPage Master

@@ -6,7 +6,7 @@ using Zalrivex.Skyline.EntityFramework;
 using Telerik.Web.UI;
 using Site = Zalrivex.Skyline.Web.Pages.Global;
 
-public class Admin_Tabs : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, System.Web.SessionState.IRequiresSessionState
+public partial class Admin_Tabs : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, System.Web.SessionState.IRequiresSessionState
 {
     protected RadAjaxLoadingPanel RadAjaxLoadingPanel1;
     protected Zalrivex.Skyline.Web.Controls.WebControls_AdminHeader adminheader;
@@ -181,7 +181,7 @@ public class Admin_Tabs : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, System
                         // The Chili tab is listed only when the publisher is licensed. The
                         // continue skips the whole item, so it never reaches the listbox and is
                         // never saved.
-                        if (!Site.ChiliPublisherLicensed)
+                        if (!Zalrivex.Skyline.Web.Pages.Global.ChiliPublisherLicensed)
                             continue;
                         item.ImageUrl = "~/images/tab-16.png";
                         break;

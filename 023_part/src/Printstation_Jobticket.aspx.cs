@@ -11,6 +11,7 @@ using System.Web.UI.HtmlControls;
 using System.Xml;
 using System.Linq;
 using App_Code;
+using ASP;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.DatabaseLayer.HelperClasses;
 using Zalrivex.Skyline.EntityClasses;

@@ -9,6 +9,7 @@ using Zalrivex.Skyline.Web.Pages;
 using Zalrivex.Skyline.Web.Pages.Admin;
 using Telerik.Web.UI;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using System.Drawing;

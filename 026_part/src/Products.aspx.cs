@@ -1,6 +1,7 @@
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 using Zalrivex.Skyline.Web.Pages;
 using System;
 using System.Collections.Generic;
@@ -59,7 +60,7 @@ public partial class Admin_Chili_Products : BasePage
         }
         Global.Ws.EnvironmentGetCurrent(Global.ChiliApiKey);
         Assigned = ChiliHelper.GetAssignedProducts(GetEfContext(), PortalId);
-        string value = Global.Ws.ResourceGetTree(Global.ChiliApiKey, "Documents", "", validateCredentials: true, showLinked: true);
+        string value = Global.Ws.ResourceGetTree(Global.ChiliApiKey, "Documents", "", includeSubDirectories: true, includeFiles: true);
         HiddenChiliDocuments.Value = value;
         XmlDocument xmlDocument = new XmlDocument();
         xmlDocument.LoadXml(value);
@@ -267,7 +268,7 @@ public partial class Admin_Chili_Products : BasePage
         }
         string value = e.Node.Value;
         XmlDocument xmlDocument = new XmlDocument();
-        string value2 = ((!string.IsNullOrEmpty(HiddenChiliDocuments.Value)) ? HiddenChiliDocuments.Value : Global.Ws.ResourceGetTree(Global.ChiliApiKey, "Documents", "", validateCredentials: true, showLinked: true));
+        string value2 = ((!string.IsNullOrEmpty(HiddenChiliDocuments.Value)) ? HiddenChiliDocuments.Value : Global.Ws.ResourceGetTree(Global.ChiliApiKey, "Documents", "", includeSubDirectories: true, includeFiles: true));
         xmlDocument.LoadXml(value2);
         XmlElement xmlElement = (XmlElement)xmlDocument.DocumentElement.SelectSingleNode("//item[@id='" + value + "']");
         if (selectedNode != null)
@@ -314,7 +315,7 @@ public partial class Admin_Chili_Products : BasePage
                 return;
             }
             XmlDocument xmlDocument = new XmlDocument();
-            string value2 = ((!string.IsNullOrEmpty(HiddenChiliDocuments.Value)) ? HiddenChiliDocuments.Value : Global.Ws.ResourceGetTree(Global.ChiliApiKey, "Documents", "", validateCredentials: true, showLinked: true));
+            string value2 = ((!string.IsNullOrEmpty(HiddenChiliDocuments.Value)) ? HiddenChiliDocuments.Value : Global.Ws.ResourceGetTree(Global.ChiliApiKey, "Documents", "", includeSubDirectories: true, includeFiles: true));
             xmlDocument.LoadXml(value2);
             XmlElement xmlElement = (XmlElement)xmlDocument.DocumentElement.SelectSingleNode("//item[@id='" + value + "']");
             string attribute = xmlElement.GetAttribute("id");

@@ -1,7 +1,7 @@
 namespace Zalrivex.Skyline.Web.Pages.Manager {
     
     
-    public class Admin_PricePartCreator : ManagerBasePage, System.Web.SessionState.IRequiresSessionState {
+    public partial class Admin_PricePartCreator : ManagerBasePage, System.Web.SessionState.IRequiresSessionState {
         
         private System.Nullable<System.Guid> pid;
 
@@ -144,7 +144,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
                 // Parts whose section contains prices are not offered as tokens. The remaining
                 // parts are grouped under one node per section name, and that node is created the
                 // first time the section is seen.
-                if (!(pricepart.PriceSection.ContainsPrices)) {
+                if (!(pricepart.PriceSection.ContainsPrices ?? false)) {
                     Telerik.Web.UI.RadTreeNode item = new Telerik.Web.UI.RadTreeNode(pricepart.Name);
                     item.Attributes.Add("defaulttext", pricepart.Name);
                     item.Attributes.Add("controltype", "label");

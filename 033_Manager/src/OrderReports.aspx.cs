@@ -844,7 +844,7 @@ public partial class Manager_Reports_OrderReports : ManagerBasePage
                      "where [Order].Deleted=0 and [Order].PendingConfirmation=0 and [Order].PortalId=@PortalId " +
                      "and PrintedTracking.DatePrinted >=@FromDate and PrintedTracking.DatePrinted <=@ToDate";
 
-        var cnSkyline = ConfigurationManager.ConnectionStrings["Skyline"].ConnectionString;
+        var cnSkyline = System.Configuration.ConfigurationManager.ConnectionStrings["Skyline"].ConnectionString;
         var conn = new SqlConnection(cnSkyline);
         var da = new SqlDataAdapter();
         da.SelectCommand = new SqlCommand(strSQL, conn);
@@ -1010,7 +1010,7 @@ public partial class Manager_Reports_OrderReports : ManagerBasePage
             {
                 try
                 {
-                    TableCell value = editedItem["BodyPrintedSides"];
+                    System.Web.UI.WebControls.TableCell value = editedItem["BodyPrintedSides"];
                     // Check for One Sided
                     if (value.Text == "OneSided")
                         value.Text = "One sided";
@@ -1031,7 +1031,7 @@ public partial class Manager_Reports_OrderReports : ManagerBasePage
             {
                 try
                 {
-                    TableCell value = editedItem["FrontCoverPrintedSides"];
+                    System.Web.UI.WebControls.TableCell value = editedItem["FrontCoverPrintedSides"];
                     // Check for One Sided
                     if (value.Text == "OneSided")
                         value.Text = "One sided";
@@ -1052,7 +1052,7 @@ public partial class Manager_Reports_OrderReports : ManagerBasePage
             {
                 try
                 {
-                    TableCell value = editedItem["BackCoverPrintedSides"];
+                    System.Web.UI.WebControls.TableCell value = editedItem["BackCoverPrintedSides"];
                     // Check for One Sided
                     if (value.Text == "OneSided")
                         value.Text = "One sided";

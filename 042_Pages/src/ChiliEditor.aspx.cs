@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 using Zalrivex.Skyline.DatabaseLayer;
 using Zalrivex.Skyline.Web.Pages;
 using Zalrivex.Skyline.Web.Pages.ChiliWs;

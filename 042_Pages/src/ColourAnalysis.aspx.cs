@@ -21,6 +21,7 @@ using Zalrivex.Skyline.Library.Pdf;
 using Zalrivex.Skyline.Web.Pages;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 using Document=Zalrivex.Skyline.EntityFramework.Document;
 
 public partial class ColourAnalysis : BasePage

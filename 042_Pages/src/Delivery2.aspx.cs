@@ -19,6 +19,8 @@ using Telerik.Web.UI;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.DatabaseLayer.HelperClasses;
 using Zalrivex.Skyline.Jdf.Parts;
+using BasketItems = Zalrivex.Skyline.Objects.BasketItems;
+using Website = Zalrivex.Skyline.Translations.Website;
 
 public partial class Delivery2 : BasePage, IRequiresSessionState
 {

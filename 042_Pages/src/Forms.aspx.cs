@@ -20,6 +20,8 @@ using System.Xml.Linq;
 using System.IO;
 using Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx;
 using System.Text.RegularExpressions;
+using Zalrivex.Skyline.Web.Pages;
+using Email = Zalrivex.Skyline.BusinessLayer.Email;
 
 public partial class Forms : Zalrivex.Skyline.Web.Pages.BasePage
 {

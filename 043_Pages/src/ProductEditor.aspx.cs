@@ -11,6 +11,7 @@ using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Web.Pages;
 using System.Xml;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -25,7 +26,7 @@ public class ProductEditor : BasePage, System.Web.SessionState.IRequiresSessionS
     protected RadAjaxManager RadAjaxManager1;
     protected Label UxLabelCounter;
     protected UpdatePanel UxUpdatePanel;
-    protected HtmlIframe iframe;
+    protected HtmlGenericControl iframe; // Mono's System.Web has no HtmlIframe
     protected HtmlGenericControl ProductEditorFrame;
     protected RadButton UxButtonBack;
     protected RadButton btnNext;

@@ -17,6 +17,8 @@ namespace Zalrivex.Skyline.Web.Controls
         Account = 4,
         Confirmation = 5,
         Next = 6,
+        DELIVERYLINK = 7,
+        SaveButton = 8,
     }
 
     public partial class WebControls_AdminFooter: ControlBase

@@ -24,11 +24,11 @@ namespace Zalrivex.Skyline.Web.Pages
             }
         }
         
-        public new global::MasterPage Master
+        public new global::Zalrivex.Skyline.Web.Pages.MasterPage Master
         {
             get
             {
-                return ((global::MasterPage)(base.Master));
+                return ((global::Zalrivex.Skyline.Web.Pages.MasterPage)(base.Master));
             }
         }
         

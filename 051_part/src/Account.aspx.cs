@@ -13,6 +13,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Zalrivex.Skyline.BusinessLayer;
 using Telerik.Web.UI;
+using ASP;
 
 public class AccountsF7E21506D06E40Fa_8E56_7C18C11Daa52Account :  BasePage, System.Web.SessionState.IRequiresSessionState
 {

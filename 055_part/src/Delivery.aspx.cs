@@ -13,6 +13,7 @@ using System.Data.OleDb;
 
 using Zalrivex.Skyline.Web.Controls;
 using Zalrivex.Skyline.Web.Pages;
+using MasterPage = Zalrivex.Skyline.Web.Pages.MasterPage;
 using Zalrivex.Skyline.Web.Scripts.Pages;
 using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.Jdf;

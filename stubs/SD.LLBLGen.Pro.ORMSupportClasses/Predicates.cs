@@ -158,6 +158,12 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 				var p = DatabaseSpecificCreator.CreateParameter(_field.ExpressionToApply == null ? _field : null, value, ref uniqueMarker);
 				Parameters.Add(p);
 				right = p.ParameterName;
+				// strings compare regardless of case, as under SQL Server's default collation
+				if (value is string && (_operator == ComparisonOperator.Equal || _operator == ComparisonOperator.NotEqual))
+				{
+					left = "lower(CAST(" + left + " AS text))";
+					right = "lower(" + right + ")";
+				}
 			}
 			return WrapNegate(left + " " + OperatorText(_operator) + " " + right);
 		}

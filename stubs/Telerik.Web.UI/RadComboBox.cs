@@ -33,6 +33,18 @@ namespace Telerik.Web.UI
             }
         }
 
+        /// <summary>The text of the chosen item (a plain list's Text is its value); setting it chooses the item of that text.</summary>
+        public override string Text
+        {
+            get { return SelectedItem == null ? string.Empty : SelectedItem.Text; }
+            set
+            {
+                var item = base.Items.FindByText(value);
+                if (item != null)
+                    SelectedIndex = base.Items.IndexOf(item);
+            }
+        }
+
         public IList<RadComboBoxItem> CheckedItems
         {
             get { return ((IEnumerable<RadComboBoxItem>)Items).Where(i => i.Checked).ToList(); }

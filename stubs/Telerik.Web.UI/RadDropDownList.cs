@@ -173,6 +173,9 @@ namespace Telerik.Web.UI
         internal DropDownListItemCollection(RadDropDownList owner) : base(owner, i => new DropDownListItem(i))
         {
         }
+
+        /// <summary>Adds an item whose text is also its value.</summary>
+        public void Add(string text) => Add(new DropDownListItem(text));
     }
 
     /// <summary>

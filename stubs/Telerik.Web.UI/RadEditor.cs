@@ -27,6 +27,7 @@ namespace Telerik.Web.UI
         public string Html
         {
             get { return Text; }
+            set { Text = value; }
         }
 
         public string ToolsFile { get; set; }

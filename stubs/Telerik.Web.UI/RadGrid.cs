@@ -65,6 +65,19 @@ namespace Telerik.Web.UI
             set { MasterTableView.CurrentPageIndex = value; }
         }
 
+        /// <summary>The number of rows of all pages when the data source holds one page only.</summary>
+        public int VirtualItemCount
+        {
+            get { return MasterTableView.VirtualItemCount; }
+            set { MasterTableView.VirtualItemCount = value; }
+        }
+
+        private GridClientSettings clientSettings;
+        public GridClientSettings ClientSettings
+        {
+            get { return clientSettings ?? (clientSettings = new GridClientSettings()); }
+        }
+
         public GridItemCollection SelectedItems
         {
             get { return new GridItemCollection(Items.Where(i => i.Selected)); }
@@ -378,7 +391,7 @@ namespace Telerik.Web.UI
             }
         }
 
-        public IEnumerable<GridItem> GetItems(GridItemType itemType)
+        public GridItem[] GetItems(GridItemType itemType)
         {
             OwnerGrid?.EnsureItems();
             return allItems.Where(i => i.ItemType == itemType).ToArray();
@@ -411,6 +424,13 @@ namespace Telerik.Web.UI
         {
             get { return (int?)State[Key("PageSize")] ?? 10; }
             set { State[Key("PageSize")] = value; }
+        }
+
+        /// <summary>Set when the rows bound are the current page only: then they are the whole page and this the total.</summary>
+        public int VirtualItemCount
+        {
+            get { return (int?)State[Key("VirtualItemCount")] ?? 0; }
+            set { State[Key("VirtualItemCount")] = value; }
         }
 
         public int CurrentPageIndex
@@ -504,7 +524,7 @@ namespace Telerik.Web.UI
             Controls.Clear();
             items.Clear();
             allItems.Clear();
-            var rows = data.Cast<object>();
+            var rows = (data ?? new object[0]).Cast<object>(); // a grid given no rows at all shows none
             if (dataBinding)
             {
                 rows = Sort(rows.ToList());
@@ -520,7 +540,12 @@ namespace Telerik.Web.UI
             if (dataBinding)
             {
                 State[Key("Total")] = total;
-                if (AllowPaging)
+                if (AllowPaging && VirtualItemCount > 0)
+                {
+                    total = VirtualItemCount;
+                    State[Key("Total")] = total;
+                }
+                else if (AllowPaging)
                 {
                     var pages = Math.Max(1, (total + PageSize - 1) / PageSize);
                     CurrentPageIndex = Math.Min(Math.Max(CurrentPageIndex, 0), pages - 1);
@@ -1300,6 +1325,16 @@ namespace Telerik.Web.UI
         NewLine,
         VerticalBar,
         Colon
+    }
+
+    public class GridClientSettings
+    {
+        public GridClientSelectingSettings Selecting { get; } = new GridClientSelectingSettings();
+    }
+
+    public class GridClientSelectingSettings
+    {
+        public bool AllowRowSelect { get; set; }
     }
 
     public class GridExportSettings

@@ -44,11 +44,15 @@ namespace Telerik.Web.UI
 
         public RadListBoxItem FindItemByValue(string value) => Items.FindItemByValue(value);
 
+        public int FindItemIndexByValue(string value) => base.Items.IndexOf(base.Items.FindByValue(value));
+
         public bool CheckBoxes { get; set; }
         public bool ShowCheckAll { get; set; }
         public bool AllowDelete { get; set; }
         public bool AllowReorder { get; set; }
         public string TransferToID { get; set; }
+        /// <summary>The data field of the items' keys (the values come from DataValueField).</summary>
+        public string DataKeyField { get; set; }
         public RenderMode RenderMode { get; set; }
 
         public RadListBoxSort Sort
@@ -80,6 +84,19 @@ namespace Telerik.Web.UI
 
         public event EventHandler<RadListBoxTransferredEventArgs> Transferred;
         public event EventHandler<RadListBoxEventArgs> Reordered;
+
+        /// <summary>Puts the items in the order of Sort now.</summary>
+        public void SortItems()
+        {
+            if (Sort != RadListBoxSort.None)
+                Items.Sort();
+            if (Sort == RadListBoxSort.Descending)
+            {
+                var items = base.Items.Cast<ListItem>().Reverse().ToArray();
+                base.Items.Clear();
+                base.Items.AddRange(items);
+            }
+        }
 
         protected override void OnPreRender(EventArgs e)
         {

@@ -3,7 +3,8 @@
 // nested lists; a node's text posts back (NodeClick, and the node becomes SelectedNode) and, with
 // CheckBoxes, its check box posts back (NodeCheck). The nodes are kept in view state in the XML
 // form that LoadXml reads (<Tree><Node Text="" Value=""><Node .../></Node></Tree>); binding
-// builds them from DataSource by DataFieldID/DataFieldParentID and raises NodeDataBound.
+// builds them from DataSource by DataFieldID/DataFieldParentID (or from a hierarchical source such as
+// an XmlDataSource, by DataTextField/DataValueField) and raises NodeDataBound.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -31,6 +32,8 @@ namespace Telerik.Web.UI
         }
 
         public bool CheckBoxes { get; set; }
+        /// <summary>Only one path open at a time (in the browser); kept as set.</summary>
+        public bool SingleExpandPath { get; set; }
 
         public object DataSource { get; set; }
         public string DataFieldID { get; set; }
@@ -74,6 +77,12 @@ namespace Telerik.Web.UI
                 node.Expanded = true;
         }
 
+        public void UnselectAllNodes()
+        {
+            foreach (var node in GetAllNodes())
+                node.Selected = false;
+        }
+
         public void LoadContentFile(string path)
         {
             var document = new XmlDocument();
@@ -101,6 +110,15 @@ namespace Telerik.Web.UI
             if (DataSource == null)
                 return;
             nodes.Clear();
+            if (DataSource is IHierarchicalDataSource)
+            {
+                // a hierarchical source (an XmlDataSource): one node per item, its children below it
+                var bound = new List<RadTreeNode>();
+                AddHierarchy(((IHierarchicalDataSource)DataSource).GetHierarchicalView("").Select(), nodes, bound);
+                foreach (var node in bound)
+                    NodeDataBound?.Invoke(this, new RadTreeNodeEventArgs(node));
+                return;
+            }
             var rows = ((IEnumerable)(DataSource is System.ComponentModel.IListSource ? ((System.ComponentModel.IListSource)DataSource).GetList() : DataSource)).Cast<object>().ToList();
             var byId = new Dictionary<string, RadTreeNode>();
             var made = new List<Tuple<RadTreeNode, object>>();
@@ -122,6 +140,23 @@ namespace Telerik.Web.UI
             }
             foreach (var pair in made)
                 NodeDataBound?.Invoke(this, new RadTreeNodeEventArgs(pair.Item1));
+        }
+
+        /// <summary>The item's DataTextField/DataValueField property; the text is the item itself (an element's name) when it has none.</summary>
+        private void AddHierarchy(IHierarchicalEnumerable items, RadTreeNodeCollection into, List<RadTreeNode> bound)
+        {
+            foreach (var item in items)
+            {
+                var data = items.GetHierarchyData(item);
+                var properties = System.ComponentModel.TypeDescriptor.GetProperties(item);
+                var text = DataTextField == null ? null : properties[DataTextField]?.GetValue(item) as string;
+                var value = DataValueField == null ? null : properties[DataValueField]?.GetValue(item) as string;
+                var node = new RadTreeNode(text ?? item.ToString(), value) { DataItem = item };
+                into.Add(node);
+                bound.Add(node);
+                if (data.HasChildren)
+                    AddHierarchy(data.GetChildren(), node.Nodes, bound);
+            }
         }
 
         protected override void LoadViewState(object savedState)
@@ -364,6 +399,7 @@ namespace Telerik.Web.UI
 
         public void Add(RadTreeNode node)
         {
+            node.Owner?.Remove(node); // a node added elsewhere moves there
             node.ParentNode = parent;
             node.Owner = this;
             list.Add(node);

@@ -17,11 +17,11 @@ namespace Skyline.Tests
         readonly SiteFixture site;
         public AdminATests(SiteFixture site) { this.site = site; }
 
-        Response AsAdmin(string page, string form = null)
+        Response AsAdmin(string page, string form = null, string query = "")
         {
             site.Host.Run(HostPortalSettings);
             string admin = site.Host.SignIn("admin");
-            return form == null ? site.Host.Send("GET", page, "", "localhost", null, admin) : site.Host.Post(page, form, "localhost", admin);
+            return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, admin);
         }
 
         T Licensed<T>(Func<T> run)
@@ -123,6 +123,317 @@ namespace Skyline.Tests
             Assert.True(deleted.Status == 200, deleted.Body);
             Assert.DoesNotContain(role, deleted.Body);
             Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_Roles\" WHERE \"RoleName\" = @value", role));
+        }
+
+        // ---- Order number: the last order number of a portal ----
+
+        [Fact]
+        public void OrderNumberIsSetFromTheOrderNumberPage()
+        {
+            string portal = "portalid=" + site.Host.Run(NewPortal);
+            var saved = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/OrderNumber.aspx", null, portal);
+                Assert.True(page.Status == 200, page.Body);
+                return AsAdmin("Admin/OrderNumber.aspx", Host.PostBack(page.Body, "", Field(page.Body, "LastOrderNumberTextbox") + "=4711&" + Uri.EscapeDataString(Footer) + "=Submit"), portal);
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal(4711, ScalarOf("SELECT \"Number\" FROM \"OrderNumber\" WHERE \"PortalId\" = @id", portal.Substring(9)));
+        }
+
+        // ---- Portal configuration: a global setting overridden for one portal ----
+
+        [Fact]
+        public void SettingIsSavedForOnePortalFromThePortalConfigurationPage()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string key = site.Host.Run(NewGlobalSetting);
+            var saved = Licensed(() =>
+            {
+                var list = AsAdmin("Admin/PortalConfiguration.aspx", null, "portalid=" + portal);
+                Assert.True(list.Status == 200, list.Body);
+                var edit = AsAdmin("Admin/PortalConfiguration.aspx", Host.PostBack(list.Body, RowCommand(list.Body, key, "EditButton")), "portalid=" + portal);
+                Assert.True(edit.Status == 200, edit.Body);
+                return AsAdmin("Admin/PortalConfiguration.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "ConfigValue", "UpdateButton"), Field(edit.Body, "ConfigValue") + "=portal-value"), "portalid=" + portal);
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal("portal-value", ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = '" + key + "' AND \"PortalId\" = @id", portal));
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"Configuration\" WHERE \"PortalId\" IS NULL AND \"Value\" = 'global-value' AND \"Key\" = @value", key));
+        }
+
+        // ---- Languages: the languages a portal offers ----
+
+        [Fact]
+        public void LanguagesAreSetForOnePortalFromTheLanguagePage()
+        {
+            string portal = site.Host.Run(NewPortal);
+            var saved = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/Language.aspx", null, "portalid=" + portal);
+                Assert.True(page.Status == 200, page.Body);
+                string none = Uri.EscapeDataString("Select Language");
+                return AsAdmin("Admin/Language.aspx", Host.PostBack(page.Body, "", Field(page.Body, "language1") + "=de-de&" + Field(page.Body, "language2") + "=fr-fr&"
+                    + Field(page.Body, "language3") + "=" + none + "&" + Field(page.Body, "language4") + "=" + none + "&" + Field(page.Body, "language5") + "=" + none
+                    + "&" + Field(page.Body, "submitbtn") + "=Save"), "portalid=" + portal);
+            });
+
+            // the page confirms and reloads itself
+            Assert.EndsWith("Language.aspx", saved.Headers["Location"]);
+            Assert.Equal("de-de,fr-fr", ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'lookandfeel.availablelanguages' AND \"PortalId\" = @id", portal));
+            Assert.Equal("de-de", ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'lookandfeel.language' AND \"PortalId\" = @id", portal));
+        }
+
+        // ---- Custom pages: a page added to a portal ----
+
+        [Fact]
+        public void CustomPageIsAddedFromTheUserPageAndListed()
+        {
+            string portal = "portalid=" + site.Host.Run(NewPortal);
+            string name = "page" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var listed = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/UserPage.aspx", null, portal);
+                Assert.True(page.Status == 200, page.Body);
+                var added = AsAdmin("Admin/UserPage.aspx", Host.PostBack(page.Body, "", Field(page.Body, "txtName") + "=" + name + "&" + Uri.EscapeDataString(Footer) + "=Submit"), portal);
+                Assert.Equal(302, added.Status);
+                Assert.Contains("CustomPages.aspx", added.Headers["Location"]);
+                return AsAdmin("Admin/CustomPages.aspx", null, portal);
+            });
+
+            Assert.True(listed.Status == 200, listed.Body);
+            Assert.Contains(name, listed.Body);
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"Menu\" m JOIN \"PortalMenu\" pm ON pm.\"MenuId\" = m.\"MenuId\" WHERE m.\"Name\" = @value", name));
+        }
+
+        // ---- Tabs: a portal's menu tab renamed ----
+
+        [Fact]
+        public void TabTitleIsSetFromTheTabsPage()
+        {
+            string portal = site.Host.Run(NewPortalWithHomeTab);
+            var saved = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/Tabs.aspx");
+                Assert.True(page.Status == 200, page.Body);
+                string choice = Field(page.Body, "ddlPortal") + "=" + portal + "&" + Field(page.Body, "ddlLanguage") + "=en-GB";
+                var tabs = AsAdmin("Admin/Tabs.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "ddlPortal")), choice));
+                Assert.Contains("value=\"Home\"", tabs.Body);
+                var chosen = AsAdmin("Admin/Tabs.aspx", Host.PostBack(tabs.Body, Uri.UnescapeDataString(Field(tabs.Body, "UxRadListBox")), choice + "&" + Field(tabs.Body, "UxRadListBox") + "=Home"));
+                return AsAdmin("Admin/Tabs.aspx", Host.PostBack(chosen.Body, "", choice + "&" + Field(chosen.Body, "UxRadListBox") + "=Home&" + Field(chosen.Body, "UxRadTextBoxName") + "=Welcome&" + Field(chosen.Body, "UxButtonSave") + "=Save"));
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal("Welcome", ScalarOf("SELECT \"Title\" FROM \"Tab\" WHERE \"Name\" = 'Home' AND \"PortalId\" = @id", portal));
+        }
+
+        /// <summary>A portal of its own with its English home tab: its id.</summary>
+        static string NewPortalWithHomeTab()
+        {
+            string portal = NewPortal();
+            using (var context = new SkylineEntities())
+            {
+                context.Tabs.Add(new Tab { TabId = Guid.NewGuid(), PortalId = new Guid(portal), Language = "en-GB", Name = "Home", Title = "Home", Url = "/Default.aspx", Order = 0 });
+                context.SaveChanges();
+            }
+            return portal;
+        }
+
+        // ---- External accounts: a portal's account connection listed and deleted ----
+
+        [Fact]
+        public void ExternalAccountIsListedAndDeletedFromTheExternalAccountsPage()
+        {
+            string portal = "portalid=" + site.Host.Run(NewPortal);
+            string name = "ext" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            NewExternalAccount(name, portal.Substring(9));
+            var deleted = Licensed(() =>
+            {
+                var list = AsAdmin("Admin/ExternalAccounts.aspx", null, portal);
+                Assert.True(list.Status == 200, list.Body);
+                Assert.Contains(name, list.Body);
+                return AsAdmin("Admin/ExternalAccounts.aspx", Host.PostBack(list.Body, RowCommand(list.Body, name, "ConfirmButton1")), portal);
+            });
+
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.DoesNotContain(name, deleted.Body);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM \"ExternalAccount\" WHERE \"Name\" = @value", name));
+        }
+
+        /// <summary>An external accounts connection of the portal, straight into the database.</summary>
+        static void NewExternalAccount(string name, string portalId)
+        {
+            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            using (var command = new NpgsqlCommand("INSERT INTO \"ExternalAccount\" (\"ExternalAccountId\", \"PortalId\", \"Name\", \"ConnectionString\", \"SelectStatement\", \"SelectOneStatement\") VALUES (@id, @portal, @name, 'Provider=none', 'SELECT 1', 'SELECT 1')", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("id", Guid.NewGuid());
+                command.Parameters.AddWithValue("portal", new Guid(portalId));
+                command.Parameters.AddWithValue("name", name);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        // ---- Queue: the documents still being converted ----
+
+        [Fact]
+        public void UnfinishedDocumentIsListedOnTheQueuePage()
+        {
+            string name = NewQueuedDocument();
+            var page = Licensed(() => AsAdmin("Admin/Queue.aspx"));
+
+            Assert.True(page.Status == 200, page.Body);
+            Assert.Contains(name, page.Body);
+        }
+
+        // ---- Role removal: a user taken out of a role ----
+
+        [Fact]
+        public void UserIsRemovedFromARoleOnTheRemoveRolesPage()
+        {
+            string[] made = site.Host.Run(NewHostUserInRole).Split('|');
+            var removed = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/RemoveRoles.aspx");
+                Assert.True(page.Status == 200, page.Body);
+                var shown = AsAdmin("Admin/RemoveRoles.aspx", Host.PostBack(page.Body, "", Field(page.Body, "RolesListBox") + "=" + made[1] + "&" + Field(page.Body, "ButtonDisplayRoles") + "=Display"));
+                Assert.Contains(made[0], shown.Body);
+                var command = Regex.Match(shown.Body, "__doPostBack\\((?:&#39;|')([^&']*UsersInRoleGrid)(?:&#39;|'),(?:&#39;|')(RemoveFromRole\\$\\d+)");
+                return AsAdmin("Admin/RemoveRoles.aspx", Host.PostBack(shown.Body, command.Groups[1].Value, "__EVENTARGUMENT=" + Uri.EscapeDataString(command.Groups[2].Value) + "&" + Field(shown.Body, "RolesListBox") + "=" + made[1]));
+            });
+
+            Assert.True(removed.Status == 200, removed.Body);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE r.\"RoleName\" = @value", made[1]));
+        }
+
+        /// <summary>A user of the host portal in a role of its own: "user|role".</summary>
+        static string NewHostUserInRole()
+        {
+            string user = NewHostUser().Split('|')[0], role = NewHostRole();
+            System.Web.Security.Roles.AddUserToRole(user, role);
+            return user + "|" + role;
+        }
+
+        // ---- Default configuration: a global setting edited ----
+
+        [Fact]
+        public void GlobalSettingIsEditedFromTheConfigurationPage()
+        {
+            string key = "admina.global" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"Key\", \"Value\", \"PortalCanView\", \"HostCanView\", \"DataType\", \"AvailableValues\") VALUES (gen_random_uuid(), @value, 'old-value', false, true, 'text', '')", key);
+            var saved = Licensed(() =>
+            {
+                var list = AsAdmin("Admin/Configuration.aspx");
+                Assert.True(list.Status == 200, list.Body);
+                var edit = AsAdmin("Admin/Configuration.aspx", Host.PostBack(list.Body, RowCommand(list.Body, key, "EditButton")));
+                Assert.True(edit.Status == 200, edit.Body);
+                return AsAdmin("Admin/Configuration.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "ConfigValue", "UpdateButton"), Field(edit.Body, "ConfigValue") + "=new-value"));
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal("new-value", Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"PortalId\" IS NULL AND \"Key\" = @value", key));
+        }
+
+        // ---- Payment setup: pricing mode, then payment on account ----
+
+        [Fact]
+        public void AccountPaymentIsChosenFromThePaymentSetupPage()
+        {
+            string before = HostPaymentSettings(null);
+            try
+            {
+                var chosen = Licensed(() =>
+                {
+                    var page = AsAdmin("Admin/PaymentSetup.aspx");
+                    Assert.True(page.Status == 200, page.Body);
+                    var priced = AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "pricingmodeDropDown")), Field(page.Body, "pricingmodeDropDown") + "=CostManager"));
+                    Assert.True(priced.Status == 200, priced.Body);
+                    return AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(priced.Body, Uri.UnescapeDataString(Field(priced.Body, "PaymentProvidersDropDown")), Field(priced.Body, "pricingmodeDropDown") + "=CostManager&" + Field(priced.Body, "PaymentProvidersDropDown") + "=2"));
+                });
+
+                Assert.True(chosen.Status == 200, chosen.Body);
+                Assert.Contains("ShowAccountPageCheckBox", chosen.Body);
+                Assert.StartsWith("checkout.payment=account;checkout.paymentrequired=false;", HostPaymentSettings(null));
+            }
+            finally { HostPaymentSettings(before); }
+        }
+
+        /// <summary>The host portal's own payment settings as "key=value;..." (sorted); a non-null argument puts such a list back first.</summary>
+        static string HostPaymentSettings(string restore)
+        {
+            const string host = "(SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = 'localhost')";
+            const string keys = "lower(\"Key\") IN ('checkout.payment', 'checkout.paymentrequired', 'pricing.mode')";
+            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            {
+                connection.Open();
+                if (restore != null)
+                {
+                    using (var command = new NpgsqlCommand("DELETE FROM \"Configuration\" WHERE \"PortalId\" = " + host + " AND " + keys, connection))
+                        command.ExecuteNonQuery();
+                    foreach (string setting in restore.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                        using (var command = new NpgsqlCommand("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"PortalId\", \"Key\", \"Value\", \"PortalCanView\") VALUES (gen_random_uuid(), " + host + ", @key, @value, false)", connection))
+                        {
+                            command.Parameters.AddWithValue("key", setting.Split('=')[0]);
+                            command.Parameters.AddWithValue("value", setting.Substring(setting.IndexOf('=') + 1));
+                            command.ExecuteNonQuery();
+                        }
+                }
+                using (var command = new NpgsqlCommand("SELECT coalesce(string_agg(\"Key\" || '=' || coalesce(\"Value\", ''), ';' ORDER BY lower(\"Key\")), '') FROM \"Configuration\" WHERE \"PortalId\" = " + host + " AND " + keys, connection))
+                    return (string)command.ExecuteScalar();
+            }
+        }
+
+        /// <summary>A portal of its own with its website: its id.</summary>
+        static string NewPortal()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Ada" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
+                context.Portals.Add(portal);
+                context.Websites.Add(new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" });
+                context.SaveChanges();
+                return portal.PortalId.ToString();
+            }
+        }
+
+        /// <summary>A text setting of all portals (no PortalId) that portal admins may see: its key.</summary>
+        static string NewGlobalSetting()
+        {
+            using (var context = new SkylineEntities())
+            {
+                string key = "admina.setting" + Guid.NewGuid().ToString("N").Substring(0, 10);
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), Key = key, Value = "global-value", PortalCanView = true, DataType = "text", AvailableValues = "" });
+                context.SaveChanges();
+                return key;
+            }
+        }
+
+        /// <summary>A document still waiting for its conversion: its name.</summary>
+        static string NewQueuedDocument()
+        {
+            string name = "queued" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            using (var command = new NpgsqlCommand("INSERT INTO \"Document\" (\"DocumentId\", \"FileName\", \"Name\", \"StatusId\", \"CreatedDate\", \"UpdateDate\", \"FileSize\", \"UploadedBy\", \"FileTypeId\") VALUES (@id, @name, @name, 'queued', now(), now(), 1, @id, 1)", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("id", Guid.NewGuid());
+                command.Parameters.AddWithValue("name", name);
+                command.ExecuteNonQuery();
+            }
+            return name;
+        }
+
+        /// <summary>A value read straight from the database for the row of the given id.</summary>
+        static object ScalarOf(string sql, string id)
+        {
+            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("id", new Guid(id));
+                return command.ExecuteScalar();
+            }
         }
 
         static object Scalar(string sql, string value)

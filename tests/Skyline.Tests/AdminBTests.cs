@@ -66,6 +66,279 @@ namespace Skyline.Tests
             Assert.False(TemplateExists(id));
         }
 
+        [Fact]
+        public void UserIsRemovedFromTheRoleChosenOnEditRoles()
+        {
+            string[] made = site.Host.Run(NewHostUserInRole).Split('|');
+            string user = made[0], role = made[1];
+            var listed = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/EditRoles.aspx", "");
+                Assert.True(page.Status == 200, page.Body);
+                Assert.Contains(">" + role + "<", page.Body);
+                return AsAdmin("Admin/EditRoles.aspx", "", Host.PostBack(page.Body, "", Name(page.Body, "ListBoxRoles") + "=" + role + "&" + Name(page.Body, "Button1") + "=x"));
+            });
+            Assert.Contains(user, listed.Body);
+
+            var removed = Licensed(() => AsAdmin("Admin/EditRoles.aspx", "", Host.PostBack(listed.Body, Target(listed.Body, "UsersInRoleGrid"),
+                Name(listed.Body, "ListBoxRoles") + "=" + role + "&__EVENTARGUMENT=RemoveFromRole%240")));
+
+            Assert.True(removed.Status == 200, removed.Body);
+            Assert.False(InRole(user, role));
+        }
+
+        [Fact]
+        public void RoleUsersListsTheRoleAndRemovesAUserWithHisApproverLinks()
+        {
+            string[] made = site.Host.Run(NewHostUserInRole).Split('|');
+            string user = made[0], role = made[1];
+            var removed = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/RoleUsers.aspx", "id=" + role);
+                Assert.True(page.Status == 200, page.Body);
+                Assert.Matches("<td[^>]*>\\s*" + user + "\\s*</td>", page.Body);
+                string target = Regex.Match(page.Body, "__doPostBack\\(&#39;([^&]*btnDelete)&#39;|__doPostBack\\('([^']*btnDelete)'").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
+                return AsAdmin("Admin/RoleUsers.aspx", "id=" + role, Host.PostBack(page.Body, target));
+            });
+
+            Assert.True(removed.Status == 200, removed.Body);
+            Assert.DoesNotMatch("<td[^>]*>\\s*" + user + "\\s*</td>", removed.Body);
+            Assert.False(InRole(user, role));
+            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"ApproverUser\" a JOIN \"User\" u ON u.\"UserId\" = a.\"ApproverId\" WHERE u.\"UserName\" = @b", Guid.Empty, user));
+        }
+
+        [Fact]
+        public void DocumentTypeIsAddedToTheChosenPortal()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string type = "Doc" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var added = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/DocumentTypes.aspx", "");
+                Assert.True(page.Status == 200, page.Body);
+                string selector = Regex.Match(page.Body, "<select[^>]*name=\"([^\"]*PortalSelector1[^\"]*)\"").Groups[1].Value;
+                var chosen = AsAdmin("Admin/DocumentTypes.aspx", "", Host.PostBack(page.Body, selector, Uri.EscapeDataString(selector) + "=" + portal));
+                Assert.True(chosen.Status == 200, chosen.Body);
+                return AsAdmin("Admin/DocumentTypes.aspx", "", Host.PostBack(chosen.Body, "", Uri.EscapeDataString(selector) + "=" + portal + "&" + Name(chosen.Body, "DocumentTypeTextBox") + "=" + type
+                    + "&" + Name(chosen.Body, "ExtensionTextBox") + "=xyz&" + Name(chosen.Body, "addnew") + "=Add"));
+            });
+
+            Assert.True(added.Status == 200, added.Body);
+            Assert.Contains(type, added.Body);
+            Assert.Equal(".xyz", (string)Scalar("SELECT \"Extension\" FROM \"DocumentType\" WHERE \"PortalId\" = @a AND \"DocumentType1\" = @b", new Guid(portal), type));
+        }
+
+        [Fact]
+        public void PharosSettingsAreRefusedWhileTheServerCannotBeReachedAndClearedOnReset()
+        {
+            string portal = site.Host.Run(NewPortalWithPharos);
+            var refused = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/Pharos/PharosSetup.aspx", "");
+                Assert.True(page.Status == 200, page.Body);
+                string combo = Name(page.Body, "UxDropdownPortals");
+                var form = combo + "=" + portal + "&" + Name(page.Body, "UxTextBoxUrl") + "=http%3A%2F%2F127.0.0.1%3A9%2Fpharos&" + Name(page.Body, "UxTextBoxSiteCode") + "=S1&"
+                    + Name(page.Body, "UxTextBoxAuthBank") + "=A&" + Name(page.Body, "UxTextBoxBillBank") + "=B&" + Name(page.Body, "UxTextBoxChargingModel") + "=M&"
+                    + Name(page.Body, "UxCheckBoxEnablePersonal") + "=on&" + Name(page.Body, "UxButtonSave") + "=Save";
+                return AsAdmin("Admin/Pharos/PharosSetup.aspx", "", Host.PostBack(page.Body, "", form));
+            });
+            Assert.True(refused.Status == 200, refused.Body);
+            Assert.Contains("cannot be reached", refused.Body);
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @a AND \"SiteCode\" = 'Old'", new Guid(portal), null));
+
+            var cleared = Licensed(() => AsAdmin("Admin/Pharos/PharosSetup.aspx", "", Host.PostBack(refused.Body, "",
+                Name(refused.Body, "UxDropdownPortals") + "=" + portal + "&" + Name(refused.Body, "CheckBoxReset") + "=on&" + Name(refused.Body, "UxButtonSave") + "=Save")));
+            Assert.True(cleared.Status == 302, cleared.Body);
+            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @a", new Guid(portal), null));
+        }
+
+        [Fact]
+        public void NewUserIsCreatedInTheChosenPortalFromAddNewUser()
+        {
+            string name = "n" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            var created = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/AddNewUser.aspx", "");
+                Assert.True(page.Status == 200, page.Body);
+                string create = Name(page.Body, "StepNextButtonButton");
+                return AsAdmin("Admin/AddNewUser.aspx", "", Host.PostBack(page.Body, "", Name(page.Body, "UserName") + "=" + name + "&" + Name(page.Body, "Password") + "=secret-" + name + "&"
+                    + Name(page.Body, "ConfirmPassword") + "=secret-" + name + "&" + Name(page.Body, "Email") + "=" + name + "%40example.com&" + create + "=Create"));
+            });
+
+            Assert.True(created.Status == 200, created.Body);
+            Assert.Equal("skyline:host", (string)Scalar("SELECT \"ApplicationName\" FROM \"User\" WHERE \"UserName\" = @b", Guid.Empty, name));
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM dbo.\"aspnet_Users\" WHERE \"UserName\" = @b", Guid.Empty, name));
+        }
+
+        [Fact]
+        public void UserGroupIsMadeOnceForThePortal()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string group = "G" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            Response twice = null;
+            var made = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/UserGroups.aspx", "portalid=" + portal);
+                Assert.True(page.Status == 200, page.Body);
+                string add = Name(page.Body, "uxImageButtonAdd");
+                var first = AsAdmin("Admin/UserGroups.aspx", "portalid=" + portal, Host.PostBack(page.Body, "", Name(page.Body, "UxTextBoxGroupName") + "=" + group + "&" + add + ".x=1&" + add + ".y=1"));
+                twice = AsAdmin("Admin/UserGroups.aspx", "portalid=" + portal, Host.PostBack(first.Body, "", Name(page.Body, "UxTextBoxGroupName") + "=" + group + "&" + add + ".x=1&" + add + ".y=1"));
+                return first;
+            });
+
+            Assert.True(made.Status == 200, made.Body);
+            Assert.Contains(group, made.Body);
+            Assert.Contains("This User Group already exists", twice.Body);
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"UserGoup\" WHERE \"PortalId\" = @a AND \"Name\" = @b", new Guid(portal), group));
+        }
+
+        [Fact]
+        public void PortalIsAddedToAPrintStationStaffUser()
+        {
+            string[] made = site.Host.Run(NewPortalWithStaffUser).Split('|');
+            string portal = made[0], userId = made[1], portalName = made[2];
+            var added = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/PrintStationUsers.aspx", "portalid=" + portal);
+                Assert.True(page.Status == 200, page.Body);
+                Assert.Contains(userId, page.Body);
+                return AsAdmin("Admin/PrintStationUsers.aspx", "portalid=" + portal, Host.PostBack(page.Body, "", Name(page.Body, "UserDropDown") + "=" + userId + "&"
+                    + Name(page.Body, "PortalDropDown") + "=" + portal + "&" + Name(page.Body, "AddPortalUserButton") + "=Add"));
+            });
+
+            Assert.True(added.Status == 200, added.Body);
+            Assert.Contains(portalName, added.Body);
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"PrintStationStaffPortal\" WHERE \"PortalId\" = @a AND \"UserId\" = '" + userId + "'", new Guid(portal), null));
+        }
+
+        [Fact]
+        public void EmailSettingsAndTemplateAreSavedForThePortal()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string server = "smtp" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".test";
+            var saved = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/EmailSettings.aspx", "portalid=" + portal);
+                Assert.True(page.Status == 200, page.Body);
+                return AsAdmin("Admin/EmailSettings.aspx", "portalid=" + portal, Host.PostBack(page.Body, "", Name(page.Body, "FromAddressTextBox") + "=shop%40example.com&"
+                    + Name(page.Body, "SMTPServerTextBox") + "=" + server + "&" + Name(page.Body, "SMTPServerPortTextBox") + "=2525&"
+                    + Name(page.Body, "EmailTemplateEditor") + "=" + Uri.EscapeDataString("Frame " + server + " {EmailBodyText}") + "&" + Name(page.Body, "SubmitButton") + "=x"));
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal(server, Setting(portal, "email.smtpserver"));
+            Assert.Equal("2525", Setting(portal, "email.smtpport"));
+            Assert.Equal("Frame " + server + " {EmailBodyText}", (string)Scalar("SELECT \"Template\" FROM \"EmailTemplate\" WHERE \"PortalId\" = @a", new Guid(portal), null));
+        }
+
+        [Fact]
+        public void ApprovalOptionsAndApprovedMailAreSavedForThePortal()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string subject = "Approved " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var saved = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/AppovalOptions.aspx", "portalid=" + portal);
+                Assert.True(page.Status == 200, page.Body);
+                string required = Name(page.Body, "UxCheckBoxApprovalRequired");
+                var on = AsAdmin("Admin/AppovalOptions.aspx", "portalid=" + portal, Host.PostBack(page.Body, Uri.UnescapeDataString(required), required + "=on"));
+                Assert.Contains("UxTextboxSubject1", on.Body);
+                return AsAdmin("Admin/AppovalOptions.aspx", "portalid=" + portal, Host.PostBack(on.Body, "", required + "=on&" + Name(on.Body, "UxDropdownApprovalLevel") + "=2&"
+                    + Name(on.Body, "UxDropdownListSLA1") + "=7&" + Name(on.Body, "UxTextboxSubject1") + "=" + Uri.EscapeDataString(subject) + "&" + Name(on.Body, "UxButtonSave") + "=Save"));
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal("on", Setting(portal, "Approval.Required"));
+            Assert.Equal("2", Setting(portal, "Approvers.ApprovalLevel"));
+            Assert.Equal("7", Setting(portal, "Approval.SLA1"));
+            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = " + (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.Approve, new Guid(portal), null));
+        }
+
+        [Fact]
+        public void PortalsMediaPricesAreListedByPrinterType()
+        {
+            string[] made = site.Host.Run(NewPortalWithMediaPrice).Split('|');
+            string portal = made[0], item = made[1];
+            var (digital, offset) = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/Prices.aspx", "portalid=" + portal);
+                Assert.True(page.Status == 200, page.Body);
+                string list = Name(page.Body, "UxDropdownPrices");
+                return (page, AsAdmin("Admin/Prices.aspx", "portalid=" + portal, Host.PostBack(page.Body, Uri.UnescapeDataString(list), list + "=2")));
+            });
+
+            Assert.Contains(item, digital.Body);
+            Assert.True(offset.Status == 200, offset.Body);
+            Assert.DoesNotContain(item, offset.Body);
+        }
+
+        /// <summary>A new portal with one digital-printing media price of its own control item: "portal|item name".</summary>
+        static string NewPortalWithMediaPrice()
+        {
+            string portal = NewPortal(), item = "Media" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            Guid itemId = Guid.NewGuid();
+            Scalar("INSERT INTO \"ProductControlItem\" (\"ControlItemId\", \"PortalId\", \"Name\") VALUES ('" + itemId + "', @a, @b)", new Guid(portal), item);
+            Scalar("INSERT INTO \"PricingMedia\" (\"PricingMediaId\", \"ControlItemId\", \"MediaCost\", \"ColourSingleSided\", \"ColourDoubleSided\", \"MonoSingleSided\", \"MonoDoubleSided\", \"LaminatingCost\", \"PortalId\", \"PrinterType\", \"QtyFrom\", \"QtyTo\") VALUES ('"
+                + Guid.NewGuid() + "', '" + itemId + "', 1, 2, 3, 4, 5, 0, @a, 1, 1, 100)", new Guid(portal), null);
+            return portal + "|" + item;
+        }
+
+        /// <summary>A new portal with a staff user of its own: "portal|user id|portal name".</summary>
+        static string NewPortalWithStaffUser()
+        {
+            string portal = NewPortal();
+            string portalName, name = "s" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            using (var context = new SkylineEntities())
+                portalName = context.Portals.Single(p => p.PortalId == new Guid(portal)).PortalName;
+            Guid userId = Guid.NewGuid();
+            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:" + portalName.ToLower();
+            if (!System.Web.Security.Roles.RoleExists("Staff")) System.Web.Security.Roles.CreateRole("Staff");
+            System.Web.Security.MembershipCreateStatus status;
+            System.Web.Security.Membership.CreateUser(name, "secret-" + name, name + "@example.com", null, null, true, userId, out status);
+            Assert.Equal(System.Web.Security.MembershipCreateStatus.Success, status);
+            Zalrivex.Skyline.BusinessLayer.UserManager.SetupNewUser(name, userId, portalName);
+            System.Web.Security.Roles.AddUserToRole(name, "Staff");
+            return portal + "|" + userId + "|" + portalName;
+        }
+
+        /// <summary>The target of the first postback link of a control (its UniqueID).</summary>
+        static string Target(string html, string id) =>
+            Regex.Match(html, "__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|')").Groups[1].Value;
+
+        /// <summary>A user of the host portal in a role of its own: "user|role".</summary>
+        static string NewHostUserInRole()
+        {
+            string role = "r" + Guid.NewGuid().ToString("N").Substring(0, 12), name = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            Guid userId = Guid.NewGuid();
+            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
+            System.Web.Security.Roles.CreateRole(role);
+            System.Web.Security.MembershipCreateStatus status;
+            System.Web.Security.Membership.CreateUser(name, "secret-" + name, name + "@example.com", null, null, true, userId, out status);
+            Assert.Equal(System.Web.Security.MembershipCreateStatus.Success, status);
+            Zalrivex.Skyline.BusinessLayer.UserManager.SetupNewUser(name, userId, "Host");
+            System.Web.Security.Roles.AddUserToRole(name, role);
+            using (var context = new SkylineEntities())
+            {
+                context.ApproverUsers.Add(new ApproverUser { ApproverUserId = Guid.NewGuid(), PortalId = context.Portals.First(p => p.PortalName == "Host").PortalId, ApproverId = userId, UserId = Guid.NewGuid() });
+                context.SaveChanges();
+            }
+            return name + "|" + role;
+        }
+
+        /// <summary>A new portal with Pharos settings of its own (site code "Old").</summary>
+        static string NewPortalWithPharos()
+        {
+            string portal = NewPortal();
+            var details = new Zalrivex.Skyline.DatabaseLayer.HelperClasses.PharosDetails { PortalId = new Guid(portal), Url = "http://127.0.0.1:9/pharos", SiteCode = "Old", AuthBank = "A", BillBank = "B", ChargingModel = "M", ShowPersonalAccount = true };
+            Assert.True(Zalrivex.Skyline.BusinessLayer.ConfigurationManager.SavePharosLicense(details, new SkylineEntities()));
+            return portal;
+        }
+
+        static bool InRole(string user, string role) =>
+            Count("SELECT COUNT(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE u.\"UserName\" = @b AND r.\"RoleName\" = '" + role + "'", Guid.Empty, user) != "0";
+
+        static string Count(string sql, Guid a, string b) => Scalar(sql, a, b).ToString();
+
         static string Name(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
 
         /// <summary>A portal of its own (with its website and the settings its pages read), as the site's lists know it.</summary>

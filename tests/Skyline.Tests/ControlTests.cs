@@ -1,9 +1,16 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Compilation;
+using Skyline.TestHost;
 using Xunit;
+using Zalrivex.Skyline.BusinessLayer;
+using Zalrivex.Skyline.DatabaseLayer.Helpers;
+using Zalrivex.Skyline.EntityFramework;
+using Zalrivex.Skyline.Web.Pages;
+using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
 
 namespace Skyline.Tests
 {
@@ -32,6 +39,446 @@ namespace Skyline.Tests
                 .Where(f => f != null)
                 .ToList();
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+        }
+
+        // ---- LanguagePicker (the master page, here on Terms.aspx): change language ----
+
+        [Fact]
+        public void FlagSwitchesTheLanguageAndGoesHome()
+        {
+            string host = site.Host.Run(PortalSpeakingEnglishAndFrenchInSite);
+
+            var switched = Licensed(() =>
+            {
+                var page = site.Host.Get("Terms.aspx", host: host);
+                Assert.True(page.Status == 200, page.Body);
+                string flag = Regex.Match(page.Body, "<input[^>]*name=\"([^\"]*LanguagePicker1[^\"]*)\"[^>]*flags/FR\\.gif").Groups[1].Value;
+                Assert.NotEqual("", flag);
+                Assert.DoesNotContain("flags/GB.gif", page.Body); // the language in use gets no flag
+                return site.Host.Post("Terms.aspx", Host.PostBack(page.Body, "", Uri.EscapeDataString(flag) + ".x=1&" + Uri.EscapeDataString(flag) + ".y=1"), host);
+            });
+
+            Assert.Equal(302, switched.Status);
+            Assert.Equal("/Default.aspx", switched.Location);
+            Assert.Contains("CulturePref=fr-FR", switched.Headers["Set-Cookie"]);
+        }
+
+        static string PortalSpeakingEnglishAndFrenchInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, "LookAndFeel.AvailableLanguages", "en-GB,fr-FR");
+                return website.Url;
+            }
+        }
+
+        // ---- Tabs (the master page, here on Terms.aspx): the portal's menu tabs ----
+
+        [Fact]
+        public void PortalsTabsShowAsTheAdminTitledThemToItsSignedInUsers()
+        {
+            string[] hostUserTitle = site.Host.Run(UserOfPortalWithTabsInSite).Split('|');
+
+            var page = Licensed(() => site.Host.Send("GET", "Terms.aspx", "", hostUserTitle[0], null, site.Host.SignIn(hostUserTitle[1])));
+
+            Assert.True(page.Status == 200, page.Body);
+            Assert.Contains("<a href=\"/Default.aspx\" class=\"\"><span>" + hostUserTitle[2] + "</span></a>", page.Body);
+            Assert.DoesNotContain("/Upload.aspx", page.Body); // the portal lets no one upload
+        }
+
+        /// <summary>A user of a new portal with menu tabs on, its Home tab titled and an Upload tab: "host|user|home title".</summary>
+        static string UserOfPortalWithTabsInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, "LookAndFeel.UseMenuTabs", "True");
+                string userName = "uc" + Guid.NewGuid().ToString("N"), title = "Welcome" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Upload.AllowUpload", Value = "False" });
+                context.Tabs.Add(new Tab { TabId = Guid.NewGuid(), PortalId = website.PortalId, Language = "en-GB", Name = "Home", Title = title, Url = "/Default.aspx", Order = 0 });
+                context.Tabs.Add(new Tab { TabId = Guid.NewGuid(), PortalId = website.PortalId, Language = "en-GB", Name = "Upload", Title = "Upload", Url = "/Upload.aspx", Order = 1 });
+                context.SaveChanges();
+                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                return website.Url + "|" + userName + "|" + title;
+            }
+        }
+
+        // ---- PortalSelector (Admin/roles.aspx): pick a portal ----
+
+        [Fact]
+        public void PickedPortalsRolesAreListed()
+        {
+            string[] portalAndRole = site.Host.Run(PortalWithOwnRoleInSite).Split('|');
+
+            var picked = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/roles.aspx", null);
+                Assert.True(page.Status == 200, page.Body);
+                Assert.DoesNotContain(portalAndRole[1], page.Body);
+                string list = Regex.Match(page.Body, "<select[^>]*name=\"([^\"]*PortalSelector1\\$DropDownList1)\"").Groups[1].Value;
+                return AsAdmin("Admin/roles.aspx", Host.PostBack(page.Body, list, Uri.EscapeDataString(list) + "=" + portalAndRole[0]));
+            });
+
+            Assert.True(picked.Status == 200, picked.Body);
+            Assert.Contains(portalAndRole[1], picked.Body);
+        }
+
+        /// <summary>A new portal with a role of its own: "portalId|role".</summary>
+        static string PortalWithOwnRoleInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, "Portal.Timezone", "Europe/London");
+                string role = "Role" + Guid.NewGuid().ToString("N").Substring(0, 10);
+                HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
+                System.Web.Security.Roles.CreateRole(role);
+                return website.PortalId + "|" + role;
+            }
+        }
+
+        // ---- UserSearch (Admin/RoleUsers.aspx): find a user and add him to the role ----
+
+        [Fact]
+        public void SearchedUserIsAddedToTheRole()
+        {
+            var member = site.Host.Run(HostUserAndRoleInSite);
+
+            var added = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/RoleUsers.aspx", "id=" + member.Role, null);
+                Assert.True(page.Status == 200, page.Body);
+                string search = Regex.Match(page.Body, "name=\"([^\"]*UserSearch1\\$txtSearch)\"").Groups[1].Value;
+                var found = AsAdmin("Admin/RoleUsers.aspx", "id=" + member.Role, Host.PostBack(page.Body, "",
+                    Uri.EscapeDataString(search) + "=" + member.User.Substring(2, 20) + "&" + Uri.EscapeDataString(search.Replace("txtSearch", "btnSearch")) + "=Search"));
+                Assert.True(found.Status == 200, found.Body);
+                string list = search.Replace("txtSearch", "lstResults");
+                string results = Regex.Match(found.Body, "<select[^>]*name=\"" + Regex.Escape(list) + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline).Groups[1].Value;
+                Assert.Single(Regex.Matches(results, "<option"));
+                Assert.Contains(">" + member.User + "</option>", results);
+                string value = Regex.Match(found.Body, "<option[^>]*value=\"([^\"]*)\"[^>]*>" + member.User + "<").Groups[1].Value;
+                return AsAdmin("Admin/RoleUsers.aspx", "id=" + member.Role, Host.PostBack(found.Body, "",
+                    Uri.EscapeDataString(list) + "=" + value + "&" + Uri.EscapeDataString(search.Replace("txtSearch", "btnAdd")) + "=Add"));
+            });
+
+            Assert.True(added.Status == 302, added.Body);
+            Assert.True(site.Host.Run(member.InRole));
+        }
+
+        /// <summary>A new user of the host portal and a new role of its application, the user not in it.</summary>
+        static RoleMember HostUserAndRoleInSite()
+        {
+            var member = new RoleMember { Role = "r" + Guid.NewGuid().ToString("N").Substring(0, 12), User = "uc" + Guid.NewGuid().ToString("N") };
+            HttpContext.Current.Items["ApplicationName"] = "skyline:host";
+            System.Web.Security.Roles.CreateRole(member.Role);
+            Guid userId = Guid.NewGuid();
+            System.Web.Security.Membership.CreateUser(member.User, "Secret-1", member.User + "@localhost", null, null, true, userId, out var status);
+            Assert.Equal(System.Web.Security.MembershipCreateStatus.Success, status);
+            UserManager.SetupNewUser(member.User, userId, "Host");
+            return member;
+        }
+
+        /// <summary>A user of the host portal and a role of its application.</summary>
+        [Serializable]
+        class RoleMember
+        {
+            public string User, Role;
+
+            public bool InRole()
+            {
+                HttpContext.Current.Items["ApplicationName"] = "skyline:host";
+                return System.Web.Security.Roles.IsUserInRole(User, Role);
+            }
+        }
+
+        // ---- Stripe (Admin/PaymentSetup.aspx): the portal's payment provider settings ----
+
+        [Fact]
+        public void StripeKeysAreSavedForThePortalFromPaymentSetup()
+        {
+            string[] hostAndAdmin = site.Host.Run(PortalAdministratorPayingByStripeInSite).Split('|');
+            string host = hostAndAdmin[0], cookie = site.Host.SignIn(hostAndAdmin[1]);
+
+            var saved = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Admin/PaymentSetup.aspx", "", host, null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                string secret = Regex.Match(page.Body, "name=\"([^\"]*StripeProvider\\$UxSecretKey)\"").Groups[1].Value;
+                Assert.NotEqual("", secret);
+                return site.Host.Send("POST", "Admin/PaymentSetup.aspx", "", host, Host.PostBack(page.Body, "",
+                    Uri.EscapeDataString(secret) + "=sk_test_1&" + Uri.EscapeDataString(secret.Replace("UxSecretKey", "UxPublicKey")) + "=pk_test_2&"
+                    + Uri.EscapeDataString(secret.Replace("UxSecretKey", "UxButtonSave")) + "=Save"), cookie);
+            });
+
+            Assert.True(saved.Status == 302, saved.Body);
+            Assert.Equal("/Admin/Default.aspx", saved.Location);
+            Assert.Equal("sk_test_1|pk_test_2|false", site.Host.Run(new PortalSettings { Host = host }.Stripe));
+        }
+
+        /// <summary>An administrator of a new portal that prices by CostManager and takes payment by Stripe, not yet set up: "host|user".</summary>
+        static string PortalAdministratorPayingByStripeInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, "email.OneOrderPlacedEmailPerOrder", "True");
+                context.Configurations.Single(c => c.PortalId == website.PortalId && c.Key == "Pricing.Mode").Value = "CostManager";
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "checkout.paymentrequired", Value = "true" });
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "checkout.payment", Value = "stripe" });
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Accounts.showAccountsScreen", Value = "true" });
+                context.SaveChanges();
+                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                string userName = "uc" + Guid.NewGuid().ToString("N");
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
+                if (!System.Web.Security.Roles.RoleExists("Administrator"))
+                    System.Web.Security.Roles.CreateRole("Administrator");
+                System.Web.Security.Roles.AddUserToRole(userName, "Administrator");
+                return website.Url + "|" + userName;
+            }
+        }
+
+        // ---- LibraryView + LibraryItem (Libraries.aspx): delete a chosen document ----
+
+        [Fact]
+        public void ChosenDocumentIsDeletedFromTheLibraryToolbar()
+        {
+            string[] hostUserLibraryDocs = site.Host.Run(UserWithLibraryOfTwoInSite).Split('|');
+            string host = hostUserLibraryDocs[0], cookie = site.Host.SignIn(hostUserLibraryDocs[1]), library = hostUserLibraryDocs[2];
+
+            var deleted = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Libraries.aspx", "lid=" + library, host, null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                string item = Regex.Match(page.Body, "name=\"([^\"]*)\\$hidId\"[^>]*value=\"" + hostUserLibraryDocs[3] + "\"").Groups[1].Value;
+                Assert.NotEqual("", item);
+                string toolbar = Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^'&]*LibraryView1\\$toolbar)").Groups[1].Value;
+                return site.Host.Send("POST", "Libraries.aspx", "lid=" + library, host,
+                    Host.PostBack(page.Body, toolbar, Uri.EscapeDataString(item + "$chkDoc") + "=on&__EVENTARGUMENT=1"), cookie);
+            });
+
+            Assert.Equal(302, deleted.Status);
+            Assert.Equal("/Libraries.aspx?lid=" + library, deleted.Location);
+            Assert.Equal("gone|kept", site.Host.Run(new Documents { Ids = hostUserLibraryDocs[3] + "|" + hostUserLibraryDocs[4] }.State));
+        }
+
+        // ---- QueueSummary (Libraries.aspx): conversion queue status ----
+
+        [Fact]
+        public void QueueIsCountedAndTheLibraryReloadsWhenConversionEnds()
+        {
+            string[] hostUserLibraryDocs = site.Host.Run(UserWithLibraryOfTwoInSite).Split('|');
+            string host = hostUserLibraryDocs[0], cookie = site.Host.SignIn(hostUserLibraryDocs[1]), library = hostUserLibraryDocs[2];
+            site.Host.Run(new Documents { Ids = hostUserLibraryDocs[3] }.Queue);
+
+            var reloaded = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Libraries.aspx", "lid=" + library, host, null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                Assert.Contains("1 document in the conversion queue", page.Body);
+                site.Host.Run(new Documents { Ids = hostUserLibraryDocs[3] }.Complete);
+                return site.Host.Send("POST", "Libraries.aspx", "lid=" + library, host, Host.PostBack(page.Body, ""), cookie); // the timer's tick
+            });
+
+            Assert.Equal(302, reloaded.Status);
+            Assert.Equal("/Libraries.aspx?lid=" + library, reloaded.Location);
+        }
+
+        // ---- UploadQueue (Upload.aspx): the user's conversion queue ----
+
+        [Fact]
+        public void UploadPageListsTheUsersDocumentsInConversion()
+        {
+            string[] hostUserLibraryDocs = site.Host.Run(UserWithLibraryOfTwoInSite).Split('|');
+            string host = hostUserLibraryDocs[0], cookie = site.Host.SignIn(hostUserLibraryDocs[1]);
+            site.Host.Run(new Documents { Ids = hostUserLibraryDocs[3] }.Queue);
+
+            var page = Licensed(() => site.Host.Send("GET", "Upload.aspx", "", host, null, cookie));
+
+            Assert.True(page.Status == 200, page.Body);
+            Assert.Contains(hostUserLibraryDocs[5], page.Body);
+            Assert.DoesNotContain(hostUserLibraryDocs[6], page.Body);
+        }
+
+        // ---- pager (Libraries.aspx): page through a library ----
+
+        [Fact]
+        public void NextPageShowsTheRestOfTheLibrary()
+        {
+            string[] hostUserLibraryDocs = site.Host.Run(UserWithLibraryOfElevenInSite).Split('|');
+            string host = hostUserLibraryDocs[0], cookie = site.Host.SignIn(hostUserLibraryDocs[1]), library = hostUserLibraryDocs[2];
+            var names = hostUserLibraryDocs.Skip(3).ToList();
+
+            var pages = Licensed(() =>
+            {
+                var first = site.Host.Send("GET", "Libraries.aspx", "lid=" + library, host, null, cookie);
+                Assert.True(first.Status == 200, first.Body);
+                string next = Regex.Match(first.Body, "__doPostBack\\((?:&#39;|')([^'&]*Pager1\\$lnkNext)").Groups[1].Value;
+                return new[] { first, site.Host.Send("POST", "Libraries.aspx", "lid=" + library, host, Host.PostBack(first.Body, next), cookie) };
+            });
+
+            Assert.Contains("1 / 2", pages[0].Body);
+            Assert.Contains("2 / 2", pages[1].Body);
+            Assert.Equal(10, names.Count(n => pages[0].Body.Contains(n)));
+            Assert.Equal(names.Where(n => !pages[0].Body.Contains(n)), names.Where(n => pages[1].Body.Contains(n)));
+        }
+
+        // ---- CheckoutHeader (Basket.aspx): the checkout goes on to the page the host sets ----
+
+        [Fact]
+        public void BasketNextGoesOnToTheDeliveryPageItSets()
+        {
+            string[] hostAndUser = site.Host.Run(BasketWithOneItemInSite).Split('|');
+            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
+
+            var next = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Basket.aspx", "", host, null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                string button = Regex.Match(page.Body, "name=\"([^\"]*ContentPlaceHolder1\\$nextButton)\"").Groups[1].Value;
+                return site.Host.Post("Basket.aspx", Host.PostBack(page.Body, null, Uri.EscapeDataString(button) + "=Next"), host, cookie);
+            });
+
+            Assert.True(next.Status == 302, next.Body);
+            Assert.Equal("/Delivery2.aspx", next.Location);
+        }
+
+        /// <summary>A user of a new portal checking out on combined address and delivery pages, with one item in the basket: "host|user".</summary>
+        static string BasketWithOneItemInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, "Checkout_Mode", "combine address and delivery");
+                string userName = "uc" + Guid.NewGuid().ToString("N");
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
+                context.Products.Add(product);
+                context.SaveChanges();
+                BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId,
+                    "<JDF ID='id_0' DescriptiveName='Flyer'><ResourcePool><Component ID='OutputComponent' DescriptiveName='flyer.pdf' ReaderPageCount='4'/></ResourcePool><ResourceLinkPool><ComponentLink Amount='10'/></ResourceLinkPool></JDF>",
+                    "<order/>", true, website.PortalId, "flyer-" + userName, 4, false);
+                return website.Url + "|" + userName;
+            }
+        }
+
+        /// <summary>A user of a new portal with a library of two finished PDFs: "host|user|library|doc1|doc2|name1|name2".</summary>
+        static string UserWithLibraryOfTwoInSite() => UserWithLibraryInSite(2, true);
+
+        /// <summary>A user of a new portal with a library of eleven finished PDFs: "host|user|library|name1|...|name11".</summary>
+        static string UserWithLibraryOfElevenInSite() => UserWithLibraryInSite(11, false);
+
+        static string UserWithLibraryInSite(int documents, bool withIds)
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, "Upload.DisplayGrid", "True");
+                string userName = "uc" + Guid.NewGuid().ToString("N");
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                var library = new Library { LibraryId = Guid.NewGuid(), Name = userName, OwnerId = userId };
+                context.Libraries.Add(library);
+                var docs = Enumerable.Range(1, documents).Select(i => new Document
+                {
+                    DocumentId = Guid.NewGuid(), LibraryId = library.LibraryId, FileName = "Doc" + i.ToString("00") + "-" + Guid.NewGuid().ToString("N").Substring(0, 8),
+                    OriginalExtension = ".pdf", FinalExtension = ".pdf", StatusId = "complete", CreatedDate = DateTime.Now, UpdateDate = DateTime.Now,
+                    FileSize = 12, NumberOfPages = 2, UploadedBy = userId, FileTypeId = 1
+                }).ToList();
+                context.Documents.AddRange(docs);
+                context.SaveChanges();
+                return string.Join("|", new[] { website.Url, userName, library.LibraryId.ToString() }
+                    .Concat(withIds ? docs.Select(d => d.DocumentId.ToString()) : new string[0]).Concat(docs.Select(d => d.FileName)));
+            }
+        }
+
+        /// <summary>The settings of a test's portal, by its host name.</summary>
+        [Serializable]
+        class PortalSettings
+        {
+            public string Host;
+
+            /// <summary>"secret key|publishable key|accounts screen", the keys decrypted.</summary>
+            public string Stripe()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid portalId = context.Websites.Single(w => w.Url == Host).PortalId;
+                    return global::LicenseHelper.Encryption.Decrypt(ConfigHelper.GetConfigString("stripe.secretKey", portalId, context)) + "|"
+                        + global::LicenseHelper.Encryption.Decrypt(ConfigHelper.GetConfigString("stripe.publicKey", portalId, context)) + "|"
+                        + ConfigHelper.GetConfigString("Accounts.showAccountsScreen", portalId, context);
+                }
+            }
+        }
+
+        /// <summary>Documents of a test, by id ("id|id|..."): their state, or a change of their conversion status.</summary>
+        [Serializable]
+        class Documents
+        {
+            public string Ids;
+
+            public string State()
+            {
+                using (var context = new SkylineEntities())
+                    return string.Join("|", Ids.Split('|').Select(id => new Guid(id)).Select(id => context.Documents.Any(d => d.DocumentId == id) ? "kept" : "gone"));
+            }
+
+            public void Queue() => SetStatus("queue");
+
+            public void Complete() => SetStatus("complete");
+
+            void SetStatus(string status)
+            {
+                using (var context = new SkylineEntities())
+                {
+                    foreach (Guid id in Ids.Split('|').Select(i => new Guid(i)))
+                    {
+                        var document = context.Documents.Single(d => d.DocumentId == id);
+                        document.StatusId = status;
+                        document.UpdateDate = DateTime.Now;
+                    }
+                    context.SaveChanges();
+                }
+            }
+        }
+
+        // ---- helpers ----
+
+        /// <summary>A request of the seeded host administrator on localhost (a GET, or a POST of the form).</summary>
+        Response AsAdmin(string page, string form) => AsAdmin(page, "", form);
+
+        Response AsAdmin(string page, string query, string form)
+        {
+            string admin = site.Host.SignIn("admin");
+            return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, admin);
+        }
+
+        /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
+        T Licensed<T>(Func<T> request)
+        {
+            site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
+            try { return request(); }
+            finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
+        }
+
+        /// <summary>
+        /// A portal signing in through the database, with its own host name, speaking en-GB, and the
+        /// settings its pages read plus one of the test's own, as the site's website and settings lists know them.
+        /// </summary>
+        static Website NewPortal(SkylineEntities context, string key, string value)
+        {
+            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Uc" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
+            var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
+            context.Portals.Add(portal);
+            context.Websites.Add(website);
+            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Pricing.Mode", Value = "Off" });
+            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "LookAndFeel.Language", Value = "en-GB" });
+            if (key != "Portal.Timezone")
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Portal.Timezone", Value = "Europe/London" });
+            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = key, Value = value });
+            context.SaveChanges();
+            Global.GlobalWebsites = context.Websites.ToList();
+            Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+            return website;
         }
     }
 }

@@ -11,6 +11,7 @@ using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Web.Pages;
+using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
 
 namespace Skyline.Tests
 {
@@ -205,6 +206,31 @@ namespace Skyline.Tests
             string images = Soap("MediaTemplateSilverLight.asmx", "http://tempuri.org/", "GetTemplateImagesByLibrary", "<libraryid>" + folderId + "</libraryid>");
             Assert.Contains("<Title>Blue letterhead</Title>", images);
             Assert.Contains("<Thumbnail>AQID</Thumbnail>", images);
+
+            string templateId = System.Text.RegularExpressions.Regex.Match(images, "<MediaTemplateId>(\\d+)</MediaTemplateId>").Groups[1].Value;
+            string image = Soap("MediaTemplate.asmx", "http://skyline.example/", "GetLibraryImage", "<templateId>" + templateId + "</templateId>");
+            Assert.Contains("<GetLibraryImageResult>AQID</GetLibraryImageResult>", image);
+        }
+
+        // ---- portal lookup (VortexService.asmx) ----
+
+        [Fact]
+        public void PortalIsFoundFromItsAddress()
+        {
+            string[] parts = site.Host.Run(PortalInSite).Split('|');
+
+            string known = Soap("VortexService.asmx", "http://tempuri.org/", "GetPortalIdFromUrl", "<portalUrl>http://" + parts[1] + "/Default.aspx</portalUrl>");
+
+            Assert.Contains("<GetPortalIdFromUrlResult>" + parts[0] + "</GetPortalIdFromUrlResult>", known);
+        }
+
+        static string PortalInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, null);
+                return website.PortalId + "|" + website.Url;
+            }
         }
 
         /// <summary>A SOAP 1.1 call as the template clients make it; returns the response body.</summary>

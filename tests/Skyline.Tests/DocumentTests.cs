@@ -335,7 +335,7 @@ namespace Skyline.Tests
                 var portal = NewPortal(context);
                 var other = NewPortal(context);
                 string key = "Test." + Unique();
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), Key = key, Value = "10", PortalCanView = true });
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), Key = key, Value = "10", PortalCanView = true, DataType = "text" });
                 context.SaveChanges();
                 Zalrivex.Skyline.EntityLayer.Configuration.Global.UpdateAvailableValues(context.Configurations.Single(c => c.Key == key).ConfigurationId, "10,20,30");
 
@@ -351,7 +351,7 @@ namespace Skyline.Tests
                 Assert.Equal("20", settings.Single().Value);
 
                 // a second global row for the key: the writer refuses to pick one
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), Key = key, Value = "11", PortalCanView = true });
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), Key = key, Value = "11", PortalCanView = true, DataType = "text" });
                 context.SaveChanges();
                 Assert.Throws<Exception>(() => ConfigurationManager.Update("12", key));
             }

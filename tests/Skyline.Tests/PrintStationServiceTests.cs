@@ -11,6 +11,7 @@ using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityClasses;
 using Zalrivex.Skyline.EntityFramework;
+using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
 using Zalrivex.Skyline.SqlServerDataLayer;
 using Zalrivex.Skyline.Web.Pages;
 

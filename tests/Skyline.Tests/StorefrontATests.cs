@@ -162,6 +162,194 @@ namespace Skyline.Tests
             Assert.Equal("/Login.aspx", r.Location);
         }
 
+        // ---- delivery address and delivery type (~/Delivery.aspx, ~/DeliveryType.aspx) ----
+
+        [Fact]
+        public void DeliveryWritesTheAddressIntoTheBasketAndGoesOnToDeliveryType()
+        {
+            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
+            string host = hostUserItem[0], cookie = site.Host.SignIn(hostUserItem[1]), itemId = hostUserItem[2];
+
+            var page = Licensed(() => site.Host.Send("GET", "Delivery.aspx", "", host, null, cookie));
+            string town = Regex.Match(page.Body, "name=\"([^\"]*deliveryPart\\$c0)\"").Groups[1].Value;
+            Assert.Contains("value=\"Leeds\"", page.Body);
+
+            var next = Licensed(() => site.Host.Post("Delivery.aspx", Host.PostBack(page.Body, null,
+                town + "=York&" + town.Replace("deliveryPart$c0", "nextButton") + ".x=1&" + town.Replace("deliveryPart$c0", "nextButton") + ".y=1"), host, cookie));
+
+            Assert.Equal(302, next.Status);
+            Assert.Equal("/DeliveryType.aspx", next.Location);
+            Assert.Contains("value=\"York\"", site.Host.Run(ItemProductXmlInSite(itemId)));
+        }
+
+        [Fact]
+        public void DeliveryTypeSendsAPricedBasketToCardPaymentAndAFreeOneToConfirmation()
+        {
+            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
+            string host = hostUserItem[0], cookie = site.Host.SignIn(hostUserItem[1]), itemId = hostUserItem[2];
+
+            Assert.Equal("/Stripe.aspx", Licensed(() => NextFromDeliveryType(host, cookie)).Location);
+            site.Host.Run(FreeItemInSite(itemId));
+            Assert.Equal("/Confirmation.aspx", Licensed(() => NextFromDeliveryType(host, cookie)).Location);
+        }
+
+        [Fact]
+        public void CombinedDeliverySavesTheAddressOnTheUserWhenAskedAndGoesToCardPayment()
+        {
+            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
+            string host = hostUserItem[0], user = hostUserItem[1], cookie = site.Host.SignIn(user), itemId = hostUserItem[2];
+
+            var page = Licensed(() => site.Host.Send("GET", "Delivery2.aspx", "", host, null, cookie));
+            string p = Regex.Match(page.Body, "name=\"([^\"]*)deliveryPart\\$c0\"").Groups[1].Value;
+            Assert.Contains("value=\"Courier\"", page.Body);
+
+            var next = Licensed(() => site.Host.Post("Delivery2.aspx", Host.PostBack(page.Body, null, p + "deliveryPart$c0=York&" + p + "chkSave=on&" +
+                p + "txtdate=2027-01-01&" + p + "nextButton.x=1&" + p + "nextButton.y=1"), host, cookie));
+
+            Assert.Equal(302, next.Status);
+            Assert.Equal("/Stripe.aspx", next.Location);
+            Assert.Contains("value=\"York\"", site.Host.Run(ItemProductXmlInSite(itemId)));
+            Assert.Contains("value=\"York\"", site.Host.Run(SavedAddressInSite(user)));
+        }
+
+        // ---- confirmation (~/Confirmation.aspx) ----
+
+        [Fact]
+        public void FreeBasketGoesThroughDeliveryToAnOrderAwaitingConfirmation()
+        {
+            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
+            string host = hostUserItem[0], user = hostUserItem[1], cookie = site.Host.SignIn(user), itemId = hostUserItem[2];
+            site.Host.Run(FreeItemInSite(itemId));
+
+            var basket = Licensed(() => site.Host.Send("GET", "Basket.aspx", "", host, null, cookie));
+            Assert.Contains("flyer-" + user, basket.Body);
+            var delivery = Licensed(() => site.Host.Send("GET", "Delivery.aspx", "", host, null, cookie));
+            string town = Regex.Match(delivery.Body, "name=\"([^\"]*deliveryPart\\$c0)\"").Groups[1].Value;
+            string next = town.Replace("deliveryPart$c0", "nextButton");
+            Assert.Equal("/DeliveryType.aspx", Licensed(() => site.Host.Post("Delivery.aspx", Host.PostBack(delivery.Body, null,
+                town + "=York&" + next + ".x=1&" + next + ".y=1"), host, cookie)).Location);
+            Assert.Equal("/Confirmation.aspx", Licensed(() => NextFromDeliveryType(host, cookie)).Location);
+
+            var page = Licensed(() => site.Host.Send("GET", "Confirmation.aspx", "", host, null, cookie));
+            string orderId = Regex.Match(page.Body, "name=\"[^\"]*orderIdHidden\" value=\"([^\"]+)\"").Groups[1].Value;
+            Assert.Equal("True|1", site.Host.Run(OrderStateInSite(orderId)));
+        }
+
+        /// <summary>"PendingConfirmation|number of lines" of the order.</summary>
+        static Func<string> OrderStateInSite(string orderId) => new OrderState { OrderId = orderId }.Read;
+
+        [Serializable]
+        class OrderState
+        {
+            public string OrderId;
+            public string Read()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid id = new Guid(OrderId);
+                    return context.Orders.Single(o => o.OrderId == id).PendingConfirmation + "|" + context.OrderDetails.Count(od => od.OrderId == id);
+                }
+            }
+        }
+
+        static Func<string> SavedAddressInSite(string userName) => new SavedAddress { UserName = userName }.Read;
+
+        [Serializable]
+        class SavedAddress
+        {
+            public string UserName;
+            public string Read()
+            {
+                using (var context = new SkylineEntities())
+                    return UserManager.GetUser(context.Users.Single(u => u.UserName == UserName).UserId).DeliveryXml;
+            }
+        }
+
+        Response NextFromDeliveryType(string host, string cookie)
+        {
+            var page = site.Host.Send("GET", "DeliveryType.aspx", "", host, null, cookie);
+            string button = Regex.Match(page.Body, "name=\"([^\"]*nextButton)\"").Groups[1].Value;
+            return site.Host.Post("DeliveryType.aspx", Host.PostBack(page.Body, null, "ctl00$ContentPlaceHolder1$txtdate=2027-01-01&" + button + ".x=1&" + button + ".y=1"), host, cookie);
+        }
+
+        static Func<string> ItemProductXmlInSite(string itemId) => new ItemRow { ItemId = itemId }.ProductXml;
+        static Func<string> FreeItemInSite(string itemId) => new ItemRow { ItemId = itemId }.MakeFree;
+
+        [Serializable]
+        class ItemRow
+        {
+            public string ItemId;
+            public string ProductXml()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid id = new Guid(ItemId);
+                    return context.BasketItems.Single(bi => bi.ItemId == id).ProductXml;
+                }
+            }
+            public string MakeFree()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid id = new Guid(ItemId);
+                    context.BasketItems.Single(bi => bi.ItemId == id).Price = 0;
+                    context.SaveChanges();
+                }
+                return ItemId;
+            }
+        }
+
+        /// <summary>
+        /// A portal that asks for the delivery type and takes card payment (Stripe), a user with a saved
+        /// address (town Leeds) and a priced item whose order has a delivery and a delivery type part:
+        /// "host|userName|itemId".
+        /// </summary>
+        static string DeliveryCheckoutInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                foreach (var setting in new[] { "CheckOut.ShowDeliveryTypePage|true", "Jdf.Template|<JDF/>", "checkout.paymentrequired|true", "checkout.payment|stripe", "CheckOut.SaveDeliveryAddress|true" })
+                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = setting.Split('|')[0], Value = setting.Split('|')[1] });
+                context.SaveChanges();
+                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+
+                string userName = NewUser(context, website, out Guid userId);
+                var user = UserManager.GetUser(userId);
+                UserManager.Update(userId, user.ApplicationName, userName, "<product><part type='delivery'><control type='textbox' name='Town' value='Leeds'/></part></product>", Guid.Empty);
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
+                context.Products.Add(product);
+                context.SaveChanges();
+                string order = "<order><part type='delivery'><control type='textbox' name='Town' value=''/></part>" +
+                    "<part type='DeliveryType'><control type='textbox' name='Service' value='Courier'/></part></order>";
+                Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, Jdf(10), order, true, website.PortalId, "flyer-" + userName, 4, false);
+                context.BasketItems.Single(bi => bi.ItemId == itemId).Price = 12.5m;
+                context.SaveChanges();
+                return website.Url + "|" + userName + "|" + itemId;
+            }
+        }
+
+        // ---- CorePrint (~/Calviren/*.aspx, against the CorePrint stand-in) ----
+
+        [Fact]
+        public void CorePrintBasketEntryBecomesAnOrder()
+        {
+            string cookie = site.Host.SignIn("admin");
+            Licensed(() => site.Host.Get("Default.aspx", "", "localhost"));   // starts the site's modules (the stand-in's listener)
+            string entry;
+            using (var client = new System.Net.WebClient())
+            {
+                client.Headers["Authorization"] = "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("a:b"));
+                entry = Regex.Match(client.UploadString("http://127.0.0.1:8091/jsonfactory/?service=addbasketentry", "PUT",
+                    "{\"0\":{\"productid\":\"23932\",\"quantity\":1,\"documentsnapshot\":{}}}"), "\"id\":(\\d+)").Groups[1].Value;
+            }
+
+            var order = Licensed(() => site.Host.Post("Calviren/CreateOrder.aspx", "json=" + HttpUtility.UrlEncode("{\"entries\":{\"0\":" + entry + "}}"), "localhost", cookie));
+
+            Assert.Contains("action='GetOrderLines.aspx'", order.Body);
+            Assert.Matches("name='orderNumber' value='CP\\d+'", order.Body);
+        }
+
         // ---- shared ----
 
         /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>

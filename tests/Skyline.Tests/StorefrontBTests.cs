@@ -7,6 +7,7 @@ using Xunit;
 using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
+using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
 using Zalrivex.Skyline.Web.Pages;
 
 namespace Skyline.Tests
@@ -157,6 +158,149 @@ namespace Skyline.Tests
             Assert.Equal("/Login.aspx", r.Location);
         }
 
+        // ---- my account: quotes, user pages (approval helper) ----
+
+        [Fact]
+        public void MyQuotesShowsTheVersionAndBuildOfTheSite()
+        {
+            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
+            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
+
+            var r = Licensed(() => site.Host.Send("GET", "MyQuotes.aspx", "", host, null, cookie));
+
+            Assert.Equal(200, r.Status);
+            Assert.Matches(@"\S+ Build - \d+ ", r.Body);
+        }
+
+        [Fact]
+        public void UserPageInEditModeOffersEditAndDeleteAndDeleteGoesHome()
+        {
+            string[] hostAndUser = site.Host.Run(PortalUserInEditModeInSite).Split('|');
+            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
+
+            var page = Licensed(() => site.Host.Send("GET", "UserPage.aspx", "menuId=it's", host, null, cookie));
+            var deleted = Licensed(() => site.Host.Send("POST", "UserPage.aspx", "menuId=it's", host,
+                Host.PostBack(page.Body, null, "ctl00$ContentPlaceHolder1$deleteButton.x=1&ctl00$ContentPlaceHolder1$deleteButton.y=1"), cookie));
+
+            Assert.Equal(200, page.Status);
+            Assert.True(page.Body.Contains("it\\u0027s"), page.Body);
+            Assert.Contains("return confirm_delete();", page.Body);
+            Assert.Equal(302, deleted.Status);
+            Assert.Equal("/", deleted.Location);
+        }
+
+        [Fact]
+        public void UserPageOutsideEditModeHidesEditAndDelete()
+        {
+            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
+            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
+
+            var page = Licensed(() => site.Host.Send("GET", "UserPage.aspx", "menuId=7", host, null, cookie));
+
+            Assert.Equal(200, page.Status);
+            Assert.DoesNotContain("openUserPage('7')", page.Body);
+            Assert.DoesNotContain("deleteButton", page.Body);
+        }
+
+        [Fact]
+        public void DownloadsOfferThePrintStationToTheHostOnly()
+        {
+            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
+
+            var host = Licensed(() => site.Host.Send("GET", "Downloads.aspx", "", "localhost", null, site.Host.SignIn("admin")));
+            var user = Licensed(() => site.Host.Send("GET", "Downloads.aspx", "", hostAndUser[0], null, site.Host.SignIn(hostAndUser[1])));
+
+            Assert.Equal(200, host.Status);
+            Assert.Contains("Manager/PrintStation/PrintStation.exe", host.Body);
+            Assert.Matches(@"\(\d+/\d+\)", host.Body);
+            Assert.Equal(200, user.Status);
+            Assert.DoesNotContain("PrintStation.exe", user.Body);
+        }
+
+        // ---- approval (~/Approval.aspx) ----
+
+        [Fact]
+        public void ApproverApprovesAnOrderLineOfAnAllocatedUser()
+        {
+            string[] made = site.Host.Run(OrderAwaitingApprovalInSite).Split('|');
+
+            var r = ApprovalDecision(made[0], site.Host.SignIn(made[1]), made[3], "UxButtonApprove");
+
+            Assert.Equal(302, r.Status);
+            Assert.Equal("t|f|" + made[4] + "|", ApprovalState(made[2]));
+        }
+
+        [Fact]
+        public void ApproverRejectsAnOrderLineOfAnAllocatedUser()
+        {
+            string[] made = site.Host.Run(OrderAwaitingApprovalInSite).Split('|');
+
+            var r = ApprovalDecision(made[0], site.Host.SignIn(made[1]), made[3], "UxButtonReject");
+
+            Assert.Equal(302, r.Status);
+            Assert.Equal("f|f|" + made[4] + "|", ApprovalState(made[2]));
+        }
+
+        // ---- orders (~/Orders.aspx) ----
+
+        [Fact]
+        public void UserSeesTheirOwnPlacedOrdersOnly()
+        {
+            string[] made = site.Host.Run(OrdersOfTwoUsersInSite).Split('|');
+            string host = made[0], cookie = site.Host.SignIn(made[1]);
+
+            var r = Licensed(() => site.Host.Send("GET", "Orders.aspx", "", host, null, cookie));
+
+            Assert.Equal(200, r.Status);
+            Assert.Contains(made[2], r.Body);
+            Assert.DoesNotContain(made[3], r.Body);
+            Assert.DoesNotContain(made[4], r.Body);
+        }
+
+        // ---- register (~/Register.aspx) ----
+
+        [Fact]
+        public void VisitorRegistersIsSignedInAndCanLogInLater()
+        {
+            string host = site.Host.Run(PortalOpenForRegistrationInSite);
+            string user = "reg" + Guid.NewGuid().ToString("N").Substring(0, 12);
+
+            var r = Licensed(() =>
+            {
+                var page = site.Host.Get("Register.aspx", host: host);
+                Assert.True(page.Status == 200, page.Body);
+                string button = System.Text.RegularExpressions.Regex.Match(page.Body, "name=\"([^\"]*CreateUserWizard1[^\"]*)\" value=\"Create user\"").Groups[1].Value;
+                string p = System.Text.RegularExpressions.Regex.Match(page.Body, "name=\"([^\"]*CreateUserWizard1\\$[^\"]*\\$)UserName\"").Groups[1].Value;
+                return site.Host.Post("Register.aspx", Host.PostBack(page.Body, null, p + "UserName=" + user + "&" + p + "Password=Secret-1&" + p + "ConfirmPassword=Secret-1&" +
+                    p + "Email=" + user + "%40example.com&" + HttpUtility.UrlEncode(button) + "=Create+user"), host);
+            });
+
+            Assert.True(r.Status == 302, r.Body);
+            Assert.Contains(FormsCookieName + "=", r.Headers["Set-Cookie"]);
+            Assert.Equal(302, Licensed(() => LogIn(host, user, "Secret-1")).Status);
+        }
+
+        // ---- allocate users to an approver (~/ApprovalUsers.aspx) ----
+
+        [Fact]
+        public void ApproverMovesAUserToTheirAllocatedUsersAndSaves()
+        {
+            string[] made = site.Host.Run(ApproverWhoSelectsOwnUsersInSite).Split('|');
+            string host = made[0], cookie = site.Host.SignIn(made[1]), p = "ctl00$ContentPlaceHolder1$";
+
+            var r = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "ApprovalUsers.aspx", "", host, null, cookie);
+                Assert.True(page.Status == 200 && page.Body.Contains(made[2]), page.Body);
+                var moved = site.Host.Send("POST", "ApprovalUsers.aspx", "", host, Host.PostBack(page.Body, p + "UxListBoxNotAllocated",
+                    "__EVENTARGUMENT=transfer&" + p + "UxListBoxNotAllocated=" + made[3]), cookie);
+                return site.Host.Send("POST", "ApprovalUsers.aspx", "", host, Host.PostBack(moved.Body, null, p + "UxButtonSave=Save"), cookie);
+            });
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Equal(made[4] + "|" + made[3], Allocation(made[3]));
+        }
+
         // ---- helpers ----
 
         /// <summary>The name of the site's forms sign-in cookie.</summary>
@@ -205,6 +349,146 @@ namespace Skyline.Tests
                 var website = NewPortal(context);
                 return website.Url + "|" + NewUser(context, website);
             }
+        }
+
+        /// <summary>
+        /// The approver opens the approval page, which lists the order, clicks its row (the line is
+        /// locked for them) and presses Approve or Reject with a reason; the response to that last post.
+        /// </summary>
+        Response ApprovalDecision(string host, string cookie, string shortOrderId, string button)
+        {
+            return Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Approval.aspx", "", host, null, cookie);
+                Assert.True(page.Status == 200 && page.Body.Contains(shortOrderId), page.Body);
+                cookie += "; " + System.Text.RegularExpressions.Regex.Match(page.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
+                string row = System.Text.RegularExpressions.Regex.Match(page.Body, @"__doPostBack\(&#39;([^&]*B_RowClick)&#39;|__doPostBack\('([^']*B_RowClick)'").Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).First(g => g.Success).Value;
+                var details = site.Host.Send("POST", "Approval.aspx", "", host, Host.PostBack(page.Body, row), cookie);
+                Assert.True(details.Status == 200 && details.Body.Contains("UxButtonApprove"), cookie + "\n" + details.Body);
+                string p = "ctl00$ContentPlaceHolder1$";
+                return site.Host.Send("POST", "Approval.aspx", "", host, Host.PostBack(details.Body, null,
+                    p + "UxTextBoxReason=" + HttpUtility.UrlEncode("Checked by the approver") + "&" + p + button + ".x=1&" + p + button + ".y=1"), cookie);
+            });
+        }
+
+        /// <summary>
+        /// A portal (single-level approval, approvers may not pick their own users, notes optional) with
+        /// a buyer allocated to an approver and a confirmed order line of the buyer waiting for approval:
+        /// "host|approver|orderDetailId|shortOrderId|approverId".
+        /// </summary>
+        static string OrderAwaitingApprovalInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string buyer = NewUser(context, website), approver = NewUser(context, website);
+                foreach (var setting in new[] { "Approvers.SelectOwnUsers|false", "Approvers.ApprovalLevel|1", "Approvers.ApprovalNotesMadatory|false" })
+                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = setting.Split('|')[0], Value = setting.Split('|')[1] });
+                HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
+                if (!Roles.RoleExists("Approver"))
+                    Roles.CreateRole("Approver");
+                Roles.AddUserToRole(approver, "Approver");
+                Guid buyerId = context.Users.Single(u => u.UserName == buyer).UserId, approverId = context.Users.Single(u => u.UserName == approver).UserId;
+                context.ApproverUsers.Add(new ApproverUser { ApproverUserId = Guid.NewGuid(), PortalId = website.PortalId, UserId = buyerId, ApproverId = approverId });
+                var order = new Order { OrderId = Guid.NewGuid(), PortalId = website.PortalId, UserId = buyerId, ShortOrderId = "A" + Guid.NewGuid().ToString("N").Substring(0, 9), OrderDate = DateTime.Now, Price = 12.5m };
+                var line = new OrderDetail { OrderDetailId = Guid.NewGuid(), OrderId = order.OrderId, OrderDetailStatusId = Guid.NewGuid(), ApprovalRequired = true, Price = 12.5m, BillingCode = "ACC-1" };
+                context.Orders.Add(order);
+                context.OrderDetails.Add(line);
+                context.JobTicketTrackings.Add(new JobTicketTracking { TrackingId = Guid.NewGuid(), OrderDetailId = line.OrderDetailId, OrderId = order.OrderId, PortalId = website.PortalId, UserId = buyerId,
+                    OrderDetailStatusId = line.OrderDetailStatusId, DateChanged = DateTime.Now, DocumentName = "Leaflet.pdf", NumberOfPages = 4, DocumentQuantity = 10 });
+                context.SaveChanges();
+                return website.Url + "|" + approver + "|" + line.OrderDetailId + "|" + order.ShortOrderId + "|" + approverId;
+            }
+        }
+
+        /// <summary>
+        /// A user with a placed order and an order still pending confirmation, and a second user of the
+        /// same portal with a placed order: "host|user|placedId|pendingId|otherUsersId" (short order ids).
+        /// </summary>
+        static string OrdersOfTwoUsersInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string user = NewUser(context, website), other = NewUser(context, website);
+                Guid userId = context.Users.Single(u => u.UserName == user).UserId, otherId = context.Users.Single(u => u.UserName == other).UserId;
+                var ids = new[] { userId, userId, otherId }.Select((owner, i) =>
+                {
+                    var order = new Order { OrderId = Guid.NewGuid(), PortalId = website.PortalId, UserId = owner, ShortOrderId = "O" + Guid.NewGuid().ToString("N").Substring(0, 9), OrderDate = DateTime.Now, Price = 3m, PendingConfirmation = i == 1 };
+                    context.Orders.Add(order);
+                    return order.ShortOrderId;
+                }).ToList();
+                context.SaveChanges();
+                return website.Url + "|" + user + "|" + string.Join("|", ids);
+            }
+        }
+
+        /// <summary>A new portal whose register page is open to visitors: its host.</summary>
+        static string PortalOpenForRegistrationInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Registration.ShowRegisterNewUserlink", Value = "True" });
+                context.SaveChanges();
+                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                return website.Url;
+            }
+        }
+
+        /// <summary>
+        /// A portal whose approvers pick their own users, with an approver and a buyer not yet
+        /// allocated: "host|approver|buyer|buyerId|approverId".
+        /// </summary>
+        static string ApproverWhoSelectsOwnUsersInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string buyer = NewUser(context, website), approver = NewUser(context, website);
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Approvers.SelectOwnUsers", Value = "true" });
+                context.SaveChanges();
+                HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
+                if (!Roles.RoleExists("Approver"))
+                    Roles.CreateRole("Approver");
+                Roles.AddUserToRole(approver, "Approver");
+                return string.Join("|", website.Url, approver, buyer, context.Users.Single(u => u.UserName == buyer).UserId, context.Users.Single(u => u.UserName == approver).UserId);
+            }
+        }
+
+        /// <summary>The user's approver allocations: "approverId|userId" per row.</summary>
+        static string Allocation(string userId)
+        {
+            using (var connection = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            using (var command = new Npgsql.NpgsqlCommand("SELECT string_agg(concat(\"ApproverId\", '|', \"UserId\"), ',') FROM \"ApproverUser\" WHERE \"UserId\" = @id", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("id", new Guid(userId));
+                return command.ExecuteScalar() as string;
+            }
+        }
+
+        /// <summary>The decision on the order line: "Approved|ApprovalRequired|Approver1|LockUserId" (booleans as PostgreSQL writes them).</summary>
+        static string ApprovalState(string orderDetailId)
+        {
+            using (var connection = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            using (var command = new Npgsql.NpgsqlCommand("SELECT concat(\"Approved\", '|', \"ApprovalRequired\", '|', \"Approver1\", '|', \"LockUserId\") FROM \"OrderDetail\" WHERE \"OrderDetailId\" = @id", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("id", new Guid(orderDetailId));
+                return (string)command.ExecuteScalar();
+            }
+        }
+
+        /// <summary>As PortalUserInSite, the user having switched the site to edit mode (profile IsInEdit).</summary>
+        static string PortalUserInEditModeInSite()
+        {
+            string[] hostAndUser = PortalUserInSite().Split('|');
+            HttpContext.Current.Items["ApplicationName"] = "skyline:" + hostAndUser[0].Replace(".test", "");
+            var profile = System.Web.Profile.ProfileBase.Create(hostAndUser[1], true);
+            profile.SetPropertyValue("IsInEdit", "true");
+            profile.Save();
+            return hostAndUser[0] + "|" + hostAndUser[1];
         }
 
         /// <summary>As PortalUserInSite, in a portal whose passwords must hold at least two numbers.</summary>

@@ -8,6 +8,8 @@ using Xunit;
 using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
+using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
+using Basket = Zalrivex.Skyline.EntityFramework.Basket;
 
 using Zalrivex.Skyline.Web.Pages;
 using Global = Zalrivex.Skyline.Web.Pages.Global;
@@ -282,7 +284,280 @@ namespace Skyline.Tests
             Assert.Contains("/Error/Error.aspx?error=", r.Headers["Location"]);
         }
 
+        // ---- editors: configuration, translations, block colour (smallparts) ----
+
+        [Fact]
+        public void ConfigEditorSavesAHostSettingAsThisPortalsOverride()
+        {
+            string key = site.Host.Run(GlobalSettingInSite);
+            string prefix = key.Substring(0, key.IndexOf('.'));
+            var saved = Licensed(() =>
+            {
+                var list = AsAdmin("ConfigEditor.aspx", null, "id=" + prefix);
+                Assert.True(list.Status == 200, list.Body);
+                var edit = AsAdmin("ConfigEditor.aspx", Host.PostBack(list.Body, RowCommand(list.Body, key, "EditButton")), "id=" + prefix);
+                Assert.True(edit.Status == 200, edit.Body);
+                return AsAdmin("ConfigEditor.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "ConfigValue", "UpdateButton"), Field(edit.Body, "ConfigValue") + "=portal-value"), "id=" + prefix);
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal("portal-value", site.Host.Run(new SettingOf { Key = key, OfHostPortal = true }.Read));
+            Assert.Equal("global-value", site.Host.Run(new SettingOf { Key = key }.Read));
+        }
+
+        [Fact]
+        public void CssEditorSavesTheBlockColourAsThePagesCssText()
+        {
+            string ns = site.Host.Run(PageNamespaceInSite);
+            var saved = Licensed(() =>
+            {
+                string query = "namespace=" + ns.Split('|')[0] + "&key=LeftBarCSS";
+                var page = AsAdmin("CSSEditor.aspx", null, query);
+                Assert.True(page.Status == 200, page.Body);
+                return AsAdmin("CSSEditor.aspx", Host.PostBack(page.Body, "", "customBGColour=%23A1B2C3&ApplyStyleButton=Apply"), query);
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Contains("CloseOnReload();", saved.Body);
+            Assert.Equal("<style  type='text/css'>#LeftBar { background-color:#A1B2C3; } </style>", site.Host.Run(new TextOf { Namespace = ns.Split('|')[1], Key = "LeftBarCSS" }.Read));
+        }
+
+        [Fact]
+        public void TranslationPageSavesAnEditedTextForThisPortal()
+        {
+            string ns = site.Host.Run(PageNamespaceInSite);
+            string name = ns.Split('|')[1];
+            site.Host.Run(new TextOf { Namespace = name, Key = "TitleLabel", Value = "Old title" }.SaveGlobal);
+            var saved = Licensed(() =>
+            {
+                string query = "pid=" + ns.Split('|')[0];
+                var page = AsAdmin("Translation.aspx", null, query);
+                Assert.True(page.Status == 200, page.Body);
+                string grid = System.Text.RegularExpressions.Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^&']*GridView1)").Groups[1].Value;
+                var edit = AsAdmin("Translation.aspx", Host.PostBack(page.Body, grid, "__EVENTARGUMENT=Edit%240"), query);
+                Assert.True(edit.Status == 200, edit.Body);
+                return AsAdmin("Translation.aspx", Host.PostBack(edit.Body, grid, "__EVENTARGUMENT=Update%240&" + Field(edit.Body, "txtLanguage") + "=New+title"), query);
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal("New title", site.Host.Run(new TextOf { Namespace = name, Key = "TitleLabel" }.Read));
+        }
+
+        [Fact]
+        public void DocumentPreviewMarksTheDocumentPreviewed()
+        {
+            string documentId = site.Host.Run(StoredDocumentInSite);
+
+            var r = Licensed(() => AsAdmin("DocumentPreview.aspx", null, "DocId=" + documentId));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.True(site.Host.Run(new Previewed { DocumentId = documentId }.Read));
+        }
+
+        [Fact]
+        public void JobTicketShowsTheOrderLineWithItsOrderNumberAndOwner()
+        {
+            string[] line = site.Host.Run(JobTicketLineInSite).Split('|');
+
+            var r = Licensed(() => AsAdmin("Printstation/Jobticket.aspx", null, "orderDetailId=" + line[0]));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Contains(line[1], r.Body);
+            Assert.Contains("Gloss 170gsm", r.Body);
+        }
+
+        // ---- account codes at checkout ----
+
+        [Fact]
+        public void DirectoryAccountPageShowsTheRefusedLookupAndSavesTheTypedCodeToTheBasket()
+        {
+            string[] user = site.Host.Run(BasketUserWithDirectorySettingsInSite).Split('|');
+            try
+            {
+                string cookie = site.Host.SignIn(user[0]);
+                var page = Licensed(() => site.Host.Send("GET", "Accounts/Obteren/Account.aspx", "", "localhost", null, cookie));
+                Assert.True(page.Status == 200, page.Body);
+                Assert.Contains("Unable to find the &#39;extensionAttribute1&#39; details for the user &#39;" + user[0] + "&#39;", page.Body.Replace("'", "&#39;"));
+
+                var next = Licensed(() => site.Host.Send("POST", "Accounts/Obteren/Account.aspx", "", "localhost", Host.PostBack(page.Body, "", Field(page.Body, "UxAccountCode") + "=CC-4711&" + Field(page.Body, "UxButtonNext") + "=Next"), cookie));
+                Assert.True(next.Status == 302, next.Body);
+                Assert.Equal("CC-4711|department|costCentreName", site.Host.Run(new BillingOf { ItemId = user[1] }.Read));
+            }
+            finally { site.Host.Run(RemoveHostAccountSettingsInSite); }
+        }
+
         // ---- helpers ----
+
+        /// <summary>Sends a request to the host portal as its signed-in administrator.</summary>
+        Response AsAdmin(string page, string form = null, string query = "")
+        {
+            site.Host.Run(HostPortalSettingsInSite);
+            return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, site.Host.SignIn("admin"));
+        }
+
+        static string RowCommand(string html, string text, string command)
+        {
+            var row = System.Text.RegularExpressions.Regex.Matches(html, "<tr[^>]*>((?!<tr).)*?</tr>", System.Text.RegularExpressions.RegexOptions.Singleline).Cast<System.Text.RegularExpressions.Match>().First(m => m.Value.Contains(text)).Value;
+            return System.Text.RegularExpressions.Regex.Match(row, "__doPostBack\\(&#39;([^&]*" + System.Text.RegularExpressions.Regex.Escape(command) + ")&#39;|__doPostBack\\('([^']*" + System.Text.RegularExpressions.Regex.Escape(command) + ")'").Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).First(g => g.Success).Value;
+        }
+
+        static string Field(string html, string id) => Uri.EscapeDataString(System.Text.RegularExpressions.Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
+
+        /// <summary>The settings every signed-in page of the host portal reads.</summary>
+        static void HostPortalSettingsInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid host = context.Websites.Single(w => w.Url == "localhost").PortalId;
+                foreach (var setting in new[] { new[] { "Pricing.Mode", "Off" }, new[] { "Portal.Timezone", "Europe/London" } })
+                    if (!context.Configurations.Any(c => c.PortalId == host && c.Key == setting[0]))
+                        context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = host, Key = setting[0], Value = setting[1] });
+                context.SaveChanges();
+                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+            }
+        }
+
+        /// <summary>A host default (no portal) that portals may see and change: its key.</summary>
+        static string GlobalSettingInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                string key = "Sp" + Unique() + ".Colour";
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), Key = key, Value = "global-value", DataType = "string", PortalCanView = true });
+                context.SaveChanges();
+                return key;
+            }
+        }
+
+        /// <summary>A registered page class name: "its id|its name".</summary>
+        static string PageNamespaceInSite()
+        {
+            string name = "Zalrivex.Skyline.Web.Pages.Sp" + Unique();
+            NamespaceManager.SaveNamespace(name);
+            var entity = NamespaceManager.GetNamespaces().Cast<Zalrivex.Skyline.EntityClasses.NamespaceEntity>().Single(n => n.Name == name);
+            return entity.NamespaceId + "|" + name;
+        }
+
+        /// <summary>An ordered line of the host administrator with its tracking row: "line id|order number".</summary>
+        static string JobTicketLineInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid host = context.Websites.Single(w => w.Url == "localhost").PortalId;
+                Guid admin = context.Users.First(u => u.UserName == "admin" && u.ApplicationName == "skyline:host").UserId;
+                var order = new Order { OrderId = Guid.NewGuid(), PortalId = host, ShortOrderId = "J" + Unique(), OrderDate = DateTime.Now, UserId = admin };
+                var status = new OrderDetailStatus { OrderDetailStatusId = Guid.NewGuid(), PortalId = host, StatusName = "Printing" + Unique() };
+                var line = new OrderDetail { OrderDetailId = Guid.NewGuid(), OrderId = order.OrderId, OrderDetailStatusId = status.OrderDetailStatusId,
+                    ProductXml = "<product><part type=\"paper\"><control type=\"textbox\" name=\"Paper\" value=\"Gloss 170gsm\" /></part></product>" };
+                context.Orders.Add(order);
+                context.OrderDetailStatus.Add(status);
+                context.OrderDetails.Add(line);
+                context.JobTicketTrackings.Add(new JobTicketTracking { TrackingId = Guid.NewGuid(), OrderDetailId = line.OrderDetailId, OrderId = order.OrderId, PortalId = host, UserId = admin, OrderDetailStatusId = status.OrderDetailStatusId, DocumentQuantity = 3 });
+                context.SaveChanges();
+                return line.OrderDetailId + "|" + order.ShortOrderId;
+            }
+        }
+
+        /// <summary>A host-portal user with one basket line, and the host's directory settings pointing at a closed port: "user name|item id".</summary>
+        static string BasketUserWithDirectorySettingsInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid host = context.Websites.Single(w => w.Url == "localhost").PortalId;
+                var user = new User { UserId = Guid.NewGuid(), UserName = "sfc" + Unique(), ApplicationName = "skyline:host" };
+                var basket = new Basket { BasketId = Guid.NewGuid(), UserId = user.UserId, PortalId = host };
+                var item = new BasketItem { ItemId = Guid.NewGuid(), BasketId = basket.BasketId };
+                context.Users.Add(user);
+                context.Baskets.Add(basket);
+                context.BasketItems.Add(item);
+                context.SaveChanges();
+                string folder = HttpContext.Current.Server.MapPath("~/Accounts/" + host);
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, "settings.xml"), "<AccountSettings><DomainName>127.0.0.1:1</DomainName><DomainUser>reader</DomainUser><DomainPassword>secret</DomainPassword>"
+                    + "<AccountCode>extensionAttribute1</AccountCode><AccountName>department</AccountName><AccountDescription>costCentreName</AccountDescription>"
+                    + "<TextBoxEditable>true</TextBoxEditable><AccountCodeMandatory>true</AccountCodeMandatory><RedirectAutomatically>true</RedirectAutomatically></AccountSettings>");
+                return user.UserName + "|" + item.ItemId;
+            }
+        }
+
+        static void RemoveHostAccountSettingsInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                string folder = HttpContext.Current.Server.MapPath("~/Accounts/" + context.Websites.Single(w => w.Url == "localhost").PortalId);
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>A basket line's billing code, name and description.</summary>
+        [Serializable]
+        class BillingOf
+        {
+            public string ItemId;
+            public string Read()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid id = new Guid(ItemId);
+                    var item = context.BasketItems.Single(i => i.ItemId == id);
+                    return item.BillingCode + "|" + item.BillingCodeName + "|" + item.BillingCodeDescription;
+                }
+            }
+        }
+
+        [Serializable]
+        class Previewed
+        {
+            public string DocumentId;
+            public bool Read()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    return DocumentHelper.DocumentPreviewed(context, new Guid(DocumentId));
+                }
+            }
+        }
+
+        /// <summary>Reads a setting's value: the host portal's own row, or the host default.</summary>
+        [Serializable]
+        class SettingOf
+        {
+            public string Key;
+            public bool OfHostPortal;
+            public string Read()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid? portal = OfHostPortal ? context.Websites.Single(w => w.Url == "localhost").PortalId : (Guid?)null;
+                    return context.Configurations.Where(c => c.Key == Key && c.PortalId == portal).Select(c => c.Value).SingleOrDefault();
+                }
+            }
+        }
+
+        /// <summary>A translated text of a namespace: the host portal's, read in its language; or saved as a global text.</summary>
+        [Serializable]
+        class TextOf
+        {
+            public string Namespace;
+            public string Key;
+            public string Value;
+            public string Read()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid host = context.Websites.Single(w => w.Url == "localhost").PortalId;
+                    return context.Localisations.Where(l => l.PortalId == host && l.Namespace == Namespace && l.Key == Key).Select(l => l.Value).SingleOrDefault();
+                }
+            }
+            public void SaveGlobal()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    context.Localisations.Add(new Localisation { LocalisationId = Guid.NewGuid(), Namespace = Namespace, Key = Key, Value = Value, Type = "Label" });
+                    context.SaveChanges();
+                }
+            }
+        }
 
         /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
         Response Licensed(Func<Response> request)

@@ -174,8 +174,9 @@ namespace Skyline.TestHost
             public override byte[] GetPreloadedEntityBody() => body;
             public override bool IsEntireEntityBodyIsPreloaded() => body != null;
             public override void SendStatus(int statusCode, string statusDescription) => Status = statusCode;
-            public override void SendKnownResponseHeader(int index, string value) => Headers[GetKnownResponseHeaderName(index)] = value;
-            public override void SendUnknownResponseHeader(string name, string value) => Headers[name] = value;
+            public override void SendKnownResponseHeader(int index, string value) => SendUnknownResponseHeader(GetKnownResponseHeaderName(index), value);
+            // Several cookies set in one response are kept, one per line.
+            public override void SendUnknownResponseHeader(string name, string value) => Headers[name] = name == "Set-Cookie" && Headers.TryGetValue(name, out var set) ? set + "\n" + value : value;
             // Response.TransmitFile hands the file over here (SimpleWorkerRequest drops it).
             public override void SendResponseFromFile(string filename, long offset, long length)
             {

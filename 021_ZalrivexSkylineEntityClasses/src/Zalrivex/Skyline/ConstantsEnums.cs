@@ -532,6 +532,7 @@ namespace Zalrivex.Skyline
 		Approved,
 		Quote,
 		QuoteNotes,
+		DateCreated,
 		AmountOfFields
 	}
 

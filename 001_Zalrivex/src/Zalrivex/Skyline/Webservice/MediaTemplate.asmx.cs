@@ -189,13 +189,12 @@ namespace Zalrivex.Skyline.Webservice
         }
 
         [WebMethod]
-        public static System.IO.Stream GetLibraryImage(int templateId)
+        public byte[] GetLibraryImage(int templateId)
         {
             MediaTemplateEntity template = MediaTemplateManager.GetMediaTemplate(templateId);
             if (template != null)
             {
-                System.IO.Stream stream = new System.IO.MemoryStream(template.Thumbnail);
-                return stream;
+                return template.Thumbnail; // the image's bytes: a Stream does not cross SOAP
             }
             return null;
         }

@@ -30,7 +30,57 @@ namespace Zalrivex.Skyline.BusinessLayer
             return template.Replace(Email.BodyTextPlaceHolder, emailBody);
         }
 
+        /// <summary>
+        /// As above, for a portal or (null) for the global template alone.
+        /// </summary>
+        public static string ApplyTemplateToEmail(Guid? portalId, string emailBody)
+        {
+            return portalId.HasValue ? ApplyTemplateToEmail(portalId.Value, emailBody) : ApplyTemplate(GetTemplate(null), emailBody);
+        }
+
+        /// <summary>
+        /// The template a portal (or, for null, the global one) has of its own; empty when it has none.
+        /// </summary>
+        public static string GetEmailTemplateByPortal(Guid? portalId)
+        {
+            return GetTemplate(portalId) ?? string.Empty;
+        }
+
+        /// <summary>
+        /// Stores the template of a portal (or, for null, the global one), over the one it had.
+        /// </summary>
+        public static void SaveEmailTemplate(string template, Guid? portalId)
+        {
+            EmailTemplateEntity entity = GetTemplateEntity(portalId);
+            if (entity == null)
+            {
+                entity = new EmailTemplateEntity();
+                entity.EmailTemplateId = Guid.NewGuid();
+                entity.PortalId = portalId;
+            }
+            entity.Template = template;
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.SaveEntity(entity);
+            }
+        }
+
+        private static string ApplyTemplate(string template, string emailBody)
+        {
+            if (string.IsNullOrEmpty(template) || !template.Contains(Email.BodyTextPlaceHolder))
+                return emailBody;
+
+            return template.Replace(Email.BodyTextPlaceHolder, emailBody);
+        }
+
         private static string GetTemplate(Guid? portalId)
+        {
+            EmailTemplateEntity entity = GetTemplateEntity(portalId);
+            return entity != null ? entity.Template : null;
+        }
+
+        private static EmailTemplateEntity GetTemplateEntity(Guid? portalId)
         {
             EntityCollection templates = new EntityCollection(new EmailTemplateEntityFactory());
             IRelationPredicateBucket bucket = new RelationPredicateBucket();
@@ -44,7 +94,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                 adapter.FetchEntityCollection(templates, bucket);
             }
 
-            return templates.Count > 0 ? ((EmailTemplateEntity)templates[0]).Template : null;
+            return templates.Count > 0 ? (EmailTemplateEntity)templates[0] : null;
         }
     }
 }

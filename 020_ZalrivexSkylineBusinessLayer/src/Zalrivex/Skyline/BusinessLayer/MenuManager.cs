@@ -46,6 +46,90 @@ namespace Zalrivex.Skyline.BusinessLayer
         }
 
         /// <summary>
+        /// Adds a custom page of the given name (Admin_UserPage); with a portal it is linked to that
+        /// portal, without one it belongs to no portal (a global page).
+        /// </summary>
+        public static void Add(string name, Guid? portalId)
+        {
+            MenuEntity menu = new MenuEntity();
+            menu.MenuId = Guid.NewGuid();
+            menu.Name = name;
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.SaveEntity(menu);
+
+                if (portalId.HasValue)
+                {
+                    PortalMenuEntity portalMenu = new PortalMenuEntity();
+                    portalMenu.PortalMenuId = Guid.NewGuid();
+                    portalMenu.PortalId = portalId.Value;
+                    portalMenu.MenuId = menu.MenuId;
+                    adapter.SaveEntity(portalMenu);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the custom pages of the portal (the pages linked to it; with no portal, the pages
+        /// linked to none), and with includeGlobal also the pages linked to no portal.
+        /// </summary>
+        public static EntityCollection Get(Guid? portalId, bool includeGlobal)
+        {
+            EntityCollection all = new EntityCollection(new MenuEntityFactory());
+            EntityCollection links = new EntityCollection(new PortalMenuEntityFactory());
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.FetchEntityCollection(all, null);
+                adapter.FetchEntityCollection(links, null);
+            }
+
+            EntityCollection menus = new EntityCollection(new MenuEntityFactory());
+            foreach (MenuEntity menu in all)
+            {
+                bool linked = false, ownPortal = false;
+                foreach (PortalMenuEntity link in links)
+                {
+                    if (link.MenuId != menu.MenuId)
+                        continue;
+                    linked = true;
+                    if (portalId.HasValue && link.PortalId == portalId.Value)
+                        ownPortal = true;
+                }
+
+                if (ownPortal || (!linked && (includeGlobal || !portalId.HasValue)))
+                    menus.Add(menu);
+            }
+
+            return menus;
+        }
+
+        /// <summary>
+        /// Deletes the custom page with its portal links. False when it could not be deleted (the
+        /// database refused, for instance because other rows still refer to it).
+        /// </summary>
+        public static bool Delete(Guid menuId)
+        {
+            IRelationPredicateBucket bucket = new RelationPredicateBucket();
+            bucket.PredicateExpression.Add(PortalMenuFields.MenuId == menuId);
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                try
+                {
+                    adapter.DeleteEntitiesDirectly("PortalMenuEntity", bucket);
+                    adapter.DeleteEntity(new MenuEntity(menuId));
+                    return true;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>
         /// Removes all menu entries from the portal.
         /// </summary>
         public static void DeleteFromPortal(Guid portalId)

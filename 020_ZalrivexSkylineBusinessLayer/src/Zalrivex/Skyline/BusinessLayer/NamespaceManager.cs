@@ -30,6 +30,36 @@ namespace Zalrivex.Skyline.BusinessLayer
         }
 
         /// <summary>
+        /// Gets the registered name with the given id (a page's PageID), or null.
+        /// </summary>
+        public static string GetNamespaceName(int namespaceId)
+        {
+            NamespaceEntity entity = new NamespaceEntity(namespaceId);
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                if (!adapter.FetchEntity(entity))
+                    return null;
+            }
+            return entity.Name;
+        }
+
+        /// <summary>
+        /// Gets the registered names that are pages (not user controls) as NamespaceEntity items:
+        /// the texts a setting "for all pages" is saved under.
+        /// </summary>
+        public static EntityCollection GetPageNamespaces()
+        {
+            EntityCollection pages = new EntityCollection(new NamespaceEntityFactory());
+            foreach (NamespaceEntity entity in GetNamespaces())
+            {
+                Type type = entity.Name == null ? null : typeof(NamespaceManager).Assembly.GetType(entity.Name, false);
+                if (type != null && typeof(System.Web.UI.Page).IsAssignableFrom(type))
+                    pages.Add(entity);
+            }
+            return pages;
+        }
+
+        /// <summary>
         /// Registers a class name, unless it is registered already.
         /// </summary>
         public static void SaveNamespace(string name)

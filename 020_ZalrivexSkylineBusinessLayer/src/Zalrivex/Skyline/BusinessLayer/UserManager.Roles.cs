@@ -41,6 +41,18 @@ namespace Zalrivex.Skyline.BusinessLayer
             return id == null || id is DBNull ? Guid.Empty : (Guid)id;
         }
 
+        /// <summary>
+        /// The roles of the user in the current portal's application, each in single quotes and
+        /// separated by commas ("'Administrator','Editor'"); empty for an anonymous visitor.
+        /// </summary>
+        public static string GetUserRolesAsCommaSeparatedList(string userName)
+        {
+            if (string.IsNullOrEmpty(userName))
+                return string.Empty;
+
+            return string.Join(",", System.Array.ConvertAll(System.Web.Security.Roles.GetRolesForUser(userName), role => "'" + role + "'"));
+        }
+
         private static object RoleColumn(string applicationName, string roleName, string column)
         {
             using (var connection = new NpgsqlConnection(MembershipConnection))

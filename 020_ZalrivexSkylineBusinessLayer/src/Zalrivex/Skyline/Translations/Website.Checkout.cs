@@ -15,5 +15,16 @@ namespace Zalrivex.Skyline.Translations
         public static string OrderingProblem { get { return "There was a problem ordering documentName. Please try ordering it again."; } }
         public static string EmptyBasket { get { return "Your basket is empty."; } }
         public static string SaveDeliveryAddress { get { return "Save this delivery address"; } }
+        public static string RequiredDate { get { return "Please enter the date required."; } }
+        public static string PaymentUnsuccessful { get { return "Your payment was not successful. The order has not been placed."; } }
+        public static string ContinueShopping { get { return "Continue shopping"; } }
+        public static string CheckOrderDetailsBeforeConfirm { get { return "Please check your order details before confirming."; } }
+        public static string SuccessfulOrder { get { return "Your order has been placed."; } }
+        public static string OrderNumberDesc { get { return "Your order number is:"; } }
+        public static string ConfirmOrder { get { return "Confirm order"; } }
+        public static string CancelOrder { get { return "Cancel order"; } }
+        public static string Total { get { return "Total"; } }
+        public static string EmailUpdatesMessage { get { return "Updates on your order will be e-mailed to {0}."; } }
+        public static string UnableToSendConfirmationEmail { get { return "The confirmation e-mail could not be sent."; } }
     }
 }

@@ -249,9 +249,9 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>The Delivery property of the Entity OrderPriceTracking (mapped on "OrderPriceTracking"."Delivery").</summary>
-		public virtual Nullable<System.Decimal> Delivery
+		public virtual System.Decimal Delivery
 		{
-			get { return (Nullable<System.Decimal>)GetValue((int)OrderPriceTrackingFieldIndex.Delivery, false); }
+			get { return (System.Decimal)GetValue((int)OrderPriceTrackingFieldIndex.Delivery, true); }
 			set	{ SetValue((int)OrderPriceTrackingFieldIndex.Delivery, value, true); }
 		}
 
@@ -270,9 +270,9 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>The Priority property of the Entity OrderPriceTracking (mapped on "OrderPriceTracking"."Priority").</summary>
-		public virtual Nullable<System.Decimal> Priority
+		public virtual System.Decimal Priority
 		{
-			get { return (Nullable<System.Decimal>)GetValue((int)OrderPriceTrackingFieldIndex.Priority, false); }
+			get { return (System.Decimal)GetValue((int)OrderPriceTrackingFieldIndex.Priority, true); }
 			set	{ SetValue((int)OrderPriceTrackingFieldIndex.Priority, value, true); }
 		}
 

@@ -204,6 +204,7 @@ namespace Zalrivex.Skyline.EntityClasses
 			_fieldsCustomProperties.Add("Approved", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("Quote", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("QuoteNotes", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("DateCreated", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -258,6 +259,13 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (System.String)GetValue((int)PriceQuoteFieldIndex.QuoteNotes, true); }
 			set	{ SetValue((int)PriceQuoteFieldIndex.QuoteNotes, value, true); }
+		}
+
+		/// <summary>The DateCreated property of the Entity PriceQuote (mapped on "PriceQuote"."DateCreated").</summary>
+		public virtual Nullable<System.DateTime> DateCreated
+		{
+			get { return (Nullable<System.DateTime>)GetValue((int)PriceQuoteFieldIndex.DateCreated, false); }
+			set	{ SetValue((int)PriceQuoteFieldIndex.DateCreated, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

@@ -12,5 +12,6 @@ namespace Zalrivex.Skyline.EntityFramework
         public double? CostPerPage { get; set; }
         public double? CostPerDocument { get; set; }
         public double? CostPerOrder { get; set; }
+        public int? ItemOrder { get; set; }
     }
 }

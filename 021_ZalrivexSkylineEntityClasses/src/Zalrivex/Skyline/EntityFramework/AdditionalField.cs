@@ -12,5 +12,17 @@ namespace Zalrivex.Skyline.EntityFramework
         public double? CheckBoxCostPerPage { get; set; }
         public double? CheckBoxCostPerDocument { get; set; }
         public double? CheckBoxCostPerOrder { get; set; }
+        public string Label { get; set; }
+        public string DefaultText { get; set; }
+        public string EmptyMessage { get; set; }
+        public bool? Required { get; set; }
+        public string ErrorMessage { get; set; }
+        public double? MinValue { get; set; }
+        public double? MaxValue { get; set; }
+        public bool? Checked { get; set; }
+        public bool? StartWithBlankEntry { get; set; }
+        public string DefaultOption { get; set; }
+        public bool? AllowDatesInThePast { get; set; }
+        public bool? AllowWeekends { get; set; }
     }
 }

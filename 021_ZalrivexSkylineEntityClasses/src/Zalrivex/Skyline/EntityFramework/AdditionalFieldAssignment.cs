@@ -5,8 +5,11 @@ namespace Zalrivex.Skyline.EntityFramework
 
     public partial class AdditionalFieldAssignment
     {
-        public Guid AdditionalFieldAssignmentId { get; set; }
-        public Guid ProductId { get; set; }
+        public Guid AssignmentID { get; set; }
+        public Guid? ProductId { get; set; }
         public Guid AdditionalFieldId { get; set; }
+        public Guid PortalId { get; set; }
+        public string Label { get; set; }
+        public int? DisplayOrder { get; set; }
     }
 }

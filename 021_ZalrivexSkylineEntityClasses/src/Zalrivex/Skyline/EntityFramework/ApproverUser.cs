@@ -8,5 +8,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public Guid ApproverUserId { get; set; }
         public Guid PortalId { get; set; }
         public Guid UserId { get; set; }
+        public Guid ApproverId { get; set; }
+        public Guid ApprovalGroupId { get; set; }
     }
 }

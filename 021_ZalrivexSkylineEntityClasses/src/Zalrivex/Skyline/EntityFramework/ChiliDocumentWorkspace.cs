@@ -7,5 +7,8 @@ namespace Zalrivex.Skyline.EntityFramework
     {
         public Guid ChiliDocumentWorkspaceId { get; set; }
         public Guid PortalId { get; set; }
+        public Guid DocumentId { get; set; }
+        public Guid WorkspaceId { get; set; }
+        public string WorkspaceName { get; set; }
     }
 }

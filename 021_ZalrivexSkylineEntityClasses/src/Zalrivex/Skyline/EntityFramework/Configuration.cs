@@ -10,5 +10,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public string Key { get; set; }
         public string Value { get; set; }
         public bool PortalCanView { get; set; }
+        public string DataType { get; set; }
+        public string AvailableValues { get; set; }
     }
 }

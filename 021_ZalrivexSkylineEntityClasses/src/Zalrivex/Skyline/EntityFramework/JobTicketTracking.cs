@@ -12,6 +12,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public Guid OrderId { get; set; }
         public string PdfName { get; set; }
         public int? TotalNumberOfPages { get; set; }
+        public int? TotalPages { get; set; }
         public string HoleType { get; set; }
         public string Scaling { get; set; }
         public string Folding { get; set; }

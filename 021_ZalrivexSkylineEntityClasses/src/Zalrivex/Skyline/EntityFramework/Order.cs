@@ -12,6 +12,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public decimal Price { get; set; }
         public decimal DeliveryPrice { get; set; }
         public decimal PriorityPrice { get; set; }
+        public string PharosReferID { get; set; }
         public bool AwaitingPayment { get; set; }
         public bool AwaitingQuote { get; set; }
         public bool PendingConfirmation { get; set; }

@@ -25,6 +25,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public string BillingCodeName { get; set; }
         public string BillingCodeDescription { get; set; }
         public bool ApprovalRequired { get; set; }
+        public bool? Pharos { get; set; }
         public bool? Approved { get; set; }
         public Guid? Approver1 { get; set; }
         public Guid? Approver2 { get; set; }

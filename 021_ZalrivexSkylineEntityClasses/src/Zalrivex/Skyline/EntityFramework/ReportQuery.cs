@@ -8,5 +8,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public Guid ReportQueryId { get; set; }
         public Guid PortalID { get; set; }
         public string Query { get; set; }
+        public string QueryName { get; set; }
+        public string QueryDescription { get; set; }
     }
 }

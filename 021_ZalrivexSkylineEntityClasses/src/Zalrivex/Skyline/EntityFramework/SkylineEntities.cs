@@ -19,6 +19,7 @@ namespace Zalrivex.Skyline.EntityFramework
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             modelBuilder.Entity<AdditionalFieldsOrder>().HasKey(e => e.AdditionalFieldsOrdersId);
+            modelBuilder.Entity<AdditionalFieldAssignment>().HasKey(e => e.AssignmentID);
             modelBuilder.Entity<ApproverL2Orders>().HasKey(e => e.JobId);
             modelBuilder.Entity<BasketItem>().HasKey(e => e.ItemId);
             modelBuilder.Entity<BasketItemAdditionalField>().HasKey(e => e.ID);
@@ -32,6 +33,13 @@ namespace Zalrivex.Skyline.EntityFramework
             modelBuilder.Entity<ProductControlItem>().HasKey(e => e.ControlItemId);
             modelBuilder.Entity<ProductElement>().HasKey(e => e.ElementId);
             modelBuilder.Entity<ProductElementControl>().HasKey(e => e.ElementControlId);
+            modelBuilder.Entity<UserForm>().HasKey(e => e.FormId);
+            modelBuilder.Entity<UserGoup>().HasKey(e => e.UserGroupId);
+            modelBuilder.Entity<UserFormsField>().HasKey(e => e.FieldId);
+            modelBuilder.Entity<UserFormsOption>().HasKey(e => e.OptionId);
+            modelBuilder.Entity<OrderPriceTracking>().HasKey(e => e.OrderPriceId);
+            modelBuilder.Entity<OrderItemPriceTracking>().HasKey(e => e.OrderItemPriceId);
+            modelBuilder.Entity<CurrentTrackedOrderDetails>().HasKey(e => e.OrderDetailId);
         }
 
         public virtual DbSet<Account> Accounts { get; set; }
@@ -88,6 +96,8 @@ namespace Zalrivex.Skyline.EntityFramework
         public virtual DbSet<UserDefaultLibrary> UserDefaultLibraries { get; set; }
         public virtual DbSet<UserLibrary> UserLibraries { get; set; }
         public virtual DbSet<User> Users { get; set; }
+        public virtual DbSet<UserGoup> UserGoups { get; set; }
+        public virtual DbSet<UserGroupTracking> UserGroupTrackings { get; set; }
         public virtual DbSet<Website> Websites { get; set; }
     }
 }

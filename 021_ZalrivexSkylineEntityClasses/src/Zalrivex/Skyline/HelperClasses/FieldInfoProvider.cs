@@ -452,10 +452,10 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementFieldInfo("OrderPriceTrackingEntity", "OrderPriceId", typeof(System.Guid), true, false, false, false, (int)OrderPriceTrackingFieldIndex.OrderPriceId, 0, "OrderPriceId", false);
 			this.AddElementFieldInfo("OrderPriceTrackingEntity", "OrderId", typeof(Nullable<System.Guid>), false, true, false, true, (int)OrderPriceTrackingFieldIndex.OrderId, 0, "OrderId", false);
 			this.AddElementFieldInfo("OrderPriceTrackingEntity", "UserId", typeof(Nullable<System.Guid>), false, true, false, true, (int)OrderPriceTrackingFieldIndex.UserId, 0, "UserId", false);
-			this.AddElementFieldInfo("OrderPriceTrackingEntity", "Delivery", typeof(Nullable<System.Decimal>), false, false, false, true, (int)OrderPriceTrackingFieldIndex.Delivery, 0, "Delivery", false);
+			this.AddElementFieldInfo("OrderPriceTrackingEntity", "Delivery", typeof(System.Decimal), false, false, false, true, (int)OrderPriceTrackingFieldIndex.Delivery, 0, "Delivery", false);
 			this.AddElementFieldInfo("OrderPriceTrackingEntity", "DeliveryTax", typeof(Nullable<System.Decimal>), false, false, false, true, (int)OrderPriceTrackingFieldIndex.DeliveryTax, 0, "DeliveryTax", false);
 			this.AddElementFieldInfo("OrderPriceTrackingEntity", "FullOrderCost", typeof(Nullable<System.Decimal>), false, false, false, true, (int)OrderPriceTrackingFieldIndex.FullOrderCost, 0, "FullOrderCost", false);
-			this.AddElementFieldInfo("OrderPriceTrackingEntity", "Priority", typeof(Nullable<System.Decimal>), false, false, false, true, (int)OrderPriceTrackingFieldIndex.Priority, 0, "Priority", false);
+			this.AddElementFieldInfo("OrderPriceTrackingEntity", "Priority", typeof(System.Decimal), false, false, false, true, (int)OrderPriceTrackingFieldIndex.Priority, 0, "Priority", false);
 		}
 
 		private void InitOrderStatusTrackingEntityInfos()
@@ -586,6 +586,7 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementFieldInfo("PriceQuoteEntity", "Approved", typeof(Nullable<System.Boolean>), false, false, false, true, (int)PriceQuoteFieldIndex.Approved, 0, "Approved", false);
 			this.AddElementFieldInfo("PriceQuoteEntity", "Quote", typeof(System.Decimal), false, false, false, false, (int)PriceQuoteFieldIndex.Quote, 0, "Quote", false);
 			this.AddElementFieldInfo("PriceQuoteEntity", "QuoteNotes", typeof(System.String), false, false, false, true, (int)PriceQuoteFieldIndex.QuoteNotes, 0, "QuoteNotes", false);
+			this.AddElementFieldInfo("PriceQuoteEntity", "DateCreated", typeof(Nullable<System.DateTime>), false, false, false, true, (int)PriceQuoteFieldIndex.DateCreated, 0, "DateCreated", false);
 		}
 
 		private void InitPriceSectionEntityInfos()

@@ -18,7 +18,7 @@ namespace Zalrivex.Skyline.Web.Pages
     public class Global : System.Web.HttpApplication
     {
         public static List<Website> GlobalWebsites;
-        public static List<Configuration> GlobalConfigs;
+        public static List<EntityFramework.Configuration> GlobalConfigs;
         public static List<WebSiteTab> Tabs = new List<WebSiteTab>();
 
         public static LicenseHelper.LicenseDetails License;
@@ -42,6 +42,81 @@ namespace Zalrivex.Skyline.Web.Pages
         public static bool fromPortaluser;
         /// <summary>Documents queued for ordering, of every user; each entry names its user.</summary>
         public static List<Zalrivex.Skyline.Objects.Order> QueuedOrders = new List<Zalrivex.Skyline.Objects.Order>();
+        /// <summary>
+        /// The job ticket option lists of a portal (product elements by type, papers), filled by the
+        /// approval page for the portal it shows (Approval.PopulateMediaOptions).
+        /// </summary>
+        public static List<ProductElement> BindingOptions = new List<ProductElement>(), CustomDocumentOptions1 = new List<ProductElement>(),
+            CustomDocumentOptions2 = new List<ProductElement>(), CustomDocumentOptions3 = new List<ProductElement>(),
+            CustomDocumentOptions4 = new List<ProductElement>(), CustomDocumentOptions5 = new List<ProductElement>(),
+            CustomDocumentOptions6 = new List<ProductElement>(), DeliveryMethods = new List<ProductElement>(), Scaling = new List<ProductElement>(),
+            FoldingOptions = new List<ProductElement>(), HolePunchOptions = new List<ProductElement>(), LaminatingOptions = new List<ProductElement>(),
+            PrintedSides = new List<ProductElement>(), PrinterTypes = new List<ProductElement>(), PriorityOptions = new List<ProductElement>(),
+            StaplingOptions = new List<ProductElement>();
+        public static List<ProductControlItem> PaperList = new List<ProductControlItem>();
+        /// <summary>The address of the Chili document last opened in an editor page.</summary>
+        public static string LastEditedUrl;
+
+        static IxveNix.main ws;
+        static string chiliApiKey;
+
+        /// <summary>
+        /// The Chili publisher client, made from the server details (ChiliConfigs, Admin / Chili Server):
+        /// their main.asmx address, or else the setting IxveNix.main, and their proxy.
+        /// </summary>
+        public static IxveNix.main Ws
+        {
+            get
+            {
+                if (ws != null) return ws;
+                var client = new IxveNix.main();
+                using (var context = new SkylineEntities())
+                {
+                    var config = context.ChiliConfigs.FirstOrDefault();
+                    if (config != null && !string.IsNullOrEmpty(config.WsUrl)) client.Url = config.WsUrl;
+                    if (config != null && config.UseProxy == true)
+                    {
+                        var proxy = new System.Net.WebProxy(config.ProxyUrl + ":" + config.ProxyPort, config.ProxyBypass ?? false);
+                        if (!string.IsNullOrEmpty(config.ProxyUsername)) proxy.Credentials = new System.Net.NetworkCredential(config.ProxyUsername, config.ProxyPassword);
+                        client.Proxy = proxy;
+                    }
+                }
+                return ws = client;
+            }
+        }
+
+        /// <summary>
+        /// The API key of the server details' user in their environment; null when the server can't be
+        /// reached or refuses them (the pages then say they can't connect).
+        /// </summary>
+        public static string ChiliApiKey
+        {
+            get
+            {
+                if (chiliApiKey != null) return chiliApiKey;
+                ChiliConfig config;
+                using (var context = new SkylineEntities())
+                    config = context.ChiliConfigs.FirstOrDefault();
+                if (config == null || string.IsNullOrEmpty(config.WsUrl)) return null;
+                try
+                {
+                    var reply = System.Xml.Linq.XElement.Parse(Ws.GenerateApiKey(config.WsEnvironment, config.WsUser, config.WsPassword));
+                    if ((string)reply.Attribute("succeeded") == "true") chiliApiKey = (string)reply.Attribute("key");
+                }
+                catch (Exception ex)
+                {
+                    LogError(ex, "Global.ChiliApiKey", config.WsUrl);
+                }
+                return chiliApiKey;
+            }
+        }
+
+        /// <summary>Forgets the Chili client and its key, so that changed server details are used.</summary>
+        public static void ClearSessionVariables()
+        {
+            ws = null;
+            chiliApiKey = null;
+        }
 
         protected void Application_Start(object sender, EventArgs e)
         {

@@ -141,12 +141,12 @@ namespace Zalrivex.Skyline.Web.Pages {
             fields.CustomerRegion = this.UxRegion.Text;
             fields.PostCode = this.UxPostCode.Text;
 
-            var productElement1 = global::Zalrivex.Skyline.Web.Global.CustomDocumentOptions1.Where(cdo => cdo.Value == this.UxDropDownCustomOption1.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
-            var productElement2 = global::Zalrivex.Skyline.Web.Global.CustomDocumentOptions2.Where(cdo => cdo.Value == this.UxDropDownCustomOption2.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
-            var productElement3 = global::Zalrivex.Skyline.Web.Global.CustomDocumentOptions3.Where(cdo => cdo.Value == this.UxDropDownCustomOption3.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
-            var productElement4 = global::Zalrivex.Skyline.Web.Global.CustomDocumentOptions4.Where(cdo => cdo.Value == this.UxDropDownCustomOption4.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
-            var productElement5 = global::Zalrivex.Skyline.Web.Global.CustomDocumentOptions5.Where(cdo => cdo.Value == this.UxDropDownCustomOption5.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
-            var productElement6 = global::Zalrivex.Skyline.Web.Global.CustomDocumentOptions6.Where(cdo => cdo.Value == this.UxDropDownCustomOption6.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
+            var productElement1 = global::Zalrivex.Skyline.Web.Pages.Global.CustomDocumentOptions1.Where(cdo => cdo.Value == this.UxDropDownCustomOption1.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
+            var productElement2 = global::Zalrivex.Skyline.Web.Pages.Global.CustomDocumentOptions2.Where(cdo => cdo.Value == this.UxDropDownCustomOption2.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
+            var productElement3 = global::Zalrivex.Skyline.Web.Pages.Global.CustomDocumentOptions3.Where(cdo => cdo.Value == this.UxDropDownCustomOption3.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
+            var productElement4 = global::Zalrivex.Skyline.Web.Pages.Global.CustomDocumentOptions4.Where(cdo => cdo.Value == this.UxDropDownCustomOption4.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
+            var productElement5 = global::Zalrivex.Skyline.Web.Pages.Global.CustomDocumentOptions5.Where(cdo => cdo.Value == this.UxDropDownCustomOption5.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
+            var productElement6 = global::Zalrivex.Skyline.Web.Pages.Global.CustomDocumentOptions6.Where(cdo => cdo.Value == this.UxDropDownCustomOption6.SelectedValue).Select(cdo => cdo.Name).FirstOrDefault();
 
             fields.CustomDocumentOption1 = string.IsNullOrEmpty(this.UxDropDownCustomOption1.SelectedValue) ? this.UxTextboxCustomOption1.Text : productElement1;
             fields.CustomDocumentOption2 = string.IsNullOrEmpty(this.UxDropDownCustomOption2.SelectedValue) ? this.UxTextboxCustomOption2.Text : productElement2;

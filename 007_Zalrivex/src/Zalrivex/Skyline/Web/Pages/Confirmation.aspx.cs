@@ -21,6 +21,8 @@ using Zalrivex.Skyline.Translations;
 using Melnotec.zalriVex.Skyline.Pharos;
 using Zalrivex.Skyline.Web.Controls;
 using Telerik.Web.UI;
+using BasketItems = Zalrivex.Skyline.Objects.BasketItems;
+using Website = Zalrivex.Skyline.Translations.Website;
 
 namespace Zalrivex.Skyline.Web.Pages
 {

@@ -128,9 +128,9 @@ namespace Zalrivex.Skyline.Web.Pages
             XmlNode deliveryType = null;
             XmlDocument xmlMyBasket = new XmlDocument();
 
-            List<DatabaseLayer.HelperClasses.BasketItems> listBasket = BasketManager.GetBasket(CurrentUserGuid, GetEfContext());
+            List<Zalrivex.Skyline.Objects.BasketItems> listBasket = BasketManager.GetBasket(CurrentUserGuid, GetEfContext());
 
-            foreach (DatabaseLayer.HelperClasses.BasketItems basketItem in listBasket)
+            foreach (Zalrivex.Skyline.Objects.BasketItems basketItem in listBasket)
             {
                 string basketXml = basketItem.ProductXml;
                 // Items with empty product XML are skipped; a null ProductXml is not equal to

@@ -31,6 +31,8 @@ using Zalrivex.Skyline.Web;
 using Zalrivex.Skyline.Web.Pages;
 using Zalrivex.Skyline.Translations;
 using Telerik.Web.UI;
+using Website = Zalrivex.Skyline.Translations.Website;
+using Email = Zalrivex.Skyline.BusinessLayer.Email;
 
 namespace Zalrivex.Skyline.Web.Pages
 {

@@ -10,6 +10,7 @@ using Zalrivex.Skyline.EntityClasses;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.EntityLayer;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 
 using SD.LLBLGen.Pro.ORMSupportClasses;
 

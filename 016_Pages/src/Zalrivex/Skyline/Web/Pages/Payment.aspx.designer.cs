@@ -13,5 +13,8 @@ namespace Zalrivex.Skyline.Web.Pages {
     protected global::System.Web.UI.WebControls.LinkButton nextButton;
     protected global::System.Web.UI.WebControls.ImageButton NextImageButton;
     protected global::System.Web.UI.WebControls.Panel nextHyperLink;
+    public new global::Zalrivex.Skyline.Web.Pages.MasterPage Master {
+      get { return ((global::Zalrivex.Skyline.Web.Pages.MasterPage)(base.Master)); }
+    }
   }
 }

@@ -38,6 +38,24 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
             return Extensions(GetDocumentTypes(null, context));
         }
 
+        /// <summary>
+        /// Adds a document type (a null portal makes it one of the defaults).
+        /// </summary>
+        public static void NewDocumentType(string documentType, Guid documentTypeId, string extension, Guid? portalId, SkylineEntities context)
+        {
+            context.DocumentTypes.Add(new DocumentType { DocumentTypeId = documentTypeId, DocumentType1 = documentType, Extension = extension, PortalId = portalId });
+            context.SaveChanges();
+        }
+
+        /// <summary>
+        /// Deletes a document type.
+        /// </summary>
+        public static void DeleteDocumentType(SkylineEntities context, Guid documentTypeId)
+        {
+            context.DocumentTypes.RemoveRange(context.DocumentTypes.Where(d => d.DocumentTypeId == documentTypeId).ToList());
+            context.SaveChanges();
+        }
+
         private static string[] Extensions(List<DocumentType> documentTypes)
         {
             return documentTypes

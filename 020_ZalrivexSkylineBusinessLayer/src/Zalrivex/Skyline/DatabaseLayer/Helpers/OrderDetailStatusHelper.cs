@@ -8,7 +8,7 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
     /// <summary>
     /// Order detail statuses read through the Entity Framework model.
     /// </summary>
-    public class OrderDetailStatusHelper
+    public partial class OrderDetailStatusHelper
     {
         /// <summary>
         /// Gets the e-mail settings of the portal's statuses, in display order.

@@ -12,6 +12,25 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
     public class TabHelper
     {
         /// <summary>
+        /// Sets the title and the place in the menu of a portal's tab in a language (the tabs page);
+        /// a tab the portal does not have in that language is left alone.
+        /// </summary>
+        public static void UpdateTab(SkylineEntities context, Guid portalId, string language, string name, string title, int order)
+        {
+            string loweredLanguage = (language ?? string.Empty).ToLower();
+
+            Tab tab = context.Tabs
+                .Where(t => t.PortalId == portalId && t.Name == name && t.Language != null && t.Language.ToLower() == loweredLanguage)
+                .FirstOrDefault();
+            if (tab == null)
+                return;
+
+            tab.Title = title;
+            tab.Order = order;
+            context.SaveChanges();
+        }
+
+        /// <summary>
         /// Gets the portal's tabs in a language (a culture name), in menu order.
         /// </summary>
         public static List<Tab> GetPortalTabs(SkylineEntities context, Guid portalId, string language)

@@ -90,6 +90,15 @@ namespace Zalrivex.Skyline.EntityLayer.Configuration
         }
 
         /// <summary>
+        /// Reads the settings that this object holds in memory from the database again (after a
+        /// settings page saved them); the object keeps no other copy than its properties.
+        /// </summary>
+        public void refreshmemoryblockfromdatabase()
+        {
+            updateproperties();
+        }
+
+        /// <summary>
         /// Global rows first, then the portal's rows over them; keys compare without case.
         /// </summary>
         private Dictionary<string, string> ReadSettings()

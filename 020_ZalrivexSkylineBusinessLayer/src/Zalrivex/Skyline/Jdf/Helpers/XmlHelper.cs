@@ -18,6 +18,21 @@ namespace Zalrivex.Skyline.Jdf.Helpers
         {
             return Zalrivex.Skyline.XmlHelper.GetPartOfType(document, partType);
         }
+
+        /// <summary>
+        /// The parts whose type is exactly the given name (&lt;part type="Delivery"&gt;; the delivery page
+        /// from a database tries "Delivery", then "delivery"); null when the document has none.
+        /// </summary>
+        public static XmlNodeList GetDeliveryPart(XmlDocument document, string partType)
+        {
+            if (document == null || document.DocumentElement == null)
+            {
+                return null;
+            }
+
+            XmlNodeList parts = document.SelectNodes("//part[@type='" + partType + "']");
+            return parts.Count == 0 ? null : parts;
+        }
     }
 
     /// <summary>The look-ups called on an order document itself (jdfOrder.GetPartOfType(...)).</summary>

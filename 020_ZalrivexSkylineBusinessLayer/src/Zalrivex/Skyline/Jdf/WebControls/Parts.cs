@@ -23,6 +23,20 @@ namespace Zalrivex.Skyline.Jdf.WebControls
             set { ViewState["Culture"] = value; }
         }
 
+        /// <summary>Shows the values without letting them change (the job ticket).</summary>
+        public bool ReadOnly
+        {
+            get { return (bool)(ViewState["ReadOnly"] ?? false); }
+            set { ViewState["ReadOnly"] = value; }
+        }
+
+        /// <summary>Shows every control of the document; this control shows them all in any case.</summary>
+        public bool AllControlsVisible
+        {
+            get { return (bool)(ViewState["AllControlsVisible"] ?? false); }
+            set { ViewState["AllControlsVisible"] = value; }
+        }
+
         private string Xml
         {
             get { return (string)ViewState["Xml"] ?? string.Empty; }
@@ -181,6 +195,11 @@ namespace Zalrivex.Skyline.Jdf.WebControls
 
                         Controls.Add(box);
                         break;
+                }
+
+                if (ReadOnly)
+                {
+                    ((WebControl)Controls[Controls.Count - 1]).Enabled = false;
                 }
             }
         }

@@ -4,6 +4,7 @@ using Zalrivex.Skyline.Web.Pages;
 using eWorld.UI;
 using Telerik.Web.UI;
 using System.Web;
+using System.Web.UI;
 using System.Web.UI.WebControls;
 
 namespace Zalrivex.Skyline.Web.Pages

@@ -16,13 +16,14 @@ namespace Zalrivex.Skyline.Web.Pages
     {
         /// <summary>
         /// Default button is set before the base load so pressing Enter in the address form
-        /// triggers Save.
+        /// triggers Save. Mono's form looks the button up from its own naming container (the
+        /// master page), so the id is given relative to the master.
         /// </summary>
         protected override void Page_Load(object sender, EventArgs e)
         {
             if (!Page.IsPostBack)
             {
-                this.Page.Form.DefaultButton = this.btnSave.UniqueID;
+                this.Page.Form.DefaultButton = this.btnSave.UniqueID.Substring(this.Master.UniqueID.Length + 1);
             }
             base.Page_Load(sender, e);
             Master.LanguageHasChanged += new MasterPageLanguageChanged(MasterPage_LanguageChanged);

@@ -18,6 +18,7 @@ using Zalrivex.Skyline.Objects;
 using Zalrivex.Skyline.Report.DataLayer;
 using Telerik.Web.UI;
 using Website = Zalrivex.Skyline.Translations.Website;
+using Reports = Zalrivex.Skyline.Report.DataLayer.Reports;
 
 namespace Zalrivex.Skyline.Web.Pages.Manager
 {

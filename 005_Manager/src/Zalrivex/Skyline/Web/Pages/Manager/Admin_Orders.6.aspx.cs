@@ -12,6 +12,8 @@ using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using System.Runtime.CompilerServices;
 using Zalrivex.Skyline.Translations; 
+using Website = Zalrivex.Skyline.Translations.Website;
+using App_Code;
 
 namespace Zalrivex.Skyline.Web.Pages.Manager
 {

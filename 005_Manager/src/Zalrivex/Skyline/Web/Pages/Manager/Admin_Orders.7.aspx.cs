@@ -73,13 +73,13 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
             // the same settings.
             bool useQuotes = this.UxCheckBoxQuotes.Checked;
             URL = useQuotes.ToString();
-            ConfigHelper.SaveConfigString("LiveOrders.ExportQuotes", URL, this.PortalId, base.context);
+            ConfigHelper.SaveConfigString("LiveOrders.ExportQuotes", URL, this.PortalId, base.GetEfContext());
 
             // The separator is saved by its position in the list, so reordering the combo box
             // items changes what a saved setting means.
             int delimiterIndex = this.UxRadComboBoxSeparator.SelectedIndex;
             URL = delimiterIndex.ToString();
-            ConfigHelper.SaveConfigString("LiveOrders.ExportFormat", URL, this.PortalId, base.context);
+            ConfigHelper.SaveConfigString("LiveOrders.ExportFormat", URL, this.PortalId, base.GetEfContext());
             RadGrid1.ExportSettings.OpenInNewWindow = true;
             RadGrid1.ExportSettings.FileName = ExportTitle;
             RadGrid1.ExportSettings.ExportOnlyData = true;

@@ -19,7 +19,7 @@ using SD.LLBLGen.Pro.ORMSupportClasses;
 
 namespace Zalrivex.Skyline.Web.Pages.Admin
 {
-    public partial class Admin_ManageRoles : Zalrivex.Skyline.Web.Pages.AdminBasePage, System.Web.SessionState.IRequiresSessionState
+    public partial class Admin_ManageRoles : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, System.Web.SessionState.IRequiresSessionState
     {
         #region Control_Declare
         protected WebControls_AdminHeader adminheader;

@@ -3,11 +3,12 @@ using System.Web.UI.WebControls;
 using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.EntityClasses;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
-using Zalrivex.Skyline.Web.Pages.Global;
+using static Zalrivex.Skyline.Web.Pages.Global;
 using Zalrivex.Skyline.Web.Security;
 
 namespace Zalrivex.Skyline.Web.Pages.Admin
 {
+    using Controls = Zalrivex.Skyline.Web.Controls;
     public partial class Admin_PortalDeliveryTemplates : AdminBasePage
     {
         /// <summary>

@@ -19,10 +19,11 @@ using Zalrivex.Skyline.Entity.Configs.Portal;
 using Zalrivex.Skyline.Web.Pages;
 namespace Zalrivex.Skyline.Web.Pages.Admin
 {
+    using Controls = Zalrivex.Skyline.Web.Controls;
 	/// <summary>
 	/// Admin_Language 
 	/// </summary>
-	public partial class Admin_Language : Zalrivex.Skyline.Web.Pages.AdminBasePage
+	public partial class Admin_Language : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage
 	{
 		/// <summary>
 		/// Holds the comma-separated language list from the most recent createui call; it is not

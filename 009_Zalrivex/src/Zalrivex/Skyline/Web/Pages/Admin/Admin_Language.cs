@@ -9,7 +9,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin {
     /// <remarks>
     /// Auto-generated class.
     /// </remarks>
-    public partial class Admin_Language : global::Zalrivex.Skyline.Web.Pages.AdminBasePage {
+    public partial class Admin_Language : global::Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage {
 
         /// <summary>
         /// Runs after the base initialisation so these two flags are set before anything later in

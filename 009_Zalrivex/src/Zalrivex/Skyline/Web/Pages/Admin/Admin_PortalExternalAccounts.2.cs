@@ -25,7 +25,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 	/// <summary>
 	/// Admin_PortalExternalAccounts
 	/// </summary>
-	public partial class Admin_PortalExternalAccounts : Zalrivex.Skyline.Web.Pages.AdminBasePage
+	public partial class Admin_PortalExternalAccounts : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage
 	{
 	#region event handlers
 		/// <summary>

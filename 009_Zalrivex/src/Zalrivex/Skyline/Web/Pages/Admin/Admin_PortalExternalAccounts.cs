@@ -9,7 +9,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin {
     /// <remarks>
     /// Auto-generated class.
     /// </remarks>
-    public partial class Admin_PortalExternalAccounts : global::Zalrivex.Skyline.Web.Pages.AdminBasePage {
+    public partial class Admin_PortalExternalAccounts : global::Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage {
 
         /// <summary>
         /// Both host users and portal administrators may open this page; the flags are set after

@@ -14,7 +14,6 @@ using Zalrivex.Skyline.EntityClasses;
 using Zalrivex.Skyline.EntityLayer.Configuration;
 using Zalrivex.Skyline.EntityLayer.EventCodes;
 using Zalrivex.Skyline.EntityLayer.LicenseValues;
-using Zalrivex.Skyline.EntityLayer.Logging;
 using Zalrivex.Skyline.Setup.Database;
 using Zalrivex.Skyline.Web.Helpers;
 using Zalrivex.Skyline.Web.Pages;

@@ -12,11 +12,11 @@ using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityLayer.Authentication;
 using Zalrivex.Skyline.EntityLayer.EventCodes;
-using Zalrivex.Skyline.EntityLayer.Logging;
 using Telerik.Web.UI;
 
 namespace Zalrivex.Skyline.Web.Pages.Admin
 {
+    using Controls = Zalrivex.Skyline.Web.Controls;
     /// <summary>
     /// Displays the selected theme and allows the user to edit the 
     /// advanced CSS file by be means of a custom code editor.

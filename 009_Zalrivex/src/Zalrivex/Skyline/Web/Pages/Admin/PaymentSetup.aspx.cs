@@ -14,6 +14,7 @@ using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Library.Enums;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 using Zalrivex.Skyline.Web.Pages.Admin;
 using Zalrivex.Skyline.EntityLayer;
 using Zalrivex.Skyline.Setup.Database;

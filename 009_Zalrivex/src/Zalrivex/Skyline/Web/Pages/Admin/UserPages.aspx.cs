@@ -10,7 +10,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
     /// <summary>
     /// Server side of the UserPages.
     /// </summary>
-    public class Admin_UserPages : AdminBasePage
+    public partial class Admin_UserPages : AdminBasePage
     {
         protected WebControls_AdminHeader AdminHeader1;
         protected HyperLink AddNewCustompage;

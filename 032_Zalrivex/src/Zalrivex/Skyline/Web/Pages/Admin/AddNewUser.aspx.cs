@@ -63,7 +63,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         {
             get
             {
-                return (ASP.global_asax)base.ApplicationInstance;
+                return (ASP.global_asax)Context.ApplicationInstance;
             }
         }
 

@@ -11,7 +11,7 @@ using Telerik.Web.UI;
 
 namespace Zalrivex.Skyline.Web.Pages.Admin
 {
-    public class Admin_EmailSettings : AdminBasePage, System.Web.SessionState.IRequiresSessionState
+    public partial class Admin_EmailSettings : AdminBasePage, System.Web.SessionState.IRequiresSessionState
     {
         #region controls
         protected System.Web.UI.WebControls.HiddenField hidPassword;

@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 
 namespace Zalrivex.Skyline.Web.Pages.Admin
 {
-    public class Admin_ExternalAccounts : AdminBasePage, System.Web.SessionState.IRequiresSessionState
+    public partial class Admin_ExternalAccounts : AdminBasePage, System.Web.SessionState.IRequiresSessionState
     {
         #region controls
         protected Zalrivex.Skyline.Web.Controls.WebControls_AdminHeader AdminHeader1;

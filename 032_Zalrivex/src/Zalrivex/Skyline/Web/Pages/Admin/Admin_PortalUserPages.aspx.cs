@@ -13,6 +13,7 @@ using Zalrivex.Skyline.BusinessLayer;
 
 namespace Zalrivex.Skyline.Web.Pages.Admin
 {
+    using Controls = Zalrivex.Skyline.Web.Controls;
     /// <summary>
     /// Lets administrators choose which custom pages appear in the selected portal's menu and set
     /// their sort order.

@@ -18,7 +18,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
     /// <summary>
     /// Host-only page for linking print-station staff users to portals.
     /// </summary>
-    public class Admin_PrintStationUsers : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, System.Web.SessionState.IRequiresSessionState
+    public partial class Admin_PrintStationUsers : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, System.Web.SessionState.IRequiresSessionState
     {
         protected Zalrivex.Skyline.Web.Controls.WebControls_AdminHeader adminheader;
         protected Zalrivex.Skyline.Web.Controls.WebControls_PortalSelector PortalSelector1;

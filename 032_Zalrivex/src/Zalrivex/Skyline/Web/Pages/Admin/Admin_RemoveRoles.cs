@@ -12,7 +12,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
     /// Adds users to a role and removes them, with membership read back from the Roles provider
     /// after each change.
     /// </summary>
-    public class Admin_RemoveRoles : AdminBasePage, System.Web.SessionState.IRequiresSessionState
+    public partial class Admin_RemoveRoles : AdminBasePage, System.Web.SessionState.IRequiresSessionState
     {
         protected Zalrivex.Skyline.Web.Controls.WebControls_AdminHeader adminheader;
         protected System.Web.UI.WebControls.Label LabelCurrentUsersInRole;

@@ -9,6 +9,7 @@ using Zalrivex.Skyline.BusinessLayer;
 
 namespace Zalrivex.Skyline.Web.Pages.Admin
 {
+    using Controls = Zalrivex.Skyline.Web.Controls;
     /// <summary>
     /// Adds a new custom page for the selected portal.
     /// </summary>

@@ -66,6 +66,8 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         {
             //Retrieve a string array of all accounts that are members of the selected role.
             uersInRoles = Roles.GetUsersInRole(ListBoxRoles.SelectedItem.Value);
+            UsersInRoleGrid.DataSource = uersInRoles;
+            UsersInRoleGrid.DataBind();
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ using Zalrivex.Skyline.DatabaseLayer.Helpers;
 
 namespace Zalrivex.Skyline.Web.Pages.Admin
 {
-    public class Admin_Queue : AdminBasePage, System.Web.SessionState.IRequiresSessionState
+    public partial class Admin_Queue : AdminBasePage, System.Web.SessionState.IRequiresSessionState
     {
         protected Zalrivex.Skyline.Web.Controls.WebControls_AdminHeader adminheader;
         protected System.Web.UI.Timer Timer1;

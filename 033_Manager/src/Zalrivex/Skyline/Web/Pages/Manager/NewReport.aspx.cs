@@ -32,7 +32,7 @@ using Zalrivex.Skyline.Library.GlobalConstants;
 
 namespace Zalrivex.Skyline.Web.Pages.Manager
 {
-    public class Manager_NewReport : ManagerBasePage, IRequiresSessionState
+    public partial class Manager_NewReport : ManagerBasePage, IRequiresSessionState
     {
         protected ImageButton ImageBack;
         protected HyperLink Backbutton;

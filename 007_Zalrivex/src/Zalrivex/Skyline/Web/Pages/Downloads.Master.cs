@@ -1,0 +1,13 @@
+namespace Zalrivex.Skyline.Web.Pages
+{
+    public partial class Downloads
+    {
+        /// <summary>
+        /// The page's master page.
+        /// </summary>
+        public new MasterPage Master
+        {
+            get { return (MasterPage)base.Master; }
+        }
+    }
+}

@@ -1,0 +1,4 @@
+public partial class DocumentPreview
+{
+    protected global::Telerik.Web.UI.RadImageGallery RadImageGallery1;
+}

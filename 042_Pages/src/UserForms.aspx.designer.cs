@@ -1,0 +1,12 @@
+//------------------------------------------------------------------------------
+// Designer partial: the controls of the markup beside it.
+//------------------------------------------------------------------------------
+
+public partial class UserForms
+{
+
+    public new global::Zalrivex.Skyline.Web.Pages.MasterPage Master
+    {
+        get { return (global::Zalrivex.Skyline.Web.Pages.MasterPage)base.Master; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalrivex.Skyline.Web.Pages
+{
+    public partial class MyQuotes
+    {
+        protected global::System.Web.UI.WebControls.Label uxLabelVersion;
+    }
+}

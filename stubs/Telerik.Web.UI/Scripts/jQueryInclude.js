@@ -1,0 +1,1 @@
+// Stand-in for Telerik's client script Telerik.Web.UI.Common.jQueryInclude.js: empty, the stand-in controls need no client script.

@@ -1,0 +1,465 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web;
+using System.Web.Security;
+using System.Xml.Linq;
+using Npgsql;
+using Skyline.TestHost;
+using Xunit;
+using Zalrivex.Skyline.BusinessLayer;
+using Zalrivex.Skyline.DatabaseLayer.Helpers;
+using Zalrivex.Skyline.EntityFramework;
+using Zalrivex.Skyline.Web.Pages;
+using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
+
+namespace Skyline.Tests
+{
+    /// <summary>
+    /// The document-editing pages: the Chili publisher pages (through the stand-in server, hosted in
+    /// its own in-process host behind a local HTTP listener), the address and the user forms pages.
+    /// </summary>
+    [Collection("site")]
+    public class EditorTests
+    {
+        readonly SiteFixture site;
+        public EditorTests(SiteFixture site) { this.site = site; }
+
+        // ---- Chili publisher ----
+
+        [Fact]
+        public void ChiliEditorOpensAWorkingCopyOfTheTemplate()
+        {
+            var chili = ChiliStandIn.Start();
+            string environment = chili.NewEnvironment();
+            string templateId = chili.AddDocument(environment, "Cards\\Greeting card", 2);
+            string[] hostAndUser = site.Host.Run(new In(chili.Url, environment).SignedUpUser).Split('|');
+            site.Host.Run(new In(hostAndUser[0], templateId).AssignWorkspace, hostAndUser[0]);
+
+            var r = Licensed(() => site.Host.Send("GET", "ChiliEditor.aspx", "id=" + templateId + "&name=Greeting", hostAndUser[0], null, site.Host.SignIn(hostAndUser[1])));
+
+            Assert.True(r.Status == 200, r.Body);
+            string copyId = Regex.Match(r.Body, "editor\\.ashx\\?doc=([0-9a-f-]{36})").Groups[1].Value;
+            Assert.NotEqual("", copyId);
+            Assert.NotEqual(templateId, copyId);
+            Assert.Contains("&amp;enable3D=true", r.Body);
+            Assert.Equal("orders\\skyline\\Greeting", (string)chili.Item(environment, copyId).Attribute("path"));
+            Assert.True(site.Host.Run(new In(copyId).ChiliTempRecorded));
+        }
+
+        [Fact]
+        public void EnvironmentsPageListsEachPortalWithItsEnvironment()
+        {
+            var chili = ChiliStandIn.Start();
+            string environment = chili.NewEnvironment();
+            string[] hostAndUser = site.Host.Run(new In(chili.Url, environment).SignedUpUser).Split('|');
+            string portalName = site.Host.Run(new In(hostAndUser[0]).PortalName);
+
+            var r = Licensed(() => site.Host.Send("GET", "Admin/Chili/Environments.aspx", "", "localhost", null, site.Host.SignIn("admin")));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Matches(portalName + "</td><td[^>]*>\\s*" + environment, r.Body);
+        }
+
+        [Fact]
+        public void EnvironmentsPageSaysWhenTheServerRefusesTheLogin()
+        {
+            var chili = ChiliStandIn.Start();
+            string environment = chili.NewEnvironment();
+            site.Host.Run(new In(chili.Url, environment).SignedUpUser);
+            site.Host.Run(WrongChiliPasswordInSite);
+
+            var r = Licensed(() => site.Host.Send("GET", "Admin/Chili/Environments.aspx", "", "localhost", null, site.Host.SignIn("admin")));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Contains("Unable to connect to the Chili Server. Please check the settings in Admin / Chili Server.  Invalid user name or password", r.Body);
+            Assert.DoesNotContain("<table", r.Body);
+        }
+
+        [Fact]
+        public void FolderPageStoresTheServersFoldersForTheStorefront()
+        {
+            var chili = ChiliStandIn.Start();
+            string environment = chili.NewEnvironment();
+            chili.AddDocument(environment, "Cards\\Christmas\\Robin", 1);
+            chili.AddDocument(environment, "Flyers\\A5", 1);
+            string[] hostAndUser = site.Host.Run(new In(chili.Url, environment).SignedUpUser).Split('|');
+            site.Host.Run(new In(hostAndUser[0], hostAndUser[1]).MakeAdministrator, hostAndUser[0]);
+
+            var r = Licensed(() => site.Host.Send("GET", "Admin/Chili/Folder.aspx", "", hostAndUser[0], null, site.Host.SignIn(hostAndUser[1])));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Equal("Cards/-|Cards\\Christmas/Cards|Flyers/-", site.Host.Run(new In(environment).Folders));
+            Assert.Contains("Christmas", r.Body);
+        }
+
+        internal static string SignedUpUserInSite(string chiliUrl, string environment)
+        {
+            using (var context = new SkylineEntities())
+            {
+                var config = context.ChiliConfigs.FirstOrDefault();
+                if (config == null)
+                    context.ChiliConfigs.Add(config = new ChiliConfig { ChiliConfigId = Guid.NewGuid() });
+                config.WsUrl = chiliUrl;
+                config.WsEnvironment = environment;
+                config.WsUser = "skyline";
+                config.WsPassword = "secret";
+                config.UseProxy = false;
+                var website = NewPortal(context);
+                context.ChiliPortals.Add(new ChiliPortal { ChiliPortalId = Guid.NewGuid(), PortalId = website.PortalId, Environment = environment });
+                context.SaveChanges();
+                Global.ClearSessionVariables();
+                return website.Url + "|" + NewUser(context, website);
+            }
+        }
+
+        static void WrongChiliPasswordInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                context.ChiliConfigs.First().WsPassword = "wrong";
+                context.SaveChanges();
+                Global.ClearSessionVariables();
+            }
+        }
+
+        internal static void AssignWorkspaceInSite(string host, string documentId)
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid portalId = context.Websites.Single(w => w.Url == host).PortalId;
+                ChiliHelper.AddWorkspaceToDocument(context, new Guid(documentId), Guid.NewGuid(), "Simple", portalId);
+            }
+        }
+
+        internal static bool ChiliTempRecordedInSite(string copyId)
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid id = new Guid(copyId);
+                return context.ChiliTemps.Any(t => t.ChiliTempId == id);
+            }
+        }
+
+        internal static string PortalNameInSite(string host)
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid portalId = context.Websites.Single(w => w.Url == host).PortalId;
+                return context.Portals.Single(p => p.PortalId == portalId).PortalName;
+            }
+        }
+
+        internal static void MakeAdministratorInSite(string host, string userName)
+        {
+            HttpContext.Current.Items["ApplicationName"] = "skyline:" + host.Replace(".test", "");
+            if (!Roles.RoleExists("Administrator"))
+                Roles.CreateRole("Administrator");
+            Roles.AddUserToRole(userName, "Administrator");
+        }
+
+        /// <summary>The environment's folders as "path/parent path" ("-" for none), by path.</summary>
+        internal static string FoldersInSite(string environment)
+        {
+            using (var context = new SkylineEntities())
+            {
+                return string.Join("|", context.ChiliFolders.Where(f => f.Environment == environment).ToList()
+                    .OrderBy(f => f.Path).Select(f => f.Path + "/" + (f.ParentFolderName ?? "-")));
+            }
+        }
+
+        // ---- recolour preview (Recolour.aspx) ----
+
+        [Fact]
+        public void PickedColourReplacesTheWhiteOfThePage()
+        {
+            string[] hostUserDocument = site.Host.Run(UserWithDocumentInSite).Split('|');
+            string cookie = site.Host.SignIn(hostUserDocument[1]);
+
+            var page = Licensed(() => site.Host.Send("GET", "Recolour.aspx", "DocId=" + hostUserDocument[2], hostUserDocument[0], null, cookie));
+            Assert.True(page.Status == 200, page.Body);
+            Assert.Contains("/Documents/" + hostUserDocument[2] + "/Temp/Preview/00001.jpg", page.Body);
+            string picker = Regex.Match(page.Body, "<select[^>]*name=\"([^\"]*UxColourPicker)\"").Groups[1].Value;
+            var r = Licensed(() => site.Host.Send("POST", "Recolour.aspx", "DocId=" + hostUserDocument[2], hostUserDocument[0],
+                Host.PostBack(page.Body, picker, HttpUtility.UrlEncode(picker) + "=%23FF0000"), cookie));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Contains("/Documents/" + hostUserDocument[2] + "/Temp/Colour/00001.jpg", r.Body);
+            using (var image = new System.Drawing.Bitmap(Path.Combine(hostUserDocument[3], hostUserDocument[2], "Temp", "Colour", "00001.jpg")))
+            {
+                var corner = image.GetPixel(2, 2);
+                Assert.True(corner.R > 200 && corner.G < 60 && corner.B < 60, corner.ToString());
+            }
+        }
+
+        static string UserWithDocumentInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                Zalrivex.Skyline.EntityLayer.Configuration.Global.Add("Document.Directory", Path.Combine(Path.GetTempPath(), "skyline-documents"));
+                string documents = ConfigurationManager.GetDefaultValue("Document.Directory");
+                Directory.CreateDirectory(documents);
+                var website = NewPortal(context);
+                string userName = NewUser(context, website);
+                Guid userId = UserManager.GetUserId(userName, "skyline:" + website.Url.Replace(".test", ""));
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "Leaflet.pdf");
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                using (var pdf = new PdfSharp.Pdf.PdfDocument())
+                {
+                    pdf.AddPage();
+                    pdf.Save(file);
+                }
+                string id = DocumentManager.AddDocumentAndCreateThumbnail(file, userId, context);
+                Directory.Delete(Path.GetDirectoryName(file), true);
+                Assert.True(Guid.TryParse(id, out _), id);
+                return website.Url + "|" + userName + "|" + id + "|" + documents;
+            }
+        }
+
+        // ---- user forms (UserForms.aspx) ----
+
+        [Fact]
+        public void UserFormsListsTheFormsForAllUsersAndThoseAssignedToTheUser()
+        {
+            string[] hostAndUser = site.Host.Run(UserWithFormsInSite).Split('|');
+
+            var r = Licensed(() => site.Host.Send("GET", "UserForms.aspx", "", hostAndUser[0], null, site.Host.SignIn(hostAndUser[1])));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Contains(">Everybody's form</a>", r.Body);
+            Assert.Contains(">My form</a>", r.Body);
+            Assert.DoesNotContain("Someone else's form", r.Body);
+        }
+
+        [Fact]
+        public void FilledInFormIsSavedUnderAutomate()
+        {
+            string[] hostUserForm = site.Host.Run(UserWithOneFieldFormInSite).Split('|');
+            string cookie = site.Host.SignIn(hostUserForm[1]);
+
+            var page = Licensed(() => site.Host.Send("GET", "Forms.aspx", "formid=" + hostUserForm[2], hostUserForm[0], null, cookie));
+            Assert.True(page.Status == 200, page.Body);
+            string field = Regex.Match(page.Body, "name=\"([^\"]*FormField1)\"").Groups[1].Value;
+            string submit = Regex.Match(page.Body, "name=\"([^\"]*uxButtonSubmit)\"").Groups[1].Value;
+            var r = Licensed(() => site.Host.Send("POST", "Forms.aspx", "formid=" + hostUserForm[2], hostUserForm[0],
+                Host.PostBack(page.Body, null, HttpUtility.UrlEncode(field) + "=Blue&" + HttpUtility.UrlEncode(submit) + "=Submit"), cookie));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Contains("Thanks, " + hostUserForm[3], r.Body);
+            string folder = Path.Combine(SiteFixture.WebDir, "Automate", hostUserForm[3], "Colours" + hostUserForm[3]);
+            var saved = XElement.Load(Directory.GetFiles(folder, "*.xml").Single());
+            Assert.Equal(hostUserForm[1], (string)saved.Attribute("Username"));
+            Assert.Equal("Blue", (string)saved.Elements("section").Single(e => (string)e.Attribute("name") == "Favourite").Attribute("value"));
+            Directory.Delete(Path.GetDirectoryName(folder), true);
+        }
+
+        static string UserWithOneFieldFormInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string userName = NewUser(context, website);
+                string portalName = context.Portals.Single(p => p.PortalId == website.PortalId).PortalName;
+                Guid formId = Guid.NewGuid();
+                context.UserForms.Add(new UserForm { FormId = formId, PortalId = website.PortalId, FormName = "Colours" + portalName, AssignedTo = "AllUsers", ConfirmationMessage = "Thanks, " + portalName });
+                context.UserFormsFields.Add(new UserFormsField { FieldId = Guid.NewGuid(), FormId = formId, FieldName = "Favourite", FieldCaption = "Favourite colour", FieldType = "TextBox", DisplayOrder = 1, Mandatory = true });
+                context.SaveChanges();
+                return website.Url + "|" + userName + "|" + formId + "|" + portalName;
+            }
+        }
+
+        static string UserWithFormsInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string userName = NewUser(context, website);
+                Guid userId = UserManager.GetUserId(userName, "skyline:" + website.Url.Replace(".test", ""));
+                Guid mine = Guid.NewGuid(), theirs = Guid.NewGuid();
+                context.UserForms.Add(new UserForm { FormId = Guid.NewGuid(), PortalId = website.PortalId, FormName = "Everybody's form", AssignedTo = "AllUsers" });
+                context.UserForms.Add(new UserForm { FormId = mine, PortalId = website.PortalId, FormName = "My form", AssignedTo = "AssignedUsers" });
+                context.UserForms.Add(new UserForm { FormId = theirs, PortalId = website.PortalId, FormName = "Someone else's form", AssignedTo = "AssignedUsers" });
+                context.UserFormsUserAllocation.Add(new UserFormsUserAllocation { UserFormsUserAllocationId = Guid.NewGuid(), FormId = mine, UserId = userId });
+                context.UserFormsUserAllocation.Add(new UserFormsUserAllocation { UserFormsUserAllocationId = Guid.NewGuid(), FormId = theirs, UserId = Guid.NewGuid() });
+                context.SaveChanges();
+                return website.Url + "|" + userName;
+            }
+        }
+
+        // ---- delivery address (UserAdmin/ChangeAddress.aspx) ----
+
+        [Fact]
+        public void ChangedAddressIsSavedOnTheUser()
+        {
+            string[] hostUserId = site.Host.Run(UserWithAddressInSite).Split('|');
+            string cookie = site.Host.SignIn(hostUserId[1]);
+
+            var page = Licensed(() => site.Host.Send("GET", "UserAdmin/ChangeAddress.aspx", "", hostUserId[0], null, cookie));
+            Assert.True(page.Status == 200, page.Body);
+            Assert.Contains("value=\"1 Old Road\"", page.Body);
+            string p = "ctl00$ContentPlaceHolder1$";
+            var r = Licensed(() => site.Host.Post("UserAdmin/ChangeAddress.aspx", Host.PostBack(page.Body, null,
+                p + "userAddress$c0=12+High+Street&" + p + "btnSave=Save"), hostUserId[0], cookie));
+
+            Assert.True(r.Status == 302, r.Body);
+            Assert.Contains("value=\"12 High Street\"", site.Host.Run(new In(hostUserId[2]).DeliveryXml));
+        }
+
+        static string UserWithAddressInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string userName = NewUser(context, website);
+                string application = "skyline:" + website.Url.Replace(".test", "");
+                Guid userId = UserManager.GetUserId(userName, application);
+                UserManager.Update(userId, application, userName, "<order><part type=\"Delivery\"><control type=\"textbox\" name=\"Address\" value=\"1 Old Road\" /></part></order>", Guid.NewGuid());
+                return website.Url + "|" + userName + "|" + userId;
+            }
+        }
+
+        internal static string DeliveryXmlInSite(string userId) => UserManager.GetUser(new Guid(userId)).DeliveryXml;
+
+        // ---- shared ----
+
+        Response Licensed(Func<Response> request)
+        {
+            site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
+            try { return request(); }
+            finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
+        }
+
+        static Website NewPortal(SkylineEntities context)
+        {
+            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Editors" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
+            var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
+            context.Portals.Add(portal);
+            context.Websites.Add(website);
+            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Portal.Timezone", Value = "Europe/London" });
+            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Pricing.Mode", Value = "Off" });
+            context.SaveChanges();
+            Global.GlobalWebsites = context.Websites.ToList();
+            Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+            return website;
+        }
+
+        static string NewUser(SkylineEntities context, Website website)
+        {
+            string userName = "editor" + Guid.NewGuid().ToString("N");
+            Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-" + Guid.NewGuid(), userName + "@localhost", out string error);
+            Assert.True(userId != Guid.Empty, error);
+            return userName;
+        }
+
+        static void Execute(string sql, params object[] parameters)
+        {
+            using (var connection = new NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Skyline"].ConnectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                for (int i = 0; i < parameters.Length; i += 2)
+                    command.Parameters.AddWithValue((string)parameters[i], parameters[i + 1]);
+                connection.Open();
+                Assert.Equal(1, command.ExecuteNonQuery());
+            }
+        }
+    }
+
+    /// <summary>The values a test hands to its method in the site's AppDomain (a delegate to a serializable object crosses it).</summary>
+    [Serializable]
+    class In
+    {
+        readonly string a, b;
+        public In(string a, string b = null) { this.a = a; this.b = b; }
+        public string SignedUpUser() => EditorTests.SignedUpUserInSite(a, b);
+        public void AssignWorkspace() => EditorTests.AssignWorkspaceInSite(a, b);
+        public bool ChiliTempRecorded() => EditorTests.ChiliTempRecordedInSite(a);
+        public string PortalName() => EditorTests.PortalNameInSite(a);
+        public void MakeAdministrator() => EditorTests.MakeAdministratorInSite(a, b);
+        public string Folders() => EditorTests.FoldersInSite(a);
+        public string DeliveryXml() => EditorTests.DeliveryXmlInSite(a);
+    }
+
+    /// <summary>
+    /// The Chili publisher stand-in (stubs/ChiliPublisher), as start.sh serves it at /chili: an
+    /// in-process host over its folder behind an HTTP listener on 127.0.0.1, started once. Its data
+    /// are the stand-in's folder (&lt;temp&gt;/skyline-chili): each test makes its own environment.
+    /// </summary>
+    class ChiliStandIn
+    {
+        static ChiliStandIn started;
+        readonly Host host;
+        readonly HttpListener listener = new HttpListener();
+        public readonly string Url;
+        static readonly string Data = Path.Combine(Path.GetTempPath(), "skyline-chili");
+
+        public static ChiliStandIn Start()
+        {
+            lock (Data)
+                return started ?? (started = new ChiliStandIn());
+        }
+
+        ChiliStandIn()
+        {
+            string dir = Path.Combine(Path.GetDirectoryName(SiteFixture.WebDir), "stubs", "ChiliPublisher");
+            File.Copy(typeof(Host).Assembly.Location, Path.Combine(dir, "bin", Path.GetFileName(typeof(Host).Assembly.Location)), true);
+            host = Host.Create(dir);
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/chili/");
+            listener.Start();
+            Url = "http://127.0.0.1:" + port + "/chili/main.asmx";
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        void Serve()
+        {
+            while (listener.IsListening)
+            {
+                var context = listener.GetContext();
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    var request = context.Request;
+                    string body = new StreamReader(request.InputStream).ReadToEnd();
+                    var headers = new Dictionary<string, string>();
+                    if (request.Headers["SOAPAction"] != null) headers["SOAPAction"] = request.Headers["SOAPAction"];
+                    var r = host.Send(request.HttpMethod, request.Url.AbsolutePath.Substring("/chili/".Length), request.Url.Query.TrimStart('?'), "127.0.0.1",
+                        request.HttpMethod == "POST" ? body : null, null, request.ContentType, headers);
+                    context.Response.StatusCode = r.Status;
+                    if (r.Headers.TryGetValue("Content-Type", out string type)) context.Response.ContentType = type;
+                    byte[] bytes = System.Text.Encoding.UTF8.GetBytes(r.Body);
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                });
+            }
+        }
+
+        /// <summary>A new environment with the user skyline/secret.</summary>
+        public string NewEnvironment()
+        {
+            string environment = "Env" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            Directory.CreateDirectory(Path.Combine(Data, environment, "Users"));
+            new XElement("user", new XAttribute("password", "secret")).Save(Path.Combine(Data, environment, "Users", "skyline.xml"));
+            return environment;
+        }
+
+        /// <summary>A document at the path (folders split by "\") with the given pages; its id.</summary>
+        public string AddDocument(string environment, string path, int pages)
+        {
+            string id = Guid.NewGuid().ToString();
+            Directory.CreateDirectory(Path.Combine(Data, environment, "Documents"));
+            new XElement("item", new XAttribute("id", id), new XAttribute("name", path.Split('\\').Last()), new XAttribute("path", path),
+                new XElement("definition", new XElement("document", Enumerable.Range(1, pages).Select(p => new XElement("page")))))
+                .Save(Path.Combine(Data, environment, "Documents", id + ".xml"));
+            return id;
+        }
+
+        public XElement Item(string environment, string id) => XElement.Load(Path.Combine(Data, environment, "Documents", id + ".xml"));
+    }
+}

@@ -1,0 +1,6 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Inherits="Admin_Chili" %>
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:TreeView ID="tree" runat="server" OnSelectedNodeChanged="tree_SelectedNodeChanged" />
+<div id="fileInfo" runat="server"><asp:Label ID="UxLabelDocName" runat="server" /><asp:Image ID="ImagePreview" runat="server" /></div>
+<div id="editorView" runat="server"><asp:Button ID="btnEdit" runat="server" OnClick="btnEdit_Click" /><asp:Button ID="btnDelete" runat="server" OnClick="btnDelete_Click" /></div>
+</asp:Content>

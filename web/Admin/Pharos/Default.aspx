@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="Zalrivex.Skyline.Web.Pages.Admin.Admin_Pharos_Default" %>

@@ -1,0 +1,4 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Inherits="Zalrivex.Skyline.Web.Pages.SkylineDriver_Error" %>
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Label ID="PrintStationCreationError" runat="server" />
+</asp:Content>

@@ -1,0 +1,4 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Inherits="Zalrivex.Skyline.Web.Pages.downloaddriver" %>
+<asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:HyperLink ID="downloadLink" runat="server" />
+</asp:Content>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Inherits="pullprint_Default" %>
