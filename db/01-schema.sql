@@ -543,6 +543,25 @@ CREATE TABLE IF NOT EXISTS public."Product" (
     PRIMARY KEY ("ProductId")
 );
 
+CREATE TABLE IF NOT EXISTS public."PrintStationPreference" (
+    "PrintStationPreferenceId" uuid NOT NULL,
+    "PrintStationId" uuid NOT NULL,
+    "LockJobs" boolean NOT NULL,
+    "ShowPs" boolean NOT NULL,
+    "ShowAllJobs" boolean NOT NULL,
+    "OnlyShowAllocatedJobs" boolean NOT NULL,
+    "HideAllocatedToOtherPs" boolean NOT NULL,
+    PRIMARY KEY ("PrintStationPreferenceId")
+);
+
+CREATE TABLE IF NOT EXISTS public."ProductCategory" (
+    "ProductCategoryId" uuid NOT NULL,
+    "PortalId" uuid NOT NULL,
+    "CategoryName" text,
+    "Order" integer NOT NULL,
+    PRIMARY KEY ("ProductCategoryId")
+);
+
 CREATE TABLE IF NOT EXISTS public."ProductCategoryProduct" (
     "ProductCategoryProductId" uuid NOT NULL,
     "PortalId" uuid,
@@ -622,6 +641,14 @@ CREATE TABLE IF NOT EXISTS public."ReportQuery" (
     "PortalID" uuid NOT NULL,
     "Query" text,
     PRIMARY KEY ("ReportQueryId")
+);
+
+CREATE TABLE IF NOT EXISTS public."RoleTemplateLibrary" (
+    "RoleTemplateLibraryId" uuid NOT NULL,
+    "ApplicationName" text,
+    "Role" text,
+    "TemplateLibraryId" integer NOT NULL,
+    PRIMARY KEY ("RoleTemplateLibraryId")
 );
 
 CREATE TABLE IF NOT EXISTS public."RoleLibrary" (
@@ -801,7 +828,7 @@ CREATE TABLE IF NOT EXISTS public."UserForm" (
     "SubmitButtonText" text,
     "ConfirmationMessage" text,
     "EmailAddress" text,
-    "Protected" boolean NOT NULL DEFAULT false,
+    "Protected" boolean DEFAULT false,
     "CreatedDate" timestamp,
     PRIMARY KEY ("FormId")
 );
@@ -838,6 +865,18 @@ CREATE TABLE IF NOT EXISTS public."UserFormsField" (
     PRIMARY KEY ("FieldId")
 );
 
+CREATE TABLE IF NOT EXISTS public."ErrorDetails" (
+    "ErrorId" uuid NOT NULL,
+    "PortalId" uuid,
+    "Username" text,
+    "DateTime" timestamp NOT NULL,
+    "ErrorMessage" text,
+    "InnerMessage" text,
+    "StackTrace" text,
+    "ErrorPath" text,
+    PRIMARY KEY ("ErrorId")
+);
+
 CREATE TABLE IF NOT EXISTS public."UserFormsOption" (
     "OptionId" uuid NOT NULL,
     "FieldId" uuid NOT NULL,
@@ -848,15 +887,21 @@ CREATE TABLE IF NOT EXISTS public."UserFormsOption" (
 
 CREATE TABLE IF NOT EXISTS public."UserFormsUserAllocation" (
     "UserFormsUserAllocationId" uuid NOT NULL,
+    "ID" uuid,
+    "PortalId" uuid,
     "FormId" uuid NOT NULL,
     "UserId" uuid NOT NULL,
+    "Username" text,
     PRIMARY KEY ("UserFormsUserAllocationId")
 );
 
 CREATE TABLE IF NOT EXISTS public."UserFormsGroupAllocation" (
     "UserFormsGroupAllocationId" uuid NOT NULL,
+    "ID" uuid,
+    "PortalId" uuid,
     "FormId" uuid NOT NULL,
     "UserGroupId" uuid NOT NULL,
+    "GroupName" text,
     PRIMARY KEY ("UserFormsGroupAllocationId")
 );
 
@@ -895,3 +940,46 @@ ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "StartWithBlankEnt
 ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "DefaultOption" text;
 ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "AllowDatesInThePast" boolean;
 ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "AllowWeekends" boolean;
+
+-- smallparts (issue 10): the document's additional-field answers that LibraryItemProduct copies into the basket
+ALTER TABLE public."DocumentAdditionalField" ADD COLUMN IF NOT EXISTS "DocumentId" uuid NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000';
+ALTER TABLE public."DocumentAdditionalField" ADD COLUMN IF NOT EXISTS "AdditionalFieldName" text;
+ALTER TABLE public."DocumentAdditionalField" ADD COLUMN IF NOT EXISTS "AdditionalFieldValue" text;
+ALTER TABLE public."DocumentAdditionalField" ADD COLUMN IF NOT EXISTS "ControlId" integer;
+
+-- smallparts (issue 10): the print station tables that the maintenance page's integrity check counts and clears
+CREATE TABLE IF NOT EXISTS public."PrintStationFieldsToDisplay" (
+    "PrintStationFieldsToDisplayId" uuid NOT NULL,
+    "PrintStationId" uuid NOT NULL,
+    PRIMARY KEY ("PrintStationFieldsToDisplayId")
+);
+
+CREATE TABLE IF NOT EXISTS public."PrintStationPrinter" (
+    "PrintStationPrinterId" uuid NOT NULL,
+    "PrinterId" uuid NOT NULL,
+    PRIMARY KEY ("PrintStationPrinterId")
+);
+
+CREATE TABLE IF NOT EXISTS public."PrintStationFolder" (
+    "PrintStationFolderId" uuid NOT NULL,
+    PRIMARY KEY ("PrintStationFolderId")
+);
+
+-- checkoutb (issue 8): the options page (007 ChooseOptions) builds its additional-field controls from these, and keys a document's answers as ID
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "NumberValue" double precision;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "ShowSpinButtons" boolean;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "DecimalDigits" integer;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "NumericType" text;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "Mask" text;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "IncludeMask" boolean;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "HideMask" boolean;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "ValidationExpression" text;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "Height" integer;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "Style" text;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "Enabled" boolean;
+ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "Visible" boolean;
+DO $$ BEGIN
+    IF EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = 'public' AND table_name = 'DocumentAdditionalField' AND column_name = 'DocumentAdditionalFieldId') THEN
+        ALTER TABLE public."DocumentAdditionalField" RENAME COLUMN "DocumentAdditionalFieldId" TO "ID";
+    END IF;
+END $$;

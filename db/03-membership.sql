@@ -64,6 +64,8 @@ CREATE TABLE IF NOT EXISTS dbo."aspnet_UsersInRoles" (
     "RoleId" uuid NOT NULL REFERENCES dbo."aspnet_Roles",
     PRIMARY KEY ("UserId", "RoleId")
 );
+-- the row id that the maintenance page's integrity check (Entity Framework) reads
+ALTER TABLE dbo."aspnet_UsersInRoles" ADD COLUMN IF NOT EXISTS "UsersInRolesId" uuid NOT NULL DEFAULT gen_random_uuid();
 
 CREATE TABLE IF NOT EXISTS dbo."aspnet_Profile" (
     "UserId" uuid PRIMARY KEY REFERENCES dbo."aspnet_Users",

@@ -129,7 +129,7 @@ FROM (VALUES
     ('ProductEditor.FrameHeight', '', 'text', NULL, true),
     ('ProductEditor.ReturnURL', '', 'text', NULL, true),
     ('Jdf.Template', '<JDF/>', 'text', NULL, false),
-    ('Jdf.ValidationSchema', '', 'text', NULL, false),
+    ('Jdf.ValidationSchema', '~/xml/product.xsd', 'text', NULL, false),
     ('AdditionalFields.Visible', 'False', 'boolean', NULL, false),
     ('AdditionalFields.Pricing', 'False', 'boolean', NULL, false),
     ('Quotes.SetToWaitingForQuote', 'False', 'boolean', NULL, false),

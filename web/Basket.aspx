@@ -19,23 +19,23 @@
 <asp:HyperLink ID="editLink" runat="server" NavigateUrl='<%# GetEditURL(Eval("ItemId"), Eval("ProductId"), Eval("DocumentId")) %>' Text='<%# GetEditText() %>' Visible='<%# IsEditable(Eval("ProductId"), Eval("DocumentId"), Eval("ItemId")) %>' />
 </ItemTemplate>
 </telerik:GridTemplateColumn>
-<telerik:GridBoundColumn UniqueName="Product" DataField="Product.Name" />
-<telerik:GridBoundColumn UniqueName="NumberOfPages" DataField="JdfNumberOfPages" />
 <telerik:GridTemplateColumn UniqueName="Document">
 <ItemTemplate>
 <asp:Label ID="documentLabel" runat="server" />
 <asp:HyperLink ID="ColourAnalysisButton" runat="server" />
 </ItemTemplate>
 </telerik:GridTemplateColumn>
+<telerik:GridBoundColumn UniqueName="Product" DataField="Product.Name" />
+<telerik:GridTemplateColumn UniqueName="JdfDocumentQuantity">
+<ItemTemplate>
+<ew:NumericBox ID="quantityTextBox" runat="server" AutoPostBack="true" OnTextChanged="QuantityChanged" />
+</ItemTemplate>
+</telerik:GridTemplateColumn>
+<telerik:GridBoundColumn UniqueName="NumberOfPages" DataField="JdfNumberOfPages" />
 <telerik:GridTemplateColumn UniqueName="Price">
 <ItemTemplate>
 <asp:Label ID="priceLabel" runat="server" />
 <asp:ImageButton ID="UxRecalculate" runat="server" OnClick="UxRecalculate_OnClick" />
-</ItemTemplate>
-</telerik:GridTemplateColumn>
-<telerik:GridTemplateColumn UniqueName="JdfDocumentQuantity">
-<ItemTemplate>
-<ew:NumericBox ID="quantityTextBox" runat="server" AutoPostBack="true" OnTextChanged="QuantityChanged" />
 </ItemTemplate>
 </telerik:GridTemplateColumn>
 <telerik:GridTemplateColumn UniqueName="DeleteColumn">

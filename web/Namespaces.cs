@@ -10,6 +10,7 @@ namespace HelperClasses { }
 namespace Microsoft.Practices.EnterpriseLibrary.Data { }
 namespace EP.Service.CloudConverterService { }
 namespace Zalrivex.Skyline.Library.Types { }
+namespace Zalrivex.Skyline.Library.Globalization { }
 namespace Zalrivex.Skyline.Library.Configuration { }
 namespace Zalrivex.Skyline.Library.Contants { }
 namespace Zalrivex.Skyline.Library.DTOs.Pricing { }
@@ -189,3 +190,17 @@ namespace Zalrivex.Skyline.EntityLayer.LicenseValues { }
 namespace Zalrivex.Skyline.EntityLayer.EventCodes { }
 namespace Zalrivex.Skyline.Enums { }
 namespace System.Data.Entity.Core.Metadata.Edm { }
+namespace Zalrivex.Skyline.EntityHelpers { }
+namespace Zalrivex.Skyline.Components { }
+namespace Zalrivex.Skyline.Web.Objects.Enums { }
+namespace Zalrivex.Skyline.Library.DataLayer.Utility { }
+namespace Zalrivex.Skyline.DatabaseLayer.SqlServerSpecific { }
+namespace Zalrivex.Skyline.Web.Factories { }
+namespace Zalrivex.Skyline.Library.Excel { }
+namespace Zalrivex.Skyline.Web.Pages.HTML { }
+namespace Zalrivex.Skyline.Library.UrlEncryption { }
+namespace Zalrivex.Skyline.LLBLGen.DatabaseSpecific { }
+// imported by the storefront ChooseOptions page (chooseoptions)
+namespace Zalrivex.Skyline.Objects.Enumerations { }
+namespace Zalrivex.Skyline.Library.Permission { }
+namespace Zalrivex.Skyline.BusinessLayer.PharosFunctions.Portal { }

@@ -9,7 +9,7 @@ using Zalrivex.Skyline.Web.Pages;
 using Zalrivex.Skyline.Web.Pages.Admin;
 using Telerik.Web.UI;
 
-public class Admin_AssignUserForms : AdminBasePage, System.Web.SessionState.IRequiresSessionState
+public partial class Admin_AssignUserForms : AdminBasePage, System.Web.SessionState.IRequiresSessionState
 {
     protected System.Web.UI.WebControls.Button HiddenButtonUniqueID;
     protected System.Web.UI.WebControls.Panel DummyPanel;

@@ -450,7 +450,7 @@ public partial class wpm : BasePage
                 {
                     PricingProduct product = context.PricingProducts.Where(pp => pp.ProductId == prodcutId).FirstOrDefault();
                     taxRate = product.TaxRate;
-                    decimal markup = product.Markup;
+                    decimal markup = (decimal)product.Markup;
                 }
 
                 string txtTax = string.Empty;

@@ -14,6 +14,7 @@ using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityClasses;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 
 public partial class wpmresult : BasePage
 {

@@ -15,7 +15,7 @@ using Zalrivex.Skyline.DatabaseLayer.HelperClasses;
 /// <summary>
 /// Admin Page for setting up Additional Fields that can be added to Forms
 /// </summary>
-public class Admin_AdditionalFields : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, System.Web.SessionState.IRequiresSessionState
+public partial class Admin_AdditionalFields : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, System.Web.SessionState.IRequiresSessionState
 {
     List<AdditionalDropdownItem> dropDownItems;
 

@@ -29,7 +29,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 	/// Admin page that creates or edits a delivery type or a delivery address template; hidType
 	/// picks which one and a blank hidID means create.
 	/// </summary>
-	public class Admin_DeliveryAddress : AdminBasePage, System.Web.SessionState.IRequiresSessionState
+	public partial class Admin_DeliveryAddress : AdminBasePage, System.Web.SessionState.IRequiresSessionState
 	{
 		protected WebControls_AdminHeader adminheader;
 		protected HiddenField hidID;

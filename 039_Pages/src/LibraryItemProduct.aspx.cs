@@ -18,6 +18,7 @@ using eWorld.UI;
 using Telerik.Web.UI;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 
 
 public class LibraryItemProduct : BasePage, System.Web.SessionState.IRequiresSessionState

@@ -23,6 +23,7 @@ using Zalrivex.Skyline.Jdf.Helpers;
 using Zalrivex.Skyline.Web.Objects;
 using Zalrivex.Skyline.DatabaseLayer.HelperClasses;
 using Zalrivex.Skyline.Jdf.Parts;
+using ConfigurationManager = System.Configuration.ConfigurationManager;
 
 public partial class SignIn : Page, IRequiresSessionState
 {

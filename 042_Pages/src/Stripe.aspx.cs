@@ -4,6 +4,7 @@ using Telerik.Web.UI;
 using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.Library.Helpers;
 using Zalrivex.Skyline.Web.Pages;

@@ -14,6 +14,7 @@ using Zalrivex.Skyline.Library;
 using Zalrivex.Skyline.Translations;
 using Zalrivex.Skyline.Web.Controls;
 using Zalrivex.Skyline.Web.Pages;
+using Website = Zalrivex.Skyline.Translations.Website;
 
 public partial class pharos_Default : BasePage
 {

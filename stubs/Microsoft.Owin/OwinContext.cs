@@ -1,6 +1,8 @@
 // Stand-in for OWIN (Microsoft.Owin, Microsoft.Owin.Security, Microsoft.Owin.Host.SystemWeb), the
 // pipeline behind the Azure AD sign-in, which is not rebuilt here. There is no OWIN middleware:
-// the context of a request only signs its cookie authentication out, by expiring that cookie.
+// the context of a request signs its cookie authentication out, by expiring that cookie, and
+// answers a challenge with 401 (sign-in needed), the answer that the OpenID Connect middleware
+// would turn into the redirect to the identity provider.
 using System.Web;
 using Microsoft.Owin;
 using Microsoft.Owin.Security;
@@ -23,6 +25,11 @@ namespace Microsoft.Owin
 
         public IAuthenticationManager Authentication => this;
 
+        public void Challenge(AuthenticationProperties properties, params string[] authenticationTypes)
+        {
+            context.Response.StatusCode = 401;
+        }
+
         public void SignOut(params string[] authenticationTypes)
         {
             foreach (var type in authenticationTypes)
@@ -37,7 +44,14 @@ namespace Microsoft.Owin.Security
 {
     public interface IAuthenticationManager
     {
+        void Challenge(AuthenticationProperties properties, params string[] authenticationTypes);
+
         void SignOut(params string[] authenticationTypes);
+    }
+
+    public class AuthenticationProperties
+    {
+        public string RedirectUri { get; set; }
     }
 }
 

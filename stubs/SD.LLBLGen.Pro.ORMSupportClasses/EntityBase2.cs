@@ -23,6 +23,8 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	public interface IEntity2 : IEntityCore
 	{
 		bool MarkedForDeletion { get; set; }
+		/// <summary>The entity's value of the generated EntityType enum.</summary>
+		int LLBLGenProEntityTypeValue { get; }
 		void SetRelatedEntityProperty(string propertyName, IEntity2 entity);
 		void SetRelatedEntity(IEntity2 relatedEntity, string fieldName);
 		void UnsetRelatedEntity(IEntity2 relatedEntity, string fieldName, bool signalRelatedEntityManyToOne);
@@ -121,6 +123,12 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		}
 
 		protected bool IsDeserializing { get { return _isDeserializing; } }
+
+		/// <summary>Each generated entity declares its own LLBLGenProEntityTypeValue; this reads it.</summary>
+		int IEntity2.LLBLGenProEntityTypeValue
+		{
+			get { return (int)GetType().GetProperty("LLBLGenProEntityTypeValue").GetValue(this); }
+		}
 
 		public IValidator Validator { get; set; }
 

@@ -14,6 +14,13 @@ namespace Telerik.Web.UI
     public class RadCheckBox : CheckBox
     {
         public RenderMode RenderMode { get; set; }
+
+        /// <summary>Nullable, as the pages read it (?? false); null leaves the box unticked.</summary>
+        public new bool? Checked
+        {
+            get { return base.Checked; }
+            set { base.Checked = value ?? false; }
+        }
     }
 
     [ParseChildren(true)]

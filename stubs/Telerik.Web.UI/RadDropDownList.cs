@@ -62,6 +62,10 @@ namespace Telerik.Web.UI
 
         public DropDownListItem FindItemByValue(string value) => Items.FindItemByValue(value);
 
+        /// <summary>The first entry whose value matches, with or without regard to case.</summary>
+        public DropDownListItem FindItemByValue(string value, bool ignoreCase) =>
+            ignoreCase ? Items.FirstOrDefault(i => string.Equals(i.Value, value, StringComparison.OrdinalIgnoreCase)) : FindItemByValue(value);
+
         /// <summary>
         /// Raised on a postback whose posted selection differs from the one rendered.
         /// </summary>

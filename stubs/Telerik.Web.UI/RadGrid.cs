@@ -49,6 +49,11 @@ namespace Telerik.Web.UI
         public bool AllowPaging { get; set; }
         public bool AllowSorting { get; set; }
         public bool AllowMultiRowSelection { get; set; }
+
+        /// <summary>With a DataSourceID: Update, PerformInsert and Delete go to the data source's Update/Insert/Delete.</summary>
+        public bool AllowAutomaticUpdates { get; set; }
+        public bool AllowAutomaticInserts { get; set; }
+        public bool AllowAutomaticDeletes { get; set; }
         public bool AutoGenerateColumns { get; set; }
         public bool ShowFooter { get; set; }
         public CultureInfo Culture { get; set; }
@@ -188,6 +193,8 @@ namespace Telerik.Web.UI
                     break;
                 case "Update":
                     UpdateCommand?.Invoke(this, e);
+                    if (!e.Canceled && AllowAutomaticUpdates && !string.IsNullOrEmpty(DataSourceID))
+                        GetData().Update(Keys(e.Item), Values(e.Item), null, Done);
                     if (!e.Canceled)
                     {
                         view.EditIndexes = view.EditIndexes.Where(i => i != e.Item.ItemIndex);
@@ -201,6 +208,8 @@ namespace Telerik.Web.UI
                     break;
                 case "Delete":
                     DeleteCommand?.Invoke(this, e);
+                    if (!e.Canceled && AllowAutomaticDeletes && !string.IsNullOrEmpty(DataSourceID))
+                        GetData().Delete(Keys(e.Item), null, Done);
                     if (!e.Canceled)
                     {
                         Rebind();
@@ -212,6 +221,8 @@ namespace Telerik.Web.UI
                     break;
                 case "PerformInsert":
                     InsertCommand?.Invoke(this, e);
+                    if (!e.Canceled && AllowAutomaticInserts && !string.IsNullOrEmpty(DataSourceID))
+                        GetData().Insert(Values(e.Item), Done);
                     if (!e.Canceled)
                     {
                         view.IsItemInserted = false;
@@ -245,6 +256,18 @@ namespace Telerik.Web.UI
             }
             return true;
         }
+
+        private static IDictionary Keys(GridItem item) => item.ItemIndex < 0 ? new Hashtable() : item.OwnerTableView.DataKeyValues[item.ItemIndex];
+
+        private static IDictionary Values(GridItem item)
+        {
+            var values = new Hashtable();
+            ((GridEditableItem)item).ExtractValues(values);
+            return values;
+        }
+
+        /// <summary>A data source's failure is the page's.</summary>
+        private static bool Done(int affected, Exception exception) => false;
 
         internal void EnsureItems() => EnsureChildControls();
 
@@ -320,7 +343,7 @@ namespace Telerik.Web.UI
     [ParseChildren(true), PersistChildren(false)]
     public class GridTableView : WebControl, INamingContainer
     {
-        private readonly GridColumnCollection columns;
+        private GridColumnCollection columns;
         private readonly GridDataItemCollection items = new GridDataItemCollection();
         private readonly List<GridItem> allItems = new List<GridItem>();
 
@@ -342,9 +365,12 @@ namespace Telerik.Web.UI
             get { return OwnerGrid == null ? ViewState : OwnerGrid.State; }
         }
 
+        /// <summary>A detail table's copy under one row keeps its state under its own prefix.</summary>
+        private string stateKey;
+
         private string Key(string name)
         {
-            return (Name ?? "") + "." + name;
+            return (stateKey ?? Name ?? "") + "." + name;
         }
 
         public string Name { get; set; }
@@ -452,6 +478,14 @@ namespace Telerik.Web.UI
         }
 
         public bool AllowFilteringByColumn { get; set; }
+
+        private bool? autoGenerateColumns;
+        /// <summary>Whether the table generates a column per field; the grid's setting unless set here.</summary>
+        public bool AutoGenerateColumns
+        {
+            get { return autoGenerateColumns ?? (OwnerGrid != null && OwnerGrid.AutoGenerateColumns); }
+            set { autoGenerateColumns = value; }
+        }
 
         /// <summary>Kept for the callers that clear it; rows are not filtered here.</summary>
         public string FilterExpression { get; set; }
@@ -582,6 +616,10 @@ namespace Telerik.Web.UI
                 }
                 items.Add(item);
                 AddItem(item, all, list[i], dataBinding);
+                if (detailTables != null && detailTables.Count > 0)
+                {
+                    AddDetailTables(item, visible.Count, dataBinding);
+                }
             }
             if (dataBinding)
             {
@@ -606,6 +644,9 @@ namespace Telerik.Web.UI
 
         private void AddItem(GridItem item, List<GridColumn> columns, object dataItem, bool dataBinding)
         {
+            // the two structural cells before the declared columns (expand, row indicator), unrendered
+            item.Cells.Add(new GridTableCell { Column = GridStructuralColumn.Expand, Visible = false });
+            item.Cells.Add(new GridTableCell { Column = GridStructuralColumn.RowIndicator, Visible = false });
             foreach (var column in columns)
             {
                 var cell = new GridTableCell { Column = column, Visible = column.Visible };
@@ -623,9 +664,9 @@ namespace Telerik.Web.UI
             {
                 if (item is GridDataItem && item.ItemIndex >= 0)
                 {
-                    foreach (var column in columns)
+                    foreach (var cell in item.Cells.Cast<GridTableCell>().Where(c => !(c.Column is GridStructuralColumn)).ToList())
                     {
-                        column.FillCell((GridTableCell)item.Cells[columns.IndexOf(column)], item, dataItem);
+                        cell.Column.FillCell(cell, item, dataItem);
                     }
                 }
                 item.DataBind();
@@ -638,7 +679,7 @@ namespace Telerik.Web.UI
         {
             autoColumns.Clear();
             var fields = new List<string>();
-            if (OwnerGrid.AutoGenerateColumns && first != null)
+            if (AutoGenerateColumns && first != null)
             {
                 foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(first))
                 {
@@ -661,6 +702,58 @@ namespace Telerik.Web.UI
             {
                 autoColumns.Add(new GridBoundColumn { DataField = field, HeaderText = field, SortExpression = field, Owner = this });
             }
+        }
+
+        /// <summary>
+        /// The row under a data row that holds its detail tables (shown expanded): per declared
+        /// detail table a copy with its columns, bound to the rows set on the declared table or in
+        /// DetailTableDataBind, and rebuilt on postback from the number of rows it held.
+        /// </summary>
+        private void AddDetailTables(GridDataItem parent, int span, bool dataBinding)
+        {
+            var nested = new GridNestedViewItem(this);
+            var cell = new GridTableCell { ColumnSpan = Math.Max(1, span) };
+            nested.Cells.Add(cell);
+            Controls.Add(nested);
+            parent.ChildItem = nested;
+            for (var d = 0; d < detailTables.Count; d++)
+            {
+                var declared = detailTables[d];
+                var detail = new GridTableView(OwnerGrid) { Name = declared.Name, DataKeyNames = declared.DataKeyNames, ParentItem = parent };
+                detail.columns = declared.columns;
+                detail.autoGenerateColumns = declared.autoGenerateColumns;
+                detail.NoDetailRecordsText = declared.NoDetailRecordsText;
+                detail.stateKey = (stateKey ?? Name ?? "") + "/" + parent.ItemIndex + "/" + d;
+                cell.Controls.Add(detail);
+                nested.NestedTableViews.Add(detail);
+                if (dataBinding)
+                {
+                    detail.DataSource = declared.DataSource;
+                    OwnerGrid.OnDetailTableDataBind(detail, parent);
+                    State[detail.Key("Rows")] = detail.CreateItems(Rows(detail.DataSource), true);
+                }
+                else
+                {
+                    detail.CreateItems(new object[(int?)State[detail.Key("Rows")] ?? 0], false);
+                }
+            }
+        }
+
+        /// <summary>The rows of a detail table's source; a list source (a DataSet) gives its first list.</summary>
+        private static IEnumerable Rows(object source)
+        {
+            var listSource = source as IListSource;
+            if (listSource == null)
+            {
+                return source as IEnumerable;
+            }
+            var list = listSource.GetList();
+            if (!listSource.ContainsListCollection)
+            {
+                return list;
+            }
+            var lists = ((ITypedList)list).GetItemProperties(new PropertyDescriptor[0]);
+            return lists.Count == 0 ? null : (IEnumerable)lists[0].GetValue(list[0]);
         }
 
         private IEnumerable<object> Sort(List<object> rows)
@@ -869,24 +962,11 @@ namespace Telerik.Web.UI
 
         private GridNestedViewItem childItem;
 
-        /// <summary>The row that holds this row's detail tables.</summary>
+        /// <summary>The row that holds this row's detail tables (none when its table declares none).</summary>
         public GridNestedViewItem ChildItem
         {
-            get
-            {
-                if (childItem == null)
-                {
-                    childItem = new GridNestedViewItem(OwnerTableView);
-                    foreach (var detail in OwnerTableView.DetailTables)
-                    {
-                        detail.ParentItem = this;
-                        detail.DataSource = null;
-                        OwnerTableView.OwnerGrid.OnDetailTableDataBind(detail, this);
-                        childItem.NestedTableViews.Add(detail);
-                    }
-                }
-                return childItem;
-            }
+            get { return childItem ?? (childItem = new GridNestedViewItem(OwnerTableView)); }
+            internal set { childItem = value; }
         }
     }
 
@@ -1095,6 +1175,13 @@ namespace Telerik.Web.UI
         internal virtual void FillCell(GridTableCell cell, GridItem item, object dataItem)
         {
         }
+    }
+
+    /// <summary>The grid's own columns before the declared ones: the expand and the row-indicator column.</summary>
+    internal class GridStructuralColumn : GridColumn
+    {
+        internal static readonly GridStructuralColumn Expand = new GridStructuralColumn { UniqueName = "ExpandColumn" };
+        internal static readonly GridStructuralColumn RowIndicator = new GridStructuralColumn { UniqueName = "RowIndicator" };
     }
 
     public class GridBoundColumn : GridColumn

@@ -54,6 +54,8 @@ namespace Telerik.Web.UI
         /// <summary>The data field of the items' keys (the values come from DataValueField).</summary>
         public string DataKeyField { get; set; }
         public RenderMode RenderMode { get; set; }
+        /// <summary>Text shown when the list is empty (kept, not shown).</summary>
+        public string EmptyMessage { get; set; }
 
         public RadListBoxSort Sort
         {
@@ -75,8 +77,25 @@ namespace Telerik.Web.UI
             }
         }
 
+        /// <summary>Template shown above the list; the page finds its controls through Header.</summary>
+        [PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(RadListBox))]
+        public ITemplate HeaderTemplate { get; set; }
+
+        private Panel header;
+        public Control Header
+        {
+            get
+            {
+                EnsureChildControls();
+                return header;
+            }
+        }
+
         protected override void CreateChildControls()
         {
+            header = new Panel { ID = "Header" };
+            HeaderTemplate?.InstantiateIn(header);
+            Controls.Add(header);
             footer = new Panel { ID = "Footer" };
             FooterTemplate?.InstantiateIn(footer);
             Controls.Add(footer);
@@ -113,6 +132,7 @@ namespace Telerik.Web.UI
 
         protected override void Render(HtmlTextWriter writer)
         {
+            header?.RenderControl(writer);
             base.Render(writer);
             var commands = new List<string>();
             if (AllowReorder)
@@ -184,6 +204,12 @@ namespace Telerik.Web.UI
     {
         internal RadListBoxItemCollection(RadListBox owner) : base(owner, i => new RadListBoxItem(i))
         {
+        }
+
+        /// <summary>foreach over a list box's items sees the items (the pages read Value, Text, Index).</summary>
+        public new IEnumerator<RadListBoxItem> GetEnumerator()
+        {
+            return ((IEnumerable<RadListBoxItem>)this).GetEnumerator();
         }
     }
 

@@ -58,6 +58,24 @@ namespace Telerik.Web.UI
 
         public RadTab FindTabByText(string text) => tabs.FirstOrDefault(t => t.Text == text);
 
+        /// <summary>The rows DataBind makes a tab of each (DataTextField, DataValueField).</summary>
+        public object DataSource { get; set; }
+        public string DataTextField { get; set; }
+        public string DataValueField { get; set; }
+
+        /// <summary>Replaces the tabs by one per row of DataSource.</summary>
+        public override void DataBind()
+        {
+            base.DataBind();
+            if (DataSource == null)
+                return;
+            tabs.Clear();
+            foreach (var row in (IEnumerable)DataSource)
+            {
+                tabs.Add(new RadTab(Convert.ToString(DataBinder.Eval(row, DataTextField)), Convert.ToString(DataBinder.Eval(row, DataValueField))));
+            }
+        }
+
         public event EventHandler<RadTabStripEventArgs> TabClick;
 
         public void RaisePostBackEvent(string eventArgument)
@@ -140,6 +158,7 @@ namespace Telerik.Web.UI
 
     public class RadTabCollection : List<RadTab>
     {
+        public RadTab FindTabByValue(string value) => Find(t => t.Value == value);
     }
 
     public class RadTabStripEventArgs : EventArgs

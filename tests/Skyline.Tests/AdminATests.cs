@@ -384,6 +384,208 @@ namespace Skyline.Tests
             }
         }
 
+        // ---- Print stations: a portal assigned to a print station ----
+
+        [Fact]
+        public void PortalIsAssignedToAPrintStationFromThePrintStationPage()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string station = NewPrintStation();
+            var assigned = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/PrintStation.aspx");
+                Assert.True(page.Status == 200, page.Body);
+                return AsAdmin("Admin/PrintStation.aspx", Host.PostBack(page.Body, "", Field(page.Body, "PrintStationDropDown") + "=" + station + "&" + Field(page.Body, "PortalDropDown") + "=" + portal
+                    + "&" + Field(page.Body, "AddPortalToPrintStationButton") + "=Add"));
+            });
+
+            Assert.True(assigned.Status == 200, assigned.Body);
+            Assert.Equal(1L, ScalarOf("SELECT count(*) FROM \"PrintStationPortal\" WHERE \"PortalId\" = '" + portal + "' AND \"PrintStationId\" = @id", station));
+        }
+
+        /// <summary>A print station of its own, as one registers itself: its id.</summary>
+        static string NewPrintStation()
+        {
+            var id = Guid.NewGuid();
+            Scalar("INSERT INTO \"Printstation\" (\"PrintstationId\", \"ServerName\") VALUES ('" + id + "', @value)", "ps" + id.ToString("N").Substring(0, 10));
+            return id.ToString();
+        }
+
+        // ---- Delivery address: a delivery type's product XML, checked against the schema ----
+
+        [Fact]
+        public void DeliveryTypeIsCreatedFromTheDeliveryAddressPage()
+        {
+            string name = "dt" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var saved = Licensed(() => SubmitDeliveryAddress(name, "<product name='old' extra='x'>\n  <part type='delivery'><control name='Town'/></part></product>"));
+
+            Assert.Equal(302, saved.Status);
+            Assert.EndsWith("Admin/DeliveryTypes.aspx", saved.Headers["Location"]);
+            // the product keeps only its name and description, taken from the text boxes
+            Assert.Equal("<product name=\"" + name + "\" description=\"about " + name + "\"><part type=\"delivery\"><control name=\"Town\" /></part></product>",
+                Scalar("SELECT \"ProductXml\" FROM \"DeliveryType\" WHERE \"PortalId\" IS NULL AND \"Name\" = @value", name));
+        }
+
+        [Fact]
+        public void DeliveryAddressPageRefusesXmlThatIsNotAValidProduct()
+        {
+            string name = "dt" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var (broken, malformed) = Licensed(() => (SubmitDeliveryAddress(name, "<product><order/></product>"), SubmitDeliveryAddress(name, "<product>")));
+
+            Assert.True(broken.Status == 200, broken.Body);
+            Assert.Matches("Product XML Errors(?:(?!</div>).)*order", broken.Body);
+            Assert.True(malformed.Status == 200, malformed.Body);
+            Assert.Contains("Product XML Errors", malformed.Body);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM \"DeliveryType\" WHERE \"Name\" = @value", name));
+        }
+
+        Response SubmitDeliveryAddress(string name, string xml)
+        {
+            var page = AsAdmin("Admin/DeliveryAddress.aspx", null, "type=type");
+            Assert.True(page.Status == 200, page.Body);
+            return AsAdmin("Admin/DeliveryAddress.aspx", Host.PostBack(page.Body, "", Field(page.Body, "txtName") + "=" + name + "&" + Field(page.Body, "txtDescription") + "=about+" + name
+                + "&" + Field(page.Body, "txtJDF") + "=" + Uri.EscapeDataString(xml) + "&" + Uri.EscapeDataString(Footer) + "=Submit"), "type=type");
+        }
+
+        // ---- Driver settings: the printer driver package of a portal ----
+
+        [Fact]
+        public void DriverPackageIsBuiltFromTheDriverSettingsPage()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string package = System.IO.Path.Combine(SiteFixture.WebDir, "SkylineDriver", portal);
+            try
+            {
+                var built = Licensed(() => SubmitDriverSettings(portal, "ABCDE-FGHIJ-KLMNO-PQRST-UVWXY"));
+
+                Assert.Equal(302, built.Status);
+                Assert.EndsWith("Admin/Default.aspx", built.Headers["Location"]);
+                Assert.Equal("Driver " + portal.Substring(0, 8), ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'driver.printername' AND \"PortalId\" = @id", portal));
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(package, "SkylineCloudPrinter.zip")));
+                string settings = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(package, "settings.xml", System.IO.SearchOption.AllDirectories).Single());
+                // the serial is the activation code reversed; the upload goes to the portal's url
+                Assert.Contains("serial=\"YXWVU-TSRQP-ONMLK-JIHGF-EDCBA\"", settings);
+                Assert.Contains("url=\"http://" + UrlOf(portal) + "\"", settings);
+            }
+            finally
+            {
+                if (System.IO.Directory.Exists(package)) System.IO.Directory.Delete(package, true);
+            }
+        }
+
+        [Fact]
+        public void DriverSettingsPageRefusesAnActivationCodeOfTheWrongShape()
+        {
+            string portal = site.Host.Run(NewPortal);
+            var refused = Licensed(() => SubmitDriverSettings(portal, "ABCDE-FGHIJ-KLMNO-PQRSTU-VWXY"));
+
+            Assert.True(refused.Status == 200, refused.Body);
+            Assert.Contains("alert('Invalid Activation Code')", refused.Body);
+            Assert.Null(ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'driver.printername' AND \"PortalId\" = @id", portal));
+        }
+
+        Response SubmitDriverSettings(string portal, string activationCode)
+        {
+            var page = AsAdmin("Admin/DriverSettings.aspx", null, "portalid=" + portal);
+            Assert.True(page.Status == 200, page.Body);
+            return AsAdmin("Admin/DriverSettings.aspx", Host.PostBack(page.Body, "", Field(page.Body, "PrinterNameTextBox") + "=Driver+" + portal.Substring(0, 8)
+                + "&" + Field(page.Body, "LicenceNameTextBox") + "=Licensee&" + Field(page.Body, "LicenceActivationCodeTextBox") + "=" + activationCode
+                + "&" + Field(page.Body, "UxListBoxUrls") + "=" + UrlOf(portal) + "&" + Uri.EscapeDataString(Footer) + "=Submit"), "portalid=" + portal);
+        }
+
+        static string UrlOf(string portalId) => (string)ScalarOf("SELECT \"Url\" FROM \"Website\" WHERE \"PortalId\" = @id", portalId);
+
+        // ---- Manage roles: a user taken out of a role ----
+
+        [Fact]
+        public void UserIsRemovedFromARoleOnTheManageRolesPage()
+        {
+            string[] made = site.Host.Run(NewHostUserInRole).Split('|');
+            var removed = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/ManageRoles.aspx");
+                Assert.True(page.Status == 200, page.Body);
+                string user = Field(page.Body, "ListBox1") + "=" + made[0];
+                var roles = AsAdmin("Admin/ManageRoles.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "ListBox1")), user));
+                Assert.Contains(">" + made[1] + "<", roles.Body);
+                return AsAdmin("Admin/ManageRoles.aspx", Host.PostBack(roles.Body, "", user + "&" + Field(roles.Body, "ListBox2") + "=" + made[1] + "&" + Field(roles.Body, "btn1") + ".x=1&" + Field(roles.Body, "btn1") + ".y=1"));
+            });
+
+            Assert.True(removed.Status == 200, removed.Body);
+            Assert.DoesNotContain(">" + made[1] + "<", Regex.Match(removed.Body, "<select[^>]*ListBox2.*?</select>", RegexOptions.Singleline).Value);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE r.\"RoleName\" = @value", made[1]));
+        }
+
+        [Fact]
+        public void UserIsAddedToARoleOnTheManageRolesPage()
+        {
+            string user = site.Host.Run(NewHostUser).Split('|')[0], role = site.Host.Run(NewHostRole);
+            var added = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/ManageRoles.aspx");
+                Assert.True(page.Status == 200, page.Body);
+                // picking the user posts back (the list posts back on change), then the role is picked and added
+                string picked = Field(page.Body, "ListBox1") + "=" + user;
+                var roles = AsAdmin("Admin/ManageRoles.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "ListBox1")), picked));
+                return AsAdmin("Admin/ManageRoles.aspx", Host.PostBack(roles.Body, "", picked + "&" + Field(roles.Body, "ListBox3") + "=" + role
+                    + "&" + Field(roles.Body, "NumberOfUsersInRoleButton") + "=Add"));
+            });
+
+            Assert.True(added.Status == 200, added.Body);
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" WHERE r.\"RoleName\" = @value AND u.\"UserName\" = '" + user + "'", role));
+        }
+
+        // ---- Portal products: a portal's own product added to it ----
+
+        [Fact]
+        public void ProductIsAddedToThePortalFromThePortalProductsPage()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string name = "prod" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            string product = NewPortalProduct(portal, name);
+            var added = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/PortalAdmin_Products.aspx", null, "portalid=" + portal);
+                Assert.True(page.Status == 200, page.Body);
+                Assert.Contains(name, page.Body);
+                return AsAdmin("Admin/PortalAdmin_Products.aspx", Host.PostBack(page.Body, "", Field(page.Body, "AvailableProductsList") + "=" + product + "&" + Field(page.Body, "UxButtonLoad") + "=Add"), "portalid=" + portal);
+            });
+
+            Assert.True(added.Status == 200, added.Body);
+            Assert.Contains(name, added.Body.Substring(added.Body.IndexOf("rptPortalProducts")));
+            Assert.Equal(1, ScalarOf("SELECT \"Order\" FROM \"PortalProduct\" WHERE \"PortalId\" = '" + portal + "' AND \"ProductId\" = @id", product));
+        }
+
+        /// <summary>A product of the portal's own, not yet on its list: its id.</summary>
+        static string NewPortalProduct(string portal, string name)
+        {
+            var id = Guid.NewGuid();
+            Scalar("INSERT INTO \"Product\" (\"ProductId\", \"PortalId\", \"Name\", \"Image\", \"Deleted\", \"TemplateProduct\", \"EquitracProduct\") VALUES ('" + id + "', '" + portal + "', @value, 'none.png', false, false, false)", name);
+            return id.ToString();
+        }
+
+        // ---- External account: an account connection edited, its test query refused ----
+
+        [Fact]
+        public void ExternalAccountIsShownAndItsTestNeedsItsParameters()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string name = "ext" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            NewExternalAccount(name, portal);
+            string id = Scalar("SELECT \"ExternalAccountId\"::text FROM \"ExternalAccount\" WHERE \"Name\" = @value", name).ToString();
+            var (shown, tested) = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/ExternalAccount.aspx", null, "id=" + id);
+                Assert.True(page.Status == 200, page.Body);
+                string query = Uri.EscapeDataString("SELECT code FROM accounts WHERE owner = '{0}'");
+                return (page, AsAdmin("Admin/ExternalAccount.aspx", Host.PostBack(page.Body, "", Field(page.Body, "selectTextbox") + "=" + query + "&" + Field(page.Body, "refreshButton1") + "=Test"), "id=" + id));
+            });
+
+            Assert.Contains("value=\"" + name + "\"", shown.Body);
+            Assert.Contains("Provider=none", shown.Body);
+            Assert.Contains("Parameter {0} not found.", tested.Body);
+        }
+
         /// <summary>A portal of its own with its website: its id.</summary>
         static string NewPortal()
         {

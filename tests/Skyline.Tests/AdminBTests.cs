@@ -272,6 +272,199 @@ namespace Skyline.Tests
             Assert.DoesNotContain(item, offset.Body);
         }
 
+        [Fact]
+        public void RegistrationMailToAdminsIsSavedOnCustomEmailsAndReadByTheRegisterPageOnly()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string subject = "Registered " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var saved = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal);
+                Assert.True(page.Status == 200, page.Body);
+                // rows: 1, 2, 6, 8, 9, 10, 11 (to the administrators when a user registers), 12, 13
+                var edit = AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal, Host.PostBack(page.Body, Targets(page.Body, "EditButton")[6]));
+                return AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal, Host.PostBack(edit.Body, Target(edit.Body, "UpdateButton"),
+                    Name(edit.Body, "SubjectTextBox") + "=" + Uri.EscapeDataString(subject) + "&" + Name(edit.Body, "EmailEditor") + "=" + Uri.EscapeDataString("<p>{username} registered</p>")));
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Contains(subject, saved.Body);
+            var id = new Guid(portal);
+            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = " + (int)Zalrivex.Skyline.BusinessLayer.CustomEmailType.NewUserWelcomeAdmin, id, null));
+            // the password-reset e-mail (what the forgotten-password pages send) keeps its own text
+            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = " + (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.ResetPassword, id, null));
+        }
+
+        [Fact]
+        public void PasswordLinkMailWithoutItsPlaceholderIsRefused()
+        {
+            string portal = site.Host.Run(NewPortal);
+            var refused = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal);
+                var edit = AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal, Host.PostBack(page.Body, Targets(page.Body, "EditButton")[1]));
+                return AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal, Host.PostBack(edit.Body, Target(edit.Body, "UpdateButton"),
+                    Name(edit.Body, "SubjectTextBox") + "=Reset&" + Name(edit.Body, "EmailEditor") + "=" + Uri.EscapeDataString("<p>no link here</p>")));
+            });
+
+            Assert.True(refused.Status == 200, refused.Body);
+            Assert.Contains("{ChangePasswordLink}", refused.Body);
+            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"CustomEmail\" WHERE \"PortalId\" = @a", new Guid(portal), null));
+        }
+
+        [Fact]
+        public void ProductCategoryIsAddedAndAProductMovedIntoIt()
+        {
+            string[] made = site.Host.Run(NewPortalWithProduct).Split('|');
+            string portal = made[0], product = made[1];
+            string category = "Cat" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var (added, moved) = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal);
+                Assert.True(page.Status == 200, page.Body);
+                string add = Name(page.Body, "UxButtonAdd");
+                var first = AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal, Host.PostBack(page.Body, "", Name(page.Body, "UxTextBoxCategory") + "=" + category + "&" + add + ".x=1&" + add + ".y=1"));
+                string categoryId = Regex.Match(first.Body, "<option[^>]*value=\"([^\"]+)\"[^>]*>" + category + "<").Groups[1].Value;
+                string unallocated = Name(first.Body, "UxListUnallocated");
+                return (first, AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal, Host.PostBack(first.Body, Uri.UnescapeDataString(unallocated),
+                    Name(first.Body, "UxListCategories") + "=" + categoryId + "&" + unallocated + "=" + product + "&__EVENTARGUMENT=transfer")));
+            });
+
+            Assert.True(added.Status == 200, added.Body);
+            Assert.Contains(category, added.Body);
+            Assert.True(moved.Status == 200, moved.Body);
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"ProductCategoryProduct\" pcp JOIN \"ProductCategory\" c ON c.\"ProductCategoryId\" = pcp.\"ProductCategoryId\" WHERE pcp.\"PortalId\" = @a AND pcp.\"ProductId\" = '" + product + "' AND c.\"CategoryName\" = @b", new Guid(portal), category));
+        }
+
+        [Fact]
+        public void ProductCategoryOfAnExistingNameIsRefused()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string category = "Cat" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var twice = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal);
+                string add = Name(page.Body, "UxButtonAdd"), text = Name(page.Body, "UxTextBoxCategory");
+                var first = AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal, Host.PostBack(page.Body, "", text + "=" + category + "&" + add + ".x=1&" + add + ".y=1"));
+                string categoryId = Regex.Match(first.Body, "<option[^>]*value=\"([^\"]+)\"[^>]*>" + category + "<").Groups[1].Value;
+                return AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal, Host.PostBack(first.Body, "", Name(first.Body, "UxListCategories") + "=" + categoryId + "&" + text + "=" + category + "&" + add + ".x=1&" + add + ".y=1"));
+            });
+
+            Assert.Contains("A category with this name already exists: " + category, twice.Body);
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"ProductCategory\" WHERE \"PortalId\" = @a AND \"CategoryName\" = @b", new Guid(portal), category));
+        }
+
+        [Fact]
+        public void PrintStationSettingsKeepTheChosenPortal()
+        {
+            string portal = site.Host.Run(NewPortal);
+            var chosen = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/PrintStationSettings.aspx", "");
+                Assert.True(page.Status == 200, page.Body);
+                string selector = Regex.Match(page.Body, "<select[^>]*name=\"([^\"]*PortalSelector1[^\"]*)\"").Groups[1].Value;
+                return AsAdmin("Admin/PrintStationSettings.aspx", "", Host.PostBack(page.Body, selector, Uri.EscapeDataString(selector) + "=" + portal));
+            });
+
+            Assert.True(chosen.Status == 200, chosen.Body);
+            Assert.Matches("name=\"[^\"]*hidPortalId\"[^>]*value=\"" + portal + "\"|value=\"" + portal + "\"[^>]*name=\"[^\"]*hidPortalId\"", chosen.Body);
+        }
+
+        [Fact]
+        public void RoleIsGivenATemplateFolderOnceOnTemplatePermissions()
+        {
+            string[] made = site.Host.Run(NewPortalWithTemplateFolder).Split('|');
+            string portal = made[0], folder = made[1], role = made[2];
+            var (added, again) = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/TemplatePermissions.aspx", "");
+                Assert.True(page.Status == 200, page.Body);
+                string selector = Regex.Match(page.Body, "<select[^>]*name=\"([^\"]*PortalSelector1[^\"]*)\"").Groups[1].Value, chosen = Uri.EscapeDataString(selector) + "=" + portal;
+                var listed = AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(page.Body, selector, chosen));
+                Assert.True(listed.Status == 200, listed.Body);
+                var clicked = AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(listed.Body, Target(listed.Body, "TemplateLibraryTreeView"), chosen + "&__EVENTARGUMENT=0"));
+                var popup = AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(clicked.Body, "", chosen + "&" + Name(clicked.Body, "AddRoleButton") + "=Add"));
+                var search = AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(popup.Body, "", chosen + "&" + Name(popup.Body, "RoleSearch\\$radType") + "=roles"));
+                Assert.Contains(">" + role + "<", search.Body);
+                string add = chosen + "&" + Name(search.Body, "RoleSearch\\$radType") + "=roles&" + Name(search.Body, "RoleSearch\\$lstResults") + "=" + role + "&" + Name(search.Body, "RoleSearch\\$btnAdd") + "=Add";
+                var first = AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(search.Body, "", add));
+                return (first, AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(search.Body, "", add)));
+            });
+
+            Assert.True(added.Status == 200, added.Body);
+            Assert.Contains(">" + role + "<", added.Body);
+            // the second add of the same role is refused by the manager and passed over by the page
+            Assert.True(again.Status == 200, again.Body);
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"RoleTemplateLibrary\" WHERE \"TemplateLibraryId\" = " + int.Parse(folder) + " AND \"Role\" = @b AND \"ApplicationName\" = 'skyline:host'", Guid.Empty, role));
+        }
+
+        [Fact]
+        public void SecurityGroupIsRenamedInItsGrid()
+        {
+            string id = Guid.NewGuid().ToString(), name = "Sg" + Guid.NewGuid().ToString("N").Substring(0, 10), renamed = name + "x";
+            Scalar("INSERT INTO \"SecurityGroup\" (\"SecurityGroupId\", \"SecurityGroupName\") VALUES (@a, @b)", new Guid(id), name);
+            var saved = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/SecurityGroups.aspx", "");
+                Assert.True(page.Status == 200, page.Body);
+                var edit = AsAdmin("Admin/SecurityGroups.aspx", "", Host.PostBack(page.Body, RowTarget(page.Body, name, "EditButton")));
+                return AsAdmin("Admin/SecurityGroups.aspx", "", Host.PostBack(edit.Body, Target(edit.Body, "UpdateButton"), Name(edit.Body, "TB_SecurityGroupName") + "=" + renamed));
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Contains(">" + renamed + "<", saved.Body);
+            Assert.Equal(renamed, (string)Scalar("SELECT \"SecurityGroupName\" FROM \"SecurityGroup\" WHERE \"SecurityGroupId\" = @a", new Guid(id), null));
+        }
+
+        [Fact]
+        public void SecurityGroupLinkedToNoOtherRoleIsKeptOnDelete()
+        {
+            string id = Guid.NewGuid().ToString(), name = "Sg" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            Scalar("INSERT INTO \"SecurityGroup\" (\"SecurityGroupId\", \"SecurityGroupName\") VALUES (@a, @b)", new Guid(id), name);
+            var refused = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/SecurityGroups.aspx", "");
+                return AsAdmin("Admin/SecurityGroups.aspx", "", Host.PostBack(page.Body, RowTarget(page.Body, name, "\\$B_")));
+            });
+
+            Assert.True(refused.Status == 200, refused.Body);
+            Assert.Contains("RowCantBeDeletedLabel", refused.Body);
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"SecurityGroup\" WHERE \"SecurityGroupId\" = @a", new Guid(id), null));
+        }
+
+        /// <summary>The target of a postback link of a control in the grid row showing the text.</summary>
+        static string RowTarget(string html, string text, string id) =>
+            Regex.Match(html, ">" + text + "<.*?__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|')", RegexOptions.Singleline).Groups[1].Value;
+
+        /// <summary>A new portal whose templates need permissions, with a template folder of its own and a host role: "portal|folder|role".</summary>
+        static string NewPortalWithTemplateFolder()
+        {
+            string portal = NewPortal(), role = "r" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"PortalId\", \"Key\", \"Value\", \"PortalCanView\") VALUES ('" + Guid.NewGuid() + "', @a, @b, 'False', true)", new Guid(portal), "businessstationery.alltemplatesavailabletoall");
+            string folder = Scalar("INSERT INTO \"TemplateLibrary\" (\"PortalId\", \"Name\") VALUES (@a, @b) RETURNING \"TemplateLibraryId\"", new Guid(portal), "Folder" + role).ToString();
+            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
+            System.Web.Security.Roles.CreateRole(role);
+            return portal + "|" + folder + "|" + role;
+        }
+
+        /// <summary>A new portal selling a product of its own: "portal|product".</summary>
+        static string NewPortalWithProduct()
+        {
+            string portal = NewPortal();
+            using (var context = new SkylineEntities())
+            {
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = new Guid(portal), Name = "P" + Guid.NewGuid().ToString("N").Substring(0, 10), ProductXml = "<product/>" };
+                context.Products.Add(product);
+                context.PortalProducts.Add(new PortalProduct { PortalProductId = Guid.NewGuid(), PortalId = product.PortalId.Value, ProductId = product.ProductId, Order = 1 });
+                context.SaveChanges();
+                return portal + "|" + product.ProductId;
+            }
+        }
+
+        /// <summary>The targets of all postback links of a control id, in page order.</summary>
+        static string[] Targets(string html, string id) =>
+            Regex.Matches(html, "__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|')").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+
         /// <summary>A new portal with one digital-printing media price of its own control item: "portal|item name".</summary>
         static string NewPortalWithMediaPrice()
         {

@@ -182,6 +182,38 @@ namespace Skyline.Tests
         }
 
 
+        // ---- quotes (030 Admin_QuoteCreator) ----
+
+        [Fact]
+        public void QuoteCreatorSavesTheQuoteAndCompletesTheRequest()
+        {
+            var request = site.Host.Run<QuoteRequest>(new QuoteRequest().Place);
+            var page = AsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId);
+            Assert.True(page.Status == 200, page.Body);
+
+            var done = PostAsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId, Host.PostBack(page.Body, "",
+                Field(page.Body, "QuoteTextBox") + "=12.50&" + Field(page.Body, "QuoteNotesTextBox") + "=with lamination"
+                + "&" + Field(page.Body, "SubmitButton") + "=Submit"));
+
+            Assert.True(done.Status == 302 && done.Location.EndsWith("QuoteRequests.aspx"), done.Status + done.Body);
+            Assert.Equal("12.50|with lamination|False", site.Host.Run<string>(request.Quote));
+        }
+
+        [Fact]
+        public void QuoteCreatorSavesNothingWhileALineHasNoQuote()
+        {
+            var request = site.Host.Run<QuoteRequest>(new QuoteRequest().Place);
+            var page = AsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId);
+
+            var refused = PostAsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId, Host.PostBack(page.Body, "",
+                Field(page.Body, "QuoteTextBox") + "=&" + Field(page.Body, "SubmitButton") + "=Submit"));
+
+            Assert.True(refused.Status == 200, refused.Body);
+            Assert.Contains("noQuoteError", refused.Body);
+            Assert.Equal("|True", site.Host.Run<string>(request.Quote));
+        }
+
+
         // ---- reports (033) ----
 
         [Fact]
@@ -201,6 +233,24 @@ namespace Skyline.Tests
             Assert.Contains(report[2], run.Body);
         }
 
+
+        [Fact]
+        public void NewReportIsSavedAndListedWithTheSavedReports()
+        {
+            string portal = site.Host.Run<string>(HostPortalId);
+            string name = "n" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var page = AsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal);
+            Assert.True(page.Status == 200, page.Body);
+
+            var saved = PostAsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal, Host.PostBack(page.Body, "",
+                Field(page.Body, "NewQueryNameTextBox") + "=" + name + "&" + Field(page.Body, "NewQueryDescriptionTextBox") + "=first field"
+                + "&" + Field(page.Body, "FieldsList\\$0") + "=" + Uri.EscapeDataString(Regex.Match(page.Body, "FieldsList\\$0\" value=\"([^\"]*)\"").Groups[1].Value)
+                + "&" + Field(page.Body, "SaveQueryButton") + "=Save"));
+
+            Assert.True(saved.Status == 302 && saved.Location.EndsWith("reports.aspx"), saved.Status + saved.Body);
+            var list = AsManager("Manager/Reports/Reports.aspx");
+            Assert.Contains(name, list.Body);
+        }
 
         [Fact]
         public void OrderReportFieldSetIsSavedForThePortal()
@@ -400,6 +450,45 @@ namespace Skyline.Tests
                 context.OrderDetails.Add(new OrderDetail { OrderDetailId = Guid.NewGuid(), OrderId = order.OrderId, OrderDetailStatusId = status.OrderDetailStatusId });
                 context.SaveChanges();
                 return shortId;
+            }
+        }
+    }
+
+    /// <summary>A quote request of the host portal: an order of the admin awaiting a quote, with one line.</summary>
+    [Serializable]
+    public class QuoteRequest
+    {
+        public string OrderId, OrderDetailId;
+
+        public QuoteRequest Place()
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid portalId = context.Websites.Single(w => w.Url == "localhost").PortalId;
+                Guid userId = context.Users.First(u => u.UserName == "admin").UserId;
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = portalId, Name = "Q" + Guid.NewGuid().ToString("N").Substring(0, 10), ProductXml = "<product/>" };
+                var order = new Order { OrderId = Guid.NewGuid(), PortalId = portalId, ShortOrderId = "Q" + Guid.NewGuid().ToString("N").Substring(0, 10), OrderDate = DateTime.Now, UserId = userId, AwaitingQuote = true };
+                var detail = new OrderDetail { OrderDetailId = Guid.NewGuid(), OrderId = order.OrderId, ProductID = product.ProductId, OrderDetailStatusId = context.OrderDetailStatus.First().OrderDetailStatusId };
+                context.Products.Add(product);
+                context.Orders.Add(order);
+                context.OrderDetails.Add(detail);
+                context.SaveChanges();
+                return new QuoteRequest { OrderId = order.OrderId.ToString(), OrderDetailId = detail.OrderDetailId.ToString() };
+            }
+        }
+
+        /// <summary>"quote|notes|" of the line's saved quote (empty when none) and whether the order still awaits a quote.</summary>
+        public string Quote()
+        {
+            var quotes = new Zalrivex.Skyline.HelperClasses.EntityCollection(new Zalrivex.Skyline.FactoryClasses.PriceQuoteEntityFactory());
+            var filter = new SD.LLBLGen.Pro.ORMSupportClasses.RelationPredicateBucket(Zalrivex.Skyline.HelperClasses.PriceQuoteFields.OrderDetailId == new Guid(OrderDetailId));
+            using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
+                adapter.FetchEntityCollection(quotes, filter);
+            string saved = quotes.Count == 0 ? "" : ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).Quote.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" + ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).QuoteNotes;
+            using (var context = new SkylineEntities())
+            {
+                Guid id = new Guid(OrderId);
+                return saved + "|" + context.Orders.Single(o => o.OrderId == id).AwaitingQuote;
             }
         }
     }

@@ -233,6 +233,11 @@ namespace Skyline.Tests
             var page = Licensed(() => site.Host.Send("GET", "Confirmation.aspx", "", host, null, cookie));
             string orderId = Regex.Match(page.Body, "name=\"[^\"]*orderIdHidden\" value=\"([^\"]+)\"").Groups[1].Value;
             Assert.Equal("True|1", site.Host.Run(OrderStateInSite(orderId)));
+
+            string confirm = Regex.Match(page.Body, "name=\"([^\"]*UxButtonConfirm)\"").Groups[1].Value;
+            var confirmed = Licensed(() => site.Host.Post("Confirmation.aspx", Host.PostBack(page.Body, null, confirm + "=Confirm"), host, cookie));
+            Assert.True(200 == confirmed.Status, confirmed.Body);
+            Assert.Equal("False|1", site.Host.Run(OrderStateInSite(orderId)));
         }
 
         /// <summary>"PendingConfirmation|number of lines" of the order.</summary>
@@ -309,6 +314,7 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
+                OrderDetailStatusManager.AddAllSystemStatusesToPortal(website.PortalId);   // as a portal gets them when it is made
                 foreach (var setting in new[] { "CheckOut.ShowDeliveryTypePage|true", "Jdf.Template|<JDF/>", "checkout.paymentrequired|true", "checkout.payment|stripe", "CheckOut.SaveDeliveryAddress|true" })
                     context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = setting.Split('|')[0], Value = setting.Split('|')[1] });
                 context.SaveChanges();
@@ -327,6 +333,106 @@ namespace Skyline.Tests
                 context.SaveChanges();
                 return website.Url + "|" + userName + "|" + itemId;
             }
+        }
+
+        // ---- PayPal's return pages (~/PaymentSuccess.aspx, ~/PaymentUnsuccessful.aspx) ----
+
+        [Fact]
+        public void PaymentSuccessShowsThePaidOrderAndItsLines()
+        {
+            string[] order = site.Host.Run(PlacedOrderInSite).Split('|');
+            string host = order[0], cookie = site.Host.SignIn(order[1]);
+
+            var paid = Licensed(() => site.Host.Post("PaymentSuccess.aspx", "Custom=" + order[2] + "&payment_status=Completed", host, cookie));
+
+            Assert.Equal(200, paid.Status);
+            Assert.Contains("Your order has been placed.", paid.Body);
+            Assert.Contains(order[3], paid.Body);    // the order number
+            Assert.Contains(order[4], paid.Body);    // the line's product
+            Assert.Contains(">12.5<", paid.Body);    // its price
+        }
+
+        [Fact]
+        public void PaymentSuccessWithoutAnOrderGoesHome()
+        {
+            string[] order = site.Host.Run(PlacedOrderInSite).Split('|');
+
+            var r = Licensed(() => site.Host.Send("GET", "PaymentSuccess.aspx", "", order[0], null, site.Host.SignIn(order[1])));
+
+            Assert.Equal(302, r.Status);
+            Assert.Equal("/default.aspx", r.Location);
+        }
+
+        [Fact]
+        public void CancelledPaymentSaysTheOrderWasNotPlaced()
+        {
+            string[] order = site.Host.Run(PlacedOrderInSite).Split('|');
+
+            var r = Licensed(() => site.Host.Send("GET", "PaymentUnsuccessful.aspx", "", order[0], null, site.Host.SignIn(order[1])));
+
+            Assert.Equal(200, r.Status);
+            Assert.Contains("Your payment was not successful. The order has not been placed.", r.Body);
+        }
+
+        /// <summary>An order placed as Confirmation places it (one priced line): "host|userName|orderId|orderNumber|productName".</summary>
+        static string PlacedOrderInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                OrderDetailStatusManager.AddAllSystemStatusesToPortal(website.PortalId);
+                string userName = NewUser(context, website, out Guid userId);
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Poster-" + userName, ProductXml = "<product/>" };
+                context.Products.Add(product);
+                context.SaveChanges();
+                Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, Jdf(10), "<order/>", true, website.PortalId, "poster-" + userName, 4, false);
+                context.BasketItems.Single(bi => bi.ItemId == itemId).Price = 12.5m;
+                context.SaveChanges();
+                string number = BasketManager.CreateOrder(userId, website.PortalId, "off", "PP-#####", "Off", 12.5m, out Guid orderId,
+                    userName + "@localhost", website.PortalId, string.Empty, string.Empty, true, context, false);
+                return website.Url + "|" + userName + "|" + orderId + "|" + number + "|" + product.Name;
+            }
+        }
+
+        // ---- portal HTML blocks (~/HTMLEditor.aspx?namespace=&key=) ----
+
+        [Fact]
+        public void HtmlEditorSavesTheBlockAsThePortalsText()
+        {
+            string[] block = site.Host.Run(HtmlBlockInSite).Split('|');
+            string host = block[0], cookie = site.Host.SignIn(block[1]), query = "namespace=" + block[2] + "&key=ContentMain";
+            string html = "<p>Welcome " + block[1] + "</p>";
+
+            var page = Licensed(() => site.Host.Send("GET", "HTMLEditor.aspx", query, host, null, cookie));
+            var saved = Licensed(() => site.Host.Send("POST", "HTMLEditor.aspx", query, host, Host.PostBack(page.Body, "RadAjaxManager1",
+                "__EVENTARGUMENT=SavePage&RadEditor1=" + HttpUtility.UrlEncode(html)), cookie));
+
+            Assert.Equal(200, saved.Status);
+            Assert.Equal(html, site.Host.Run(PortalTextInSite(block[3], block[4], "ContentMain")));
+        }
+
+        /// <summary>A portal user and a registered page name: "host|userName|namespaceId|portalId|namespaceName".</summary>
+        static string HtmlBlockInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string userName = NewUser(context, website, out Guid userId);
+                string name = "Zalrivex.Skyline.Web.Pages.Block" + Guid.NewGuid().ToString("N");
+                NamespaceManager.SaveNamespace(name);
+                int id = NamespaceManager.GetNamespaces().Cast<Zalrivex.Skyline.EntityClasses.NamespaceEntity>().Single(n => n.Name == name).NamespaceId;
+                return website.Url + "|" + userName + "|" + id + "|" + website.PortalId + "|" + name;
+            }
+        }
+
+        static Func<string> PortalTextInSite(string portalId, string nameSpace, string key) => new PortalText { PortalId = portalId, Namespace = nameSpace, Key = key }.Read;
+
+        [Serializable]
+        class PortalText
+        {
+            public string PortalId, Namespace, Key;
+            public string Read() => LocalisationManager.GetLocalisedStrings(new Guid(PortalId), Namespace).Cast<Zalrivex.Skyline.EntityClasses.LocalisationEntity>()
+                .Where(l => l.Key == Key && l.PortalId == new Guid(PortalId)).Select(l => l.Value).SingleOrDefault();
         }
 
         // ---- CorePrint (~/Calviren/*.aspx, against the CorePrint stand-in) ----

@@ -301,6 +301,98 @@ namespace Skyline.Tests
             Assert.Equal(made[4] + "|" + made[3], Allocation(made[3]));
         }
 
+        // ---- library permissions (~/UserAdmin/Library.aspx) ----
+
+        [Fact]
+        public void OwnerSharesALibraryWithAUserPickedInTheUserSearch()
+        {
+            string[] made = site.Host.Run(OwnerAndUserWithALibraryInSite).Split('|');
+            string host = made[0], cookie = site.Host.SignIn(made[1]), p = "ctl00$ContentPlaceHolder1$UserSearch1$";
+
+            var r = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "UserAdmin/Library.aspx", "lid=" + made[2], host, null, cookie);
+                Assert.True(page.Status == 200 && page.Body.Contains(made[3]), page.Body);
+                return site.Host.Send("POST", "UserAdmin/Library.aspx", "lid=" + made[2], host, Host.PostBack(page.Body, null, p + "lstResults=" + made[3] + "&" + p + "btnAdd=Add"), cookie);
+            });
+
+            Assert.Equal(302, r.Status);
+            Assert.Equal("/UserAdmin/Library.aspx?lid=" + made[2], r.Location);
+            Assert.Equal(made[3], SharedWith(made[2]));
+        }
+
+        // ---- Pharos order summary (~/pharos/Default.aspx) ----
+
+        [Fact]
+        public void PharosSummaryListsTheLinesOfThePostedOrder()
+        {
+            string[] made = site.Host.Run(OrdersOfTwoUsersWithLinesInSite).Split('|');
+            string host = made[0], cookie = site.Host.SignIn(made[1]);
+
+            var r = Licensed(() => site.Host.Send("POST", "pharos/Default.aspx", "", host,
+                "__EVENTTARGET=&__EVENTARGUMENT=&" + HttpUtility.UrlEncode("ctl00$ContentPlaceHolder1$orderIdHidden") + "=" + made[2], cookie));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Contains(made[3], r.Body);
+            Assert.DoesNotContain(made[4], r.Body);
+        }
+
+        // ---- directory sign-in (~/SignIn.aspx) ----
+
+        [Fact]
+        public void SignInButtonChallengesTheDirectory()
+        {
+            string host = site.Host.Run(PortalUserInSite).Split('|')[0];
+
+            var page = site.Host.Get("SignIn.aspx", host: host);
+            var r = site.Host.Post("SignIn.aspx", Host.PostBack(page.Body, null, "ctl00$ContentPlaceHolder1$uxButtonLogin=Sign+in"), host);
+
+            // The challenge answers 401 (the directory's middleware is not rebuilt), which the site's
+            // forms authentication sends on to its log-in page.
+            Assert.True(page.Status == 200, page.Body);
+            Assert.Equal("302 /Login.aspx?ReturnUrl=%2fSignIn.aspx", r.Status + " " + r.Location);
+        }
+
+        // ---- quote view (~/MyQuotes.aspx) ----
+
+        [Fact]
+        public void UserPicksAQuoteViewThatIsKeptInTheirProfile()
+        {
+            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
+            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
+
+            var r = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "MyQuotes.aspx", "", host, null, cookie);
+                Assert.DoesNotContain("thumbview32x32", page.Body);
+                var picked = site.Host.Send("POST", "MyQuotes.aspx", "", host, Host.PostBack(page.Body, "ctl00$ContentPlaceHolder1$QuoteView1$toolbar", "__EVENTARGUMENT=2"), cookie);
+                Assert.True(picked.Status == 302 && picked.Location == "/MyQuotes.aspx", picked.Status + " " + picked.Location);
+                return site.Host.Send("GET", "MyQuotes.aspx", "", host, null, cookie);
+            });
+
+            Assert.Contains("thumbview32x32", r.Body);
+        }
+
+        // ---- account code (~/Account.aspx) ----
+
+        [Fact]
+        public void TypedAccountCodeIsWrittenOnTheBasketAndCheckoutGoesOn()
+        {
+            string[] made = site.Host.Run(UserWithABasketItemInSite).Split('|');
+            string host = made[0], cookie = site.Host.SignIn(made[1]), p = "ctl00$ContentPlaceHolder1$";
+
+            var r = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Account.aspx", "", host, null, cookie);
+                Assert.True(page.Status == 200 && page.Body.Contains("UxAccountCodeTextBox"), page.Body);
+                return site.Host.Send("POST", "Account.aspx", "", host, Host.PostBack(page.Body, null, p + "UxAccountCodeTextBox=ACC-77&" + p + "nextButton.x=1&" + p + "nextButton.y=1"), cookie);
+            });
+
+            Assert.True(r.Status == 302, r.Body);
+            Assert.Equal("/Confirmation.aspx", r.Location);
+            Assert.Equal("ACC-77", BillingCode(made[2]));
+        }
+
         // ---- helpers ----
 
         /// <summary>The name of the site's forms sign-in cookie.</summary>
@@ -527,6 +619,88 @@ namespace Skyline.Tests
                 context.SaveChanges();
                 Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
                 return string.Join("|", website.Url, user, own, shared, unshared, ownDocument, sharedDocument, unsharedDocument);
+            }
+        }
+
+        /// <summary>
+        /// A portal with an owner and a second user, and a library of the owner:
+        /// "host|owner|libraryId|secondUserId".
+        /// </summary>
+        static string OwnerAndUserWithALibraryInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string owner = NewUser(context, website), user = NewUser(context, website);
+                Guid library = LibraryWithDocument(context, owner, "Price list.pdf");
+                return string.Join("|", website.Url, owner, library, context.Users.Single(u => u.UserName == user).UserId);
+            }
+        }
+
+        /// <summary>The users a library is shared with (user ids, comma-separated).</summary>
+        static string SharedWith(string libraryId)
+        {
+            using (var connection = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            using (var command = new Npgsql.NpgsqlCommand("SELECT string_agg(\"UserId\"::text, ',') FROM \"UserLibrary\" WHERE \"LibraryId\" = @id", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("id", new Guid(libraryId));
+                return command.ExecuteScalar() as string;
+            }
+        }
+
+        /// <summary>
+        /// A user with an order of one line (a document) and a second order with another document:
+        /// "host|user|orderId|documentOfTheOrder|documentOfTheOtherOrder".
+        /// </summary>
+        static string OrdersOfTwoUsersWithLinesInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string user = NewUser(context, website);
+                Guid userId = context.Users.Single(u => u.UserName == user).UserId;
+                var names = new[] { "Menu " + Guid.NewGuid().ToString("N").Substring(0, 8), "Flyer " + Guid.NewGuid().ToString("N").Substring(0, 8) };
+                var orders = names.Select(name =>
+                {
+                    var order = new Order { OrderId = Guid.NewGuid(), PortalId = website.PortalId, UserId = userId, ShortOrderId = "P" + Guid.NewGuid().ToString("N").Substring(0, 9), OrderDate = DateTime.Now, Price = 4m };
+                    var document = new Document { DocumentId = Guid.NewGuid(), FileName = name, OriginalExtension = ".pdf", FinalExtension = ".pdf", StatusId = "complete",
+                        CreatedDate = DateTime.Now, UpdateDate = DateTime.Now, FileSize = 12, NumberOfPages = 2, UploadedBy = userId, FileTypeId = 1 };
+                    context.Orders.Add(order);
+                    context.Documents.Add(document);
+                    context.OrderDetails.Add(new OrderDetail { OrderDetailId = Guid.NewGuid(), OrderId = order.OrderId, DocumentId = document.DocumentId, OrderDetailStatusId = Guid.NewGuid(), Price = 4m });
+                    return order.OrderId;
+                }).ToList();
+                context.SaveChanges();
+                return string.Join("|", website.Url, user, orders[0], names[0], names[1]);
+            }
+        }
+
+        /// <summary>A user of a new portal with one item in their basket: "host|user|itemId".</summary>
+        static string UserWithABasketItemInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string user = NewUser(context, website);
+                Guid userId = context.Users.Single(u => u.UserName == user).UserId;
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
+                context.Products.Add(product);
+                context.SaveChanges();
+                Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, "<JDF ID='id_0' DescriptiveName='Flyer'/>", "<order/>", true, website.PortalId, "flyer-" + user, 4, false);
+                return string.Join("|", website.Url, user, itemId);
+            }
+        }
+
+        /// <summary>The billing code written on a basket item.</summary>
+        static string BillingCode(string itemId)
+        {
+            using (var connection = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            using (var command = new Npgsql.NpgsqlCommand("SELECT \"BillingCode\" FROM \"BasketItem\" WHERE \"ItemId\" = @id", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("id", new Guid(itemId));
+                return command.ExecuteScalar() as string;
             }
         }
 

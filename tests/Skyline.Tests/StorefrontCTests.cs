@@ -386,6 +386,176 @@ namespace Skyline.Tests
             finally { site.Host.Run(RemoveHostAccountSettingsInSite); }
         }
 
+        // ---- maintenance (008's page; ~/Admin/Maintenance.aspx) ----
+
+        [Fact]
+        public void MaintenanceDeletesTheDocumentFoldersNoDocumentOwns()
+        {
+            string kept = site.Host.Run(StoredDocumentInSite);
+            string[] folders = site.Host.Run(OrphanedFolderInSite).Split('|');
+            var deleted = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/Maintenance.aspx");
+                Assert.True(page.Status == 200, page.Body);
+                var found = AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", Field(page.Body, "UxButtonFindOrphanedDocus") + "=Find"));
+                Assert.Matches("Found [0-9]+ orphaned documents", found.Body);
+                return AsAdmin("Admin/Maintenance.aspx", Host.PostBack(found.Body, "", Field(found.Body, "UxButtonDelete") + "=Delete"));
+            });
+
+            Assert.Contains("All ophaned documents deleted", deleted.Body);
+            Assert.False(Directory.Exists(folders[1]));
+            Assert.True(Directory.Exists(Path.Combine(folders[0], kept)));
+        }
+
+        [Fact]
+        public void MaintenanceListsThePortalsDocumentsAndDeletesTheSelectedOne()
+        {
+            string[] doc = site.Host.Run(HostPortalDocumentInSite).Split('|');
+            var deleted = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/Maintenance.aspx");
+                var list = AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", Field(page.Body, "UxButtonList") + "=List"));
+                Assert.True(list.Status == 200, list.Body);
+                return AsAdmin("Admin/Maintenance.aspx", Host.PostBack(list.Body, "", RowCheckBox(list.Body, doc[0]) + "=on&" + Field(list.Body, "UxButtonDeleteSelected") + "=Delete"));
+            });
+
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.Contains("All selected documents deleted OK", deleted.Body);
+            Assert.False(site.Host.Run(new DocumentExists { DocumentId = doc[0] }.Read));
+            Assert.False(Directory.Exists(doc[1]));
+        }
+
+        [Fact]
+        public void MaintenanceSavesTheScheduleSettingOnlyWithThePassword()
+        {
+            site.Host.Run(ResetMaintenanceSettingInSite);
+            var page = Licensed(() => AsAdmin("Admin/Maintenance.aspx"));
+            string save = Field(page.Body, "UxCheckBoxMaintenanceEnabled") + "=on&" + Field(page.Body, "UxButtonSaveMaintenance") + "=Save&" + Field(page.Body, "UxTextBoxPassword") + "=";
+
+            Licensed(() => AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", save + "wrong")));
+            string refused = site.Host.Run(new SettingOf { Key = "Maintenance.Enabled", OfHostPortal = true }.Read);
+            Licensed(() => AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", save + HttpUtility.UrlEncode("<MAINTENANCE_PASSWORD>"))));
+            string saved = site.Host.Run(new SettingOf { Key = "Maintenance.Enabled", OfHostPortal = true }.Read);
+            site.Host.Run(ResetMaintenanceSettingInSite);
+
+            Assert.Equal("False", refused);
+            Assert.Equal("True", saved);
+        }
+
+        [Fact]
+        public void MaintenanceIntegrityCheckCountsAndDeletesTheTickedRowsWithEmptyKeys()
+        {
+            string statusId = site.Host.Run(StatusWithoutPortalInSite);
+            var cleared = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/Maintenance.aspx");
+                string password = Field(page.Body, "UxTextBoxPassword") + "=" + HttpUtility.UrlEncode("<MAINTENANCE_PASSWORD>") + "&" + Field(page.Body, "UxButtonCheckDatabase") + "=Check";
+                var check = AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", password));
+                Assert.Matches("[0-9]+ records found in the table OrderDetailStatus", check.Body);
+                return AsAdmin("Admin/Maintenance.aspx", Host.PostBack(check.Body, "", password + "&" + Field(check.Body, "UxListBoxResutls") + "=orderDetailStatuses&" + Field(check.Body, "UxCheckBoxDeleteResults") + "=on"));
+            });
+
+            Assert.Contains("Click the Check button again to check for any remaining errors", cleared.Body);
+            Assert.False(site.Host.Run(new StatusExists { Id = statusId }.Read));
+        }
+
+        [Fact]
+        public void MaintenanceIntegrityCheckRefusesAWrongPassword()
+        {
+            site.Host.Run(StatusWithoutPortalInSite);
+            var r = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/Maintenance.aspx");
+                return AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", Field(page.Body, "UxTextBoxPassword") + "=guess&" + Field(page.Body, "UxButtonCheckDatabase") + "=Check"));
+            });
+
+            Assert.Contains("Incorrect password", r.Body);
+            Assert.DoesNotContain("records found in the table", r.Body);
+        }
+
+        [Fact]
+        public void MaintenanceShowsTheFilesOfThePortalsProductImageFolder()
+        {
+            string[] file = site.Host.Run(ProductImageInSite).Split('|');
+            Response r;
+            try
+            {
+                r = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/Maintenance.aspx");
+                string group = System.Text.RegularExpressions.Regex.Match(page.Body, "name=\"([^\"]*)\"[^>]*value=\"uxRadioButtonProduct\"|value=\"uxRadioButtonProduct\"[^>]*name=\"([^\"]*)\"").Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).First(g => g.Success).Value;
+                return AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", Uri.EscapeDataString(group) + "=uxRadioButtonProduct&" + Field(page.Body, "UxButtonLoadImages") + "=Load"));
+                });
+            }
+            finally { File.Delete(file[0]); }
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Contains(">" + file[1] + "</a>", r.Body);
+        }
+
+        // ---- order a library item (LibraryItemProduct pop-up) ----
+
+        [Fact]
+        public void LibraryItemOrderPutsTheDocumentInTheBasketWithItsAdditionalFields()
+        {
+            string[] o = site.Host.Run(LibraryItemToOrderInSite).Split('|');
+            string query = "ProductId=" + o[2] + "&docId=" + o[3] + "&pg=2";
+            var ordered = Licensed(() =>
+            {
+                string cookie = site.Host.SignIn(o[1]);
+                var page = site.Host.Send("GET", "LibraryItemProduct.aspx", query, o[0], null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                Assert.Contains("Flyer product", page.Body);
+                return site.Host.Send("POST", "LibraryItemProduct.aspx", query, o[0], Host.PostBack(page.Body, "UxButtonOrder", "NumberOfCopies=25"), cookie);
+            });
+
+            Assert.True(ordered.Status == 200, ordered.Body);
+            Assert.Contains("closePopup()", ordered.Body);
+            Assert.Equal("Amount=25|200|Cover colour=Blue", site.Host.Run(new OrderedLine { DocumentId = o[3] }.Read));
+        }
+
+        [Fact]
+        public void LibraryItemOrderWithoutAQuantityAsksForOne()
+        {
+            string[] o = site.Host.Run(LibraryItemToOrderInSite).Split('|');
+            string query = "ProductId=" + o[2] + "&docId=" + o[3] + "&pg=2";
+            var r = Licensed(() =>
+            {
+                string cookie = site.Host.SignIn(o[1]);
+                var page = site.Host.Send("GET", "LibraryItemProduct.aspx", query, o[0], null, cookie);
+                return site.Host.Send("POST", "LibraryItemProduct.aspx", query, o[0], Host.PostBack(page.Body, "UxButtonOrder", "NumberOfCopies=0"), cookie);
+            });
+
+            Assert.Contains("id=\"uxLabelRequired\"", r.Body);
+            Assert.Equal("", site.Host.Run(new OrderedLine { DocumentId = o[3] }.Read));
+        }
+
+        // ---- delivery address from an outside database (055, a portal's own ~/Delivery/<PortalId>/ page) ----
+
+        [Fact]
+        public void CheckoutGoesToThePortalsOwnDeliveryPage()
+        {
+            string[] o = site.Host.Run(PortalWithOwnDeliveryPageInSite).Split('|');
+            try
+            {
+                string cookie = site.Host.SignIn(o[1]);
+                var checkout = Licensed(() =>
+                {
+                    var basket = site.Host.Send("GET", "Basket.aspx", "", o[0], null, cookie);
+                    return site.Host.Send("POST", "Basket.aspx", "", o[0], Host.PostBack(basket.Body, null, Field(basket.Body, "ContentPlaceHolder1\\$nextButton") + "=Next"), cookie);
+                });
+                // The page itself opens its OLE DB source on every first load; Mono has no OLE DB (its connection's
+                // finalizer throws and ends the process), so here the page is only built: unlicensed, it stops at the check.
+                var page = site.Host.Send("GET", "Delivery/" + o[2] + "/Delivery.aspx", "", o[0], null, cookie);
+
+                Assert.True(checkout.Status == 302, checkout.Body);
+                Assert.EndsWith("/Delivery/" + o[2] + "/Delivery.aspx", checkout.Headers["Location"]);
+                Assert.True(page.Status == 302, page.Body);
+                Assert.Contains("/Licensing/License.aspx", page.Headers["Location"]);
+            }
+            finally { Directory.Delete(o[3], true); }
+        }
+
         // ---- helpers ----
 
         /// <summary>Sends a request to the host portal as its signed-in administrator.</summary>
@@ -557,6 +727,171 @@ namespace Skyline.Tests
                     context.SaveChanges();
                 }
             }
+        }
+
+        /// <summary>A document folder that no document owns: "the document folder|the orphaned folder".</summary>
+        static string OrphanedFolderInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                string folder = DocumentHelper.GetDocumentFolder(context);
+                string orphan = Path.Combine(folder, Guid.NewGuid().ToString());
+                Directory.CreateDirectory(orphan);
+                File.WriteAllText(Path.Combine(orphan, "00001.jpg"), "left behind");
+                return folder + "|" + orphan;
+            }
+        }
+
+        /// <summary>A document of a new host-portal user with its folder: "document id|its folder".</summary>
+        static string HostPortalDocumentInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var user = new User { UserId = Guid.NewGuid(), UserName = "sfc" + Unique(), ApplicationName = "skyline:host" };
+                var document = new Document { DocumentId = Guid.NewGuid(), FileName = "old-" + Unique() + ".pdf", UploadedBy = user.UserId, CreatedDate = DateTime.Now, UpdateDate = DateTime.Now, FinalExtension = ".pdf" };
+                context.Users.Add(user);
+                context.Documents.Add(document);
+                context.SaveChanges();
+                string folder = Path.Combine(DocumentHelper.GetDocumentFolder(context), document.DocumentId.ToString());
+                Directory.CreateDirectory(folder);
+                return document.DocumentId + "|" + folder;
+            }
+        }
+
+        [Serializable]
+        class DocumentExists
+        {
+            public string DocumentId;
+            public bool Read()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid id = new Guid(DocumentId);
+                    return context.Documents.Any(d => d.DocumentId == id);
+                }
+            }
+        }
+
+        static void ResetMaintenanceSettingInSite()
+        {
+            using (var context = new SkylineEntities())
+                ConfigHelper.SaveConfigString("Maintenance.Enabled", "False", context.Websites.Single(w => w.Url == "localhost").PortalId, context);
+        }
+
+        /// <summary>An order status row that belongs to no portal (an empty key): its id.</summary>
+        static string StatusWithoutPortalInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var status = new OrderDetailStatus { OrderDetailStatusId = Guid.NewGuid(), PortalId = Guid.Empty, StatusName = "Orphan" + Unique() };
+                context.OrderDetailStatus.Add(status);
+                context.SaveChanges();
+                return status.OrderDetailStatusId.ToString();
+            }
+        }
+
+        [Serializable]
+        class StatusExists
+        {
+            public string Id;
+            public bool Read()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid id = new Guid(Id);
+                    return context.OrderDetailStatus.Any(s => s.OrderDetailStatusId == id);
+                }
+            }
+        }
+
+        /// <summary>A picture in the host portal's product image folder: "its path|its name".</summary>
+        static string ProductImageInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                string folder = HttpContext.Current.Server.MapPath("~/images/Products/" + context.Websites.Single(w => w.Url == "localhost").PortalId);
+                Directory.CreateDirectory(folder);
+                string name = "sp" + Unique() + ".png";
+                File.WriteAllBytes(Path.Combine(folder, name), new byte[] { 137, 80, 78, 71 });
+                return Path.Combine(folder, name) + "|" + name;
+            }
+        }
+
+        /// <summary>
+        /// A user's library document with a chosen custom option and an additional-field answer, and a
+        /// product of its portal: "host|user|product id|document id".
+        /// </summary>
+        static string LibraryItemToOrderInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Jdf.Template", Value = "<JDF><ResourceLinkPool><ComponentLink rRef='OutputComponent'/></ResourceLinkPool></JDF>" });
+                string userName = "sfc" + Unique();
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer product", Description = "A5 flyer", ProductXml = "<product/>" };
+                var document = new Document { DocumentId = Guid.NewGuid(), FileName = "flyer.pdf", UploadedBy = userId, CreatedDate = DateTime.Now, UpdateDate = DateTime.Now, FinalExtension = ".pdf", NumberOfPages = 2,
+                    ProductXml = "<product><part type='paper'><control element='CustomDocumentOptions1'><options selected='2'><option value='1' value2='100'>One</option><option value='2' value2='200'>Two</option></options></control></part></product>" };
+                context.Products.Add(product);
+                context.Documents.Add(document);
+                context.ProductElementTitles.Add(new ProductElementTitle { ProductElementTitleId = Guid.NewGuid(), PortalId = website.PortalId, ElementType = "CustomDocumentOptions1", Title = "Finish" });
+                context.DocumentAdditionalFields.Add(new DocumentAdditionalField { ID = Guid.NewGuid(), AdditionalFieldId = Guid.NewGuid(), DocumentId = document.DocumentId, AdditionalFieldName = "Cover colour", AdditionalFieldValue = "Blue", ControlId = 7 });
+                context.SaveChanges();
+                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                return website.Url + "|" + userName + "|" + product.ProductId + "|" + document.DocumentId;
+            }
+        }
+
+        /// <summary>The basket line of a document: "Amount=<ordered amount>|<custom option 1>|<additional field>=<value>", or "".</summary>
+        [Serializable]
+        class OrderedLine
+        {
+            public string DocumentId;
+            public string Read()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid id = new Guid(DocumentId);
+                    var item = context.BasketItems.SingleOrDefault(i => i.DocumentId == id);
+                    if (item == null) return "";
+                    var amount = System.Xml.Linq.XDocument.Parse(item.Jdf).Descendants("ComponentLink").Single().Attribute("Amount").Value;
+                    var fields = context.BasketItemAdditionalFields.Where(f => f.BasketId == item.ItemId).ToList().Select(f => f.AdditionalFieldName + "=" + f.AdditionalFieldValue);
+                    return "Amount=" + amount + "|" + item.CustomDocumentOption1 + "|" + string.Join(",", fields);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A portal whose folder ~/Delivery/&lt;PortalId&gt;/ holds its own delivery page (a copy of
+        /// ~/Delivery/Delivery.aspx), with a user and one basket line: "host|user|portal id|the folder".
+        /// </summary>
+        static string PortalWithOwnDeliveryPageInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string userName = "sfc" + Unique();
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
+                context.Products.Add(product);
+                context.SaveChanges();
+                BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId,
+                    "<JDF ID='id_0' DescriptiveName='Flyer'><ResourcePool><Component ID='OutputComponent' DescriptiveName='flyer.pdf' ReaderPageCount='4'/></ResourcePool><ResourceLinkPool><ComponentLink Amount='10'/></ResourceLinkPool></JDF>",
+                    "<order/>", true, website.PortalId, "flyer-" + userName, 4, false);
+                string folder = HttpContext.Current.Server.MapPath("~/Delivery/" + website.PortalId);
+                Directory.CreateDirectory(folder);
+                File.Copy(HttpContext.Current.Server.MapPath("~/Delivery/Delivery.aspx"), Path.Combine(folder, "Delivery.aspx"));
+                return website.Url + "|" + userName + "|" + website.PortalId + "|" + folder;
+            }
+        }
+
+        /// <summary>The name of the select check box in the grid row that shows the text.</summary>
+        static string RowCheckBox(string html, string text)
+        {
+            var row = System.Text.RegularExpressions.Regex.Matches(html, "<tr[^>]*>((?!<tr).)*?</tr>", System.Text.RegularExpressions.RegexOptions.Singleline).Cast<System.Text.RegularExpressions.Match>().First(m => m.Value.Contains(text)).Value;
+            return Uri.EscapeDataString(System.Text.RegularExpressions.Regex.Match(row, "<input[^>]*type=\"checkbox\"[^>]*name=\"([^\"]*)\"|<input[^>]*name=\"([^\"]*)\"[^>]*type=\"checkbox\"").Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).First(g => g.Success).Value);
         }
 
         /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>

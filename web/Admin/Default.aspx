@@ -6,7 +6,7 @@
 <asp:Label ID="PermissionsErrorHeader" runat="server" />
 <asp:Label ID="PermissionsErrors" runat="server" />
 <asp:Literal ID="PrintStationSectionHeaderLabel" runat="server" />
-<asp:HyperLink ID="ManagePrintStationLabel" runat="server" />
+<asp:HyperLink ID="ManagePrintStationLabel" runat="server" NavigateUrl="~/Admin/PrintStation.aspx" />
 <asp:Label ID="PSLicences" runat="server" />
 <asp:Label ID="ManagePrintStationDescriptionLabel" runat="server" />
 <div id="AllocatePrintStationsSpan" runat="server"></div>
@@ -30,7 +30,7 @@
 <asp:Label ID="Label2" runat="server" />
 <asp:Panel ID="pnlUserGroups" runat="server" />
 <asp:Label ID="ProductsSectionHeaderLabel" runat="server" />
-<asp:HyperLink ID="SelectedProductsLabel" runat="server" />
+<asp:HyperLink ID="SelectedProductsLabel" runat="server" NavigateUrl="~/Admin/PortalAdmin_Products.aspx" />
 <asp:Label ID="SelectedProductsDescription" runat="server" />
 <asp:HyperLink ID="ProductCategoriesHeaderLabel" runat="server" />
 <asp:Label ID="ProductCategoriesLabel" runat="server" />
@@ -81,7 +81,7 @@
 <asp:HyperLink ID="HyperLink1" runat="server" />
 <asp:Label ID="Label1" runat="server" />
 <asp:Label ID="ConfigurationSectionHeaderLabel" runat="server" />
-<asp:HyperLink ID="DriverSettingsLabel" runat="server" />
+<asp:HyperLink ID="DriverSettingsLabel" runat="server" NavigateUrl="~/Admin/DriverSettings.aspx" />
 <asp:Label ID="DriverSettingsDescription" runat="server" />
 <asp:HyperLink ID="LicenseSettingsLabel" runat="server" />
 <asp:Label ID="LicenseSettingsDescription" runat="server" />

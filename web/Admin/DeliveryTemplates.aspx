@@ -4,7 +4,7 @@
 <%@ Register TagPrefix="uc" TagName="PortalSelector" Src="~/WebControls/PortalSelector.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <uc:AdminHeader ID="adminheader" runat="server" />
-<asp:HyperLink ID="AddDeliveryTemplate" runat="server" NavigateUrl="~/Admin/DeliveryAddress.aspx" />
+<asp:HyperLink ID="AddDeliveryTemplate" runat="server" NavigateUrl="~/Admin/DeliveryAddress.aspx?type=addr" />
 <uc:PortalSelector ID="PortalSelector1" runat="server" AutoPostBack="true" OnSelectionChanged="PortalSelector1_SelectionChanged" />
 <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="false" DataKeyNames="DeliveryTemplateId">
 <Columns>

@@ -15,8 +15,8 @@
 <telerik:RadGrid ID="CurrentUsersGrid" runat="server" AutoGenerateColumns="false" AllowMultiRowSelection="true">
 <MasterTableView DataKeyNames="UserName">
 <Columns>
-<telerik:GridClientSelectColumn UniqueName="Select" />
 <telerik:GridBoundColumn UniqueName="UserName" DataField="UserName" HeaderText="User name" />
+<telerik:GridClientSelectColumn UniqueName="Select" />
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>

@@ -7,6 +7,7 @@ namespace ASP {
     using System.Web.Profile;
     using System.Collections.Generic;
     using System.Configuration;
+    using ConfigurationManager = System.Configuration.ConfigurationManager;
     using System.Data.SqlClient;
     using Telerik.Web.UI;
     using Telerik.Web.UI.Widgets;

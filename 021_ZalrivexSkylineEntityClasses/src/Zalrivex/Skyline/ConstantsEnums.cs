@@ -826,6 +826,7 @@ namespace Zalrivex.Skyline
 		ConfigurationEntity,
 		ConfigurationDataTypeEntity,
 		CurrentTrackedOrderDetailsEntity,
+		CustomEmailEntity,
 		DeliveryTemplateEntity,
 		DeliveryTypeEntity,
 		DocumentEntity,

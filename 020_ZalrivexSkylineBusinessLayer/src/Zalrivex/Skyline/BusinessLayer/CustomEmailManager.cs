@@ -1,6 +1,11 @@
 using System;
 using System.Linq;
+using SD.LLBLGen.Pro.ORMSupportClasses;
+using Zalrivex.Skyline.EntityClasses;
 using Zalrivex.Skyline.EntityFramework;
+using Zalrivex.Skyline.FactoryClasses;
+using Zalrivex.Skyline.HelperClasses;
+using Zalrivex.Skyline.SqlServerDataLayer;
 
 namespace Zalrivex.Skyline.BusinessLayer
 {
@@ -11,26 +16,55 @@ namespace Zalrivex.Skyline.BusinessLayer
     public class CustomEmailManager
     {
         /// <summary>
-        /// The kinds of custom email; the number is stored in CustomEmail.EmailType.
+        /// The kinds of custom email; the number is stored in CustomEmail.EmailType. The custom
+        /// e-mails page lists its rows by these numbers (1, 2, 6, 8, 9-13) and the approval pages
+        /// read 3, 4 and 7, so each name stands on its own number; the names the pages use for the
+        /// same e-mail share it.
         /// </summary>
         public enum EmailType
         {
             /// <summary>Tells the customer that the quote they asked for is ready.</summary>
             CustomerNewQuote = 1,
+            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
+            QuoteSubmitted = CustomerNewQuote,
             /// <summary>Carries the link that sets a new password ({ChangePasswordLink}).</summary>
-            ResetPassword = 11,
+            ResetPassword = 2,
             /// <summary>The same e-mail as sent from the forgotten-password page.</summary>
             RecoverPassword = ResetPassword,
+            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
+            ChangePassword = ResetPassword,
             /// <summary>Tells the user that an approver approved their order line ({OrderId}).</summary>
             Approve = 3,
+            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
+            OrderApproved = Approve,
             /// <summary>Tells the user that an approver declined their order line ({OrderId}).</summary>
             Reject = 4,
+            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
+            OrderDeclined = Reject,
+            /// <summary>Tells the user their new password ({username}, {password}).</summary>
+            PasswordChanged = 5,
+            /// <summary>Tells the managers that an order waits for a quote ({QuoteLink}).</summary>
+            WaitingForQuote = 6,
+            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
+            NewQuoteRequest = WaitingForQuote,
             /// <summary>Tells approvers that orders await their approval ({AwaitingApprovalLink}).</summary>
             Level2Notification = 7,
-            /// <summary>Tells the managers that an order waits for a quote ({QuoteLink}).</summary>
-            WaitingForQuote = 8,
+            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
+            NewOrders = Level2Notification,
             /// <summary>Tells the managers that a product was ordered without a price ({0} order, {1} product, {2} user).</summary>
-            NoPriceSet = 9
+            NoPriceSet = 8,
+            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
+            NoPrice = NoPriceSet,
+            /// <summary>Tells the user that their account was switched off ({username}).</summary>
+            UserInactive = 9,
+            /// <summary>Tells the user that their account was switched on again ({username}).</summary>
+            UserActive = 10,
+            /// <summary>Tells the administrators that a user registered ({username}).</summary>
+            RegisterAdmin = 11,
+            /// <summary>Welcomes a newly registered user.</summary>
+            RegisterUser = 12,
+            /// <summary>Carries the link that activates a new account ({activationUrl}).</summary>
+            ValidateNewUser = 13
         }
 
         /// <summary>
@@ -48,6 +82,21 @@ namespace Zalrivex.Skyline.BusinessLayer
             public const string QUOTE_LINK = "QuoteLink";
             /// <summary>The link to the approval page in the new-orders-awaiting-approval e-mail.</summary>
             public const string APPROVAL_LINK = LinkToApproval;
+            /// <summary>The link that sets a new password, as the custom e-mails page names it.</summary>
+            public const string change_password_link = "ChangePasswordLink";
+            /// <summary>
+            /// What an approved or declined e-mail must hold, as the custom e-mails page names it:
+            /// the approval page fills in only the order number there.
+            /// </summary>
+            public const string login_link = OrderId;
+            /// <summary>The user's name.</summary>
+            public const string username = "username";
+            /// <summary>The user's new password.</summary>
+            public const string new_password = "password";
+            /// <summary>The link in the new-quote-request e-mail, as the custom e-mails page names it.</summary>
+            public const string link_login = QUOTE_LINK;
+            /// <summary>The link in the new-orders e-mail, as the custom e-mails page names it.</summary>
+            public const string admin_login = APPROVAL_LINK;
         }
 
         /// <summary>
@@ -85,6 +134,47 @@ namespace Zalrivex.Skyline.BusinessLayer
             }
 
             return string.IsNullOrEmpty(subject) ? DefaultSubject(type) : subject;
+        }
+
+        /// <summary>
+        /// The portal's own e-mail of the type; a new (unsaved) one of that type when it has none.
+        /// </summary>
+        public static CustomEmailEntity GetEmailByType(Guid portalId, EmailType type)
+        {
+            EntityCollection emails = new EntityCollection(new CustomEmailEntityFactory());
+            IRelationPredicateBucket bucket = new RelationPredicateBucket();
+            bucket.PredicateExpression.Add(CustomEmailFields.PortalId == portalId);
+            bucket.PredicateExpression.Add(CustomEmailFields.EmailType == (int)type);
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.FetchEntityCollection(emails, bucket);
+            }
+
+            if (emails.Count > 0)
+                return (CustomEmailEntity)emails[0];
+
+            CustomEmailEntity email = new CustomEmailEntity();
+            email.PortalId = portalId;
+            email.EmailType = (int)type;
+            return email;
+        }
+
+        /// <summary>
+        /// Stores the portal's subject and text of the e-mail type, over the ones it had.
+        /// </summary>
+        public static void SetEmailDetails(Guid portalId, EmailType type, string subject, string content)
+        {
+            CustomEmailEntity email = GetEmailByType(portalId, type);
+            if (email.IsNew)
+                email.CustomEmailId = Guid.NewGuid();
+            email.EmailSubject = subject;
+            email.EmailContent = content;
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.SaveEntity(email);
+            }
         }
 
         private static string DefaultSubject(EmailType type)

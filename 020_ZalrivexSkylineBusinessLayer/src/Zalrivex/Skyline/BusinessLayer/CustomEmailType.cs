@@ -1,13 +1,14 @@
 namespace Zalrivex.Skyline.BusinessLayer
 {
     /// <summary>
-    /// The custom e-mails of the register page (CustomEmail.EmailType).
+    /// The custom e-mails of the register page (CustomEmail.EmailType), on the numbers the custom
+    /// e-mails page edits them under (CustomEmailManager.EmailType RegisterUser, RegisterAdmin).
     /// </summary>
     public enum CustomEmailType
     {
         /// <summary>Tells a new user that their account awaits an administrator's approval.</summary>
-        NewUserWelcomeShortApproval,
+        NewUserWelcomeShortApproval = CustomEmailManager.EmailType.RegisterUser,
         /// <summary>Tells the administrators that a user registered ({username}).</summary>
-        NewUserWelcomeAdmin
+        NewUserWelcomeAdmin = CustomEmailManager.EmailType.RegisterAdmin
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using Zalrivex.Skyline.EntityClasses;
 using Zalrivex.Skyline.FactoryClasses;
@@ -57,6 +58,16 @@ namespace Zalrivex.Skyline.BusinessLayer
                     pages.Add(entity);
             }
             return pages;
+        }
+
+        /// <summary>
+        /// Gets the registered names as one typed collection: only the pages (as GetPageNamespaces())
+        /// when <paramref name="pagesOnly"/>, else all of them.
+        /// </summary>
+        public static NamespaceCollection GetPageNamespaces(bool pagesOnly)
+        {
+            EntityCollection namespaces = pagesOnly ? GetPageNamespaces() : GetNamespaces();
+            return new NamespaceCollection(namespaces.Cast<NamespaceEntity>());
         }
 
         /// <summary>

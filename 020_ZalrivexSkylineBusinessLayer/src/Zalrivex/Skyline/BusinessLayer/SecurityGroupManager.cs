@@ -85,6 +85,19 @@ namespace Zalrivex.Skyline.BusinessLayer
             }
         }
 
+        /// <summary>True when the security group is linked to a role other than the one of this link (SecurityGroupId is the role's id).</summary>
+        public static bool IsThisSecurityGroupLinkedToAnotherRole(string securityGroupName, Guid securityGroupId)
+        {
+            IRelationPredicateBucket bucket = new RelationPredicateBucket();
+            bucket.PredicateExpression.Add(SecurityGroupFields.SecurityGroupName == securityGroupName);
+            bucket.PredicateExpression.Add(SecurityGroupFields.SecurityGroupId != securityGroupId);
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                return adapter.GetDbCount(new EntityCollection(new FactoryClasses.SecurityGroupEntityFactory()), bucket) > 0;
+            }
+        }
+
         /// <summary>Deletes the security group links of a role of the current membership application.</summary>
         public static void DeleteRoleSecurityGroups(string roleName)
         {

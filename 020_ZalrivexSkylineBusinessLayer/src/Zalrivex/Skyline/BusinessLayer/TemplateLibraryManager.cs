@@ -11,7 +11,7 @@ namespace Zalrivex.Skyline.BusinessLayer
     /// The folders the portals' stationery templates are kept in (TemplateLibrary rows;
     /// UserTemplateLibrary links a folder to the users who may use it).
     /// </summary>
-    public class TemplateLibraryManager
+    public partial class TemplateLibraryManager
     {
         /// <summary>
         /// Deletes the portal's template folders and their user links.

@@ -51,17 +51,52 @@ namespace Zalrivex.Skyline.BusinessLayer
         }
 
         /// <summary>
-        /// The names of the themes the site has: the folders of ~/App_Themes, by name.
+        /// The folder of the site's themes (~/App_Themes), a sub-folder per theme.
         /// </summary>
-        public static string[] GetThemes()
+        public static string ThemesDirectory
         {
+            get { return System.Web.Hosting.HostingEnvironment.MapPath("~/App_Themes"); }
+        }
+
+        /// <summary>
+        /// The themes the site has: a list item (text and value the folder name) per folder of
+        /// ~/App_Themes, by name.
+        /// </summary>
+        public static System.Collections.ArrayList GetThemes()
+        {
+            System.Collections.ArrayList list = new System.Collections.ArrayList();
             string folder = System.Web.Hosting.HostingEnvironment.MapPath("~/App_Themes");
             if (folder == null || !System.IO.Directory.Exists(folder))
-                return new string[0];
+                return list;
 
             string[] themes = Array.ConvertAll(System.IO.Directory.GetDirectories(folder), d => System.IO.Path.GetFileName(d));
             Array.Sort(themes, StringComparer.OrdinalIgnoreCase);
-            return themes;
+            foreach (string theme in themes)
+                list.Add(new System.Web.UI.WebControls.ListItem(theme, theme));
+            return list;
+        }
+
+        /// <summary>
+        /// Deletes the theme's folder, unless a portal is shown in the theme: then nothing is
+        /// deleted and false is returned.
+        /// </summary>
+        public static bool Delete(string theme)
+        {
+            EntityCollection themes = new EntityCollection(new PortalThemeEntityFactory());
+            IRelationPredicateBucket bucket = new RelationPredicateBucket();
+            bucket.PredicateExpression.Add(PortalThemeFields.Theme == theme);
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.FetchEntityCollection(themes, bucket);
+            }
+            if (themes.Count > 0)
+                return false;
+
+            string folder = System.IO.Path.Combine(ThemesDirectory, theme);
+            if (System.IO.Directory.Exists(folder))
+                System.IO.Directory.Delete(folder, true);
+            return true;
         }
 
         private static PortalThemeEntity GetPortalTheme(Guid portalId)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.Linq;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using Zalrivex.Skyline.EntityClasses;
@@ -78,6 +79,34 @@ namespace Zalrivex.Skyline.BusinessLayer
                     od.Price
                 };
             }).ToList();
+        }
+
+        /// <summary>
+        /// The lines of an order as a table for the payment pages' grid: the columns of
+        /// GetOrderDetails (OrderDetailId, ShortOrderId, Document, Product, Pages, Quantity, Price).
+        /// </summary>
+        public static DataTable GetOrderDetailsToPrint(Guid orderId)
+        {
+            DataTable table = new DataTable("OrderDetailsToPrint");
+            table.Columns.Add("OrderDetailId", typeof(Guid));
+            foreach (string column in new[] { "ShortOrderId", "Document", "Product" })
+            {
+                table.Columns.Add(column, typeof(string));
+            }
+            table.Columns.Add("Pages", typeof(int));
+            table.Columns.Add("Quantity", typeof(int));
+            table.Columns.Add("Price", typeof(decimal));
+
+            using (var context = new SkylineEntities())
+            {
+                foreach (object line in GetOrderDetails(context, orderId))
+                {
+                    DataRow row = table.NewRow();
+                    FillRow(row, line, "");
+                    table.Rows.Add(row);
+                }
+            }
+            return table;
         }
     }
 }

@@ -79,6 +79,93 @@ namespace Zalrivex.Skyline.PdfHelper
             throw new InvalidOperationException("Unable to create the thumbnail of " + pdfFilename + ": neither pdftoppm nor gs produced it.");
         }
 
+        /// <summary>
+        /// Inserts a blank page, the size of the page it follows (else of the first page), so that it
+        /// becomes page <paramref name="pageNumber"/> (1-based) of the PDF. Returns the new page
+        /// count, or 0 when the file cannot be changed.
+        /// </summary>
+        public static int AddPdfPage(string filename, int pageNumber)
+        {
+            try
+            {
+                using (PdfDocument document = PdfReader.Open(new MemoryStream(File.ReadAllBytes(filename)), PdfDocumentOpenMode.Modify))
+                {
+                    int index = Math.Max(0, Math.Min(pageNumber - 1, document.PageCount));
+                    PdfPage model = document.PageCount == 0 ? null : document.Pages[Math.Max(0, index - 1)];
+                    PdfPage blank = document.InsertPage(index);
+                    if (model != null)
+                    {
+                        blank.Width = model.Width;
+                        blank.Height = model.Height;
+                    }
+                    document.Save(filename);
+                    return document.PageCount;
+                }
+            }
+            catch (Exception ex)
+            {
+                Trace.TraceError("PdfHelper.Common.AddPdfPage: " + filename + ": " + ex.Message);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Removes page <paramref name="pageNumber"/> (1-based) of the PDF. Returns the new page
+        /// count (at least 1 on success), or 0 when the page or the file cannot be changed.
+        /// </summary>
+        public static int DeletePdfPage(string filename, int pageNumber)
+        {
+            try
+            {
+                using (PdfDocument document = PdfReader.Open(new MemoryStream(File.ReadAllBytes(filename)), PdfDocumentOpenMode.Modify))
+                {
+                    if (pageNumber < 1 || pageNumber > document.PageCount || document.PageCount == 1)
+                    {
+                        return 0;
+                    }
+                    document.Pages.RemoveAt(pageNumber - 1);
+                    document.Save(filename);
+                    return document.PageCount;
+                }
+            }
+            catch (Exception ex)
+            {
+                Trace.TraceError("PdfHelper.Common.DeletePdfPage: " + filename + ": " + ex.Message);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Writes the pages of the PDFs, in list order, into one new PDF. Returns its page count, or 0
+        /// when one of the files cannot be read.
+        /// </summary>
+        public static int MergePdfs(System.Collections.Generic.List<string> filenames, string outputFilename)
+        {
+            try
+            {
+                using (PdfDocument merged = new PdfDocument())
+                {
+                    foreach (string filename in filenames)
+                    {
+                        using (PdfDocument document = PdfReader.Open(filename, PdfDocumentOpenMode.Import))
+                        {
+                            foreach (PdfPage page in document.Pages)
+                            {
+                                merged.AddPage(page);
+                            }
+                        }
+                    }
+                    merged.Save(outputFilename);
+                    return merged.PageCount;
+                }
+            }
+            catch (Exception ex)
+            {
+                Trace.TraceError("PdfHelper.Common.MergePdfs: " + outputFilename + ": " + ex.Message);
+                return 0;
+            }
+        }
+
         private static bool RunTool(string tool, string arguments)
         {
             try

@@ -26,5 +26,10 @@ namespace Zalrivex.Skyline.Translations
         public static string Total { get { return "Total"; } }
         public static string EmailUpdatesMessage { get { return "Updates on your order will be e-mailed to {0}."; } }
         public static string UnableToSendConfirmationEmail { get { return "The confirmation e-mail could not be sent."; } }
+        public static string PaymentPending { get { return "Your payment is pending. The order will be processed once the payment has cleared."; } }
+        public static string PaymentFailed { get { return "Your payment failed."; } }
+        public static string PaymentDenied { get { return "Your payment was denied."; } }
+        public static string PrintOrderConfirmation { get { return "Print order confirmation"; } }
+        public static string ConfirmationPrintPaperOriginals { get { return "Please print this confirmation and send it with your paper originals."; } }
     }
 }

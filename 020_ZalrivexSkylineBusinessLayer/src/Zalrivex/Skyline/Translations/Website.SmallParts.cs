@@ -23,5 +23,8 @@ namespace Zalrivex.Skyline.Translations
         public static string ConnectionString { get { return "Connection string"; } }
         public static string SelectQueryLabel { get { return "Select query"; } }
         public static string UnableToFindUserDetails { get { return "Unable to find your details."; } }
+        public static string ClearJobticket { get { return "Clear job ticket"; } }
+        public static string EditJobTicket { get { return "Edit job ticket"; } }
+        public static string ErrorPlacingOrder { get { return "There was an error placing this order."; } }
     }
 }

@@ -263,9 +263,9 @@ namespace Zalrivex.Skyline.EntityClasses
 		}
 
 		/// <summary>The FullOrderCost property of the Entity OrderPriceTracking (mapped on "OrderPriceTracking"."FullOrderCost").</summary>
-		public virtual Nullable<System.Decimal> FullOrderCost
+		public virtual System.Decimal FullOrderCost
 		{
-			get { return (Nullable<System.Decimal>)GetValue((int)OrderPriceTrackingFieldIndex.FullOrderCost, false); }
+			get { return (System.Decimal)GetValue((int)OrderPriceTrackingFieldIndex.FullOrderCost, true); }
 			set	{ SetValue((int)OrderPriceTrackingFieldIndex.FullOrderCost, value, true); }
 		}
 

@@ -8,5 +8,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public Guid AccountId { get; set; }
         public Guid? PortalId { get; set; }
         public string AccountCode { get; set; }
+        public string Description { get; set; }
+        public string Detail { get; set; }
     }
 }

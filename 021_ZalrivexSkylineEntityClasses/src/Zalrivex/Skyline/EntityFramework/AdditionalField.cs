@@ -24,5 +24,17 @@ namespace Zalrivex.Skyline.EntityFramework
         public string DefaultOption { get; set; }
         public bool? AllowDatesInThePast { get; set; }
         public bool? AllowWeekends { get; set; }
+        public double? NumberValue { get; set; }
+        public bool? ShowSpinButtons { get; set; }
+        public int? DecimalDigits { get; set; }
+        public string NumericType { get; set; }
+        public string Mask { get; set; }
+        public bool? IncludeMask { get; set; }
+        public bool? HideMask { get; set; }
+        public string ValidationExpression { get; set; }
+        public int? Height { get; set; }
+        public string Style { get; set; }
+        public bool? Enabled { get; set; }
+        public bool? Visible { get; set; }
     }
 }

@@ -5,7 +5,11 @@ namespace Zalrivex.Skyline.EntityFramework
 
     public partial class DocumentAdditionalField
     {
-        public Guid DocumentAdditionalFieldId { get; set; }
+        public Guid ID { get; set; }
         public Guid AdditionalFieldId { get; set; }
+        public Guid DocumentId { get; set; }
+        public string AdditionalFieldName { get; set; }
+        public string AdditionalFieldValue { get; set; }
+        public int? ControlId { get; set; }
     }
 }

@@ -23,6 +23,7 @@ namespace Zalrivex.Skyline.EntityFramework
             modelBuilder.Entity<ApproverL2Orders>().HasKey(e => e.JobId);
             modelBuilder.Entity<BasketItem>().HasKey(e => e.ItemId);
             modelBuilder.Entity<BasketItemAdditionalField>().HasKey(e => e.ID);
+            modelBuilder.Entity<DocumentAdditionalField>().HasKey(e => e.ID);
             modelBuilder.Entity<DocumentBackCoverTracking>().HasKey(e => e.TrackingId);
             modelBuilder.Entity<DocumentBodyTracking>().HasKey(e => e.TrackingID);
             modelBuilder.Entity<DocumentFrontCoverTracking>().HasKey(e => e.TrackingId);
@@ -40,6 +41,7 @@ namespace Zalrivex.Skyline.EntityFramework
             modelBuilder.Entity<OrderPriceTracking>().HasKey(e => e.OrderPriceId);
             modelBuilder.Entity<OrderItemPriceTracking>().HasKey(e => e.OrderItemPriceId);
             modelBuilder.Entity<CurrentTrackedOrderDetails>().HasKey(e => e.OrderDetailId);
+            modelBuilder.Entity<ErrorDetails>().HasKey(e => e.ErrorId);
         }
 
         public virtual DbSet<Account> Accounts { get; set; }
@@ -77,8 +79,11 @@ namespace Zalrivex.Skyline.EntityFramework
         public virtual DbSet<PortalProduct> PortalProducts { get; set; }
         public virtual DbSet<Portal> Portals { get; set; }
         public virtual DbSet<PricingMedia> PricingMedias { get; set; }
+        public virtual DbSet<Printstation> Printstations { get; set; }
+        public virtual DbSet<PrintStationPreference> PrintStationPreference { get; set; }
         public virtual DbSet<PricingOption> PricingOptions { get; set; }
         public virtual DbSet<PricingProduct> PricingProducts { get; set; }
+        public virtual DbSet<ProductCategory> ProductCategories { get; set; }
         public virtual DbSet<ProductCategoryProduct> ProductCategoryProducts { get; set; }
         public virtual DbSet<ProductControlControlItem> ProductControlControlItems { get; set; }
         public virtual DbSet<ProductControlItemElement> ProductControlItemElements { get; set; }
@@ -90,6 +95,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public virtual DbSet<Product> Products { get; set; }
         public virtual DbSet<ReportQuery> ReportQueries { get; set; }
         public virtual DbSet<RoleLibrary> RoleLibraries { get; set; }
+        public virtual DbSet<RoleTemplateLibrary> RoleTemplateLibraries { get; set; }
         public virtual DbSet<Rule> Rules { get; set; }
         public virtual DbSet<Tab> Tabs { get; set; }
         public virtual DbSet<UserAccount> UserAccounts { get; set; }

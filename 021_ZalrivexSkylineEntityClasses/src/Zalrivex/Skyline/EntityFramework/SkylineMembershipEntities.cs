@@ -19,10 +19,12 @@ namespace Zalrivex.Skyline.EntityFramework
             modelBuilder.Entity<aspnet_Applications>().ToTable("aspnet_Applications", "dbo").HasKey(a => a.ApplicationId);
             modelBuilder.Entity<aspnet_Membership>().ToTable("aspnet_Membership", "dbo").HasKey(m => m.UserId);
             modelBuilder.Entity<aspnet_Users>().ToTable("aspnet_Users", "dbo").HasKey(u => u.UserId);
+            modelBuilder.Entity<aspnet_UsersInRoles>().ToTable("aspnet_UsersInRoles", "dbo").HasKey(r => r.UsersInRolesId);
         }
 
         public virtual DbSet<aspnet_Applications> aspnet_Applications { get; set; }
         public virtual DbSet<aspnet_Membership> aspnet_Membership { get; set; }
         public virtual DbSet<aspnet_Users> aspnet_Users { get; set; }
+        public virtual DbSet<aspnet_UsersInRoles> aspnet_UsersInRoles { get; set; }
     }
 }

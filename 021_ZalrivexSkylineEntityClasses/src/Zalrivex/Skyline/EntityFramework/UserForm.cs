@@ -13,7 +13,7 @@ namespace Zalrivex.Skyline.EntityFramework
         public string SubmitButtonText { get; set; }
         public string ConfirmationMessage { get; set; }
         public string EmailAddress { get; set; }
-        public bool Protected { get; set; }
+        public bool? Protected { get; set; }
         public DateTime? CreatedDate { get; set; }
     }
 }

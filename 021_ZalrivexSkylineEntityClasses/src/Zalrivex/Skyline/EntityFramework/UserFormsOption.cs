@@ -8,6 +8,6 @@ namespace Zalrivex.Skyline.EntityFramework
         public Guid OptionId { get; set; }
         public Guid FieldId { get; set; }
         public string OptionText { get; set; }
-        public int DisplayOrder { get; set; }
+        public int? DisplayOrder { get; set; }
     }
 }

@@ -35,6 +35,7 @@ namespace Zalrivex.Skyline.HelperClasses
 			InitConfigurationEntityInfos();
 			InitConfigurationDataTypeEntityInfos();
 			InitCurrentTrackedOrderDetailsEntityInfos();
+			InitCustomEmailEntityInfos();
 			InitDeliveryTemplateEntityInfos();
 			InitDeliveryTypeEntityInfos();
 			InitDocumentEntityInfos();
@@ -227,6 +228,16 @@ namespace Zalrivex.Skyline.HelperClasses
 		{
 			this.AddElementMapping("DocumentStatusEntity", "DocumentStatus");
 			this.AddElementFieldInfo("DocumentStatusEntity", "StatusId", typeof(System.String), true, false, false, false, (int)DocumentStatusFieldIndex.StatusId, 0, "StatusId", false);
+		}
+
+		private void InitCustomEmailEntityInfos()
+		{
+			this.AddElementMapping("CustomEmailEntity", "CustomEmail");
+			this.AddElementFieldInfo("CustomEmailEntity", "CustomEmailId", typeof(System.Guid), true, false, false, false, (int)CustomEmailFieldIndex.CustomEmailId, 0, "CustomEmailId", false);
+			this.AddElementFieldInfo("CustomEmailEntity", "PortalId", typeof(System.Guid), false, true, false, false, (int)CustomEmailFieldIndex.PortalId, 0, "PortalId", false);
+			this.AddElementFieldInfo("CustomEmailEntity", "EmailType", typeof(System.Int32), false, false, false, false, (int)CustomEmailFieldIndex.EmailType, 0, "EmailType", false);
+			this.AddElementFieldInfo("CustomEmailEntity", "EmailSubject", typeof(System.String), false, false, false, true, (int)CustomEmailFieldIndex.EmailSubject, 0, "EmailSubject", false);
+			this.AddElementFieldInfo("CustomEmailEntity", "EmailContent", typeof(System.String), false, false, false, true, (int)CustomEmailFieldIndex.EmailContent, 0, "EmailContent", false);
 		}
 
 		private void InitEmailTemplateEntityInfos()
@@ -454,7 +465,7 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementFieldInfo("OrderPriceTrackingEntity", "UserId", typeof(Nullable<System.Guid>), false, true, false, true, (int)OrderPriceTrackingFieldIndex.UserId, 0, "UserId", false);
 			this.AddElementFieldInfo("OrderPriceTrackingEntity", "Delivery", typeof(System.Decimal), false, false, false, true, (int)OrderPriceTrackingFieldIndex.Delivery, 0, "Delivery", false);
 			this.AddElementFieldInfo("OrderPriceTrackingEntity", "DeliveryTax", typeof(Nullable<System.Decimal>), false, false, false, true, (int)OrderPriceTrackingFieldIndex.DeliveryTax, 0, "DeliveryTax", false);
-			this.AddElementFieldInfo("OrderPriceTrackingEntity", "FullOrderCost", typeof(Nullable<System.Decimal>), false, false, false, true, (int)OrderPriceTrackingFieldIndex.FullOrderCost, 0, "FullOrderCost", false);
+			this.AddElementFieldInfo("OrderPriceTrackingEntity", "FullOrderCost", typeof(System.Decimal), false, false, false, true, (int)OrderPriceTrackingFieldIndex.FullOrderCost, 0, "FullOrderCost", false);
 			this.AddElementFieldInfo("OrderPriceTrackingEntity", "Priority", typeof(System.Decimal), false, false, false, true, (int)OrderPriceTrackingFieldIndex.Priority, 0, "Priority", false);
 		}
 

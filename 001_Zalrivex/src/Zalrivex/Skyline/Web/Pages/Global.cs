@@ -170,6 +170,17 @@ namespace Zalrivex.Skyline.Web.Pages
         }
 
         /// <summary>
+        /// Whether QueuedOrders holds an order of the user.
+        /// </summary>
+        public static bool UserHasQueuedOrders(Guid userId)
+        {
+            lock (QueuedOrders)
+            {
+                return QueuedOrders.Any(o => o.UserId == userId);
+            }
+        }
+
+        /// <summary>
         /// Takes every queued order of the user out of QueuedOrders.
         /// </summary>
         public static void RemoveUserFromOrderQueue(Guid userId)

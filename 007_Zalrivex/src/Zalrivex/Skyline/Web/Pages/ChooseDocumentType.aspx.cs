@@ -7,6 +7,7 @@ using Zalrivex.Skyline.Jdf;
 using Zalrivex.Skyline.Library.Debugging;
 using Zalrivex.Skyline.PdfHelper;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 using Zalrivex.Skyline.Web.Controls;
 using System;
 using System.Collections.Generic;

@@ -1299,7 +1299,7 @@ namespace Zalrivex.Skyline.Web.Pages
 
             string productXml = productParts.Order.InnerXml;
 
-            string jdf = Manager.GetJDF(productXml, template);
+            string jdf = Jdf.Manager.GetJDF(productXml, template);
 
             string generatedProductXml = string.Empty;
 

@@ -19,6 +19,8 @@ using System.Web.UI.WebControls;
 using System.Xml;
 using Telerik.Web.UI;
 using ConfigurationManager = Zalrivex.Skyline.BusinessLayer.ConfigurationManager;
+using Website = Zalrivex.Skyline.Translations.Website;
+using BasketItems = Zalrivex.Skyline.Objects.BasketItems;
 
 
 namespace Zalrivex.Skyline.Web.Pages
@@ -1277,7 +1279,7 @@ namespace Zalrivex.Skyline.Web.Pages
         /// StaticGridFilter
         /// </summary>
         /// <returns>List</returns>
-        private List<Account> StaticGridFilter()
+        private List<EntityFramework.Account> StaticGridFilter()
         {
             if (this.FieldNameDropDown.SelectedValue != null)
             {
@@ -1297,28 +1299,28 @@ namespace Zalrivex.Skyline.Web.Pages
                             case "exact":
                                 if (this.ShowSpecificAccounts)
                                 {
-                                    List<Account> query1 = AccountHelper.SearchExactUserAccount(context, searchValue, columnName.ToLower(), CurrentUserGuid, PortalId);
+                                    List<EntityFramework.Account> query1 = AccountHelper.SearchExactUserAccount(context, searchValue, columnName.ToLower(), CurrentUserGuid, PortalId);
                                     return query1;
                                 }
                                 else
                                 {
-                                    List<Account> query4 = AccountHelper.SearchExactAccount(context, searchValue, columnName.ToLower(), PortalId);//in helper page
+                                    List<EntityFramework.Account> query4 = AccountHelper.SearchExactAccount(context, searchValue, columnName.ToLower(), PortalId);//in helper page
                                     return query4;
                                 }
                             case "partial":
                                 if (this.ShowSpecificAccounts)
                                 {
-                                    List<Account> query2 = AccountHelper.SearchUserAccount(context, searchValue, columnName.ToLower(), CurrentUserGuid, PortalId);
+                                    List<EntityFramework.Account> query2 = AccountHelper.SearchUserAccount(context, searchValue, columnName.ToLower(), CurrentUserGuid, PortalId);
                                     return query2;
                                 }
                                 else
                                 {
-                                    List<Account> query = AccountHelper.SearchPartialAccount(context, searchValue, columnName.ToLower(), PortalId);//in helper page
+                                    List<EntityFramework.Account> query = AccountHelper.SearchPartialAccount(context, searchValue, columnName.ToLower(), PortalId);//in helper page
                                     return query;
                                 }
                         }
 
-                        List<Account> query3;
+                        List<EntityFramework.Account> query3;
                         if (this.ShowSpecificAccounts)
                             query3 = AccountHelper.SearchUserAccount(context, searchValue, columnName.ToLower(), CurrentUserGuid, PortalId);
                         else

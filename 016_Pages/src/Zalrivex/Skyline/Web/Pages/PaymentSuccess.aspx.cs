@@ -16,6 +16,7 @@ namespace Zalrivex.Skyline.Web.Pages {
   using Telerik.Web.UI;
   using App_Code;
   using Zalrivex.Skyline.EntityClasses;
+  using Website = Zalrivex.Skyline.Translations.Website;
   public partial class PaymentSuccess : BasePage {
     protected override void Page_Load(object sender, EventArgs e) {
       base.Page_Load(sender, e);

@@ -16,5 +16,8 @@ namespace Zalrivex.Skyline.Web.Pages {
     protected global::System.Web.UI.WebControls.Label Total;
     protected global::System.Web.UI.WebControls.Label TotalOrderCost;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl PriceDiv;
+    public new global::Zalrivex.Skyline.Web.Pages.MasterPage Master {
+      get { return ((global::Zalrivex.Skyline.Web.Pages.MasterPage)(base.Master)); }
+    }
   }
 }

@@ -1,7 +1,6 @@
 using System;
 using Zalrivex.Skyline.Web.Objects.Enums;
 using Stripe.Checkout;
-using Zalrivex.Skyline.Web.Pages.Objects;
 
 namespace Zalrivex.Skyline.Web.Pages
 {

@@ -21,5 +21,11 @@ namespace Zalrivex.Skyline.Accounts.DataLayer
             }
             return data;
         }
+
+        /// <summary>Runs the query for one account code (the account page's check of a typed code) and returns its rows.</summary>
+        public static DataSet returnCustomDataset(string connectionString, string query)
+        {
+            return getAllExternalAccounts(connectionString, query);
+        }
     }
 }

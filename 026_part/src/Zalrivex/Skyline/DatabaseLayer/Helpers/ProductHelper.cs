@@ -8,7 +8,7 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
     /// The products that a portal sells the Chili publisher's documents as (ChiliProducts: one per
     /// document and portal).
     /// </summary>
-    public class ProductHelper
+    public partial class ProductHelper
     {
         /// <summary>Sells the document as the product in the portal (replacing its product there).</summary>
         public static void AddProductToFolder(SkylineEntities context, Guid documentId, Guid productId, Guid portalId)

@@ -16,6 +16,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
 using Telerik.Web.UI;
+using Website = Zalrivex.Skyline.Translations.Website;
 
 namespace Zalrivex.Skyline.Web.Pages
 {
@@ -74,7 +75,7 @@ namespace Zalrivex.Skyline.Web.Pages
             {
                 Zalrivex.Skyline.DatabaseLayer.HelperClasses.PharosDetails pharos = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetPharosLicense(PortalId, metaBase);
                 {
-                    if (pharos != null && pharos.PortalId == PortalId && Zalrivex.Skyline.Web.Global.PharosUniprintLicensed)
+                    if (pharos != null && pharos.PortalId == PortalId && Zalrivex.Skyline.Web.Pages.Global.PharosUniprintLicensed)
                     {
                         Response.Redirect("~/Confirmation.aspx");
                     }
@@ -90,8 +91,8 @@ namespace Zalrivex.Skyline.Web.Pages
 
             if (!this.Page.IsPostBack)
             {
-                this.allowFiltering = Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "Accounts.showFilter", PortalId));
-                var textBoxValidate = Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "Accounts.TextboxModeValidate", PortalId));
+                this.allowFiltering = Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "Accounts.showFilter", PortalId));
+                var textBoxValidate = Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "Accounts.TextboxModeValidate", PortalId));
                 validateButton.Visible = textBoxValidate;
 
                 var accountDescription = ConfigurationManager.GetValue("accounts.HideAccountDescription", PortalId);
@@ -175,7 +176,7 @@ namespace Zalrivex.Skyline.Web.Pages
                     }
                 }
 
-                if (ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "Accounts.AccountPageMode", PortalId).ToLower() == "grid")
+                if (ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "Accounts.AccountPageMode", PortalId).ToLower() == "grid")
                 {
                     this.StaticGrid.Visible = account == null;
                     this.StaticGrid.GroupingSettings.CaseSensitive = !(account == null);
@@ -209,7 +210,7 @@ namespace Zalrivex.Skyline.Web.Pages
                 }
             }
 
-            if (Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "CheckOut.ShowDeliveryTypePage", PortalId)))
+            if (Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "CheckOut.ShowDeliveryTypePage", PortalId)))
             {
                 checkoutHeader.BackURL = "~/DeliveryType.aspx";
             }
@@ -262,8 +263,8 @@ namespace Zalrivex.Skyline.Web.Pages
         {
             using (SkylineEntities metaBase = new SkylineEntities())
             {
-                List<BasketItems> BasketItems = Zalrivex.Skyline.BusinessLayer.BasketManager.GetBasket(CurrentUserGuid, metaBase);
-                foreach (BasketItems basket in BasketItems)
+                var BasketItems = Zalrivex.Skyline.BusinessLayer.BasketManager.GetBasket(CurrentUserGuid, metaBase);
+                foreach (var basket in BasketItems)
                 {
                     string xml = basket.ProductXml;
                     if (xml != string.Empty)
@@ -300,7 +301,7 @@ namespace Zalrivex.Skyline.Web.Pages
                     autoGridView = true;
                 }
 
-                if (ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "Accounts.AccountPageMode", PortalId) == "grid")
+                if (ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "Accounts.AccountPageMode", PortalId) == "grid")
                 {
                     if (grid.SelectedItems.Count > 0)
                     {
@@ -319,7 +320,7 @@ namespace Zalrivex.Skyline.Web.Pages
                     }
                     else
                     {
-                        if (Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "accounts.accountcodemandatory", PortalId)))
+                        if (Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "accounts.accountcodemandatory", PortalId)))
                         {
                             this.errorMessageLabel.Visible = true;
                             return false;
@@ -350,7 +351,7 @@ namespace Zalrivex.Skyline.Web.Pages
                         billingcodedescription = this.UxTextBoxAccountDescription.Visible ? this.UxTextBoxAccountDescription.Text : this.UxTextBoxAccountDescriptionMask.TextWithLiterals;
                     }
 
-                    var textBoxValidate = Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "Accounts.TextboxModeValidate", PortalId));
+                    var textBoxValidate = Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "Accounts.TextboxModeValidate", PortalId));
                     if (textBoxValidate)
                     {
                         if (grid.SelectedItems.Count > 0)
@@ -403,7 +404,7 @@ namespace Zalrivex.Skyline.Web.Pages
                         }
                         else
                         {
-                            if (Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "accounts.accountcodemandatory", PortalId)))
+                            if (Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "accounts.accountcodemandatory", PortalId)))
                             {
                                 this.errorMessageLabel.Visible = true;
                                 return false;
@@ -441,7 +442,7 @@ namespace Zalrivex.Skyline.Web.Pages
                 //searching for account locally
                 if (ShowSpecificAccounts == true)
                 {
-                    string searchType = ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "SearchType", PortalId);
+                    string searchType = ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "SearchType", PortalId);
                     List<Zalrivex.Skyline.EntityFramework.Account> qc = Zalrivex.Skyline.BusinessLayer.AccountManager.GetUserAccount(GetEfContext(), CurrentUserGuid, PortalId, acctId, searchType);
                     if (qc.Count == 0)
                     {
@@ -527,7 +528,7 @@ namespace Zalrivex.Skyline.Web.Pages
                 hfAccountCodeDescription.Value = ds.Tables[0].Rows[0][2].ToString();
             }
 
-            if (Zalrivex.Skyline.DatabaseLayer.Helpers.ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "Accounts.AccountPageMode", PortalId) != "grid")
+            if (Zalrivex.Skyline.DatabaseLayer.Helpers.ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "Accounts.AccountPageMode", PortalId) != "grid")
             {
                 UpdateAccountInformation(hfAccountCode.Value, hfAccountCodeName.Value, hfAccountCodeDescription.Value);
             }
@@ -742,7 +743,7 @@ namespace Zalrivex.Skyline.Web.Pages
             flag = this.isAccountCodeValid(acctId);
             if (!flag)
             {
-                string invalidcodemsg = ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "IncorrectAccountCodeMessage", PortalId);
+                string invalidcodemsg = ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "IncorrectAccountCodeMessage", PortalId);
                 this.UpdatePanel1.Alert(invalidcodemsg);
                 return;
             }
@@ -750,9 +751,9 @@ namespace Zalrivex.Skyline.Web.Pages
 
         protected void nextHyperLink_Click(object sender, EventArgs e)
         {
-            bool accountCodeMandatory = Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "accounts.accountcodemandatory", PortalId));
+            bool accountCodeMandatory = Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "accounts.accountcodemandatory", PortalId));
             bool checkAccountName = ConfigurationManager.GetValue("accounts.UseAccountName", PortalId) == "True";
-            string AccountPageMode = ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "Accounts.AccountPageMode", PortalId);
+            string AccountPageMode = ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "Accounts.AccountPageMode", PortalId);
 
             // check if account code is empty
             string accountCode = string.Empty;
@@ -903,7 +904,7 @@ namespace Zalrivex.Skyline.Web.Pages
                     string[] strArray = selectedValue.Split(',');
                     string columnName = strArray[0];
                     string searchValue = SearchTextBox.Text.Trim();
-                    string searchType = ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "SearchType", PortalId);
+                    string searchType = ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "SearchType", PortalId);
                     int count = 0;
                     try
                     {
@@ -974,7 +975,7 @@ namespace Zalrivex.Skyline.Web.Pages
                     string columnName = strArray[0];
                     string searchValue = SearchTextBox.Text.Trim();
                     List<Zalrivex.Skyline.EntityFramework.Account> result = new List<Zalrivex.Skyline.EntityFramework.Account>();
-                    string searchType = ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Global.GlobalConfigs, "SearchType", PortalId);
+                    string searchType = ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "SearchType", PortalId);
                     using (SkylineEntities se = new SkylineEntities())
                     {
                         switch (searchType)

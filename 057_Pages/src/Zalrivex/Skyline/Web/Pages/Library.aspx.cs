@@ -14,6 +14,7 @@ using Image = System.Web.UI.WebControls.Image;
 
 namespace Zalrivex.Skyline.Web.Pages
 {
+    using Library = Zalrivex.Skyline.EntityFramework.Library;
     public partial class UserAdmin_Library : BasePage
     {
 
@@ -117,7 +118,7 @@ namespace Zalrivex.Skyline.Web.Pages
             }
 
             UserSearch1.SelectionMode = ListSelectionMode.Multiple;
-            UserSearch1.AddClicked += new Controls.UserSearch.OnAddClicked(UserSearch1_AddClicked);
+            UserSearch1.AddClicked += new Web.Controls.UserSearch.OnAddClicked(UserSearch1_AddClicked);
         }
 
         private void UserSearch1_AddClicked(object sender, Hashtable e, string type)

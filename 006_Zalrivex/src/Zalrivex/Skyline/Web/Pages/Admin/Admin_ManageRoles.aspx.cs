@@ -90,23 +90,23 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 return;
             }
 
-            // Check, if any user is selected in the listbox ListBox2.
-            if(ListBox2.SelectedItem == null)
+            // Check, if any user is selected in the listbox ListBox1.
+            if(ListBox1.SelectedItem == null)
             {
-                // SelectedItem is null only when no item in ListBox2 is selected, so at least one
+                // SelectedItem is null only when no item in ListBox1 is selected, so at least one
                 // user reaches the add below.
                 LabelMessage.Text = "please select one or more user";
                 return;
             }
 
-            // Make an array of users, that are marked in ListBox2.
-            string[] UsersArray = new string[ListBox2.GetSelectedIndices().Length];
+            // Make an array of users, that are marked in ListBox1.
+            string[] UsersArray = new string[ListBox1.GetSelectedIndices().Length];
 
             for(int i = 0; i < UsersArray.Length; i++)
             {
                 // GetSelectedIndices is called again on every pass; the selection cannot change
                 // during the loop, so each pass reads the same index list.
-                UsersArray[i] = ListBox2.Items[ListBox2.GetSelectedIndices()[i]].Value;
+                UsersArray[i] = ListBox1.Items[ListBox1.GetSelectedIndices()[i]].Value;
             }
 
             // Add the marked users to the selected role.

@@ -15,7 +15,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
     /// <summary>
     /// Implements PortalAdmin_Products.aspx page. Contains producs controls, used to modify the produccts.
     /// </summary>
-    public class PortalAdmin_Products : AdminBasePage
+    public partial class PortalAdmin_Products : AdminBasePage
     {
         protected WebControls_AdminHeader adminheader;
         protected WebControls_PortalSelector PortalSelector1;

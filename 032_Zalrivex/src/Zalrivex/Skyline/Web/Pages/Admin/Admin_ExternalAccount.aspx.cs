@@ -33,7 +33,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
     /// 
     /// Class Admin_ExternalAccount.
     /// 
-    public class Admin_ExternalAccount : AdminBasePage, System.Web.SessionState.IRequiresSessionState
+    public partial class Admin_ExternalAccount : AdminBasePage, System.Web.SessionState.IRequiresSessionState
     {
         #region Controls
 
@@ -94,7 +94,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         {
             get
             {
-                return (ASP.global_asax)base.ApplicationInstance;
+                return (ASP.global_asax)Context.ApplicationInstance;
             }
         }
 

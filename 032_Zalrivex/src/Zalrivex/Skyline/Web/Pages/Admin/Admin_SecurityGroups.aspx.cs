@@ -139,7 +139,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         /// </summary>
         private static void ResetPortalId(UnitOfWorkElement2 element)
         {
-            if (element.Entity.LLBLGenProEntityTypeValue == (int)Zalrivex.Skyline.EntityClasses.EntityType.SecurityGroupEntity)
+            if (element.Entity.LLBLGenProEntityTypeValue == (int)Zalrivex.Skyline.EntityType.SecurityGroupEntity)
             {
                 SecurityGroupEntity entity = (SecurityGroupEntity)element.Entity;
                 if (entity.PortalId != null && entity.PortalId == new Guid(EmptyGuid))

@@ -1,0 +1,271 @@
+///////////////////////////////////////////////////////////////
+// This is generated code. Entity layer of the project (LLBLGen Pro adapter shape).
+///////////////////////////////////////////////////////////////
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+using SD.LLBLGen.Pro.ORMSupportClasses;
+using Zalrivex.Skyline.FactoryClasses;
+using Zalrivex.Skyline.HelperClasses;
+using Zalrivex.Skyline.RelationClasses;
+
+namespace Zalrivex.Skyline.EntityClasses
+{
+	/// <summary>Entity class which represents the entity 'CustomEmail'.</summary>
+	[Serializable]
+	public partial class CustomEmailEntity : CommonEntityBase, ISerializable
+	{
+		#region Class Member Declarations
+		private static Dictionary<string, string> _customProperties;
+		private static Dictionary<string, Dictionary<string, string>> _fieldsCustomProperties;
+		#endregion
+
+		/// <summary>Static CTor for setting up custom property hashtables.</summary>
+		static CustomEmailEntity()
+		{
+			SetupCustomPropertyHashtables();
+		}
+
+		/// <summary>CTor</summary>
+		public CustomEmailEntity() : base("CustomEmailEntity")
+		{
+			InitClassEmpty(null, CreateFields());
+		}
+
+		/// <summary>CTor</summary>
+		/// <param name="fields">Fields object to set as the fields for this entity.</param>
+		public CustomEmailEntity(IEntityFields2 fields) : base("CustomEmailEntity")
+		{
+			InitClassEmpty(null, fields);
+		}
+
+		/// <summary>CTor</summary>
+		/// <param name="validator">The custom validator object for this CustomEmailEntity</param>
+		public CustomEmailEntity(IValidator validator) : base("CustomEmailEntity")
+		{
+			InitClassEmpty(validator, CreateFields());
+		}
+
+		/// <summary>CTor</summary>
+		public CustomEmailEntity(System.Guid customEmailId) : base("CustomEmailEntity")
+		{
+			InitClassEmpty(null, CreateFields());
+			this.CustomEmailId = customEmailId;
+		}
+
+		/// <summary>Protected CTor for deserialization</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		protected CustomEmailEntity(SerializationInfo info, StreamingContext context) : base(info, context)
+		{
+			if(SerializationHelper.Optimization != SerializationOptimization.Fast)
+			{
+				this.FixupDeserialization(FieldInfoProviderSingleton.GetInstance());
+			}
+		}
+
+		/// <summary>Performs the desync setup when an FK field has been changed.</summary>
+		protected override void PerformDesyncSetupFKFieldChange(int fieldIndex)
+		{
+			switch((CustomEmailFieldIndex)fieldIndex)
+			{
+				default:
+					base.PerformDesyncSetupFKFieldChange(fieldIndex);
+					break;
+			}
+		}
+
+		/// <summary>Sets the related entity property to the entity specified.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void SetRelatedEntityProperty(string propertyName, IEntity2 entity)
+		{
+			switch(propertyName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Gets the relation objects which represent the relation the fieldName specified.</summary>
+		public override RelationCollection GetRelationsForFieldOfType(string fieldName)
+		{
+			return GetRelationsForField(fieldName);
+		}
+
+		/// <summary>Gets the relation objects which represent the relation the fieldName specified.</summary>
+		public static RelationCollection GetRelationsForField(string fieldName)
+		{
+			RelationCollection toReturn = new RelationCollection();
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+			return toReturn;
+		}
+
+		/// <summary>Sets the internal parameter related to the fieldname passed to the instance relatedEntity.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void SetRelatedEntity(IEntity2 relatedEntity, string fieldName)
+		{
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Unsets the internal parameter related to the fieldname passed to the instance relatedEntity.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void UnsetRelatedEntity(IEntity2 relatedEntity, string fieldName, bool signalRelatedEntityManyToOne)
+		{
+			switch(fieldName)
+			{
+				default:
+					break;
+			}
+		}
+
+		/// <summary>Gets a list of all entities which depend on this entity (this entity is their PK side, 1:1).</summary>
+		public override List<IEntity2> GetDependingRelatedEntities()
+		{
+			List<IEntity2> toReturn = new List<IEntity2>();
+			return toReturn;
+		}
+
+		/// <summary>Gets a list of all entities this entity depends on (this entity holds their PK as FK).</summary>
+		public override List<IEntity2> GetDependentRelatedEntities()
+		{
+			List<IEntity2> toReturn = new List<IEntity2>();
+			return toReturn;
+		}
+
+		/// <summary>Gets a list of all EntityCollections this entity has a 1:n relation to.</summary>
+		public override List<IEntityCollection2> GetMemberEntityCollections()
+		{
+			List<IEntityCollection2> toReturn = new List<IEntityCollection2>();
+			return toReturn;
+		}
+
+		/// <summary>Returns all relations of this entity.</summary>
+		public override List<IEntityRelation> GetAllRelations()
+		{
+			return new CustomEmailRelations().GetAllRelations();
+		}
+
+		/// <summary>ISerializable member. Does custom serialization so event handlers do not get serialized.</summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			if(SerializationHelper.Optimization != SerializationOptimization.Fast)
+			{
+			}
+			base.GetObjectData(info, context);
+		}
+
+		/// <summary>Gets the inheritance info provider instance of the project this entity instance is located in.</summary>
+		protected override IInheritanceInfoProvider GetInheritanceInfoProvider()
+		{
+			return InheritanceInfoProviderSingleton.GetInstance();
+		}
+
+		/// <summary>Creates entity fields object for this entity.</summary>
+		protected virtual IEntityFields2 CreateFields()
+		{
+			return EntityFieldsFactory.CreateEntityFieldsObject(Zalrivex.Skyline.EntityType.CustomEmailEntity);
+		}
+
+		/// <summary>Creates a new instance of the factory related to this entity.</summary>
+		protected override IEntityFactory2 CreateEntityFactory()
+		{
+			return EntityFactoryCache2.GetEntityFactory(typeof(CustomEmailEntityFactory));
+		}
+
+		/// <summary>Initializes the class with empty data, as if it is a new Entity.</summary>
+		private void InitClassEmpty(IValidator validator, IEntityFields2 fields)
+		{
+			base.InitClassEmptyCore(validator, fields ?? CreateFields());
+			InitClassMembers();
+		}
+
+		/// <summary>Initializes the class members</summary>
+		private void InitClassMembers()
+		{
+			OnInitClassMembersComplete();
+		}
+
+		/// <summary>Initializes the hashtables for the entity type and entity field custom properties.</summary>
+		private static void SetupCustomPropertyHashtables()
+		{
+			_customProperties = new Dictionary<string, string>();
+			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
+			_fieldsCustomProperties.Add("CustomEmailId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PortalId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("EmailType", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("EmailSubject", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("EmailContent", new Dictionary<string, string>());
+		}
+
+		#region Class Property Declarations
+		/// <summary>The relations object holding all relations of this entity with other entity classes.</summary>
+		public static CustomEmailRelations Relations
+		{
+			get { return new CustomEmailRelations(); }
+		}
+
+		/// <summary>The custom properties for this entity type.</summary>
+		public static Dictionary<string, string> CustomProperties
+		{
+			get { return _customProperties; }
+		}
+
+		/// <summary>The custom properties for the fields of this entity type.</summary>
+		public static Dictionary<string, Dictionary<string, string>> FieldsCustomProperties
+		{
+			get { return _fieldsCustomProperties; }
+		}
+
+		/// <summary>The CustomEmailId property of the Entity CustomEmail (mapped on "CustomEmail"."CustomEmailId").</summary>
+		public virtual System.Guid CustomEmailId
+		{
+			get { return (System.Guid)GetValue((int)CustomEmailFieldIndex.CustomEmailId, true); }
+			set	{ SetValue((int)CustomEmailFieldIndex.CustomEmailId, value, true); }
+		}
+
+		/// <summary>The PortalId property of the Entity CustomEmail (mapped on "CustomEmail"."PortalId").</summary>
+		public virtual System.Guid PortalId
+		{
+			get { return (System.Guid)GetValue((int)CustomEmailFieldIndex.PortalId, true); }
+			set	{ SetValue((int)CustomEmailFieldIndex.PortalId, value, true); }
+		}
+
+		/// <summary>The EmailType property of the Entity CustomEmail (mapped on "CustomEmail"."EmailType").</summary>
+		public virtual System.Int32 EmailType
+		{
+			get { return (System.Int32)GetValue((int)CustomEmailFieldIndex.EmailType, true); }
+			set	{ SetValue((int)CustomEmailFieldIndex.EmailType, value, true); }
+		}
+
+		/// <summary>The EmailSubject property of the Entity CustomEmail (mapped on "CustomEmail"."EmailSubject").</summary>
+		public virtual System.String EmailSubject
+		{
+			get { return (System.String)GetValue((int)CustomEmailFieldIndex.EmailSubject, true); }
+			set	{ SetValue((int)CustomEmailFieldIndex.EmailSubject, value, true); }
+		}
+
+		/// <summary>The EmailContent property of the Entity CustomEmail (mapped on "CustomEmail"."EmailContent").</summary>
+		public virtual System.String EmailContent
+		{
+			get { return (System.String)GetValue((int)CustomEmailFieldIndex.EmailContent, true); }
+			set	{ SetValue((int)CustomEmailFieldIndex.EmailContent, value, true); }
+		}
+
+		/// <summary>Returns the EntityType enum value for this entity.</summary>
+		[Browsable(false)]
+		public virtual int LLBLGenProEntityTypeValue
+		{
+			get { return (int)Zalrivex.Skyline.EntityType.CustomEmailEntity; }
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,137 @@
+// Stand-in for the Stripe.net client library and the Stripe API behind it (products, prices and
+// Checkout sessions), as the card-payment page (stripe.aspx.cs) and its success page
+// (StripeSuccess) call them. The served Stripe.net 53.x restores but lacks
+// SessionCreateOptions.PaymentMethodTypes, which the page sets. Nothing leaves the machine and
+// nothing is charged: each call hands back a fresh id, and refuses, as Stripe does, while no API
+// key is set. A session, read back, is unpaid: only a test's own call (SessionService.PaidSessionId)
+// has one answer paid.
+using System;
+using System.Collections.Generic;
+
+namespace Stripe
+{
+    public static class StripeConfiguration
+    {
+        public static string ApiKey { get; set; }
+    }
+
+    public class StripeException : Exception
+    {
+        public StripeException(string message) : base(message) { }
+    }
+
+    internal static class Ids
+    {
+        public static string New(string prefix)
+        {
+            if (string.IsNullOrEmpty(StripeConfiguration.ApiKey))
+            {
+                throw new StripeException("No API key provided.");
+            }
+            return prefix + Guid.NewGuid().ToString("N");
+        }
+    }
+
+    public class ProductCreateOptions
+    {
+        public string Name { get; set; }
+        public string Description { get; set; }
+    }
+
+    public class Product
+    {
+        public string Id { get; set; }
+    }
+
+    public class ProductService
+    {
+        public virtual Product Create(ProductCreateOptions options)
+        {
+            return new Product { Id = Ids.New("prod_") };
+        }
+    }
+
+    public class PriceCreateOptions
+    {
+        public string Product { get; set; }
+        public long? UnitAmount { get; set; }
+        public string Currency { get; set; }
+    }
+
+    public class Price
+    {
+        public string Id { get; set; }
+    }
+
+    public class PriceService
+    {
+        /// <summary>The unit amount of each price made, by its id, for the sessions' totals.</summary>
+        internal static readonly Dictionary<string, long?> Amounts = new Dictionary<string, long?>();
+
+        public virtual Price Create(PriceCreateOptions options)
+        {
+            var price = new Price { Id = Ids.New("price_") };
+            lock (Amounts) Amounts[price.Id] = options.UnitAmount;
+            return price;
+        }
+    }
+}
+
+namespace Stripe.Checkout
+{
+    public class SessionLineItemOptions
+    {
+        public string Price { get; set; }
+        public long? Quantity { get; set; }
+    }
+
+    public class SessionCreateOptions
+    {
+        public List<string> PaymentMethodTypes { get; set; }
+        public string Mode { get; set; }
+        public List<SessionLineItemOptions> LineItems { get; set; }
+        public string SuccessUrl { get; set; }
+        public string CancelUrl { get; set; }
+        public string CustomerEmail { get; set; }
+        public string ClientReferenceId { get; set; }
+        public bool? AllowPromotionCodes { get; set; }
+    }
+
+    public class Session
+    {
+        public string Id { get; set; }
+        /// <summary>"paid", "unpaid" or "no_payment_required".</summary>
+        public string PaymentStatus { get; set; }
+        /// <summary>The total in the currency's smallest unit.</summary>
+        public long? AmountTotal { get; set; }
+    }
+
+    public class SessionService
+    {
+        /// <summary>The one session that answers paid: none here; only a test's own call sets it.</summary>
+        public static string PaidSessionId;
+
+        static readonly Dictionary<string, long?> totals = new Dictionary<string, long?>();
+
+        public virtual Session Create(SessionCreateOptions options)
+        {
+            var session = new Session { Id = Ids.New("cs_") };
+            long total = 0;
+            lock (PriceService.Amounts)
+                foreach (var item in options.LineItems ?? new List<SessionLineItemOptions>())
+                    total += (PriceService.Amounts.TryGetValue(item.Price ?? "", out var amount) ? amount ?? 0 : 0) * (item.Quantity ?? 1);
+            lock (totals) totals[session.Id] = total;
+            return session;
+        }
+
+        public virtual Session Get(string id)
+        {
+            Ids.New("");
+            long? total;
+            lock (totals)
+                if (!totals.TryGetValue(id ?? "", out total))
+                    throw new StripeException("No such checkout.session: '" + id + "'");
+            return new Session { Id = id, AmountTotal = total, PaymentStatus = id == PaidSessionId ? "paid" : "unpaid" };
+        }
+    }
+}

@@ -1,0 +1,268 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Skyline.TestHost;
+using Xunit;
+using Zalrivex.Skyline.EntityFramework;
+
+namespace Skyline.Tests
+{
+    /// <summary>The admin pages of 009 and 006 brought in last (theme CSS, smart calendar, portal websites, portal delivery template, order statuses), driven as the host administrator.</summary>
+    [Collection("site")]
+    public class AdminCTests
+    {
+        const string Global = "Zalrivex.Skyline.Web.Pages.Global";
+        const string Footer = "ctl00$ContentPlaceHolder1$AdminFooter1$SubmitButton";
+        readonly SiteFixture site;
+        public AdminCTests(SiteFixture site) { this.site = site; }
+
+        Response AsAdmin(string page, string form = null, string query = "")
+        {
+            string admin = site.Host.SignIn("admin");
+            site.Host.SetStatic(Global, "isLicensed", true);
+            try { return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, admin); }
+            finally { site.Host.SetStatic(Global, "isLicensed", false); }
+        }
+
+        static string Field(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
+
+        /// <summary>The postback that picks <paramref name="portal"/> in the page's portal selector.</summary>
+        static string PickPortal(string html, string portal)
+        {
+            string list = Regex.Match(html, "<select[^>]*name=\"([^\"]*PortalSelector1\\$DropDownList1)\"").Groups[1].Value;
+            return Host.PostBack(html, list, Uri.EscapeDataString(list) + "=" + portal);
+        }
+
+        // ---- EditThemeAdv (009): the theme's Advanced.css ----
+
+        [Fact]
+        public void EditThemeAdvWritesTheThemesAdvancedCss()
+        {
+            string theme = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            string css = Path.Combine(SiteDir(), "App_Themes", theme, "Advanced.css");
+            Directory.CreateDirectory(Path.GetDirectoryName(css));
+            File.WriteAllText(css, "body {}");
+            try
+            {
+                var page = AsAdmin("Admin/EditThemeAdv.aspx");
+                Assert.True(page.Status == 200, page.Body);
+
+                var saved = AsAdmin("Admin/EditThemeAdv.aspx", Host.PostBack(page.Body, "", Field(page.Body, "hidThemeID") + "=" + theme
+                    + "&" + Field(page.Body, "CSSTextBox") + "=" + Uri.EscapeDataString("h1 { color: red; }") + "&" + Uri.EscapeDataString(Footer) + "=Submit"));
+
+                Assert.True(saved.Status == 200 || saved.Status == 302, saved.Body);
+                Assert.Equal("h1 { color: red; }", File.ReadAllText(css));
+            }
+            finally { Directory.Delete(Path.GetDirectoryName(css), true); }
+        }
+
+        [Fact]
+        public void EditThemeAdvWritesNothingOutsideTheThemesFolder()
+        {
+            string folder = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            string css = Path.Combine(SiteDir(), folder, "Advanced.css");
+            Directory.CreateDirectory(Path.GetDirectoryName(css));
+            File.WriteAllText(css, "body {}");
+            try
+            {
+                var page = AsAdmin("Admin/EditThemeAdv.aspx");
+                AsAdmin("Admin/EditThemeAdv.aspx", Host.PostBack(page.Body, "", Field(page.Body, "hidThemeID") + "=.." + Uri.EscapeDataString("/") + folder
+                    + "&" + Field(page.Body, "CSSTextBox") + "=h1{}&" + Uri.EscapeDataString(Footer) + "=Submit"));
+
+                Assert.Equal("body {}", File.ReadAllText(css));
+            }
+            finally { Directory.Delete(Path.GetDirectoryName(css), true); }
+        }
+
+        string SiteDir() => site.Host.Run<string>(SiteRoot);
+
+        static string SiteRoot() => System.Web.Hosting.HostingEnvironment.MapPath("~/");
+
+        // ---- SmartCalendar (009): delivery-date calendar settings of the chosen portal ----
+
+        [Fact]
+        public void SmartCalendarSavesThePickedPortalsCapacity()
+        {
+            string portal = site.Host.Run<string>(NewPortal);
+            var page = AsAdmin("Admin/SmartCalendar.aspx");
+            Assert.True(page.Status == 200, page.Body);
+            var picked = AsAdmin("Admin/SmartCalendar.aspx", PickPortal(page.Body, portal));
+            Assert.True(picked.Status == 200, picked.Body);
+
+            var saved = AsAdmin("Admin/SmartCalendar.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "UxTextboxJobsPerDay") + "=40&"
+                + Field(picked.Body, "UxNumericTextBoxAmber") + "=20&" + Field(picked.Body, "UxNumericTextBoxRed") + "=5&" + Field(picked.Body, "UxButtonSave") + "=Save"));
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal("40|20|5", site.Host.Run<string>(new Setting { Portal = portal }.Calendar));
+        }
+
+        [Fact]
+        public void SmartCalendarRefusesAnAmberLevelAtTheCapacity()
+        {
+            string portal = site.Host.Run<string>(NewPortal);
+            var page = AsAdmin("Admin/SmartCalendar.aspx");
+            var picked = AsAdmin("Admin/SmartCalendar.aspx", PickPortal(page.Body, portal));
+
+            var refused = AsAdmin("Admin/SmartCalendar.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "UxTextboxJobsPerDay") + "=40&"
+                + Field(picked.Body, "UxNumericTextBoxAmber") + "=40&" + Field(picked.Body, "UxButtonSave") + "=Save"));
+
+            Assert.Contains("The Amber Level for Prints per Day must be less than the Total Printing Capacity", refused.Body);
+            Assert.Equal("||", site.Host.Run<string>(new Setting { Portal = portal }.Calendar));
+        }
+
+        // ---- EditPortal (006): the portal's websites ----
+
+        [Fact]
+        public void EditPortalAddsAWebsiteToThePortal()
+        {
+            string portal = site.Host.Run<string>(NewPortal);
+            string url = "w" + Guid.NewGuid().ToString("N").Substring(0, 10) + ".test";
+            var page = AsAdmin("Admin/EditPortal.aspx", null, "pid=" + portal);
+            Assert.True(page.Status == 200, page.Body);
+
+            var added = AsAdmin("Admin/EditPortal.aspx", Host.PostBack(page.Body, "", Field(page.Body, "txtNewWebite") + "=" + url.ToUpper()
+                + "&" + Field(page.Body, "btnAddWebsite") + "=Add"), "pid=" + portal);
+
+            Assert.True(added.Status == 200, added.Body);
+            Assert.Contains(url, added.Body);
+            Assert.Equal(portal, site.Host.Run<string>(new Setting { Portal = url }.PortalOfWebsite));
+        }
+
+        [Fact]
+        public void EditPortalRefusesAWebsiteInUseAndKeepsThePortalsLastWebsite()
+        {
+            string portal = site.Host.Run<string>(NewPortal);
+            var page = AsAdmin("Admin/EditPortal.aspx", null, "pid=" + portal);
+
+            var inUse = AsAdmin("Admin/EditPortal.aspx", Host.PostBack(page.Body, "", Field(page.Body, "txtNewWebite") + "=localhost"
+                + "&" + Field(page.Body, "btnAddWebsite") + "=Add"), "pid=" + portal);
+            Assert.Contains("WebsiteInUserError", inUse.Body);
+
+            var kept = AsAdmin("Admin/EditPortal.aspx", Host.PostBack(page.Body, "", Field(page.Body, "confirmButton") + "=Delete"), "pid=" + portal);
+            Assert.Contains("CannotDeleteWebsiteLabel", kept.Body);
+            Assert.Equal("1", site.Host.Run<string>(new Setting { Portal = portal }.WebsiteCount));
+        }
+
+        // ---- PortalDeliveryTemplates (006): the portal's delivery template ----
+
+        [Fact]
+        public void PortalDeliveryTemplateIsSelectedForThePickedPortal()
+        {
+            string[] portalAndTemplate = site.Host.Run<string>(NewPortalWithTemplate).Split('|');
+            var page = AsAdmin("Admin/PortalDeliveryTemplates.aspx");
+            Assert.True(page.Status == 200, page.Body);
+            var picked = AsAdmin("Admin/PortalDeliveryTemplates.aspx", PickPortal(page.Body, portalAndTemplate[0]));
+            Assert.Contains(portalAndTemplate[1], picked.Body);
+
+            string radio = Regex.Match(picked.Body, "name=\"([^\"]*radSelect)\"").Groups[1].Value;
+            var selected = AsAdmin("Admin/PortalDeliveryTemplates.aspx", Host.PostBack(picked.Body, radio, Uri.EscapeDataString(radio) + "=radSelect"));
+
+            Assert.True(selected.Status == 200, selected.Body);
+            Assert.Equal(portalAndTemplate[1], site.Host.Run<string>(new Setting { Portal = portalAndTemplate[0] }.DeliveryTemplate));
+        }
+
+        // ---- OrderStatuses (006): the picked portal's custom statuses ----
+
+        [Fact]
+        public void CustomStatusIsAddedAndEditedForThePickedPortal()
+        {
+            string portal = site.Host.Run<string>(NewPortal);
+            string name = "S" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var page = AsAdmin("Admin/OrderStatuses.aspx");
+            Assert.True(page.Status == 200, page.Body);
+            var picked = AsAdmin("Admin/OrderStatuses.aspx", PickPortal(page.Body, portal));
+            // picking a portal gives it its quote statuses and its Paper Originals Received status
+            Assert.Contains("Waiting for Quote", picked.Body);
+            Assert.Contains("Paper Originals Received", picked.Body);
+
+            var added = AsAdmin("Admin/OrderStatuses.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "StatusNameTextbox") + "=" + name
+                + "&" + Field(picked.Body, "EndUserDisplayTextbox") + "=Shown&" + Field(picked.Body, "SubmitNewStatusButton") + "=Create"));
+            Assert.True(added.Status == 200, added.Body);
+            Assert.Equal(name + "|Shown|False", site.Host.Run<string>(new Setting { Portal = portal }.CustomStatuses));
+
+            string edit = Regex.Match(added.Body, "__doPostBack\\((?:&#39;|')([^'&]*grdStatuses[^'&]*EditButton)").Groups[1].Value;
+            var editing = AsAdmin("Admin/OrderStatuses.aspx", Host.PostBack(added.Body, edit, ""));
+            var edited = AsAdmin("Admin/OrderStatuses.aspx", Host.PostBack(editing.Body, "", Field(editing.Body, "NameTextbox") + "=" + name + "x&"
+                + Field(editing.Body, "EndUserDisplayTextBox") + "=&" + Field(editing.Body, "UpdateButton") + "=Update"));
+            Assert.True(edited.Status == 200, edited.Body);
+            Assert.Equal(name + "x||True", site.Host.Run<string>(new Setting { Portal = portal }.CustomStatuses));
+        }
+
+        [Fact]
+        public void OrderStatusesPageRefusesAStatusWithoutAName()
+        {
+            string portal = site.Host.Run<string>(NewPortal);
+            var page = AsAdmin("Admin/OrderStatuses.aspx");
+            var picked = AsAdmin("Admin/OrderStatuses.aspx", PickPortal(page.Body, portal));
+
+            var refused = AsAdmin("Admin/OrderStatuses.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "StatusNameTextbox") + "=&"
+                + Field(picked.Body, "SubmitNewStatusButton") + "=Create"));
+
+            Assert.Contains("EmptyStatusNameErrorLabel", refused.Body);
+            Assert.Equal("", site.Host.Run<string>(new Setting { Portal = portal }.CustomStatuses));
+        }
+
+        /// <summary>A portal of its own with one website: its id.</summary>
+        static string NewPortal()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Adc" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
+                context.Portals.Add(portal);
+                context.Websites.Add(new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" });
+                context.SaveChanges();
+                return portal.PortalId.ToString();
+            }
+        }
+
+        /// <summary>A new portal with a delivery template of its own: "portalId|template name".</summary>
+        static string NewPortalWithTemplate()
+        {
+            string portal = NewPortal();
+            var template = new Zalrivex.Skyline.EntityClasses.DeliveryTemplateEntity { DeliveryTemplateId = Guid.NewGuid(), PortalId = new Guid(portal), Name = "D" + Guid.NewGuid().ToString("N").Substring(0, 10), ProductXml = "<product/>" };
+            using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
+                adapter.SaveEntity(template);
+            return portal + "|" + template.Name;
+        }
+
+        /// <summary>Reads what a page stored for a portal (or website), inside the site.</summary>
+        [Serializable]
+        class Setting
+        {
+            public string Portal;
+
+            /// <summary>"capacity|amber|red" of the portal's smart calendar.</summary>
+            public string Calendar()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid id = new Guid(Portal);
+                    return string.Join("|", new[] { "SmartCalendar.PrintCapacity", "SmartCalendar.ThresholdAmber", "SmartCalendar.ThresholdRed" }
+                        .Select(key => context.Configurations.Where(c => c.PortalId == id && c.Key == key).Select(c => c.Value).FirstOrDefault()));
+                }
+            }
+
+            public string PortalOfWebsite()
+            {
+                using (var context = new SkylineEntities())
+                    return context.Websites.Single(w => w.Url == Portal).PortalId.ToString();
+            }
+
+            public string WebsiteCount()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid id = new Guid(Portal);
+                    return context.Websites.Count(w => w.PortalId == id).ToString();
+                }
+            }
+
+            /// <summary>"name|end user display|initial" of each custom status of the portal.</summary>
+            public string CustomStatuses() => string.Join(";", Zalrivex.Skyline.BusinessLayer.OrderDetailStatusManager.GetCustomPortalStatuses(new Guid(Portal))
+                .Select(s => s.StatusName + "|" + s.EndUserDisplay + "|" + s.InitialStatus));
+
+            public string DeliveryTemplate() => Zalrivex.Skyline.BusinessLayer.DeliveryTemplateManager.Selected(new Guid(Portal)).Name;
+        }
+    }
+}

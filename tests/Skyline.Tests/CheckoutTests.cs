@@ -1,0 +1,422 @@
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Skyline.TestHost;
+using Xunit;
+using Zalrivex.Skyline.BusinessLayer;
+using Zalrivex.Skyline.DatabaseLayer.Helpers;
+using Zalrivex.Skyline.EntityFramework;
+using Zalrivex.Skyline.Web.Pages;
+using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
+
+namespace Skyline.Tests
+{
+    /// <summary>
+    /// The checkout's payment pages of 007 (card payment ~/Stripe.aspx against the Stripe stand-in, WPM
+    /// ~/wpm.aspx and its return page ~/wpmresult.aspx), the choice of product (~/ChooseDocumentType.aspx)
+    /// and of its options (~/ChooseOptions.aspx) for a document, and the WPM and PayPal setup controls of Admin/PaymentSetup.aspx.
+    /// </summary>
+    [Collection("site")]
+    public class CheckoutTests
+    {
+        readonly SiteFixture site;
+        public CheckoutTests(SiteFixture site) { this.site = site; }
+
+        // ---- card payment (~/Stripe.aspx) ----
+
+        [Fact]
+        public void CardPaymentCreatesTheOrderAndAnUnpaidCheckoutSession()
+        {
+            string[] hostUser = site.Host.Run(PricedBasketInSite("stripe")).Split('|');
+            string host = hostUser[0], user = hostUser[1];
+
+            var page = Licensed(() => site.Host.Send("GET", "Stripe.aspx", "", host, null, site.Host.SignIn(user)));
+
+            Assert.True(page.Status == 200, page.Body);
+            Assert.Matches("name=\"[^\"]*hidSessionId\" value=\"cs_[0-9a-f]{32}\"", page.Body);
+            Assert.Equal("12.50|True|True", site.Host.Run(new UserOrder { UserName = user }.PriceAndState));
+        }
+
+        [Fact]
+        public void FreeBasketSkipsCardPaymentForConfirmation()
+        {
+            string[] hostUser = site.Host.Run(PricedBasketInSite("stripe", 0m)).Split('|');
+
+            var page = Licensed(() => site.Host.Send("GET", "Stripe.aspx", "", hostUser[0], null, site.Host.SignIn(hostUser[1])));
+
+            Assert.Equal(302, page.Status);
+            Assert.Equal("/Confirmation.aspx", page.Location);
+        }
+
+        // ---- WPM (~/wpm.aspx, ~/wpmresult.aspx) ----
+
+        [Fact]
+        public void WpmPayPostsTheOrderToThePathwayAndTheResultPageConfirmsIt()
+        {
+            string[] hostUser = site.Host.Run(PricedBasketInSite("wpm")).Split('|');
+            string host = hostUser[0], user = hostUser[1], cookie = site.Host.SignIn(user);
+
+            var page = Licensed(() => site.Host.Send("GET", "wpm.aspx", "", host, null, cookie));
+            Assert.True(page.Status == 200, page.Body);
+            cookie += "; " + Regex.Match(page.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
+            string pay = Regex.Match(page.Body, "name=\"([^\"]*UxButtonPay)\"").Groups[1].Value;
+            var posted = Licensed(() => site.Host.Post("wpm.aspx", Host.PostBack(page.Body, null, Uri.EscapeDataString(pay) + "=Pay"), host, cookie));
+
+            string orderNumber = site.Host.Run(new UserOrder { UserName = user }.Number);
+            Assert.Contains("action=\"https://127.0.0.1/wpm/pathway\"", posted.Body);
+            Assert.Contains(orderNumber, posted.Body);
+            Assert.Equal("12.50|True|True", site.Host.Run(new UserOrder { UserName = user }.PriceAndState));
+
+            var result = Licensed(() => site.Host.Send("GET", "wpmresult.aspx", "", host, null, cookie));
+            Assert.True(result.Status == 200, result.Body);
+            Assert.Contains(orderNumber, result.Body);
+            Assert.EndsWith("|False|False", site.Host.Run(new UserOrder { UserName = user }.PriceAndState));
+        }
+
+        [Fact]
+        public void WpmPayWithoutTheSettingsShowsTheyAreMissing()
+        {
+            string[] hostUser = site.Host.Run(PricedBasketInSite(null)).Split('|');
+            string host = hostUser[0], cookie = site.Host.SignIn(hostUser[1]);
+
+            var page = Licensed(() => site.Host.Send("GET", "wpm.aspx", "", host, null, cookie));
+            cookie += "; " + Regex.Match(page.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
+            string pay = Regex.Match(page.Body, "name=\"([^\"]*UxButtonPay)\"").Groups[1].Value;
+            var posted = Licensed(() => site.Host.Post("wpm.aspx", Host.PostBack(page.Body, null, Uri.EscapeDataString(pay) + "=Pay"), host, cookie));
+
+            Assert.Contains("Some of the WPM Payments options are missing", posted.Body);
+            Assert.DoesNotContain("WpmForm", posted.Body);
+        }
+
+        [Fact]
+        public void WpmResultWithoutAnOrderInTheSessionGoesToTheErrorPage()
+        {
+            string[] hostUser = site.Host.Run(PricedBasketInSite("wpm")).Split('|');
+
+            var result = Licensed(() => site.Host.Send("GET", "wpmresult.aspx", "", hostUser[0], null, site.Host.SignIn(hostUser[1])));
+
+            Assert.Equal(302, result.Status);
+            Assert.StartsWith("/Error/Error.aspx?error=The", result.Location);
+        }
+
+        // ---- WPM setup (Admin/PaymentSetup.aspx, ~/Admin/PaymentProviderControls/Wpm.ascx) ----
+
+        [Fact]
+        public void WpmSettingsAreSavedEncryptedForThePortalFromPaymentSetup()
+        {
+            string[] hostAndAdmin = site.Host.Run(PortalAdministratorPayingByWpmInSite).Split('|');
+            string host = hostAndAdmin[0], cookie = site.Host.SignIn(hostAndAdmin[1]);
+
+            var saved = Licensed(() => SaveWpmSetup(host, cookie, "https://shop.test/wpm/wpmdata.aspx"));
+
+            Assert.True(saved.Status == 302, saved.Body);
+            Assert.Equal("/Admin/Default.aspx", saved.Location);
+            Assert.Equal("11|22|33|s3cret|OPT|shop@example.com|https://shop.test/wpm/wpmdata.aspx|https://shop.test/wpmresult.aspx|https://shop.test/pathway|wpm|false",
+                site.Host.Run(new PortalSettings { Host = host }.Wpm));
+        }
+
+        [Fact]
+        public void WpmSetupRefusesACallbackUrlThatIsNotTheWpmDataPage()
+        {
+            string[] hostAndAdmin = site.Host.Run(PortalAdministratorPayingByWpmInSite).Split('|');
+            string host = hostAndAdmin[0], cookie = site.Host.SignIn(hostAndAdmin[1]);
+
+            var refused = Licensed(() => SaveWpmSetup(host, cookie, "https://shop.test/callback.aspx"));
+
+            Assert.Equal(200, refused.Status);
+            Assert.Contains("The Callback URL must end with /wpm/wpmdata.aspx", refused.Body);
+            Assert.StartsWith("|||", site.Host.Run(new PortalSettings { Host = host }.Wpm));
+        }
+
+        Response SaveWpmSetup(string host, string cookie, string callbackUrl)
+        {
+            var page = site.Host.Send("GET", "Admin/PaymentSetup.aspx", "", host, null, cookie);
+            Assert.True(page.Status == 200, page.Body);
+            string p = Regex.Match(page.Body, "name=\"([^\"]*WpmProvider\\$)UxClientId\"").Groups[1].Value;
+            Assert.NotEqual("", p);
+            string fields = string.Join("&", new[] { "UxClientId=11", "UxPathwayId=22", "UxDeptId=33", "UxSharedSecret=s3cret", "UxTextBoxPaymentOption=opt",
+                "UxTextBoxFromEmail=shop@example.com", "UxTextBoxCallbackUrl=" + callbackUrl, "UxTextBoxRedirectbackUrl=https://shop.test/wpmresult.aspx",
+                "UxTextBoxPathwayUrl=https://shop.test/pathway", "UxButtonSave=Save" }.Select(f => Uri.EscapeDataString(p + f.Split('=')[0]) + "=" + Uri.EscapeDataString(f.Substring(f.IndexOf('=') + 1))));
+            return site.Host.Send("POST", "Admin/PaymentSetup.aspx", "", host, Host.PostBack(page.Body, "", fields), cookie);
+        }
+
+        /// <summary>An administrator of a new portal that prices by CostManager and takes payment by WPM, not yet set up: "host|user".</summary>
+        static string PortalAdministratorPayingByWpmInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Cob" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
+                var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
+                context.Portals.Add(portal);
+                context.Websites.Add(website);
+                foreach (var setting in new[] { "Portal.Timezone|Europe/London", "LookAndFeel.Language|en-GB", "Pricing.Mode|CostManager", "checkout.paymentrequired|true", "checkout.payment|wpm", "email.OneOrderPlacedEmailPerOrder|True" })
+                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = setting.Split('|')[0], Value = setting.Split('|')[1] });
+                context.SaveChanges();
+                Global.GlobalWebsites = context.Websites.ToList();
+                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                string userName = "cob" + Guid.NewGuid().ToString("N");
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
+                if (!System.Web.Security.Roles.RoleExists("Administrator"))
+                    System.Web.Security.Roles.CreateRole("Administrator");
+                System.Web.Security.Roles.AddUserToRole(userName, "Administrator");
+                return website.Url + "|" + userName;
+            }
+        }
+
+        /// <summary>The settings of a test's portal, by its host name.</summary>
+        [Serializable]
+        class PortalSettings
+        {
+            public string Host;
+
+            /// <summary>The WPM settings decrypted, then the payment and whether the accounts screen shows, "|"-separated.</summary>
+            public string Wpm()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid portalId = context.Websites.Single(w => w.Url == Host).PortalId;
+                    Func<string, string> decrypted = key => { string v = ConfigHelper.GetConfigString(key, portalId, context); return string.IsNullOrEmpty(v) ? "" : LicenseHelper.Encryption.Decrypt(v); };
+                    return string.Join("|", new[] { "clientId", "pathwayId", "deptId", "sharedSecret", "paymentOption", "fromEmail", "callbackUrl", "redirectUrl", "pathwayUrl" }.Select(k => decrypted("wpm." + k)))
+                        + "|" + ConfigHelper.GetConfigString("checkout.payment", portalId, context) + "|" + ConfigHelper.GetConfigString("Accounts.showAccountsScreen", portalId, context);
+                }
+            }
+        }
+
+        // ---- product for a document (~/ChooseDocumentType.aspx) ----
+
+        [Fact]
+        public void PaperOrderWithTheOnlyProductGoesStraightToItsOptions()
+        {
+            string[] hostUserProduct = site.Host.Run(new Shop { Template = true }.Make).Split('|');
+
+            var page = Licensed(() => site.Host.Send("GET", "ChooseDocumentType.aspx", "pc=y&n=Paper&pg=3", hostUserProduct[0], null, site.Host.SignIn(hostUserProduct[1])));
+
+            Assert.Equal(302, page.Status);
+            Assert.Equal("/ChooseOptions.aspx?pid=" + hostUserProduct[2] + "&n=Paper&pg=3&returnlibrary=1&did=", page.Location);
+        }
+
+        [Fact]
+        public void ProductChoiceWithoutADeliveryTemplateSaysTheSystemIsNotSetUp()
+        {
+            string[] hostUserProduct = site.Host.Run(new Shop { Template = false }.Make).Split('|');
+
+            var page = Licensed(() => site.Host.Send("GET", "ChooseDocumentType.aspx", "pc=y&n=Paper&pg=3", hostUserProduct[0], null, site.Host.SignIn(hostUserProduct[1])));
+
+            Assert.True(page.Status == 200, page.Body);
+            Assert.Contains("SystemNotSetUpMessage", page.Body);
+            Assert.DoesNotContain("Products1", page.Body);
+        }
+
+        /// <summary>A portal offering one product, with a delivery template selected or not, and a user: "host|userName|productId".</summary>
+        [Serializable]
+        class Shop
+        {
+            public bool Template;
+
+            public string Make()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    string[] hostUser = new Basket { Payment = "account", Price = 0m }.Make().Split('|');
+                    Guid portalId = context.Websites.Single(w => w.Url == hostUser[0]).PortalId;
+                    var product = new Product { ProductId = Guid.NewGuid(), PortalId = portalId, Name = "Poster", ProductXml = "<product/>" };
+                    context.Products.Add(product);
+                    context.PortalProducts.Add(new PortalProduct { PortalProductId = Guid.NewGuid(), PortalId = portalId, ProductId = product.ProductId, Order = 1 });
+                    context.SaveChanges();
+                    if (Template)
+                        DeliveryTemplateManager.Select(DeliveryTemplateManager.Add("Tpl" + Guid.NewGuid().ToString("N").Substring(0, 10), "address", "<product/>", portalId), portalId);
+                    return hostUser[0] + "|" + hostUser[1] + "|" + product.ProductId;
+                }
+            }
+        }
+
+        // ---- options for a product (~/ChooseOptions.aspx, with the Product user control) ----
+
+        [Fact]
+        public void ChosenOptionsPutThePaperOrderInTheBasketWithItsAdditionalField()
+        {
+            string[] o = site.Host.Run(OptionsShopInSite).Split('|');
+
+            var r = ChooseOptions(o, "Colour", "5");
+
+            Assert.True(r.Status == 302, r.Body);
+            Assert.Equal("/basket.aspx", r.Location);
+            Assert.Equal("True|Colour|5|Reference=PO-42", site.Host.Run(new BasketLine { UserName = o[1] }.Read));
+        }
+
+        [Fact]
+        public void OptionsWithoutAQuantityAskForOneAndAddNothing()
+        {
+            string[] o = site.Host.Run(OptionsShopInSite).Split('|');
+
+            var r = ChooseOptions(o, "Colour", "");
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Matches("id=\"[^\"]*uxLabelRequired\"", r.Body);
+            Assert.Equal("", site.Host.Run(new BasketLine { UserName = o[1] }.Read));
+        }
+
+        /// <summary>Opens the options of the paper order that ChooseDocumentType sends on, picks the colour, types the additional field and the quantity, and clicks Next.</summary>
+        Response ChooseOptions(string[] hostUserProduct, string colour, string quantity)
+        {
+            string query = "pid=" + hostUserProduct[2] + "&n=Paper&pg=3&returnlibrary=1&did=";
+            return Licensed(() =>
+            {
+                string cookie = site.Host.SignIn(hostUserProduct[1]);
+                var page = site.Host.Send("GET", "ChooseOptions.aspx", query, hostUserProduct[0], null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                Assert.Contains("Poster options", page.Body);
+                Func<string, string> name = id => Uri.EscapeDataString(Regex.Match(page.Body, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
+                string fields = name("productParts\\$c0") + "=" + colour + "&" + name("AdditionalField31") + "=PO-42&" + name("NumberOfCopies") + "=" + quantity + "&" + name("nextButton") + "=Next";
+                return site.Host.Send("POST", "ChooseOptions.aspx", query, hostUserProduct[0], Host.PostBack(page.Body, null, fields), cookie);
+            });
+        }
+
+        /// <summary>
+        /// A portal with a product whose colour option writes into the JDF, an additional text field
+        /// (control 31) assigned to it, and a user: "host|userName|productId".
+        /// </summary>
+        static string OptionsShopInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Cob" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
+                var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
+                context.Portals.Add(portal);
+                context.Websites.Add(website);
+                foreach (var setting in new[] { "Portal.Timezone|Europe/London", "AdditionalFields.Visible|true",
+                    "Jdf.Template|<JDF><ResourcePool><Media ID='Paper' Colour='none'/></ResourcePool><ResourceLinkPool><ComponentLink rRef='OutputComponent'/></ResourceLinkPool></JDF>" })
+                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = setting.Split('|')[0], Value = setting.Substring(setting.IndexOf('|') + 1) });
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = portal.PortalId, Name = "Poster options", ProductXml =
+                    "<product><part type='Text'><control type='dropdown' name='Colour'><options>" +
+                    "<option value='Mono' selected='true'><write select='/JDF/ResourcePool/Media/@Colour' value='Mono'/></option>" +
+                    "<option value='Colour'><write select='/JDF/ResourcePool/Media/@Colour' value='Colour'/></option></options></control></part></product>" };
+                context.Products.Add(product);
+                var field = new AdditionalField { AdditionalFieldId = Guid.NewGuid(), PortalId = portal.PortalId, ControlType = "textbox", ControlId = 31, Label = "Reference" };
+                context.AdditionalFields.Add(field);
+                context.AdditionalFieldAssignments.Add(new AdditionalFieldAssignment { AssignmentID = Guid.NewGuid(), PortalId = portal.PortalId, ProductId = product.ProductId, AdditionalFieldId = field.AdditionalFieldId, Label = "Reference", DisplayOrder = 1 });
+                context.SaveChanges();
+                Global.GlobalWebsites = context.Websites.ToList();
+                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                string userName = "cob" + Guid.NewGuid().ToString("N");
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                return website.Url + "|" + userName + "|" + product.ProductId;
+            }
+        }
+
+        /// <summary>The user's basket line: "paper copies|JDF colour|JDF amount|additional field=value", or "".</summary>
+        [Serializable]
+        class BasketLine
+        {
+            public string UserName;
+
+            public string Read()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid userId = context.Users.Single(u => u.UserName == UserName).UserId;
+                    var basket = context.Baskets.SingleOrDefault(b => b.UserId == userId);
+                    var item = basket == null ? null : context.BasketItems.SingleOrDefault(i => i.BasketId == basket.BasketId);
+                    if (item == null) return "";
+                    var jdf = System.Xml.Linq.XDocument.Parse(item.Jdf);
+                    var fields = context.BasketItemAdditionalFields.Where(f => f.BasketId == item.ItemId).ToList().Select(f => f.AdditionalFieldName + "=" + f.AdditionalFieldValue);
+                    return item.PaperCopies + "|" + jdf.Descendants("Media").Single().Attribute("Colour").Value + "|"
+                        + jdf.Descendants("ComponentLink").Single().Attribute("Amount").Value + "|" + string.Join(",", fields);
+                }
+            }
+        }
+
+        // ---- shared ----
+
+        /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
+        Response Licensed(Func<Response> request)
+        {
+            site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
+            try { return request(); }
+            finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
+        }
+
+        static Func<string> PricedBasketInSite(string payment, decimal price = 12.5m) => new Basket { Payment = payment, Price = price }.Make;
+
+        /// <summary>
+        /// A portal taking payment by <see cref="Payment"/> ("stripe": with its keys; "wpm": with the
+        /// WPM settings), a user and one item in the basket at <see cref="Price"/>: "host|userName".
+        /// </summary>
+        [Serializable]
+        class Basket
+        {
+            public string Payment;
+            public decimal Price;
+
+            public string Make()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Cob" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
+                    var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
+                    context.Portals.Add(portal);
+                    context.Websites.Add(website);
+                    var settings = new[] { "Portal.Timezone|Europe/London", "Pricing.Mode|Off", "checkout.paymentrequired|true", "checkout.payment|" + Payment }.ToList();
+                    if (Payment == "stripe")
+                        settings.AddRange(new[] { "stripe.secretKey|" + LicenseHelper.Encryption.Encrypt("sk_test_1"), "stripe.publicKey|" + LicenseHelper.Encryption.Encrypt("pk_test_2") });
+                    if (Payment == "wpm")
+                        foreach (var wpm in new[] { "clientId|11", "pathwayId|22", "deptId|33", "sharedSecret|s3cret", "paymentOption|1", "fromEmail|shop@example.com",
+                            "callbackUrl|https://127.0.0.1/wpm/wpmdata.aspx", "redirectUrl|https://127.0.0.1/wpmresult.aspx", "pathwayUrl|https://127.0.0.1/wpm/pathway" })
+                            settings.Add("wpm." + wpm.Split('|')[0] + "|" + LicenseHelper.Encryption.Encrypt(wpm.Split('|')[1]));
+                    foreach (var setting in settings)
+                        context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = setting.Split('|')[0], Value = setting.Substring(setting.IndexOf('|') + 1) });
+                    context.SaveChanges();
+                    Global.GlobalWebsites = context.Websites.ToList();
+                    Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                    OrderDetailStatusManager.AddAllSystemStatusesToPortal(portal.PortalId);
+
+                    string userName = "cob" + Guid.NewGuid().ToString("N");
+                    Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                    Assert.True(userId != Guid.Empty, error);
+                    var product = new Product { ProductId = Guid.NewGuid(), PortalId = portal.PortalId, Name = "Flyer", ProductXml = "<product/>" };
+                    context.Products.Add(product);
+                    context.PricingProducts.Add(new PricingProduct { PricingProductId = Guid.NewGuid(), ProductId = product.ProductId, CalculatedPrice = true, TaxRate = 20 });
+                    context.SaveChanges();
+                    string jdf = "<JDF ID='id_0' DescriptiveName='Flyer'><ResourcePool><Component ID='OutputComponent' DescriptiveName='flyer.pdf' ReaderPageCount='4'/></ResourcePool>" +
+                        "<ResourceLinkPool><ComponentLink Amount='10'/></ResourceLinkPool></JDF>";
+                    Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, jdf, "<order/>", true, portal.PortalId, "flyer-" + userName, 4, false);
+                    context.BasketItems.Single(bi => bi.ItemId == itemId).Price = Price;
+                    context.SaveChanges();
+                    return website.Url + "|" + userName;
+                }
+            }
+        }
+
+        /// <summary>The user's latest order.</summary>
+        [Serializable]
+        class UserOrder
+        {
+            public string UserName;
+
+            Order Latest(SkylineEntities context)
+            {
+                Guid userId = context.Users.Single(u => u.UserName == UserName).UserId;
+                return context.Orders.Where(o => o.UserId == userId).ToList().OrderByDescending(o => o.OrderDate).First();
+            }
+
+            public string Number()
+            {
+                using (var context = new SkylineEntities())
+                    return Latest(context).ShortOrderId;
+            }
+
+            /// <summary>"price|pending confirmation|awaiting payment".</summary>
+            public string PriceAndState()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    var order = Latest(context);
+                    return string.Format("{0:0.00}|{1}|{2}", order.Price, order.PendingConfirmation, order.AwaitingPayment);
+                }
+            }
+        }
+    }
+}
