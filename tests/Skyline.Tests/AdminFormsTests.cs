@@ -191,7 +191,7 @@ namespace Skyline.Tests
         public void FieldIsAssignedToAProductFromTheAssignAdditionalFieldsPage()
         {
             string label = "label" + Unique();
-            string product = Scalar("INSERT INTO \"Product\" (\"ProductId\", \"Name\", \"Deleted\", \"TemplateProduct\", \"EquitracProduct\") VALUES (gen_random_uuid(), @value, false, false, false) RETURNING \"ProductId\"::text", "product" + Unique());
+            string product = Scalar("INSERT INTO \"Product\" (\"ProductId\", \"Name\", \"Deleted\", \"TemplateProduct\", \"EquitracProduct\", \"PortalId\") SELECT gen_random_uuid(), @value, false, false, false, \"PortalId\" FROM \"Website\" WHERE \"Url\" = 'localhost' RETURNING \"ProductId\"::text", "product" + Unique());
             Scalar("INSERT INTO \"PortalProduct\" (\"PortalProductId\", \"PortalId\", \"ProductId\", \"Order\") SELECT gen_random_uuid(), \"PortalId\", @value::uuid, 0 FROM \"Website\" WHERE \"Url\" = 'localhost'", product);
             string field = Scalar("INSERT INTO \"AdditionalField\" (\"AdditionalFieldId\", \"PortalId\", \"ControlType\", \"ControlId\", \"Label\") SELECT gen_random_uuid(), \"PortalId\", 'textbox', 9000, @value FROM \"Website\" WHERE \"Url\" = 'localhost' RETURNING \"AdditionalFieldId\"::text", label);
             var saved = Licensed(() =>
