@@ -218,6 +218,7 @@ CREATE TABLE IF NOT EXISTS public."PortalMenu" (
     "MenuId" uuid NOT NULL,
     PRIMARY KEY ("PortalMenuId")
 );
+ALTER TABLE public."PortalMenu" ADD COLUMN IF NOT EXISTS "Order" integer;
 
 CREATE TABLE IF NOT EXISTS public."PortalPaymentProvider" (
     "PortalPaymentProviderId" uuid NOT NULL,

@@ -203,6 +203,32 @@ namespace Skyline.Tests
             Assert.Equal("", site.Host.Run<string>(new Setting { Portal = portal }.CustomStatuses));
         }
 
+        // ---- PortalUserPages (032): the picked portal's custom pages and their order ----
+
+        [Fact]
+        public void PortalUserPageIsSelectedAndOrderedForThePickedPortal()
+        {
+            string portal = site.Host.Run<string>(NewPortal);
+            string menu = "M" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            site.Host.Run(new Setting { Portal = menu }.AddGlobalMenu);
+            var page = AsAdmin("Admin/PortalUserPages.aspx");
+            Assert.True(page.Status == 200, page.Body);
+            var picked = AsAdmin("Admin/PortalUserPages.aspx", PickPortal(page.Body, portal));
+            string check = Regex.Match(Row(picked.Body, menu), "name=\"([^\"]*chkSelect)\"").Groups[1].Value;
+
+            var selected = AsAdmin("Admin/PortalUserPages.aspx", Host.PostBack(picked.Body, check, Uri.EscapeDataString(check) + "=on"));
+            Assert.True(selected.Status == 200, selected.Body);
+            string order = Regex.Match(Row(selected.Body, menu), "name=\"([^\"]*OrderGridTextBox)\"").Groups[1].Value;
+            var saved = AsAdmin("Admin/PortalUserPages.aspx", Host.PostBack(selected.Body, "", Uri.EscapeDataString(check) + "=on&"
+                + Uri.EscapeDataString(order) + "=7&" + Field(selected.Body, "SaveOrderButton") + "=Save"));
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal(menu + ":7", site.Host.Run<string>(new Setting { Portal = portal }.PortalMenus));
+        }
+
+        /// <summary>The grid row (html) that names <paramref name="text"/>.</summary>
+        static string Row(string html, string text) => html.Split(new[] { "<tr" }, StringSplitOptions.None).First(r => r.Contains(text));
+
         /// <summary>A portal of its own with one website: its id.</summary>
         static string NewPortal()
         {
@@ -261,6 +287,17 @@ namespace Skyline.Tests
             /// <summary>"name|end user display|initial" of each custom status of the portal.</summary>
             public string CustomStatuses() => string.Join(";", Zalrivex.Skyline.BusinessLayer.OrderDetailStatusManager.GetCustomPortalStatuses(new Guid(Portal))
                 .Select(s => s.StatusName + "|" + s.EndUserDisplay + "|" + s.InitialStatus));
+
+            /// <summary>Adds a custom page named Portal, linked to no portal.</summary>
+            public void AddGlobalMenu() => Zalrivex.Skyline.BusinessLayer.MenuManager.Add(Portal, null);
+
+            /// <summary>"name:order" of each custom page linked to the portal.</summary>
+            public string PortalMenus()
+            {
+                Guid id = new Guid(Portal);
+                return string.Join(";", Zalrivex.Skyline.BusinessLayer.MenuManager.Get(id, false).Cast<Zalrivex.Skyline.EntityClasses.MenuEntity>()
+                    .SelectMany(m => m.PortalMenu.Where(l => l.PortalId == id).Select(l => m.Name + ":" + l.Order)));
+            }
 
             public string DeliveryTemplate() => Zalrivex.Skyline.BusinessLayer.DeliveryTemplateManager.Selected(new Guid(Portal)).Name;
         }

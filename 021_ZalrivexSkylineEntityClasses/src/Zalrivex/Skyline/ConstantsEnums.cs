@@ -457,6 +457,7 @@ namespace Zalrivex.Skyline
 		PortalMenuId,
 		PortalId,
 		MenuId,
+		Order,
 		AmountOfFields
 	}
 

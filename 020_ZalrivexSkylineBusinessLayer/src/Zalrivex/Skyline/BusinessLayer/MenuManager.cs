@@ -72,16 +72,19 @@ namespace Zalrivex.Skyline.BusinessLayer
 
         /// <summary>
         /// Gets the custom pages of the portal (the pages linked to it; with no portal, the pages
-        /// linked to none), and with includeGlobal also the pages linked to no portal.
+        /// linked to none), and with includeGlobal also the pages linked to no portal. Each page
+        /// comes with its PortalMenu links (Admin_PortalUserPages reads them).
         /// </summary>
         public static EntityCollection Get(Guid? portalId, bool includeGlobal)
         {
             EntityCollection all = new EntityCollection(new MenuEntityFactory());
             EntityCollection links = new EntityCollection(new PortalMenuEntityFactory());
+            IPrefetchPath2 prefetch = new PrefetchPath2((int)EntityType.MenuEntity);
+            prefetch.Add(MenuEntity.PrefetchPathPortalMenu);
 
             using (DataAccessAdapter adapter = new DataAccessAdapter())
             {
-                adapter.FetchEntityCollection(all, null);
+                adapter.FetchEntityCollection(all, null, prefetch);
                 adapter.FetchEntityCollection(links, null);
             }
 
@@ -126,6 +129,54 @@ namespace Zalrivex.Skyline.BusinessLayer
                 {
                     return false;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Switches the custom page in or out of the portal's menu (Admin_PortalUserPages' checkbox):
+        /// links it to the portal when it is not linked, else removes the link. No portal, no change.
+        /// </summary>
+        public static void Select(Guid menuId, Guid? portalId)
+        {
+            if (!portalId.HasValue)
+                return;
+
+            EntityCollection links = new EntityCollection(new PortalMenuEntityFactory());
+            IRelationPredicateBucket bucket = new RelationPredicateBucket();
+            bucket.PredicateExpression.Add(PortalMenuFields.MenuId == menuId);
+            bucket.PredicateExpression.Add(PortalMenuFields.PortalId == portalId.Value);
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.FetchEntityCollection(links, bucket);
+                if (links.Count > 0)
+                {
+                    adapter.DeleteEntitiesDirectly("PortalMenuEntity", bucket);
+                    return;
+                }
+
+                PortalMenuEntity portalMenu = new PortalMenuEntity();
+                portalMenu.PortalMenuId = Guid.NewGuid();
+                portalMenu.PortalId = portalId.Value;
+                portalMenu.MenuId = menuId;
+                adapter.SaveEntity(portalMenu);
+            }
+        }
+
+        /// <summary>
+        /// Sets the sort order of the custom page in the portal's menu.
+        /// </summary>
+        public static void UpdateOrder(Guid menuId, Guid portalId, int order)
+        {
+            PortalMenuEntity newValues = new PortalMenuEntity();
+            newValues.Order = order;
+            IRelationPredicateBucket bucket = new RelationPredicateBucket();
+            bucket.PredicateExpression.Add(PortalMenuFields.MenuId == menuId);
+            bucket.PredicateExpression.Add(PortalMenuFields.PortalId == portalId);
+
+            using (DataAccessAdapter adapter = new DataAccessAdapter())
+            {
+                adapter.UpdateEntitiesDirectly(newValues, bucket);
             }
         }
 

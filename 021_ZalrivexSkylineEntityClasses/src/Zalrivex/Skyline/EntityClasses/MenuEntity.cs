@@ -17,6 +17,7 @@ namespace Zalrivex.Skyline.EntityClasses
 	public partial class MenuEntity : CommonEntityBase, ISerializable
 	{
 		#region Class Member Declarations
+		private EntityCollection<PortalMenuEntity>	_portalMenu;
 		private static Dictionary<string, string> _customProperties;
 		private static Dictionary<string, Dictionary<string, string>> _fieldsCustomProperties;
 		#endregion
@@ -81,6 +82,9 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			switch(propertyName)
 			{
+				case "PortalMenu":
+					this.PortalMenu.Add((PortalMenuEntity)entity);
+					break;
 				default:
 					break;
 			}
@@ -98,6 +102,9 @@ namespace Zalrivex.Skyline.EntityClasses
 			RelationCollection toReturn = new RelationCollection();
 			switch(fieldName)
 			{
+				case "PortalMenu":
+					toReturn.Add(Relations.PortalMenuEntityUsingMenuId);
+					break;
 				default:
 					break;
 			}
@@ -144,6 +151,7 @@ namespace Zalrivex.Skyline.EntityClasses
 		public override List<IEntityCollection2> GetMemberEntityCollections()
 		{
 			List<IEntityCollection2> toReturn = new List<IEntityCollection2>();
+			toReturn.Add(this.PortalMenu);
 			return toReturn;
 		}
 
@@ -191,6 +199,7 @@ namespace Zalrivex.Skyline.EntityClasses
 		/// <summary>Initializes the class members</summary>
 		private void InitClassMembers()
 		{
+			_portalMenu = null;
 			OnInitClassMembersComplete();
 		}
 
@@ -222,6 +231,16 @@ namespace Zalrivex.Skyline.EntityClasses
 			get { return _fieldsCustomProperties; }
 		}
 
+		/// <summary>Creates a new PrefetchPathElement2 object which contains all the information to prefetch the related entities of type 'PortalMenu' for this entity.</summary>
+		/// <returns>Ready to use IPrefetchPathElement2 implementation.</returns>
+		public static IPrefetchPathElement2 PrefetchPathPortalMenu
+		{
+			get
+			{
+				return new PrefetchPathElement2(new EntityCollection(EntityFactoryCache2.GetEntityFactory(typeof(PortalMenuEntityFactory))), MenuEntity.Relations.PortalMenuEntityUsingMenuId, (int)Zalrivex.Skyline.EntityType.MenuEntity, (int)Zalrivex.Skyline.EntityType.PortalMenuEntity, 0, null, null, null, null, "PortalMenu", RelationType.OneToMany);
+			}
+		}
+
 		/// <summary>The MenuId property of the Entity Menu (mapped on "Menu"."MenuId").</summary>
 		public virtual System.Guid MenuId
 		{
@@ -234,6 +253,20 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (System.String)GetValue((int)MenuFieldIndex.Name, true); }
 			set	{ SetValue((int)MenuFieldIndex.Name, value, true); }
+		}
+
+		/// <summary>Gets the EntityCollection with the related entities of type 'PortalMenuEntity'.</summary>
+		[TypeContained(typeof(PortalMenuEntity))]
+		public virtual EntityCollection<PortalMenuEntity> PortalMenu
+		{
+			get
+			{
+				if(_portalMenu==null)
+				{
+					_portalMenu = new EntityCollection<PortalMenuEntity>(EntityFactoryCache2.GetEntityFactory(typeof(PortalMenuEntityFactory)));
+				}
+				return _portalMenu;
+			}
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

@@ -202,6 +202,7 @@ namespace Zalrivex.Skyline.EntityClasses
 			_fieldsCustomProperties.Add("PortalMenuId", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("PortalId", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("MenuId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Order", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -242,6 +243,13 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (System.Guid)GetValue((int)PortalMenuFieldIndex.MenuId, true); }
 			set	{ SetValue((int)PortalMenuFieldIndex.MenuId, value, true); }
+		}
+
+		/// <summary>The Order property of the Entity PortalMenu (mapped on "PortalMenu"."Order").</summary>
+		public virtual Nullable<System.Int32> Order
+		{
+			get { return (Nullable<System.Int32>)GetValue((int)PortalMenuFieldIndex.Order, false); }
+			set	{ SetValue((int)PortalMenuFieldIndex.Order, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

@@ -677,6 +677,8 @@ namespace Zalrivex.Skyline.HelperClasses
 		public static EntityField2 PortalId { get { return (EntityField2)EntityFieldFactory.Create(PortalMenuFieldIndex.PortalId); } }
 		/// <summary>Creates a new PortalMenuEntity.MenuId field instance</summary>
 		public static EntityField2 MenuId { get { return (EntityField2)EntityFieldFactory.Create(PortalMenuFieldIndex.MenuId); } }
+		/// <summary>Creates a new PortalMenuEntity.Order field instance</summary>
+		public static EntityField2 Order { get { return (EntityField2)EntityFieldFactory.Create(PortalMenuFieldIndex.Order); } }
 	}
 
 	/// <summary>Field Creation Class for entity PortalPaymentProviderEntity</summary>

@@ -529,6 +529,7 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementFieldInfo("PortalMenuEntity", "PortalMenuId", typeof(System.Guid), true, false, false, false, (int)PortalMenuFieldIndex.PortalMenuId, 0, "PortalMenuId", false);
 			this.AddElementFieldInfo("PortalMenuEntity", "PortalId", typeof(System.Guid), false, true, false, false, (int)PortalMenuFieldIndex.PortalId, 0, "PortalId", false);
 			this.AddElementFieldInfo("PortalMenuEntity", "MenuId", typeof(System.Guid), false, true, false, false, (int)PortalMenuFieldIndex.MenuId, 0, "MenuId", false);
+			this.AddElementFieldInfo("PortalMenuEntity", "Order", typeof(Nullable<System.Int32>), false, false, false, true, (int)PortalMenuFieldIndex.Order, 0, "Order", false);
 		}
 
 		private void InitPortalPaymentProviderEntityInfos()
