@@ -31,7 +31,7 @@ namespace Neevia
             return new PDFpage
             {
                 Rotation = page.Rotate,
-                MediaBox = new PDFrect { Left = page.MediaBox.X1, Top = page.MediaBox.Y1, Right = page.MediaBox.X2, Bottom = page.MediaBox.Y2 }
+                MediaBox = new PDFrect { Right = page.MediaBox.X2, Bottom = page.MediaBox.Y2 }
             };
         }
     }
@@ -44,8 +44,6 @@ namespace Neevia
 
     public class PDFrect
     {
-        public double Left { get; set; }
-        public double Top { get; set; }
         public double Right { get; set; }
         public double Bottom { get; set; }
     }
