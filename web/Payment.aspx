@@ -2,7 +2,7 @@
 <%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
 <%@ Register TagPrefix="uc" TagName="CheckoutHeader" Src="~/WebControls/CheckoutHeader.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-<uc:CheckoutHeader ID="checkoutHeader" runat="server" />
+<uc:CheckoutHeader ID="checkoutHeader" runat="server" NextURL="~/Confirmation.aspx" />
 <asp:Label ID="CardTypeLabel" runat="server" />
 <telerik:RadComboBox ID="drpType" runat="server" />
 <asp:Label ID="NameOnCardLabel" runat="server" />

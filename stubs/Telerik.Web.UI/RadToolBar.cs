@@ -1,7 +1,8 @@
 // Stand-in for Telerik.Web.UI's RadToolBar, its items (RadToolBarItem, RadToolBarButton,
 // RadToolBarDropDown) and RadToolBarEventArgs (Telerik UI for ASP.NET AJAX is not available
 // here). The tool bar renders its buttons as links that post back and raise ButtonClick with the
-// button; a drop-down renders its buttons after its text. Checked buttons are kept in view state.
+// button; a drop-down renders its buttons after its text. Checked buttons, and buttons added to a
+// drop-down at run time, are kept in view state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,9 +49,14 @@ namespace Telerik.Web.UI
 
         protected override void LoadViewState(object savedState)
         {
-            var pair = (Pair)savedState;
-            base.LoadViewState(pair.First);
-            var checkedButtons = (bool[])pair.Second;
+            var triplet = (Triplet)savedState;
+            base.LoadViewState(triplet.First);
+            var dropDowns = items.OfType<RadToolBarDropDown>().ToList();
+            var added = (string[][][])triplet.Third;
+            for (var i = 0; i < added.Length && i < dropDowns.Count; i++)
+                foreach (var button in added[i].Skip(dropDowns[i].Buttons.Count))
+                    dropDowns[i].Buttons.Add(new RadToolBarButton(button[0]) { CommandName = button[1], CommandArgument = button[2], ImageUrl = button[3] });
+            var checkedButtons = (bool[])triplet.Second;
             var buttons = AllButtons.ToList();
             for (var i = 0; i < checkedButtons.Length && i < buttons.Count; i++)
                 buttons[i].Checked = checkedButtons[i];
@@ -58,7 +64,8 @@ namespace Telerik.Web.UI
 
         protected override object SaveViewState()
         {
-            return new Pair(base.SaveViewState(), AllButtons.Select(b => b.Checked).ToArray());
+            return new Triplet(base.SaveViewState(), AllButtons.Select(b => b.Checked).ToArray(),
+                items.OfType<RadToolBarDropDown>().Select(d => d.Buttons.Select(b => new[] { b.Text, b.CommandName, b.CommandArgument, b.ImageUrl }).ToArray()).ToArray());
         }
 
         protected override void RenderContents(HtmlTextWriter writer)

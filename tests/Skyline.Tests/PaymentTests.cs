@@ -13,9 +13,8 @@ using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
 namespace Skyline.Tests
 {
     /// <summary>
-    /// The card payment's return page ~/StripeSuccess.aspx (042) against the Stripe stand-in, which
-    /// answers every session unpaid unless the test's own call marks it paid; the merge of library
-    /// PDFs (Libraries.aspx → ~/Concatenate.aspx).
+    /// The card payment's return pages ~/StripeSuccess.aspx (042) and ~/StripeCancel.aspx (007) against
+    /// the Stripe stand-in, which answers every session unpaid unless the test's own call marks it paid.
     /// </summary>
     [Collection("site")]
     public class PaymentTests
@@ -54,6 +53,21 @@ namespace Skyline.Tests
             Assert.True(success.Status == 200, success.Body);
             Assert.Contains(site.Host.Run(new UserOrder { UserName = user }.Number), success.Body);
             Assert.Equal("12.50|False|False|0", site.Host.Run(new UserOrder { UserName = user }.PriceStateAndBasket));
+        }
+
+        [Fact]
+        public void CancelledCardPaymentDeletesThePendingOrderAndKeepsTheBasket()
+        {
+            string[] hostUser = site.Host.Run(new Basket().Make).Split('|');
+            string host = hostUser[0], user = hostUser[1], cookie = site.Host.SignIn(user);
+            cookie = PayByCard(host, cookie, out string sessionId);
+            Assert.Equal("1|1", site.Host.Run(new UserOrder { UserName = user }.OrdersAndBasket));
+
+            var cancel = Licensed(() => site.Host.Send("GET", "StripeCancel.aspx", "", host, null, cookie));
+
+            Assert.True(cancel.Status == 200, cancel.Body);
+            Assert.Contains("The order has not been placed.", cancel.Body);
+            Assert.Equal("0|1", site.Host.Run(new UserOrder { UserName = user }.OrdersAndBasket));
         }
 
         /// <summary>Opens ~/Stripe.aspx (the order and its checkout session): the cookie with the ASP.NET session, and the session id.</summary>
@@ -126,6 +140,17 @@ namespace Skyline.Tests
             {
                 using (var context = new SkylineEntities())
                     return Latest(context, context.Users.Single(u => u.UserName == UserName).UserId).ShortOrderId;
+            }
+
+            /// <summary>"orders|items in the basket".</summary>
+            public string OrdersAndBasket()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid userId = context.Users.Single(u => u.UserName == UserName).UserId;
+                    var basketIds = context.Baskets.Where(b => b.UserId == userId).Select(b => b.BasketId).ToList();
+                    return context.Orders.Count(o => o.UserId == userId) + "|" + context.BasketItems.Count(bi => basketIds.Contains(bi.BasketId));
+                }
             }
 
             /// <summary>"price|pending confirmation|awaiting payment|items in the basket".</summary>

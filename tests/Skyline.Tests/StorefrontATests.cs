@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -374,6 +375,37 @@ namespace Skyline.Tests
             Assert.Contains("Your payment was not successful. The order has not been placed.", r.Body);
         }
 
+        // ---- card details step (~/Payment.aspx), item confirmation (~/ItemConfirmation.aspx) ----
+
+        [Fact]
+        public void PaymentStepGoesOnToConfirmation()
+        {
+            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
+            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
+
+            var next = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Payment.aspx", "", host, null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                string button = Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^'&]*nextButton)").Groups[1].Value;
+                return site.Host.Send("POST", "Payment.aspx", "", host, Host.PostBack(page.Body, button), cookie);
+            });
+
+            Assert.Equal(302, next.Status);
+            Assert.Equal("/Confirmation.aspx", next.Location);
+        }
+
+        [Fact]
+        public void ItemConfirmationShowsTheOrderNumberAsText()
+        {
+            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
+
+            var r = Licensed(() => site.Host.Send("GET", "ItemConfirmation.aspx", "OrderNum=" + HttpUtility.UrlEncode("<b>PP-00012</b>"), hostAndUser[0], null, site.Host.SignIn(hostAndUser[1])));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Contains("&lt;b&gt;PP-00012&lt;/b&gt;", r.Body);
+        }
+
         /// <summary>An order placed as Confirmation places it (one priced line): "host|userName|orderId|orderNumber|productName".</summary>
         static string PlacedOrderInSite()
         {
@@ -454,6 +486,179 @@ namespace Skyline.Tests
 
             Assert.Contains("action='GetOrderLines.aspx'", order.Body);
             Assert.Matches("name='orderNumber' value='CP\\d+'", order.Body);
+        }
+
+        // ---- library documents: rename (~/RenameDoc.aspx), merge (Libraries.aspx → ~/Concatenate.aspx) ----
+
+        [Fact]
+        public void RenameSavesTheNewNameAndDescription()
+        {
+            string[] library = site.Host.Run(LibraryOfTwoPdfsInSite).Split('|');
+            string host = library[0], cookie = site.Host.SignIn(library[1]);
+
+            var renamed = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "RenameDoc.aspx", "id=" + library[3], host, null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                string name = Regex.Match(page.Body, "name=\"([^\"]*txtName)\"").Groups[1].Value;
+                string description = Regex.Match(page.Body, "name=\"([^\"]*txtDescription)\"").Groups[1].Value;
+                string button = Regex.Match(page.Body, "name=\"([^\"]*RenameButton)\"").Groups[1].Value;
+                return site.Host.Send("POST", "RenameDoc.aspx", "id=" + library[3], host, Host.PostBack(page.Body, null,
+                    HttpUtility.UrlEncode(name) + "=Spring+leaflet&" + HttpUtility.UrlEncode(description) + "=For+the+fair&" + HttpUtility.UrlEncode(button) + "=Save"), cookie);
+            });
+
+            Assert.Equal(302, renamed.Status);
+            Assert.Equal("/Libraries.aspx?lid=" + library[2], renamed.Location);
+            Assert.Equal("Spring leaflet|For the fair", site.Host.Run(new LibraryDocument { DocumentId = library[3] }.NameAndDescription));
+        }
+
+        [Fact]
+        public void RenameOfAnotherUsersDocumentGoesHome()
+        {
+            string[] library = site.Host.Run(LibraryOfTwoPdfsInSite).Split('|');
+            string[] other = site.Host.Run(LibraryOfTwoPdfsInSite).Split('|');
+
+            var r = Licensed(() => site.Host.Send("GET", "RenameDoc.aspx", "id=" + other[3], library[0], null, site.Host.SignIn(library[1])));
+
+            Assert.Equal(302, r.Status);
+            Assert.Equal("/Default.aspx", r.Location);
+        }
+
+        [Fact]
+        public void MergeOfTwoLibraryPdfsQueuesOneDocumentOfAllTheirPages()
+        {
+            string[] library = site.Host.Run(LibraryOfTwoPdfsInSite).Split('|');
+            string session = null;
+
+            var merged = Licensed(() =>
+            {
+                var book = OpenMerge(library, out session);
+                Assert.Contains("Edit and merge documents", book.Body);
+                return PostMerge(library, session, book, Field(book, "ButtonConcatenate") + "=Merge");
+            });
+
+            Assert.True(merged.Status == 200, merged.Body);
+            Assert.Contains("Sent to Conversion Queue", merged.Body);
+            string[] queued = site.Host.Run(new LibraryDocument { LibraryId = library[2] }.Queued).Split('|');
+            Assert.Equal("Both", queued[0]);
+            Assert.Equal(5, PagesInUpload(queued[1]));
+        }
+
+        [Fact]
+        public void PageDeletedFromTheBookIsLeftOutOfTheMerge()
+        {
+            string[] library = site.Host.Run(LibraryOfTwoPdfsInSite).Split('|');
+            string session = null;
+
+            var merged = Licensed(() =>
+            {
+                var book = OpenMerge(library, out session);
+                var deleted = PostMerge(library, session, book, Field(book, "UxCheckboxDoc") + "=on&" + Field(book, "UxButtonDelete") + "=Delete");
+                Assert.True(deleted.Status == 200, deleted.Body);
+                return PostMerge(library, session, deleted, Field(deleted, "ButtonConcatenate") + "=Merge");
+            });
+
+            Assert.Contains("Sent to Conversion Queue", merged.Body);
+            Assert.Equal(4, PagesInUpload(site.Host.Run(new LibraryDocument { LibraryId = library[2] }.Queued).Split('|')[1]));
+        }
+
+        /// <summary>Chooses both documents of the library and edits them (the tool bar's merge): the merge page, and the cookies with its session.</summary>
+        Response OpenMerge(string[] library, out string session)
+        {
+            string host = library[0], cookie = site.Host.SignIn(library[1]);
+            var page = site.Host.Send("GET", "Libraries.aspx", "lid=" + library[2], host, null, cookie);
+            Assert.True(page.Status == 200, page.Body);
+            string chosen = string.Join("&", library.Skip(3).Select(id =>
+                Uri.EscapeDataString(Regex.Match(page.Body, "name=\"([^\"]*)\\$hidId\"[^>]*value=\"" + id + "\"").Groups[1].Value + "$chkDoc") + "=on"));
+            string toolbar = Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^'&]*LibraryView1\\$toolbar)").Groups[1].Value;
+            // the buttons: select all, delete, My Library under copy and under move, user admin, merge
+            var edit = site.Host.Send("POST", "Libraries.aspx", "lid=" + library[2], host, Host.PostBack(page.Body, toolbar, chosen + "&__EVENTARGUMENT=5"), cookie);
+            Assert.True(edit.Status == 302, edit.Body);
+            Assert.Equal("/Concatenate.aspx?LibraryId=" + library[2], edit.Location);
+            session = cookie + "; " + Regex.Match(edit.Headers["Set-Cookie"] ?? page.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
+            var book = site.Host.Send("GET", "Concatenate.aspx", "LibraryId=" + library[2], host, null, session);
+            Assert.True(book.Status == 200, book.Body);
+            return book;
+        }
+
+        /// <summary>Posts the merge page back with the new name "Both", the shown document and the given fields.</summary>
+        Response PostMerge(string[] library, string session, Response page, string fields)
+        {
+            string shown = Regex.Match(page.Body, "<option[^>]*selected[^>]*value=\"([^\"]*)\"").Groups[1].Value;
+            return site.Host.Send("POST", "Concatenate.aspx", "LibraryId=" + library[2], library[0], Host.PostBack(page.Body, null,
+                Field(page, "UxTextboxFilename") + "=Both&" + Field(page, "ListBoxFiles") + "=" + shown + "&" + fields), session);
+        }
+
+        /// <summary>The posted name of the page's first field whose name ends with the id, URL-encoded.</summary>
+        static string Field(Response page, string id) => HttpUtility.UrlEncode(Regex.Match(page.Body, "name=\"([^\"]*" + id + ")\"").Groups[1].Value);
+
+        static int PagesInUpload(string documentId) =>
+            PdfSharp.Pdf.IO.PdfReader.Open(Path.Combine("/tmp/skyline-upload", documentId + ".pdf"), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount;
+
+        /// <summary>
+        /// A portal user whose own library holds two finished PDFs (two pages and three) with their previews
+        /// in the document store: "host|userName|libraryId|documentId|documentId".
+        /// </summary>
+        static string LibraryOfTwoPdfsInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string userName = NewUser(context, website, out Guid userId);
+                Guid libraryId = context.Libraries.Single(l => l.OwnerId == userId).LibraryId;
+                string store = ConfigHelper.GetConfig(Global.GlobalConfigs, "Document.Directory", website.PortalId);
+                var ids = new[] { 2, 3 }.Select(pages =>
+                {
+                    var document = new Document
+                    {
+                        DocumentId = Guid.NewGuid(), LibraryId = libraryId, FileName = pages + " pages", OriginalExtension = ".pdf", FinalExtension = ".pdf", StatusId = "complete",
+                        CreatedDate = DateTime.Now, UpdateDate = DateTime.Now, FileSize = 12, NumberOfPages = pages, UploadedBy = userId, FileTypeId = 1
+                    };
+                    context.Documents.Add(document);
+                    string folder = Path.Combine(store, document.DocumentId.ToString());
+                    Directory.CreateDirectory(Path.Combine(folder, "Preview"));
+                    using (var pdf = new PdfSharp.Pdf.PdfDocument())
+                    {
+                        for (int page = 1; page <= pages; page++)
+                        {
+                            pdf.AddPage();
+                            using (var preview = new System.Drawing.Bitmap(60, 85))
+                                preview.Save(Path.Combine(folder, "Preview", page.ToString("00000") + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                        }
+                        pdf.Save(Path.Combine(folder, document.DocumentId + ".pdf"));
+                    }
+                    return document.DocumentId.ToString();
+                }).ToList();
+                context.SaveChanges();
+                return string.Join("|", new[] { website.Url, userName, libraryId.ToString() }.Concat(ids));
+            }
+        }
+
+        /// <summary>A library document of a test: its name and description, or the document queued last in its library.</summary>
+        [Serializable]
+        class LibraryDocument
+        {
+            public string DocumentId, LibraryId;
+
+            public string NameAndDescription()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    var document = context.Documents.Single(d => d.DocumentId == new Guid(DocumentId));
+                    return document.FileName + "|" + document.Description;
+                }
+            }
+
+            /// <summary>"file name|id" of the library's document still in the conversion queue.</summary>
+            public string Queued()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    var library = new Guid(LibraryId);
+                    var document = context.Documents.Single(d => d.LibraryId == library && d.StatusId != "complete");
+                    return document.FileName + "|" + document.DocumentId;
+                }
+            }
         }
 
         // ---- shared ----

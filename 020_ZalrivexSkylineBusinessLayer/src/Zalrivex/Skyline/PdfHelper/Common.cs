@@ -98,8 +98,9 @@ namespace Zalrivex.Skyline.PdfHelper
                         blank.Width = model.Width;
                         blank.Height = model.Height;
                     }
+                    int pageCount = document.PageCount;
                     document.Save(filename);
-                    return document.PageCount;
+                    return pageCount;
                 }
             }
             catch (Exception ex)
@@ -124,8 +125,9 @@ namespace Zalrivex.Skyline.PdfHelper
                         return 0;
                     }
                     document.Pages.RemoveAt(pageNumber - 1);
+                    int pageCount = document.PageCount;
                     document.Save(filename);
-                    return document.PageCount;
+                    return pageCount;
                 }
             }
             catch (Exception ex)
@@ -155,8 +157,9 @@ namespace Zalrivex.Skyline.PdfHelper
                             }
                         }
                     }
+                    int pageCount = merged.PageCount;
                     merged.Save(outputFilename);
-                    return merged.PageCount;
+                    return pageCount;
                 }
             }
             catch (Exception ex)

@@ -24,7 +24,7 @@ namespace Zalrivex.Skyline.Web.Pages
 
 			if (!IsPostBack)
 			{
-				Page.Form.DefaultButton = this.RenameButton.UniqueID;
+				Page.Form.DefaultButton = this.RenameButton.UniqueID.Substring(this.Master.UniqueID.Length + 1);
 
 				object docIdString = Request.QueryString["id"];
 				if (docIdString == null)
