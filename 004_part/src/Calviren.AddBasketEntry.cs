@@ -45,15 +45,12 @@ public class Calviren_AddBasketEntry : Zalrivex.Skyline.Web.Pages.BasePage
             {
                 // Blocks the request thread until the basket call completes, so the redirect below
                 // runs only after CallCalvirenApi returns.
-                Task.Run(async () =>
-                {
-                    await CallCalvirenApi(initialToken, documentSnapshot, productId);
-                }).GetAwaiter().GetResult();
-                // Redirect to CreateOrder.aspx
-                Response.Redirect("CreateOrder.aspx", false);
-                // When CallCalvirenApi has already called Response.End, execution never reaches this
-                // redirect. Otherwise, CompleteRequest finishes the request without the
-                // ThreadAbortException that Redirect(url, true) would raise.
+                bool written = Task.Run(() => CallCalvirenApi(initialToken, documentSnapshot, productId)).GetAwaiter().GetResult();
+                // Redirect to CreateOrder.aspx, unless CallCalvirenApi has already written the form.
+                // CompleteRequest finishes the request without the ThreadAbortException that
+                // Redirect(url, true) would raise.
+                if (!written)
+                    Response.Redirect("CreateOrder.aspx", false);
                 Context.ApplicationInstance.CompleteRequest();
             }
         }
@@ -61,11 +58,11 @@ public class Calviren_AddBasketEntry : Zalrivex.Skyline.Web.Pages.BasePage
     }
 
     /// <summary>
-    /// On success this writes the auto-post form and ends the response. On a missing id or a failed
-    /// status it returns without writing anything, and the caller's redirect to CreateOrder.aspx
-    /// then applies.
+    /// On success this writes the auto-post form and returns true. On a missing id or a failed
+    /// status it returns false without writing anything, and the caller's redirect to
+    /// CreateOrder.aspx then applies.
     /// </summary>
-    private async Task CallCalvirenApi(string initialToken, string snapshot, string productId)
+    private async Task<bool> CallCalvirenApi(string initialToken, string snapshot, string productId)
     {
         using (var httpClient = new HttpClient())
         {
@@ -141,7 +138,8 @@ public class Calviren_AddBasketEntry : Zalrivex.Skyline.Web.Pages.BasePage
                     Response.Clear();
                     Response.ContentType = "text/html";
                     Response.Write(script);
-                    Response.End();
+                    // runs on a pool thread (Task.Run): Response.End there aborts that thread and fails the request
+                    return true;
                 }
                 else
                 {
@@ -154,7 +152,7 @@ public class Calviren_AddBasketEntry : Zalrivex.Skyline.Web.Pages.BasePage
 
             }
         }
-
+        return false;
     }
 
     /// <summary>

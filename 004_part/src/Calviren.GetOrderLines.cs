@@ -131,7 +131,7 @@ public class Calviren_GetOrderLines : Zalrivex.Skyline.Web.Pages.BasePage
     private void PostToGetProofPdfAndRedirect(int orderId)
     {
         // Clear drops any markup already buffered so that only the auto-submitting form reaches
-        // the browser; End then stops the rest of the page from rendering.
+        // the browser; the page has no markup of its own.
         Response.Clear();
         Response.ContentType = "text/html";
 
@@ -143,6 +143,7 @@ public class Calviren_GetOrderLines : Zalrivex.Skyline.Web.Pages.BasePage
                         "</body></html>";
 
         Response.Write(script);
-        Response.End();
+        // runs on a pool thread (Task.Run): Response.End there aborts that thread and fails the request
+        Context.ApplicationInstance.CompleteRequest();
     }
 }

@@ -470,22 +470,34 @@ namespace Skyline.Tests
         // ---- CorePrint (~/Calviren/*.aspx, against the CorePrint stand-in) ----
 
         [Fact]
-        public void CorePrintBasketEntryBecomesAnOrder()
+        public void CorePrintEditorDocumentBecomesAnOrderAndItsProof()
         {
             string cookie = site.Host.SignIn("admin");
-            Licensed(() => site.Host.Get("Default.aspx", "", "localhost"));   // starts the site's modules (the stand-in's listener)
-            string entry;
-            using (var client = new System.Net.WebClient())
-            {
-                client.Headers["Authorization"] = "Basic " + Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("a:b"));
-                entry = Regex.Match(client.UploadString("http://127.0.0.1:8091/jsonfactory/?service=addbasketentry", "PUT",
-                    "{\"0\":{\"productid\":\"23932\",\"quantity\":1,\"documentsnapshot\":{}}}"), "\"id\":(\\d+)").Groups[1].Value;
-            }
+            var editor = Licensed(() => site.Host.Send("GET", "Calviren/CalviRenEditor.aspx", "", "localhost", null, cookie));
+            string token = Regex.Match(editor.Body, "name=\"initialToken\" value=\"([^\"]+)\"").Groups[1].Value;
+            Assert.True(token != "", editor.Body);
+            var entry = Licensed(() => site.Host.Post("Calviren/AddBasketEntry.aspx", "jsonData=" + HttpUtility.UrlEncode("{\"name\":\"Card\",\"address\":\"{\\\"city\\\":\\\"Leeds\\\"}\"}") +
+                "&initialToken=" + HttpUtility.UrlEncode(token) + "&productId=23932", "localhost", cookie));
+            Assert.True(entry.Status == 200, entry.Body);
+            string json = HttpUtility.HtmlDecode(Regex.Match(entry.Body, "<form method='post' action='CreateOrder.aspx'><input type='hidden' name='json' value='([^']*)'").Groups[1].Value);
+            Assert.Matches("^\\{\"entries\":\\{\"0\":\\d+\\}\\}$", json);
 
-            var order = Licensed(() => site.Host.Post("Calviren/CreateOrder.aspx", "json=" + HttpUtility.UrlEncode("{\"entries\":{\"0\":" + entry + "}}"), "localhost", cookie));
+            var order = Licensed(() => site.Host.Post("Calviren/CreateOrder.aspx", "json=" + HttpUtility.UrlEncode(json), "localhost", cookie));
 
             Assert.Contains("action='GetOrderLines.aspx'", order.Body);
             Assert.Matches("name='orderNumber' value='CP\\d+'", order.Body);
+            string orderId = Regex.Match(order.Body, "name='orderId' value='(\\d+)'").Groups[1].Value;
+
+            var lines = Licensed(() => site.Host.Post("Calviren/GetOrderLines.aspx", "orderId=" + orderId, "localhost", cookie));
+            string line = Regex.Match(lines.Body, "action='GetProofPdf.aspx'><input type='hidden' name='orderId' value='(\\d+)'").Groups[1].Value;
+            Assert.True(line != "", lines.Body);
+            string proof = Path.Combine(SiteFixture.WebDir, "Temp", "Calviren.pdf");
+            File.Delete(proof);
+
+            var proofPage = Licensed(() => site.Host.Post("Calviren/GetProofPdf.aspx", "orderId=" + line, "localhost", cookie));
+
+            Assert.True(proofPage.Status == 200, proofPage.Body);
+            Assert.StartsWith("%PDF", File.ReadAllText(proof));
         }
 
         // ---- library documents: rename (~/RenameDoc.aspx), merge (Libraries.aspx → ~/Concatenate.aspx) ----
