@@ -98,6 +98,47 @@ namespace Skyline.Tests
             Assert.Contains("Christmas", r.Body);
         }
 
+        [Fact]
+        public void TemplateBrowserOpensAFolderWithThePortalsTemplates()
+        {
+            var chili = ChiliStandIn.Start();
+            string environment = chili.NewEnvironment();
+            string robin = chili.AddDocument(environment, "Cards\\Robin", 1);
+            string holly = chili.AddDocument(environment, "Cards\\Holly", 1);
+            chili.AddDocument(environment, "Flyers\\A5", 1);
+            string[] hostAndUser = site.Host.Run(new In(chili.Url, environment).SignedUpUser).Split('|');
+            site.Host.Run(new In(hostAndUser[0], robin).ShowFoldersAndAssign);
+            string cookie = site.Host.SignIn(hostAndUser[1]);
+
+            var opened = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Chili.aspx", "", hostAndUser[0], null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                Assert.DoesNotContain("ChiliEditor.aspx", page.Body);
+                string cards = Regex.Match(Regex.Match(page.Body, "<a[^>]*title=\"Cards\"[^>]*>").Value, "__doPostBack\\((?:&#39;|')([^'&]*ItemLink)").Groups[1].Value;
+                Assert.NotEqual("", cards);
+                return site.Host.Send("POST", "Chili.aspx", "", hostAndUser[0], Host.PostBack(page.Body, cards), cookie);
+            });
+
+            Assert.True(opened.Status == 200, opened.Body);
+            Assert.Contains("/ChiliEditor.aspx?id=" + robin + "&amp;name=Robin", opened.Body);
+            Assert.DoesNotContain(holly, opened.Body);
+        }
+
+        /// <summary>The portal's environment shows its top folders Cards and Flyers, and the document is one of its products.</summary>
+        internal static void ShowFoldersAndAssignInSite(string host, string documentId)
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid portalId = context.Websites.Single(w => w.Url == host).PortalId;
+                string environment = context.ChiliPortals.Single(p => p.PortalId == portalId).Environment;
+                foreach (string folder in new[] { "Cards", "Flyers" })
+                    context.ChiliFolders.Add(new ChiliFolder { ChiliFolderId = Guid.NewGuid(), Environment = environment, FolderName = folder, Path = folder, Title = folder, Selected = true });
+                context.ChiliProducts.Add(new ChiliProduct { ChiliProductId = Guid.NewGuid(), PortalId = portalId, DocumentId = new Guid(documentId), ProductId = Guid.NewGuid() });
+                context.SaveChanges();
+            }
+        }
+
         internal static string SignedUpUserInSite(string chiliUrl, string environment)
         {
             using (var context = new SkylineEntities())
@@ -380,6 +421,7 @@ namespace Skyline.Tests
         public bool ChiliTempRecorded() => EditorTests.ChiliTempRecordedInSite(a);
         public string PortalName() => EditorTests.PortalNameInSite(a);
         public void MakeAdministrator() => EditorTests.MakeAdministratorInSite(a, b);
+        public void ShowFoldersAndAssign() => EditorTests.ShowFoldersAndAssignInSite(a, b);
         public string Folders() => EditorTests.FoldersInSite(a);
         public string DeliveryXml() => EditorTests.DeliveryXmlInSite(a);
     }
