@@ -14,7 +14,9 @@ dotnet build "$root/tests/Skyline.Tests/Skyline.Tests.csproj" -v q -clp:NoSummar
 out="$root/tests/Skyline.Tests/bin/Debug"
 log=$(mktemp /tmp/skyline-tests.XXXXXX.log)
 set +e
-mono "$out/runner/xunit.console.exe" "$out/Skyline.Tests.dll" -noshadow -parallel none "$@" | tee "$log"
+# The Windows tools' dialogs need an X display: Xvfb where there is none.
+x=(); [ -n "${DISPLAY:-}" ] || x=(xvfb-run -a)
+"${x[@]}" mono "$out/runner/xunit.console.exe" "$out/Skyline.Tests.dll" -noshadow -parallel none "$@" | tee "$log"
 rc=${PIPESTATUS[0]}
 set -e
 # The runner's summary as one plain line: "N passed, N failed".

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Windows.Forms;
 using Skyline.TestHost;
 using Xunit;
 using Zalrivex.Skyline.CostManager;
@@ -62,6 +63,35 @@ namespace Skyline.Tests
         public void CostManagerRefusesAWrongPassword()
         {
             Assert.Equal(Zalrivex.Skyline.Translations.CostManager.LoginFailed, CtrlLogin.SignIn("skyline-host://localhost", "admin", "wrong-password"));
+        }
+
+        [Fact]
+        public void ProductFormsDialogConnectsToThePortalAndSavesIt()
+        {
+            WebRequest.RegisterPrefix("http://localhost:1/", new HostWebRequest.Creator());
+            string path = Zalrivex.Skyline.CostManager.Classes.Global.SettingsPath;
+            string kept = File.Exists(path) ? File.ReadAllText(path) : null;
+            try
+            {
+                using (var dialog = new Zalrivex.Skyline.FormsCreator.UI.Dialogs.FrmChangePortal())
+                {
+                    Control Find(string name) => dialog.Controls.Find(name, true)[0];
+                    dialog.Show();
+                    var watchdog = new Timer { Interval = 30000, Enabled = true }; // a failure's message box is closed
+                    watchdog.Tick += (s, e) => { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToList()) box.Close(); };
+                    Find("TextBoxPortalUrl").Text = "localhost:1";
+                    ((Button)Find("btnTry")).PerformClick();
+                    while (Find("LabelError").Text.StartsWith("Looking")) Application.DoEvents();
+
+                    Assert.Equal("Skyline portal found OK", Find("LabelError").Text);
+                    Assert.True(Find("ButtonOk").Enabled);
+                }
+                Assert.Equal("http://localhost:1", (string)System.Xml.Linq.XElement.Load(path).Element("PortalName"));
+            }
+            finally
+            {
+                if (kept == null) File.Delete(path); else File.WriteAllText(path, kept);
+            }
         }
 
         [Fact]

@@ -92,6 +92,7 @@ namespace Zalrivex.Skyline.FormsCreator.UI.Dialogs
                 string password;
                 string proxyAddress;
                 int port;
+                WebProxy proxy = null;
 
                 if (useProxy)
                 {
@@ -137,11 +138,15 @@ namespace Zalrivex.Skyline.FormsCreator.UI.Dialogs
                         credentials = new NetworkCredential(username, password);
                     }
 
-                    WebProxy proxy = new WebProxy(proxyAddress, port);
+                    proxy = new WebProxy(proxyAddress, port);
                     proxy.Credentials = credentials;
                 }
 
-                appVersion = System.Windows.Forms.Application.ProductVersion;
+                var webService = new CostManager.PricingService.PricingService();
+                webService.Url = portalUrl + "/PricingService.asmx";
+                webService.Proxy = proxy;
+                serverVersion = webService.GetAssemblyVersion();
+                appVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             }
             catch (Exception ex)
             {
