@@ -402,15 +402,17 @@ namespace Skyline.Tests
         static string LogInForm(string html, string userName, string password)
             => Host.PostBack(html, null, "ctl00$ContentPlaceHolder1$Login1$UserName=" + HttpUtility.UrlEncode(userName) + "&ctl00$ContentPlaceHolder1$Login1$Password=" + HttpUtility.UrlEncode(password) + "&ctl00$ContentPlaceHolder1$Login1$LoginButton=Log+in");
 
-        Response LogIn(string host, string userName, string password)
+        Response LogIn(string host, string userName, string password, string query = "")
         {
-            var page = site.Host.Get("Login.aspx", host: host);
-            return site.Host.Post("Login.aspx", LogInForm(page.Body, userName, password), host);
+            var page = site.Host.Get("Login.aspx", query, host);
+            Assert.True(page.Status == 200 && page.Body.Contains("LoginButton"), page.Body);
+            return site.Host.Send("POST", "Login.aspx", query, host, LogInForm(page.Body, userName, password), null);
         }
 
         Response ChangePassword(string host, string cookie, string current, string changed)
         {
             var page = site.Host.Send("GET", "UserAdmin/ChangePassword.aspx", "", host, null, cookie);
+            Assert.True(page.Status == 200 && page.Body.Contains("changePasswordSubmitButton"), page.Body);
             string p = "ctl00$ContentPlaceHolder1$";
             return site.Host.Post("UserAdmin/ChangePassword.aspx", Host.PostBack(page.Body, null,
                 p + "currentPasswordTextbox=" + HttpUtility.UrlEncode(current) + "&" + p + "NewPasswordTextbox=" + HttpUtility.UrlEncode(changed) + "&" +
@@ -420,6 +422,7 @@ namespace Skyline.Tests
         Response ChangeEmail(string host, string cookie, string email)
         {
             var page = site.Host.Send("GET", "UserAdmin/ChangeEmail.aspx", "", host, null, cookie);
+            Assert.True(page.Status == 200 && page.Body.Contains("changeEmailSubmitButton"), page.Body);
             string p = "ctl00$ContentPlaceHolder1$";
             return site.Host.Post("UserAdmin/ChangeEmail.aspx", Host.PostBack(page.Body, null,
                 p + "NewEmailTextbox=" + HttpUtility.UrlEncode(email) + "&" + p + "confirmEmailTextbox=" + HttpUtility.UrlEncode(email) + "&" + p + "changeEmailSubmitButton=Update"), host, cookie);

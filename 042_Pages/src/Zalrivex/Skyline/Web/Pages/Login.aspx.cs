@@ -84,7 +84,7 @@ namespace Zalrivex.Skyline.Web.Pages
 
                 // Allow user to hit Enter key to submit login
                 var loginButton = (Button)Login1.FindControl("LoginButton");
-                Page.Form.DefaultButton = loginButton.UniqueID;
+                Page.Form.DefaultButton = loginButton.UniqueID.Substring(Master.UniqueID.Length + 1);
                 var pass = Login1.FindControl("Password") as TextBox;
                 var user = Login1.FindControl("UserName") as TextBox;
                 pass.Attributes.Add("onKeyPress", "doButtonClick('" + loginButton.ClientID + "',event)");

@@ -20,7 +20,7 @@ namespace Zalrivex.Skyline.Web.Pages
             //make the default button for the form the SAVE
             if (!Page.IsPostBack)
             {
-                this.Page.Form.DefaultButton = this.changeEmailSubmitButton.UniqueID;
+                this.Page.Form.DefaultButton = this.changeEmailSubmitButton.UniqueID.Substring(this.Master.UniqueID.Length + 1);
                 this.NewEmailTextbox.Attributes.Add("onKeyPress", "doButtonClick('" + this.changeEmailSubmitButton.ClientID + "',event)");
                 this.confirmEmailTextbox.Attributes.Add("onKeyPress", "doButtonClick('" + this.changeEmailSubmitButton.ClientID + "',event)");
                 

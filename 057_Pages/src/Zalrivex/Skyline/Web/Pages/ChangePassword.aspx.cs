@@ -47,7 +47,7 @@ namespace Zalrivex.Skyline.Web.Pages
             {
                 // Enter in the form submits the change button; the keypress handlers below do the
                 // same for each password box.
-                this.Page.Form.DefaultButton = changePasswordSubmitButton.UniqueID;
+                this.Page.Form.DefaultButton = changePasswordSubmitButton.UniqueID.Substring(this.Master.UniqueID.Length + 1);
                 currentPasswordTextbox.Attributes.Add("onKeyPress", "doButtonClick('" + changePasswordSubmitButton.ClientID + "',event)");
                 NewPasswordTextbox.Attributes.Add("onKeyPress", "doButtonClick('" + changePasswordSubmitButton.ClientID + "',event)");
                 confirmPasswordTextbox.Attributes.Add("onKeyPress", "doButtonClick('" + changePasswordSubmitButton.ClientID + "',event)");
