@@ -8,7 +8,8 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
     /// </summary>
     public partial class Admin_PricePartCreator {
 
-        protected void Page_Load(object sender, System.EventArgs e) {
+        protected override void Page_Load(object sender, System.EventArgs e) {
+            base.Page_Load(sender, e);
             string portal = this.Request.QueryString["portalid"];
             if (!string.IsNullOrEmpty(portal) && portal.ToLower() != "global") {
                 this.pid = new System.Guid(portal);

@@ -7,8 +7,9 @@ using System;
 /// </summary>
 public partial class Manager_Reports_OrderReports
 {
-    protected void Page_Load(object sender, EventArgs e)
+    protected override void Page_Load(object sender, EventArgs e)
     {
+        base.Page_Load(sender, e);
         if (IsPostBack)
             return;
         Translate();

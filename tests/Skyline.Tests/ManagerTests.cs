@@ -49,15 +49,35 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void ManagerHomeSendsAUserWhoIsNoManagerAway()
+        public void ManagerPagesSendAUserWhoIsNoManagerAway()
         {
+            string user = site.Host.SignIn(site.Host.Run<string>(PlainUserInSite));
             site.Host.SetStatic(Global, "isLicensed", true);
             try
             {
-                var home = site.Host.Send("GET", "Manager/Default.aspx", "", "localhost", null, null);
-                Assert.NotEqual(200, home.Status);
+                foreach (string page in new[] { "Manager/Reports/NewReport.aspx", "Manager/Reports/OrderReports.aspx", "Manager/Pricing/PricePartCreator.aspx" })
+                {
+                    var r = site.Host.Send("GET", page, "", "localhost", null, user);
+                    Assert.Equal(page + " 302 /Manager/default.aspx", page + " " + r.Status + " " + r.Location);
+                }
+                var managerHome = site.Host.Send("GET", "Manager/default.aspx", "", "localhost", null, user);
+                var home = site.Host.Send("GET", "default.aspx", "", "localhost", null, user);
+                Assert.Equal("302 /default.aspx", managerHome.Status + " " + managerHome.Location);
+                Assert.True(home.Status == 200 && home.Body.Contains("action=\"Default.aspx\""), home.Body);
             }
             finally { site.Host.SetStatic(Global, "isLicensed", false); }
+        }
+
+        /// <summary>A user of the host portal in no role but User: the user name.</summary>
+        static string PlainUserInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                string name = "plain" + Guid.NewGuid().ToString("N");
+                Guid id = Zalrivex.Skyline.BusinessLayer.UserManager.RegisterNewUser(context, "http://localhost/", name, "Secret-" + Guid.NewGuid(), name + "@localhost", out string error);
+                Assert.True(id != Guid.Empty, error);
+                return name;
+            }
         }
 
         [Fact]

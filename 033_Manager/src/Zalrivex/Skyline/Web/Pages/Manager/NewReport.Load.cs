@@ -9,8 +9,9 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
     /// </summary>
     public partial class Manager_NewReport
     {
-        protected void Page_Load(object sender, EventArgs e)
+        protected override void Page_Load(object sender, EventArgs e)
         {
+            base.Page_Load(sender, e);
             Guid selected;
             portalId = Guid.TryParse(Request.QueryString["PortalID"], out selected) ? selected : this.PortalId;
             if (IsPostBack)
