@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Web;
+using Skyline.TestHost;
 using Xunit;
 
 namespace Skyline.Tests
@@ -30,6 +33,13 @@ namespace Skyline.Tests
             var page = site.Host.Get("Licensing/License.aspx");
             Assert.Equal(200, page.Status);
             Assert.Contains("tbSerial", page.Body);
+
+            // the licence file is uploaded through the page, which takes only skyline.lic
+            string upload = System.Text.RegularExpressions.Regex.Match(page.Body, "name=\"([^\"]*\\$Upload)\"").Groups[1].Value;
+            var parts = Host.PostBack(page.Body, null).Split('&').Select(f => f.Split('=')).Select(f => "name=\"" + HttpUtility.UrlDecode(f[0]) + "\"\r\n\r\n" + HttpUtility.UrlDecode(f[1]))
+                .Concat(new[] { "name=\"" + upload + "\"; filename=\"licence.txt\"\r\n\r\nnot a licence" });
+            var refused = site.Host.Send("POST", "Licensing/License.aspx", "", "localhost", "--b\r\nContent-Disposition: form-data; " + string.Join("\r\n--b\r\nContent-Disposition: form-data; ", parts) + "\r\n--b--\r\n", null, "multipart/form-data; boundary=b", null);
+            Assert.Contains("The Skyline license file name is not correct", refused.Body);
         }
     }
 }

@@ -78,11 +78,15 @@ namespace Skyline.Tests
             var r = site.Host.Get("Licensing/TrialExpired.aspx");
 
             Assert.Equal(200, r.Status);
+            Assert.Contains("Your trial licence has expired.", r.Body);
         }
 
         [Fact]
         public void LicenceMismatchPageShowsThisMachineBesideTheLicence()
         {
+            var unlicensed = site.Host.Get("Licence_Error.aspx", "message=No+licence");
+            Assert.Contains("No licence", unlicensed.Body);
+
             string licensedMachine = site.Host.Run(SetLicenceOfAnotherMachineInSite);
             try
             {
@@ -185,9 +189,12 @@ namespace Skyline.Tests
         [Fact]
         public void ActivationLinkWithAForeignCodeIsRefused()
         {
+            string code = site.Host.Run(InactiveUserInSite);
             var r = Licensed(() => site.Host.Get("Driver/Activation.aspx", "agXyadek=" + HttpUtility.UrlEncode(site.Host.Run(EncryptedNonGuidInSite))));
+            var altered = Licensed(() => site.Host.Get("Driver/Activation.aspx", "agXyadek=" + HttpUtility.UrlEncode(code.Substring(0, 20) + (code[20] == 'A' ? 'B' : 'A') + code.Substring(21))));
 
             Assert.Contains("The user ID is not valid", r.Body);
+            Assert.Contains("The user ID is not valid", altered.Body);
         }
 
         // ---- payments: PayPal hand-off and notification, WPM notification (stand-ins, unpaid) ----
@@ -909,7 +916,7 @@ namespace Skyline.Tests
             return Global.License.MachineName;
         }
 
-        static void ClearLicenceInSite() => Global.License = null;
+        static void ClearLicenceInSite() => Global.License = new LicenseHelper.LicenseDetails();
 
         /// <summary>A portal that expired yesterday, its notice text translated: its host name.</summary>
         static string ExpiredPortalInSite()

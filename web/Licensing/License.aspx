@@ -49,6 +49,7 @@
 <asp:Button ID="btnSerial" runat="server" OnClick="btnSerial_Click" />
 <asp:Label ID="lbInvaidSerial" runat="server" />
 <asp:Label ID="lblBrowsetext" runat="server" />
+<telerik:RadAsyncUpload ID="Upload" runat="server" OnFileUploaded="Upload_FileUploaded" />
 <asp:Label ID="WarningLabel" runat="server" Visible="false">
 <asp:Label ID="lbInvalidFile" runat="server" />
 </asp:Label>

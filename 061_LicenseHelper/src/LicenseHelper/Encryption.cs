@@ -73,8 +73,8 @@ namespace LicenseHelper
         }
 
         /// <summary>
-        /// Decrypts text made by Encrypt. Text that was not made by Encrypt, or was altered,
-        /// throws a CryptographicException (a FormatException when it is not Base64).
+        /// Decrypts text made by Encrypt. Text that was not made by Encrypt, or was altered, gives
+        /// an empty string, which the callers refuse.
         /// </summary>
         public static string Decrypt(string cipherText)
         {
@@ -84,11 +84,13 @@ namespace LicenseHelper
             }
 
             // A '+' in a query string value arrives as a space.
-            var data = Convert.FromBase64String(cipherText.Trim().Replace(' ', '+'));
+            byte[] data;
+            try { data = Convert.FromBase64String(cipherText.Trim().Replace(' ', '+')); }
+            catch (FormatException) { return string.Empty; }
 
             if (data.Length < IvSize + MacSize + 16)
             {
-                throw new CryptographicException("The encrypted text is too short.");
+                return string.Empty;
             }
 
             var signedLength = data.Length - MacSize;
@@ -104,7 +106,7 @@ namespace LicenseHelper
 
             if (diff != 0)
             {
-                throw new CryptographicException("The encrypted text has been altered or was not made by Encrypt.");
+                return string.Empty;
             }
 
             using (var aes = Aes.Create())

@@ -21,7 +21,7 @@ namespace Zalrivex.Skyline.Web.Pages
         public static List<EntityFramework.Configuration> GlobalConfigs;
         public static List<WebSiteTab> Tabs = new List<WebSiteTab>();
 
-        public static LicenseHelper.LicenseDetails License;
+        public static LicenseHelper.LicenseDetails License = new LicenseHelper.LicenseDetails();
         public static bool isLicensed;
         public static bool LicenseActivated;
         public static int PortalLicences;
