@@ -83,14 +83,15 @@ namespace Skyline.Tests
         [Fact]
         public void AdminPageLetsInOnlyAdministrators()
         {
-            string[] hostAndCookie = site.Host.Run(PortalAdministratorInSite).Split('|');
-            hostAndCookie[1] = site.Host.SignIn(hostAndCookie[1]);
+            string[] made = site.Host.Run(PortalAdministratorInSite).Split('|');
+            string host = made[0], user = site.Host.SignIn(made[2]);
 
-            var visitor = Licensed(() => site.Host.Get("Admin/ChiliUsers.aspx", host: hostAndCookie[0]));
-            var admin = Licensed(() => site.Host.Send("GET", "Admin/ChiliUsers.aspx", "", hostAndCookie[0], null, hostAndCookie[1]));
+            var visitor = Licensed(() => site.Host.Send("GET", "Admin/ChiliUsers.aspx", "", host, null, user));
+            var admin = Licensed(() => site.Host.Send("GET", "Admin/ChiliUsers.aspx", "", host, null, site.Host.SignIn(made[1])));
 
-            Assert.Equal(302, visitor.Status);
-            Assert.Equal("/default.aspx", visitor.Location);
+            Assert.Equal("302 /default.aspx", visitor.Status + " " + visitor.Location);
+            var home = Follow(visitor, host, user);
+            Assert.True(home.Status == 200 && home.Body.Contains("action=\"Default.aspx\""), home.Body);
             Assert.Equal(200, admin.Status);
         }
 
@@ -100,9 +101,12 @@ namespace Skyline.Tests
             string host = site.Host.Run(ExpiredPortalInSite);
 
             var r = Licensed(() => site.Host.Get("Default.aspx", host: host));
+            var login = Follow(r, host);
+            var notice = Follow(login, host);
 
-            Assert.Equal(302, r.Status);
-            Assert.StartsWith("/PortalExpired.aspx?Date=", r.Location);
+            Assert.StartsWith("/Login.aspx?ReturnUrl=", r.Location);
+            Assert.StartsWith("/PortalExpired.aspx?Date=", login.Location);
+            Assert.Contains("This portal expired on " + HttpUtility.HtmlEncode(HttpUtility.UrlDecode(login.Location.Split('=')[1])) + ".", notice.Body);
         }
 
         [Fact]
@@ -115,6 +119,8 @@ namespace Skyline.Tests
 
             Assert.Equal(302, r.Status);
             Assert.StartsWith("/UserAdmin/changePassword.aspx?reason=", r.Location);
+            var page = Follow(r, hostAndCookie[0], hostAndCookie[1]);
+            Assert.True(page.Status == 200 && page.Body.Contains("changePasswordSubmitButton"), page.Body);
         }
 
         /// <summary>Sends a request past the licence check (a test's own call), then puts the check back.</summary>
@@ -125,7 +131,14 @@ namespace Skyline.Tests
             finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
         }
 
-        /// <summary>An administrator of a new portal: the portal's host name and the forms sign-in cookie.</summary>
+        /// <summary>Follows a redirect as the browser does, with the same cookie, past the licence check.</summary>
+        Response Follow(Response r, string host, string cookie = null)
+        {
+            string[] address = r.Location.Split(new[] { '?' }, 2);
+            return Licensed(() => site.Host.Send("GET", address[0].TrimStart('/'), address.Length > 1 ? address[1] : "", host, null, cookie));
+        }
+
+        /// <summary>An administrator and a plain user of a new portal: "host|administrator|user".</summary>
         static string PortalAdministratorInSite()
         {
             using (var context = new SkylineEntities())
@@ -136,7 +149,7 @@ namespace Skyline.Tests
                 if (!Roles.RoleExists("Administrator"))
                     Roles.CreateRole("Administrator");
                 Roles.AddUserToRole(userName, "Administrator");
-                return website.Url + "|" + userName;
+                return website.Url + "|" + userName + "|" + NewUser(context, website);
             }
         }
 
@@ -193,8 +206,9 @@ namespace Skyline.Tests
 
             Soap("MediaTemplate.asmx", "http://skyline.example/", "AddTemplateLibrary",
                 "<portalId>" + portalId + "</portalId><name>" + folder + "</name><parentId xsi:nil=\"true\" /><index>0</index>");
+            string browser = site.Host.SignIn("admin"); // the template browser runs in the signed-in user's page
             string tree = Soap("MediaTemplateSilverLight.asmx", "http://tempuri.org/", "GetTreeviewTemplateLibraries",
-                "<portalId>" + portalId + "</portalId><userId>" + Guid.NewGuid() + "</userId><roles></roles><applicationName></applicationName><assignedOnly>false</assignedOnly>");
+                "<portalId>" + portalId + "</portalId><userId>" + Guid.NewGuid() + "</userId><roles></roles><applicationName></applicationName><assignedOnly>false</assignedOnly>", browser);
             Assert.Contains("<Name>" + folder + "</Name>", tree);
             string folderId = System.Text.RegularExpressions.Regex.Match(tree, "<TemplateLibraryId>(\\d+)</TemplateLibraryId>").Groups[1].Value;
 
@@ -203,7 +217,7 @@ namespace Skyline.Tests
                 "<thumbnail>" + Convert.ToBase64String(new byte[] { 1, 2, 3 }) + "</thumbnail><title>Blue letterhead</title><description>A4</description>" +
                 "<xml>&lt;doc/&gt;</xml><portalId>" + portalId + "</portalId><uploadedBy>" + Guid.NewGuid() + "</uploadedBy>");
 
-            string images = Soap("MediaTemplateSilverLight.asmx", "http://tempuri.org/", "GetTemplateImagesByLibrary", "<libraryid>" + folderId + "</libraryid>");
+            string images = Soap("MediaTemplateSilverLight.asmx", "http://tempuri.org/", "GetTemplateImagesByLibrary", "<libraryid>" + folderId + "</libraryid>", browser);
             Assert.Contains("<Title>Blue letterhead</Title>", images);
             Assert.Contains("<Thumbnail>AQID</Thumbnail>", images);
 
@@ -234,12 +248,12 @@ namespace Skyline.Tests
         }
 
         /// <summary>A SOAP 1.1 call as the template clients make it; returns the response body.</summary>
-        string Soap(string service, string ns, string method, string parameters)
+        string Soap(string service, string ns, string method, string parameters, string cookie = null)
         {
             var body = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
                 "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><soap:Body>" +
                 "<" + method + " xmlns=\"" + ns + "\">" + parameters + "</" + method + "></soap:Body></soap:Envelope>";
-            var r = site.Host.Send("POST", service, "", "localhost", body, null, "text/xml; charset=utf-8",
+            var r = site.Host.Send("POST", service, "", "localhost", body, cookie, "text/xml; charset=utf-8",
                 new System.Collections.Generic.Dictionary<string, string> { { "SOAPAction", "\"" + ns + method + "\"" } });
             Assert.True(r.Status == 200, r.Status + ": " + r.Body);
             return r.Body;

@@ -22,12 +22,16 @@ namespace Skyline.Tests
         // ---- log in (~/Login.aspx) ----
 
         [Fact]
-        public void SeededAdministratorLogsInAndGetsTheFormsCookie()
+        public void AnonymousVisitorLandsOnLogInAndSignsInThroughItsForm()
         {
-            var r = Licensed(() => LogIn("localhost", "admin", "skyline-admin"));
+            var home = Licensed(() => site.Host.Get("Default.aspx"));
+            var r = Licensed(() => LogIn("localhost", "admin", "skyline-admin", home.Location.Split('?')[1]));
+            string cookie = System.Text.RegularExpressions.Regex.Match(r.Headers["Set-Cookie"], FormsCookieName + "=[^;\n]*").Value;
+            var signedIn = Licensed(() => site.Host.Send("GET", "Default.aspx", "", "localhost", null, cookie));
 
-            Assert.Equal(302, r.Status);
-            Assert.Contains(FormsCookieName + "=", r.Headers["Set-Cookie"]);
+            Assert.Equal("302 /Login.aspx?ReturnUrl=%2fDefault.aspx", home.Status + " " + home.Location);
+            Assert.Equal("302 /Default.aspx", r.Status + " " + r.Location);
+            Assert.True(signedIn.Status == 200 && signedIn.Body.Contains("action=\"Default.aspx\""), signedIn.Body);
         }
 
         [Fact]

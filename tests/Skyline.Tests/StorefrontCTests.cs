@@ -105,7 +105,7 @@ namespace Skyline.Tests
         {
             string host = site.Host.Run(ExpiredPortalInSite);
 
-            var home = Licensed(() => site.Host.Get("Default.aspx", host: host));
+            var home = Licensed(() => site.Host.Get("Login.aspx", host: host));
             var notice = Licensed(() => site.Host.Get("PortalExpired.aspx", "Date=" + HttpUtility.UrlEncode("\"1 May\""), host));
 
             Assert.Equal(302, home.Status);
@@ -130,7 +130,7 @@ namespace Skyline.Tests
         [Fact]
         public void PreviewMissingPageSaysThePdfIsMissing()
         {
-            var r = site.Host.Get("PreviewMissing.aspx");
+            var r = SignedIn("PreviewMissing.aspx");
 
             Assert.Contains(Zalrivex.Skyline.Translations.Website.PDFNotFound, r.Body);
         }
@@ -140,7 +140,7 @@ namespace Skyline.Tests
         {
             string documentId = site.Host.Run(StoredDocumentInSite);
 
-            var r = Licensed(() => site.Host.Get("Preview.aspx", "did=" + documentId + "&pg=2&continuetoorder=true"));
+            var r = Licensed(() => SignedIn("Preview.aspx", "did=" + documentId + "&pg=2&continuetoorder=true"));
 
             Assert.Contains("Thumbnail.aspx?docid=" + documentId + "&page=1&type=1", r.Body);
             Assert.Contains("Close(&#39;did=" + documentId + " &amp;pg=2&#39;)", r.Body);
@@ -152,7 +152,7 @@ namespace Skyline.Tests
         {
             string documentId = site.Host.Run(StoredDocumentInSite);
 
-            var r = site.Host.Get("FileTypes/pdf.aspx", "docid=" + documentId);
+            var r = SignedIn("FileTypes/pdf.aspx", "docid=" + documentId);
 
             Assert.Equal("application/pdf", r.Headers["Content-Type"].Split(';')[0]);
             Assert.Contains("filename=\"Flyer.pdf\"", r.Headers["Content-Disposition"]);
@@ -164,7 +164,7 @@ namespace Skyline.Tests
         {
             string orderDetailId = site.Host.Run(OrderDetailWithOptionsInSite);
 
-            var r = Licensed(() => site.Host.Get("OrderDetailPreview.aspx", "ID=" + orderDetailId));
+            var r = Licensed(() => SignedIn("OrderDetailPreview.aspx", "ID=" + orderDetailId));
 
             Assert.Equal(200, r.Status);
             Assert.Contains("Gloss 170gsm", r.Body);
@@ -204,7 +204,7 @@ namespace Skyline.Tests
         {
             var o = site.Host.Run(PayPalOrderInSite).Split('|');
 
-            var r = Licensed(() => site.Host.Get("PaymentControls/PayPalPost.aspx", "orderId=" + o[1] + "&amount=12.50", o[0]));
+            var r = Licensed(() => SignedIn("PaymentControls/PayPalPost.aspx", "orderId=" + o[1] + "&amount=12.50", o[0], o[4]));
 
             Assert.Contains("action=\"https://www.paypal.com/cgi-bin/webscr\"", r.Body);
             Assert.Contains("name=\"business\" value=\"" + o[3] + "\"", r.Body);
@@ -218,7 +218,7 @@ namespace Skyline.Tests
         [Fact]
         public void PayPalHandOffWithoutAnOrderGoesHome()
         {
-            var r = Licensed(() => site.Host.Get("PaymentControls/PayPalPost.aspx", "amount=5"));
+            var r = Licensed(() => SignedIn("PaymentControls/PayPalPost.aspx", "amount=5"));
 
             Assert.Equal(302, r.Status);
             Assert.EndsWith("/default.aspx", r.Headers["Location"]);
@@ -902,6 +902,9 @@ namespace Skyline.Tests
         }
 
         /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
+        /// <summary>A GET by a signed-in user, as the storefront's own pages open these.</summary>
+        Response SignedIn(string page, string query = "", string host = "localhost", string user = "admin") => site.Host.Send("GET", page, query, host, null, site.Host.SignIn(user));
+
         Response Licensed(Func<Response> request)
         {
             site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
@@ -999,10 +1002,12 @@ namespace Skyline.Tests
                 var website = NewPortal(context);
                 string email = "shop" + Unique() + "@example.test";
                 PaymentProviderManager.AddPortalPaymentProvider((ushort)Zalrivex.Skyline.Library.Enums.PaymentProvider.PayPal, website.PortalId, email, "GBP");
-                var order = new Order { OrderId = Guid.NewGuid(), PortalId = website.PortalId, ShortOrderId = "P" + Unique(), OrderDate = DateTime.Now, UserId = Guid.NewGuid(), PendingConfirmation = true, AwaitingPayment = true };
+                string user = "sfc" + Unique();
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", user, "Secret-" + Unique(), user + "@example.test", out string error);
+                var order = new Order { OrderId = Guid.NewGuid(), PortalId = website.PortalId, ShortOrderId = "P" + Unique(), OrderDate = DateTime.Now, UserId = userId, PendingConfirmation = true, AwaitingPayment = true };
                 context.Orders.Add(order);
                 context.SaveChanges();
-                return website.Url + "|" + order.OrderId + "|" + order.ShortOrderId + "|" + email;
+                return website.Url + "|" + order.OrderId + "|" + order.ShortOrderId + "|" + email + "|" + user;
             }
         }
 

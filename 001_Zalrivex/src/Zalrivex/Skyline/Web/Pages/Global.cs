@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Web;
 using Zalrivex.Skyline.BusinessLayer;
@@ -144,6 +145,32 @@ namespace Zalrivex.Skyline.Web.Pages
                     Application[ApplicationVariables.PriceManager.ToString()] = License.Pricing;
                 }
             }
+        }
+
+        /// <summary>
+        /// A request for a file that doesn't exist goes to the file of the same path in another case
+        /// (the code writes its addresses in either case).
+        /// </summary>
+        protected void Application_BeginRequest(object sender, EventArgs e)
+        {
+            string root = HttpRuntime.AppDomainAppPath, path = root;
+            if (File.Exists(Request.PhysicalPath) || Directory.Exists(Request.PhysicalPath)) return;
+            foreach (string part in Request.FilePath.Substring(Request.ApplicationPath.TrimEnd('/').Length + 1).Split('/'))
+            {
+                path = Directory.Exists(path) ? Directory.EnumerateFileSystemEntries(path).FirstOrDefault(f => string.Equals(Path.GetFileName(f), part, StringComparison.OrdinalIgnoreCase)) : null;
+                if (path == null) return;
+            }
+            Context.RewritePath("~/" + path.Substring(root.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '/') + Request.Url.Query);
+        }
+
+        /// <summary>
+        /// While no valid licence is in place, a visitor who is not signed in meets the licence page
+        /// before the log-in page.
+        /// </summary>
+        protected void Application_PostAuthenticateRequest(object sender, EventArgs e)
+        {
+            if (!isLicensed && !Request.IsAuthenticated && !System.Web.Security.UrlAuthorizationModule.CheckUrlAccessForPrincipal(Request.FilePath, User, Request.HttpMethod))
+                Response.Redirect("~/Licensing/License.aspx");
         }
 
         public static Guid GetPortalId()
