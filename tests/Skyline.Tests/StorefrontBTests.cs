@@ -22,12 +22,16 @@ namespace Skyline.Tests
         // ---- log in (~/Login.aspx) ----
 
         [Fact]
-        public void SeededAdministratorLogsInAndGetsTheFormsCookie()
+        public void AnonymousVisitorLandsOnLogInAndSignsInThroughItsForm()
         {
-            var r = Licensed(() => LogIn("localhost", "admin", "skyline-admin"));
+            var home = Licensed(() => site.Host.Get("Default.aspx"));
+            var r = Licensed(() => LogIn("localhost", "admin", "skyline-admin", home.Location.Split('?')[1]));
+            string cookie = System.Text.RegularExpressions.Regex.Match(r.Headers["Set-Cookie"], FormsCookieName + "=[^;\n]*").Value;
+            var signedIn = Licensed(() => site.Host.Send("GET", "Default.aspx", "", "localhost", null, cookie));
 
-            Assert.Equal(302, r.Status);
-            Assert.Contains(FormsCookieName + "=", r.Headers["Set-Cookie"]);
+            Assert.Equal("302 /Login.aspx?ReturnUrl=%2fDefault.aspx", home.Status + " " + home.Location);
+            Assert.Equal("302 /Default.aspx", r.Status + " " + r.Location);
+            Assert.True(signedIn.Status == 200 && signedIn.Body.Contains("action=\"Default.aspx\""), signedIn.Body);
         }
 
         [Fact]
@@ -402,15 +406,17 @@ namespace Skyline.Tests
         static string LogInForm(string html, string userName, string password)
             => Host.PostBack(html, null, "ctl00$ContentPlaceHolder1$Login1$UserName=" + HttpUtility.UrlEncode(userName) + "&ctl00$ContentPlaceHolder1$Login1$Password=" + HttpUtility.UrlEncode(password) + "&ctl00$ContentPlaceHolder1$Login1$LoginButton=Log+in");
 
-        Response LogIn(string host, string userName, string password)
+        Response LogIn(string host, string userName, string password, string query = "")
         {
-            var page = site.Host.Get("Login.aspx", host: host);
-            return site.Host.Post("Login.aspx", LogInForm(page.Body, userName, password), host);
+            var page = site.Host.Get("Login.aspx", query, host);
+            Assert.True(page.Status == 200 && page.Body.Contains("LoginButton"), page.Body);
+            return site.Host.Send("POST", "Login.aspx", query, host, LogInForm(page.Body, userName, password), null);
         }
 
         Response ChangePassword(string host, string cookie, string current, string changed)
         {
             var page = site.Host.Send("GET", "UserAdmin/ChangePassword.aspx", "", host, null, cookie);
+            Assert.True(page.Status == 200 && page.Body.Contains("changePasswordSubmitButton"), page.Body);
             string p = "ctl00$ContentPlaceHolder1$";
             return site.Host.Post("UserAdmin/ChangePassword.aspx", Host.PostBack(page.Body, null,
                 p + "currentPasswordTextbox=" + HttpUtility.UrlEncode(current) + "&" + p + "NewPasswordTextbox=" + HttpUtility.UrlEncode(changed) + "&" +
@@ -420,6 +426,7 @@ namespace Skyline.Tests
         Response ChangeEmail(string host, string cookie, string email)
         {
             var page = site.Host.Send("GET", "UserAdmin/ChangeEmail.aspx", "", host, null, cookie);
+            Assert.True(page.Status == 200 && page.Body.Contains("changeEmailSubmitButton"), page.Body);
             string p = "ctl00$ContentPlaceHolder1$";
             return site.Host.Post("UserAdmin/ChangeEmail.aspx", Host.PostBack(page.Body, null,
                 p + "NewEmailTextbox=" + HttpUtility.UrlEncode(email) + "&" + p + "confirmEmailTextbox=" + HttpUtility.UrlEncode(email) + "&" + p + "changeEmailSubmitButton=Update"), host, cookie);
