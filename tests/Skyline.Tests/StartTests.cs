@@ -27,6 +27,8 @@ namespace Skyline.Tests
         public void UnlicensedSiteLandsOnLicencePage()
         {
             var r = site.Host.Get("Default.aspx");
+            Assert.Contains("/Login.aspx", r.Location);
+            r = site.Host.Get("Login.aspx");
             Assert.Equal(302, r.Status);
             Assert.Contains("/Licensing/License.aspx", r.Location);
 

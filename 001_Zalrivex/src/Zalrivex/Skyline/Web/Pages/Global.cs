@@ -163,16 +163,6 @@ namespace Zalrivex.Skyline.Web.Pages
             Context.RewritePath("~/" + path.Substring(root.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '/') + Request.Url.Query);
         }
 
-        /// <summary>
-        /// While no valid licence is in place, a visitor who is not signed in meets the licence page
-        /// before the log-in page.
-        /// </summary>
-        protected void Application_PostAuthenticateRequest(object sender, EventArgs e)
-        {
-            if (!isLicensed && !Request.IsAuthenticated && !System.Web.Security.UrlAuthorizationModule.CheckUrlAccessForPrincipal(Request.FilePath, User, Request.HttpMethod))
-                Response.Redirect("~/Licensing/License.aspx");
-        }
-
         public static Guid GetPortalId()
         {
             return ApplicationManager.PortalId(ContextFactory.GetEfContextPerRequest());
