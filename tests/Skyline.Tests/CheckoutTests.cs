@@ -291,8 +291,8 @@ namespace Skyline.Tests
                     context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = setting.Split('|')[0], Value = setting.Substring(setting.IndexOf('|') + 1) });
                 var product = new Product { ProductId = Guid.NewGuid(), PortalId = portal.PortalId, Name = "Poster options", ProductXml =
                     "<product><part type='Text'><control type='dropdown' name='Colour'><options>" +
-                    "<option value='Mono' selected='true'><write select='/JDF/ResourcePool/Media/@Colour' value='Mono'/></option>" +
-                    "<option value='Colour'><write select='/JDF/ResourcePool/Media/@Colour' value='Colour'/></option></options></control></part></product>" };
+                    "<option value='Colour'><write select='/JDF/ResourcePool/Media/@Colour' value='Colour'/></option>" +
+                    "<option value='Mono' selected='true'><write select='/JDF/ResourcePool/Media/@Colour' value='Mono'/></option></options></control></part></product>" };
                 context.Products.Add(product);
                 var field = new AdditionalField { AdditionalFieldId = Guid.NewGuid(), PortalId = portal.PortalId, ControlType = "textbox", ControlId = 31, Label = "Reference" };
                 context.AdditionalFields.Add(field);

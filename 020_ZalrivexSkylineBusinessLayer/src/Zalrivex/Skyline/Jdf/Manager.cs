@@ -15,7 +15,7 @@ namespace Zalrivex.Skyline.Jdf
         /// <summary>
         /// Applies every write of the product XML to a copy of the template and returns the JDF
         /// text. A write under an option applies only when that option is the chosen one (the
-        /// control's value names it, or the option is marked selected="true"). A write with no
+        /// control's value names it; with no value, the option marked selected="true"). A write with no
         /// value of its own writes the control's value. jdfTemplate is the template's XML, or
         /// the path of a file (a virtual path "~/..." is allowed) that holds it.
         /// </summary>
@@ -87,12 +87,12 @@ namespace Zalrivex.Skyline.Jdf
 
         private static bool IsChosen(XmlElement option, XmlElement control)
         {
-            if (option.GetAttribute("selected").ToLower() == "true")
+            if (control != null && control.GetAttribute("value").Length > 0)
             {
-                return true;
+                return control.GetAttribute("value") == option.GetAttribute("value");
             }
 
-            return control != null && control.HasAttribute("value") && control.GetAttribute("value") == option.GetAttribute("value");
+            return option.GetAttribute("selected").ToLower() == "true";
         }
 
         /// <summary>
