@@ -28,7 +28,7 @@ namespace Skyline.Tests
 
             Assert.True(r.Status == 302, r.Body);
             Assert.Equal("/Confirmation.aspx", r.Location);
-            Assert.Equal("York|Courier|ACC-" + made[1].Substring(3, 6), site.Host.Run(BasketInSite(itemId)));
+            Assert.Equal("York|Post|ACC-" + made[1].Substring(3, 6), site.Host.Run(BasketInSite(itemId)));
         }
 
         [Fact]
@@ -67,7 +67,7 @@ namespace Skyline.Tests
             Assert.Equal("York|Courier|" + code, site.Host.Run(BasketInSite(itemId)));
         }
 
-        /// <summary>Opens the page, types the town and the account code and presses Next; the response to that post.</summary>
+        /// <summary>Opens the page, types the town, the delivery service Post and the account code and presses Next; the response to that post.</summary>
         Response Next(string host, string cookie, string town, string accountCode)
         {
             site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
@@ -76,7 +76,7 @@ namespace Skyline.Tests
                 var page = site.Host.Send("GET", "Delivery3.aspx", "", host, null, cookie);
                 string p = Regex.Match(page.Body, "name=\"([^\"]*)deliveryPart\\$c0\"").Groups[1].Value;
                 Assert.True(page.Status == 200 && p.Length > 0 && page.Body.Contains("UxAccountCodeTextBox"), page.Body);
-                return site.Host.Post("Delivery3.aspx", Host.PostBack(page.Body, null, p + "deliveryPart$c0=" + town + "&" + p + "UxAccountCodeTextBox=" + accountCode + "&" +
+                return site.Host.Post("Delivery3.aspx", Host.PostBack(page.Body, null, p + "deliveryPart$c0=" + town + "&" + p + "deliveryTypePart$c0=Post&" + p + "UxAccountCodeTextBox=" + accountCode + "&" +
                     p + "txtdate=2027-01-01&" + p + "nextButton.x=1&" + p + "nextButton.y=1"), host, cookie);
             }
             finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }

@@ -10,11 +10,13 @@ namespace Zalrivex.Skyline
     /// </summary>
     public partial class XmlHelper
     {
+        private static readonly Regex partType = new Regex(@"^//part\[@type='([^']*)'\]$");
         private static readonly Regex partIdPlaceHolder = new Regex(@"\{partid(?:\s*\+\s*(\d+))?\}", RegexOptions.IgnoreCase);
 
         /// <summary>
         /// Puts the given part nodes in place of the part that partTypeXpath selects in the
-        /// product XML and returns the new XML. Returns null when the product XML has no such
+        /// product XML (a "//part[@type='...']" path matches the type regardless of case) and
+        /// returns the new XML. Returns null when the product XML has no such
         /// part or no nodes are given, so nothing was updated.
         /// </summary>
         public static string updateJdfNodes(string productXml, string partTypeXpath, XmlNodeList nodes)
@@ -27,7 +29,9 @@ namespace Zalrivex.Skyline
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(productXml);
 
-            XmlNode part = doc.SelectSingleNode(partTypeXpath);
+            Match type = partType.Match(partTypeXpath);
+            XmlNode part = doc.SelectSingleNode(!type.Success ? partTypeXpath
+                : "//part[translate(@type,'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')='" + type.Groups[1].Value.ToLowerInvariant() + "']");
             if (part == null || part.ParentNode == null)
             {
                 return null;
