@@ -5,7 +5,7 @@
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <telerik:RadAjaxManager ID="RadAjaxManager1" runat="server" />
 <telerik:RadAjaxLoadingPanel ID="loadingPanel" runat="server" />
-<uc:CheckoutHeader ID="checkoutHeader" runat="server" />
+<uc:CheckoutHeader ID="checkoutHeader" runat="server" NextURL="~/Delivery.aspx" />
 <asp:Panel ID="wrapper" runat="server">
 <telerik:RadAjaxPanel ID="radpnl" runat="server">
 <asp:Label ID="QuantityErrorLabel" runat="server" Visible="false" />

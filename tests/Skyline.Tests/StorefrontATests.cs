@@ -166,24 +166,6 @@ namespace Skyline.Tests
         // ---- delivery address and delivery type (~/Delivery.aspx, ~/DeliveryType.aspx) ----
 
         [Fact]
-        public void DeliveryWritesTheAddressIntoTheBasketAndGoesOnToDeliveryType()
-        {
-            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
-            string host = hostUserItem[0], cookie = site.Host.SignIn(hostUserItem[1]), itemId = hostUserItem[2];
-
-            var page = Licensed(() => site.Host.Send("GET", "Delivery.aspx", "", host, null, cookie));
-            string town = Regex.Match(page.Body, "name=\"([^\"]*deliveryPart\\$c0)\"").Groups[1].Value;
-            Assert.Contains("value=\"Leeds\"", page.Body);
-
-            var next = Licensed(() => site.Host.Post("Delivery.aspx", Host.PostBack(page.Body, null,
-                town + "=York&" + town.Replace("deliveryPart$c0", "nextButton") + ".x=1&" + town.Replace("deliveryPart$c0", "nextButton") + ".y=1"), host, cookie));
-
-            Assert.Equal(302, next.Status);
-            Assert.Equal("/DeliveryType.aspx", next.Location);
-            Assert.Contains("value=\"York\"", site.Host.Run(ItemProductXmlInSite(itemId)));
-        }
-
-        [Fact]
         public void DeliveryTypeSendsAPricedBasketToCardPaymentAndAFreeOneToConfirmation()
         {
             string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
@@ -213,10 +195,10 @@ namespace Skyline.Tests
             Assert.Contains("value=\"York\"", site.Host.Run(SavedAddressInSite(user)));
         }
 
-        // ---- confirmation (~/Confirmation.aspx) ----
+        // ---- the checkout in its default mode: basket, delivery address, delivery type, confirmation ----
 
         [Fact]
-        public void FreeBasketGoesThroughDeliveryToAnOrderAwaitingConfirmation()
+        public void BasketNextLeadsThroughDeliveryToAConfirmedOrderWithTheChosenOptions()
         {
             string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
             string host = hostUserItem[0], user = hostUserItem[1], cookie = site.Host.SignIn(user), itemId = hostUserItem[2];
@@ -224,24 +206,30 @@ namespace Skyline.Tests
 
             var basket = Licensed(() => site.Host.Send("GET", "Basket.aspx", "", host, null, cookie));
             Assert.Contains("flyer-" + user, basket.Body);
+            Assert.Equal("/Delivery.aspx", Licensed(() => site.Host.Post("Basket.aspx", Host.PostBack(basket.Body, null,
+                "ctl00$ContentPlaceHolder1$nextButton.x=1&ctl00$ContentPlaceHolder1$nextButton.y=1"), host, cookie)).Location);
             var delivery = Licensed(() => site.Host.Send("GET", "Delivery.aspx", "", host, null, cookie));
+            Assert.Contains("value=\"Leeds\"", delivery.Body);
             string town = Regex.Match(delivery.Body, "name=\"([^\"]*deliveryPart\\$c0)\"").Groups[1].Value;
             string next = town.Replace("deliveryPart$c0", "nextButton");
             Assert.Equal("/DeliveryType.aspx", Licensed(() => site.Host.Post("Delivery.aspx", Host.PostBack(delivery.Body, null,
                 town + "=York&" + next + ".x=1&" + next + ".y=1"), host, cookie)).Location);
-            Assert.Equal("/Confirmation.aspx", Licensed(() => NextFromDeliveryType(host, cookie)).Location);
+            Assert.Equal("/Confirmation.aspx", Licensed(() => NextFromDeliveryType(host, cookie, "&ctl00$ContentPlaceHolder1$Parts$c0=Post")).Location);
 
             var page = Licensed(() => site.Host.Send("GET", "Confirmation.aspx", "", host, null, cookie));
+            Assert.DoesNotContain("Your order has been placed.", page.Body);
             string orderId = Regex.Match(page.Body, "name=\"[^\"]*orderIdHidden\" value=\"([^\"]+)\"").Groups[1].Value;
-            Assert.Equal("True|1", site.Host.Run(OrderStateInSite(orderId)));
+            Assert.Equal("True|1|A3|York|Post", site.Host.Run(OrderStateInSite(orderId)));
 
             string confirm = Regex.Match(page.Body, "name=\"([^\"]*UxButtonConfirm)\"").Groups[1].Value;
             var confirmed = Licensed(() => site.Host.Post("Confirmation.aspx", Host.PostBack(page.Body, null, confirm + "=Confirm"), host, cookie));
             Assert.True(200 == confirmed.Status, confirmed.Body);
-            Assert.Equal("False|1", site.Host.Run(OrderStateInSite(orderId)));
+            Assert.Contains("Your order has been placed.", confirmed.Body);
+            Assert.DoesNotContain("UxButtonConfirm", confirmed.Body);
+            Assert.StartsWith("False|1|", site.Host.Run(OrderStateInSite(orderId)));
         }
 
-        /// <summary>"PendingConfirmation|number of lines" of the order.</summary>
+        /// <summary>"PendingConfirmation|number of lines|size in the line's JDF|its town|its delivery service" of the order.</summary>
         static Func<string> OrderStateInSite(string orderId) => new OrderState { OrderId = orderId }.Read;
 
         [Serializable]
@@ -253,7 +241,10 @@ namespace Skyline.Tests
                 using (var context = new SkylineEntities())
                 {
                     Guid id = new Guid(OrderId);
-                    return context.Orders.Single(o => o.OrderId == id).PendingConfirmation + "|" + context.OrderDetails.Count(od => od.OrderId == id);
+                    var line = context.OrderDetails.Where(od => od.OrderId == id).ToList();
+                    var xml = System.Xml.Linq.XElement.Parse(line[0].ProductXml);
+                    return context.Orders.Single(o => o.OrderId == id).PendingConfirmation + "|" + line.Count + "|" + System.Xml.Linq.XElement.Parse(line[0].Jdf).Attribute("Size")?.Value
+                        + "|" + string.Join("|", xml.Descendants("control").Where(c => c.Attribute("type").Value == "textbox").Select(c => c.Attribute("value").Value));
                 }
             }
         }
@@ -271,11 +262,11 @@ namespace Skyline.Tests
             }
         }
 
-        Response NextFromDeliveryType(string host, string cookie)
+        Response NextFromDeliveryType(string host, string cookie, string fields = "")
         {
             var page = site.Host.Send("GET", "DeliveryType.aspx", "", host, null, cookie);
-            string button = Regex.Match(page.Body, "name=\"([^\"]*nextButton)\"").Groups[1].Value;
-            return site.Host.Post("DeliveryType.aspx", Host.PostBack(page.Body, null, "ctl00$ContentPlaceHolder1$txtdate=2027-01-01&" + button + ".x=1&" + button + ".y=1"), host, cookie);
+            string button = "ctl00$ContentPlaceHolder1$nextButton";
+            return site.Host.Post("DeliveryType.aspx", Host.PostBack(page.Body, null, "ctl00$ContentPlaceHolder1$txtdate=2027-01-01&" + button + ".x=1&" + button + ".y=1" + fields), host, cookie);
         }
 
         static Func<string> ItemProductXmlInSite(string itemId) => new ItemRow { ItemId = itemId }.ProductXml;
@@ -307,7 +298,7 @@ namespace Skyline.Tests
 
         /// <summary>
         /// A portal that asks for the delivery type and takes card payment (Stripe), a user with a saved
-        /// address (town Leeds) and a priced item whose order has a delivery and a delivery type part:
+        /// address (town Leeds) and a priced item whose order has size A3 chosen (A2 the default), a delivery and a delivery type part:
         /// "host|userName|itemId".
         /// </summary>
         static string DeliveryCheckoutInSite()
@@ -327,8 +318,9 @@ namespace Skyline.Tests
                 var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
                 context.Products.Add(product);
                 context.SaveChanges();
-                string order = "<order><part type='delivery'><control type='textbox' name='Town' value=''/></part>" +
-                    "<part type='DeliveryType'><control type='textbox' name='Service' value='Courier'/></part></order>";
+                string order = "<order><part type='Text'><control type='dropdown' name='Size' value='A3'><options><option value='A3'><write select='/JDF/@Size' value='A3'/></option>" +
+                    "<option value='A2' selected='true'><write select='/JDF/@Size' value='A2'/></option></options></control></part>" +
+                    "<part type='delivery'><control type='textbox' name='Town' value=''/></part><part type='DeliveryType'><control type='textbox' name='Service' value='Courier'/></part></order>";
                 Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, Jdf(10), order, true, website.PortalId, "flyer-" + userName, 4, false);
                 context.BasketItems.Single(bi => bi.ItemId == itemId).Price = 12.5m;
                 context.SaveChanges();
