@@ -410,45 +410,49 @@ namespace Skyline.Tests
             }
         }
 
-        // ---- portal HTML blocks (~/HTMLEditor.aspx?namespace=&key=) ----
+        // ---- portal HTML blocks: edit mode on the home page, ~/HTMLEditor.aspx?namespace=&key= ----
 
         [Fact]
-        public void HtmlEditorSavesTheBlockAsThePortalsText()
+        public void EditorInEditModeOpensTheHtmlEditorFromTheHomePageAndSavesTheBlock()
         {
-            string[] block = site.Host.Run(HtmlBlockInSite).Split('|');
-            string host = block[0], cookie = site.Host.SignIn(block[1]), query = "namespace=" + block[2] + "&key=ContentMain";
-            string html = "<p>Welcome " + block[1] + "</p>";
+            string[] hostAndUser = site.Host.Run(EditorInSite).Split('|');
+            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
+            string html = "<p>Welcome " + hostAndUser[1] + "</p>";
+
+            var home = Licensed(() => site.Host.Send("GET", "Default.aspx", "", host, null, cookie));
+            string edit = Regex.Match(home.Body, "__doPostBack\\((?:&#39;|')([^'&]*lnkEditMode)").Groups[1].Value;
+            string block = "onclick=\"HtmlEditor\\((&#39;|')ContentTop(&#39;|')\\);\"";
+            Assert.True(edit.Length > 0, home.Body);
+            Assert.DoesNotMatch(block, home.Body);
+            var editing = Licensed(() => site.Host.Send("POST", "Default.aspx", "", host, Host.PostBack(home.Body, edit), cookie));
+            Assert.Matches(block, editing.Body);
+            string query = Regex.Match(editing.Body, "SetUrl\\('/HTMLEditor\\.aspx\\?(namespace=\\d+&key=)'\\+key\\)").Groups[1].Value + "ContentTop";
 
             var page = Licensed(() => site.Host.Send("GET", "HTMLEditor.aspx", query, host, null, cookie));
+            Assert.True(page.Status == 200 && page.Body.Contains("RadEditor1"), page.Body);
             var saved = Licensed(() => site.Host.Send("POST", "HTMLEditor.aspx", query, host, Host.PostBack(page.Body, "RadAjaxManager1",
                 "__EVENTARGUMENT=SavePage&RadEditor1=" + HttpUtility.UrlEncode(html)), cookie));
 
             Assert.Equal(200, saved.Status);
-            Assert.Equal(html, site.Host.Run(PortalTextInSite(block[3], block[4], "ContentMain")));
+            Assert.Contains(html, Licensed(() => site.Host.Send("GET", "Default.aspx", "", host, null, cookie)).Body);
         }
 
-        /// <summary>A portal user and a registered page name: "host|userName|namespaceId|portalId|namespaceName".</summary>
-        static string HtmlBlockInSite()
+        /// <summary>A portal user in the roles Administrator and Editor: "host|userName".</summary>
+        static string EditorInSite()
         {
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
                 string userName = NewUser(context, website, out Guid userId);
-                string name = "Zalrivex.Skyline.Web.Pages.Block" + Guid.NewGuid().ToString("N");
-                NamespaceManager.SaveNamespace(name);
-                int id = NamespaceManager.GetNamespaces().Cast<Zalrivex.Skyline.EntityClasses.NamespaceEntity>().Single(n => n.Name == name).NamespaceId;
-                return website.Url + "|" + userName + "|" + id + "|" + website.PortalId + "|" + name;
+                HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
+                foreach (string role in new[] { "Administrator", "Editor" })
+                {
+                    if (!System.Web.Security.Roles.RoleExists(role))
+                        System.Web.Security.Roles.CreateRole(role);
+                    System.Web.Security.Roles.AddUserToRole(userName, role);
+                }
+                return website.Url + "|" + userName;
             }
-        }
-
-        static Func<string> PortalTextInSite(string portalId, string nameSpace, string key) => new PortalText { PortalId = portalId, Namespace = nameSpace, Key = key }.Read;
-
-        [Serializable]
-        class PortalText
-        {
-            public string PortalId, Namespace, Key;
-            public string Read() => LocalisationManager.GetLocalisedStrings(new Guid(PortalId), Namespace).Cast<Zalrivex.Skyline.EntityClasses.LocalisationEntity>()
-                .Where(l => l.Key == Key && l.PortalId == new Guid(PortalId)).Select(l => l.Value).SingleOrDefault();
         }
 
         // ---- CorePrint (~/Calviren/*.aspx, against the CorePrint stand-in) ----
