@@ -13,7 +13,7 @@
 <asp:Label ID="AccountCodeHeadingLbl" runat="server" />
 <asp:Label ID="UxLabelUserPrompt" runat="server" />
 <asp:Label ID="ExternalAccountsAreNotAvailableError" runat="server" Visible="false" />
-<asp:Label ID="AccountsErrorLabel" runat="server" Visible="false" />
+<asp:Label ID="AccountsErrorLabel" runat="server" Visible="false" Text="The accounts could not be read." />
 <asp:Label ID="NoAccountsLabel" runat="server" Visible="false" />
 <asp:Label ID="errorMessageLabel" runat="server" Visible="false" />
 <asp:Panel ID="FilterPanel" runat="server">

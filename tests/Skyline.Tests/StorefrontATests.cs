@@ -370,7 +370,7 @@ namespace Skyline.Tests
             var next = Licensed(() =>
             {
                 var page = site.Host.Send("GET", "Payment.aspx", "", host, null, cookie);
-                Assert.True(page.Status == 200, page.Body);
+                Assert.True(page.Status == 200 && page.Body.Contains(">Card number<"), page.Body);
                 string button = Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^'&]*nextButton)").Groups[1].Value;
                 return site.Host.Send("POST", "Payment.aspx", "", host, Host.PostBack(page.Body, button), cookie);
             });
@@ -388,6 +388,7 @@ namespace Skyline.Tests
 
             Assert.True(r.Status == 200, r.Body);
             Assert.Contains("&lt;b&gt;PP-00012&lt;/b&gt;", r.Body);
+            Assert.Contains("Your order number is:", r.Body);
         }
 
         /// <summary>An order placed as Confirmation places it (one priced line): "host|userName|orderId|orderNumber|productName".</summary>

@@ -11,5 +11,5 @@
 <asp:TextBox ID="UxTextBoxDelivery" runat="server" />
 <asp:CheckBox ID="UxCheckBoxPromotion" runat="server" />
 <asp:CheckBox ID="UxCheckBoxHidePrices" runat="server" />
-<asp:Button ID="UxButtonSave" runat="server" OnClick="UxButtonSave_Click" />
-<asp:Button ID="UxButtonBack" runat="server" OnClick="UxButtonBack_Click" />
+<asp:Button ID="UxButtonSave" runat="server" OnClick="UxButtonSave_Click" Text="Save" />
+<asp:Button ID="UxButtonBack" runat="server" OnClick="UxButtonBack_Click" Text="Back" />
