@@ -67,7 +67,7 @@ namespace Skyline.Tests
             Assert.Equal("York|Courier|" + code, site.Host.Run(BasketInSite(itemId)));
         }
 
-        /// <summary>Opens the page, types the town, the delivery service Post and the account code and presses Next; the response to that post.</summary>
+        /// <summary>Opens the page, types the town, the service Post and the account code and presses Next; the response to that post.</summary>
         Response Next(string host, string cookie, string town, string accountCode)
         {
             site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
