@@ -84,7 +84,7 @@ namespace Skyline.Tests
         // ---- forgotten and reset password (~/Forgotpassword.aspx, ~/ResetPassword.aspx) ----
 
         [Fact]
-        public void ForgottenPasswordMailsAResetLink()
+        public void ForgottenPasswordMailsALinkWhoseFormSetsTheNewPassword()
         {
             string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
             string host = hostAndUser[0], user = hostAndUser[1];
@@ -96,7 +96,17 @@ namespace Skyline.Tests
 
             Assert.Contains("An e-mail with a link to reset your password has been sent.", sent.Body);
             string mail = System.IO.Directory.GetFiles("/tmp/skyline-mail").Select(System.IO.File.ReadAllText).Single(m => m.Contains(user + "@localhost"));
-            Assert.Contains("/ResetPassword.aspx?token=", mail.Replace("=\r\n", "").Replace("=3D", "="));
+            string query = Regex.Match(mail.Replace("=\r\n", "").Replace("=3D", "="), "//" + host + "/ResetPassword.aspx\\?([^']*)'").Groups[1].Value;
+
+            var form = Licensed(() => site.Host.Get("ResetPassword.aspx", query, host));
+            p = Regex.Match(form.Body, "name=\"([^\"]*)UxTextBoxPassword1\"").Groups[1].Value;
+            Assert.True(p.Length > 0, form.Body);
+            var reset = Licensed(() => site.Host.Send("POST", "ResetPassword.aspx", query, host, Host.PostBack(form.Body, null,
+                p + "UxTextBoxPassword1=Renewed-77&" + p + "UxButtonValidate=x"), null));
+
+            Assert.Equal(302, reset.Status);
+            Assert.Equal(302, Licensed(() => LogIn(host, user, "Renewed-77")).Status);
+            Assert.Equal(200, Licensed(() => LogIn(host, user, "Secret-1")).Status);
         }
 
         [Fact]
@@ -111,24 +121,6 @@ namespace Skyline.Tests
 
             Assert.Contains("The username could not be found.", sent.Body);
             Assert.DoesNotContain("An e-mail with a link", sent.Body);
-        }
-
-        [Fact]
-        public void ResetPasswordSetsTheNewPassword()
-        {
-            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
-            string host = hostAndUser[0], user = hostAndUser[1];
-            string query = "qZ0G9CUX=" + HttpUtility.UrlEncode(LicenseHelper.Encryption.Encrypt(user)) +
-                "&3Xw6Xbrs=" + HttpUtility.UrlEncode(LicenseHelper.Encryption.Encrypt(DateTime.Now.ToString("yyyyMMddHHmm")));
-
-            var page = Licensed(() => site.Host.Get("ResetPassword.aspx", query, host));
-            string p = Regex.Match(page.Body, "name=\"([^\"]*)UxTextBoxPassword1\"").Groups[1].Value;
-            var reset = Licensed(() => site.Host.Send("POST", "ResetPassword.aspx", query, host, Host.PostBack(page.Body, null,
-                p + "UxTextBoxPassword1=Renewed-77&" + p + "UxButtonValidate=x"), null));
-
-            Assert.Equal(302, reset.Status);
-            Assert.Equal(302, Licensed(() => LogIn(host, user, "Renewed-77")).Status);
-            Assert.Equal(200, Licensed(() => LogIn(host, user, "Secret-1")).Status);
         }
 
         Response LogIn(string host, string userName, string password)
@@ -166,32 +158,11 @@ namespace Skyline.Tests
         // ---- delivery address and delivery type (~/Delivery.aspx, ~/DeliveryType.aspx) ----
 
         [Fact]
-        public void DeliveryWritesTheAddressIntoTheBasketAndGoesOnToDeliveryType()
+        public void DeliveryTypeSendsAPricedBasketToCardPayment()
         {
             string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
-            string host = hostUserItem[0], cookie = site.Host.SignIn(hostUserItem[1]), itemId = hostUserItem[2];
 
-            var page = Licensed(() => site.Host.Send("GET", "Delivery.aspx", "", host, null, cookie));
-            string town = Regex.Match(page.Body, "name=\"([^\"]*deliveryPart\\$c0)\"").Groups[1].Value;
-            Assert.Contains("value=\"Leeds\"", page.Body);
-
-            var next = Licensed(() => site.Host.Post("Delivery.aspx", Host.PostBack(page.Body, null,
-                town + "=York&" + town.Replace("deliveryPart$c0", "nextButton") + ".x=1&" + town.Replace("deliveryPart$c0", "nextButton") + ".y=1"), host, cookie));
-
-            Assert.Equal(302, next.Status);
-            Assert.Equal("/DeliveryType.aspx", next.Location);
-            Assert.Contains("value=\"York\"", site.Host.Run(ItemProductXmlInSite(itemId)));
-        }
-
-        [Fact]
-        public void DeliveryTypeSendsAPricedBasketToCardPaymentAndAFreeOneToConfirmation()
-        {
-            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
-            string host = hostUserItem[0], cookie = site.Host.SignIn(hostUserItem[1]), itemId = hostUserItem[2];
-
-            Assert.Equal("/Stripe.aspx", Licensed(() => NextFromDeliveryType(host, cookie)).Location);
-            site.Host.Run(FreeItemInSite(itemId));
-            Assert.Equal("/Confirmation.aspx", Licensed(() => NextFromDeliveryType(host, cookie)).Location);
+            Assert.Equal("/Stripe.aspx", Licensed(() => NextFromDeliveryType(hostUserItem[0], site.Host.SignIn(hostUserItem[1]))).Location);
         }
 
         [Fact]
@@ -213,10 +184,10 @@ namespace Skyline.Tests
             Assert.Contains("value=\"York\"", site.Host.Run(SavedAddressInSite(user)));
         }
 
-        // ---- confirmation (~/Confirmation.aspx) ----
+        // ---- the checkout in its default mode: basket, delivery address, delivery type, confirmation ----
 
         [Fact]
-        public void FreeBasketGoesThroughDeliveryToAnOrderAwaitingConfirmation()
+        public void BasketNextLeadsThroughDeliveryToAConfirmedOrderWithTheChosenOptions()
         {
             string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
             string host = hostUserItem[0], user = hostUserItem[1], cookie = site.Host.SignIn(user), itemId = hostUserItem[2];
@@ -224,24 +195,29 @@ namespace Skyline.Tests
 
             var basket = Licensed(() => site.Host.Send("GET", "Basket.aspx", "", host, null, cookie));
             Assert.Contains("flyer-" + user, basket.Body);
+            Assert.Equal("/Delivery.aspx", Licensed(() => site.Host.Post("Basket.aspx", Host.PostBack(basket.Body, null,
+                "ctl00$ContentPlaceHolder1$nextButton.x=1&ctl00$ContentPlaceHolder1$nextButton.y=1"), host, cookie)).Location);
             var delivery = Licensed(() => site.Host.Send("GET", "Delivery.aspx", "", host, null, cookie));
+            Assert.Contains("value=\"Leeds\"", delivery.Body);
             string town = Regex.Match(delivery.Body, "name=\"([^\"]*deliveryPart\\$c0)\"").Groups[1].Value;
             string next = town.Replace("deliveryPart$c0", "nextButton");
             Assert.Equal("/DeliveryType.aspx", Licensed(() => site.Host.Post("Delivery.aspx", Host.PostBack(delivery.Body, null,
                 town + "=York&" + next + ".x=1&" + next + ".y=1"), host, cookie)).Location);
-            Assert.Equal("/Confirmation.aspx", Licensed(() => NextFromDeliveryType(host, cookie)).Location);
+            Assert.Equal("/Confirmation.aspx", Licensed(() => NextFromDeliveryType(host, cookie, "&ctl00$ContentPlaceHolder1$Parts$c0=Post")).Location);
 
             var page = Licensed(() => site.Host.Send("GET", "Confirmation.aspx", "", host, null, cookie));
+            Assert.DoesNotContain("Your order has been placed.", page.Body);
             string orderId = Regex.Match(page.Body, "name=\"[^\"]*orderIdHidden\" value=\"([^\"]+)\"").Groups[1].Value;
-            Assert.Equal("True|1", site.Host.Run(OrderStateInSite(orderId)));
+            Assert.Equal("True|1|A3|York|Post", site.Host.Run(OrderStateInSite(orderId)));
 
             string confirm = Regex.Match(page.Body, "name=\"([^\"]*UxButtonConfirm)\"").Groups[1].Value;
             var confirmed = Licensed(() => site.Host.Post("Confirmation.aspx", Host.PostBack(page.Body, null, confirm + "=Confirm"), host, cookie));
             Assert.True(200 == confirmed.Status, confirmed.Body);
-            Assert.Equal("False|1", site.Host.Run(OrderStateInSite(orderId)));
+            Assert.Contains("Your order has been placed.", confirmed.Body);
+            Assert.StartsWith("False|1|", site.Host.Run(OrderStateInSite(orderId)));
         }
 
-        /// <summary>"PendingConfirmation|number of lines" of the order.</summary>
+        /// <summary>"PendingConfirmation|number of lines|size in the line's JDF|its town|its delivery service" of the order.</summary>
         static Func<string> OrderStateInSite(string orderId) => new OrderState { OrderId = orderId }.Read;
 
         [Serializable]
@@ -253,7 +229,10 @@ namespace Skyline.Tests
                 using (var context = new SkylineEntities())
                 {
                     Guid id = new Guid(OrderId);
-                    return context.Orders.Single(o => o.OrderId == id).PendingConfirmation + "|" + context.OrderDetails.Count(od => od.OrderId == id);
+                    var line = context.OrderDetails.Where(od => od.OrderId == id).ToList();
+                    var xml = System.Xml.Linq.XElement.Parse(line[0].ProductXml);
+                    return context.Orders.Single(o => o.OrderId == id).PendingConfirmation + "|" + line.Count + "|" + System.Xml.Linq.XElement.Parse(line[0].Jdf).Attribute("Size")?.Value
+                        + "|" + string.Join("|", xml.Descendants("control").Where(c => c.Attribute("type").Value == "textbox").Select(c => c.Attribute("value").Value));
                 }
             }
         }
@@ -271,11 +250,11 @@ namespace Skyline.Tests
             }
         }
 
-        Response NextFromDeliveryType(string host, string cookie)
+        Response NextFromDeliveryType(string host, string cookie, string fields = "")
         {
             var page = site.Host.Send("GET", "DeliveryType.aspx", "", host, null, cookie);
-            string button = Regex.Match(page.Body, "name=\"([^\"]*nextButton)\"").Groups[1].Value;
-            return site.Host.Post("DeliveryType.aspx", Host.PostBack(page.Body, null, "ctl00$ContentPlaceHolder1$txtdate=2027-01-01&" + button + ".x=1&" + button + ".y=1"), host, cookie);
+            string button = "ctl00$ContentPlaceHolder1$nextButton";
+            return site.Host.Post("DeliveryType.aspx", Host.PostBack(page.Body, null, "ctl00$ContentPlaceHolder1$txtdate=2027-01-01&" + button + ".x=1&" + button + ".y=1" + fields), host, cookie);
         }
 
         static Func<string> ItemProductXmlInSite(string itemId) => new ItemRow { ItemId = itemId }.ProductXml;
@@ -307,7 +286,7 @@ namespace Skyline.Tests
 
         /// <summary>
         /// A portal that asks for the delivery type and takes card payment (Stripe), a user with a saved
-        /// address (town Leeds) and a priced item whose order has a delivery and a delivery type part:
+        /// address (town Leeds) and a priced item whose order has size A3 chosen (A2 the default), a delivery and a delivery type part:
         /// "host|userName|itemId".
         /// </summary>
         static string DeliveryCheckoutInSite()
@@ -327,8 +306,9 @@ namespace Skyline.Tests
                 var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
                 context.Products.Add(product);
                 context.SaveChanges();
-                string order = "<order><part type='delivery'><control type='textbox' name='Town' value=''/></part>" +
-                    "<part type='DeliveryType'><control type='textbox' name='Service' value='Courier'/></part></order>";
+                string order = "<order><part type='Text'><control type='dropdown' name='Size' value='A3'><options><option value='A3'><write select='/JDF/@Size' value='A3'/></option>" +
+                    "<option value='A2' selected='true'><write select='/JDF/@Size' value='A2'/></option></options></control></part>" +
+                    "<part type='delivery'><control type='textbox' name='Town' value=''/></part><part type='DeliveryType'><control type='textbox' name='Service' value='Courier'/></part></order>";
                 Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, Jdf(10), order, true, website.PortalId, "flyer-" + userName, 4, false);
                 context.BasketItems.Single(bi => bi.ItemId == itemId).Price = 12.5m;
                 context.SaveChanges();
@@ -386,7 +366,7 @@ namespace Skyline.Tests
             var next = Licensed(() =>
             {
                 var page = site.Host.Send("GET", "Payment.aspx", "", host, null, cookie);
-                Assert.True(page.Status == 200, page.Body);
+                Assert.True(page.Status == 200 && page.Body.Contains(">Card number<"), page.Body);
                 string button = Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^'&]*nextButton)").Groups[1].Value;
                 return site.Host.Send("POST", "Payment.aspx", "", host, Host.PostBack(page.Body, button), cookie);
             });
@@ -404,6 +384,7 @@ namespace Skyline.Tests
 
             Assert.True(r.Status == 200, r.Body);
             Assert.Contains("&lt;b&gt;PP-00012&lt;/b&gt;", r.Body);
+            Assert.Contains("Your order number is:", r.Body);
         }
 
         /// <summary>An order placed as Confirmation places it (one priced line): "host|userName|orderId|orderNumber|productName".</summary>
@@ -426,45 +407,48 @@ namespace Skyline.Tests
             }
         }
 
-        // ---- portal HTML blocks (~/HTMLEditor.aspx?namespace=&key=) ----
+        // ---- portal HTML blocks: edit mode on the home page, ~/HTMLEditor.aspx?namespace=&key= ----
 
         [Fact]
-        public void HtmlEditorSavesTheBlockAsThePortalsText()
+        public void EditorInEditModeOpensTheHtmlEditorFromTheHomePageAndSavesTheBlock()
         {
-            string[] block = site.Host.Run(HtmlBlockInSite).Split('|');
-            string host = block[0], cookie = site.Host.SignIn(block[1]), query = "namespace=" + block[2] + "&key=ContentMain";
-            string html = "<p>Welcome " + block[1] + "</p>";
+            string[] hostAndUser = site.Host.Run(EditorInSite).Split('|');
+            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
+            string html = "<p>Welcome " + hostAndUser[1] + "</p>";
+
+            var home = Licensed(() => site.Host.Send("GET", "Default.aspx", "", host, null, cookie));
+            string edit = Regex.Match(home.Body, "__doPostBack\\((?:&#39;|')([^'&]*lnkEditMode)").Groups[1].Value;
+            string block = "onclick=\"HtmlEditor\\((&#39;|')ContentTop(&#39;|')\\);\"";
+            Assert.DoesNotMatch(block, home.Body);
+            var editing = Licensed(() => site.Host.Send("POST", "Default.aspx", "", host, Host.PostBack(home.Body, edit), cookie));
+            Assert.Matches(block, editing.Body);
+            string query = Regex.Match(editing.Body, "SetUrl\\('/HTMLEditor\\.aspx\\?(namespace=\\d+&key=)'\\+key\\)").Groups[1].Value + "ContentTop";
 
             var page = Licensed(() => site.Host.Send("GET", "HTMLEditor.aspx", query, host, null, cookie));
+            Assert.True(page.Status == 200 && page.Body.Contains("RadEditor1"), page.Body);
             var saved = Licensed(() => site.Host.Send("POST", "HTMLEditor.aspx", query, host, Host.PostBack(page.Body, "RadAjaxManager1",
                 "__EVENTARGUMENT=SavePage&RadEditor1=" + HttpUtility.UrlEncode(html)), cookie));
 
             Assert.Equal(200, saved.Status);
-            Assert.Equal(html, site.Host.Run(PortalTextInSite(block[3], block[4], "ContentMain")));
+            Assert.Contains(html, Licensed(() => site.Host.Send("GET", "Default.aspx", "", host, null, cookie)).Body);
         }
 
-        /// <summary>A portal user and a registered page name: "host|userName|namespaceId|portalId|namespaceName".</summary>
-        static string HtmlBlockInSite()
+        /// <summary>A portal user in the roles Administrator and Editor: "host|userName".</summary>
+        static string EditorInSite()
         {
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
                 string userName = NewUser(context, website, out Guid userId);
-                string name = "Zalrivex.Skyline.Web.Pages.Block" + Guid.NewGuid().ToString("N");
-                NamespaceManager.SaveNamespace(name);
-                int id = NamespaceManager.GetNamespaces().Cast<Zalrivex.Skyline.EntityClasses.NamespaceEntity>().Single(n => n.Name == name).NamespaceId;
-                return website.Url + "|" + userName + "|" + id + "|" + website.PortalId + "|" + name;
+                HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
+                foreach (string role in new[] { "Administrator", "Editor" })
+                {
+                    if (!System.Web.Security.Roles.RoleExists(role))
+                        System.Web.Security.Roles.CreateRole(role);
+                    System.Web.Security.Roles.AddUserToRole(userName, role);
+                }
+                return website.Url + "|" + userName;
             }
-        }
-
-        static Func<string> PortalTextInSite(string portalId, string nameSpace, string key) => new PortalText { PortalId = portalId, Namespace = nameSpace, Key = key }.Read;
-
-        [Serializable]
-        class PortalText
-        {
-            public string PortalId, Namespace, Key;
-            public string Read() => LocalisationManager.GetLocalisedStrings(new Guid(PortalId), Namespace).Cast<Zalrivex.Skyline.EntityClasses.LocalisationEntity>()
-                .Where(l => l.Key == Key && l.PortalId == new Guid(PortalId)).Select(l => l.Value).SingleOrDefault();
         }
 
         // ---- CorePrint (~/Calviren/*.aspx, against the CorePrint stand-in) ----
