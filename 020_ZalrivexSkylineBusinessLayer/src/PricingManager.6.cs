@@ -435,12 +435,12 @@ namespace Zalrivex.Skyline.BusinessLayer
             {
                 // The constant is parsed with the current culture and written back in en-GB form,
                 // so the formula always carries "." as the decimal separator.
-                string constantValue = decimal.Parse(node.Attributes["constantvalue"].Value.ToString()).ToString(CultureInfo.GetCultureInfo("en-GB").NumberFormat);
+                string constantValue = decimal.Parse(ConstantValue(node, pricePartsHashTable)).ToString(CultureInfo.GetCultureInfo("en-GB").NumberFormat);
                 queryArr.Add(constantValue);
             }
             else if (node.Name.ToLower() == "stringconstant")
             {
-                string constantValue = node.Attributes["constantvalue"].Value.ToString();
+                string constantValue = ConstantValue(node, pricePartsHashTable);
                 queryArr.Add("\"" + constantValue + "\"");
             }
 
@@ -579,6 +579,22 @@ namespace Zalrivex.Skyline.BusinessLayer
             }
 
             return constvalue;
+        }
+
+        /// <summary>
+        /// The value of a constant node: its own constantvalue, or, where the node only names the
+        /// constant (as the formula editor writes it), the value of the constant of that name among
+        /// the price parts.
+        /// </summary>
+        private static string ConstantValue(XmlNode node, Hashtable priceParts)
+        {
+            if (node.Attributes["constantvalue"] != null)
+            {
+                return node.Attributes["constantvalue"].Value;
+            }
+            XmlDocument constant = new XmlDocument();
+            constant.LoadXml((string)priceParts[node.Attributes["name"].Value.ToLower()]);
+            return constant.DocumentElement.Attributes["constantvalue"].Value;
         }
 
         private static string GetQueryFromArrayList(ArrayList arr)

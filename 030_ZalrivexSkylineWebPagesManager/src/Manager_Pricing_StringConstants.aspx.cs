@@ -22,7 +22,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
     /// Manages named text constants; each is stored as a price part whose value is a one-element
     /// XML fragment.
     /// </summary>
-    public class Admin_Pricing_TextConstants : ManagerBasePage, System.Web.SessionState.IRequiresSessionState
+    public partial class Admin_Pricing_TextConstants : ManagerBasePage, System.Web.SessionState.IRequiresSessionState
     {
         protected Label AlreadyExistsError;
         protected Label partsErrorLabel;

@@ -36,6 +36,9 @@ namespace Skyline.Tests
         /// <summary>The postback target (__doPostBack) of the link whose id ends in <paramref name="id"/>.</summary>
         static string Target(string html, string id) => Regex.Match(html, "__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|')").Groups[1].Value;
 
+        /// <summary>The posted fields of a click on the image button whose id ends in <paramref name="id"/>.</summary>
+        static string Image(string html, string id) => Field(html, id) + ".x=1&" + Field(html, id) + ".y=1";
+
         static string Field(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
 
         [Fact]
@@ -128,37 +131,43 @@ namespace Skyline.Tests
         // ---- pricing (030) ----
 
         [Fact]
-        public void PricePartCreatorSavesAFormula()
+        public void PriceFormulaBuiltFromTheToolBarPricesAnOrder()
         {
-            string portal = site.Host.Run<string>(HostPortalId);
-            string section = site.Host.Run<string>(HostConstantSection);
-            string name = "f" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            string query = "sectid=" + section + "&portalid=" + portal;
-            var page = AsManager("Manager/Pricing/PricePartCreator.aspx", query);
-            Assert.True(page.Status == 200, page.Body);
+            string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal, name = "s" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var home = AsManager("Manager/Pricing/Default.aspx", scope);
+            var sections = Follow(PostAsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceFunctions"))));
+            sections = PostAsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, "", Field(sections.Body, "NewSectionTextbox") + "=" + name + "&" + Field(sections.Body, "SubmitButton") + "=Submit"));
+            Assert.Contains(name, sections.Body);
+            var constants = Follow(PostAsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceConstants"))));
+            PostAsManager("Manager/Pricing/numberConstants.aspx", scope, Host.PostBack(constants.Body, "", Field(constants.Body, "numberConstantNameTextbox") + "=" + name
+                + "&" + Field(constants.Body, "constantNumberBox") + "=2.5&" + Field(constants.Body, "numberConstantSubmit") + "=Add"));
 
-            var saved = PostAsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(page.Body, "",
-                Field(page.Body, "partNameTextBox") + "=" + name + "&" + Field(page.Body, "PriceSectionDropDown") + "=" + section
-                + "&" + Field(page.Body, "SaveButton") + "=Save"));
+            var toEditor = PostAsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, Target(sections.Body, "imgAddNew")));
+            string query = toEditor.Location.Substring(toEditor.Location.IndexOf('?') + 1);
+            var editor = Follow(toEditor);
+            foreach (var token in new[] { "RadToolbar1|return", "constantsTree|" + name, "RadToolbar1|)" })
+                editor = Click(editor, query, token.Split('|')[0], token.Split('|')[1]);
+            var saved = PostAsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, "",
+                Field(editor.Body, "partNameTextBox") + "=productprice&" + Field(editor.Body, "SaveButton") + "=Save"));
 
-            Assert.True(saved.Status == 200, saved.Body);
-            string stored = site.Host.Run<string>(new PricePart { Name = name }.Query);
-            Assert.StartsWith("<price name=\"" + name, stored);
+            Assert.Contains("Saved.", saved.Body);
+            // 2.50 a copy, ten copies, no tax
+            Assert.Equal(25m, site.Host.Run<decimal>(new Priced { Portal = portal }.Price));
         }
 
         [Fact]
-        public void TextConstantIsSavedAsADefaultStringConstant()
+        public void TextConstantIsSavedForThePortalChosenOnThePricingPage()
         {
-            string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            var page = AsManager("Manager/Pricing/TextConstants.aspx");
-            Assert.True(page.Status == 200, page.Body);
+            string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal, name = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var home = AsManager("Manager/Pricing/Default.aspx", scope);
+            var page = Follow(PostAsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgTextConstants"))));
 
-            var saved = PostAsManager("Manager/Pricing/TextConstants.aspx", "", Host.PostBack(page.Body, "",
+            var saved = PostAsManager("Manager/Pricing/TextConstants.aspx", scope, Host.PostBack(page.Body, "",
                 Field(page.Body, "stringConstantNameTextbox") + "=" + name + "&" + Field(page.Body, "stringConstantValueTextBox") + "=A4 Gloss"
                 + "&" + Field(page.Body, "StringConstantSubmit") + "=Add"));
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal("<stringconstant name=\"" + name + "\" constantvalue=\"a4 gloss\"/>", site.Host.Run<string>(new PricePart { Name = name }.Query));
+            Assert.Equal("<stringconstant name=\"" + name + "\" constantvalue=\"a4 gloss\"/>|" + portal, site.Host.Run<string>(new PricePart { Name = name }.Query));
             Assert.Contains(name, saved.Body);
         }
 
@@ -209,7 +218,7 @@ namespace Skyline.Tests
                 Field(page.Body, "QuoteTextBox") + "=&" + Field(page.Body, "SubmitButton") + "=Submit"));
 
             Assert.True(refused.Status == 200, refused.Body);
-            Assert.Contains("noQuoteError", refused.Body);
+            Assert.Contains("Enter a quote for every item.", refused.Body);
             Assert.Equal("|True", site.Host.Run<string>(request.Quote));
         }
 
@@ -288,23 +297,59 @@ namespace Skyline.Tests
         [Serializable]
         class PricePart { public string Name; public string Query() => PricePartQuery(Name); }
 
-        /// <summary>The stored formula of the price part of that name (null when there is none).</summary>
+        /// <summary>"formula|portal id" of the price part of that name (null when there is none).</summary>
         static string PricePartQuery(string name)
         {
             var parts = new Zalrivex.Skyline.HelperClasses.EntityCollection(new Zalrivex.Skyline.FactoryClasses.PricePartEntityFactory());
             var filter = new SD.LLBLGen.Pro.ORMSupportClasses.RelationPredicateBucket(Zalrivex.Skyline.HelperClasses.PricePartFields.Name == name);
             using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
                 adapter.FetchEntityCollection(parts, filter);
-            return parts.Count == 0 ? null : ((Zalrivex.Skyline.EntityClasses.PricePartEntity)parts[0]).PricePartQuery;
+            return parts.Count == 0 ? null : ((Zalrivex.Skyline.EntityClasses.PricePartEntity)parts[0]).PricePartQuery + "|" + ((Zalrivex.Skyline.EntityClasses.PricePartEntity)parts[0]).PortalId;
         }
 
-        /// <summary>A new section of the host portal for parts that return no prices; returns its id.</summary>
-        static string HostConstantSection()
+        /// <summary>The page a redirect sends the manager to (a Location relative to the Pricing folder).</summary>
+        Skyline.TestHost.Response Follow(Skyline.TestHost.Response redirect)
         {
-            var section = new Zalrivex.Skyline.EntityClasses.PriceSectionEntity { PriceSectionId = Guid.NewGuid(), PortalId = new Guid(HostPortalId()), Name = "C" + Guid.NewGuid().ToString("N").Substring(0, 8), ContainsPrices = false };
-            using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
-                adapter.SaveEntity(section);
-            return section.PriceSectionId.ToString();
+            Assert.True(redirect.Status == 302, redirect.Status + redirect.Body);
+            string location = redirect.Location.Substring(redirect.Location.LastIndexOf('/') + 1);
+            var page = AsManager("Manager/Pricing/" + location.Split('?')[0], location.Contains("?") ? location.Substring(location.IndexOf('?') + 1) : "");
+            Assert.True(page.Status == 200, page.Body);
+            return page;
+        }
+
+        /// <summary>Clicks the link of that text in the control whose id ends in <paramref name="id"/> (a tool bar button, a tree node).</summary>
+        Skyline.TestHost.Response Click(Skyline.TestHost.Response page, string query, string id, string text)
+        {
+            var link = Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|'),(?:&#39;|')([^&']*)(?:&#39;|')\\)[^>]*>" + Regex.Escape(text) + "<");
+            Assert.True(link.Success, text + " in " + page.Body);
+            var next = PostAsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(page.Body, link.Groups[1].Value, "__EVENTARGUMENT=" + Uri.EscapeDataString(link.Groups[2].Value)));
+            Assert.True(next.Status == 200, next.Body);
+            return next;
+        }
+
+        /// <summary>A portal of its own (no users); returns its id.</summary>
+        static string NewPortal()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "P" + Guid.NewGuid().ToString("N").Substring(0, 10) };
+                context.Portals.Add(portal);
+                context.SaveChanges();
+                return portal.PortalId.ToString();
+            }
+        }
+
+        /// <summary>The price of a job of ten copies with the portal's price formulas.</summary>
+        [Serializable]
+        class Priced
+        {
+            public string Portal;
+            public decimal Price()
+            {
+                bool error;
+                Guid portalId = new Guid(Portal);
+                return Zalrivex.Skyline.BusinessLayer.PricingManager.CalculateBasketItemPrice(OrderTests.Jdf(10), portalId, Zalrivex.Skyline.BusinessLayer.PricingManager.GetAllPricingFormulas(portalId), out error);
+            }
         }
 
         static string HostGlobalPricing()

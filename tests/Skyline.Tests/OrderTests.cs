@@ -50,7 +50,7 @@ namespace Skyline.Tests
         }
 
         /// <summary>A job ticket of 20 pages, double sided on A4, in the given number of copies.</summary>
-        static string Jdf(int copies) =>
+        internal static string Jdf(int copies) =>
             "<JDF ID='id_0' DescriptiveName='Flyer'>" +
             "<ResourcePool><Component ID='OutputComponent' DescriptiveName='flyer.pdf' ReaderPageCount='20'/></ResourcePool>" +
             "<ResourceLinkPool><ComponentLink Amount='" + copies + "'/></ResourceLinkPool>" +

@@ -3,8 +3,8 @@
 <%@ Register TagPrefix="uc" TagName="AdminFooter" Src="~/WebControls/AdminFooter.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate>
-<asp:Label ID="AlreadyExistsError" runat="server" Visible="false" />
-<asp:Label ID="partsErrorLabel" runat="server" Visible="false" />
+<asp:Label ID="AlreadyExistsError" runat="server" Visible="false" Text="A constant of that name already exists." />
+<asp:Label ID="partsErrorLabel" runat="server" Visible="false" Text="The constant is used by these parts:" />
 <telerik:RadTextBox ID="PartsErrorListbox" runat="server" Visible="false" />
 <telerik:RadGrid ID="textGrid" runat="server" AutoGenerateColumns="false" OnNeedDataSource="textGrid_NeedDataSource" OnUpdateCommand="textGrid_UpdateCommand">
 <MasterTableView DataKeyNames="PricePartId">
@@ -15,18 +15,18 @@
 <EditItemTemplate> <telerik:RadTextBox ID="ValueTextBox" runat="server" Text='<%# GetText((string)Eval("PricePartQuery")) %>' /></EditItemTemplate>
 </telerik:GridTemplateColumn>
 <telerik:GridTemplateColumn UniqueName="Delete">
-<ItemTemplate><asp:LinkButton ID="DeletePartButton" runat="server" CommandArgument='<%# Eval("PricePartId") %>' OnCommand="DeletePartButton_Click" /></ItemTemplate>
+<ItemTemplate><asp:LinkButton ID="DeletePartButton" runat="server" Text="Delete" CommandArgument='<%# Eval("PricePartId") %>' OnCommand="DeletePartButton_Click" /></ItemTemplate>
 </telerik:GridTemplateColumn>
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>
-<asp:Label ID="AddNewStringConstantLabel" runat="server" />
-<asp:Label ID="stringConstantNameLabel" runat="server" />
+<asp:Label ID="AddNewStringConstantLabel" runat="server" Text="Add a text constant" />
+<asp:Label ID="stringConstantNameLabel" runat="server" Text="Name" />
 <telerik:RadTextBox ID="stringConstantNameTextbox" runat="server" />
-<asp:Label ID="stringConstantValueLabel" runat="server" />
+<asp:Label ID="stringConstantValueLabel" runat="server" Text="Value" />
 <telerik:RadTextBox ID="stringConstantValueTextBox" runat="server" />
-<asp:Button ID="StringConstantSubmit" runat="server" OnClick="StringConstantSubmit_Click" />
-<asp:Label ID="textError" runat="server" Visible="false" />
+<asp:Button ID="StringConstantSubmit" runat="server" Text="Add" OnClick="StringConstantSubmit_Click" />
+<asp:Label ID="textError" runat="server" Visible="false" Text="Enter a name and a value." />
 </ContentTemplate></asp:UpdatePanel>
 <uc:AdminFooter ID="AdminFooter1" runat="server" />
 </asp:Content>

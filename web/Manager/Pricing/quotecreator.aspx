@@ -2,8 +2,8 @@
 <%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
 <%@ Register TagPrefix="uc" TagName="AdminFooter" Src="~/WebControls/AdminFooter.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-<asp:Label ID="noExpiryError" runat="server" Visible="false" />
-<asp:Label ID="noQuoteError" runat="server" Visible="false" />
+<asp:Label ID="noExpiryError" runat="server" Visible="false" Text="Enter an expiry date." />
+<asp:Label ID="noQuoteError" runat="server" Visible="false" Text="Enter a quote for every item." />
 <telerik:RadGrid ID="RadGrid1" runat="server" AutoGenerateColumns="false" OnNeedDataSource="RadGrid1_NeedDataSource" OnItemCreated="RadGrid1_ItemCreated">
 <MasterTableView DataKeyNames="OrderDetailId">
 <Columns>
