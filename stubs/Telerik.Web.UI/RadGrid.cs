@@ -2,7 +2,7 @@
 // arguments (Telerik UI for ASP.NET AJAX is not available here). The grid is a plain
 // CompositeDataBoundControl rendering an HTML table: it asks for its rows through NeedDataSource
 // (first load, Rebind, paging, sorting, edit commands), raises ItemCreated/ItemDataBound per row,
-// keeps the data keys, edit rows and page in view state, and turns the Command events that the
+// keeps the data keys, edit rows, page and the columns added by code in view state, and turns the Command events that the
 // buttons of its rows bubble up into ItemCommand and the Edit/Update/Cancel/Delete/InitInsert/
 // PerformInsert/Sort/Page commands. Editing is in place: a bound column's cell holds a RadTextBox.
 using System;
@@ -271,6 +271,33 @@ namespace Telerik.Web.UI
 
         internal void EnsureItems() => EnsureChildControls();
 
+        internal bool Tracking => IsTrackingViewState;
+
+        /// <summary>The columns added to the master table by code are kept in view state, as the grid keeps them.</summary>
+        protected override object SaveViewState()
+        {
+            ViewState["CodeColumns"] = MasterTableView.Columns.Where(c => c.AddedInCode).Select(c => new[] { c.GetType().FullName, c.UniqueName, c.HeaderText,
+                (c as GridBoundColumn)?.DataField, (c as GridBoundColumn)?.DataFormatString }).ToArray();
+            return base.SaveViewState();
+        }
+
+        protected override void LoadViewState(object savedState)
+        {
+            base.LoadViewState(savedState);
+            foreach (var c in (string[][])ViewState["CodeColumns"] ?? new string[0][])
+            {
+                var column = (GridColumn)Activator.CreateInstance(GetType().Assembly.GetType(c[0]));
+                MasterTableView.Columns.Add(column);
+                column.UniqueName = c[1];
+                column.HeaderText = c[2];
+                if (column is GridBoundColumn)
+                {
+                    ((GridBoundColumn)column).DataField = c[3];
+                    ((GridBoundColumn)column).DataFormatString = c[4];
+                }
+            }
+        }
+
         /// <summary>The table views keep their state (keys, edit rows, page, sort) with the grid's.</summary>
         internal StateBag State => ViewState;
 
@@ -316,7 +343,9 @@ namespace Telerik.Web.UI
                 view.AllowPaging = false;
                 AllowPaging = false;
             }
-            Rebind();
+            // A grid bound by the page itself (no NeedDataSource, no data source control) exports the rows it holds.
+            if (NeedDataSource != null || !string.IsNullOrEmpty(DataSourceID))
+                Rebind();
             var columns = view.RenderColumns.Where(c => c.Visible && c.Display && c is GridBoundColumn).Cast<GridBoundColumn>().ToList();
             yield return columns.Select(c => c.HeaderText ?? c.DataField);
             foreach (GridDataItem item in view.Items)
@@ -1103,6 +1132,7 @@ namespace Telerik.Web.UI
         protected override void InsertItem(int index, GridColumn item)
         {
             item.Owner = owner;
+            item.AddedInCode = owner.OwnerGrid != null && owner.OwnerGrid.Tracking;
             base.InsertItem(index, item);
         }
 
@@ -1134,6 +1164,9 @@ namespace Telerik.Web.UI
         }
 
         public GridTableView Owner { get; internal set; }
+
+        /// <summary>Added once the grid tracks its view state (by code, not by the markup).</summary>
+        internal bool AddedInCode { get; set; }
 
         public virtual string UniqueName
         {

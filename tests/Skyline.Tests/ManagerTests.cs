@@ -226,39 +226,32 @@ namespace Skyline.Tests
         // ---- reports (033) ----
 
         [Fact]
-        public void SavedReportRunsForTheChosenPortal()
+        public void ReportCreatedFromTheListRunsAndExportsItsRows()
         {
-            string[] report = site.Host.Run<string>(HostPrintedReport).Split('|');
-            string portal = site.Host.Run<string>(HostPortalId);
-            var page = AsManager("Manager/Reports/ViewReport.aspx", "QueryID=" + report[0]);
-            Assert.True(page.Status == 200, page.Body);
-
-            var run = PostAsManager("Manager/Reports/ViewReport.aspx", "QueryID=" + report[0], Host.PostBack(page.Body, "",
-                Field(page.Body, "FromDatePicker\\$dateInput") + "=2000-01-01&" + Field(page.Body, "ToDatePicker\\$dateInput") + "=2099-01-01"
-                + "&" + Field(page.Body, "PortalSelector1\\$DropDownList1") + "=" + portal + "&" + Field(page.Body, "RunQueryButton") + "=Run"));
-
-            Assert.True(run.Status == 200, run.Body);
-            Assert.Contains(report[1], run.Body);
-            Assert.Contains(report[2], run.Body);
-        }
-
-
-        [Fact]
-        public void NewReportIsSavedAndListedWithTheSavedReports()
-        {
-            string portal = site.Host.Run<string>(HostPortalId);
-            string name = "n" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            string shortId = site.Host.Run<string>(HostPrintedLine), portal = site.Host.Run<string>(HostPortalId), name = "n" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var list = AsManager("Manager/Reports/Reports.aspx");
+            var created = PostAsManager("Manager/Reports/Reports.aspx", "", Host.PostBack(list.Body, "", Field(list.Body, "CreateNewButton") + "=New"));
+            Assert.True(created.Status == 302 && created.Location.EndsWith("NewReport.aspx?PortalID=" + portal), created.Status + created.Body);
             var page = AsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal);
-            Assert.True(page.Status == 200, page.Body);
 
             var saved = PostAsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal, Host.PostBack(page.Body, "",
-                Field(page.Body, "NewQueryNameTextBox") + "=" + name + "&" + Field(page.Body, "NewQueryDescriptionTextBox") + "=first field"
-                + "&" + Field(page.Body, "FieldsList\\$0") + "=" + Uri.EscapeDataString(Regex.Match(page.Body, "FieldsList\\$0\" value=\"([^\"]*)\"").Groups[1].Value)
-                + "&" + Field(page.Body, "SaveQueryButton") + "=Save"));
-
+                Field(page.Body, "NewQueryNameTextBox") + "=" + name + "&" + Field(page.Body, "NewQueryDescriptionTextBox") + "=printed jobs"
+                + "&" + FieldOf(page.Body, "DatePrinted") + "&" + FieldOf(page.Body, "ShortOrderId") + "&" + Field(page.Body, "SaveQueryButton") + "=Save"));
             Assert.True(saved.Status == 302 && saved.Location.EndsWith("reports.aspx"), saved.Status + saved.Body);
-            var list = AsManager("Manager/Reports/Reports.aspx");
-            Assert.Contains(name, list.Body);
+            list = AsManager("Manager/Reports/Reports.aspx");
+            string row = Regex.Match(list.Body, "<tr[^>]*>(?:(?!</tr>).)*" + name + "(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
+            var toReport = PostAsManager("Manager/Reports/Reports.aspx", "", Host.PostBack(list.Body, "", Field(row, "RunButton") + "=Run"));
+            string query = toReport.Location.Substring(toReport.Location.IndexOf('?') + 1);
+            page = AsManager("Manager/Reports/ViewReport.aspx", query);
+            Assert.Contains("Last month", page.Body);
+
+            var run = PostAsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(page.Body, "",
+                Field(page.Body, "FromDatePicker\\$dateInput") + "=2000-01-01&" + Field(page.Body, "ToDatePicker\\$dateInput") + "=2099-01-01"
+                + "&" + Field(page.Body, "PortalSelector1\\$DropDownList1") + "=" + portal + "&" + Field(page.Body, "RunQueryButton") + "=Run"));
+            Assert.Contains(shortId, run.Body);
+            var csv = PostAsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(run.Body, "", Field(run.Body, "UxRadComboBoxSeparator") + "=Comma&" + Field(run.Body, "ExportButton") + "=Export"));
+
+            Assert.Matches(DateTime.Today.ToString("yyyy") + ".*," + shortId, csv.Body);
         }
 
         [Fact]
@@ -380,27 +373,26 @@ namespace Skyline.Tests
         }
 
 
-        /// <summary>A printed-tracking row of a new host order line and a saved report of the printed rows; returns "queryId|report name|printed id".</summary>
-        static string HostPrintedReport()
+        /// <summary>A printed-tracking row, printed now, of a new host order line; returns the order's short id.</summary>
+        static string HostPrintedLine()
         {
             string shortId = NewOrderLine(true, false, null);
-            Guid printedId = Guid.NewGuid();
             using (var context = new SkylineEntities())
             {
                 Guid orderId = context.Orders.Single(o => o.ShortOrderId == shortId).OrderId;
                 Guid detailId = context.OrderDetails.Single(od => od.OrderId == orderId).OrderDetailId;
                 using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
-                    adapter.SaveEntity(new Zalrivex.Skyline.EntityClasses.PrintedTrackingEntity { PrintedTrackingId = printedId, OrderDetailId = detailId });
+                    adapter.SaveEntity(new Zalrivex.Skyline.EntityClasses.PrintedTrackingEntity { PrintedTrackingId = Guid.NewGuid(), OrderDetailId = detailId, ShortOrderId = shortId, DatePrinted = DateTime.Now });
             }
-            var selected = new Zalrivex.Skyline.Report.DataLayer.Reports.SelectCollection();
-            selected.Add(new Zalrivex.Skyline.Report.DataLayer.Reports.Select("PrintedTrackingId", "PrintedTrackingEntity", "System.Guid"));
-            var query = new Zalrivex.Skyline.Report.DataLayer.Reports.Query(new Zalrivex.Skyline.Report.DataLayer.Reports.FilterCollection(), selected, null);
-            string name = "R" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            Zalrivex.Skyline.BusinessLayer.ReportQueryManager.SaveReportQuery(query.AsString, name, "printed rows", new Guid(HostPortalId()));
-            using (var context = new SkylineEntities())
-                return context.ReportQueries.Single(q => q.QueryName == name).ReportQueryId + "|" + name + "|" + printedId;
+            return shortId;
         }
 
+        /// <summary>The posted field ("name=value") that ticks the report field of that name.</summary>
+        static string FieldOf(string html, string field)
+        {
+            var box = Regex.Match(html, "name=\"([^\"]*FieldsList\\$\\d+)\" value=\"([^\"]*)\"[^>]*/><label[^>]*>" + field + "<");
+            return Uri.EscapeDataString(box.Groups[1].Value) + "=" + Uri.EscapeDataString(box.Groups[2].Value);
+        }
 
         /// <summary>Reads an order report field set of the host portal inside the site.</summary>
         [Serializable]

@@ -9,11 +9,11 @@
 <asp:Label ID="QueryDescriptionLabel" runat="server" />
 <asp:Label ID="ReportName" runat="server" />
 <asp:Label ID="ReportDescription" runat="server" />
-<asp:Label ID="ReportPeriodLabel" runat="server" />
+<asp:Label ID="ReportPeriodLabel" runat="server" Text="Period" />
 <telerik:RadComboBox ID="ReportPeriodDropDown" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ReportPeriodDropDown_SelectedIndexChanged" />
 <uc:PortalSelector ID="PortalSelector1" runat="server" AllowNull="false" OnSelectionChanged="PortalSelector_OnSelectionChanged" />
 <telerik:RadDateTimePicker ID="FromDatePicker" runat="server" OnSelectedDateChanged="FromDatePicker_SelectedDateChanged" />
-<asp:Label ID="ToLabel" runat="server" />
+<asp:Label ID="ToLabel" runat="server" Text="to" />
 <telerik:RadDateTimePicker ID="ToDatePicker" runat="server" OnSelectedDateChanged="ToDatePicker_SelectedDateChanged" />
 <telerik:RadAjaxPanel ID="ajaxPanel" runat="server">
 <asp:Label ID="ReportLabel" runat="server" />

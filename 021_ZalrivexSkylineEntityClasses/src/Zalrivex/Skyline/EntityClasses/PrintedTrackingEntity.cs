@@ -201,6 +201,33 @@ namespace Zalrivex.Skyline.EntityClasses
 			_fieldsCustomProperties = new Dictionary<string, Dictionary<string, string>>();
 			_fieldsCustomProperties.Add("PrintedTrackingId", new Dictionary<string, string>());
 			_fieldsCustomProperties.Add("OrderDetailId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PrintedId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("OrderId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PortalId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("ShortOrderId", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("UserName", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("ProductName", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("DocumentName", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PrinterName", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PrinterType", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("DatePrinted", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("DateRequired", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("DateSubmitted", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("RequestedCopies", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PrintedCopies", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("TotalPages", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PrintedPages", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("PrintedSides", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("Price", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("AccountCode", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("AccountCodeName", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("AccountCodeDescription", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("BodyPaperName", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("FrontCoverPaperName", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("BackCoverPaperName", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("BodySheets", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("FrontCoverSheets", new Dictionary<string, string>());
+			_fieldsCustomProperties.Add("BackCoverSheets", new Dictionary<string, string>());
 		}
 
 		#region Class Property Declarations
@@ -234,6 +261,195 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (Nullable<System.Guid>)GetValue((int)PrintedTrackingFieldIndex.OrderDetailId, false); }
 			set	{ SetValue((int)PrintedTrackingFieldIndex.OrderDetailId, value, true); }
+		}
+
+		/// <summary>The PrintedId property of the Entity PrintedTracking (mapped on "PrintedTracking"."PrintedId").</summary>
+		public virtual Nullable<System.Guid> PrintedId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)PrintedTrackingFieldIndex.PrintedId, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.PrintedId, value, true); }
+		}
+
+		/// <summary>The OrderId property of the Entity PrintedTracking (mapped on "PrintedTracking"."OrderId").</summary>
+		public virtual Nullable<System.Guid> OrderId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)PrintedTrackingFieldIndex.OrderId, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.OrderId, value, true); }
+		}
+
+		/// <summary>The PortalId property of the Entity PrintedTracking (mapped on "PrintedTracking"."PortalId").</summary>
+		public virtual Nullable<System.Guid> PortalId
+		{
+			get { return (Nullable<System.Guid>)GetValue((int)PrintedTrackingFieldIndex.PortalId, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.PortalId, value, true); }
+		}
+
+		/// <summary>The ShortOrderId property of the Entity PrintedTracking (mapped on "PrintedTracking"."ShortOrderId").</summary>
+		public virtual System.String ShortOrderId
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.ShortOrderId, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.ShortOrderId, value, true); }
+		}
+
+		/// <summary>The UserName property of the Entity PrintedTracking (mapped on "PrintedTracking"."UserName").</summary>
+		public virtual System.String UserName
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.UserName, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.UserName, value, true); }
+		}
+
+		/// <summary>The ProductName property of the Entity PrintedTracking (mapped on "PrintedTracking"."ProductName").</summary>
+		public virtual System.String ProductName
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.ProductName, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.ProductName, value, true); }
+		}
+
+		/// <summary>The DocumentName property of the Entity PrintedTracking (mapped on "PrintedTracking"."DocumentName").</summary>
+		public virtual System.String DocumentName
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.DocumentName, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.DocumentName, value, true); }
+		}
+
+		/// <summary>The PrinterName property of the Entity PrintedTracking (mapped on "PrintedTracking"."PrinterName").</summary>
+		public virtual System.String PrinterName
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.PrinterName, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.PrinterName, value, true); }
+		}
+
+		/// <summary>The PrinterType property of the Entity PrintedTracking (mapped on "PrintedTracking"."PrinterType").</summary>
+		public virtual System.String PrinterType
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.PrinterType, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.PrinterType, value, true); }
+		}
+
+		/// <summary>The DatePrinted property of the Entity PrintedTracking (mapped on "PrintedTracking"."DatePrinted").</summary>
+		public virtual Nullable<System.DateTime> DatePrinted
+		{
+			get { return (Nullable<System.DateTime>)GetValue((int)PrintedTrackingFieldIndex.DatePrinted, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.DatePrinted, value, true); }
+		}
+
+		/// <summary>The DateRequired property of the Entity PrintedTracking (mapped on "PrintedTracking"."DateRequired").</summary>
+		public virtual Nullable<System.DateTime> DateRequired
+		{
+			get { return (Nullable<System.DateTime>)GetValue((int)PrintedTrackingFieldIndex.DateRequired, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.DateRequired, value, true); }
+		}
+
+		/// <summary>The DateSubmitted property of the Entity PrintedTracking (mapped on "PrintedTracking"."DateSubmitted").</summary>
+		public virtual Nullable<System.DateTime> DateSubmitted
+		{
+			get { return (Nullable<System.DateTime>)GetValue((int)PrintedTrackingFieldIndex.DateSubmitted, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.DateSubmitted, value, true); }
+		}
+
+		/// <summary>The RequestedCopies property of the Entity PrintedTracking (mapped on "PrintedTracking"."RequestedCopies").</summary>
+		public virtual Nullable<System.Int32> RequestedCopies
+		{
+			get { return (Nullable<System.Int32>)GetValue((int)PrintedTrackingFieldIndex.RequestedCopies, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.RequestedCopies, value, true); }
+		}
+
+		/// <summary>The PrintedCopies property of the Entity PrintedTracking (mapped on "PrintedTracking"."PrintedCopies").</summary>
+		public virtual Nullable<System.Int32> PrintedCopies
+		{
+			get { return (Nullable<System.Int32>)GetValue((int)PrintedTrackingFieldIndex.PrintedCopies, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.PrintedCopies, value, true); }
+		}
+
+		/// <summary>The TotalPages property of the Entity PrintedTracking (mapped on "PrintedTracking"."TotalPages").</summary>
+		public virtual Nullable<System.Int32> TotalPages
+		{
+			get { return (Nullable<System.Int32>)GetValue((int)PrintedTrackingFieldIndex.TotalPages, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.TotalPages, value, true); }
+		}
+
+		/// <summary>The PrintedPages property of the Entity PrintedTracking (mapped on "PrintedTracking"."PrintedPages").</summary>
+		public virtual Nullable<System.Int32> PrintedPages
+		{
+			get { return (Nullable<System.Int32>)GetValue((int)PrintedTrackingFieldIndex.PrintedPages, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.PrintedPages, value, true); }
+		}
+
+		/// <summary>The PrintedSides property of the Entity PrintedTracking (mapped on "PrintedTracking"."PrintedSides").</summary>
+		public virtual System.String PrintedSides
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.PrintedSides, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.PrintedSides, value, true); }
+		}
+
+		/// <summary>The Price property of the Entity PrintedTracking (mapped on "PrintedTracking"."Price").</summary>
+		public virtual Nullable<System.Decimal> Price
+		{
+			get { return (Nullable<System.Decimal>)GetValue((int)PrintedTrackingFieldIndex.Price, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.Price, value, true); }
+		}
+
+		/// <summary>The AccountCode property of the Entity PrintedTracking (mapped on "PrintedTracking"."AccountCode").</summary>
+		public virtual System.String AccountCode
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.AccountCode, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.AccountCode, value, true); }
+		}
+
+		/// <summary>The AccountCodeName property of the Entity PrintedTracking (mapped on "PrintedTracking"."AccountCodeName").</summary>
+		public virtual System.String AccountCodeName
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.AccountCodeName, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.AccountCodeName, value, true); }
+		}
+
+		/// <summary>The AccountCodeDescription property of the Entity PrintedTracking (mapped on "PrintedTracking"."AccountCodeDescription").</summary>
+		public virtual System.String AccountCodeDescription
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.AccountCodeDescription, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.AccountCodeDescription, value, true); }
+		}
+
+		/// <summary>The BodyPaperName property of the Entity PrintedTracking (mapped on "PrintedTracking"."BodyPaperName").</summary>
+		public virtual System.String BodyPaperName
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.BodyPaperName, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.BodyPaperName, value, true); }
+		}
+
+		/// <summary>The FrontCoverPaperName property of the Entity PrintedTracking (mapped on "PrintedTracking"."FrontCoverPaperName").</summary>
+		public virtual System.String FrontCoverPaperName
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.FrontCoverPaperName, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.FrontCoverPaperName, value, true); }
+		}
+
+		/// <summary>The BackCoverPaperName property of the Entity PrintedTracking (mapped on "PrintedTracking"."BackCoverPaperName").</summary>
+		public virtual System.String BackCoverPaperName
+		{
+			get { return (System.String)GetValue((int)PrintedTrackingFieldIndex.BackCoverPaperName, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.BackCoverPaperName, value, true); }
+		}
+
+		/// <summary>The BodySheets property of the Entity PrintedTracking (mapped on "PrintedTracking"."BodySheets").</summary>
+		public virtual Nullable<System.Int32> BodySheets
+		{
+			get { return (Nullable<System.Int32>)GetValue((int)PrintedTrackingFieldIndex.BodySheets, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.BodySheets, value, true); }
+		}
+
+		/// <summary>The FrontCoverSheets property of the Entity PrintedTracking (mapped on "PrintedTracking"."FrontCoverSheets").</summary>
+		public virtual Nullable<System.Int32> FrontCoverSheets
+		{
+			get { return (Nullable<System.Int32>)GetValue((int)PrintedTrackingFieldIndex.FrontCoverSheets, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.FrontCoverSheets, value, true); }
+		}
+
+		/// <summary>The BackCoverSheets property of the Entity PrintedTracking (mapped on "PrintedTracking"."BackCoverSheets").</summary>
+		public virtual Nullable<System.Int32> BackCoverSheets
+		{
+			get { return (Nullable<System.Int32>)GetValue((int)PrintedTrackingFieldIndex.BackCoverSheets, false); }
+			set	{ SetValue((int)PrintedTrackingFieldIndex.BackCoverSheets, value, true); }
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>

@@ -831,6 +831,60 @@ namespace Zalrivex.Skyline.HelperClasses
 		public static EntityField2 PrintedTrackingId { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.PrintedTrackingId); } }
 		/// <summary>Creates a new PrintedTrackingEntity.OrderDetailId field instance</summary>
 		public static EntityField2 OrderDetailId { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.OrderDetailId); } }
+		/// <summary>Creates a new PrintedTrackingEntity.PrintedId field instance</summary>
+		public static EntityField2 PrintedId { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.PrintedId); } }
+		/// <summary>Creates a new PrintedTrackingEntity.OrderId field instance</summary>
+		public static EntityField2 OrderId { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.OrderId); } }
+		/// <summary>Creates a new PrintedTrackingEntity.PortalId field instance</summary>
+		public static EntityField2 PortalId { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.PortalId); } }
+		/// <summary>Creates a new PrintedTrackingEntity.ShortOrderId field instance</summary>
+		public static EntityField2 ShortOrderId { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.ShortOrderId); } }
+		/// <summary>Creates a new PrintedTrackingEntity.UserName field instance</summary>
+		public static EntityField2 UserName { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.UserName); } }
+		/// <summary>Creates a new PrintedTrackingEntity.ProductName field instance</summary>
+		public static EntityField2 ProductName { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.ProductName); } }
+		/// <summary>Creates a new PrintedTrackingEntity.DocumentName field instance</summary>
+		public static EntityField2 DocumentName { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.DocumentName); } }
+		/// <summary>Creates a new PrintedTrackingEntity.PrinterName field instance</summary>
+		public static EntityField2 PrinterName { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.PrinterName); } }
+		/// <summary>Creates a new PrintedTrackingEntity.PrinterType field instance</summary>
+		public static EntityField2 PrinterType { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.PrinterType); } }
+		/// <summary>Creates a new PrintedTrackingEntity.DatePrinted field instance</summary>
+		public static EntityField2 DatePrinted { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.DatePrinted); } }
+		/// <summary>Creates a new PrintedTrackingEntity.DateRequired field instance</summary>
+		public static EntityField2 DateRequired { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.DateRequired); } }
+		/// <summary>Creates a new PrintedTrackingEntity.DateSubmitted field instance</summary>
+		public static EntityField2 DateSubmitted { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.DateSubmitted); } }
+		/// <summary>Creates a new PrintedTrackingEntity.RequestedCopies field instance</summary>
+		public static EntityField2 RequestedCopies { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.RequestedCopies); } }
+		/// <summary>Creates a new PrintedTrackingEntity.PrintedCopies field instance</summary>
+		public static EntityField2 PrintedCopies { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.PrintedCopies); } }
+		/// <summary>Creates a new PrintedTrackingEntity.TotalPages field instance</summary>
+		public static EntityField2 TotalPages { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.TotalPages); } }
+		/// <summary>Creates a new PrintedTrackingEntity.PrintedPages field instance</summary>
+		public static EntityField2 PrintedPages { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.PrintedPages); } }
+		/// <summary>Creates a new PrintedTrackingEntity.PrintedSides field instance</summary>
+		public static EntityField2 PrintedSides { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.PrintedSides); } }
+		/// <summary>Creates a new PrintedTrackingEntity.Price field instance</summary>
+		public static EntityField2 Price { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.Price); } }
+		/// <summary>Creates a new PrintedTrackingEntity.AccountCode field instance</summary>
+		public static EntityField2 AccountCode { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.AccountCode); } }
+		/// <summary>Creates a new PrintedTrackingEntity.AccountCodeName field instance</summary>
+		public static EntityField2 AccountCodeName { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.AccountCodeName); } }
+		/// <summary>Creates a new PrintedTrackingEntity.AccountCodeDescription field instance</summary>
+		public static EntityField2 AccountCodeDescription { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.AccountCodeDescription); } }
+		/// <summary>Creates a new PrintedTrackingEntity.BodyPaperName field instance</summary>
+		public static EntityField2 BodyPaperName { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.BodyPaperName); } }
+		/// <summary>Creates a new PrintedTrackingEntity.FrontCoverPaperName field instance</summary>
+		public static EntityField2 FrontCoverPaperName { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.FrontCoverPaperName); } }
+		/// <summary>Creates a new PrintedTrackingEntity.BackCoverPaperName field instance</summary>
+		public static EntityField2 BackCoverPaperName { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.BackCoverPaperName); } }
+		/// <summary>Creates a new PrintedTrackingEntity.BodySheets field instance</summary>
+		public static EntityField2 BodySheets { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.BodySheets); } }
+		/// <summary>Creates a new PrintedTrackingEntity.FrontCoverSheets field instance</summary>
+		public static EntityField2 FrontCoverSheets { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.FrontCoverSheets); } }
+		/// <summary>Creates a new PrintedTrackingEntity.BackCoverSheets field instance</summary>
+		public static EntityField2 BackCoverSheets { get { return (EntityField2)EntityFieldFactory.Create(PrintedTrackingFieldIndex.BackCoverSheets); } }
 	}
 
 	/// <summary>Field Creation Class for entity PrintstationEntity</summary>

@@ -639,6 +639,33 @@ namespace Zalrivex.Skyline.HelperClasses
 			this.AddElementMapping("PrintedTrackingEntity", "PrintedTracking");
 			this.AddElementFieldInfo("PrintedTrackingEntity", "PrintedTrackingId", typeof(System.Guid), true, false, false, false, (int)PrintedTrackingFieldIndex.PrintedTrackingId, 0, "PrintedTrackingId", false);
 			this.AddElementFieldInfo("PrintedTrackingEntity", "OrderDetailId", typeof(Nullable<System.Guid>), false, true, false, true, (int)PrintedTrackingFieldIndex.OrderDetailId, 0, "OrderDetailId", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "PrintedId", typeof(Nullable<System.Guid>), false, false, false, true, (int)PrintedTrackingFieldIndex.PrintedId, 0, "PrintedId", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "OrderId", typeof(Nullable<System.Guid>), false, false, false, true, (int)PrintedTrackingFieldIndex.OrderId, 0, "OrderId", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "PortalId", typeof(Nullable<System.Guid>), false, false, false, true, (int)PrintedTrackingFieldIndex.PortalId, 0, "PortalId", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "ShortOrderId", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.ShortOrderId, 0, "ShortOrderId", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "UserName", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.UserName, 0, "UserName", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "ProductName", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.ProductName, 0, "ProductName", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "DocumentName", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.DocumentName, 0, "DocumentName", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "PrinterName", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.PrinterName, 0, "PrinterName", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "PrinterType", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.PrinterType, 0, "PrinterType", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "DatePrinted", typeof(Nullable<System.DateTime>), false, false, false, true, (int)PrintedTrackingFieldIndex.DatePrinted, 0, "DatePrinted", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "DateRequired", typeof(Nullable<System.DateTime>), false, false, false, true, (int)PrintedTrackingFieldIndex.DateRequired, 0, "DateRequired", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "DateSubmitted", typeof(Nullable<System.DateTime>), false, false, false, true, (int)PrintedTrackingFieldIndex.DateSubmitted, 0, "DateSubmitted", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "RequestedCopies", typeof(Nullable<System.Int32>), false, false, false, true, (int)PrintedTrackingFieldIndex.RequestedCopies, 0, "RequestedCopies", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "PrintedCopies", typeof(Nullable<System.Int32>), false, false, false, true, (int)PrintedTrackingFieldIndex.PrintedCopies, 0, "PrintedCopies", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "TotalPages", typeof(Nullable<System.Int32>), false, false, false, true, (int)PrintedTrackingFieldIndex.TotalPages, 0, "TotalPages", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "PrintedPages", typeof(Nullable<System.Int32>), false, false, false, true, (int)PrintedTrackingFieldIndex.PrintedPages, 0, "PrintedPages", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "PrintedSides", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.PrintedSides, 0, "PrintedSides", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "Price", typeof(Nullable<System.Decimal>), false, false, false, true, (int)PrintedTrackingFieldIndex.Price, 0, "Price", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "AccountCode", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.AccountCode, 0, "AccountCode", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "AccountCodeName", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.AccountCodeName, 0, "AccountCodeName", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "AccountCodeDescription", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.AccountCodeDescription, 0, "AccountCodeDescription", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "BodyPaperName", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.BodyPaperName, 0, "BodyPaperName", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "FrontCoverPaperName", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.FrontCoverPaperName, 0, "FrontCoverPaperName", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "BackCoverPaperName", typeof(System.String), false, false, false, true, (int)PrintedTrackingFieldIndex.BackCoverPaperName, 0, "BackCoverPaperName", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "BodySheets", typeof(Nullable<System.Int32>), false, false, false, true, (int)PrintedTrackingFieldIndex.BodySheets, 0, "BodySheets", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "FrontCoverSheets", typeof(Nullable<System.Int32>), false, false, false, true, (int)PrintedTrackingFieldIndex.FrontCoverSheets, 0, "FrontCoverSheets", false);
+			this.AddElementFieldInfo("PrintedTrackingEntity", "BackCoverSheets", typeof(Nullable<System.Int32>), false, false, false, true, (int)PrintedTrackingFieldIndex.BackCoverSheets, 0, "BackCoverSheets", false);
 		}
 
 		private void InitPrintstationEntityInfos()
