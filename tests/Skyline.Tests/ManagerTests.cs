@@ -73,21 +73,29 @@ namespace Skyline.Tests
 
             Assert.True(page.Status == 200, page.Body);
             Assert.Contains(hidden, page.Body);
-            Assert.DoesNotContain(shown, page.Body);
+            Assert.DoesNotContain(">" + shown, page.Body);
+            // the statuses shown on the print station are offered to move a line to
+            Assert.Contains(">S" + shown + "</option>", page.Body);
         }
 
         [Fact]
-        public void OrderPaymentStatusListsTheOrdersOfTheChosenPortal()
+        public void OrderPaymentStatusListsTheChosenPortalsOrdersAndDeletesASelectedLine()
         {
             string order = site.Host.Run<string>(PendingPaymentLine);
-            string other = site.Host.Run<string>(OtherPortalLine);
+            string other = site.Host.Run<string>(OtherPortalLine), scope = "portalid=" + site.Host.Run<string>(HostPortalId);
 
-            var page = AsManager("Manager/OrderPaymentStatus.aspx", "portalid=" + site.Host.Run<string>(HostPortalId));
+            var page = AsManager("Manager/OrderPaymentStatus.aspx", scope);
 
             Assert.True(page.Status == 200, page.Body);
             Assert.Contains(order, page.Body);
-            Assert.Contains("Pending", page.Body);
+            Assert.Contains("Payment pending", page.Body);
             Assert.DoesNotContain(other, page.Body);
+
+            string row = Regex.Match(page.Body, "<tr[^>]*>(?:(?!</tr>).)*" + order + "(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
+            var deleted = PostAsManager("Manager/OrderPaymentStatus.aspx", scope, Host.PostBack(page.Body, "",
+                Uri.EscapeDataString(Regex.Match(row, "name=\"([^\"]*S_Select)\"").Groups[1].Value) + "=on&" + Field(page.Body, "DeleteSelectedButton") + "=Delete"));
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.DoesNotContain(order, deleted.Body);
         }
 
         [Fact]
@@ -109,6 +117,7 @@ namespace Skyline.Tests
         {
             string waiting = site.Host.Run<string>(WaitingApprovalLine);
             string declined = site.Host.Run<string>(DeclinedLine);
+            string level2 = site.Host.Run<string>(Level2Line);
 
             var page = AsManager("Manager/Approval.aspx");
 
@@ -116,7 +125,13 @@ namespace Skyline.Tests
             // the first tab (level 1 approvers) shows; a user with no approver is grouped as " No Approver"
             Assert.Contains(waiting, page.Body);
             Assert.Contains(" No Approver", page.Body);
+            Assert.Contains("Total documents declined: ", page.Body);
             Assert.DoesNotContain(declined, page.Body);
+            Assert.DoesNotContain(level2, page.Body);
+
+            var tab = PostAsManager("Manager/Approval.aspx", "", Host.PostBack(page.Body, Target(page.Body, "RadTabStrip1"), "__EVENTARGUMENT=1"));
+            Assert.Contains(level2, tab.Body);
+            Assert.DoesNotContain(waiting, tab.Body);
         }
 
         [Fact]
@@ -355,6 +370,20 @@ namespace Skyline.Tests
         }
 
         static string WaitingApprovalLine() => ApprovalLine(null);
+
+        /// <summary>A line waiting for approval that its approver passed on to the admin (level 2).</summary>
+        static string Level2Line()
+        {
+            string shortId = ApprovalLine(null);
+            using (var context = new SkylineEntities())
+            {
+                Guid orderId = context.Orders.Single(o => o.ShortOrderId == shortId).OrderId;
+                context.ApproverL2Orders.Add(new ApproverL2Orders { JobId = Guid.NewGuid(), ApproverId = context.Users.First(u => u.UserName == "admin").UserId,
+                    OrderDetailId = context.OrderDetails.Single(od => od.OrderId == orderId).OrderDetailId, date = DateTime.Now });
+                context.SaveChanges();
+            }
+            return shortId;
+        }
         static string DeclinedLine() => ApprovalLine(false);
 
         /// <summary>An order of the host portal with one line that needed approval (undecided, or decided as given); returns the order's short id.</summary>
@@ -479,8 +508,8 @@ namespace Skyline.Tests
             {
                 Guid portalId = context.Websites.Single(w => w.Url == "localhost").PortalId;
                 Guid userId = context.Users.First(u => u.UserName == "admin").UserId;
-                var status = new OrderDetailStatus { OrderDetailStatusId = Guid.NewGuid(), PortalId = portalId, StatusName = "S" + Guid.NewGuid().ToString("N").Substring(0, 8), ShowPrintStation = showPrintStation, DisplayOrder = 99 };
                 string shortId = "M" + Guid.NewGuid().ToString("N").Substring(0, 10);
+                var status = new OrderDetailStatus { OrderDetailStatusId = Guid.NewGuid(), PortalId = portalId, StatusName = "S" + shortId, ShowPrintStation = showPrintStation, DisplayOrder = 99 };
                 var order = new Order { OrderId = Guid.NewGuid(), PortalId = portalId, ShortOrderId = shortId, OrderDate = DateTime.Now, UserId = userId, AwaitingPayment = awaitingPayment, PaymentStatus = paymentStatus };
                 context.OrderDetailStatus.Add(status);
                 context.Orders.Add(order);

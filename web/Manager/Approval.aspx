@@ -4,16 +4,22 @@
 <asp:HiddenField ID="SLA1" runat="server" />
 <asp:HiddenField ID="SLA2" runat="server" />
 <asp:HiddenField ID="SLA3" runat="server" />
-<telerik:RadLabel ID="UxApprovalTitle" runat="server" />
-<telerik:RadLabel ID="UxLabelTotalApprovalTitle" runat="server" />
+<telerik:RadLabel ID="UxApprovalTitle" runat="server" Text="Approval" />
+<telerik:RadLabel ID="UxLabelTotalApprovalTitle" runat="server" Text="Documents waiting for approval" />
 <telerik:RadLabel ID="UxLabelTotalApprovalCount" runat="server" />
-<telerik:RadLabel ID="UxTotalApprovalLevel1Title" runat="server" />
+<telerik:RadLabel ID="UxTotalApprovalLevel1Title" runat="server" Text="Level 1" />
 <telerik:RadLabel ID="UxTotalApprovalLevel1Count" runat="server" />
-<telerik:RadLabel ID="UxTotalApprovalLevel2Title" runat="server" />
+<telerik:RadLabel ID="UxTotalApprovalLevel2Title" runat="server" Text="Level 2" />
 <telerik:RadLabel ID="UxTotalApprovalLevel2Count" runat="server" />
 <telerik:RadLabel ID="UxLabelTotalDeclinedTitle" runat="server" />
 <telerik:RadLabel ID="UxLabelTotalDeclinedCount" runat="server" />
-<telerik:RadTabStrip ID="RadTabStrip1" runat="server" MultiPageID="RadMultiPage1" />
+<telerik:RadTabStrip ID="RadTabStrip1" runat="server" MultiPageID="RadMultiPage1">
+<Tabs>
+<telerik:RadTab Text="Level 1" PageViewID="level1" Selected="true" />
+<telerik:RadTab Text="Level 2" PageViewID="Level2" />
+<telerik:RadTab Text="Declined" PageViewID="declined" />
+</Tabs>
+</telerik:RadTabStrip>
 <telerik:RadMultiPage ID="RadMultiPage1" runat="server">
 <telerik:RadPageView ID="level1" runat="server">
 <telerik:RadGrid ID="UxGridApprovers" runat="server" AutoGenerateColumns="false" OnNeedDataSource="UxGridApprovers_NeedDataSource" OnItemDataBound="UxGridApprovers_ItemDataBound">

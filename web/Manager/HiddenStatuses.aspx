@@ -11,8 +11,8 @@
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>
-<asp:Label ID="ChangeStatusLabel" runat="server" />
-<asp:Label ID="OrderStatusLabel" runat="server" />
+<asp:Label ID="ChangeStatusLabel" runat="server" Text="Change the status of the selected lines" />
+<asp:Label ID="OrderStatusLabel" runat="server" Text="Status" />
 <telerik:RadComboBox ID="StatusesDropDown" runat="server" />
-<asp:Button ID="UpdateStatusButton" runat="server" OnClick="UpdateStatusButton_Click" />
+<asp:Button ID="UpdateStatusButton" runat="server" Text="Update" OnClick="UpdateStatusButton_Click" />
 </asp:Content>

@@ -10,11 +10,15 @@
 <telerik:GridClientSelectColumn UniqueName="Select" />
 <telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" />
 <telerik:GridBoundColumn DataField="OrderDate" UniqueName="OrderDate" />
-<telerik:GridBoundColumn DataField="FileName" UniqueName="FileName" />
-<telerik:GridBoundColumn DataField="PaymentStatus" UniqueName="PaymentStatus" />
+<telerik:GridTemplateColumn UniqueName="FileName">
+<ItemTemplate><asp:Label ID="docName" runat="server" Text='<%# GetDocumentName(Eval("DocumentId"), Eval("DocumentName"), Eval("FileName")) %>' /></ItemTemplate>
+</telerik:GridTemplateColumn>
+<telerik:GridTemplateColumn UniqueName="PaymentStatus">
+<ItemTemplate><%# GetPaymentStatus((bool)Eval("AwaitingPayment"), (string)Eval("PaymentStatus")) %></ItemTemplate>
+</telerik:GridTemplateColumn>
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>
-<asp:Button ID="DeleteSelectedButton" runat="server" OnCommand="DeleteSelectedButton_Clicked" />
+<asp:Button ID="DeleteSelectedButton" runat="server" Text="Delete selected" OnCommand="DeleteSelectedButton_Clicked" />
 </ContentTemplate></asp:UpdatePanel>
 </asp:Content>

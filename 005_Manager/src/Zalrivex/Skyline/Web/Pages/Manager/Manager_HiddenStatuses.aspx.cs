@@ -11,7 +11,7 @@ using Telerik.Web.UI;
 
 namespace Zalrivex.Skyline.Web.Pages.Manager
 {
-    public class Manager_HiddenStatuses : ManagerBasePage
+    public partial class Manager_HiddenStatuses : ManagerBasePage
     {
         protected RadGrid RadGrid2;
         protected Label ChangeStatusLabel;
