@@ -8,7 +8,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
     /// Start page for managers. Session access is declared through IRequiresSessionState so the
     /// base page and master page can read session state during this request.
     /// </summary>
-    public class Manager_Default : ManagerBasePage, System.Web.SessionState.IRequiresSessionState
+    public partial class Manager_Default : ManagerBasePage, System.Web.SessionState.IRequiresSessionState
     {
         protected RadLabel UxLabelSubscrition;
         protected RadLabel UxLabelSubscritionExpriryDate;

@@ -47,8 +47,9 @@ namespace Skyline.Tests
             var home = AsManager("Manager/Default.aspx");
 
             Assert.True(home.Status == 200, home.Body);
-            Assert.Contains("href=\"Orders.aspx\"", home.Body);
-            Assert.Contains("href=\"Reports/OrderReports.aspx\"", home.Body);
+            Assert.Contains("href=\"Orders.aspx\">Live orders</a>", home.Body);
+            Assert.Contains("href=\"Reports/OrderReports.aspx\">Table reports</a>", home.Body);
+            Assert.Contains("href=\"Archive.aspx\">Archived orders</a>", home.Body);
         }
 
         [Fact]

@@ -14,12 +14,12 @@
 <span id="Span4" runat="server"></span>
 <asp:HyperLink ID="tablereportslink" runat="server" NavigateUrl="Reports/Reports.aspx" />
 <span id="Span2" runat="server"></span>
-<asp:HyperLink ID="approvalLink" runat="server" NavigateUrl="Approval.aspx" />
+<asp:HyperLink ID="approvalLink" runat="server" NavigateUrl="Approval.aspx" Text="Approval" />
 <span id="Span5" runat="server"></span>
 <asp:Literal ID="OrderSectionHeaderLabel" runat="server" />
 <asp:HyperLink ID="OrdersLabel" runat="server" NavigateUrl="Orders.aspx" />
 <asp:Literal ID="OrdersDescriptionLabel" runat="server" />
 <asp:HyperLink ID="ArchiveLabel" runat="server" NavigateUrl="Archive.aspx" />
-<asp:HyperLink ID="MissingOrders" runat="server" NavigateUrl="HiddenStatuses.aspx" />
-<asp:Literal ID="MissingOrdersDescriptionLabel" runat="server" />
+<asp:HyperLink ID="MissingOrders" runat="server" NavigateUrl="HiddenStatuses.aspx" Text="Missing orders" />
+<asp:Literal ID="MissingOrdersDescriptionLabel" runat="server" Text="Order lines whose status the print station does not show" />
 </asp:Content>

@@ -24,17 +24,17 @@
 <telerik:RadComboBox ID="UxComboBoxStatus" runat="server" AutoPostBack="true" OnSelectedIndexChanged="UxComboBoxStatus_SelectedIndexChanged" />
 <asp:Button ID="UxButtonLoadGrid" runat="server" OnClick="UxButtonLoadGrid_Click" />
 <telerik:RadLabel ID="UxLabelLoad100" runat="server" />
-<asp:Button ID="UxButtonShow100" runat="server" OnClick="UxButtonShow100_Click" />
-<asp:Button ID="UxButtonShowPrinted" runat="server" OnClick="UxButtonShowPrinted_Click" />
-<asp:Button ID="UxButtonDuplicates" runat="server" OnClick="UxButtonDuplicates_Click" />
-<asp:Button ID="uxButtonMissing" runat="server" OnClick="uxButtonMissing_Click" />
+<asp:Button ID="UxButtonShow100" runat="server" Text="Latest 100" OnClick="UxButtonShow100_Click" />
+<asp:Button ID="UxButtonShowPrinted" runat="server" Text="Printed" OnClick="UxButtonShowPrinted_Click" />
+<asp:Button ID="UxButtonDuplicates" runat="server" Text="Duplicates" OnClick="UxButtonDuplicates_Click" />
+<asp:Button ID="uxButtonMissing" runat="server" Text="Missing" OnClick="uxButtonMissing_Click" />
 <telerik:RadSearchBox ID="UxSearchBox" runat="server" OnSearch="UxSearchBox_Search" />
 <telerik:RadLabel ID="UxLabelInfo" runat="server" />
 <telerik:RadGrid ID="RadGrid1" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50" AllowMultiRowSelection="true" OnNeedDataSource="RadGrid1_NeedDataSource" OnItemCommand="RadGrid1_ItemCommand" OnItemDataBound="RadGrid1_ItemDataBound" OnPreRender="RadGrid1_PreRender">
 <MasterTableView DataKeyNames="OrderDetailId">
 <Columns>
 <telerik:GridClientSelectColumn UniqueName="ClientSelectColumn" />
-<telerik:GridButtonColumn UniqueName="EditRecord" CommandName="EditRecord" />
+<telerik:GridButtonColumn UniqueName="EditRecord" CommandName="EditRecord" Text="Edit" />
 <telerik:GridTemplateColumn UniqueName="View" />
 <telerik:GridButtonColumn UniqueName="PrintedIcon" ButtonType="ImageButton" />
 <telerik:GridBoundColumn DataField="UserName" UniqueName="UserName" />
@@ -57,7 +57,7 @@
 <telerik:GridBoundColumn DataField="OrderId" UniqueName="OrderId" />
 <telerik:GridBoundColumn DataField="OrderStatusId" UniqueName="OrderStatusId" />
 <telerik:GridBoundColumn DataField="DisplayOrder" UniqueName="DisplayOrder" />
-<telerik:GridButtonColumn UniqueName="DeleteRecord" CommandName="DeleteRecord" />
+<telerik:GridButtonColumn UniqueName="DeleteRecord" CommandName="DeleteRecord" Text="Delete" />
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>

@@ -1,7 +1,7 @@
 <%@ Control Language="C#" Inherits="Zalrivex.Skyline.Web.Controls.Pager" %>
-<asp:LinkButton ID="lnkPrev" runat="server" OnClick="lnkPrev_Click" />
+<asp:LinkButton ID="lnkPrev" runat="server" Text="Previous" OnClick="lnkPrev_Click" />
 <asp:Literal ID="litCurrentPage" runat="server" />
-<asp:LinkButton ID="lnkNext" runat="server" OnClick="lnkNext_Click" />
+<asp:LinkButton ID="lnkNext" runat="server" Text="Next" OnClick="lnkNext_Click" />
 <asp:DropDownList ID="drpPageSize" runat="server" OnSelectedIndexChanged="drpPageSize_SelectedIndexChanged" AutoPostBack="true">
 <asp:ListItem>10</asp:ListItem>
 <asp:ListItem>20</asp:ListItem>
