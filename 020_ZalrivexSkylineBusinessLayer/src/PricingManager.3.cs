@@ -67,8 +67,18 @@ namespace Zalrivex.Skyline.BusinessLayer
             return collection;
         }
 
+        /// <summary>
+        /// The customer accepts the quote of an order detail: it is marked approved, so it leaves the
+        /// open quotes (GetQuotes) and counts among the order's approved ones.
+        /// </summary>
         public static void ApproveAQuote(Guid priceQuote, Guid orderDetailId)
         {
+            var filter = new RelationPredicateBucket(PriceQuoteFields.PriceQuoteId == priceQuote);
+            filter.PredicateExpression.AddWithAnd(PriceQuoteFields.OrderDetailId == orderDetailId);
+            using (var adapter = new DataAccessAdapter())
+            {
+                adapter.UpdateEntitiesDirectly(new PriceQuoteEntity { Approved = true }, filter);
+            }
         }
 
         public static void UpdateOrderIfNeeded(Guid orderId)

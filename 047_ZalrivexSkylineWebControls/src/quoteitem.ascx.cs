@@ -105,6 +105,7 @@ public Zalrivex.Skyline.EntityClasses.OrderDetailEntity OrderDetailEntity {
     get { return this.orderdetail; }
     set {
         this.orderdetail = value;
+        this.order = value.Order;
         if (this.orderdetail.DocumentId != null) {
             this.document = Zalrivex.Skyline.BusinessLayer.DocumentManager.GetDocument(orderdetail.DocumentId.Value);
         } else {

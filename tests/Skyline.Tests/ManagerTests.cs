@@ -210,7 +210,7 @@ namespace Skyline.Tests
         // ---- quotes (030 Admin_QuoteCreator) ----
 
         [Fact]
-        public void QuoteCreatorSavesTheQuoteAndCompletesTheRequest()
+        public void QuoteCreatorSavesTheQuoteThatTheCustomerAcceptsOnMyQuotes()
         {
             var request = site.Host.Run<QuoteRequest>(new QuoteRequest().Place);
             var page = AsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId);
@@ -221,7 +221,16 @@ namespace Skyline.Tests
                 + "&" + Field(page.Body, "SubmitButton") + "=Submit"));
 
             Assert.True(done.Status == 302 && done.Location.EndsWith("QuoteRequests.aspx"), done.Status + done.Body);
-            Assert.Equal("12.50|with lamination|False", site.Host.Run<string>(request.Quote));
+            Assert.Equal("12.50|with lamination||False", site.Host.Run<string>(request.Quote));
+
+            // the customer sees the quote on MyQuotes and accepts it
+            var mine = AsManager("MyQuotes.aspx");
+            string item = mine.Body.Substring(mine.Body.IndexOf(request.OrderDetailId + ".pdf"));
+            Assert.Contains(">12.50<", item.Substring(0, item.IndexOf("AcceptHyperLink")));
+            var accepted = PostAsManager("MyQuotes.aspx", "", Host.PostBack(mine.Body, Target(item, "AcceptHyperLink")));
+            Assert.True(accepted.Status == 302 && accepted.Location.EndsWith("MyQuotes.aspx"), accepted.Status + accepted.Body);
+            Assert.Equal("12.50|with lamination|True|False", site.Host.Run<string>(request.Quote));
+            Assert.DoesNotContain(request.OrderDetailId + ".pdf", AsManager("MyQuotes.aspx").Body);
         }
 
         [Fact]
@@ -535,7 +544,10 @@ namespace Skyline.Tests
                 Guid userId = context.Users.First(u => u.UserName == "admin").UserId;
                 var product = new Product { ProductId = Guid.NewGuid(), PortalId = portalId, Name = "Q" + Guid.NewGuid().ToString("N").Substring(0, 10), ProductXml = "<product/>" };
                 var order = new Order { OrderId = Guid.NewGuid(), PortalId = portalId, ShortOrderId = "Q" + Guid.NewGuid().ToString("N").Substring(0, 10), OrderDate = DateTime.Now, UserId = userId, AwaitingQuote = true };
-                var detail = new OrderDetail { OrderDetailId = Guid.NewGuid(), OrderId = order.OrderId, ProductID = product.ProductId, OrderDetailStatusId = context.OrderDetailStatus.First().OrderDetailStatusId };
+                Guid detailId = Guid.NewGuid();
+                var document = new Document { DocumentId = Guid.NewGuid(), FileName = detailId + ".pdf", OriginalExtension = ".pdf", FinalExtension = ".pdf", CreatedDate = DateTime.Now, UpdateDate = DateTime.Now, UploadedBy = userId };
+                var detail = new OrderDetail { OrderDetailId = detailId, OrderId = order.OrderId, ProductID = product.ProductId, DocumentId = document.DocumentId, OrderDetailStatusId = context.OrderDetailStatus.First().OrderDetailStatusId };
+                context.Documents.Add(document);
                 context.Products.Add(product);
                 context.Orders.Add(order);
                 context.OrderDetails.Add(detail);
@@ -544,14 +556,14 @@ namespace Skyline.Tests
             }
         }
 
-        /// <summary>"quote|notes|" of the line's saved quote (empty when none) and whether the order still awaits a quote.</summary>
+        /// <summary>"quote|notes|approved|" of the line's saved quote (empty when none) and whether the order still awaits a quote.</summary>
         public string Quote()
         {
             var quotes = new Zalrivex.Skyline.HelperClasses.EntityCollection(new Zalrivex.Skyline.FactoryClasses.PriceQuoteEntityFactory());
             var filter = new SD.LLBLGen.Pro.ORMSupportClasses.RelationPredicateBucket(Zalrivex.Skyline.HelperClasses.PriceQuoteFields.OrderDetailId == new Guid(OrderDetailId));
             using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
                 adapter.FetchEntityCollection(quotes, filter);
-            string saved = quotes.Count == 0 ? "" : ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).Quote.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" + ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).QuoteNotes;
+            string saved = quotes.Count == 0 ? "" : ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).Quote.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" + ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).QuoteNotes + "|" + ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).Approved;
             using (var context = new SkylineEntities())
             {
                 Guid id = new Guid(OrderId);

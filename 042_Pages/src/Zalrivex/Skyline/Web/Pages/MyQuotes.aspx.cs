@@ -48,6 +48,11 @@ namespace Zalrivex.Skyline.Web.Pages
             // Example output: "<version> Build - <revision> " with a trailing space.
             uxLabelVersion.Text = BasePage.ApplicationVersion + " Build - " + BasePage.Revision + " ";
 
+            if (!IsPostBack)
+            {
+                BindQuotes();
+            }
+
         }
 
         #endregion
