@@ -2,9 +2,10 @@
 // arguments (Telerik UI for ASP.NET AJAX is not available here). The grid is a plain
 // CompositeDataBoundControl rendering an HTML table: it asks for its rows through NeedDataSource
 // (first load, Rebind, paging, sorting, edit commands), raises ItemCreated/ItemDataBound per row,
-// keeps the data keys, edit rows, page and the columns added by code in view state, and turns the Command events that the
+// keeps the data keys, edit rows and page in view state, and turns the Command events that the
 // buttons of its rows bubble up into ItemCommand and the Edit/Update/Cancel/Delete/InitInsert/
 // PerformInsert/Sort/Page commands. Editing is in place: a bound column's cell holds a RadTextBox.
+// Columns added by code are kept in view state too.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -343,7 +344,7 @@ namespace Telerik.Web.UI
                 view.AllowPaging = false;
                 AllowPaging = false;
             }
-            // A grid bound by the page itself (no NeedDataSource, no data source control) exports the rows it holds.
+            // A grid the page binds itself (no NeedDataSource, no data source control) exports the rows it holds.
             if (NeedDataSource != null || !string.IsNullOrEmpty(DataSourceID))
                 Rebind();
             var columns = view.RenderColumns.Where(c => c.Visible && c.Display && c is GridBoundColumn).Cast<GridBoundColumn>().ToList();
