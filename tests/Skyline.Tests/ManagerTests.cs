@@ -36,6 +36,9 @@ namespace Skyline.Tests
         /// <summary>The postback target (__doPostBack) of the link whose id ends in <paramref name="id"/>.</summary>
         static string Target(string html, string id) => Regex.Match(html, "__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|')").Groups[1].Value;
 
+        /// <summary>The posted fields of a click on the image button whose id ends in <paramref name="id"/>.</summary>
+        static string Image(string html, string id) => Field(html, id) + ".x=1&" + Field(html, id) + ".y=1";
+
         static string Field(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
 
         [Fact]
@@ -44,8 +47,9 @@ namespace Skyline.Tests
             var home = AsManager("Manager/Default.aspx");
 
             Assert.True(home.Status == 200, home.Body);
-            Assert.Contains("href=\"Orders.aspx\"", home.Body);
-            Assert.Contains("href=\"Reports/OrderReports.aspx\"", home.Body);
+            Assert.Contains("href=\"Orders.aspx\">Live orders</a>", home.Body);
+            Assert.Contains("href=\"Reports/OrderReports.aspx\">Table reports</a>", home.Body);
+            Assert.Contains("href=\"Archive.aspx\">Archived orders</a>", home.Body);
         }
 
         [Fact]
@@ -90,21 +94,29 @@ namespace Skyline.Tests
 
             Assert.True(page.Status == 200, page.Body);
             Assert.Contains(hidden, page.Body);
-            Assert.DoesNotContain(shown, page.Body);
+            Assert.DoesNotContain(">" + shown, page.Body);
+            // the statuses shown on the print station are offered to move a line to
+            Assert.Contains(">S" + shown + "</option>", page.Body);
         }
 
         [Fact]
-        public void OrderPaymentStatusListsTheOrdersOfTheChosenPortal()
+        public void OrderPaymentStatusListsTheChosenPortalsOrdersAndDeletesASelectedLine()
         {
             string order = site.Host.Run<string>(PendingPaymentLine);
-            string other = site.Host.Run<string>(OtherPortalLine);
+            string other = site.Host.Run<string>(OtherPortalLine), scope = "portalid=" + site.Host.Run<string>(HostPortalId);
 
-            var page = AsManager("Manager/OrderPaymentStatus.aspx", "portalid=" + site.Host.Run<string>(HostPortalId));
+            var page = AsManager("Manager/OrderPaymentStatus.aspx", scope);
 
             Assert.True(page.Status == 200, page.Body);
             Assert.Contains(order, page.Body);
-            Assert.Contains("Pending", page.Body);
+            Assert.Contains("Payment pending", page.Body);
             Assert.DoesNotContain(other, page.Body);
+
+            string row = Regex.Match(page.Body, "<tr[^>]*>(?:(?!</tr>).)*" + order + "(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
+            var deleted = PostAsManager("Manager/OrderPaymentStatus.aspx", scope, Host.PostBack(page.Body, "",
+                Uri.EscapeDataString(Regex.Match(row, "name=\"([^\"]*S_Select)\"").Groups[1].Value) + "=on&" + Field(page.Body, "DeleteSelectedButton") + "=Delete"));
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.DoesNotContain(order, deleted.Body);
         }
 
         [Fact]
@@ -126,6 +138,7 @@ namespace Skyline.Tests
         {
             string waiting = site.Host.Run<string>(WaitingApprovalLine);
             string declined = site.Host.Run<string>(DeclinedLine);
+            string level2 = site.Host.Run<string>(Level2Line);
 
             var page = AsManager("Manager/Approval.aspx");
 
@@ -133,7 +146,13 @@ namespace Skyline.Tests
             // the first tab (level 1 approvers) shows; a user with no approver is grouped as " No Approver"
             Assert.Contains(waiting, page.Body);
             Assert.Contains(" No Approver", page.Body);
+            Assert.Contains("Total documents declined: ", page.Body);
             Assert.DoesNotContain(declined, page.Body);
+            Assert.DoesNotContain(level2, page.Body);
+
+            var tab = PostAsManager("Manager/Approval.aspx", "", Host.PostBack(page.Body, Target(page.Body, "RadTabStrip1"), "__EVENTARGUMENT=1"));
+            Assert.Contains(level2, tab.Body);
+            Assert.DoesNotContain(waiting, tab.Body);
         }
 
         [Fact]
@@ -148,37 +167,43 @@ namespace Skyline.Tests
         // ---- pricing (030) ----
 
         [Fact]
-        public void PricePartCreatorSavesAFormula()
+        public void PriceFormulaBuiltFromTheToolBarPricesAnOrder()
         {
-            string portal = site.Host.Run<string>(HostPortalId);
-            string section = site.Host.Run<string>(HostConstantSection);
-            string name = "f" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            string query = "sectid=" + section + "&portalid=" + portal;
-            var page = AsManager("Manager/Pricing/PricePartCreator.aspx", query);
-            Assert.True(page.Status == 200, page.Body);
+            string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal, name = "s" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var home = AsManager("Manager/Pricing/Default.aspx", scope);
+            var sections = Follow(PostAsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceFunctions"))));
+            sections = PostAsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, "", Field(sections.Body, "NewSectionTextbox") + "=" + name + "&" + Field(sections.Body, "SubmitButton") + "=Submit"));
+            Assert.Contains(name, sections.Body);
+            var constants = Follow(PostAsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceConstants"))));
+            PostAsManager("Manager/Pricing/numberConstants.aspx", scope, Host.PostBack(constants.Body, "", Field(constants.Body, "numberConstantNameTextbox") + "=" + name
+                + "&" + Field(constants.Body, "constantNumberBox") + "=2.5&" + Field(constants.Body, "numberConstantSubmit") + "=Add"));
 
-            var saved = PostAsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(page.Body, "",
-                Field(page.Body, "partNameTextBox") + "=" + name + "&" + Field(page.Body, "PriceSectionDropDown") + "=" + section
-                + "&" + Field(page.Body, "SaveButton") + "=Save"));
+            var toEditor = PostAsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, Target(sections.Body, "imgAddNew")));
+            string query = toEditor.Location.Substring(toEditor.Location.IndexOf('?') + 1);
+            var editor = Follow(toEditor);
+            foreach (var token in new[] { "RadToolbar1|return", "constantsTree|" + name, "RadToolbar1|)" })
+                editor = Click(editor, query, token.Split('|')[0], token.Split('|')[1]);
+            var saved = PostAsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, "",
+                Field(editor.Body, "partNameTextBox") + "=productprice&" + Field(editor.Body, "SaveButton") + "=Save"));
 
-            Assert.True(saved.Status == 200, saved.Body);
-            string stored = site.Host.Run<string>(new PricePart { Name = name }.Query);
-            Assert.StartsWith("<price name=\"" + name, stored);
+            Assert.Contains("Saved.", saved.Body);
+            // 2.50 a copy, ten copies, no tax
+            Assert.Equal(25m, site.Host.Run<decimal>(new Priced { Portal = portal }.Price));
         }
 
         [Fact]
-        public void TextConstantIsSavedAsADefaultStringConstant()
+        public void TextConstantIsSavedForThePortalChosenOnThePricingPage()
         {
-            string name = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            var page = AsManager("Manager/Pricing/TextConstants.aspx");
-            Assert.True(page.Status == 200, page.Body);
+            string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal, name = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var home = AsManager("Manager/Pricing/Default.aspx", scope);
+            var page = Follow(PostAsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgTextConstants"))));
 
-            var saved = PostAsManager("Manager/Pricing/TextConstants.aspx", "", Host.PostBack(page.Body, "",
+            var saved = PostAsManager("Manager/Pricing/TextConstants.aspx", scope, Host.PostBack(page.Body, "",
                 Field(page.Body, "stringConstantNameTextbox") + "=" + name + "&" + Field(page.Body, "stringConstantValueTextBox") + "=A4 Gloss"
                 + "&" + Field(page.Body, "StringConstantSubmit") + "=Add"));
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal("<stringconstant name=\"" + name + "\" constantvalue=\"a4 gloss\"/>", site.Host.Run<string>(new PricePart { Name = name }.Query));
+            Assert.Equal("<stringconstant name=\"" + name + "\" constantvalue=\"a4 gloss\"/>|" + portal, site.Host.Run<string>(new PricePart { Name = name }.Query));
             Assert.Contains(name, saved.Body);
         }
 
@@ -205,7 +230,7 @@ namespace Skyline.Tests
         // ---- quotes (030 Admin_QuoteCreator) ----
 
         [Fact]
-        public void QuoteCreatorSavesTheQuoteAndCompletesTheRequest()
+        public void QuoteCreatorSavesTheQuoteThatTheCustomerAcceptsOnMyQuotes()
         {
             var request = site.Host.Run<QuoteRequest>(new QuoteRequest().Place);
             var page = AsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId);
@@ -216,7 +241,16 @@ namespace Skyline.Tests
                 + "&" + Field(page.Body, "SubmitButton") + "=Submit"));
 
             Assert.True(done.Status == 302 && done.Location.EndsWith("QuoteRequests.aspx"), done.Status + done.Body);
-            Assert.Equal("12.50|with lamination|False", site.Host.Run<string>(request.Quote));
+            Assert.Equal("12.50|with lamination||False", site.Host.Run<string>(request.Quote));
+
+            // the customer sees the quote on MyQuotes and accepts it
+            var mine = AsManager("MyQuotes.aspx");
+            string item = mine.Body.Substring(mine.Body.IndexOf(request.OrderDetailId + ".pdf"));
+            Assert.Contains(">12.50<", item.Substring(0, item.IndexOf("AcceptHyperLink")));
+            var accepted = PostAsManager("MyQuotes.aspx", "", Host.PostBack(mine.Body, Target(item, "AcceptHyperLink")));
+            Assert.True(accepted.Status == 302 && accepted.Location.EndsWith("MyQuotes.aspx"), accepted.Status + accepted.Body);
+            Assert.Equal("12.50|with lamination|True|False", site.Host.Run<string>(request.Quote));
+            Assert.DoesNotContain(request.OrderDetailId + ".pdf", AsManager("MyQuotes.aspx").Body);
         }
 
         [Fact]
@@ -229,7 +263,7 @@ namespace Skyline.Tests
                 Field(page.Body, "QuoteTextBox") + "=&" + Field(page.Body, "SubmitButton") + "=Submit"));
 
             Assert.True(refused.Status == 200, refused.Body);
-            Assert.Contains("noQuoteError", refused.Body);
+            Assert.Contains("Enter a quote for every item.", refused.Body);
             Assert.Equal("|True", site.Host.Run<string>(request.Quote));
         }
 
@@ -237,39 +271,32 @@ namespace Skyline.Tests
         // ---- reports (033) ----
 
         [Fact]
-        public void SavedReportRunsForTheChosenPortal()
+        public void ReportCreatedFromTheListRunsAndExportsItsRows()
         {
-            string[] report = site.Host.Run<string>(HostPrintedReport).Split('|');
-            string portal = site.Host.Run<string>(HostPortalId);
-            var page = AsManager("Manager/Reports/ViewReport.aspx", "QueryID=" + report[0]);
-            Assert.True(page.Status == 200, page.Body);
-
-            var run = PostAsManager("Manager/Reports/ViewReport.aspx", "QueryID=" + report[0], Host.PostBack(page.Body, "",
-                Field(page.Body, "FromDatePicker\\$dateInput") + "=2000-01-01&" + Field(page.Body, "ToDatePicker\\$dateInput") + "=2099-01-01"
-                + "&" + Field(page.Body, "PortalSelector1\\$DropDownList1") + "=" + portal + "&" + Field(page.Body, "RunQueryButton") + "=Run"));
-
-            Assert.True(run.Status == 200, run.Body);
-            Assert.Contains(report[1], run.Body);
-            Assert.Contains(report[2], run.Body);
-        }
-
-
-        [Fact]
-        public void NewReportIsSavedAndListedWithTheSavedReports()
-        {
-            string portal = site.Host.Run<string>(HostPortalId);
-            string name = "n" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            string shortId = site.Host.Run<string>(HostPrintedLine), portal = site.Host.Run<string>(HostPortalId), name = "n" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var list = AsManager("Manager/Reports/Reports.aspx");
+            var created = PostAsManager("Manager/Reports/Reports.aspx", "", Host.PostBack(list.Body, "", Field(list.Body, "CreateNewButton") + "=New"));
+            Assert.True(created.Status == 302 && created.Location.EndsWith("NewReport.aspx?PortalID=" + portal), created.Status + created.Body);
             var page = AsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal);
-            Assert.True(page.Status == 200, page.Body);
 
             var saved = PostAsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal, Host.PostBack(page.Body, "",
-                Field(page.Body, "NewQueryNameTextBox") + "=" + name + "&" + Field(page.Body, "NewQueryDescriptionTextBox") + "=first field"
-                + "&" + Field(page.Body, "FieldsList\\$0") + "=" + Uri.EscapeDataString(Regex.Match(page.Body, "FieldsList\\$0\" value=\"([^\"]*)\"").Groups[1].Value)
-                + "&" + Field(page.Body, "SaveQueryButton") + "=Save"));
-
+                Field(page.Body, "NewQueryNameTextBox") + "=" + name + "&" + Field(page.Body, "NewQueryDescriptionTextBox") + "=printed jobs"
+                + "&" + FieldOf(page.Body, "DatePrinted") + "&" + FieldOf(page.Body, "ShortOrderId") + "&" + Field(page.Body, "SaveQueryButton") + "=Save"));
             Assert.True(saved.Status == 302 && saved.Location.EndsWith("reports.aspx"), saved.Status + saved.Body);
-            var list = AsManager("Manager/Reports/Reports.aspx");
-            Assert.Contains(name, list.Body);
+            list = AsManager("Manager/Reports/Reports.aspx");
+            string row = Regex.Match(list.Body, "<tr[^>]*>(?:(?!</tr>).)*" + name + "(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
+            var toReport = PostAsManager("Manager/Reports/Reports.aspx", "", Host.PostBack(list.Body, "", Field(row, "RunButton") + "=Run"));
+            string query = toReport.Location.Substring(toReport.Location.IndexOf('?') + 1);
+            page = AsManager("Manager/Reports/ViewReport.aspx", query);
+            Assert.Contains("Last month", page.Body);
+
+            var run = PostAsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(page.Body, "",
+                Field(page.Body, "FromDatePicker\\$dateInput") + "=2000-01-01&" + Field(page.Body, "ToDatePicker\\$dateInput") + "=2099-01-01"
+                + "&" + Field(page.Body, "PortalSelector1\\$DropDownList1") + "=" + portal + "&" + Field(page.Body, "RunQueryButton") + "=Run"));
+            Assert.Contains(shortId, run.Body);
+            var csv = PostAsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(run.Body, "", Field(run.Body, "UxRadComboBoxSeparator") + "=Comma&" + Field(run.Body, "ExportButton") + "=Export"));
+
+            Assert.Matches(DateTime.Today.ToString("yyyy") + ".*," + shortId, csv.Body);
         }
 
         [Fact]
@@ -308,23 +335,59 @@ namespace Skyline.Tests
         [Serializable]
         class PricePart { public string Name; public string Query() => PricePartQuery(Name); }
 
-        /// <summary>The stored formula of the price part of that name (null when there is none).</summary>
+        /// <summary>"formula|portal id" of the price part of that name (null when there is none).</summary>
         static string PricePartQuery(string name)
         {
             var parts = new Zalrivex.Skyline.HelperClasses.EntityCollection(new Zalrivex.Skyline.FactoryClasses.PricePartEntityFactory());
             var filter = new SD.LLBLGen.Pro.ORMSupportClasses.RelationPredicateBucket(Zalrivex.Skyline.HelperClasses.PricePartFields.Name == name);
             using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
                 adapter.FetchEntityCollection(parts, filter);
-            return parts.Count == 0 ? null : ((Zalrivex.Skyline.EntityClasses.PricePartEntity)parts[0]).PricePartQuery;
+            return parts.Count == 0 ? null : ((Zalrivex.Skyline.EntityClasses.PricePartEntity)parts[0]).PricePartQuery + "|" + ((Zalrivex.Skyline.EntityClasses.PricePartEntity)parts[0]).PortalId;
         }
 
-        /// <summary>A new section of the host portal for parts that return no prices; returns its id.</summary>
-        static string HostConstantSection()
+        /// <summary>The page a redirect sends the manager to (a Location relative to the Pricing folder).</summary>
+        Skyline.TestHost.Response Follow(Skyline.TestHost.Response redirect)
         {
-            var section = new Zalrivex.Skyline.EntityClasses.PriceSectionEntity { PriceSectionId = Guid.NewGuid(), PortalId = new Guid(HostPortalId()), Name = "C" + Guid.NewGuid().ToString("N").Substring(0, 8), ContainsPrices = false };
-            using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
-                adapter.SaveEntity(section);
-            return section.PriceSectionId.ToString();
+            Assert.True(redirect.Status == 302, redirect.Status + redirect.Body);
+            string location = redirect.Location.Substring(redirect.Location.LastIndexOf('/') + 1);
+            var page = AsManager("Manager/Pricing/" + location.Split('?')[0], location.Contains("?") ? location.Substring(location.IndexOf('?') + 1) : "");
+            Assert.True(page.Status == 200, page.Body);
+            return page;
+        }
+
+        /// <summary>Clicks the link of that text in the control whose id ends in <paramref name="id"/> (a tool bar button, a tree node).</summary>
+        Skyline.TestHost.Response Click(Skyline.TestHost.Response page, string query, string id, string text)
+        {
+            var link = Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|'),(?:&#39;|')([^&']*)(?:&#39;|')\\)[^>]*>" + Regex.Escape(text) + "<");
+            Assert.True(link.Success, text + " in " + page.Body);
+            var next = PostAsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(page.Body, link.Groups[1].Value, "__EVENTARGUMENT=" + Uri.EscapeDataString(link.Groups[2].Value)));
+            Assert.True(next.Status == 200, next.Body);
+            return next;
+        }
+
+        /// <summary>A portal of its own (no users); returns its id.</summary>
+        static string NewPortal()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "P" + Guid.NewGuid().ToString("N").Substring(0, 10) };
+                context.Portals.Add(portal);
+                context.SaveChanges();
+                return portal.PortalId.ToString();
+            }
+        }
+
+        /// <summary>The price of a job of ten copies with the portal's price formulas.</summary>
+        [Serializable]
+        class Priced
+        {
+            public string Portal;
+            public decimal Price()
+            {
+                bool error;
+                Guid portalId = new Guid(Portal);
+                return Zalrivex.Skyline.BusinessLayer.PricingManager.CalculateBasketItemPrice(OrderTests.Jdf(10), portalId, Zalrivex.Skyline.BusinessLayer.PricingManager.GetAllPricingFormulas(portalId), out error);
+            }
         }
 
         static string HostGlobalPricing()
@@ -337,6 +400,20 @@ namespace Skyline.Tests
         }
 
         static string WaitingApprovalLine() => ApprovalLine(null);
+
+        /// <summary>A line waiting for approval that its approver passed on to the admin (level 2).</summary>
+        static string Level2Line()
+        {
+            string shortId = ApprovalLine(null);
+            using (var context = new SkylineEntities())
+            {
+                Guid orderId = context.Orders.Single(o => o.ShortOrderId == shortId).OrderId;
+                context.ApproverL2Orders.Add(new ApproverL2Orders { JobId = Guid.NewGuid(), ApproverId = context.Users.First(u => u.UserName == "admin").UserId,
+                    OrderDetailId = context.OrderDetails.Single(od => od.OrderId == orderId).OrderDetailId, date = DateTime.Now });
+                context.SaveChanges();
+            }
+            return shortId;
+        }
         static string DeclinedLine() => ApprovalLine(false);
 
         /// <summary>An order of the host portal with one line that needed approval (undecided, or decided as given); returns the order's short id.</summary>
@@ -355,27 +432,26 @@ namespace Skyline.Tests
         }
 
 
-        /// <summary>A printed-tracking row of a new host order line and a saved report of the printed rows; returns "queryId|report name|printed id".</summary>
-        static string HostPrintedReport()
+        /// <summary>A printed-tracking row, printed now, of a new host order line; returns the order's short id.</summary>
+        static string HostPrintedLine()
         {
             string shortId = NewOrderLine(true, false, null);
-            Guid printedId = Guid.NewGuid();
             using (var context = new SkylineEntities())
             {
                 Guid orderId = context.Orders.Single(o => o.ShortOrderId == shortId).OrderId;
                 Guid detailId = context.OrderDetails.Single(od => od.OrderId == orderId).OrderDetailId;
                 using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
-                    adapter.SaveEntity(new Zalrivex.Skyline.EntityClasses.PrintedTrackingEntity { PrintedTrackingId = printedId, OrderDetailId = detailId });
+                    adapter.SaveEntity(new Zalrivex.Skyline.EntityClasses.PrintedTrackingEntity { PrintedTrackingId = Guid.NewGuid(), OrderDetailId = detailId, ShortOrderId = shortId, DatePrinted = DateTime.Now });
             }
-            var selected = new Zalrivex.Skyline.Report.DataLayer.Reports.SelectCollection();
-            selected.Add(new Zalrivex.Skyline.Report.DataLayer.Reports.Select("PrintedTrackingId", "PrintedTrackingEntity", "System.Guid"));
-            var query = new Zalrivex.Skyline.Report.DataLayer.Reports.Query(new Zalrivex.Skyline.Report.DataLayer.Reports.FilterCollection(), selected, null);
-            string name = "R" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            Zalrivex.Skyline.BusinessLayer.ReportQueryManager.SaveReportQuery(query.AsString, name, "printed rows", new Guid(HostPortalId()));
-            using (var context = new SkylineEntities())
-                return context.ReportQueries.Single(q => q.QueryName == name).ReportQueryId + "|" + name + "|" + printedId;
+            return shortId;
         }
 
+        /// <summary>The posted field ("name=value") that ticks the report field of that name.</summary>
+        static string FieldOf(string html, string field)
+        {
+            var box = Regex.Match(html, "name=\"([^\"]*FieldsList\\$\\d+)\" value=\"([^\"]*)\"[^>]*/><label[^>]*>" + field + "<");
+            return Uri.EscapeDataString(box.Groups[1].Value) + "=" + Uri.EscapeDataString(box.Groups[2].Value);
+        }
 
         /// <summary>Reads an order report field set of the host portal inside the site.</summary>
         [Serializable]
@@ -462,8 +538,8 @@ namespace Skyline.Tests
             {
                 Guid portalId = context.Websites.Single(w => w.Url == "localhost").PortalId;
                 Guid userId = context.Users.First(u => u.UserName == "admin").UserId;
-                var status = new OrderDetailStatus { OrderDetailStatusId = Guid.NewGuid(), PortalId = portalId, StatusName = "S" + Guid.NewGuid().ToString("N").Substring(0, 8), ShowPrintStation = showPrintStation, DisplayOrder = 99 };
                 string shortId = "M" + Guid.NewGuid().ToString("N").Substring(0, 10);
+                var status = new OrderDetailStatus { OrderDetailStatusId = Guid.NewGuid(), PortalId = portalId, StatusName = "S" + shortId, ShowPrintStation = showPrintStation, DisplayOrder = 99 };
                 var order = new Order { OrderId = Guid.NewGuid(), PortalId = portalId, ShortOrderId = shortId, OrderDate = DateTime.Now, UserId = userId, AwaitingPayment = awaitingPayment, PaymentStatus = paymentStatus };
                 context.OrderDetailStatus.Add(status);
                 context.Orders.Add(order);
@@ -488,7 +564,10 @@ namespace Skyline.Tests
                 Guid userId = context.Users.First(u => u.UserName == "admin").UserId;
                 var product = new Product { ProductId = Guid.NewGuid(), PortalId = portalId, Name = "Q" + Guid.NewGuid().ToString("N").Substring(0, 10), ProductXml = "<product/>" };
                 var order = new Order { OrderId = Guid.NewGuid(), PortalId = portalId, ShortOrderId = "Q" + Guid.NewGuid().ToString("N").Substring(0, 10), OrderDate = DateTime.Now, UserId = userId, AwaitingQuote = true };
-                var detail = new OrderDetail { OrderDetailId = Guid.NewGuid(), OrderId = order.OrderId, ProductID = product.ProductId, OrderDetailStatusId = context.OrderDetailStatus.First().OrderDetailStatusId };
+                Guid detailId = Guid.NewGuid();
+                var document = new Document { DocumentId = Guid.NewGuid(), FileName = detailId + ".pdf", OriginalExtension = ".pdf", FinalExtension = ".pdf", CreatedDate = DateTime.Now, UpdateDate = DateTime.Now, UploadedBy = userId };
+                var detail = new OrderDetail { OrderDetailId = detailId, OrderId = order.OrderId, ProductID = product.ProductId, DocumentId = document.DocumentId, OrderDetailStatusId = context.OrderDetailStatus.First().OrderDetailStatusId };
+                context.Documents.Add(document);
                 context.Products.Add(product);
                 context.Orders.Add(order);
                 context.OrderDetails.Add(detail);
@@ -497,14 +576,14 @@ namespace Skyline.Tests
             }
         }
 
-        /// <summary>"quote|notes|" of the line's saved quote (empty when none) and whether the order still awaits a quote.</summary>
+        /// <summary>"quote|notes|approved|" of the line's saved quote (empty when none) and whether the order still awaits a quote.</summary>
         public string Quote()
         {
             var quotes = new Zalrivex.Skyline.HelperClasses.EntityCollection(new Zalrivex.Skyline.FactoryClasses.PriceQuoteEntityFactory());
             var filter = new SD.LLBLGen.Pro.ORMSupportClasses.RelationPredicateBucket(Zalrivex.Skyline.HelperClasses.PriceQuoteFields.OrderDetailId == new Guid(OrderDetailId));
             using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
                 adapter.FetchEntityCollection(quotes, filter);
-            string saved = quotes.Count == 0 ? "" : ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).Quote.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" + ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).QuoteNotes;
+            string saved = quotes.Count == 0 ? "" : ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).Quote.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|" + ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).QuoteNotes + "|" + ((Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)quotes[0]).Approved;
             using (var context = new SkylineEntities())
             {
                 Guid id = new Guid(OrderId);
