@@ -29,6 +29,10 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
                 this.PriceSectionDropDown.Items.Add(item);
             }
             this.BindValues();
+            this.functions.Items.Add(new Telerik.Web.UI.RadComboBoxItem("Functions", string.Empty));
+            foreach (string function in new string[] { "Calc Numup", "roundup", "rounddown", "round" }) {
+                this.functions.Items.Add(new Telerik.Web.UI.RadComboBoxItem(function, function));
+            }
             string id = this.Request.QueryString["id"];
             if (!string.IsNullOrEmpty(id)) {
                 Zalrivex.Skyline.EntityClasses.PricePartEntity pricepart = Zalrivex.Skyline.BusinessLayer.PricingManager.GetPricePartById(new System.Guid(id));

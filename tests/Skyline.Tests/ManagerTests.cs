@@ -181,14 +181,16 @@ namespace Skyline.Tests
             var toEditor = PostAsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, Target(sections.Body, "imgAddNew")));
             string query = toEditor.Location.Substring(toEditor.Location.IndexOf('?') + 1);
             var editor = Follow(toEditor);
-            foreach (var token in new[] { "RadToolbar1|return", "constantsTree|" + name, "RadToolbar1|)" })
+            editor = Click(editor, query, "RadToolbar1", "return");
+            editor = PostAsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, Uri.UnescapeDataString(Field(editor.Body, "functions")), Field(editor.Body, "functions") + "=roundup"));
+            foreach (var token in new[] { "RadToolbar1|(", "constantsTree|" + name, "RadToolbar1|)", "RadToolbar1|)" })
                 editor = Click(editor, query, token.Split('|')[0], token.Split('|')[1]);
             var saved = PostAsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, "",
                 Field(editor.Body, "partNameTextBox") + "=productprice&" + Field(editor.Body, "SaveButton") + "=Save"));
 
             Assert.Contains("Saved.", saved.Body);
-            // 2.50 a copy, ten copies, no tax
-            Assert.Equal(25m, site.Host.Run<decimal>(new Priced { Portal = portal }.Price));
+            // 2.50 a copy rounded up, ten copies, no tax
+            Assert.Equal(30m, site.Host.Run<decimal>(new Priced { Portal = portal }.Price));
         }
 
         [Fact]
