@@ -104,6 +104,51 @@ namespace Skyline.Tests
             }
         }
 
+        [Fact]
+        public void NewPortalsTabsLeadToTheirPages()
+        {
+            string[] hostUser = site.Host.Run(ApproverOfNewPortalWithDefaultTabsInSite).Split('|');
+            string cookie = site.Host.SignIn(hostUser[1]);
+
+            var pages = Licensed(() =>
+            {
+                var home = site.Host.Send("GET", "Default.aspx", "", hostUser[0], null, cookie);
+                Assert.True(home.Status == 200, home.Body);
+                return Regex.Matches(home.Body, "<li><a href=\"/([^\"]*)\" class=\"[^\"]*\"><span>([^<]*)</span>").Cast<Match>().Select(tab =>
+                {
+                    var page = site.Host.Send("GET", tab.Groups[1].Value, "", hostUser[0], null, cookie);
+                    return tab.Groups[2].Value + "|" + page.Status + "|" + Regex.Match(page.Body, "<form method=\"post\" action=\"([^\"?]*)").Groups[1].Value;
+                }).ToList();
+            });
+
+            // each tab's page renders its own form
+            Assert.Equal(new[] { "Home|200|Default.aspx", "Upload|200|Upload.aspx", "Paper Originals|200|PaperCopies.aspx", "Libraries|200|Libraries.aspx",
+                "Orders|200|Orders.aspx", "Quotes|200|MyQuotes.aspx", "Approval|200|Approval.aspx", "Forms|200|UserForms.aspx" }, pages);
+        }
+
+        /// <summary>An approver of a new portal given the default tabs as the portals page does, with its settings showing them all: "host|user".</summary>
+        static string ApproverOfNewPortalWithDefaultTabsInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, "Upload.ShowPaperOriginalsTab", "True");
+                foreach (var setting in new[] { "Upload.ShowOrdersTab|True", "approval.required|on", "UserForms.ShowTab|True" })
+                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = setting.Split('|')[0], Value = setting.Split('|')[1] });
+                context.Configurations.Single(c => c.PortalId == website.PortalId && c.Key == "Pricing.Mode").Value = "Quote";
+                string userName = "uc" + Guid.NewGuid().ToString("N");
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
+                if (!System.Web.Security.Roles.RoleExists("Approver"))
+                    System.Web.Security.Roles.CreateRole("Approver");
+                System.Web.Security.Roles.AddUserToRole(userName, "Approver");
+                context.SaveChanges();
+                TabHelper.CheckDefaultTabs(website.PortalId, new[] { "en-GB", "en-us" });
+                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                return website.Url + "|" + userName;
+            }
+        }
+
         // ---- PortalSelector (Admin/roles.aspx): pick a portal ----
 
         [Fact]

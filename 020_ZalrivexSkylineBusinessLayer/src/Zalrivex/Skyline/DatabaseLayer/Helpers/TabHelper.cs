@@ -71,15 +71,20 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
         }
 
         /// <summary>
-        /// The tabs every portal has in each of its languages (name, title shown, url, place).
+        /// The tabs every portal has in each of its languages (name, title shown, url, place): the
+        /// tabs the menu control renders, each at its page.
         /// </summary>
         static readonly string[,] DefaultTabs =
         {
             { "Home", "Home", "/Default.aspx" },
             { "Upload", "Upload", "/Upload.aspx" },
-            { "PaperOriginals", "Paper Originals", "/PaperOriginals.aspx" },
-            { "BusinessStationery", "Business Stationery", "/BusinessStationery.aspx" },
-            { "Libraries", "Libraries", "/Libraries.aspx" }
+            { "PaperOriginals", "Paper Originals", "/PaperCopies.aspx" },
+            { "Libraries", "Libraries", "/Libraries.aspx" },
+            { "Orders", "Orders", "/Orders.aspx" },
+            { "Quotes", "Quotes", "/MyQuotes.aspx" },
+            { "Approval", "Approval", "/Approval.aspx" },
+            { "UserForms", "Forms", "/UserForms.aspx" },
+            { "Chili", "Products", "/Chili.aspx" }
         };
 
         /// <summary>
