@@ -328,6 +328,7 @@ namespace Skyline.Tests
                 Assert.True(list.Status == 200, list.Body);
                 var edit = AsAdmin("Admin/Configuration.aspx", Host.PostBack(list.Body, RowCommand(list.Body, key, "EditButton")));
                 Assert.True(edit.Status == 200, edit.Body);
+                Assert.Matches("<input type=\"text\" value=\"old-value\" name=\"[^\"]*\\$ConfigValue\"", edit.Body); // no available values: a text box
                 return AsAdmin("Admin/Configuration.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "ConfigValue", "UpdateButton"), Field(edit.Body, "ConfigValue") + "=new-value"));
             });
 

@@ -287,7 +287,7 @@ namespace Skyline.Tests
         // ---- editors: configuration, translations, block colour (smallparts) ----
 
         [Fact]
-        public void ConfigEditorSavesAHostSettingAsThisPortalsOverride()
+        public void ConfigEditorSavesAHostSettingAsThisPortalsOverrideAndDeletesIt()
         {
             string key = site.Host.Run(GlobalSettingInSite);
             string prefix = key.Substring(0, key.IndexOf('.'));
@@ -297,12 +297,19 @@ namespace Skyline.Tests
                 Assert.True(list.Status == 200, list.Body);
                 var edit = AsAdmin("ConfigEditor.aspx", Host.PostBack(list.Body, RowCommand(list.Body, key, "EditButton")), "id=" + prefix);
                 Assert.True(edit.Status == 200, edit.Body);
+                Assert.Matches("<input type=\"text\" value=\"global-value\" name=\"[^\"]*\\$ConfigValue\"", edit.Body); // a text setting: a text box
                 return AsAdmin("ConfigEditor.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "ConfigValue", "UpdateButton"), Field(edit.Body, "ConfigValue") + "=portal-value"), "id=" + prefix);
             });
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Equal("portal-value", site.Host.Run(new SettingOf { Key = key, OfHostPortal = true }.Read));
             Assert.Equal("global-value", site.Host.Run(new SettingOf { Key = key }.Read));
+
+            string delete = Field(saved.Body, "btn11");
+            var deleted = Licensed(() => AsAdmin("ConfigEditor.aspx", Host.PostBack(saved.Body, "", delete + ".x=1&" + delete + ".y=1"), "id=" + prefix));
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.Contains("global-value", deleted.Body);
+            Assert.Null(site.Host.Run(new SettingOf { Key = key, OfHostPortal = true }.Read));
         }
 
         [Fact]

@@ -54,7 +54,7 @@ namespace Zalrivex.Skyline.Web.Pages
         protected void grdSettings_DeleteCommand(object source, GridCommandEventArgs e)
         {
             GridItem item = e.Item;
-            Guid id = new Guid(item.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["ConfigId"].ToString());
+            Guid id = new Guid(item.OwnerTableView.DataKeyValues[e.Item.ItemIndex][ConfigurationFields.ConfigurationId.Name].ToString());
             Zalrivex.Skyline.BusinessLayer.ConfigurationManager.Delete(id);
             RefreshSettings();
             grdSettings.Rebind();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -25,7 +26,7 @@ namespace Zalrivex.Skyline.Web.Pages
             object bound = item.DataItem == null ? null : DataBinder.Eval(item.DataItem, "Value");
             string value = bound == null || bound == DBNull.Value ? string.Empty : bound.ToString();
 
-            if (availableValues.Count > 0)
+            if (availableValues.Cast<object>().Any(option => option.ToString().Trim().Length > 0))
             {
                 var list = new DropDownList { ID = ValueId };
                 foreach (object option in availableValues)
