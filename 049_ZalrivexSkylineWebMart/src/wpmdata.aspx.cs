@@ -99,9 +99,10 @@ namespace Zalrivex.Skyline.WebMart
                     Logging.ErrorLog("wpmdata.aspx", "Page_Load", "The success value was not '1' in the transaction reference in order number " + shortOrderId);
                     return;
                 }
+                Guid portalId = Zalrivex.Skyline.BusinessLayer.PortalManager.GetPortalId(Request.Url.Host, Zalrivex.Skyline.Web.Pages.Global.GlobalWebsites);
                 using (SkylineEntities context = new SkylineEntities())
                 {
-                    Order order = context.Orders.Where(o => o.ShortOrderId == shortOrderId).FirstOrDefault();
+                    Order order = context.Orders.Where(o => o.ShortOrderId == shortOrderId && o.PortalId == portalId).FirstOrDefault();
                     if (order != null)
                     {
                         Logging.DebugLog("wpmdata.aspx", "Page_Load", "Setting PendingConfirmation and AwaitingPayment to False");

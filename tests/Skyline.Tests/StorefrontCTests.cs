@@ -257,6 +257,9 @@ namespace Skyline.Tests
         {
             var o = site.Host.Run(PayPalOrderInSite).Split('|');
 
+            // another portal's notification of the same order number leaves this portal's order unpaid
+            site.Host.Send("POST", "wpm/wpmdata.aspx", "", "localhost", WpmNotification(o[2], "1"), null, "text/xml", null);
+            Assert.Equal("pending:True awaiting:True received:False status: txn:", site.Host.Run(new OrderState { OrderId = o[1] }.Read));
             var r = site.Host.Send("POST", "wpm/wpmdata.aspx", "", o[0], WpmNotification(o[2], "1"), null, "text/xml", null);
 
             Assert.Equal("application/xml", r.Headers["Content-Type"].Split(';')[0]);
