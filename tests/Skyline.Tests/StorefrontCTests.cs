@@ -396,6 +396,22 @@ namespace Skyline.Tests
             finally { site.Host.Run(RemoveHostAccountSettingsInSite); }
         }
 
+        [Fact]
+        public void DorbeNorAccountPageShowsItsConnectionError()
+        {
+            string user = site.Host.Run(BasketUserSentToDorbeNorInSite);
+            try
+            {
+                string cookie = site.Host.SignIn(user);
+                var account = Licensed(() => site.Host.Send("GET", "Account.aspx", "", "localhost", null, cookie));
+                Assert.Equal("/Accounts/DorbeNor/Account.aspx", account.Location);
+                var page = Licensed(() => site.Host.Send("GET", "Accounts/DorbeNor/Account.aspx", "", "localhost", null, cookie));
+                Assert.Equal(500, page.Status); // the lists query the accounts database as the page loads: SQL Server, not reached here
+                Assert.Contains("Exception origin (name of application or object): Core .Net SqlClient Data Provider.", page.Body);
+            }
+            finally { site.Host.Run(RemoveDorbeNorSqlInSite); }
+        }
+
         // ---- maintenance (008's page; ~/Admin/Maintenance.aspx) ----
 
         [Fact]
@@ -658,6 +674,22 @@ namespace Skyline.Tests
                     + "<TextBoxEditable>true</TextBoxEditable><AccountCodeMandatory>true</AccountCodeMandatory><RedirectAutomatically>true</RedirectAutomatically></AccountSettings>");
                 return user.UserName + "|" + item.ItemId;
             }
+        }
+
+        /// <summary>A host-portal user with one basket line, the account page sent to Dorbe Nor's, whose Sql.txt names a closed port: the user name.</summary>
+        static string BasketUserSentToDorbeNorInSite()
+        {
+            File.WriteAllText(HttpContext.Current.Server.MapPath("~/Accounts/Redirect.txt"), "DorbeNor");
+            File.WriteAllLines(HttpContext.Current.Server.MapPath("~/Accounts/DorbeNor/Sql.txt"), new[] { "Server=127.0.0.1,1;Database=accounts;User ID=reader;Password=secret;Connect Timeout=2" }
+                .Concat(new[] { "Client", "JobCode, JobDesc", "ProjectCode, ProjectDesc", "JobOffice", "JobOffice", "ClientName LIKE {0}", "ClientCode LIKE {0}" }.Select(columns => "SELECT " + columns + " FROM Clients")));
+            return BasketUserWithDirectorySettingsInSite().Split('|')[0];
+        }
+
+        static void RemoveDorbeNorSqlInSite()
+        {
+            RemoveHostAccountSettingsInSite();
+            File.Delete(HttpContext.Current.Server.MapPath("~/Accounts/Redirect.txt"));
+            File.Delete(HttpContext.Current.Server.MapPath("~/Accounts/DorbeNor/Sql.txt"));
         }
 
         static void RemoveHostAccountSettingsInSite()

@@ -7,16 +7,16 @@
 <telerik:RadAjaxPanel ID="RadAjaxPanel1" runat="server">
 <telerik:RadTextBox ID="UxErrorMessage" runat="server" />
 <asp:Label ID="UxLabelClientName" runat="server" />
-<telerik:RadSearchBox ID="UxSearchBoxClient" runat="server" OnSearch="RadSearchBox1_Search" OnDataSourceSelect="UxSearchBoxClient_DataSourceSelect" />
+<telerik:RadSearchBox ID="UxSearchBoxClient" runat="server" DataSourceID="SqlDataSource1" DataTextField="ClientName" DataValueField="ClientCode" OnSearch="RadSearchBox1_Search" OnDataSourceSelect="UxSearchBoxClient_DataSourceSelect" />
 <asp:Label ID="UxLabelClientCode" runat="server" />
-<telerik:RadSearchBox ID="UxSearchBoxCode" runat="server" OnSearch="UxSearchBoxCode_OnSearch" OnDataSourceSelect="UxSearchBoxCode_DataSourceSelect" />
+<telerik:RadSearchBox ID="UxSearchBoxCode" runat="server" DataSourceID="SqlDataSource1" DataTextField="ClientCode" DataValueField="ClientCode" OnSearch="UxSearchBoxCode_OnSearch" OnDataSourceSelect="UxSearchBoxCode_DataSourceSelect" />
 <telerik:RadLabel ID="UxTextboxJobOffice" runat="server" />
 <asp:Label ID="UxLabelJobDesc" runat="server" />
-<telerik:RadComboBox ID="UxComboJobCode" runat="server" AutoPostBack="true" OnSelectedIndexChanged="UxComboJobCode_SelectedIndexChanged" />
+<telerik:RadComboBox ID="UxComboJobCode" runat="server" DataSourceID="SqlDataSource2" DataTextField="JobDesc" DataValueField="JobCode" AutoPostBack="true" OnSelectedIndexChanged="UxComboJobCode_SelectedIndexChanged" />
 <asp:Label ID="UxLabelJobCode" runat="server" />
 <telerik:RadLabel ID="UxTextBoxJobCode" runat="server" />
 <asp:Label ID="UxLabelProjectDesc" runat="server" />
-<telerik:RadComboBox ID="UxComboProjectCode" runat="server" AutoPostBack="true" OnSelectedIndexChanged="UxComboProjectCode_SelectedIndexChanged" />
+<telerik:RadComboBox ID="UxComboProjectCode" runat="server" DataSourceID="SqlDataSource3" DataTextField="ProjectDesc" DataValueField="ProjectCode" AutoPostBack="true" OnSelectedIndexChanged="UxComboProjectCode_SelectedIndexChanged" />
 <asp:Label ID="UxLabelProjectCode" runat="server" />
 <telerik:RadLabel ID="UxTextBoxProjectCode" runat="server" />
 <asp:SqlDataSource ID="SqlDataSource1" runat="server" />
