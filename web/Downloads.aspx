@@ -5,5 +5,5 @@
 <span id="ProductManagerSpan" runat="server"><asp:HyperLink ID="ProductManagerHyperLink" runat="server" /><asp:Literal ID="ProductManagerDescriptionLabel" runat="server" /></span>
 <span id="SpanCostManager" runat="server"><asp:HyperLink ID="CostManagerHyperLink" runat="server" /><asp:Literal ID="Literal1" runat="server" /></span>
 </asp:Panel>
-<span id="DriverSpan" runat="server"><asp:HyperLink ID="SkylineDriverLink" runat="server" /><asp:Literal ID="SkylineDriverDesc" runat="server" /></span>
+<span id="DriverSpan" runat="server"><asp:HyperLink ID="SkylineDriverLink" runat="server" NavigateUrl="~/downloaddriver.aspx" /><asp:Literal ID="SkylineDriverDesc" runat="server" /></span>
 </asp:Content>

@@ -307,6 +307,30 @@ namespace Skyline.Tests
             Assert.Equal("gone|kept", site.Host.Run(new Documents { Ids = hostUserLibraryDocs[3] + "|" + hostUserLibraryDocs[4] }.State));
         }
 
+        [Fact]
+        public void LibraryHelpGoesToThePullPrintPageWhenPullPrintIsLicensed()
+        {
+            string[] hostUserLibrary = site.Host.Run(PullPrintingUserWithLibraryInSite).Split('|');
+            string host = hostUserLibrary[0], cookie = site.Host.SignIn(hostUserLibrary[1]);
+
+            site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "PullPrintLicensed", true);
+            try
+            {
+                var help = Licensed(() =>
+                {
+                    var page = site.Host.Send("GET", "Libraries.aspx", "lid=" + hostUserLibrary[2], host, null, cookie);
+                    var button = Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^'&]*LibraryView1\\$toolbar)(?:&#39;|'),(?:&#39;|')(\\d+)(?:&#39;|')[^>]*><img src=\"[^\"]*print-queue-32.png\"");
+                    return site.Host.Send("POST", "Libraries.aspx", "lid=" + hostUserLibrary[2], host, Host.PostBack(page.Body, button.Groups[1].Value, "__EVENTARGUMENT=" + button.Groups[2].Value), cookie);
+                });
+                Assert.Equal("/pullprint/Default.aspx", help.Location);
+
+                var pullPrint = Licensed(() => site.Host.Send("GET", "pullprint/Default.aspx", "", host, null, cookie));
+                Assert.True(pullPrint.Status == 200, pullPrint.Body);
+                Assert.Contains("<h1>Pull printing</h1>", pullPrint.Body);
+            }
+            finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "PullPrintLicensed", false); }
+        }
+
         // ---- QueueSummary (Libraries.aspx): conversion queue status ----
 
         [Fact]
@@ -413,11 +437,14 @@ namespace Skyline.Tests
         /// <summary>A user of a new portal with a library of eleven finished PDFs: "host|user|library|name1|...|name11".</summary>
         static string UserWithLibraryOfElevenInSite() => UserWithLibraryInSite(11, false);
 
-        static string UserWithLibraryInSite(int documents, bool withIds)
+        /// <summary>A user of a new portal that pulls its prints, with a library of one finished PDF: "host|user|library|name".</summary>
+        static string PullPrintingUserWithLibraryInSite() => UserWithLibraryInSite(1, false, "PullPrint");
+
+        static string UserWithLibraryInSite(int documents, bool withIds, string setting = "Upload.DisplayGrid")
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, "Upload.DisplayGrid", "True");
+                var website = NewPortal(context, setting, "True");
                 string userName = "uc" + Guid.NewGuid().ToString("N");
                 Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
                 Assert.True(userId != Guid.Empty, error);

@@ -18,6 +18,10 @@ namespace Skyline.Tests
             var page = site.Host.Get("NoPortal.aspx", host: "no-such-portal.example");
             Assert.Equal(200, page.Status);
             Assert.Contains("no-such-portal.example", page.Body);
+
+            var reload = site.Host.Post("NoPortal.aspx", Skyline.TestHost.Host.PostBack(page.Body, "", "UxButtonRelaod=Reload"), "no-such-portal.example");
+            Assert.Equal(302, reload.Status);
+            Assert.Equal("/Default.aspx", reload.Location); // which sends this host back here, as above
         }
 
         [Fact]

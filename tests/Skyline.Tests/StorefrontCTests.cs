@@ -139,6 +139,8 @@ namespace Skyline.Tests
             var r = Licensed(() => site.Host.Get("Preview.aspx", "did=" + documentId + "&pg=2&continuetoorder=true"));
 
             Assert.Contains("Thumbnail.aspx?docid=" + documentId + "&page=1&type=1", r.Body);
+            Assert.Contains("function ChangeImage(url) { document.getElementById('PreviewImage').src = url; }", r.Body);
+            Assert.Contains("<img id=\"PreviewImage\"", r.Body);
             Assert.Contains("Close(&#39;did=" + documentId + " &amp;pg=2&#39;)", r.Body);
             Assert.Contains(Zalrivex.Skyline.Translations.Website.PlaceOrder, r.Body);
         }
@@ -165,6 +167,57 @@ namespace Skyline.Tests
             Assert.Equal(200, r.Status);
             Assert.Contains("Gloss 170gsm", r.Body);
             Assert.Contains(Zalrivex.Skyline.Translations.Website.CloseThisWindow, r.Body);
+        }
+
+        // ---- the printer driver (Downloads, ~/downloaddriver.aspx, ~/SkylineDriver/Default.aspx) ----
+
+        [Fact]
+        public void PrinterDriverIsDownloadedFromTheDownloadsTab()
+        {
+            string[] package = site.Host.Run(HostDriverPackageInSite).Split('|');
+            try
+            {
+                var pages = new[] { "Default.aspx", "Downloads.aspx", "downloaddriver.aspx", "SkylineDriver/Default.aspx" }.Select(page => Licensed(() => AsAdmin(page))).ToArray();
+
+                Assert.Contains("href=\"Downloads.aspx\">Downloads</a>", pages[0].Body);
+                Assert.Contains("href=\"downloaddriver.aspx\">" + package[1] + "</a>", pages[1].Body);
+                Assert.Contains("href=\"SkylineDriver/Default.aspx\">Download the printer driver</a>", pages[2].Body);
+                Assert.Equal("application/zip", pages[3].Headers["Content-Type"].Split(';')[0]);
+                Assert.Equal("PK", pages[3].Body.Substring(0, 2));
+            }
+            finally { Directory.Delete(package[0], true); }
+        }
+
+        // ---- Azure sign-in: the accounts sharing the signed-in e-mail (~/AzureUserSelection.aspx) ----
+
+        [Fact]
+        public void AzureUserSelectionOffersTheAccountsOfTheEmail()
+        {
+            // BasePage sends an Azure sign-in here only under the integrated pipeline, which Mono lacks:
+            // the page is run with the session that sign-in leaves.
+            string body = site.Host.Run(AzureUserSelectionInSite);
+
+            Assert.Contains("<span id=\"lblEmail\">anna@example.test</span>", body);
+            Assert.Matches("<input type=\"radio\" name=\"azureUser\" value='[0-9a-f-]{36}' onclick=\"document.getElementById\\('hdnSelectedUserId'\\).value = this.value;\" />anna-old \\(2024-05-01 09:30\\)", body);
+            Assert.Contains(" />anna-new (2024-05-02 10:00)</label>", body);
+            Assert.Contains("value=\"Continue\"", body);
+        }
+
+        static string AzureUserSelectionInSite()
+        {
+            var output = new StringWriter();
+            var context = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest("AzureUserSelection.aspx", "", output));
+            var session = new System.Web.SessionState.SessionStateItemCollection();
+            session["AzureEmailMatches"] = new[] { "anna-old|2024-05-01 09:30", "anna-new|2024-05-02 10:00" }
+                .Select(user => new { UserId = Guid.NewGuid().ToString(), UserName = user.Split('|')[0], LastLoginDate = user.Split('|')[1] }).ToList();
+            session["AzureUserName"] = "anna@tenant.example";
+            session["AzureEmailAddress"] = "anna@example.test";
+            System.Web.SessionState.SessionStateUtility.AddHttpSessionStateToContext(context, new System.Web.SessionState.HttpSessionStateContainer("s", session,
+                new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, System.Web.SessionState.SessionStateMode.InProc, false));
+            HttpContext.Current = context;
+            ((IHttpHandler)System.Web.Compilation.BuildManager.CreateInstanceFromVirtualPath("~/AzureUserSelection.aspx", typeof(System.Web.UI.Page))).ProcessRequest(context);
+            context.Response.Flush();
+            return output.ToString();
         }
 
         // ---- account activation from the e-mail link ----
@@ -690,6 +743,22 @@ namespace Skyline.Tests
             RemoveHostAccountSettingsInSite();
             File.Delete(HttpContext.Current.Server.MapPath("~/Accounts/Redirect.txt"));
             File.Delete(HttpContext.Current.Server.MapPath("~/Accounts/DorbeNor/Sql.txt"));
+        }
+
+        /// <summary>The host portal's printer driver package, as the driver settings page leaves it (a zip in ~/SkylineDriver/portal id), and its name: "folder|printer name".</summary>
+        static string HostDriverPackageInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid host = context.Websites.Single(w => w.Url == "localhost").PortalId;
+                string folder = HttpContext.Current.Server.MapPath("~/SkylineDriver/" + host);
+                Directory.CreateDirectory(folder);
+                File.WriteAllBytes(Path.Combine(folder, "SkylineCloudPrinter.zip"), new byte[] { 0x50, 0x4B, 5, 6 }.Concat(new byte[18]).ToArray()); // an empty zip
+                if (!context.Configurations.Any(c => c.PortalId == host && c.Key == "driver.printername"))
+                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = host, Key = "driver.printername", Value = "Skyline Printer" });
+                context.SaveChanges();
+                return folder + "|" + context.Configurations.Single(c => c.PortalId == host && c.Key == "driver.printername").Value;
+            }
         }
 
         static void RemoveHostAccountSettingsInSite()
