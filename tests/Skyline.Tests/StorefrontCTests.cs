@@ -124,6 +124,33 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void UploadedZipIsShownWithTheZipPicture()
+        {
+            string[] hostUser = site.Host.Run(UploaderInSite).Split('|');
+            string host = hostUser[0], cookie = site.Host.SignIn(hostUser[1]);
+
+            var library = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Upload.aspx", "", host, null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                const string boundary = "----zip";
+                string form = string.Concat(Host.PostBack(page.Body, "").Split('&').Select(pair => pair.Split('=')).Select(pair =>
+                    "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + HttpUtility.UrlDecode(pair[0]) + "\"\r\n\r\n" + HttpUtility.UrlDecode(pair[1]) + "\r\n"));
+                form += "--" + boundary + "\r\nContent-Disposition: form-data; name=\"ctl00$ContentPlaceHolder1$multipleUpload\"; filename=\"Artwork.zip\"\r\nContent-Type: application/zip\r\n\r\n"
+                    + "PK\u0005\u0006" + new string('\0', 18) + "\r\n--" + boundary + "--\r\n"; // an empty zip
+                site.Host.Send("POST", "Upload.aspx", "", host, form, cookie, "multipart/form-data; boundary=" + boundary, null);
+                return site.Host.Send("GET", "Libraries.aspx", "", host, null, cookie);
+            });
+            Assert.Contains("src=\"/images/zipbig.png\"", library.Body);
+
+            // ordering it shows the same picture through the thumbnail page
+            string documentId = System.Text.RegularExpressions.Regex.Match(library.Body, "ChooseDocumentType.aspx\\?did=([0-9a-f-]{36})").Groups[1].Value;
+            var thumbnail = Licensed(() => site.Host.Send("GET", "Thumbnail.aspx", "docid=" + documentId, host, null, cookie));
+            Assert.Equal("image/gif", thumbnail.Headers["Content-Type"].Split(';')[0]);
+            Assert.StartsWith("GIF8", thumbnail.Body);
+        }
+
+        [Fact]
         public void PreviewMissingPageSaysThePdfIsMissing()
         {
             var r = site.Host.Get("PreviewMissing.aspx");
@@ -1059,6 +1086,21 @@ namespace Skyline.Tests
                 string documentId = DocumentManager.MoveTempDocumentsToUserLibrary(user.UserId, context);
                 Directory.Delete(temp, true);
                 return documentId;
+            }
+        }
+
+        /// <summary>A user of a new portal that lets its users upload, with a default library: "host|user".</summary>
+        static string UploaderInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string userName = "sfc" + Unique();
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                LibraryManager.SetupDefaultLibrary(userId, LibraryManager.SetLibraryAndUserLibrary(userId, userName, false), context);
+                Zalrivex.Skyline.EntityLayer.Configuration.Global.Add("Document.Directory", Path.Combine(Path.GetTempPath(), "skyline-documents"));
+                return website.Url + "|" + userName;
             }
         }
 

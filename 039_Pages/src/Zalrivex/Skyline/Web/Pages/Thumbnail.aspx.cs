@@ -66,7 +66,7 @@ namespace Zalrivex.Skyline.Web.Pages
             {
                 if (document.FinalExtension == ".zip")
                 {
-                    file = Server.MapPath("Images/zipbig.png");
+                    file = Server.MapPath("images/zipbig.png");
                     extention = "gif";
                 }
                 else
