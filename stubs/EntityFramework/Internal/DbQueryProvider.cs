@@ -112,6 +112,14 @@ namespace System.Data.Entity.Internal
                         return replaced;
                 }
 
+                // any other value read outside the rows (a captured variable, a property of the page) is read
+                // once, as Entity Framework passes it to the database as a parameter
+                if (!typeof(IQueryable).IsAssignableFrom(node.Type) && !DependsOnParameter(node))
+                {
+                    try { return Expression.Constant(Expression.Lambda(node).Compile().DynamicInvoke(), node.Type); }
+                    catch (TargetInvocationException) { }
+                }
+
                 Expression instance = Visit(node.Expression);
                 MemberExpression access = node.Update(instance);
                 if (instance != null && !(instance is ParameterExpression) && !instance.Type.IsValueType && DependsOnParameter(instance))
