@@ -128,6 +128,33 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void UploadedZipIsShownWithTheZipPicture()
+        {
+            string[] hostUser = site.Host.Run(UploaderInSite).Split('|');
+            string host = hostUser[0], cookie = site.Host.SignIn(hostUser[1]);
+
+            var library = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Upload.aspx", "", host, null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                const string boundary = "----zip";
+                string form = string.Concat(Host.PostBack(page.Body, "").Split('&').Select(pair => pair.Split('=')).Select(pair =>
+                    "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + HttpUtility.UrlDecode(pair[0]) + "\"\r\n\r\n" + HttpUtility.UrlDecode(pair[1]) + "\r\n"));
+                form += "--" + boundary + "\r\nContent-Disposition: form-data; name=\"ctl00$ContentPlaceHolder1$multipleUpload\"; filename=\"Artwork.zip\"\r\nContent-Type: application/zip\r\n\r\n"
+                    + "PK\u0005\u0006" + new string('\0', 18) + "\r\n--" + boundary + "--\r\n"; // an empty zip
+                site.Host.Send("POST", "Upload.aspx", "", host, form, cookie, "multipart/form-data; boundary=" + boundary, null);
+                return site.Host.Send("GET", "Libraries.aspx", "", host, null, cookie);
+            });
+            Assert.Contains("src=\"/images/zipbig.png\"", library.Body);
+
+            // ordering it shows the same picture through the thumbnail page
+            string documentId = System.Text.RegularExpressions.Regex.Match(library.Body, "ChooseDocumentType.aspx\\?did=([0-9a-f-]{36})").Groups[1].Value;
+            var thumbnail = Licensed(() => site.Host.Send("GET", "Thumbnail.aspx", "docid=" + documentId, host, null, cookie));
+            Assert.Equal("image/gif", thumbnail.Headers["Content-Type"].Split(';')[0]);
+            Assert.StartsWith("GIF8", thumbnail.Body);
+        }
+
+        [Fact]
         public void PreviewMissingPageSaysThePdfIsMissing()
         {
             var r = SignedIn("PreviewMissing.aspx");
@@ -143,6 +170,8 @@ namespace Skyline.Tests
             var r = Licensed(() => SignedIn("Preview.aspx", "did=" + documentId + "&pg=2&continuetoorder=true"));
 
             Assert.Contains("Thumbnail.aspx?docid=" + documentId + "&page=1&type=1", r.Body);
+            Assert.Contains("function ChangeImage(url) { document.getElementById('PreviewImage').src = url; }", r.Body);
+            Assert.Contains("<img id=\"PreviewImage\"", r.Body);
             Assert.Contains("Close(&#39;did=" + documentId + " &amp;pg=2&#39;)", r.Body);
             Assert.Contains(Zalrivex.Skyline.Translations.Website.PlaceOrder, r.Body);
         }
@@ -169,6 +198,57 @@ namespace Skyline.Tests
             Assert.Equal(200, r.Status);
             Assert.Contains("Gloss 170gsm", r.Body);
             Assert.Contains(Zalrivex.Skyline.Translations.Website.CloseThisWindow, r.Body);
+        }
+
+        // ---- the printer driver (Downloads, ~/downloaddriver.aspx, ~/SkylineDriver/Default.aspx) ----
+
+        [Fact]
+        public void PrinterDriverIsDownloadedFromTheDownloadsTab()
+        {
+            string[] package = site.Host.Run(HostDriverPackageInSite).Split('|');
+            try
+            {
+                var pages = new[] { "Default.aspx", "Downloads.aspx", "downloaddriver.aspx", "SkylineDriver/Default.aspx" }.Select(page => Licensed(() => AsAdmin(page))).ToArray();
+
+                Assert.Contains("href=\"Downloads.aspx\">Downloads</a>", pages[0].Body);
+                Assert.Contains("href=\"downloaddriver.aspx\">" + package[1] + "</a>", pages[1].Body);
+                Assert.Contains("href=\"SkylineDriver/Default.aspx\">Download the printer driver</a>", pages[2].Body);
+                Assert.Equal("application/zip", pages[3].Headers["Content-Type"].Split(';')[0]);
+                Assert.Equal("PK", pages[3].Body.Substring(0, 2));
+            }
+            finally { Directory.Delete(package[0], true); }
+        }
+
+        // ---- Azure sign-in: the accounts sharing the signed-in e-mail (~/AzureUserSelection.aspx) ----
+
+        [Fact]
+        public void AzureUserSelectionOffersTheAccountsOfTheEmail()
+        {
+            // BasePage sends an Azure sign-in here only under the integrated pipeline, which Mono lacks:
+            // the page is run with the session that sign-in leaves.
+            string body = site.Host.Run(AzureUserSelectionInSite);
+
+            Assert.Contains("<span id=\"lblEmail\">anna@example.test</span>", body);
+            Assert.Matches("<input type=\"radio\" name=\"azureUser\" value='[0-9a-f-]{36}' onclick=\"document.getElementById\\('hdnSelectedUserId'\\).value = this.value;\" />anna-old \\(2024-05-01 09:30\\)", body);
+            Assert.Contains(" />anna-new (2024-05-02 10:00)</label>", body);
+            Assert.Contains("value=\"Continue\"", body);
+        }
+
+        static string AzureUserSelectionInSite()
+        {
+            var output = new StringWriter();
+            var context = new HttpContext(new System.Web.Hosting.SimpleWorkerRequest("AzureUserSelection.aspx", "", output));
+            var session = new System.Web.SessionState.SessionStateItemCollection();
+            session["AzureEmailMatches"] = new[] { "anna-old|2024-05-01 09:30", "anna-new|2024-05-02 10:00" }
+                .Select(user => new { UserId = Guid.NewGuid().ToString(), UserName = user.Split('|')[0], LastLoginDate = user.Split('|')[1] }).ToList();
+            session["AzureUserName"] = "anna@tenant.example";
+            session["AzureEmailAddress"] = "anna@example.test";
+            System.Web.SessionState.SessionStateUtility.AddHttpSessionStateToContext(context, new System.Web.SessionState.HttpSessionStateContainer("s", session,
+                new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, System.Web.SessionState.SessionStateMode.InProc, false));
+            HttpContext.Current = context;
+            ((IHttpHandler)System.Web.Compilation.BuildManager.CreateInstanceFromVirtualPath("~/AzureUserSelection.aspx", typeof(System.Web.UI.Page))).ProcessRequest(context);
+            context.Response.Flush();
+            return output.ToString();
         }
 
         // ---- account activation from the e-mail link ----
@@ -264,6 +344,9 @@ namespace Skyline.Tests
         {
             var o = site.Host.Run(PayPalOrderInSite).Split('|');
 
+            // another portal's notification of the same order number leaves this portal's order unpaid
+            site.Host.Send("POST", "wpm/wpmdata.aspx", "", "localhost", WpmNotification(o[2], "1"), null, "text/xml", null);
+            Assert.Equal("pending:True awaiting:True received:False status: txn:", site.Host.Run(new OrderState { OrderId = o[1] }.Read));
             var r = site.Host.Send("POST", "wpm/wpmdata.aspx", "", o[0], WpmNotification(o[2], "1"), null, "text/xml", null);
 
             Assert.Equal("application/xml", r.Headers["Content-Type"].Split(';')[0]);
@@ -294,7 +377,7 @@ namespace Skyline.Tests
         // ---- editors: configuration, translations, block colour (smallparts) ----
 
         [Fact]
-        public void ConfigEditorSavesAHostSettingAsThisPortalsOverride()
+        public void ConfigEditorSavesAHostSettingAsThisPortalsOverrideAndDeletesIt()
         {
             string key = site.Host.Run(GlobalSettingInSite);
             string prefix = key.Substring(0, key.IndexOf('.'));
@@ -304,12 +387,19 @@ namespace Skyline.Tests
                 Assert.True(list.Status == 200, list.Body);
                 var edit = AsAdmin("ConfigEditor.aspx", Host.PostBack(list.Body, RowCommand(list.Body, key, "EditButton")), "id=" + prefix);
                 Assert.True(edit.Status == 200, edit.Body);
+                Assert.Matches("<input type=\"text\" value=\"global-value\" name=\"[^\"]*\\$ConfigValue\"", edit.Body); // a text setting: a text box
                 return AsAdmin("ConfigEditor.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "ConfigValue", "UpdateButton"), Field(edit.Body, "ConfigValue") + "=portal-value"), "id=" + prefix);
             });
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Equal("portal-value", site.Host.Run(new SettingOf { Key = key, OfHostPortal = true }.Read));
             Assert.Equal("global-value", site.Host.Run(new SettingOf { Key = key }.Read));
+
+            string delete = Field(saved.Body, "btn11");
+            var deleted = Licensed(() => AsAdmin("ConfigEditor.aspx", Host.PostBack(saved.Body, "", delete + ".x=1&" + delete + ".y=1"), "id=" + prefix));
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.Contains("global-value", deleted.Body);
+            Assert.Null(site.Host.Run(new SettingOf { Key = key, OfHostPortal = true }.Read));
         }
 
         [Fact]
@@ -391,6 +481,22 @@ namespace Skyline.Tests
                 Assert.Equal("CC-4711|department|costCentreName", site.Host.Run(new BillingOf { ItemId = user[1] }.Read));
             }
             finally { site.Host.Run(RemoveHostAccountSettingsInSite); }
+        }
+
+        [Fact]
+        public void DorbeNorAccountPageShowsItsConnectionError()
+        {
+            string user = site.Host.Run(BasketUserSentToDorbeNorInSite);
+            try
+            {
+                string cookie = site.Host.SignIn(user);
+                var account = Licensed(() => site.Host.Send("GET", "Account.aspx", "", "localhost", null, cookie));
+                Assert.Equal("/Accounts/DorbeNor/Account.aspx", account.Location);
+                var page = Licensed(() => site.Host.Send("GET", "Accounts/DorbeNor/Account.aspx", "", "localhost", null, cookie));
+                Assert.Equal(500, page.Status); // the lists query the accounts database as the page loads: SQL Server, not reached here
+                Assert.Contains("Exception origin (name of application or object): Core .Net SqlClient Data Provider.", page.Body);
+            }
+            finally { site.Host.Run(RemoveDorbeNorSqlInSite); }
         }
 
         // ---- maintenance (008's page; ~/Admin/Maintenance.aspx) ----
@@ -654,6 +760,38 @@ namespace Skyline.Tests
                     + "<AccountCode>extensionAttribute1</AccountCode><AccountName>department</AccountName><AccountDescription>costCentreName</AccountDescription>"
                     + "<TextBoxEditable>true</TextBoxEditable><AccountCodeMandatory>true</AccountCodeMandatory><RedirectAutomatically>true</RedirectAutomatically></AccountSettings>");
                 return user.UserName + "|" + item.ItemId;
+            }
+        }
+
+        /// <summary>A host-portal user with one basket line, the account page sent to Dorbe Nor's, whose Sql.txt names a closed port: the user name.</summary>
+        static string BasketUserSentToDorbeNorInSite()
+        {
+            File.WriteAllText(HttpContext.Current.Server.MapPath("~/Accounts/Redirect.txt"), "DorbeNor");
+            File.WriteAllLines(HttpContext.Current.Server.MapPath("~/Accounts/DorbeNor/Sql.txt"), new[] { "Server=127.0.0.1,1;Database=accounts;User ID=reader;Password=secret;Connect Timeout=2" }
+                .Concat(new[] { "Client", "JobCode, JobDesc", "ProjectCode, ProjectDesc", "JobOffice", "JobOffice", "ClientName LIKE {0}", "ClientCode LIKE {0}" }.Select(columns => "SELECT " + columns + " FROM Clients")));
+            return BasketUserWithDirectorySettingsInSite().Split('|')[0];
+        }
+
+        static void RemoveDorbeNorSqlInSite()
+        {
+            RemoveHostAccountSettingsInSite();
+            File.Delete(HttpContext.Current.Server.MapPath("~/Accounts/Redirect.txt"));
+            File.Delete(HttpContext.Current.Server.MapPath("~/Accounts/DorbeNor/Sql.txt"));
+        }
+
+        /// <summary>The host portal's printer driver package, as the driver settings page leaves it (a zip in ~/SkylineDriver/portal id), and its name: "folder|printer name".</summary>
+        static string HostDriverPackageInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid host = context.Websites.Single(w => w.Url == "localhost").PortalId;
+                string folder = HttpContext.Current.Server.MapPath("~/SkylineDriver/" + host);
+                Directory.CreateDirectory(folder);
+                File.WriteAllBytes(Path.Combine(folder, "SkylineCloudPrinter.zip"), new byte[] { 0x50, 0x4B, 5, 6 }.Concat(new byte[18]).ToArray()); // an empty zip
+                if (!context.Configurations.Any(c => c.PortalId == host && c.Key == "driver.printername"))
+                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = host, Key = "driver.printername", Value = "Skyline Printer" });
+                context.SaveChanges();
+                return folder + "|" + context.Configurations.Single(c => c.PortalId == host && c.Key == "driver.printername").Value;
             }
         }
 
@@ -958,6 +1096,21 @@ namespace Skyline.Tests
                 string documentId = DocumentManager.MoveTempDocumentsToUserLibrary(user.UserId, context);
                 Directory.Delete(temp, true);
                 return documentId;
+            }
+        }
+
+        /// <summary>A user of a new portal that lets its users upload, with a default library: "host|user".</summary>
+        static string UploaderInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string userName = "sfc" + Unique();
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                LibraryManager.SetupDefaultLibrary(userId, LibraryManager.SetLibraryAndUserLibrary(userId, userName, false), context);
+                Zalrivex.Skyline.EntityLayer.Configuration.Global.Add("Document.Directory", Path.Combine(Path.GetTempPath(), "skyline-documents"));
+                return website.Url + "|" + userName;
             }
         }
 
