@@ -57,9 +57,24 @@ namespace Zalrivex.Skyline.PdfHelper
 
         /// <summary>
         /// Draws the first page of the PDF as the document thumbnail, 00001.jpg in
-        /// outputDirectory.
+        /// outputDirectory, and every page as the page images that the book, the previews and
+        /// the thumbnail handler read, 00001.jpeg, 00002.jpeg, ... (72 dpi).
         /// </summary>
         public static void CreatePdfThumbnailImage(string pdfFilename, string outputDirectory)
+        {
+            CreateThumbnail(pdfFilename, outputDirectory);
+
+            string pages = Path.Combine(outputDirectory, "Pages");
+            new Render().RenderPdfToImages(pdfFilename, pages, GetPdfPageCount(pdfFilename), 72);
+            foreach (string image in Directory.GetFiles(pages, "*.jpg"))
+            {
+                File.Move(image, Path.Combine(outputDirectory, int.Parse(Path.GetFileNameWithoutExtension(image)).ToString("D5") + ".jpeg"));
+            }
+
+            Directory.Delete(pages);
+        }
+
+        private static void CreateThumbnail(string pdfFilename, string outputDirectory)
         {
             string thumbnail = Path.Combine(outputDirectory, "00001.jpg");
 
