@@ -8,6 +8,7 @@ port=${1:-8080}
 fcgi=${FCGI_PORT:-9000}
 run=/tmp/skyline-run
 mkdir -p "$run" /tmp/skyline-mail /tmp/skyline-documents /tmp/skyline-upload /tmp/skyline-errors
+ln -sfn /tmp/skyline-documents "$root/web/Documents" # the stored documents (setting Document.Directory) are the site's ~/Documents
 
 bash "$root/db/setup.sh"
 

@@ -8,6 +8,7 @@ export MONO_IOMAP=all
 tz=/tmp/skyline-zoneinfo; mkdir -p "$tz"; ln -sfn /usr/share/zoneinfo/* "$tz/"; ln -sfn /usr/share/zoneinfo/Europe/London "$tz/GMT Standard Time"
 export TZDIR=$tz
 mkdir -p /tmp/skyline-mail /tmp/skyline-documents /tmp/skyline-upload /tmp/skyline-errors
+ln -sfn /tmp/skyline-documents "$root/web/Documents" # the stored documents (setting Document.Directory) are the site's ~/Documents
 dotnet build "$root/tools/FrmChangePortal/FrmChangePortal.csproj" -v q -clp:NoSummary -nologo
 dotnet build "$root/tools/PrintstationExample/PrintstationExample.csproj" -v q -clp:NoSummary -nologo
 dotnet build "$root/tests/Skyline.Tests/Skyline.Tests.csproj" -v q -clp:NoSummary -nologo
