@@ -1625,7 +1625,6 @@ namespace Zalrivex.Skyline.BusinessLayer
             var dll = Path.Combine(System.Web.Hosting.HostingEnvironment.MapPath("~/bin"), Environment.Is64BitProcess ? "gsdll64.dll" : "gsdll32.dll");
 
             global::Ghostscript.NET.GhostscriptVersionInfo version = null;
-            if (File.Exists(dll))
                 version = Ghostscript.GetGhostscriptVersionInfo(dll);
             // Analysis quietly returns false when the DLL is missing or its version cannot be
             // read, and the document stays not analysed so a later call retries.

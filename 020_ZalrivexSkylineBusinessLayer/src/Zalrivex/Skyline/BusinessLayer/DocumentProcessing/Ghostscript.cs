@@ -20,16 +20,28 @@ namespace Zalrivex.Skyline.BusinessLayer
         private const int TimeoutMilliseconds = 600000;
 
         /// <summary>
-        /// Describes the Ghostscript library at dllPath, or returns null when there is none.
+        /// Describes the Ghostscript named by dllPath, or returns null when there is none: the
+        /// measuring is done by the Ghostscript command line, so it is there when that runs.
         /// </summary>
         public static global::Ghostscript.NET.GhostscriptVersionInfo GetGhostscriptVersionInfo(string dllPath)
         {
-            if (string.IsNullOrEmpty(dllPath) || !File.Exists(dllPath))
+            try
+            {
+                ProcessStartInfo startInfo = new ProcessStartInfo(GhostscriptCommand(), "--version");
+                startInfo.UseShellExecute = false;
+                startInfo.CreateNoWindow = true;
+                startInfo.RedirectStandardOutput = true;
+                using (Process process = Process.Start(startInfo))
+                {
+                    process.StandardOutput.ReadToEnd();
+                    process.WaitForExit();
+                    return process.ExitCode == 0 ? new global::Ghostscript.NET.GhostscriptVersionInfo(dllPath) : null;
+                }
+            }
+            catch (System.ComponentModel.Win32Exception)
             {
                 return null;
             }
-
-            return new global::Ghostscript.NET.GhostscriptVersionInfo(dllPath);
         }
 
         /// <summary>
