@@ -936,7 +936,7 @@ namespace Telerik.Web.UI
             return ItemIndex < 0 ? null : OwnerTableView.DataKeyValues[ItemIndex][keyName];
         }
 
-        /// <summary>The edited values of the bound columns by data field; empty text is null.</summary>
+        /// <summary>The edited values of the bound columns by data field; empty text is null, a check box column's is a bool.</summary>
         public void ExtractValues(IDictionary newValues)
         {
             foreach (GridTableCell cell in Cells)
@@ -948,6 +948,10 @@ namespace Telerik.Web.UI
                     if (editor != null)
                     {
                         newValues[bound.DataField] = editor.Text.Length == 0 ? null : editor.Text;
+                    }
+                    else if (bound is GridCheckBoxColumn)
+                    {
+                        newValues[bound.DataField] = cell.Controls.OfType<CheckBox>().First().Checked;
                     }
                 }
             }
@@ -1253,13 +1257,13 @@ namespace Telerik.Web.UI
         PushButton
     }
 
-    /// <summary>A bound column shown as a read-only check box per row.</summary>
+    /// <summary>A bound column shown as a check box per row, read-only outside edit mode.</summary>
     public class GridCheckBoxColumn : GridBoundColumn
     {
         internal override void InitializeCell(GridTableCell cell, GridItem item)
         {
             if (item is GridDataItem)
-                cell.Controls.Add(new CheckBox { ID = "CB_" + UniqueName, Enabled = false });
+                cell.Controls.Add(new CheckBox { ID = "CB_" + UniqueName, Enabled = item.IsInEditMode && !ReadOnly });
             else
                 base.InitializeCell(cell, item);
         }

@@ -6,13 +6,22 @@
 <asp:Label ID="AddLibraryInfo" runat="server" />
 <asp:Label ID="LibraryNameLabel" runat="server" AssociatedControlID="txtName" />
 <asp:TextBox ID="txtName" runat="server" />
-<asp:Button ID="btnAdd" runat="server" OnClick="btnAdd_Click" />
+<asp:RequiredFieldValidator ID="NameRequired" runat="server" ControlToValidate="txtName" ValidationGroup="AddLibrary" Text="*" />
+<asp:Button ID="btnAdd" runat="server" OnClick="btnAdd_Click" ValidationGroup="AddLibrary" />
 <telerik:RadGrid ID="grdLibraries" runat="server" AutoGenerateColumns="false" OnNeedDataSource="grdLibraries_NeedDataSource" OnUpdateCommand="grdLibraries_UpdateCommand">
 <MasterTableView DataKeyNames="LibraryId">
 <Columns>
 <telerik:GridBoundColumn DataField="Name" UniqueName="Name" />
-<telerik:GridClientSelectColumn UniqueName="IsDefault" />
+<telerik:GridTemplateColumn UniqueName="IsDefault">
+<ItemTemplate><asp:CheckBox ID="IsDefaultCB" runat="server" Checked='<%# Eval("LibraryId").ToString() == Profile.DefaultLibrary %>' /></ItemTemplate>
+</telerik:GridTemplateColumn>
 <telerik:GridEditCommandColumn UniqueName="EditCommandColumn" />
+<telerik:GridTemplateColumn UniqueName="Share">
+<ItemTemplate><asp:HyperLink ID="ShareLink" runat="server" NavigateUrl='<%# "~/UserAdmin/Library.aspx?lid=" + Eval("LibraryId") %>' Text="Share" /></ItemTemplate>
+</telerik:GridTemplateColumn>
+<telerik:GridTemplateColumn UniqueName="Delete">
+<ItemTemplate><asp:LinkButton ID="confirmButton" runat="server" CommandArgument='<%# Eval("LibraryId") %>' OnCommand="confirmButton_Clicked" Text="Delete" /></ItemTemplate>
+</telerik:GridTemplateColumn>
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>
@@ -24,8 +33,11 @@
 <MasterTableView DataKeyNames="LibraryId">
 <Columns>
 <telerik:GridBoundColumn DataField="Name" UniqueName="Name" />
-<telerik:GridBoundColumn DataField="AllUsersHaveFullControl" UniqueName="AllUsersHaveFullControl" />
+<telerik:GridCheckBoxColumn DataField="AllUsersHaveFullControl" UniqueName="AllUsersHaveFullControl" />
 <telerik:GridEditCommandColumn UniqueName="EditCommandColumn" />
+<telerik:GridTemplateColumn UniqueName="Share">
+<ItemTemplate><asp:HyperLink ID="ShareLink" runat="server" NavigateUrl='<%# "~/UserAdmin/Library.aspx?lid=" + Eval("LibraryId") %>' Text="Share" /></ItemTemplate>
+</telerik:GridTemplateColumn>
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>

@@ -14,9 +14,9 @@
 <telerik:RadGrid ID="grdUsers" runat="server" AutoGenerateColumns="false" OnNeedDataSource="grdUsers_NeedDataSource1" OnDataBound="grdUsers_DataBound" OnUpdateCommand="grdUsers_UpdateCommand">
 <MasterTableView DataKeyNames="UserId">
 <Columns>
-<telerik:GridBoundColumn DataField="UserId" UniqueName="AssignedUsers" />
+<telerik:GridBoundColumn DataField="User.UserName" UniqueName="AssignedUsers" />
 <telerik:GridTemplateColumn UniqueName="Delete">
-<ItemTemplate><asp:LinkButton ID="DeleteUserButton" runat="server" CommandArgument='<%# Eval("UserId") %>' OnCommand="DeleteUser" /></ItemTemplate>
+<ItemTemplate><asp:LinkButton ID="DeleteUserButton" runat="server" CommandArgument='<%# Eval("UserId") %>' OnCommand="DeleteUser" Text="Remove" /></ItemTemplate>
 </telerik:GridTemplateColumn>
 </Columns>
 </MasterTableView>
@@ -26,7 +26,7 @@
 <Columns>
 <telerik:GridBoundColumn DataField="RoleId" UniqueName="AssignedRoles" />
 <telerik:GridTemplateColumn UniqueName="Delete">
-<ItemTemplate><asp:LinkButton ID="DeleteRoleButton" runat="server" CommandArgument='<%# Eval("RoleId") %>' OnCommand="DeleteRole" /></ItemTemplate>
+<ItemTemplate><asp:LinkButton ID="DeleteRoleButton" runat="server" CommandArgument='<%# Eval("RoleId") %>' OnCommand="DeleteRole" Text="Remove" /></ItemTemplate>
 </telerik:GridTemplateColumn>
 </Columns>
 </MasterTableView>

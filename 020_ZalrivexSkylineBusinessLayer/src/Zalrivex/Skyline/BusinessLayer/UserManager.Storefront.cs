@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web.Security;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Library.Debugging;
@@ -42,12 +43,14 @@ namespace Zalrivex.Skyline.BusinessLayer
         }
 
         /// <summary>
-        /// Makes the library the user's default library.
+        /// Makes the library the user's default library, in place of the one before.
         /// </summary>
         public static void SetDefaultLibrary(Guid userId, Guid libraryId)
         {
             using (var context = new SkylineEntities())
             {
+                context.UserDefaultLibraries.RemoveRange(context.UserDefaultLibraries.Where(udl => udl.UserId == userId && udl.LibraryId != libraryId).ToList());
+                context.SaveChanges();
                 LibraryManager.SetupDefaultLibrary(userId, libraryId, context);
             }
         }
