@@ -194,7 +194,7 @@ namespace Zalrivex.Skyline.Web.Controls
                         {
                             button.Text = Skyline.Translations.Website.ListView;
 
-                            if (this.ViewType == ViewType.Details)
+                            if (this.ViewType == ViewType.DetailsView)
                             {
                                 button.Checked = true;
                                 dropdown.ImageUrl = "~/images/LibraryToolBar/listview32x32.png";
@@ -204,7 +204,7 @@ namespace Zalrivex.Skyline.Web.Controls
                         {
                             button.Text = Skyline.Translations.Website.DetailsView;
 
-                            if (this.ViewType == ViewType.List)
+                            if (this.ViewType == ViewType.ListView)
                             {
                                 button.Checked = true;
                                 dropdown.ImageUrl = "~/images/LibraryToolBar/detailview32x32.png";
@@ -214,7 +214,7 @@ namespace Zalrivex.Skyline.Web.Controls
                         {
                             button.Text = Skyline.Translations.Website.ThumbsView;
 
-                            if (this.ViewType == ViewType.Thumbs)
+                            if (this.ViewType == ViewType.ThumbsView)
                             {
                                 button.Checked = true;
                                 dropdown.ImageUrl = "~/images/LibraryToolBar/thumbview32x32.png";
@@ -224,7 +224,7 @@ namespace Zalrivex.Skyline.Web.Controls
                         {
                             button.Text = Skyline.Translations.Website.CatalogView;
 
-                            if (this.ViewType == ViewType.Catalog)
+                            if (this.ViewType == ViewType.CatalogView)
                             {
                                 button.Checked = true;
                                 dropdown.ImageUrl = "~/images/LibraryToolBar/detailview32x32.png";

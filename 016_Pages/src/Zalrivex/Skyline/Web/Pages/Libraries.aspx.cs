@@ -377,7 +377,7 @@ namespace Zalrivex.Skyline.Web.Pages
         public void LibraryItem1_ListItemSelected(object sender, EventArgs e)
         {
 
-            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.List;
+            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.ListView;
             var counts = 0;
             if (lstmode)
             {
@@ -414,7 +414,7 @@ namespace Zalrivex.Skyline.Web.Pages
         {
             try
             {
-                var lstmode = LibraryView1.ViewType == ControlBase.ViewType.List;
+                var lstmode = LibraryView1.ViewType == ControlBase.ViewType.ListView;
                 GridView1.Visible = lstmode;
                 rptThumbs.Visible = !lstmode;
                 var context = GetEfContext();
@@ -486,7 +486,7 @@ namespace Zalrivex.Skyline.Web.Pages
         /// </summary>
         public void LibraryView1_Delete(object sender, EventArgs e)
         {
-            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.List;
+            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.ListView;
             if (lstmode)
             {
                 foreach (DataGridItem itm in GridView1.Items)
@@ -514,7 +514,7 @@ namespace Zalrivex.Skyline.Web.Pages
         /// </summary>
         public void LibraryView1_Concatenate(object sender, EventArgs e)
         {
-            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.List;
+            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.ListView;
             var isSelectAll = hidCkeckAll.Value;
             // hidCkeckAll is "1" when the client-side Select All box was used. All items are
             // deselected and the flag is reset so the next attempt starts clean.
@@ -719,7 +719,7 @@ namespace Zalrivex.Skyline.Web.Pages
         /// </summary>
         public void LibraryView1_Copy(object sender, Guid destination)
         {
-            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.List;
+            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.ListView;
             if (lstmode)
             {
                 foreach (DataGridItem itm in GridView1.Items)
@@ -745,7 +745,7 @@ namespace Zalrivex.Skyline.Web.Pages
         /// </summary>
         public void LibraryView1_Move(object sender, Guid destination)
         {
-            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.List;
+            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.ListView;
             if (lstmode)
             {
                 foreach (DataGridItem itm in GridView1.Items)
@@ -776,7 +776,7 @@ namespace Zalrivex.Skyline.Web.Pages
             var isItemselected = false;
 
             // loop through all the repeater list items
-            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.List;
+            var lstmode = LibraryView1.ViewType == ControlBase.ViewType.ListView;
             var counts = 0;
             if (lstmode)
             {
