@@ -96,8 +96,8 @@ FROM (VALUES
     ('library.allowlibraries', 'True', 'boolean', NULL, true),
     ('Library.AllowCustomLibraries', 'False', 'boolean', NULL, true),
     -- library and upload
-    ('Library.DefaultView', 'Thumbs', 'text', 'Thumbs,Details,List,Catalog', true),
-    ('Library.DefaultCatalogView', 'Catalog', 'text', 'Thumbs,Details,List,Catalog', true),
+    ('Library.DefaultView', 'ThumbsView', 'text', 'ThumbsView,DetailsView,ListView,CatalogView', true),
+    ('Library.DefaultCatalogView', 'CatalogView', 'text', 'ThumbsView,DetailsView,ListView,CatalogView', true),
     ('library.click_thumbnail', 'preview', 'text', NULL, true),
     ('library.initial_thumbnails', 'all', 'text', NULL, true),
     ('Library.CacheThumbnails', 'False', 'boolean', NULL, false),
