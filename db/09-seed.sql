@@ -128,7 +128,7 @@ FROM (VALUES
     ('ProductEditor.FullScreen', 'False', 'boolean', NULL, true),
     ('ProductEditor.FrameHeight', '', 'text', NULL, true),
     ('ProductEditor.ReturnURL', '', 'text', NULL, true),
-    ('Jdf.Template', '<JDF/>', 'text', NULL, false),
+    ('Jdf.Template', '<JDF><ResourcePool><Media ID=''Paper'' Colour=''none''/></ResourcePool><ResourceLinkPool><ComponentLink rRef=''OutputComponent''/></ResourceLinkPool></JDF>', 'text', NULL, false),
     ('Jdf.ValidationSchema', '~/xml/product.xsd', 'text', NULL, false),
     ('AdditionalFields.Visible', 'False', 'boolean', NULL, false),
     ('AdditionalFields.Pricing', 'False', 'boolean', NULL, false),
