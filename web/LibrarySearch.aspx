@@ -28,7 +28,7 @@
 </asp:DataGrid>
 <asp:Repeater ID="rptThumbs" runat="server">
 <ItemTemplate>
-<uc:LibraryItem ID="LibraryItem1" runat="server" Document='<%# (Zalrivex.Skyline.EntityFramework.Document)Container.DataItem %>' TitleWidth='<%# TitleWidth %>' PullPrint='<%# PullPrintLicensed %>' RemoteDocStore='<%# RemoteDocumentStore %>' ColourAnalysisOn='<%# ColourAnalysisOn %>' HighlightText='<%# TxtSearch.Text %>' ShowLibraryName="true" />
+<uc:LibraryItem ID="LibraryItem1" runat="server" Document='<%# (Zalrivex.Skyline.EntityFramework.Document)Container.DataItem %>' TitleWidth='<%# TitleWidth %>' PullPrint='<%# PullPrintLicensed %>' RemoteDocStore='<%# RemoteDocumentStore %>' ColourAnalysisOn='<%# ColourAnalysisOn %>' HighlightText='<%# TxtSearch.Text %>' ShowLibraryName="true" ViewType="ThreeUp" />
 </ItemTemplate>
 </asp:Repeater>
 <uc:Pager ID="Pager1" runat="server" OnPaged="Pager1_Paged" />

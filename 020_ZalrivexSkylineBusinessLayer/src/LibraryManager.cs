@@ -248,7 +248,7 @@ namespace Zalrivex.Skyline.BusinessLayer
         {
             if (text != null && text.ToLower().Contains(search.ToLower()))
             {
-                string markedSearch = "<mark>" + WebUtility.HtmlEncode(search) + "</mark>";
+                string markedSearch = "<mark>" + search + "</mark>";
                 string txt = Regex.Replace(text, Regex.Escape(search), m => markedSearch, RegexOptions.IgnoreCase);
                 return txt;
             }

@@ -422,7 +422,7 @@ namespace Zalrivex.Skyline.Web.Controls
                 }
 
                 // Set document title
-                lblDocumentName.Text = HttpUtility.HtmlEncode(Document.FileName);
+                lblDocumentName.Text = EncodeMarked(Document.FileName);
                 lblDocumentName.Width = (titleWidth > 0) ? titleWidth : listWidth;
                 lnkPreview.NavigateUrl = PreviewDoc();
 
@@ -915,7 +915,7 @@ namespace Zalrivex.Skyline.Web.Controls
             OwnerViewing = library.OwnerId == CurrentUserGuid;
             AllUsersHaveFullControlOverLibrary = library.AllUsersHaveFullControl;
 
-            Description.Text += HttpUtility.HtmlEncode(document.Description);
+            Description.Text += EncodeMarked(document.Description);
             Description.Width = new Unit(titleWidth);
 
             if (viewtype == ViewType.ModernThreeUp)
@@ -938,6 +938,14 @@ namespace Zalrivex.Skyline.Web.Controls
                 var selsearchString = searchString.Trim();
                 HyperLinkLibrary.NavigateUrl = "~/Libraries.aspx?lid=" + document.LibraryId + "&SearchText=" + selsearchString;
             }
+        }
+
+        /// <summary>
+        /// The text HTML-encoded, the words a library search marked (&lt;mark&gt;) kept marked.
+        /// </summary>
+        private static string EncodeMarked(string text)
+        {
+            return (HttpUtility.HtmlEncode(text) ?? string.Empty).Replace("&lt;mark&gt;", "<mark>").Replace("&lt;/mark&gt;", "</mark>");
         }
 
         private string PreviewUrl()

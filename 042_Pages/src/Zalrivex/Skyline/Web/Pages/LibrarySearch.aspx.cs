@@ -120,7 +120,6 @@ namespace Zalrivex.Skyline.Web.Pages
 
             if (!Page.IsPostBack)
             {
-                bin_Search_Result();
                 // Enter in the search box is sent to the search button's client id, which is only
                 // known once the control is in the page.
                 TxtSearch.Attributes.Add("onkeypress", "return enterPress(event,'" + BtnSearch.ClientID + "')");
