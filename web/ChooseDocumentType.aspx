@@ -23,5 +23,5 @@
 <asp:Label ID="UxLabelMonoPagesTitle" runat="server" /><asp:Label ID="UxLabelMonoPages" runat="server" />
 </asp:Panel>
 <telerik:RadTabStrip ID="UxTabStrip" runat="server" OnTabClick="UxTabStrip_TabClick" AutoPostBack="true" />
-<uc:Products ID="Products1" runat="server" />
+<uc:Products ID="Products1" runat="server" ShowDelete="false" ShowMoveArrows="false" />
 </asp:Content>
