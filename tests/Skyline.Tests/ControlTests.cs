@@ -124,6 +124,17 @@ namespace Skyline.Tests
             Assert.Contains(portalAndRole[1], picked.Body);
         }
 
+        [Fact]
+        public void PortalAdministratorsSelectorOffersNoOtherPortal()
+        {
+            string[] hostAndAdmin = site.Host.Run(PortalAdministratorPayingByStripeInSite).Split('|');
+
+            var page = Licensed(() => site.Host.Send("GET", "Admin/roles.aspx", "", hostAndAdmin[0], null, site.Host.SignIn(hostAndAdmin[1])));
+
+            Assert.True(page.Status == 200 && page.Body.Contains(">Administrator</td>"), page.Body);
+            Assert.DoesNotContain("00000000-0000-0000-0000-000000000001", page.Body); // the host portal
+        }
+
         /// <summary>A new portal with a role of its own: "portalId|role".</summary>
         static string PortalWithOwnRoleInSite()
         {
@@ -276,6 +287,7 @@ namespace Skyline.Tests
                 var page = site.Host.Send("GET", "Libraries.aspx", "lid=" + library, host, null, cookie);
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Contains("1 document in the conversion queue", page.Body);
+                Assert.DoesNotContain("New documents are available", page.Body);
                 site.Host.Run(new Documents { Ids = hostUserLibraryDocs[3] }.Complete);
                 return site.Host.Send("POST", "Libraries.aspx", "lid=" + library, host, Host.PostBack(page.Body, ""), cookie); // the timer's tick
             });
@@ -318,9 +330,76 @@ namespace Skyline.Tests
             });
 
             Assert.Contains("1 / 2", pages[0].Body);
+            Assert.Matches("Pager1\\$lnkNext[^>]*>Next</a>", pages[0].Body);
             Assert.Contains("2 / 2", pages[1].Body);
             Assert.Equal(10, names.Count(n => pages[0].Body.Contains(n)));
             Assert.Equal(names.Where(n => !pages[0].Body.Contains(n)), names.Where(n => pages[1].Body.Contains(n)));
+        }
+
+        // ---- LibraryView (Libraries.aspx): switch to the details view (the grid) and back ----
+
+        [Fact]
+        public void ViewSwitchShowsTheDetailsGridAndBackTheTiles()
+        {
+            string[] hostUserLibraryDocs = site.Host.Run(UserWithLibraryOfTwoInSite).Split('|');
+            string host = hostUserLibraryDocs[0], cookie = site.Host.SignIn(hostUserLibraryDocs[1]), library = hostUserLibraryDocs[2];
+
+            var pages = Licensed(() =>
+            {
+                var tiles = site.Host.Send("GET", "Libraries.aspx", "lid=" + library, host, null, cookie);
+                var switched = site.Host.Send("POST", "Libraries.aspx", "lid=" + library, host, ClickView(tiles.Body, "Details view"), cookie);
+                Assert.Equal("/Libraries.aspx?lid=" + library, switched.Location);
+                string details = cookie + "; " + Regex.Match(switched.Headers["Set-Cookie"], "LibraryView=[^;]*").Value;
+                var grid = site.Host.Send("GET", "Libraries.aspx", "lid=" + library, host, null, details);
+                var back = site.Host.Send("POST", "Libraries.aspx", "lid=" + library, host, ClickView(grid.Body, "List view"), details);
+                return new[] { grid, site.Host.Send("GET", "Libraries.aspx", "lid=" + library, host, null, cookie + "; " + Regex.Match(back.Headers["Set-Cookie"], "LibraryView=[^;]*").Value) };
+            });
+
+            Assert.True(pages[0].Status == 200 && pages[0].Body.Contains("GridView1") && pages[0].Body.Contains(hostUserLibraryDocs[5]), pages[0].Body);
+            Assert.Contains("class=\"checked\">Details view", pages[0].Body);
+            Assert.True(pages[1].Status == 200 && !pages[1].Body.Contains("GridView1") && pages[1].Body.Contains(hostUserLibraryDocs[5]), pages[1].Body);
+        }
+
+        /// <summary>The form a click on the library toolbar's view button with this caption posts.</summary>
+        static string ClickView(string html, string caption)
+        {
+            var m = Regex.Match(html, "__doPostBack\\((?:&#39;|')([^'&]*toolbar)(?:&#39;|'),(?:&#39;|')(\\d+)(?:&#39;|')\\)\"[^>]*>" + caption + "<");
+            return Host.PostBack(html, m.Groups[1].Value, "__EVENTARGUMENT=" + m.Groups[2].Value);
+        }
+
+        // ---- Products (ChooseDocumentType.aspx): a shopper picks a product ----
+
+        [Fact]
+        public void ShopperSeesThePortalsProductsWithoutReorderOrDelete()
+        {
+            string[] hostAndUser = site.Host.Run(PortalWithTwoProductsInSite).Split('|');
+
+            var page = Licensed(() => site.Host.Send("GET", "ChooseDocumentType.aspx", "pc=y&n=Paper&pg=3", hostAndUser[0], null, site.Host.SignIn(hostAndUser[1])));
+
+            Assert.True(page.Status == 200 && page.Body.Contains("Flyer") && page.Body.Contains("Poster"), page.Body);
+            Assert.DoesNotMatch("DeleteButton|MoveUpButton|MoveDownButton", page.Body);
+        }
+
+        /// <summary>A user of a new portal with a delivery template and two products: "host|user".</summary>
+        static string PortalWithTwoProductsInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, "Portal.Timezone", "Europe/London");
+                string userName = "uc" + Guid.NewGuid().ToString("N");
+                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+                Assert.True(userId != Guid.Empty, error);
+                int order = 0;
+                foreach (string name in new[] { "Flyer", "Poster" })
+                {
+                    var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = name, ProductXml = "<product/>" };
+                    context.Products.Add(product);
+                    context.PortalProducts.Add(new PortalProduct { PortalProductId = Guid.NewGuid(), PortalId = website.PortalId, ProductId = product.ProductId, Order = ++order });
+                }
+                context.SaveChanges();
+                DeliveryTemplateManager.Select(DeliveryTemplateManager.Add("Tpl" + Guid.NewGuid().ToString("N").Substring(0, 10), "address", "<product/>", website.PortalId), website.PortalId);
+                return website.Url + "|" + userName;
+            }
         }
 
         // ---- CheckoutHeader (Basket.aspx): the checkout goes on to the page the host sets ----

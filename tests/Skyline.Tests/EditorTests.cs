@@ -231,6 +231,7 @@ namespace Skyline.Tests
 
             Assert.True(r.Status == 200, r.Body);
             Assert.Contains("/Documents/" + hostUserDocument[2] + "/Temp/Colour/00001.jpg", r.Body);
+            Assert.Equal("image/jpeg", Licensed(() => site.Host.Send("GET", "Documents/" + hostUserDocument[2] + "/Temp/Colour/00001.jpg", "", hostUserDocument[0], null, cookie)).Headers["Content-Type"]);
             using (var image = new System.Drawing.Bitmap(Path.Combine(hostUserDocument[3], hostUserDocument[2], "Temp", "Colour", "00001.jpg")))
             {
                 var corner = image.GetPixel(2, 2);

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Security;
 using Skyline.TestHost;
@@ -110,6 +112,29 @@ namespace Skyline.Tests
             Assert.Contains(name, r.Body);
         }
 
+        [Fact]
+        public void LibraryIsRenamedMadeDefaultAndTheOldDefaultDeleted()
+        {
+            string[] made = site.Host.Run(UserWithSecondLibraryInSite).Split('|');
+            string host = made[0], cookie = site.Host.SignIn(made[1]), renamed = "Renamed " + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+            var r = Licensed(() =>
+            {
+                var list = site.Host.Send("GET", "UserAdmin/Libraries.aspx", "", host, null, cookie);
+                var edit = site.Host.Send("POST", "UserAdmin/Libraries.aspx", "", host, Host.PostBack(list.Body, RowCommand(list.Body, made[3], "EditButton")), cookie);
+                string row = Row(edit.Body, "TB_Name");
+                var updated = site.Host.Send("POST", "UserAdmin/Libraries.aspx", "", host, Host.PostBack(edit.Body, RowCommand(edit.Body, "TB_Name", "UpdateButton"),
+                    Name(row, "TB_Name") + "=" + Uri.EscapeDataString(renamed) + "&" + Name(row, "IsDefaultCB") + "=on"), cookie);
+                Assert.True(updated.Status == 200 && updated.Body.Contains(renamed), updated.Body);
+                return site.Host.Send("POST", "UserAdmin/Libraries.aspx", "", host, Host.PostBack(updated.Body, RowCommand(updated.Body, made[2], "confirmButton")), cookie);
+            });
+
+            Assert.Equal(302, r.Status);
+            Assert.Equal("/UserAdmin/Libraries.aspx", r.Location);
+            Assert.Contains(renamed, Licensed(() => site.Host.Send("GET", "UserAdmin/Libraries.aspx", "", host, null, cookie)).Body);
+            Assert.Equal(renamed + "|" + made[3], LibrariesAndDefault(made[1]));
+        }
+
         // ---- libraries (~/Libraries.aspx) ----
 
         [Fact]
@@ -139,7 +164,8 @@ namespace Skyline.Tests
             var r = Licensed(() => site.Host.Send("GET", "LibrarySearch.aspx", "Searchtxt=Poster", host, null, cookie));
 
             Assert.Equal(200, r.Status);
-            Assert.Contains(hostUserLibraries[6].Substring(7), r.Body);
+            Assert.Contains("<mark>Poster</mark> " + hostUserLibraries[6].Substring(7), r.Body); // marked once, the rest encoded
+            Assert.Contains("Pages: </span>2</li>", r.Body);
             Assert.DoesNotContain(hostUserLibraries[7].Substring(7), r.Body);
         }
 
@@ -311,6 +337,8 @@ namespace Skyline.Tests
 
             var r = Licensed(() =>
             {
+                var list = site.Host.Send("GET", "UserAdmin/Libraries.aspx", "", host, null, cookie);
+                Assert.Contains("href=\"Library.aspx?lid=" + made[2] + "\"", list.Body); // the link in the library's row
                 var page = site.Host.Send("GET", "UserAdmin/Library.aspx", "lid=" + made[2], host, null, cookie);
                 Assert.True(page.Status == 200 && page.Body.Contains(made[3]), page.Body);
                 return site.Host.Send("POST", "UserAdmin/Library.aspx", "lid=" + made[2], host, Host.PostBack(page.Body, null, p + "lstResults=" + made[3] + "&" + p + "btnAdd=Add"), cookie);
@@ -319,6 +347,68 @@ namespace Skyline.Tests
             Assert.Equal(302, r.Status);
             Assert.Equal("/UserAdmin/Library.aspx?lid=" + made[2], r.Location);
             Assert.Equal(made[3], SharedWith(made[2]));
+            var shared = Licensed(() => site.Host.Send("GET", "UserAdmin/Library.aspx", "lid=" + made[2], host, null, cookie));
+            Assert.Matches("<td>" + made[4] + "</td><td><a [^>]*DeleteUserButton[^>]*>Remove</a>", shared.Body);
+        }
+
+        // ---- a stored document's pages (~/Documents/<id>/...) ----
+
+        [Fact]
+        public void StoredPdfsThumbnailAndBookPagesAreServed()
+        {
+            string[] made = site.Host.Run(UserWithStoredPdfInSite).Split('|');
+            string host = made[0], cookie = site.Host.SignIn(made[1]), id = made[2];
+
+            var r = Licensed(() =>
+            {
+                var thumbnail = site.Host.Send("GET", "document.pdf", "id=" + id + "&Type=thumbnail", host, null, cookie);
+                Assert.True(thumbnail.Headers["Content-Type"].StartsWith("image/jpeg") && thumbnail.Body.Length > 0, thumbnail.Status + thumbnail.Body);
+                string book = site.Host.Send("POST", "DocumentBookService.asmx", "", host, "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                    + "<GetAllDocumentImagesForBook xmlns=\"http://tempuri.org/\"><documentId>" + id + "</documentId></GetAllDocumentImagesForBook></soap:Body></soap:Envelope>",
+                    cookie, "text/xml; charset=utf-8", new System.Collections.Generic.Dictionary<string, string> { { "SOAPAction", "\"http://tempuri.org/GetAllDocumentImagesForBook\"" } }).Body;
+                var pages = Regex.Matches(book, "/(Documents/" + id + "/[^<]*)</Image>").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(p => p).ToList();
+                Assert.Equal(new[] { "Documents/" + id + "/00001.jpeg", "Documents/" + id + "/00002.jpeg" }, pages);
+                return site.Host.Send("GET", pages[1], "", host, null, cookie);
+            });
+
+            Assert.Equal(200, r.Status);
+            Assert.Equal("image/jpeg", r.Headers["Content-Type"]);
+        }
+
+        [Fact]
+        public void PreviewShowsTheStoredPdfsPages()
+        {
+            string[] made = site.Host.Run(UserWithStoredPdfInSite).Split('|');
+            string host = made[0], cookie = site.Host.SignIn(made[1]), id = made[2];
+
+            var r = Licensed(() =>
+            {
+                var preview = site.Host.Send("GET", "DocumentPreview.aspx", "DocId=" + id, host, null, cookie);
+                Assert.True(preview.Status == 200 && preview.Body.Contains("/Documents/" + id + "/Preview/00002.jpg"), preview.Body);
+                return site.Host.Send("GET", "Documents/" + id + "/Preview/00002.jpg", "", host, null, cookie);
+            });
+
+            Assert.Equal(200, r.Status);
+            Assert.Equal("image/jpeg", r.Headers["Content-Type"]);
+        }
+
+        [Fact]
+        public void ColourAnalysisOfALibraryDocumentCountsItsMonochromePages()
+        {
+            string[] made = site.Host.Run(UserWithStoredPdfInSite).Split('|');
+            string host = made[0], cookie = site.Host.SignIn(made[1]), id = made[2];
+
+            var r = Licensed(() =>
+            {
+                var library = site.Host.Send("GET", "Libraries.aspx", "lid=" + made[3], host, null, cookie);
+                string link = HttpUtility.HtmlDecode(Regex.Match(library.Body, "href=\"/?ColourAnalysis\\.aspx\\?([^\"]*did=" + id + ")\"").Groups[1].Value);
+                Assert.True(link != "", library.Body);
+                return site.Host.Send("GET", "ColourAnalysis.aspx", link, host, null, cookie);
+            });
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Contains("UxLabelMonoPages\">2</span>", r.Body);
+            Assert.Contains("UxLabelColourPages\">0</span>", r.Body);
         }
 
         // ---- Pharos order summary (~/pharos/Default.aspx) ----
@@ -624,7 +714,7 @@ namespace Skyline.Tests
 
         /// <summary>
         /// A portal with an owner and a second user, and a library of the owner:
-        /// "host|owner|libraryId|secondUserId".
+        /// "host|owner|libraryId|secondUserId|secondUser".
         /// </summary>
         static string OwnerAndUserWithALibraryInSite()
         {
@@ -633,7 +723,7 @@ namespace Skyline.Tests
                 var website = NewPortal(context);
                 string owner = NewUser(context, website), user = NewUser(context, website);
                 Guid library = LibraryWithDocument(context, owner, "Price list.pdf");
-                return string.Join("|", website.Url, owner, library, context.Users.Single(u => u.UserName == user).UserId);
+                return string.Join("|", website.Url, owner, library, context.Users.Single(u => u.UserName == user).UserId, user);
             }
         }
 
@@ -703,6 +793,64 @@ namespace Skyline.Tests
                 return command.ExecuteScalar() as string;
             }
         }
+
+        /// <summary>A user of a new portal with a second library beside their default one: "host|user|defaultLibrary|secondLibrary".</summary>
+        static string UserWithSecondLibraryInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string user = NewUser(context, website);
+                Guid userId = context.Users.Single(u => u.UserName == user).UserId;
+                return string.Join("|", website.Url, user, UserManager.DefaultLibrary(userId), LibraryManager.SetLibraryAndUserLibrary(userId, "Plans " + Guid.NewGuid().ToString("N").Substring(0, 8), false));
+            }
+        }
+
+        /// <summary>"names of the user's libraries|default library".</summary>
+        static string LibrariesAndDefault(string userName)
+        {
+            using (var connection = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            using (var command = new Npgsql.NpgsqlCommand("SELECT (SELECT string_agg(\"Name\", ',') FROM \"Library\" WHERE \"OwnerId\" = u.\"UserId\") || '|' || (SELECT string_agg(\"LibraryId\"::text, ',') FROM \"UserDefaultLibrary\" WHERE \"UserId\" = u.\"UserId\") FROM \"User\" u WHERE u.\"UserName\" = @name", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("name", userName);
+                return command.ExecuteScalar() as string;
+            }
+        }
+
+        /// <summary>A user of a new portal (colour analysis on) with a two-page PDF stored in their library: "host|user|documentId|libraryId".</summary>
+        static string UserWithStoredPdfInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Library.ColourAnalysis", Value = "True" });
+                context.SaveChanges();
+                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                string user = NewUser(context, website);
+                Guid userId = context.Users.Single(u => u.UserName == user).UserId;
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Leaflet.pdf");
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                using (var pdf = new PdfSharp.Pdf.PdfDocument())
+                {
+                    pdf.AddPage();
+                    pdf.AddPage();
+                    pdf.Save(file);
+                }
+                string id = DocumentManager.AddDocumentAndCreateThumbnail(file, userId, context);
+                Directory.Delete(Path.GetDirectoryName(file), true);
+                return string.Join("|", website.Url, user, id, UserManager.DefaultLibrary(userId));
+            }
+        }
+
+        /// <summary>The postback target of the command button of the grid row holding this text.</summary>
+        static string RowCommand(string html, string text, string command)
+            => Regex.Match(Row(html, text), "__doPostBack\\((?:&#39;|')([^&']*" + command + ")(?:&#39;|')").Groups[1].Value;
+
+        static string Row(string html, string text)
+            => Regex.Matches(html, "<tr[^>]*>((?!<tr).)*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(text)).Value;
+
+        static string Name(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
 
         static Guid LibraryWithDocument(SkylineEntities context, string userName, string fileName)
         {

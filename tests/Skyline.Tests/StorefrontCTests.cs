@@ -826,7 +826,6 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Jdf.Template", Value = "<JDF><ResourceLinkPool><ComponentLink rRef='OutputComponent'/></ResourceLinkPool></JDF>" });
                 string userName = "sfc" + Unique();
                 Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
                 Assert.True(userId != Guid.Empty, error);
