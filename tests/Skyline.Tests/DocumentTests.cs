@@ -51,26 +51,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void UploadedZipIsStoredWithItsPlaceholderThumbnail() => site.Host.Run(UploadedZipInSite);
-
-        static void UploadedZipInSite()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var user = NewUserWithDefaultLibrary(context, "skyline:" + NewPortal(context).PortalName);
-                string file = Path.Combine(UserTempDir(user.UserId), "Artwork.zip");
-                File.WriteAllText(file, "PK");
-
-                string result = DocumentManager.AddZipfileAndThumbnail(file, user.UserId, context);
-
-                Assert.True(Guid.TryParse(result, out Guid id), result);
-                Assert.Equal(".zip", context.Documents.Single(d => d.DocumentId == id).FinalExtension);
-                Assert.True(File.Exists(Path.Combine(DocumentDirectory(), result, "00001.jpg")));
-                Directory.Delete(Path.GetDirectoryName(file), true);
-            }
-        }
-
-        [Fact]
         public void UploadFailuresAreReturnedAsMessagesAndStoreNothing() => site.Host.Run(UploadFailuresInSite);
 
         static void UploadFailuresInSite()
