@@ -9,15 +9,12 @@ namespace LicenseHelper
     /// Symmetric encryption of the license text and of the other values the site keeps encrypted
     /// (payment settings, remembered sign-in cookies, sign-on tokens in query strings).
     /// AES-256 in CBC mode with a random IV for every call, followed by an HMAC-SHA256 over IV and
-    /// cipher text; the result is IV + cipher text + MAC as Base64. Both keys are derived from
-    /// one passphrase, so every part of the site reads what any other part wrote.
+    /// cipher text; the result is IV + cipher text + MAC as Base64. Both keys come from one random
+    /// key file of the installation (App_Data/Encryption.key), made by the site on first use, so
+    /// every part of the site reads what any other part wrote.
     /// </summary>
     public class Encryption
     {
-        private const string Passphrase = "Skyline.LicenseHelper.Encryption";
-        private static readonly byte[] Salt = Encoding.UTF8.GetBytes("Skyline.Encryption.Salt");
-        private const int Iterations = 10000;
-
         private const int KeySize = 32;
         private const int IvSize = 16;
         private const int MacSize = 32;
@@ -27,11 +24,39 @@ namespace LicenseHelper
 
         static Encryption()
         {
-            using (var derive = new Rfc2898DeriveBytes(Passphrase, Salt, Iterations))
+            var key = InstallationKey(Path.Combine(System.Web.HttpRuntime.AppDomainAppPath, "App_Data", "Encryption.key"));
+            CipherKey = new byte[KeySize];
+            MacKey = new byte[KeySize];
+            Buffer.BlockCopy(key, 0, CipherKey, 0, KeySize);
+            Buffer.BlockCopy(key, KeySize, MacKey, 0, KeySize);
+        }
+
+        /// <summary>The key in the file; a new random key is written there first when there is none.</summary>
+        private static byte[] InstallationKey(string path)
+        {
+            if (!File.Exists(path))
             {
-                CipherKey = derive.GetBytes(KeySize);
-                MacKey = derive.GetBytes(KeySize);
+                var key = new byte[2 * KeySize];
+                using (var random = RandomNumberGenerator.Create())
+                {
+                    random.GetBytes(key);
+                }
+
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                var made = path + "." + Guid.NewGuid().ToString("N");
+                File.WriteAllText(made, Convert.ToBase64String(key));
+                try
+                {
+                    File.Move(made, path);
+                }
+                catch (IOException)
+                {
+                    // Another process of the installation wrote its key first: use that one.
+                    File.Delete(made);
+                }
             }
+
+            return Convert.FromBase64String(File.ReadAllText(path));
         }
 
         /// <summary>
