@@ -84,7 +84,7 @@ namespace Skyline.Tests
         // ---- forgotten and reset password (~/Forgotpassword.aspx, ~/ResetPassword.aspx) ----
 
         [Fact]
-        public void ForgottenPasswordMailsAResetLink()
+        public void ForgottenPasswordMailLinkSetsTheNewPassword()
         {
             string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
             string host = hostAndUser[0], user = hostAndUser[1];
@@ -96,7 +96,16 @@ namespace Skyline.Tests
 
             Assert.Contains("An e-mail with a link to reset your password has been sent.", sent.Body);
             string mail = System.IO.Directory.GetFiles("/tmp/skyline-mail").Select(System.IO.File.ReadAllText).Single(m => m.Contains(user + "@localhost"));
-            Assert.Contains("/ResetPassword.aspx?token=", mail.Replace("=\r\n", "").Replace("=3D", "="));
+            string query = Regex.Match(mail.Replace("=\r\n", "").Replace("=3D", "="), "/ResetPassword.aspx\\?([^'\"]*)").Groups[1].Value;
+
+            var reset = Licensed(() => site.Host.Get("ResetPassword.aspx", query, host));
+            p = Regex.Match(reset.Body, "name=\"([^\"]*)UxTextBoxPassword1\"").Groups[1].Value;
+            var done = Licensed(() => site.Host.Send("POST", "ResetPassword.aspx", query, host, Host.PostBack(reset.Body, null,
+                p + "UxTextBoxPassword1=Renewed-77&" + p + "UxButtonValidate=x"), null));
+
+            Assert.Equal(302, done.Status);
+            Assert.Equal(302, Licensed(() => LogIn(host, user, "Renewed-77")).Status);
+            Assert.Equal(200, Licensed(() => LogIn(host, user, "Secret-1")).Status);
         }
 
         [Fact]
@@ -111,24 +120,6 @@ namespace Skyline.Tests
 
             Assert.Contains("The username could not be found.", sent.Body);
             Assert.DoesNotContain("An e-mail with a link", sent.Body);
-        }
-
-        [Fact]
-        public void ResetPasswordSetsTheNewPassword()
-        {
-            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
-            string host = hostAndUser[0], user = hostAndUser[1];
-            string query = "qZ0G9CUX=" + HttpUtility.UrlEncode(LicenseHelper.Encryption.Encrypt(user)) +
-                "&3Xw6Xbrs=" + HttpUtility.UrlEncode(LicenseHelper.Encryption.Encrypt(DateTime.Now.ToString("yyyyMMddHHmm")));
-
-            var page = Licensed(() => site.Host.Get("ResetPassword.aspx", query, host));
-            string p = Regex.Match(page.Body, "name=\"([^\"]*)UxTextBoxPassword1\"").Groups[1].Value;
-            var reset = Licensed(() => site.Host.Send("POST", "ResetPassword.aspx", query, host, Host.PostBack(page.Body, null,
-                p + "UxTextBoxPassword1=Renewed-77&" + p + "UxButtonValidate=x"), null));
-
-            Assert.Equal(302, reset.Status);
-            Assert.Equal(302, Licensed(() => LogIn(host, user, "Renewed-77")).Status);
-            Assert.Equal(200, Licensed(() => LogIn(host, user, "Secret-1")).Status);
         }
 
         Response LogIn(string host, string userName, string password)

@@ -29,8 +29,8 @@ namespace Zalrivex.Skyline.BusinessLayer
         }
 
         /// <summary>
-        /// The token of the link ResetPassword.aspx?token= (the user name, portal and time, encrypted),
-        /// or "user-does-not-exist", "unable-to-find-user" or "user-not-enabled".
+        /// The rest of the link ResetPassword.aspx?token=: the user name and the time, encrypted, as the
+        /// page reads them (qZ0G9CUX, 3Xw6Xbrs); or "user-does-not-exist", "unable-to-find-user" or "user-not-enabled".
         /// </summary>
         public static string GetPasswordResetToken(string userName, Guid portalId)
         {
@@ -45,7 +45,8 @@ namespace Zalrivex.Skyline.BusinessLayer
             if (!IsUserActive(userId))
                 return "user-not-enabled";
 
-            return HttpUtility.UrlEncode(LicenseHelper.Encryption.Encrypt(userName + "|" + portalId + "|" + DateTime.UtcNow.ToString("yyyyMMddHHmm")));
+            return "&qZ0G9CUX=" + HttpUtility.UrlEncode(LicenseHelper.Encryption.Encrypt(userName))
+                + "&3Xw6Xbrs=" + HttpUtility.UrlEncode(LicenseHelper.Encryption.Encrypt(DateTime.Now.ToString("yyyyMMddHHmm")));
         }
     }
 }
