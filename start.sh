@@ -6,12 +6,13 @@ set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 port=${1:-8080}
 fcgi=${FCGI_PORT:-9000}
-run=/tmp/skyline-run
+run=/tmp/skyline-run/$port
 mkdir -p "$run" /tmp/skyline-mail /tmp/skyline-documents /tmp/skyline-upload /tmp/skyline-errors
 
 bash "$root/db/setup.sh"
 
-pkill -f "fastcgi-mono-server4.*tcp:127.0.0.1:$fcgi" 2>/dev/null || true
+# An earlier start on this port: stop the servers it started, by the process ids it kept.
+[ -f "$run/fastcgi.pid" ] && kill "$(cat "$run/fastcgi.pid")" 2>/dev/null || true
 [ -f "$run/nginx.pid" ] && kill "$(cat "$run/nginx.pid")" 2>/dev/null || true
 sleep 1
 
@@ -21,6 +22,7 @@ tz=/tmp/skyline-zoneinfo; mkdir -p "$tz"; ln -sfn /usr/share/zoneinfo/* "$tz/"; 
 export TZDIR=$tz
 nohup fastcgi-mono-server4 /applications=/:"$root/web",/chili:"$root/stubs/ChiliPublisher" /socket=tcp:127.0.0.1:$fcgi \
   /logfile="$run/fastcgi.log" /loglevels=Standard > "$run/fastcgi.out" 2>&1 &
+echo $! > "$run/fastcgi.pid"
 
 cat > "$run/nginx.conf" <<CONF
 pid $run/nginx.pid;
