@@ -87,7 +87,7 @@ namespace Zalrivex.Skyline.Handlers
             if (currentDocument.FinalExtension.ToLower() == ".zip")
             {
                 System.Web.HttpContext.Current.Response.ContentType = "APPLICATION/zip";
-                System.Web.HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment;filename=" + currentDocument.FileName + "." + currentDocument.FinalExtension);
+                System.Web.HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment;filename=" + currentDocument.FileName + currentDocument.FinalExtension);
                 string baseName = currentDocument.DocumentId.ToString();
                 byte[] rawData = System.IO.File.ReadAllBytes(Path.Combine(documentDirectory, Path.Combine(currentDocument.DocumentId.ToString(), baseName + ".zip")));
                 System.Web.HttpContext.Current.Response.BinaryWrite(rawData);
@@ -96,7 +96,7 @@ namespace Zalrivex.Skyline.Handlers
             if (currentDocument.FinalExtension.ToLower() == ".pcl" || currentDocument.FinalExtension.ToLower() == ".ps")
             {
                 System.Web.HttpContext.Current.Response.ContentType = "text/plain";
-                System.Web.HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment;filename=" + currentDocument.FileName + "." + currentDocument.FinalExtension);
+                System.Web.HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment;filename=" + currentDocument.FileName + currentDocument.FinalExtension);
                 string baseName = currentDocument.DocumentId.ToString();
                 byte[] rawData = System.IO.File.ReadAllBytes(Path.Combine(documentDirectory, Path.Combine(currentDocument.DocumentId.ToString(), baseName + currentDocument.FinalExtension.ToLower())));
                 System.Web.HttpContext.Current.Response.BinaryWrite(rawData);
