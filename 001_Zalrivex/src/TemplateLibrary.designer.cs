@@ -1,5 +1,5 @@
 // The LINQ to SQL model of the stationery templates that TemplateService reads (TemplateLibraryDataContext
-// and its MediaTemplate rows, the table the LLBLGen MediaTemplateEntity maps to), written from its caller.
+// and its MediaTemplate rows, the table the LLBLGen MediaTemplateEntity maps to).
 using System;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;

@@ -138,7 +138,6 @@ public class Calviren_AddBasketEntry : Zalrivex.Skyline.Web.Pages.BasePage
                     Response.Clear();
                     Response.ContentType = "text/html";
                     Response.Write(script);
-                    // runs on a pool thread (Task.Run): Response.End there aborts that thread and fails the request
                     return true;
                 }
                 else

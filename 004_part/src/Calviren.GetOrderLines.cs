@@ -143,7 +143,6 @@ public class Calviren_GetOrderLines : Zalrivex.Skyline.Web.Pages.BasePage
                         "</body></html>";
 
         Response.Write(script);
-        // runs on a pool thread (Task.Run): Response.End there aborts that thread and fails the request
         Context.ApplicationInstance.CompleteRequest();
     }
 }

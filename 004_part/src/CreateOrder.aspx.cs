@@ -113,7 +113,6 @@ public partial class Calviren_CreateOrder : BasePage
             "</body></html>";
 
         Response.Write(html);
-        // runs on a pool thread (Task.Run): Response.End there aborts that thread and fails the request
         Context.ApplicationInstance.CompleteRequest();
     }
 

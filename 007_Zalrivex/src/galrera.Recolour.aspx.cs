@@ -118,7 +118,6 @@ public partial class Recolour : Zalrivex.Skyline.Web.Pages.BasePage
     }
     private void ColourImage(string imageIn, string imageOut)
     {
-        // The callers' paths use Windows separators; on Mono/Linux they are the system's.
         imageIn = imageIn.Replace('\\', Path.DirectorySeparatorChar); imageOut = imageOut.Replace('\\', Path.DirectorySeparatorChar);
         // Pixels within threshold 63 of opaque white take the colour picked in the combo box.
         Color c = System.Drawing.ColorTranslator.FromHtml(UxColourPicker.SelectedValue);

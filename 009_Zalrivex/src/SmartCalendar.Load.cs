@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The first request of the smart calendar, which its own file lacks: the settings of the portal
+/// The first request of the smart calendar: the settings of the portal
 /// the selector starts on (as choosing a portal there loads them).
 /// </summary>
 public partial class Admin_SmartCalendar

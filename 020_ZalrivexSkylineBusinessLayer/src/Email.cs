@@ -156,7 +156,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                 SmtpClient client = NewSmtpClient(smtpServer);
 
                 // Explicit credentials are used if either the user name or the password is set.
-                // Otherwise the process's default credentials are sent (not under Mono, whose SmtpClient has none).
+                // Otherwise the process's default credentials are sent.
                 if (!string.IsNullOrEmpty(smtpUserName) || !string.IsNullOrEmpty(smtpPassword))
                 {
                     System.Net.NetworkCredential credentials = new System.Net.NetworkCredential(smtpUserName, smtpPassword);
@@ -317,7 +317,7 @@ namespace Zalrivex.Skyline.BusinessLayer
 
         /// <summary>
         /// A client for the server that takes the delivery method and pickup folder of
-        /// system.net/mailSettings, as .NET's SmtpClient does by itself and Mono's does not.
+        /// system.net/mailSettings.
         /// </summary>
         private static SmtpClient NewSmtpClient(string smtpServer)
         {

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using Zalrivex.Skyline.Web.Pages;
 using Zalrivex.Skyline.Web.CS2Control;
-// using Zalrivex.Skyline.Web.Pages.Common; (unused; that namespace would hide Translations.Common in the Pages code)
 using System.IO;
 using Zalrivex.Skyline.Web.Pages.Manager;
 using System.Diagnostics;

@@ -1,7 +1,7 @@
 namespace Zalrivex.Skyline.Web.Pages.Manager {
 
     /// <summary>
-    /// The loading of the price part editor, which the editor's own file lacks: the portal scope
+    /// The loading of the price part editor: the portal scope
     /// from the query string (portalid=global, or a portal's id), the sections a part can go in,
     /// the source trees, and on ?id= the part to edit (its formula rebuilt as tokens). ?sectid=
     /// preselects a section ("price" for the sections that contain prices).

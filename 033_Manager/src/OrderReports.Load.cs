@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The loading of the order report builder, which its own file lacks: on the first request the
+/// The loading of the order report builder: on the first request the
 /// field tree (its sections filled from the field lists), the CSV separators and the saved field
 /// sets of the selected portal.
 /// </summary>

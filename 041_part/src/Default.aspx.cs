@@ -1,4 +1,3 @@
-// using Zalrivex.Global.Const; (unused; a namespace Zalrivex.Global would hide Global.* for all code under Zalrivex)
 using Zalrivex.Skyline.Utility;
 using Zalrivex.Skyline.Web.Pages;
 using System.Web;

@@ -26,7 +26,7 @@ public class ProductEditor : BasePage, System.Web.SessionState.IRequiresSessionS
     protected RadAjaxManager RadAjaxManager1;
     protected Label UxLabelCounter;
     protected UpdatePanel UxUpdatePanel;
-    protected HtmlGenericControl iframe; // Mono's System.Web has no HtmlIframe
+    protected HtmlGenericControl iframe;
     protected HtmlGenericControl ProductEditorFrame;
     protected RadButton UxButtonBack;
     protected RadButton btnNext;

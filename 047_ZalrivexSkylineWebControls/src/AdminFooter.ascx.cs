@@ -19,7 +19,7 @@ namespace Zalrivex.Skyline.Web.Controls
         Next = 6,
         DELIVERYLINK = 7,
         SaveButton = 8,
-        NextPage = Next, // Delivery3's name for the header's Next link
+        NextPage = Next,
     }
 
     public partial class WebControls_AdminFooter: ControlBase

@@ -36,7 +36,7 @@ namespace CorePrint
                 started.Prefixes.Add(url.Substring(0, url.IndexOf('/', "http://".Length) + 1));
                 try { started.Start(); }
                 catch (HttpListenerException) { return; }   // another process of this machine serves it
-                catch (System.Net.Sockets.SocketException) { return; }   // (Mono says so this way)
+                catch (System.Net.Sockets.SocketException) { return; }
                 listener = started;
                 new Thread(Serve) { IsBackground = true }.Start();
             }

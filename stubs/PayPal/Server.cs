@@ -1,7 +1,7 @@
 // Stand-in for PayPal's server (https://www.paypal.com/cgi-bin/webscr and the sandbox's), which the
 // site's PayPal notification page (PaypalReceiver) posts each notification back to, with
 // cmd=_notify-validate, to have it confirmed. Registered in Web.config as a module, it takes over
-// the requests for those addresses (Mono reads no system.net/webRequestModules) and sends them to a
+// the requests for those addresses and sends them to a
 // listener of its own on 127.0.0.1 instead. It answers INVALID (nothing is paid) unless a test's
 // own call sets Answer.
 using System;

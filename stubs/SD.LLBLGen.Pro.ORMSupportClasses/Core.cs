@@ -1,6 +1,6 @@
 // Stand-in for the LLBLGen Pro runtime library SD.LLBLGen.Pro.ORMSupportClasses (Adapter
 // template group): the enums, interfaces, field objects and field metadata that the generated
-// entity layer of this project and its callers use. Written from those callers only; the data
+// entity layer of this project and its callers use; the data
 // work is done through Npgsql against PostgreSQL (see DataAccessAdapterBase.cs).
 using System;
 using System.Collections;

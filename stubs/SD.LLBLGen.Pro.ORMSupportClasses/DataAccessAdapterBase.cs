@@ -1015,7 +1015,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 					else if ((f.IsPrimaryKey || !f.IsForeignKey) && f.DataType == typeof(Guid))
 					{
 						// An unset GUID key (or other non-nullable GUID that is no foreign key) of a new row
-						// gets a new GUID, as the newid() default of the original schema gave it.
+						// gets a new GUID, as a newid() column default gives it.
 						value = Guid.NewGuid();
 						f.CurrentValue = value;
 					}

@@ -1,6 +1,6 @@
 // Stand-in for LLBLGen Pro's ASP.NET data source control of the Adapter runtime
 // (LLBLGenProDataSource2): a page places it in its markup and binds a list control to it through
-// DataSourceID. Written from its callers: the roles page lists the users of its portal (it fetches
+// DataSourceID: the roles page lists the users of its portal (it fetches
 // the entities of one factory through a data access adapter, filtered by FilterToUse); the
 // security groups page sets LivePersistence off and does the work itself, in its PerformSelect
 // (fill the collection handed to it) and PerformWork (commit the unit of work holding the rows the

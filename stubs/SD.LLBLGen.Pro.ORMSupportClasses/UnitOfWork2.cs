@@ -1,6 +1,6 @@
 // Stand-in for LLBLGen Pro's unit of work of the Adapter runtime (UnitOfWork2, UnitOfWorkElement2):
 // entities queued for insert, update and delete, saved and deleted in one transaction of the
-// adapter given to Commit. Written from its callers (the security groups page commits the work
+// adapter given to Commit (the security groups page commits the work
 // its data source hands it).
 using System.Collections.Generic;
 using System.Data;

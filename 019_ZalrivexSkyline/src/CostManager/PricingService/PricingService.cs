@@ -8,8 +8,7 @@ namespace Zalrivex.Skyline.CostManager.PricingService {
     
     
     /// <summary>
-    /// The client of the site's PricingService.asmx (the half of the web reference that
-    /// Reference.cs lacks): the operations CostManager calls. The login sets Url from the portal
+    /// The client of the site's PricingService.asmx: the operations CostManager calls. The login sets Url from the portal
     /// address.
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9037.0")]

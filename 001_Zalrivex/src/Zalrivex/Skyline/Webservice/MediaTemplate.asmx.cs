@@ -194,7 +194,7 @@ namespace Zalrivex.Skyline.Webservice
             MediaTemplateEntity template = MediaTemplateManager.GetMediaTemplate(templateId);
             if (template != null)
             {
-                return template.Thumbnail; // the image's bytes: a Stream does not cross SOAP
+                return template.Thumbnail;
             }
             return null;
         }

@@ -16,44 +16,34 @@ namespace Zalrivex.Skyline.BusinessLayer
     public class CustomEmailManager
     {
         /// <summary>
-        /// The kinds of custom email; the number is stored in CustomEmail.EmailType. The custom
-        /// e-mails page lists its rows by these numbers (1, 2, 6, 8, 9-13) and the approval pages
-        /// read 3, 4 and 7, so each name stands on its own number; the names the pages use for the
-        /// same e-mail share it.
+        /// The kinds of custom email; the number is stored in CustomEmail.EmailType. Names that
+        /// share a number are the same e-mail.
         /// </summary>
         public enum EmailType
         {
             /// <summary>Tells the customer that the quote they asked for is ready.</summary>
             CustomerNewQuote = 1,
-            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
             QuoteSubmitted = CustomerNewQuote,
             /// <summary>Carries the link that sets a new password ({ChangePasswordLink}).</summary>
             ResetPassword = 2,
-            /// <summary>The same e-mail as sent from the forgotten-password page.</summary>
             RecoverPassword = ResetPassword,
-            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
             ChangePassword = ResetPassword,
             /// <summary>Tells the user that an approver approved their order line ({OrderId}).</summary>
             Approve = 3,
-            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
             OrderApproved = Approve,
             /// <summary>Tells the user that an approver declined their order line ({OrderId}).</summary>
             Reject = 4,
-            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
             OrderDeclined = Reject,
             /// <summary>Tells the user their new password ({username}, {password}).</summary>
             PasswordChanged = 5,
             /// <summary>Tells the managers that an order waits for a quote ({QuoteLink}).</summary>
             WaitingForQuote = 6,
-            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
             NewQuoteRequest = WaitingForQuote,
             /// <summary>Tells approvers that orders await their approval ({AwaitingApprovalLink}).</summary>
             Level2Notification = 7,
-            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
             NewOrders = Level2Notification,
             /// <summary>Tells the managers that a product was ordered without a price ({0} order, {1} product, {2} user).</summary>
             NoPriceSet = 8,
-            /// <summary>The same e-mail as the custom e-mails page names it.</summary>
             NoPrice = NoPriceSet,
             /// <summary>Tells the user that their account was switched off ({username}).</summary>
             UserInactive = 9,
@@ -74,7 +64,6 @@ namespace Zalrivex.Skyline.BusinessLayer
         {
             /// <summary>The link to the approval page.</summary>
             public const string LinkToApproval = "AwaitingApprovalLink";
-            /// <summary>The link to the approval page, as the approver-allocation page names it.</summary>
             public const string Link = LinkToApproval;
             /// <summary>The order number of the approved or declined line.</summary>
             public const string OrderId = "OrderId";
@@ -82,20 +71,15 @@ namespace Zalrivex.Skyline.BusinessLayer
             public const string QUOTE_LINK = "QuoteLink";
             /// <summary>The link to the approval page in the new-orders-awaiting-approval e-mail.</summary>
             public const string APPROVAL_LINK = LinkToApproval;
-            /// <summary>The link that sets a new password, as the custom e-mails page names it.</summary>
+            /// <summary>The link that sets a new password.</summary>
             public const string change_password_link = "ChangePasswordLink";
-            /// <summary>
-            /// What an approved or declined e-mail must hold, as the custom e-mails page names it:
-            /// the approval page fills in only the order number there.
-            /// </summary>
+            /// <summary>What an approved or declined e-mail must hold: the order number.</summary>
             public const string login_link = OrderId;
             /// <summary>The user's name.</summary>
             public const string username = "username";
             /// <summary>The user's new password.</summary>
             public const string new_password = "password";
-            /// <summary>The link in the new-quote-request e-mail, as the custom e-mails page names it.</summary>
             public const string link_login = QUOTE_LINK;
-            /// <summary>The link in the new-orders e-mail, as the custom e-mails page names it.</summary>
             public const string admin_login = APPROVAL_LINK;
         }
 

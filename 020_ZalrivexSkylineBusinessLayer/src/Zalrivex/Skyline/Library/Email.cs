@@ -33,7 +33,7 @@ namespace Zalrivex.Skyline.Library
 
                     using (SmtpClient client = new SmtpClient())
                     {
-                        // Mono's SmtpClient does not take the pickup directory of mailSettings itself
+                        // the pickup directory of mailSettings, where it is the delivery method
                         var settings = System.Configuration.ConfigurationManager.GetSection("system.net/mailSettings/smtp") as System.Net.Configuration.SmtpSection;
                         if (settings != null && settings.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
                         {

@@ -8,7 +8,7 @@ namespace Zalrivex.Skyline.PdfHelper
 
     /// <summary>
     /// PDF work for uploaded documents. Page counts come from PDFsharp; page images are drawn
-    /// by poppler's pdftoppm (Debian poppler-utils), or by Ghostscript when pdftoppm is missing.
+    /// by poppler's pdftoppm, or by Ghostscript when pdftoppm is missing.
     /// </summary>
     public class Common
     {

@@ -6,7 +6,7 @@ namespace Zalrivex.Skyline.PdfHelper
 
     /// <summary>
     /// Draws PDF pages as JPEG images for the previews (recolour, library thumbnails, document
-    /// preview), with poppler's pdftoppm (Debian poppler-utils), or Ghostscript when pdftoppm is
+    /// preview), with poppler's pdftoppm, or Ghostscript when pdftoppm is
     /// missing. Page n is first written as "n.jpg"; RenameImage(s) then gives it the five-digit
     /// name ("00001.jpg") under which the pages look for it.
     /// </summary>

@@ -1,5 +1,5 @@
 ///////////////////////////////////////////////////////////////
-// This is generated code. Entity layer of the project (LLBLGen Pro adapter shape).
+// Entity layer of the project (LLBLGen Pro adapter shape).
 ///////////////////////////////////////////////////////////////
 using System;
 using System.ComponentModel;
@@ -9,7 +9,7 @@ using Zalrivex.Skyline.HelperClasses;
 
 namespace Zalrivex.Skyline.EntityClasses
 {
-	/// <summary>Common base class which is the base class for all generated entities.</summary>
+	/// <summary>Common base class which is the base class for all entities.</summary>
 	[Serializable]
 	public abstract partial class CommonEntityBase : EntityBase2
 	{

@@ -1,5 +1,5 @@
 ///////////////////////////////////////////////////////////////
-// This is generated code. Entity layer of the project (LLBLGen Pro adapter shape).
+// Entity layer of the project (LLBLGen Pro adapter shape).
 ///////////////////////////////////////////////////////////////
 using System;
 using System.Collections.Generic;

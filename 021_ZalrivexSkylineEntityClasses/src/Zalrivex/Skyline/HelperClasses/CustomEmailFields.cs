@@ -1,5 +1,5 @@
 ///////////////////////////////////////////////////////////////
-// This is generated code. Entity layer of the project (LLBLGen Pro adapter shape).
+// Entity layer of the project (LLBLGen Pro adapter shape).
 // The entity CustomEmail: its field index, fields, field factory, entity factory and relations.
 ///////////////////////////////////////////////////////////////
 using System;

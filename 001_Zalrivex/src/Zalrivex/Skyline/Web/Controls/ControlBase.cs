@@ -32,7 +32,6 @@ namespace Zalrivex.Skyline.Web.Controls
             ListView,
             BookView,
             CatalogView,
-            // the fuller set the library, quote and search tiles (047) name
             Tile, Tile2, TileWide, TileWide2, Thumbnail, TwoUp, ThreeUp, ModernThreeUp,
             List, Details, Thumbs, Catalog, Silverlight, Grid, UploadList, NoThumbnail,
         }

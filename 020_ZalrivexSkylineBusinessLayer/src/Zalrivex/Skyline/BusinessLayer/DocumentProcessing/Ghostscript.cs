@@ -9,11 +9,8 @@ namespace Zalrivex.Skyline.BusinessLayer
     using Zalrivex.Skyline.Library.Debugging;
 
     /// <summary>
-    /// Ghostscript work on documents (colour analysis). It is declared in the BusinessLayer
-    /// namespace itself: DocumentManager names it "Ghostscript" beside the Ghostscript.NET
-    /// namespace, and only a type of an enclosing namespace is found before that namespace.
-    /// The measuring is done by the Ghostscript command line (gs, Debian package ghostscript)
-    /// with its inkcov device.
+    /// Ghostscript work on documents (colour analysis), measured by the Ghostscript command line
+    /// (gs) with its inkcov device.
     /// </summary>
     public static class Ghostscript
     {

@@ -7,7 +7,7 @@ namespace Zalrivex.Skyline.BusinessLayer.Expressions
     /// <summary>
     /// An XPath query over an XML column, applied to a field of a typed list. Query gives the
     /// text of the matching nodes; Exist gives 1 when a node matches and 0 when none does. The
-    /// SQL is PostgreSQL's xpath()/xpath_exists() over the column cast to xml; the path is sent
+    /// SQL is xpath()/xpath_exists() over the column cast to xml; the path is sent
     /// as a parameter.
     /// </summary>
     [Serializable]

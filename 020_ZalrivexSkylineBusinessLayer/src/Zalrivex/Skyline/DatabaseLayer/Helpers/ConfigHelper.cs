@@ -8,7 +8,7 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
     /// <summary>
     /// Reads configuration settings (the Configuration table). A setting is a Key/Value row that is
     /// either global (PortalId null) or a portal's own override of the global row. Keys are compared
-    /// without regard to case, as the callers spell the same key in different cases.
+    /// without regard to case.
     /// </summary>
     public partial class ConfigHelper
     {

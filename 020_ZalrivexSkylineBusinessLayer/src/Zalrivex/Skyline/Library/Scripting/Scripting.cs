@@ -40,8 +40,7 @@ namespace Zalrivex.Skyline.Library.Scripting
         }
 
         /// <summary>
-        /// Compiles VB source into an in-memory assembly with the Roslyn compiler (Mono's
-        /// VBCodeProvider needs the vbnc program, which is not to be had). references holds assembly
+        /// Compiles VB source into an in-memory assembly with the Roslyn compiler. references holds assembly
         /// file paths; mscorlib, System and the VB runtime are referenced as the VB compiler does by
         /// default. Errors come back in the results, as from a CodeDomProvider.
         /// </summary>

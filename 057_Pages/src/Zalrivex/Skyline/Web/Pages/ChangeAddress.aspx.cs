@@ -16,8 +16,7 @@ namespace Zalrivex.Skyline.Web.Pages
     {
         /// <summary>
         /// Default button is set before the base load so pressing Enter in the address form
-        /// triggers Save. Mono's form looks the button up from its own naming container (the
-        /// master page), so the id is given relative to the master.
+        /// triggers Save.
         /// </summary>
         protected override void Page_Load(object sender, EventArgs e)
         {

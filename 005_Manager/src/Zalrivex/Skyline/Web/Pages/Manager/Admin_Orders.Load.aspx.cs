@@ -8,9 +8,9 @@ using Zalrivex.Skyline.EntityFramework;
 namespace Zalrivex.Skyline.Web.Pages.Manager
 {
     /// <summary>
-    /// The start of the live orders page and the filling of its details panel, written from what
-    /// the other pieces read: the EF context they all use, the portal hidden field, the status and
-    /// option lists, and the panel's controls that Save, Change and RecordAsPrinted read back.
+    /// The start of the live orders page and the filling of its details panel: the EF context, the
+    /// portal hidden field, the status and option lists, and the panel's controls that Save, Change
+    /// and RecordAsPrinted read back.
     /// </summary>
     public partial class Admin_Orders : ManagerBasePage
     {

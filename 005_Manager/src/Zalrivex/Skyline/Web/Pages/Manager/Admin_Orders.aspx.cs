@@ -9,7 +9,6 @@ using System.Linq;
 using System.Web;
 using Zalrivex.Skyline.Web.Controls;
 
-// using Zalrivex.Skyline.BusinessLayer.Document; (not here: a namespace of that name would hide the Document entity from the business layer)
 using Zalrivex.Skyline.Objects;
 using Zalrivex.Skyline.Translations;
 using Website = Zalrivex.Skyline.Translations.Website;

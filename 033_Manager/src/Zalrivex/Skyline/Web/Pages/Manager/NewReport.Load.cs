@@ -3,7 +3,7 @@ using System;
 namespace Zalrivex.Skyline.Web.Pages.Manager
 {
     /// <summary>
-    /// The loading of the report designer, which its own file lacks: the portal the report is
+    /// The loading of the report designer: the portal the report is
     /// built for (?PortalID=, as the report list passes it; the page's own portal without one),
     /// and on the first request the captions and, with ?QueryID=, the saved report to edit.
     /// </summary>
