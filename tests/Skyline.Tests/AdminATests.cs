@@ -159,7 +159,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal("portal-value", ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = '" + key + "' AND \"PortalId\" = @id", portal));
+            Assert.Equal("portal-value", ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = @p0 AND \"PortalId\" = @id", portal, key));
             Assert.Equal(1L, Scalar("SELECT count(*) FROM \"Configuration\" WHERE \"PortalId\" IS NULL AND \"Value\" = 'global-value' AND \"Key\" = @value", key));
         }
 
@@ -400,14 +400,14 @@ namespace Skyline.Tests
             });
 
             Assert.True(assigned.Status == 200, assigned.Body);
-            Assert.Equal(1L, ScalarOf("SELECT count(*) FROM \"PrintStationPortal\" WHERE \"PortalId\" = '" + portal + "' AND \"PrintStationId\" = @id", station));
+            Assert.Equal(1L, ScalarOf("SELECT count(*) FROM \"PrintStationPortal\" WHERE \"PortalId\" = @p0 AND \"PrintStationId\" = @id", station, new Guid(portal)));
         }
 
         /// <summary>A print station of its own, as one registers itself: its id.</summary>
         static string NewPrintStation()
         {
             var id = Guid.NewGuid();
-            Scalar("INSERT INTO \"Printstation\" (\"PrintstationId\", \"ServerName\") VALUES ('" + id + "', @value)", "ps" + id.ToString("N").Substring(0, 10));
+            Scalar("INSERT INTO \"Printstation\" (\"PrintstationId\", \"ServerName\") VALUES (@p0, @value)", "ps" + id.ToString("N").Substring(0, 10), id);
             return id.ToString();
         }
 
@@ -532,7 +532,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(added.Status == 200, added.Body);
-            Assert.Equal(1L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" WHERE r.\"RoleName\" = @value AND u.\"UserName\" = '" + user + "'", role));
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" WHERE r.\"RoleName\" = @value AND u.\"UserName\" = @p0", role, user));
         }
 
         // ---- Portal products: a portal's own product added to it ----
@@ -553,14 +553,14 @@ namespace Skyline.Tests
 
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(name, added.Body.Substring(added.Body.IndexOf("rptPortalProducts")));
-            Assert.Equal(1, ScalarOf("SELECT \"Order\" FROM \"PortalProduct\" WHERE \"PortalId\" = '" + portal + "' AND \"ProductId\" = @id", product));
+            Assert.Equal(1, ScalarOf("SELECT \"Order\" FROM \"PortalProduct\" WHERE \"PortalId\" = @p0 AND \"ProductId\" = @id", product, new Guid(portal)));
         }
 
         /// <summary>A product of the portal's own, not yet on its list: its id.</summary>
         static string NewPortalProduct(string portal, string name)
         {
             var id = Guid.NewGuid();
-            Scalar("INSERT INTO \"Product\" (\"ProductId\", \"PortalId\", \"Name\", \"Image\", \"Deleted\", \"TemplateProduct\", \"EquitracProduct\") VALUES ('" + id + "', '" + portal + "', @value, 'none.png', false, false, false)", name);
+            Scalar("INSERT INTO \"Product\" (\"ProductId\", \"PortalId\", \"Name\", \"Image\", \"Deleted\", \"TemplateProduct\", \"EquitracProduct\") VALUES (@p0, @p1, @value, 'none.png', false, false, false)", name, id, new Guid(portal));
             return id.ToString();
         }
 
@@ -627,24 +627,26 @@ namespace Skyline.Tests
         }
 
         /// <summary>A value read straight from the database for the row of the given id.</summary>
-        static object ScalarOf(string sql, string id)
+        static object ScalarOf(string sql, string id, params object[] more)
         {
             using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
             using (var command = new NpgsqlCommand(sql, connection))
             {
                 connection.Open();
                 command.Parameters.AddWithValue("id", new Guid(id));
+                for (int i = 0; i < more.Length; i++) command.Parameters.AddWithValue("p" + i, more[i]);
                 return command.ExecuteScalar();
             }
         }
 
-        static object Scalar(string sql, string value)
+        static object Scalar(string sql, string value, params object[] more)
         {
             using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
             using (var command = new NpgsqlCommand(sql, connection))
             {
                 connection.Open();
                 command.Parameters.AddWithValue("value", value);
+                for (int i = 0; i < more.Length; i++) command.Parameters.AddWithValue("p" + i, more[i]);
                 return command.ExecuteScalar();
             }
         }
@@ -686,7 +688,7 @@ namespace Skyline.Tests
         }
 
         /// <summary>A user of the host portal, as registration makes one: "name|id".</summary>
-        static string NewHostUser()
+        internal static string NewHostUser()
         {
             string name = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
             Guid userId = Guid.NewGuid();

@@ -208,7 +208,7 @@ namespace Skyline.Tests
 
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(portalName, added.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"PrintStationStaffPortal\" WHERE \"PortalId\" = @a AND \"UserId\" = '" + userId + "'", new Guid(portal), null));
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"PrintStationStaffPortal\" WHERE \"PortalId\" = @a AND \"UserId\" = @p0", new Guid(portal), null, new Guid(userId)));
         }
 
         [Fact]
@@ -251,7 +251,7 @@ namespace Skyline.Tests
             Assert.Equal("on", Setting(portal, "Approval.Required"));
             Assert.Equal("2", Setting(portal, "Approvers.ApprovalLevel"));
             Assert.Equal("7", Setting(portal, "Approval.SLA1"));
-            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = " + (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.Approve, new Guid(portal), null));
+            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = @p0", new Guid(portal), null, (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.Approve));
         }
 
         [Fact]
@@ -290,9 +290,9 @@ namespace Skyline.Tests
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Contains(subject, saved.Body);
             var id = new Guid(portal);
-            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = " + (int)Zalrivex.Skyline.BusinessLayer.CustomEmailType.NewUserWelcomeAdmin, id, null));
+            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = @p0", id, null, (int)Zalrivex.Skyline.BusinessLayer.CustomEmailType.NewUserWelcomeAdmin));
             // the password-reset e-mail (what the forgotten-password pages send) keeps its own text
-            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = " + (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.ResetPassword, id, null));
+            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = @p0", id, null, (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.ResetPassword));
         }
 
         [Fact]
@@ -333,7 +333,7 @@ namespace Skyline.Tests
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(category, added.Body);
             Assert.True(moved.Status == 200, moved.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"ProductCategoryProduct\" pcp JOIN \"ProductCategory\" c ON c.\"ProductCategoryId\" = pcp.\"ProductCategoryId\" WHERE pcp.\"PortalId\" = @a AND pcp.\"ProductId\" = '" + product + "' AND c.\"CategoryName\" = @b", new Guid(portal), category));
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"ProductCategoryProduct\" pcp JOIN \"ProductCategory\" c ON c.\"ProductCategoryId\" = pcp.\"ProductCategoryId\" WHERE pcp.\"PortalId\" = @a AND pcp.\"ProductId\" = @p0 AND c.\"CategoryName\" = @b", new Guid(portal), category, new Guid(product)));
         }
 
         [Fact]
@@ -395,7 +395,7 @@ namespace Skyline.Tests
             Assert.Contains(">" + role + "<", added.Body);
             // the second add of the same role is refused by the manager and passed over by the page
             Assert.True(again.Status == 200, again.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"RoleTemplateLibrary\" WHERE \"TemplateLibraryId\" = " + int.Parse(folder) + " AND \"Role\" = @b AND \"ApplicationName\" = 'skyline:host'", Guid.Empty, role));
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"RoleTemplateLibrary\" WHERE \"TemplateLibraryId\" = @p0 AND \"Role\" = @b AND \"ApplicationName\" = 'skyline:host'", Guid.Empty, role, int.Parse(folder)));
         }
 
         [Fact]
@@ -440,7 +440,7 @@ namespace Skyline.Tests
         static string NewPortalWithTemplateFolder()
         {
             string portal = NewPortal(), role = "r" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"PortalId\", \"Key\", \"Value\", \"PortalCanView\") VALUES ('" + Guid.NewGuid() + "', @a, @b, 'False', true)", new Guid(portal), "businessstationery.alltemplatesavailabletoall");
+            Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"PortalId\", \"Key\", \"Value\", \"PortalCanView\") VALUES (@p0, @a, @b, 'False', true)", new Guid(portal), "businessstationery.alltemplatesavailabletoall", Guid.NewGuid());
             string folder = Scalar("INSERT INTO \"TemplateLibrary\" (\"PortalId\", \"Name\") VALUES (@a, @b) RETURNING \"TemplateLibraryId\"", new Guid(portal), "Folder" + role).ToString();
             System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
             System.Web.Security.Roles.CreateRole(role);
@@ -470,7 +470,7 @@ namespace Skyline.Tests
         {
             string portal = NewPortal(), item = "Media" + Guid.NewGuid().ToString("N").Substring(0, 10);
             Guid itemId = Guid.NewGuid();
-            Scalar("INSERT INTO \"ProductControlItem\" (\"ControlItemId\", \"PortalId\", \"Name\") VALUES ('" + itemId + "', @a, @b)", new Guid(portal), item);
+            Scalar("INSERT INTO \"ProductControlItem\" (\"ControlItemId\", \"PortalId\", \"Name\") VALUES (@p0, @a, @b)", new Guid(portal), item, itemId);
             Scalar("INSERT INTO \"PricingMedia\" (\"PricingMediaId\", \"ControlItemId\", \"MediaCost\", \"ColourSingleSided\", \"ColourDoubleSided\", \"MonoSingleSided\", \"MonoDoubleSided\", \"LaminatingCost\", \"PortalId\", \"PrinterType\", \"QtyFrom\", \"QtyTo\") VALUES ('"
                 + Guid.NewGuid() + "', '" + itemId + "', 1, 2, 3, 4, 5, 0, @a, 1, 1, 100)", new Guid(portal), null);
             return portal + "|" + item;
@@ -528,9 +528,9 @@ namespace Skyline.Tests
         }
 
         static bool InRole(string user, string role) =>
-            Count("SELECT COUNT(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE u.\"UserName\" = @b AND r.\"RoleName\" = '" + role + "'", Guid.Empty, user) != "0";
+            Count("SELECT COUNT(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE u.\"UserName\" = @b AND r.\"RoleName\" = @p0", Guid.Empty, user, role) != "0";
 
-        static string Count(string sql, Guid a, string b) => Scalar(sql, a, b).ToString();
+        static string Count(string sql, Guid a, string b, params object[] more) => Scalar(sql, a, b, more).ToString();
 
         static string Name(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
 
@@ -566,7 +566,7 @@ namespace Skyline.Tests
         static string Setting(string portal, string key) =>
             (string)Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"PortalId\" = @a AND \"Key\" = @b", new Guid(portal), key);
 
-        static object Scalar(string sql, Guid a, string b)
+        static object Scalar(string sql, Guid a, string b, params object[] more)
         {
             using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
             using (var command = new NpgsqlCommand(sql, connection))
@@ -574,6 +574,7 @@ namespace Skyline.Tests
                 connection.Open();
                 command.Parameters.AddWithValue("a", a);
                 if (b != null) command.Parameters.AddWithValue("b", b);
+                for (int i = 0; i < more.Length; i++) command.Parameters.AddWithValue("p" + i, more[i]);
                 return command.ExecuteScalar();
             }
         }

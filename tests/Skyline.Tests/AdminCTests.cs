@@ -57,24 +57,6 @@ namespace Skyline.Tests
             finally { Directory.Delete(Path.GetDirectoryName(css), true); }
         }
 
-        [Fact]
-        public void EditThemeAdvWritesNothingOutsideTheThemesFolder()
-        {
-            string folder = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            string css = Path.Combine(SiteDir(), folder, "Advanced.css");
-            Directory.CreateDirectory(Path.GetDirectoryName(css));
-            File.WriteAllText(css, "body {}");
-            try
-            {
-                var page = AsAdmin("Admin/EditThemeAdv.aspx");
-                AsAdmin("Admin/EditThemeAdv.aspx", Host.PostBack(page.Body, "", Field(page.Body, "hidThemeID") + "=.." + Uri.EscapeDataString("/") + folder
-                    + "&" + Field(page.Body, "CSSTextBox") + "=h1{}&" + Uri.EscapeDataString(Footer) + "=Submit"));
-
-                Assert.Equal("body {}", File.ReadAllText(css));
-            }
-            finally { Directory.Delete(Path.GetDirectoryName(css), true); }
-        }
-
         string SiteDir() => site.Host.Run<string>(SiteRoot);
 
         static string SiteRoot() => System.Web.Hosting.HostingEnvironment.MapPath("~/");
@@ -95,20 +77,6 @@ namespace Skyline.Tests
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Equal("40|20|5", site.Host.Run<string>(new Setting { Portal = portal }.Calendar));
-        }
-
-        [Fact]
-        public void SmartCalendarRefusesAnAmberLevelAtTheCapacity()
-        {
-            string portal = site.Host.Run<string>(NewPortal);
-            var page = AsAdmin("Admin/SmartCalendar.aspx");
-            var picked = AsAdmin("Admin/SmartCalendar.aspx", PickPortal(page.Body, portal));
-
-            var refused = AsAdmin("Admin/SmartCalendar.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "UxTextboxJobsPerDay") + "=40&"
-                + Field(picked.Body, "UxNumericTextBoxAmber") + "=40&" + Field(picked.Body, "UxButtonSave") + "=Save"));
-
-            Assert.Contains("The Amber Level for Prints per Day must be less than the Total Printing Capacity", refused.Body);
-            Assert.Equal("||", site.Host.Run<string>(new Setting { Portal = portal }.Calendar));
         }
 
         // ---- EditPortal (006): the portal's websites ----

@@ -98,7 +98,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(imported.Status == 200, imported.Body);
-            Assert.Equal(field, Scalar("SELECT f.\"FieldName\" FROM \"UserFormsField\" f JOIN \"UserForm\" u ON u.\"FormId\" = f.\"FormId\" WHERE u.\"FormName\" = @value AND u.\"FormId\" <> '" + formId + "'", form + " Copy"));
+            Assert.Equal(field, Scalar("SELECT f.\"FieldName\" FROM \"UserFormsField\" f JOIN \"UserForm\" u ON u.\"FormId\" = f.\"FormId\" WHERE u.\"FormName\" = @value AND u.\"FormId\" <> @p0", form + " Copy", formId));
         }
 
         [Fact]
@@ -230,7 +230,7 @@ namespace Skyline.Tests
         [Fact]
         public void AccountIsAllocatedToAUserFromTheUserAccountsPage()
         {
-            string[] user = site.Host.Run(NewHostUser).Split('|');
+            string[] user = site.Host.Run(AdminATests.NewHostUser).Split('|');
             string account = Scalar("INSERT INTO \"Account\" (\"AccountId\", \"PortalId\", \"AccountCode\", \"Description\") SELECT gen_random_uuid(), \"PortalId\", @value, 'allocated' FROM \"Website\" WHERE \"Url\" = 'localhost' RETURNING \"AccountId\"::text", "acc" + Unique());
             var saved = Licensed(() =>
             {
@@ -276,8 +276,8 @@ namespace Skyline.Tests
         static Guid NewHostForm(string form, string field)
         {
             Guid formId = Guid.NewGuid();
-            Scalar("INSERT INTO \"UserForm\" (\"FormId\", \"PortalId\", \"FormName\", \"FormDescription\", \"Protected\", \"CreatedDate\") SELECT '" + formId + "', \"PortalId\", @value, 'exported', false, now() FROM \"Website\" WHERE \"Url\" = 'localhost'", form);
-            Scalar("INSERT INTO \"UserFormsField\" (\"FieldId\", \"FormId\", \"FieldName\", \"FieldCaption\", \"FieldType\", \"DisplayOrder\", \"Width\", \"Mandatory\", \"Hidden\", \"Protected\") VALUES (gen_random_uuid(), '" + formId + "', @value, 'Caption', 'TextBox', 0, 400, false, false, false)", field);
+            Scalar("INSERT INTO \"UserForm\" (\"FormId\", \"PortalId\", \"FormName\", \"FormDescription\", \"Protected\", \"CreatedDate\") SELECT @p0, \"PortalId\", @value, 'exported', false, now() FROM \"Website\" WHERE \"Url\" = 'localhost'", form, formId);
+            Scalar("INSERT INTO \"UserFormsField\" (\"FieldId\", \"FormId\", \"FieldName\", \"FieldCaption\", \"FieldType\", \"DisplayOrder\", \"Width\", \"Mandatory\", \"Hidden\", \"Protected\") VALUES (gen_random_uuid(), @p0, @value, 'Caption', 'TextBox', 0, 400, false, false, false)", field, formId);
             return formId;
         }
 
@@ -296,26 +296,14 @@ namespace Skyline.Tests
             return stream.ToArray();
         }
 
-        /// <summary>A user of the host portal: "name|id".</summary>
-        static string NewHostUser()
-        {
-            string name = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            Guid userId = Guid.NewGuid();
-            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
-            System.Web.Security.MembershipCreateStatus status;
-            System.Web.Security.Membership.CreateUser(name, "secret-" + name, name + "@example.com", null, null, true, userId, out status);
-            Assert.Equal(System.Web.Security.MembershipCreateStatus.Success, status);
-            Zalrivex.Skyline.BusinessLayer.UserManager.SetupNewUser(name, userId, "Host");
-            return name + "|" + userId;
-        }
-
-        static string Scalar(string sql, string value)
+        static string Scalar(string sql, string value, params object[] more)
         {
             using (var connection = new NpgsqlConnection(Db))
             using (var command = new NpgsqlCommand(sql, connection))
             {
                 connection.Open();
                 command.Parameters.AddWithValue("value", value);
+                for (int i = 0; i < more.Length; i++) command.Parameters.AddWithValue("p" + i, more[i]);
                 object result = command.ExecuteScalar();
                 return result == null || result is DBNull ? null : result.ToString();
             }

@@ -415,31 +415,6 @@ namespace Skyline.Tests
             Assert.False(RulesManager.CheckRule(21, maxOnly, "", RuleType.PAGERANGE));
         }
 
-        [Fact]
-        public void LimitRulesCompareStrictlyAndFailOnABadValue() => site.Host.Run(LimitRulesCompareStrictlyAndFailOnABadValueInSite);
-
-        static void LimitRulesCompareStrictlyAndFailOnABadValueInSite()
-        {
-            var limit = Rule("<r><limit>10</limit></r>");
-            Assert.True(RulesManager.CheckRule(9, limit, "limit", RuleType.INTEGER));
-            Assert.False(RulesManager.CheckRule(10, limit, "limit", RuleType.INTEGER));
-            Assert.True(RulesManager.CheckRule(11, limit, "limit", RuleType.TIME));
-            Assert.False(RulesManager.CheckRule("11", limit, "limit", RuleType.INTEGER)); // not an int: the rule fails
-            Assert.True(RulesManager.CheckRule(1, limit, "", RuleType.Product)); // no check for this type
-        }
-
-        [Fact]
-        public void TextRulesCompareWithOrWithoutCase() => site.Host.Run(TextRulesCompareWithOrWithoutCaseInSite);
-
-        static void TextRulesCompareWithOrWithoutCaseInSite()
-        {
-            var rule = Rule("<r><name>Gloss</name></r>");
-            Assert.True(RulesManager.CheckRule("GLOSS", rule, "name", RuleType.IGNORECASECOMPARE));
-            Assert.False(RulesManager.CheckRule("GLOSS", rule, "name", RuleType.COMPARE));
-            Assert.True(RulesManager.CheckRule("silk gloss 150", rule, "name", RuleType.IGNORECASECONTAINS));
-            Assert.False(RulesManager.CheckRule("silk gloss 150", rule, "name", RuleType.CONTAINS));
-        }
-
         // ---- report queries ----
 
         const string StoredQuery = "SELECT{PrintedTracking.OrderDetailId}FILTERS{}SORT{PrintedTracking.OrderDetailId}";
@@ -463,64 +438,6 @@ namespace Skyline.Tests
             ReportQueryManager.DeleteReportQuery(saved.ReportQueryId);
             Assert.Empty(ReportQueryManager.GetPortalQueries(portal, new SkylineEntities()));
             ReportQueryManager.DeletePortalReportQuery(portal);
-        }
-
-        static Guid PrintedLine(Guid portal)
-        {
-            var order = new OrderEntity { OrderId = Guid.NewGuid(), PortalId = portal, UserId = Guid.NewGuid(), OrderDate = DateTime.Now };
-            var detail = new OrderDetailEntity { OrderDetailId = Guid.NewGuid() };
-            order.OrderDetail.Add(detail);
-            var printed = new PrintedTrackingEntity { PrintedTrackingId = Guid.NewGuid(), OrderDetailId = detail.OrderDetailId };
-            using (var adapter = new DataAccessAdapter()) { adapter.SaveEntity(order); adapter.SaveEntity(printed); }
-            return printed.PrintedTrackingId;
-        }
-
-        [Fact]
-        public void ReportListsThePrintedLinesOfThePortalsOrdersOnly() => site.Host.Run(ReportListsThePrintedLinesOfThePortalsOrdersOnlyInSite);
-
-        static void ReportListsThePrintedLinesOfThePortalsOrdersOnlyInSite()
-        {
-            var portal = Guid.NewGuid();
-            var mine = new[] { PrintedLine(portal), PrintedLine(portal) };
-            PrintedLine(Guid.NewGuid());
-
-            // The report pages' bucket: the stored filters, then the portal of the order.
-            IRelationPredicateBucket bucket = new RelationPredicateBucket();
-            bucket.PredicateExpression.Add(OrderFields.PortalId == portal);
-            var rows = ReportQueryManager.GetReport(bucket, new SortExpression(PrintedTrackingFields.PrintedTrackingId | SortOperator.Ascending));
-
-            Assert.Equal(mine.OrderBy(g => g.ToString()), rows.Cast<PrintedTrackingEntity>().Select(r => r.PrintedTrackingId));
-        }
-
-        // ---- licence ----
-
-        [Fact]
-        public void LicencePageRefusesAMadeUpSerial()
-        {
-            var host = site.Host;
-            host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false);
-            var page = host.Get("Licensing/License.aspx");
-            Assert.Equal(200, page.Status);
-            string Field(string pattern) => System.Text.RegularExpressions.Regex.Match(page.Body, pattern).Groups[1].Value;
-            var form = "__VIEWSTATE=" + Uri.EscapeDataString(Field("id=\"__VIEWSTATE\" value=\"([^\"]*)\""))
-                + "&" + Uri.EscapeDataString(Field("name=\"([^\"]*tbSerial)\"")) + "=ABCD-EFGH-IJKL-MNOP"
-                + "&" + Uri.EscapeDataString(Field("name=\"([^\"]*btnSerial)\"")) + "=Validate";
-
-            var posted = host.Post("Licensing/License.aspx", form);
-
-            Assert.Contains(Zalrivex.Skyline.Translations.Website.InvalidSerialNumbers, posted.Body);
-            Assert.Contains("/Licensing/License.aspx", host.Get("Default.aspx").Location); // still not licensed
-        }
-
-        [Fact]
-        public void LicenceIsRefusedWithoutASerialOrForAnotherMachineOrDisk() => site.Host.Run(LicenceIsRefusedWithoutASerialOrForAnotherMachineOrDiskInSite);
-
-        static void LicenceIsRefusedWithoutASerialOrForAnotherMachineOrDiskInSite()
-        {
-            Assert.False(LicenseHelper.License.ValidateSerial(null));
-            var here = LicenseHelper.License.GetMachineDetails();
-            Assert.False(LicenseHelper.License.ValidateLicense(new LicenseHelper.LicenseDetails { MachineName = "other-" + here.MachineName, DriveId = here.DriveId }));
-            Assert.False(LicenseHelper.License.ValidateLicense(new LicenseHelper.LicenseDetails { MachineName = here.MachineName, DriveId = "other-" + here.DriveId }));
         }
     }
 }

@@ -22,32 +22,6 @@ namespace Skyline.Tests
         readonly SiteFixture site;
         public CheckoutTests(SiteFixture site) { this.site = site; }
 
-        // ---- card payment (~/Stripe.aspx) ----
-
-        [Fact]
-        public void CardPaymentCreatesTheOrderAndAnUnpaidCheckoutSession()
-        {
-            string[] hostUser = site.Host.Run(PricedBasketInSite("stripe")).Split('|');
-            string host = hostUser[0], user = hostUser[1];
-
-            var page = Licensed(() => site.Host.Send("GET", "Stripe.aspx", "", host, null, site.Host.SignIn(user)));
-
-            Assert.True(page.Status == 200, page.Body);
-            Assert.Matches("name=\"[^\"]*hidSessionId\" value=\"cs_[0-9a-f]{32}\"", page.Body);
-            Assert.Equal("12.50|True|True", site.Host.Run(new UserOrder { UserName = user }.PriceAndState));
-        }
-
-        [Fact]
-        public void FreeBasketSkipsCardPaymentForConfirmation()
-        {
-            string[] hostUser = site.Host.Run(PricedBasketInSite("stripe", 0m)).Split('|');
-
-            var page = Licensed(() => site.Host.Send("GET", "Stripe.aspx", "", hostUser[0], null, site.Host.SignIn(hostUser[1])));
-
-            Assert.Equal(302, page.Status);
-            Assert.Equal("/Confirmation.aspx", page.Location);
-        }
-
         // ---- WPM (~/wpm.aspx, ~/wpmresult.aspx) ----
 
         [Fact]

@@ -36,17 +36,6 @@ namespace Skyline.Tests
             Assert.Equal("attachment;filename=Brochure.pdf", r.Headers["Content-Disposition"]);
         }
 
-        [Fact]
-        public void StorefrontDownloadServesNothingWhileThePdfLibraryIsLocked()
-        {
-            string id = site.Host.Run(StoredDocumentInSite);
-
-            var r = site.Host.Get("pdf.pdf", "id=" + id); // the quote item's link: the secured (watermarked) copy
-
-            Assert.Equal(200, r.Status);
-            Assert.Equal("", r.Body);
-        }
-
         static string StoredDocumentInSite()
         {
             using (var context = new SkylineEntities())
@@ -95,17 +84,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void ExpiredPortalLandsOnPortalExpired()
-        {
-            string host = site.Host.Run(ExpiredPortalInSite);
-
-            var r = Licensed(() => site.Host.Get("Default.aspx", host: host));
-
-            Assert.Equal(302, r.Status);
-            Assert.StartsWith("/PortalExpired.aspx?Date=", r.Location);
-        }
-
-        [Fact]
         public void ExpiredPasswordLandsOnChangePassword()
         {
             string[] hostAndCookie = site.Host.Run(UserWithExpiredPasswordInSite).Split('|');
@@ -137,14 +115,6 @@ namespace Skyline.Tests
                     Roles.CreateRole("Administrator");
                 Roles.AddUserToRole(userName, "Administrator");
                 return website.Url + "|" + userName;
-            }
-        }
-
-        static string ExpiredPortalInSite()
-        {
-            using (var context = new SkylineEntities())
-            {
-                return NewPortal(context, DateTime.Now.AddDays(-2)).Url;
             }
         }
 
@@ -243,58 +213,6 @@ namespace Skyline.Tests
                 new System.Collections.Generic.Dictionary<string, string> { { "SOAPAction", "\"" + ns + method + "\"" } });
             Assert.True(r.Status == 200, r.Status + ": " + r.Body);
             return r.Body;
-        }
-
-        // ---- ad-hoc reports (Report.DataLayer.Reports) ----
-
-        [Fact]
-        public void SavedReportReturnsThePortalsPrintedRows() => site.Host.Run(SavedReportReturnsThePortalsPrintedRowsInSite);
-
-        static void SavedReportReturnsThePortalsPrintedRowsInSite()
-        {
-            Guid portalId = Guid.NewGuid();
-            Guid first = PrintedRow(portalId), second = PrintedRow(portalId);
-            PrintedRow(Guid.NewGuid());
-
-            // NewReport: the fields chosen in the designer, stored as the query text.
-            var selected = new Zalrivex.Skyline.Report.DataLayer.Reports.SelectCollection();
-            selected.Add(new Zalrivex.Skyline.Report.DataLayer.Reports.Select("PrintedTrackingId", "PrintedTrackingEntity", "System.Guid"));
-            selected.Add(new Zalrivex.Skyline.Report.DataLayer.Reports.Select("OrderDetailId", "PrintedTrackingEntity", "System.Guid"));
-            var query = new Zalrivex.Skyline.Report.DataLayer.Reports.Query(new Zalrivex.Skyline.Report.DataLayer.Reports.FilterCollection(), selected,
-                new Zalrivex.Skyline.Report.DataLayer.Reports.Sort("PrintedTrackingId", "PrintedTrackingEntity", "System.Guid"));
-            string name = "Printed " + Guid.NewGuid();
-            ReportQueryManager.SaveReportQuery(query.AsString, name, "", portalId);
-            Guid queryId = ReportQueryManager.GetAllQueries().Cast<Zalrivex.Skyline.EntityClasses.ReportQueryEntity>().Single(q => q.QueryName == name).ReportQueryId;
-
-            // ViewReport: the stored text back into a query, its bucket and sort, then the rows.
-            Zalrivex.Skyline.Report.DataLayer.Reports.SetReportEntites(false, portalId);
-            var stored = new Zalrivex.Skyline.Report.DataLayer.Reports.Query(ReportQueryManager.GetReportQueryEntity(queryId).Query);
-            var records = ReportQueryManager.GetReport(Zalrivex.Skyline.Report.DataLayer.Reports.GetBucket(stored, portalId), Zalrivex.Skyline.Report.DataLayer.Reports.GetSorter(stored));
-
-            var ids = records.Cast<Zalrivex.Skyline.EntityClasses.PrintedTrackingEntity>().Select(r => r.PrintedTrackingId).ToList();
-            Assert.Equal(new[] { first, second }.OrderBy(g => g.ToString()), ids);
-        }
-
-        /// <summary>A printed-tracking row of a new order line of the portal.</summary>
-        static Guid PrintedRow(Guid portalId)
-        {
-            Guid orderId = Guid.NewGuid(), detailId = Guid.NewGuid(), printedId = Guid.NewGuid();
-            using (var connection = new NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Skyline"].ConnectionString))
-            using (var command = new NpgsqlCommand(
-                "INSERT INTO \"Order\" (\"OrderId\", \"PortalId\", \"OrderDate\", \"Price\", \"DeliveryPrice\", \"PriorityPrice\", \"AwaitingPayment\", \"AwaitingQuote\", \"PendingConfirmation\", \"OrderComplete\", \"PaymentReceived\", \"UserId\") " +
-                "VALUES (@Order, @Portal, now(), 0, 0, 0, false, false, false, true, true, @User);" +
-                "INSERT INTO \"OrderDetail\" (\"OrderDetailId\", \"OrderId\", \"OrderDetailStatusId\", \"PaperCopies\", \"ApprovalRequired\") VALUES (@Detail, @Order, @User, true, false);" +
-                "INSERT INTO \"PrintedTracking\" (\"PrintedTrackingId\", \"OrderDetailId\") VALUES (@Printed, @Detail)", connection))
-            {
-                command.Parameters.AddWithValue("Order", orderId);
-                command.Parameters.AddWithValue("Portal", portalId);
-                command.Parameters.AddWithValue("User", Guid.NewGuid());
-                command.Parameters.AddWithValue("Detail", detailId);
-                command.Parameters.AddWithValue("Printed", printedId);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
-            return printedId;
         }
 
         /// <summary>

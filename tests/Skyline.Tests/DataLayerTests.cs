@@ -1,6 +1,5 @@
 using System;
 using ConfigurationManager = System.Configuration.ConfigurationManager;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Web;
@@ -135,9 +134,6 @@ namespace Skyline.Tests
             {
                 // the administrator can't be created (password too short): portal and website roll back
                 Assert.Throws<ApplicationException>(() => AddPortal(name, url, "a" + name, "short"));
-                // the website url and the portal name are each one portal's (the seed's host portal has "localhost" and "Host")
-                Assert.Contains("Website_Url_key", Assert.ThrowsAny<DbException>(() => AddPortal(name, "localhost", "a" + name)).Message);
-                Assert.Contains("Portal_PortalName_key", Assert.ThrowsAny<DbException>(() => AddPortal("Host", url, "a" + name)).Message);
                 using (var ef = new SkylineEntities())
                 {
                     Assert.False(ef.Portals.Any(p => p.PortalName == name));

@@ -25,10 +25,38 @@ namespace Skyline.Tests
     /// its own in-process host behind a local HTTP listener), the address and the user forms pages.
     /// </summary>
     [Collection("site")]
-    public class EditorTests
+    public class EditorTests : IDisposable
     {
         readonly SiteFixture site;
-        public EditorTests(SiteFixture site) { this.site = site; }
+        readonly string chiliConfig;
+        public EditorTests(SiteFixture site) { this.site = site; chiliConfig = site.Host.Run(ChiliConfigInSite); }
+
+        /// <summary>Puts the one ChiliConfig row, which the Chili tests point at their server, back as the test found it.</summary>
+        public void Dispose() => site.Host.Run(new In(chiliConfig).RestoreChiliConfig);
+
+        /// <summary>The ChiliConfig row's server settings, "url|environment|user|password|proxy" ("" when there is none).</summary>
+        static string ChiliConfigInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var c = context.ChiliConfigs.FirstOrDefault();
+                return c == null ? "" : string.Join("|", c.WsUrl, c.WsEnvironment, c.WsUser, c.WsPassword, c.UseProxy);
+            }
+        }
+
+        internal static void RestoreChiliConfigInSite(string saved)
+        {
+            using (var context = new SkylineEntities())
+            {
+                var c = context.ChiliConfigs.FirstOrDefault();
+                if (c == null) return;
+                string[] v = saved.Split('|');
+                if (saved == "") context.ChiliConfigs.Remove(c);
+                else { c.WsUrl = v[0]; c.WsEnvironment = v[1]; c.WsUser = v[2]; c.WsPassword = v[3]; c.UseProxy = v[4] == "" ? (bool?)null : bool.Parse(v[4]); }
+                context.SaveChanges();
+                Global.ClearSessionVariables();
+            }
+        }
 
         // ---- Chili publisher ----
 
@@ -417,6 +445,7 @@ namespace Skyline.Tests
         readonly string a, b;
         public In(string a, string b = null) { this.a = a; this.b = b; }
         public string SignedUpUser() => EditorTests.SignedUpUserInSite(a, b);
+        public void RestoreChiliConfig() => EditorTests.RestoreChiliConfigInSite(a);
         public void AssignWorkspace() => EditorTests.AssignWorkspaceInSite(a, b);
         public bool ChiliTempRecorded() => EditorTests.ChiliTempRecordedInSite(a);
         public string PortalName() => EditorTests.PortalNameInSite(a);

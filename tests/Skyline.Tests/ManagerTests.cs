@@ -51,11 +51,15 @@ namespace Skyline.Tests
         [Fact]
         public void ManagerHomeSendsAUserWhoIsNoManagerAway()
         {
+            string name = site.Host.Run(AdminATests.NewHostUser).Split('|')[0], user = site.Host.SignIn(name);
             site.Host.SetStatic(Global, "isLicensed", true);
             try
             {
-                var home = site.Host.Send("GET", "Manager/Default.aspx", "", "localhost", null, null);
-                Assert.NotEqual(200, home.Status);
+                var home = site.Host.Send("GET", "Manager/Default.aspx", "", "localhost", null, user);
+                Assert.Equal("302 /default.aspx", home.Status + " " + home.Location);
+                var landed = site.Host.Send("GET", "default.aspx", "", "localhost", null, user);
+                Assert.True(landed.Status == 200, landed.Body);
+                Assert.Contains("var UserName=\"" + name + "\"", landed.Body);
             }
             finally { site.Host.SetStatic(Global, "isLicensed", false); }
         }
@@ -122,7 +126,7 @@ namespace Skyline.Tests
             var page = AsManager("Manager/Archive.aspx");
 
             Assert.True(page.Status == 200, page.Body);
-            Assert.Contains("PortalSelector1", page.Body);
+            Assert.Contains(">Host</option>", page.Body);
         }
 
         // ---- pricing (030) ----

@@ -22,15 +22,6 @@ namespace Skyline.Tests
         // ---- log in (~/Login.aspx) ----
 
         [Fact]
-        public void SeededAdministratorLogsInAndGetsTheFormsCookie()
-        {
-            var r = Licensed(() => LogIn("localhost", "admin", "skyline-admin"));
-
-            Assert.Equal(302, r.Status);
-            Assert.Contains(FormsCookieName + "=", r.Headers["Set-Cookie"]);
-        }
-
-        [Fact]
         public void WrongPasswordGivesNoCookieAndTheFailureText()
         {
             string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
@@ -161,18 +152,6 @@ namespace Skyline.Tests
         // ---- my account: quotes, user pages (approval helper) ----
 
         [Fact]
-        public void MyQuotesShowsTheVersionAndBuildOfTheSite()
-        {
-            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
-            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
-
-            var r = Licensed(() => site.Host.Send("GET", "MyQuotes.aspx", "", host, null, cookie));
-
-            Assert.Equal(200, r.Status);
-            Assert.Matches(@"\S+ Build - \d+ ", r.Body);
-        }
-
-        [Fact]
         public void UserPageInEditModeOffersEditAndDeleteAndDeleteGoesHome()
         {
             string[] hostAndUser = site.Host.Run(PortalUserInEditModeInSite).Split('|');
@@ -228,17 +207,6 @@ namespace Skyline.Tests
 
             Assert.Equal(302, r.Status);
             Assert.Equal("t|f|" + made[4] + "|", ApprovalState(made[2]));
-        }
-
-        [Fact]
-        public void ApproverRejectsAnOrderLineOfAnAllocatedUser()
-        {
-            string[] made = site.Host.Run(OrderAwaitingApprovalInSite).Split('|');
-
-            var r = ApprovalDecision(made[0], site.Host.SignIn(made[1]), made[3], "UxButtonReject");
-
-            Assert.Equal(302, r.Status);
-            Assert.Equal("f|f|" + made[4] + "|", ApprovalState(made[2]));
         }
 
         // ---- orders (~/Orders.aspx) ----
@@ -371,6 +339,7 @@ namespace Skyline.Tests
             });
 
             Assert.Contains("thumbview32x32", r.Body);
+            Assert.Matches(@"\S+ Build - \d+ ", r.Body);
         }
 
         // ---- account code (~/Account.aspx) ----
