@@ -1,3 +1,5 @@
+// Stand-in for the Chili publisher server's download.ashx and editor.ashx (the task PDFs, the
+// resource previews and the editor page the site links to); part of the Chili stand-in (Main.asmx.cs).
 using System;
 using System.IO;
 using System.Web;

@@ -1,3 +1,5 @@
+// Stand-in for the PDFs the Chili publisher server renders from a document; part of the Chili
+// stand-in (Main.asmx.cs).
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,3 +1,5 @@
+// Stand-in for the Chili publisher server's storage of environments, users and resource items;
+// part of the Chili stand-in (Main.asmx.cs).
 using System;
 using System.Collections.Generic;
 using System.Configuration;

@@ -2,11 +2,13 @@
 // Calviren/CalviRenEditor, AddBasketEntry, CreateOrder, GetOrderLines, GetProofPdf). Registered in
 // Web.config as a module, it listens on the address of the setting CorePrintUrl (on 127.0.0.1) and
 // answers the services those pages call: getinitialisetoken, addbasketentry, createorder,
-// getorderlines and getproof (a one-page PDF). Basket entries, orders and lines live in memory.
+// getorderlines and getproof (a one-page PDF listing the design the basket entry was given, one
+// line per field). Basket entries with their designs, orders and lines live in memory.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -21,6 +23,7 @@ namespace CorePrint
         static HttpListener listener;
         static int lastId = 1000;
         static readonly Dictionary<int, int> lineOfEntry = new Dictionary<int, int>();   // basket entry → order line
+        static readonly Dictionary<int, Dictionary<string, object>> designOfEntry = new Dictionary<int, Dictionary<string, object>>();
         static readonly Dictionary<int, List<int>> linesOfOrder = new Dictionary<int, List<int>>();
 
         public void Init(HttpApplication application)
@@ -81,9 +84,11 @@ namespace CorePrint
                         var answer = new Dictionary<string, object>();
                         foreach (var entry in entries)
                         {
-                            if (!entry.Value.ContainsKey("documentsnapshot")) throw new Exception("No document snapshot");
+                            var design = entry.Value.ContainsKey("documentsnapshot") ? entry.Value["documentsnapshot"] as Dictionary<string, object> : null;
+                            if (design == null) throw new Exception("No document snapshot");
                             answer[entry.Key] = new Dictionary<string, object> { { "id", ++lastId } };
                             lineOfEntry[lastId] = 0;
+                            designOfEntry[lastId] = design;
                         }
                         Json(context, answer);
                         return;
@@ -118,7 +123,8 @@ namespace CorePrint
                         var proof = json.Deserialize<Dictionary<string, object>>(body);
                         int line = Convert.ToInt32(proof["orderlineid"]);
                         if (!lineOfEntry.ContainsValue(line) || line == 0) throw new Exception("Unknown order line");
-                        Write(context, 200, "application/pdf", Pdf("Proof of order line " + line));
+                        var design = designOfEntry[lineOfEntry.First(e => e.Value == line).Key];
+                        Write(context, 200, "application/pdf", Pdf(design.Select(field => field.Key + ": " + (field.Value as string ?? json.Serialize(field.Value)))));
                         return;
                     }
                 }
@@ -139,10 +145,10 @@ namespace CorePrint
             context.Response.Close();
         }
 
-        /// <summary>A one-page PDF showing the text.</summary>
-        static byte[] Pdf(string text)
+        /// <summary>A one-page PDF showing the lines.</summary>
+        static byte[] Pdf(IEnumerable<string> lines)
         {
-            string stream = "BT /F1 18 Tf 72 720 Td (" + text + ") Tj ET";
+            string stream = "BT /F1 12 Tf 14 TL 72 720 Td" + string.Concat(lines.Select(l => " (" + l.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)") + ") Tj T*")) + " ET";
             var objects = new[]
             {
                 "<< /Type /Catalog /Pages 2 0 R >>",

@@ -424,16 +424,14 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	[Serializable]
 	public class ORMQueryExecutionException : ORMException
 	{
-		public ORMQueryExecutionException(string message, string queryExecuted, Exception inner) : base(message, inner) { QueryExecuted = queryExecuted; }
+		public ORMQueryExecutionException(string message, string queryExecuted, Exception inner) : base(message, inner) { }
 		protected ORMQueryExecutionException(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public string QueryExecuted { get; private set; }
 	}
 
 	/// <summary>Marks the type of entity a collection property holds.</summary>
 	[AttributeUsage(AttributeTargets.Property)]
 	public sealed class TypeContainedAttribute : Attribute
 	{
-		public TypeContainedAttribute(Type typeContainedInCollection) { TypeContainedInCollection = typeContainedInCollection; }
-		public Type TypeContainedInCollection { get; private set; }
+		public TypeContainedAttribute(Type typeContainedInCollection) { }
 	}
 }

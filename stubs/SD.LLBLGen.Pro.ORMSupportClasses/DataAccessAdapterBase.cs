@@ -260,13 +260,8 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		private NpgsqlTransaction _transaction;
 		private readonly PostgreSqlSpecificCreator _creator = new PostgreSqlSpecificCreator();
 
-		protected DataAccessAdapterBase() { CommandTimeOut = 30; }
-
 		public string ConnectionString { get; set; }
 		public bool KeepConnectionOpen { get; set; }
-		public int CommandTimeOut { get; set; }
-		public bool IsTransactionInProgress { get { return _transaction != null; } }
-		public string TransactionName { get; private set; }
 
 		#region connection and transactions
 		protected virtual DbConnection CreateNewPhysicalConnection(string connectionString)
@@ -274,7 +269,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			return new NpgsqlConnection(connectionString);
 		}
 
-		public void OpenConnection()
+		private void OpenConnection()
 		{
 			if (_connection == null)
 			{
@@ -284,7 +279,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			if (_connection.State != ConnectionState.Open) _connection.Open();
 		}
 
-		public void CloseConnection()
+		private void CloseConnection()
 		{
 			if (_transaction != null) return;
 			if (_connection != null)
@@ -303,7 +298,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		{
 			OpenConnection();
 			_transaction = _connection.BeginTransaction(isolationLevelToUse);
-			TransactionName = name;
 		}
 
 		public virtual void Commit()
@@ -340,7 +334,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		{
 			OpenConnection();
 			var cmd = new NpgsqlCommand(sql, _connection, _transaction);
-			cmd.CommandTimeout = CommandTimeOut;
+			cmd.CommandTimeout = 30;
 			if (parameters != null)
 			{
 				foreach (var p in parameters)

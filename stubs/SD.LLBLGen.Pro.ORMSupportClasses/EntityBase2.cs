@@ -31,7 +31,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		List<IEntity2> GetDependingRelatedEntities();
 		List<IEntity2> GetDependentRelatedEntities();
 		List<IEntityCollection2> GetMemberEntityCollections();
-		object GetCurrentFieldValue(int fieldIndex);
 		bool SetNewFieldValue(int fieldIndex, object value);
 		bool SetNewFieldValue(string fieldName, object value);
 		event EventHandler AfterSave;
@@ -51,9 +50,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		IEntityFactory2 EntityFactoryToUse { get; set; }
 		new bool IsReadOnly { get; set; }
 		void SetContainingEntityInfo(IEntity2 containingEntity, string containingEntityMappedField);
-		IEntity2 ContainingEntity { get; }
-		bool ContainsDirtyContents { get; }
-		IEntityCollection2 RemovedEntitiesTracker { get; set; }
 		void AddFetched(IEntity2 entity);
 	}
 
@@ -202,11 +198,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 				PerformDesyncSetupFKFieldChange(fieldIndex);
 			}
 			return true;
-		}
-
-		public object GetCurrentFieldValue(int fieldIndex)
-		{
-			return GetValue(fieldIndex, false);
 		}
 
 		public bool SetNewFieldValue(int fieldIndex, object value)
@@ -504,26 +495,11 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 		public IEntityFactory2 EntityFactoryToUse { get { return _factory; } set { _factory = value; } }
 		public bool IsReadOnly { get; set; }
-		public IEntity2 ContainingEntity { get { return _containingEntity; } }
-		public IEntityCollection2 RemovedEntitiesTracker { get; set; }
-		public bool AllowNew { get; set; } = true;
-		public bool AllowEdit { get; set; } = true;
-		public bool AllowRemove { get; set; } = true;
-		public bool DoNotPerformAddIfPresent { get; set; } = true;
 
 		public void SetContainingEntityInfo(IEntity2 containingEntity, string containingEntityMappedField)
 		{
 			_containingEntity = containingEntity;
 			_containingEntityMappedField = containingEntityMappedField;
-		}
-
-		public bool ContainsDirtyContents
-		{
-			get
-			{
-				foreach (var e in _items) if (e.IsDirty || e.IsNew) return true;
-				return false;
-			}
 		}
 
 		public int Count { get { return _items.Count; } }
@@ -539,7 +515,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			if (entity == null) return -1;
 			if (IsReadOnly) throw new InvalidOperationException("This collection is read-only.");
 			int index = _items.IndexOf(entity);
-			if (index >= 0 && DoNotPerformAddIfPresent) return index;
+			if (index >= 0) return index;
 			_items.Add(entity);
 			if (_containingEntity != null && !string.IsNullOrEmpty(_containingEntityMappedField))
 			{
@@ -571,9 +547,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public bool Remove(TEntity entity)
 		{
 			if (IsReadOnly) throw new InvalidOperationException("This collection is read-only.");
-			bool removed = _items.Remove(entity);
-			if (removed && RemovedEntitiesTracker != null) RemovedEntitiesTracker.Add(entity);
-			return removed;
+			return _items.Remove(entity);
 		}
 
 		public void RemoveAt(int index)
@@ -645,11 +619,9 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		protected EntityFactoryBase2(string entityName, int typeOfEntity)
 		{
 			ForEntityName = entityName;
-			TypeOfEntity = typeOfEntity;
 		}
 
 		public string ForEntityName { get; private set; }
-		public int TypeOfEntity { get; private set; }
 
 		public virtual IEntity2 Create() { return Create(CreateFields()); }
 		public abstract IEntity2 Create(IEntityFields2 fields);

@@ -11,7 +11,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 {
 	public interface IPredicate
 	{
-		bool Negate { get; set; }
 		List<IDataParameter> Parameters { get; }
 		IDbSpecificCreator DatabaseSpecificCreator { get; set; }
 		string ToQueryText(ref int uniqueMarker);
@@ -33,7 +32,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	{
 		private List<IDataParameter> _parameters = new List<IDataParameter>();
 
-		public bool Negate { get; set; }
+		internal bool Negate { get; set; }
 		public List<IDataParameter> Parameters { get { return _parameters; } }
 		[NonSerialized]
 		private IDbSpecificCreator _creator;
@@ -212,7 +211,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		}
 
 		public string ObjectAlias { get; set; }
-		public bool CaseSensitiveCollation { get; set; }
 
 		public override string ToQueryText(ref int uniqueMarker, bool inHavingClause)
 		{

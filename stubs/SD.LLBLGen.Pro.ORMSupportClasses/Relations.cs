@@ -8,15 +8,11 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 {
 	public interface IEntityRelation
 	{
-		RelationType TypeOfRelation { get; }
-		bool StartEntityIsPkSide { get; }
-		string MappedFieldName { get; }
 		List<IEntityField2> GetAllPKEntityFieldCoreObjects();
 		List<IEntityField2> GetAllFKEntityFieldCoreObjects();
 		string AliasStartEntity { get; set; }
 		string AliasEndEntity { get; set; }
 		JoinHint HintForJoins { get; set; }
-		IPredicateExpression CustomFilter { get; set; }
 		IEntityRelation Clone();
 	}
 
@@ -31,8 +27,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 		public EntityRelation(RelationType relationType, string mappedFieldName, bool startEntityIsPkSide)
 		{
-			TypeOfRelation = relationType;
-			MappedFieldName = mappedFieldName;
 			StartEntityIsPkSide = startEntityIsPkSide;
 		}
 
@@ -42,13 +36,10 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			AddEntityFieldPair(primaryKeyField, foreignKeyField);
 		}
 
-		public RelationType TypeOfRelation { get; private set; }
-		public bool StartEntityIsPkSide { get; set; }
-		public string MappedFieldName { get; private set; }
+		internal bool StartEntityIsPkSide { get; private set; }
 		public string AliasStartEntity { get; set; }
 		public string AliasEndEntity { get; set; }
 		public JoinHint HintForJoins { get; set; }
-		public IPredicateExpression CustomFilter { get; set; }
 
 		public void AddEntityFieldPair(IEntityField2 primaryKeyField, IEntityField2 foreignKeyField)
 		{
@@ -68,12 +59,11 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 		public IEntityRelation Clone()
 		{
-			var clone = new EntityRelation(TypeOfRelation, MappedFieldName, StartEntityIsPkSide);
+			var clone = new EntityRelation(default(RelationType), null, StartEntityIsPkSide);
 			for (int i = 0; i < _pkFields.Count; i++) clone.AddEntityFieldPair(_pkFields[i], _fkFields[i]);
 			clone.AliasStartEntity = AliasStartEntity;
 			clone.AliasEndEntity = AliasEndEntity;
 			clone.HintForJoins = HintForJoins;
-			clone.CustomFilter = CustomFilter;
 			return clone;
 		}
 	}
@@ -216,7 +206,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	[Serializable]
 	public class GroupByCollection : List<IEntityField2>, IGroupByCollection
 	{
-		public IPredicateExpression HavingClause { get; set; }
 	}
 
 	public interface IPrefetchPathElement2
@@ -224,15 +213,11 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		string PropertyName { get; }
 		IEntityFactory2 EntityFactoryToUse { get; }
 		IRelationCollection Relations { get; }
-		RelationType TypeOfRelation { get; }
 		IPrefetchPath2 SubPath { get; set; }
 		IPredicateExpression Filter { get; set; }
 		IRelationCollection FilterRelations { get; set; }
 		ISortExpression Sorter { get; set; }
-		int MaxAmountOfItemsToReturn { get; set; }
 		ExcludeIncludeFieldsList ExcludedIncludedFields { get; set; }
-		int ParentEntityType { get; }
-		int ToFetchEntityType { get; }
 	}
 
 	/// <summary>One node of a prefetch path: the related entities to load for a property.</summary>
@@ -244,15 +229,11 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public PrefetchPathElement2(IEntityCollection2 retrievalCollection, IEntityRelation relation, int parentEntityType, int toFetchEntityType, int maxAmountOfItemsToReturn, ISortExpression sorter, IPredicateExpression filter, IRelationCollection filterRelations, IEntityFactory2 entityFactoryToUse, string propertyName, RelationType typeOfRelation)
 		{
 			if (relation != null) _relations.Add(relation);
-			ParentEntityType = parentEntityType;
-			ToFetchEntityType = toFetchEntityType;
-			MaxAmountOfItemsToReturn = maxAmountOfItemsToReturn;
 			Sorter = sorter;
 			Filter = filter;
 			FilterRelations = filterRelations;
 			EntityFactoryToUse = entityFactoryToUse ?? (retrievalCollection == null ? null : retrievalCollection.EntityFactoryToUse);
 			PropertyName = propertyName;
-			TypeOfRelation = typeOfRelation;
 			SubPath = new PrefetchPath2(toFetchEntityType);
 		}
 
@@ -266,15 +247,11 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		public string PropertyName { get; private set; }
 		public IEntityFactory2 EntityFactoryToUse { get; private set; }
 		public IRelationCollection Relations { get { return _relations; } }
-		public RelationType TypeOfRelation { get; private set; }
 		public IPrefetchPath2 SubPath { get; set; }
 		public IPredicateExpression Filter { get; set; }
 		public IRelationCollection FilterRelations { get; set; }
 		public ISortExpression Sorter { get; set; }
-		public int MaxAmountOfItemsToReturn { get; set; }
 		public ExcludeIncludeFieldsList ExcludedIncludedFields { get; set; }
-		public int ParentEntityType { get; private set; }
-		public int ToFetchEntityType { get; private set; }
 	}
 
 	public interface IPrefetchPath2 : IEnumerable
@@ -313,7 +290,6 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 
 		public IPrefetchPathElement2 Add(IPrefetchPathElement2 elementToAdd, int maxAmountOfItemsToReturn, IPredicateExpression additionalFilter, IRelationCollection additionalFilterRelations, ISortExpression additionalSorter)
 		{
-			elementToAdd.MaxAmountOfItemsToReturn = maxAmountOfItemsToReturn;
 			elementToAdd.Filter = additionalFilter;
 			elementToAdd.FilterRelations = additionalFilterRelations;
 			elementToAdd.Sorter = additionalSorter;

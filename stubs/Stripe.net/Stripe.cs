@@ -15,18 +15,13 @@ namespace Stripe
         public static string ApiKey { get; set; }
     }
 
-    public class StripeException : Exception
-    {
-        public StripeException(string message) : base(message) { }
-    }
-
     internal static class Ids
     {
         public static string New(string prefix)
         {
             if (string.IsNullOrEmpty(StripeConfiguration.ApiKey))
             {
-                throw new StripeException("No API key provided.");
+                throw new InvalidOperationException("No API key provided.");
             }
             return prefix + Guid.NewGuid().ToString("N");
         }
@@ -130,7 +125,7 @@ namespace Stripe.Checkout
             long? total;
             lock (totals)
                 if (!totals.TryGetValue(id ?? "", out total))
-                    throw new StripeException("No such checkout.session: '" + id + "'");
+                    throw new InvalidOperationException("No such checkout.session: '" + id + "'");
             return new Session { Id = id, AmountTotal = total, PaymentStatus = id == PaidSessionId ? "paid" : "unpaid" };
         }
     }

@@ -1,8 +1,8 @@
 // Stand-in for Telerik.Web.UI's RadButton and its image and icon settings (Telerik UI for
 // ASP.NET AJAX is not available here): a plain ImageButton, which posts back and raises Click and
 // Command with its CommandArgument; the URL set through Image.ImageUrl is the picture shown.
-// Without a picture it renders as a submit button with its Text. A toggle button (ToggleType)
-// flips Checked on each click; with a NavigateUrl the button goes to that address instead.
+// Without a picture it renders as a submit button with its Text; with a NavigateUrl the button goes
+// to that address instead.
 using System;
 using System.Collections.Specialized;
 using System.Web;
@@ -11,13 +11,6 @@ using System.Web.UI.WebControls;
 
 namespace Telerik.Web.UI
 {
-    public enum ButtonToggleType
-    {
-        None,
-        CheckBox,
-        Radio
-    }
-
     public class RadButton : ImageButton
     {
         /// <summary>The caption (ImageButton keeps its Text protected).</summary>
@@ -35,8 +28,6 @@ namespace Telerik.Web.UI
         }
 
         public ButtonIcon Icon { get; } = new ButtonIcon();
-
-        public ButtonToggleType ToggleType { get; set; }
 
         public bool Checked
         {
@@ -60,13 +51,6 @@ namespace Telerik.Web.UI
             return base.LoadPostData(postDataKey, postCollection);
         }
 
-        protected override void RaisePostBackEvent(string eventArgument)
-        {
-            if (ToggleType != ButtonToggleType.None)
-                Checked = !Checked;
-            base.RaisePostBackEvent(eventArgument);
-        }
-
         protected override void Render(HtmlTextWriter writer)
         {
             if (!string.IsNullOrEmpty(NavigateUrl))
@@ -82,7 +66,7 @@ namespace Telerik.Web.UI
             writer.AddAttribute(HtmlTextWriterAttribute.Type, "submit");
             writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
             writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID);
-            writer.AddAttribute(HtmlTextWriterAttribute.Value, (ToggleType != ButtonToggleType.None && Checked ? "[x] " : "") + Text);
+            writer.AddAttribute(HtmlTextWriterAttribute.Value, Text);
             if (!string.IsNullOrEmpty(CssClass))
                 writer.AddAttribute(HtmlTextWriterAttribute.Class, CssClass);
             if (!IsEnabled)

@@ -157,7 +157,6 @@ namespace Telerik.Web.UI
             set
             {
                 DateInput.SelectedDate = value;
-                ViewState["Date"] = value;
             }
         }
 
@@ -176,9 +175,7 @@ namespace Telerik.Web.UI
 
         private void OnDateChanged()
         {
-            var old = (DateTime?)ViewState["Date"];
-            ViewState["Date"] = SelectedDate;
-            SelectedDateChanged?.Invoke(this, new SelectedDateChangedEventArgs(old, SelectedDate));
+            SelectedDateChanged?.Invoke(this, new SelectedDateChangedEventArgs());
         }
 
         protected override void OnPreRender(EventArgs e)
@@ -219,13 +216,5 @@ namespace Telerik.Web.UI.Calendar
 
     public class SelectedDateChangedEventArgs : EventArgs
     {
-        internal SelectedDateChangedEventArgs(DateTime? oldDate, DateTime? newDate)
-        {
-            OldDate = oldDate;
-            NewDate = newDate;
-        }
-
-        public DateTime? OldDate { get; private set; }
-        public DateTime? NewDate { get; private set; }
     }
 }

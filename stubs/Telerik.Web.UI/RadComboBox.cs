@@ -74,8 +74,6 @@ namespace Telerik.Web.UI
 
         public event EventHandler<RadComboBoxItemEventArgs> ItemDataBound;
 
-        private string oldText, oldValue;
-
         protected override bool LoadPostData(string postDataKey, NameValueCollection postCollection)
         {
             if (CheckBoxes)
@@ -85,15 +83,13 @@ namespace Telerik.Web.UI
                     item.Checked = values.Contains(item.Value);
                 return false;
             }
-            oldText = SelectedItem == null ? null : SelectedItem.Text;
-            oldValue = SelectedValue;
             return base.LoadPostData(postDataKey, postCollection);
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
-            SelectedIndexChanged?.Invoke(this, new RadComboBoxSelectedIndexChangedEventArgs(SelectedItem == null ? null : SelectedItem.Text, oldText, SelectedValue, oldValue));
+            SelectedIndexChanged?.Invoke(this, new RadComboBoxSelectedIndexChangedEventArgs(SelectedItem == null ? null : SelectedItem.Text, SelectedValue));
         }
 
         protected override void PerformDataBinding(IEnumerable dataSource)
@@ -186,18 +182,14 @@ namespace Telerik.Web.UI
 
     public class RadComboBoxSelectedIndexChangedEventArgs : EventArgs
     {
-        internal RadComboBoxSelectedIndexChangedEventArgs(string text, string oldText, string value, string oldValue)
+        internal RadComboBoxSelectedIndexChangedEventArgs(string text, string value)
         {
             Text = text;
-            OldText = oldText;
             Value = value;
-            OldValue = oldValue;
         }
 
         public string Text { get; private set; }
-        public string OldText { get; private set; }
         public string Value { get; private set; }
-        public string OldValue { get; private set; }
     }
 
     public class RadComboBoxItemEventArgs : EventArgs

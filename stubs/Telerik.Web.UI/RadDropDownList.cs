@@ -93,7 +93,7 @@ namespace Telerik.Web.UI
                 item.DataItem = rows[i - first];
                 if (ItemTemplate != null)
                 {
-                    var container = new DropDownListItemContainer(item.DataItem, i);
+                    var container = new DropDownListItemContainer(item.DataItem);
                     ItemTemplate.InstantiateIn(container);
                     Controls.Add(container);
                     container.DataBind();
@@ -159,17 +159,14 @@ namespace Telerik.Web.UI
         }
     }
 
-    public class DropDownListItemContainer : Control, INamingContainer, IDataItemContainer
+    public class DropDownListItemContainer : Control, INamingContainer
     {
-        internal DropDownListItemContainer(object dataItem, int index)
+        internal DropDownListItemContainer(object dataItem)
         {
             DataItem = dataItem;
-            DataItemIndex = index;
         }
 
         public object DataItem { get; private set; }
-        public int DataItemIndex { get; private set; }
-        public int DisplayIndex => DataItemIndex;
     }
 
     public class DropDownListItemCollection : ControlItemCollection<DropDownListItem>

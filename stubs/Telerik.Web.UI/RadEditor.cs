@@ -1,13 +1,10 @@
 // Stand-in for Telerik.Web.UI's RadEditor and its tool, module, CSS class and file manager
 // settings (Telerik UI for ASP.NET AJAX is not available here). A plain multi-line TextBox whose
-// text is the edited HTML (Content, Html); there is no rich-text tool bar, so the tools (read
-// from ToolsFile, <root><tools name=""><tool name=""/></tools></root>), modules and dialogs are
-// kept as settings only.
+// text is the edited HTML (Content, Html); there is no rich-text tool bar, so the tools, modules
+// and dialogs are kept as settings only.
 using System.Collections.Generic;
 using System.Linq;
-using System.Web;
 using System.Web.UI.WebControls;
-using System.Xml;
 
 namespace Telerik.Web.UI
 {
@@ -30,8 +27,6 @@ namespace Telerik.Web.UI
             set { Text = value; }
         }
 
-        public string ToolsFile { get; set; }
-
         public List<EditorToolGroup> Tools { get; } = new List<EditorToolGroup>();
 
         public EditorModuleCollection Modules { get; } = new EditorModuleCollection();
@@ -41,24 +36,9 @@ namespace Telerik.Web.UI
         public FileManagerDialogConfiguration ImageManager { get; } = new FileManagerDialogConfiguration();
         public FileManagerDialogConfiguration FlashManager { get; } = new FileManagerDialogConfiguration();
 
-        private bool toolsLoaded;
-
-        /// <summary>Reads the tool groups of ToolsFile (once).</summary>
+        /// <summary>No tools file is set here: the tools and modules are the ones the page adds.</summary>
         public void EnsureToolsFileLoaded()
         {
-            if (toolsLoaded || string.IsNullOrEmpty(ToolsFile))
-                return;
-            toolsLoaded = true;
-            var document = new XmlDocument();
-            document.Load(HttpContext.Current.Server.MapPath(ToolsFile));
-            foreach (XmlElement group in document.SelectNodes("//tools"))
-            {
-                var tools = new EditorToolGroup();
-                tools.Tools.AddRange(group.SelectNodes("tool").Cast<XmlElement>().Select(t => new EditorTool { Name = t.GetAttribute("name") }));
-                Tools.Add(tools);
-            }
-            foreach (XmlElement module in document.SelectNodes("//modules/module"))
-                Modules.Add(module.GetAttribute("name"));
         }
     }
 
@@ -77,8 +57,6 @@ namespace Telerik.Web.UI
     public class EditorModuleCollection
     {
         private readonly List<string> names = new List<string>();
-
-        internal void Add(string name) => names.Add(name);
 
         public void Remove(string name) => names.Remove(name);
     }

@@ -123,7 +123,6 @@ namespace Telerik.Web.UI
         public event EventHandler<GridCommandEventArgs> ItemCommand;
         public event EventHandler<GridCommandEventArgs> EditCommand;
         public event EventHandler<GridCommandEventArgs> UpdateCommand;
-        public event EventHandler<GridCommandEventArgs> InsertCommand;
         public event EventHandler<GridCommandEventArgs> DeleteCommand;
         public event EventHandler<GridSortCommandEventArgs> SortCommand;
         public event EventHandler<GridPageChangedEventArgs> PageIndexChanged;
@@ -141,7 +140,7 @@ namespace Telerik.Web.UI
         {
             if (DataSource == null && string.IsNullOrEmpty(DataSourceID))
             {
-                NeedDataSource?.Invoke(this, new GridNeedDataSourceEventArgs(bound ? GridRebindReason.ExplicitRebind : GridRebindReason.InitialLoad));
+                NeedDataSource?.Invoke(this, new GridNeedDataSourceEventArgs());
             }
             bound = true;
             base.PerformSelect();
@@ -220,7 +219,6 @@ namespace Telerik.Web.UI
                     Rebind();
                     break;
                 case "PerformInsert":
-                    InsertCommand?.Invoke(this, e);
                     if (!e.Canceled && AllowAutomaticInserts && !string.IsNullOrEmpty(DataSourceID))
                         GetData().Insert(Values(e.Item), Done);
                     if (!e.Canceled)
@@ -833,7 +831,7 @@ namespace Telerik.Web.UI
     }
 
     /// <summary>A row of the grid's table.</summary>
-    public class GridItem : TableRow, IDataItemContainer, INamingContainer
+    public class GridItem : TableRow, INamingContainer
     {
         internal GridItem(GridTableView owner, int itemIndex, GridItemType itemType)
         {
@@ -893,21 +891,6 @@ namespace Telerik.Web.UI
                 }
                 return cell;
             }
-        }
-
-        object IDataItemContainer.DataItem
-        {
-            get { return DataItem; }
-        }
-
-        int IDataItemContainer.DataItemIndex
-        {
-            get { return ItemIndex; }
-        }
-
-        int IDataItemContainer.DisplayIndex
-        {
-            get { return ItemIndex; }
         }
 
         protected override bool OnBubbleEvent(object source, EventArgs args)
@@ -1439,26 +1422,16 @@ namespace Telerik.Web.UI
         public bool EncloseDataWithQuotes { get; set; }
     }
 
-    public enum GridRebindReason
-    {
-        InitialLoad,
-        ExplicitRebind,
-        PostBackEvent,
-        DetailTableBinding
-    }
-
     public class GridNeedDataSourceEventArgs : EventArgs
     {
-        internal GridNeedDataSourceEventArgs(GridRebindReason reason)
+        internal GridNeedDataSourceEventArgs()
         {
-            RebindReason = reason;
         }
 
-        public GridRebindReason RebindReason { get; private set; }
-
+        /// <summary>False: a detail table is bound through DetailTableDataBind, not NeedDataSource.</summary>
         public bool IsFromDetailTable
         {
-            get { return RebindReason == GridRebindReason.DetailTableBinding; }
+            get { return false; }
         }
     }
 
@@ -1505,10 +1478,7 @@ namespace Telerik.Web.UI
         internal GridPageChangedEventArgs(GridItem item, object commandSource, int newPageIndex)
             : base(item, commandSource, new CommandEventArgs("Page", newPageIndex))
         {
-            NewPageIndex = newPageIndex;
         }
-
-        public int NewPageIndex { get; private set; }
     }
 
     public class GridColumnCreatedEventArgs : EventArgs

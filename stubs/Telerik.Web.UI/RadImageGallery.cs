@@ -1,8 +1,7 @@
 // Stand-in for Telerik.Web.UI's RadImageGallery and its ThumbnailsAreaSettings (Telerik UI for
 // ASP.NET AJAX is not available here): given a DataSource of rows, it binds itself before it
-// renders, as the real control does, and renders each row as an image (DataImageField, default
-// "ImageData") with its title (DataTitleField, default "Title") and description
-// (DataDescriptionField, default "Description"); the client-side gallery is not rebuilt.
+// renders, as the real control does, and renders each row as an image (its field "ImageData") with
+// its title ("Title") and description ("Description"); the client-side gallery is not rebuilt.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -19,9 +18,6 @@ namespace Telerik.Web.UI
         public RadImageGallery() : base(HtmlTextWriterTag.Div) { }
 
         public object DataSource { get; set; }
-        public string DataImageField { get; set; } = "ImageData";
-        public string DataTitleField { get; set; } = "Title";
-        public string DataDescriptionField { get; set; } = "Description";
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ImageGalleryThumbnailsAreaSettings ThumbnailsAreaSettings { get; } = new ImageGalleryThumbnailsAreaSettings();
@@ -34,7 +30,7 @@ namespace Telerik.Web.UI
                 return;
             foreach (object row in rows)
             {
-                items.Add(new[] { Convert.ToString(DataBinder.Eval(row, DataImageField)), Convert.ToString(DataBinder.Eval(row, DataTitleField)), Convert.ToString(DataBinder.Eval(row, DataDescriptionField)) });
+                items.Add(new[] { Convert.ToString(DataBinder.Eval(row, "ImageData")), Convert.ToString(DataBinder.Eval(row, "Title")), Convert.ToString(DataBinder.Eval(row, "Description")) });
             }
         }
 

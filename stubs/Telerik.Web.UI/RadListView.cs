@@ -41,7 +41,7 @@ namespace Telerik.Web.UI
             var index = 0;
             foreach (var row in dataSource)
             {
-                var item = new RadListViewDataItem(row, index++);
+                var item = new RadListViewDataItem(row); index++;
                 ItemTemplate?.InstantiateIn(item);
                 Controls.Add(item);
                 items.Add(item);
@@ -55,17 +55,14 @@ namespace Telerik.Web.UI
         }
     }
 
-    public class RadListViewDataItem : Control, INamingContainer, IDataItemContainer
+    public class RadListViewDataItem : Control, INamingContainer
     {
-        internal RadListViewDataItem(object dataItem, int index)
+        internal RadListViewDataItem(object dataItem)
         {
             DataItem = dataItem;
-            DataItemIndex = index;
         }
 
         public object DataItem { get; private set; }
-        public int DataItemIndex { get; private set; }
-        public int DisplayIndex => DataItemIndex;
     }
 
     public class RadListViewItemEventArgs : EventArgs
@@ -89,7 +86,7 @@ namespace Telerik.Web.UI
             var index = 0;
             foreach (var row in dataSource)
             {
-                var item = new RadListViewDataItem(row, index++);
+                var item = new RadListViewDataItem(row); index++;
                 ItemTemplate?.InstantiateIn(item);
                 Controls.Add(item);
                 if (dataBinding)

@@ -56,8 +56,6 @@ namespace Telerik.Web.UI
 
         public RadTab FindTabByValue(string value) => tabs.FirstOrDefault(t => t.Value == value);
 
-        public RadTab FindTabByText(string text) => tabs.FirstOrDefault(t => t.Text == text);
-
         /// <summary>The rows DataBind makes a tab of each (DataTextField, DataValueField).</summary>
         public object DataSource { get; set; }
         public string DataTextField { get; set; }
@@ -97,12 +95,12 @@ namespace Telerik.Web.UI
             base.LoadViewState(pair.First);
             var saved = (object[][])pair.Second;
             tabs.Clear();
-            tabs.AddRange(saved.Select(t => new RadTab((string)t[0], (string)t[1]) { Selected = (bool)t[2], Visible = (bool)t[3], Enabled = (bool)t[4], CssClass = (string)t[5], PageViewID = (string)t[6] }));
+            tabs.AddRange(saved.Select(t => new RadTab((string)t[0], (string)t[1]) { Selected = (bool)t[2], Visible = (bool)t[3], Enabled = (bool)t[4], CssClass = (string)t[5] }));
         }
 
         protected override object SaveViewState()
         {
-            return new Pair(base.SaveViewState(), tabs.Select(t => new object[] { t.Text, t.Value, t.Selected, t.Visible, t.Enabled, t.CssClass, t.PageViewID }).ToArray());
+            return new Pair(base.SaveViewState(), tabs.Select(t => new object[] { t.Text, t.Value, t.Selected, t.Visible, t.Enabled, t.CssClass }).ToArray());
         }
 
         protected override void RenderContents(HtmlTextWriter writer)
@@ -153,7 +151,6 @@ namespace Telerik.Web.UI
         public bool Visible { get; set; }
         public bool Enabled { get; set; }
         public string CssClass { get; set; }
-        public string PageViewID { get; set; }
     }
 
     public class RadTabCollection : List<RadTab>
@@ -180,21 +177,12 @@ namespace Telerik.Web.UI
             set { ViewState["Selected"] = value; }
         }
 
-        public IList<RadPageView> PageViews
-        {
-            get { return Controls.OfType<RadPageView>().ToList(); }
-        }
-
-        public RadPageView SelectedPageView
-        {
-            get { return SelectedIndex >= 0 && SelectedIndex < PageViews.Count ? PageViews[SelectedIndex] : null; }
-        }
-
         protected override void RenderChildren(HtmlTextWriter writer)
         {
+            var views = Controls.OfType<RadPageView>().ToList();
             foreach (Control child in Controls)
             {
-                if (!(child is RadPageView) || child == SelectedPageView)
+                if (!(child is RadPageView) || views.IndexOf((RadPageView)child) == SelectedIndex)
                     child.RenderControl(writer);
             }
         }
@@ -202,15 +190,5 @@ namespace Telerik.Web.UI
 
     public class RadPageView : Panel
     {
-        public bool Selected
-        {
-            get { return (Parent as RadMultiPage)?.SelectedPageView == this; }
-            set
-            {
-                var multiPage = Parent as RadMultiPage;
-                if (value && multiPage != null)
-                    multiPage.SelectedIndex = multiPage.PageViews.IndexOf(this);
-            }
-        }
     }
 }

@@ -42,8 +42,6 @@ namespace Telerik.Web.UI
         public void RaisePostBackEvent(string eventArgument)
         {
             var button = AllButtons.ElementAt(int.Parse(eventArgument));
-            if (button.CheckOnClick)
-                button.Checked = !button.Checked;
             ButtonClick?.Invoke(this, new RadToolBarEventArgs(button));
         }
 
@@ -139,7 +137,6 @@ namespace Telerik.Web.UI
         public string CommandName { get; set; }
         public string CommandArgument { get; set; }
         public bool Checked { get; set; }
-        public bool CheckOnClick { get; set; }
         public string Group { get; set; }
     }
 

@@ -1,7 +1,6 @@
 // Stand-in for Telerik.Web.UI's RadWindow, RadWindowManager and WindowBehaviors (Telerik UI for
-// ASP.NET AJAX is not available here): plain Panels; the manager holds the windows. A window
-// with a NavigateUrl that is visible on load shows that page in an iframe; RadAlert shows the
-// message in a browser alert once the page has loaded.
+// ASP.NET AJAX is not available here): plain Panels; the manager holds the windows. RadAlert shows
+// the message in a browser alert once the page has loaded.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,7 +29,6 @@ namespace Telerik.Web.UI
         public string NavigateUrl { get; set; }
         public string Title { get; set; }
         public bool Modal { get; set; }
-        public bool VisibleOnPageLoad { get; set; }
         public string OpenerElementID { get; set; }
         public string ClientCallBackFunction { get; set; }
         public WindowBehaviors Behaviors { get; set; } = WindowBehaviors.Default;
@@ -41,8 +39,6 @@ namespace Telerik.Web.UI
         {
             if (!string.IsNullOrEmpty(Title))
                 writer.Write("<div>" + HttpUtility.HtmlEncode(Title) + "</div>");
-            if (VisibleOnPageLoad && !string.IsNullOrEmpty(NavigateUrl))
-                writer.Write("<iframe src=\"" + HttpUtility.HtmlAttributeEncode(ResolveClientUrl(NavigateUrl)) + "\"></iframe>");
             base.RenderContents(writer);
         }
     }

@@ -44,9 +44,8 @@ namespace Skyline.TestHost
         /// <summary>Lets the site's AppDomain load the test assemblies from their folder.</summary>
         public void LoadFrom(string dir)
         {
-            // Loaded from their bytes, once each: Mono binds the references of an assembly loaded from a
-            // path to the copies beside it, which would load a second Zalrivex.Skyline.Web and
-            // EntityFramework next to the site's; from bytes they bind to the site's own (web/bin).
+            // Loaded from their bytes, once each, so that their references bind to the site's own
+            // assemblies (web/bin), not to a second Zalrivex.Skyline.Web and EntityFramework beside them.
             var loaded = new Dictionary<string, System.Reflection.Assembly>();
             AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
             {
