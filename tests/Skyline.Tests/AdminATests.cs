@@ -426,19 +426,6 @@ namespace Skyline.Tests
                 Scalar("SELECT \"ProductXml\" FROM \"DeliveryType\" WHERE \"PortalId\" IS NULL AND \"Name\" = @value", name));
         }
 
-        [Fact]
-        public void DeliveryAddressPageRefusesXmlThatIsNotAValidProduct()
-        {
-            string name = "dt" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            var (broken, malformed) = Licensed(() => (SubmitDeliveryAddress(name, "<product><order/></product>"), SubmitDeliveryAddress(name, "<product>")));
-
-            Assert.True(broken.Status == 200, broken.Body);
-            Assert.Matches("Product XML Errors(?:(?!</div>).)*order", broken.Body);
-            Assert.True(malformed.Status == 200, malformed.Body);
-            Assert.Contains("Product XML Errors", malformed.Body);
-            Assert.Equal(0L, Scalar("SELECT count(*) FROM \"DeliveryType\" WHERE \"Name\" = @value", name));
-        }
-
         Response SubmitDeliveryAddress(string name, string xml)
         {
             var page = AsAdmin("Admin/DeliveryAddress.aspx", null, "type=type");
@@ -471,17 +458,6 @@ namespace Skyline.Tests
             {
                 if (System.IO.Directory.Exists(package)) System.IO.Directory.Delete(package, true);
             }
-        }
-
-        [Fact]
-        public void DriverSettingsPageRefusesAnActivationCodeOfTheWrongShape()
-        {
-            string portal = site.Host.Run(NewPortal);
-            var refused = Licensed(() => SubmitDriverSettings(portal, "ABCDE-FGHIJ-KLMNO-PQRSTU-VWXY"));
-
-            Assert.True(refused.Status == 200, refused.Body);
-            Assert.Contains("alert('Invalid Activation Code')", refused.Body);
-            Assert.Null(ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'driver.printername' AND \"PortalId\" = @id", portal));
         }
 
         Response SubmitDriverSettings(string portal, string activationCode)

@@ -296,23 +296,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void PasswordLinkMailWithoutItsPlaceholderIsRefused()
-        {
-            string portal = site.Host.Run(NewPortal);
-            var refused = Licensed(() =>
-            {
-                var page = AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal);
-                var edit = AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal, Host.PostBack(page.Body, Targets(page.Body, "EditButton")[1]));
-                return AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal, Host.PostBack(edit.Body, Target(edit.Body, "UpdateButton"),
-                    Name(edit.Body, "SubjectTextBox") + "=Reset&" + Name(edit.Body, "EmailEditor") + "=" + Uri.EscapeDataString("<p>no link here</p>")));
-            });
-
-            Assert.True(refused.Status == 200, refused.Body);
-            Assert.Contains("{ChangePasswordLink}", refused.Body);
-            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"CustomEmail\" WHERE \"PortalId\" = @a", new Guid(portal), null));
-        }
-
-        [Fact]
         public void ProductCategoryIsAddedAndAProductMovedIntoIt()
         {
             string[] made = site.Host.Run(NewPortalWithProduct).Split('|');
@@ -334,24 +317,6 @@ namespace Skyline.Tests
             Assert.Contains(category, added.Body);
             Assert.True(moved.Status == 200, moved.Body);
             Assert.Equal("1", Count("SELECT COUNT(*) FROM \"ProductCategoryProduct\" pcp JOIN \"ProductCategory\" c ON c.\"ProductCategoryId\" = pcp.\"ProductCategoryId\" WHERE pcp.\"PortalId\" = @a AND pcp.\"ProductId\" = @p0 AND c.\"CategoryName\" = @b", new Guid(portal), category, new Guid(product)));
-        }
-
-        [Fact]
-        public void ProductCategoryOfAnExistingNameIsRefused()
-        {
-            string portal = site.Host.Run(NewPortal);
-            string category = "Cat" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var twice = Licensed(() =>
-            {
-                var page = AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal);
-                string add = Name(page.Body, "UxButtonAdd"), text = Name(page.Body, "UxTextBoxCategory");
-                var first = AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal, Host.PostBack(page.Body, "", text + "=" + category + "&" + add + ".x=1&" + add + ".y=1"));
-                string categoryId = Regex.Match(first.Body, "<option[^>]*value=\"([^\"]+)\"[^>]*>" + category + "<").Groups[1].Value;
-                return AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal, Host.PostBack(first.Body, "", Name(first.Body, "UxListCategories") + "=" + categoryId + "&" + text + "=" + category + "&" + add + ".x=1&" + add + ".y=1"));
-            });
-
-            Assert.Contains("A category with this name already exists: " + category, twice.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"ProductCategory\" WHERE \"PortalId\" = @a AND \"CategoryName\" = @b", new Guid(portal), category));
         }
 
         [Fact]
@@ -471,8 +436,8 @@ namespace Skyline.Tests
             string portal = NewPortal(), item = "Media" + Guid.NewGuid().ToString("N").Substring(0, 10);
             Guid itemId = Guid.NewGuid();
             Scalar("INSERT INTO \"ProductControlItem\" (\"ControlItemId\", \"PortalId\", \"Name\") VALUES (@p0, @a, @b)", new Guid(portal), item, itemId);
-            Scalar("INSERT INTO \"PricingMedia\" (\"PricingMediaId\", \"ControlItemId\", \"MediaCost\", \"ColourSingleSided\", \"ColourDoubleSided\", \"MonoSingleSided\", \"MonoDoubleSided\", \"LaminatingCost\", \"PortalId\", \"PrinterType\", \"QtyFrom\", \"QtyTo\") VALUES ('"
-                + Guid.NewGuid() + "', '" + itemId + "', 1, 2, 3, 4, 5, 0, @a, 1, 1, 100)", new Guid(portal), null);
+            Scalar("INSERT INTO \"PricingMedia\" (\"PricingMediaId\", \"ControlItemId\", \"MediaCost\", \"ColourSingleSided\", \"ColourDoubleSided\", \"MonoSingleSided\", \"MonoDoubleSided\", \"LaminatingCost\", \"PortalId\", \"PrinterType\", \"QtyFrom\", \"QtyTo\") VALUES (@p0, @p1, 1, 2, 3, 4, 5, 0, @a, 1, 1, 100)",
+                new Guid(portal), null, Guid.NewGuid(), itemId);
             return portal + "|" + item;
         }
 

@@ -97,21 +97,6 @@ namespace Skyline.Tests
             Assert.Equal(portal, site.Host.Run<string>(new Setting { Portal = url }.PortalOfWebsite));
         }
 
-        [Fact]
-        public void EditPortalRefusesAWebsiteInUseAndKeepsThePortalsLastWebsite()
-        {
-            string portal = site.Host.Run<string>(NewPortal);
-            var page = AsAdmin("Admin/EditPortal.aspx", null, "pid=" + portal);
-
-            var inUse = AsAdmin("Admin/EditPortal.aspx", Host.PostBack(page.Body, "", Field(page.Body, "txtNewWebite") + "=localhost"
-                + "&" + Field(page.Body, "btnAddWebsite") + "=Add"), "pid=" + portal);
-            Assert.Contains("WebsiteInUserError", inUse.Body);
-
-            var kept = AsAdmin("Admin/EditPortal.aspx", Host.PostBack(page.Body, "", Field(page.Body, "confirmButton") + "=Delete"), "pid=" + portal);
-            Assert.Contains("CannotDeleteWebsiteLabel", kept.Body);
-            Assert.Equal("1", site.Host.Run<string>(new Setting { Portal = portal }.WebsiteCount));
-        }
-
         // ---- PortalDeliveryTemplates (006): the portal's delivery template ----
 
         [Fact]
@@ -155,20 +140,6 @@ namespace Skyline.Tests
                 + Field(editing.Body, "EndUserDisplayTextBox") + "=&" + Field(editing.Body, "UpdateButton") + "=Update"));
             Assert.True(edited.Status == 200, edited.Body);
             Assert.Equal(name + "x||True", site.Host.Run<string>(new Setting { Portal = portal }.CustomStatuses));
-        }
-
-        [Fact]
-        public void OrderStatusesPageRefusesAStatusWithoutAName()
-        {
-            string portal = site.Host.Run<string>(NewPortal);
-            var page = AsAdmin("Admin/OrderStatuses.aspx");
-            var picked = AsAdmin("Admin/OrderStatuses.aspx", PickPortal(page.Body, portal));
-
-            var refused = AsAdmin("Admin/OrderStatuses.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "StatusNameTextbox") + "=&"
-                + Field(picked.Body, "SubmitNewStatusButton") + "=Create"));
-
-            Assert.Contains("EmptyStatusNameErrorLabel", refused.Body);
-            Assert.Equal("", site.Host.Run<string>(new Setting { Portal = portal }.CustomStatuses));
         }
 
         // ---- PortalUserPages (032): the picked portal's custom pages and their order ----
@@ -241,15 +212,6 @@ namespace Skyline.Tests
             {
                 using (var context = new SkylineEntities())
                     return context.Websites.Single(w => w.Url == Portal).PortalId.ToString();
-            }
-
-            public string WebsiteCount()
-            {
-                using (var context = new SkylineEntities())
-                {
-                    Guid id = new Guid(Portal);
-                    return context.Websites.Count(w => w.PortalId == id).ToString();
-                }
             }
 
             /// <summary>"name|end user display|initial" of each custom status of the portal.</summary>

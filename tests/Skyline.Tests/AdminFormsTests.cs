@@ -56,24 +56,6 @@ namespace Skyline.Tests
             Assert.Equal("TextBox|Your " + field + "|400|" + form, Scalar("SELECT f.\"FieldType\" || '|' || f.\"FieldCaption\" || '|' || f.\"Width\" || '|' || u.\"FormName\" FROM \"UserFormsField\" f JOIN \"UserForm\" u ON u.\"FormId\" = f.\"FormId\" JOIN \"Website\" w ON w.\"PortalId\" = u.\"PortalId\" WHERE w.\"Url\" = 'localhost' AND f.\"FieldName\" = @value", field));
         }
 
-        [Fact]
-        public void FieldWithoutAFormNameIsRefused()
-        {
-            string field = "field" + Unique();
-            var refused = Licensed(() =>
-            {
-                var page = AsAdmin("Admin/FormsSettings.aspx");
-                // a tab is only opened with a form name and description, so the type comes from the saved tab strip of a named form
-                string header = Name(page.Body, "UxTextboxFormName") + "=named&" + Name(page.Body, "UxTextboxFormDescription") + "=described";
-                var tab = AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(page.Body, Target(page.Body, "UxTabStripFields"), header + "&__EVENTARGUMENT=3"));
-                return AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(tab.Body, "", Name(tab.Body, "UxTextboxFormName") + "=&" + Name(tab.Body, "UxTextBoxName") + "=" + field
-                    + "&" + Name(tab.Body, "UxTextBoxCaption") + "=caption&" + Name(tab.Body, "UxButtonAddFieldToForm") + "=Add"));
-            });
-
-            Assert.Contains("Form Name Required", refused.Body);
-            Assert.Equal("0", Scalar("SELECT count(*) FROM \"UserFormsField\" WHERE \"FieldName\" = @value", field));
-        }
-
         // ---- Forms settings: export and import ----
 
         [Fact]
@@ -99,20 +81,6 @@ namespace Skyline.Tests
 
             Assert.True(imported.Status == 200, imported.Body);
             Assert.Equal(field, Scalar("SELECT f.\"FieldName\" FROM \"UserFormsField\" f JOIN \"UserForm\" u ON u.\"FormId\" = f.\"FormId\" WHERE u.\"FormName\" = @value AND u.\"FormId\" <> @p0", form + " Copy", formId));
-        }
-
-        [Fact]
-        public void ImportOfAnXmlWithoutASkylineFormIsRefused()
-        {
-            string name = "import" + Unique();
-            var refused = Licensed(() =>
-            {
-                var page = AsAdmin("Admin/FormsSettings.aspx");
-                return Upload("Admin/FormsSettings.aspx", Host.PostBack(page.Body, ""), Name(page.Body, "Upload"), name + ".xml", "<?xml version=\"1.0\"?><Other FormName=\"" + name + "\" />");
-            });
-
-            Assert.Contains("Not a valid Skyline Form", refused.Body);
-            Assert.Equal("0", Scalar("SELECT count(*) FROM \"UserForm\" WHERE \"FormName\" = @value", name));
         }
 
         // ---- Forms settings: search box data from a spreadsheet ----

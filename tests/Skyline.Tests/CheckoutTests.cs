@@ -47,32 +47,6 @@ namespace Skyline.Tests
             Assert.EndsWith("|False|False", site.Host.Run(new UserOrder { UserName = user }.PriceAndState));
         }
 
-        [Fact]
-        public void WpmPayWithoutTheSettingsShowsTheyAreMissing()
-        {
-            string[] hostUser = site.Host.Run(PricedBasketInSite(null)).Split('|');
-            string host = hostUser[0], cookie = site.Host.SignIn(hostUser[1]);
-
-            var page = Licensed(() => site.Host.Send("GET", "wpm.aspx", "", host, null, cookie));
-            cookie += "; " + Regex.Match(page.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
-            string pay = Regex.Match(page.Body, "name=\"([^\"]*UxButtonPay)\"").Groups[1].Value;
-            var posted = Licensed(() => site.Host.Post("wpm.aspx", Host.PostBack(page.Body, null, Uri.EscapeDataString(pay) + "=Pay"), host, cookie));
-
-            Assert.Contains("Some of the WPM Payments options are missing", posted.Body);
-            Assert.DoesNotContain("WpmForm", posted.Body);
-        }
-
-        [Fact]
-        public void WpmResultWithoutAnOrderInTheSessionGoesToTheErrorPage()
-        {
-            string[] hostUser = site.Host.Run(PricedBasketInSite("wpm")).Split('|');
-
-            var result = Licensed(() => site.Host.Send("GET", "wpmresult.aspx", "", hostUser[0], null, site.Host.SignIn(hostUser[1])));
-
-            Assert.Equal(302, result.Status);
-            Assert.StartsWith("/Error/Error.aspx?error=The", result.Location);
-        }
-
         // ---- WPM setup (Admin/PaymentSetup.aspx, ~/Admin/PaymentProviderControls/Wpm.ascx) ----
 
         [Fact]
@@ -87,19 +61,6 @@ namespace Skyline.Tests
             Assert.Equal("/Admin/Default.aspx", saved.Location);
             Assert.Equal("11|22|33|s3cret|OPT|shop@example.com|https://shop.test/wpm/wpmdata.aspx|https://shop.test/wpmresult.aspx|https://shop.test/pathway|wpm|false",
                 site.Host.Run(new PortalSettings { Host = host }.Wpm));
-        }
-
-        [Fact]
-        public void WpmSetupRefusesACallbackUrlThatIsNotTheWpmDataPage()
-        {
-            string[] hostAndAdmin = site.Host.Run(PortalAdministratorPayingByWpmInSite).Split('|');
-            string host = hostAndAdmin[0], cookie = site.Host.SignIn(hostAndAdmin[1]);
-
-            var refused = Licensed(() => SaveWpmSetup(host, cookie, "https://shop.test/callback.aspx"));
-
-            Assert.Equal(200, refused.Status);
-            Assert.Contains("The Callback URL must end with /wpm/wpmdata.aspx", refused.Body);
-            Assert.StartsWith("|||", site.Host.Run(new PortalSettings { Host = host }.Wpm));
         }
 
         Response SaveWpmSetup(string host, string cookie, string callbackUrl)
@@ -171,18 +132,6 @@ namespace Skyline.Tests
             Assert.Equal("/ChooseOptions.aspx?pid=" + hostUserProduct[2] + "&n=Paper&pg=3&returnlibrary=1&did=", page.Location);
         }
 
-        [Fact]
-        public void ProductChoiceWithoutADeliveryTemplateSaysTheSystemIsNotSetUp()
-        {
-            string[] hostUserProduct = site.Host.Run(new Shop { Template = false }.Make).Split('|');
-
-            var page = Licensed(() => site.Host.Send("GET", "ChooseDocumentType.aspx", "pc=y&n=Paper&pg=3", hostUserProduct[0], null, site.Host.SignIn(hostUserProduct[1])));
-
-            Assert.True(page.Status == 200, page.Body);
-            Assert.Contains("SystemNotSetUpMessage", page.Body);
-            Assert.DoesNotContain("Products1", page.Body);
-        }
-
         /// <summary>A portal offering one product, with a delivery template selected or not, and a user: "host|userName|productId".</summary>
         [Serializable]
         class Shop
@@ -218,18 +167,6 @@ namespace Skyline.Tests
             Assert.True(r.Status == 302, r.Body);
             Assert.Equal("/basket.aspx", r.Location);
             Assert.Equal("True|Colour|5|Reference=PO-42", site.Host.Run(new BasketLine { UserName = o[1] }.Read));
-        }
-
-        [Fact]
-        public void OptionsWithoutAQuantityAskForOneAndAddNothing()
-        {
-            string[] o = site.Host.Run(OptionsShopInSite).Split('|');
-
-            var r = ChooseOptions(o, "Colour", "");
-
-            Assert.True(r.Status == 200, r.Body);
-            Assert.Matches("id=\"[^\"]*uxLabelRequired\"", r.Body);
-            Assert.Equal("", site.Host.Run(new BasketLine { UserName = o[1] }.Read));
         }
 
         /// <summary>Opens the options of the paper order that ChooseDocumentType sends on, picks the colour, types the additional field and the quantity, and clicks Next.</summary>

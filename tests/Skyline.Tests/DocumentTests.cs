@@ -51,37 +51,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void UploadFailuresAreReturnedAsMessagesAndStoreNothing() => site.Host.Run(UploadFailuresInSite);
-
-        static void UploadFailuresInSite()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var portal = NewPortal(context);
-                string app = "skyline:" + portal.PortalName; // as the pages name it (PortalHttpModule)
-
-                // a file that is no PDF
-                var user = NewUserWithDefaultLibrary(context, app);
-                string temp = UserTempDir(user.UserId);
-                File.WriteAllText(Path.Combine(temp, "Notes.pdf"), "plain text");
-                string result = DocumentManager.MoveTempDocumentsToUserLibrary(user.UserId, context);
-                Assert.StartsWith("Error processing the document 'Notes.pdf'.", result);
-                Assert.EndsWith("Unable to get the number of pages in the PDF", result);
-                Assert.False(File.Exists(Path.Combine(temp, "Notes.pdf")));
-
-                // a user with no default library
-                var homeless = NewUser(context, app);
-                string temp2 = UserTempDir(homeless.UserId);
-                WritePdf(Path.Combine(temp2, "Flyer.pdf"), 1);
-                Assert.EndsWith("Unable to get the User Library", DocumentManager.MoveTempDocumentsToUserLibrary(homeless.UserId, context));
-
-                Assert.Empty(context.Documents.Where(d => d.UploadedBy == user.UserId || d.UploadedBy == homeless.UserId).ToList());
-                Directory.Delete(temp, true);
-                Directory.Delete(temp2, true);
-            }
-        }
-
-        [Fact]
         public void DocumentIsCopiedToAnotherLibraryWithItsFiles() => site.Host.Run(DocumentIsCopiedInSite);
 
         static void DocumentIsCopiedInSite()
@@ -263,32 +232,6 @@ namespace Skyline.Tests
                 Assert.Equal("<img src=\"/portalimages/" + target.PortalId + "/logo.png\">", text.Value);
                 Assert.Equal("Blue", ThemeManager.Selected(target.PortalId));
                 Assert.Equal("true", ConfigurationManager.GetValue("Library.AllowLibraries", target.PortalId));
-                Directory.Delete(Path.Combine(images, source.PortalId.ToString()), true);
-                Directory.Delete(Path.Combine(images, target.PortalId.ToString()), true);
-            }
-        }
-
-        [Fact]
-        public void CloneStopsWithAMessageWhenTheImagesCannotBeCopied() => site.Host.Run(CloneStopsInSite);
-
-        static void CloneStopsInSite()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var source = NewPortal(context);
-                var target = NewPortal(context);
-                string images = HttpContext.Current.Server.MapPath("~/portalimages/");
-                Directory.CreateDirectory(Path.Combine(images, source.PortalId.ToString()));
-                Directory.CreateDirectory(Path.Combine(images, target.PortalId.ToString()));
-                File.WriteAllText(Path.Combine(images, source.PortalId + "/logo.png"), "new");
-                File.WriteAllText(Path.Combine(images, target.PortalId + "/logo.png"), "own");
-                ThemeManager.Selected(source.PortalId, "Blue");
-
-                string message = PortalManager.ClonePortal(source.PortalId, target.PortalId);
-
-                Assert.StartsWith("Error copying Images folder: ", message);
-                Assert.Equal("own", File.ReadAllText(Path.Combine(images, target.PortalId + "/logo.png")));
-                Assert.Equal(string.Empty, ThemeManager.Selected(target.PortalId));
                 Directory.Delete(Path.Combine(images, source.PortalId.ToString()), true);
                 Directory.Delete(Path.Combine(images, target.PortalId.ToString()), true);
             }

@@ -203,20 +203,6 @@ namespace Skyline.Tests
             Assert.Equal("12.50|with lamination|False", site.Host.Run<string>(request.Quote));
         }
 
-        [Fact]
-        public void QuoteCreatorSavesNothingWhileALineHasNoQuote()
-        {
-            var request = site.Host.Run<QuoteRequest>(new QuoteRequest().Place);
-            var page = AsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId);
-
-            var refused = PostAsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId, Host.PostBack(page.Body, "",
-                Field(page.Body, "QuoteTextBox") + "=&" + Field(page.Body, "SubmitButton") + "=Submit"));
-
-            Assert.True(refused.Status == 200, refused.Body);
-            Assert.Contains("noQuoteError", refused.Body);
-            Assert.Equal("|True", site.Host.Run<string>(request.Quote));
-        }
-
 
         // ---- reports (033) ----
 

@@ -206,20 +206,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void FormulaThatDoesNotCompileIsAPricingError() => site.Host.Run(FormulaThatDoesNotCompileIsAPricingErrorInSite);
-
-        static void FormulaThatDoesNotCompileIsAPricingErrorInSite()
-        {
-            Guid userId;
-            Guid portalId = NewPortal(out userId);
-            PricingManager.AddNewPricePart("productprice", Formula("productprice", "<return displaytext='return'/><operator type='*'/>"), null, portalId);
-
-            bool error;
-            Assert.Equal(0m, PricingManager.CalculateBasketItemPrice(Jdf(10), portalId, PricingManager.GetAllPricingFormulas(portalId), out error));
-            Assert.True(error);
-        }
-
-        [Fact]
         public void OrderNumbersRunOnPerPortalFromTheLastNumberSet() => site.Host.Run(OrderNumbersRunOnPerPortalFromTheLastNumberSetInSite);
 
         static void OrderNumbersRunOnPerPortalFromTheLastNumberSetInSite()

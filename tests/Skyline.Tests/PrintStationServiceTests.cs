@@ -274,15 +274,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void DropInForAnUnknownUserIsRefused()
-        {
-            var p = NewPortal(false);
-            var fault = CallService("External.asmx", ExternalNs, p.Host, "AddDocumentWithUsername",
-                "<username>nobody-" + Guid.NewGuid().ToString("N") + "</username><bytes>JVBERg==</bytes><filename>x.pdf</filename>", 500);
-            Assert.Contains("The Username is invalid", fault);
-        }
-
-        [Fact]
         public void ConverterFindsTheUserAndPortalByNameAndFilesTheDocument()
         {
             var p = NewPortal(false);

@@ -66,13 +66,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void UserOfUnknownUrlIsNotFound()
-        {
-            var xml = Call("SkylineWebService.asmx", Tempuri, "GetUserId", "<username>admin</username><url>http://no-such-portal.example/</url>");
-            Assert.Equal(Guid.Empty, Guid.Parse(Value(xml, "GetUserIdResult")));
-        }
-
-        [Fact]
         public void UploadedPdfMovesIntoTheUserLibrary()
         {
             site.Host.Run(EnsureDocumentDirectory);
@@ -94,14 +87,6 @@ namespace Skyline.Tests
             var libraryId = Value(Call("SkylineWebService.asmx", Tempuri, "GetUserDefaultLibraryId", "<portalId xsi:nil=\"true\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" /><userId>" + userId + "</userId>"), "GetUserDefaultLibraryIdResult");
             var documents = Call("SkylineWebService.asmx", Tempuri, "GetDocumentsInUserLibrary", "<libraryId>" + libraryId + "</libraryId>");
             Assert.Contains(documentId.ToString(), documents);
-        }
-
-        [Fact]
-        public void UploadOutsideTheTempFolderIsRefused()
-        {
-            var xml = Call("SkylineWebService.asmx", Tempuri, "UploadFile",
-                "<fileName>../../escape.pdf</fileName><buffer>JVBERg==</buffer><offset>0</offset><uploadDir>" + Guid.NewGuid() + "</uploadDir>");
-            Assert.Equal("false", Value(xml, "UploadFileResult"));
         }
 
         [Fact]

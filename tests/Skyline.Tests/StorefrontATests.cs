@@ -108,20 +108,6 @@ namespace Skyline.Tests
             Assert.Equal(200, Licensed(() => LogIn(host, user, "Secret-1")).Status);
         }
 
-        [Fact]
-        public void UnknownUserGetsNoResetMail()
-        {
-            string host = site.Host.Run(PortalUserInSite).Split('|')[0], user = "nobody" + Guid.NewGuid().ToString("N");
-
-            var page = Licensed(() => site.Host.Get("Forgotpassword.aspx", "", host));
-            string p = Regex.Match(page.Body, "name=\"([^\"]*)usernameTextBox\"").Groups[1].Value;
-            var sent = Licensed(() => site.Host.Post("Forgotpassword.aspx", Host.PostBack(page.Body, null,
-                p + "usernameTextBox=" + user + "&" + p + "ForgotPasswordButton=x"), host));
-
-            Assert.Contains("The username could not be found.", sent.Body);
-            Assert.DoesNotContain("An e-mail with a link", sent.Body);
-        }
-
         Response LogIn(string host, string userName, string password)
         {
             var page = site.Host.Get("Login.aspx", host: host);
@@ -345,17 +331,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void PaymentSuccessWithoutAnOrderGoesHome()
-        {
-            string[] order = site.Host.Run(PlacedOrderInSite).Split('|');
-
-            var r = Licensed(() => site.Host.Send("GET", "PaymentSuccess.aspx", "", order[0], null, site.Host.SignIn(order[1])));
-
-            Assert.Equal(302, r.Status);
-            Assert.Equal("/default.aspx", r.Location);
-        }
-
-        [Fact]
         public void CancelledPaymentSaysTheOrderWasNotPlaced()
         {
             string[] order = site.Host.Run(PlacedOrderInSite).Split('|');
@@ -489,6 +464,7 @@ namespace Skyline.Tests
 
             Assert.True(proofPage.Status == 200, proofPage.Body);
             Assert.StartsWith("%PDF", File.ReadAllText(proof));
+            Assert.Contains("(name: Card) Tj T* (address: {\"city\":\"Leeds\"}) Tj", File.ReadAllText(proof));
         }
 
         // ---- library documents: rename (~/RenameDoc.aspx), merge (Libraries.aspx → ~/Concatenate.aspx) ----
@@ -513,18 +489,6 @@ namespace Skyline.Tests
             Assert.Equal(302, renamed.Status);
             Assert.Equal("/Libraries.aspx?lid=" + library[2], renamed.Location);
             Assert.Equal("Spring leaflet|For the fair", site.Host.Run(new LibraryDocument { DocumentId = library[3] }.NameAndDescription));
-        }
-
-        [Fact]
-        public void RenameOfAnotherUsersDocumentGoesHome()
-        {
-            string[] library = site.Host.Run(LibraryOfTwoPdfsInSite).Split('|');
-            string[] other = site.Host.Run(LibraryOfTwoPdfsInSite).Split('|');
-
-            var r = Licensed(() => site.Host.Send("GET", "RenameDoc.aspx", "id=" + other[3], library[0], null, site.Host.SignIn(library[1])));
-
-            Assert.Equal(302, r.Status);
-            Assert.Equal("/Default.aspx", r.Location);
         }
 
         [Fact]

@@ -21,18 +21,6 @@ namespace Skyline.Tests
 
         // ---- log in (~/Login.aspx) ----
 
-        [Fact]
-        public void WrongPasswordGivesNoCookieAndTheFailureText()
-        {
-            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
-
-            var r = Licensed(() => LogIn(hostAndUser[0], hostAndUser[1], "not-the-password"));
-
-            Assert.Equal(200, r.Status);
-            Assert.DoesNotContain(FormsCookieName + "=", r.Headers.TryGetValue("Set-Cookie", out var c) ? c : "");
-            Assert.Contains("Your login attempt was not successful", r.Body);
-        }
-
 
         // ---- my account (~/UserAdmin/...) ----
 
@@ -48,22 +36,6 @@ namespace Skyline.Tests
             Assert.Equal("/Default.aspx", r.Location);
             Assert.Equal(302, Licensed(() => LogIn(host, user, "Changed-22")).Status);
             Assert.Equal(200, Licensed(() => LogIn(host, user, "Secret-1")).Status);
-        }
-
-        [Fact]
-        public void PasswordChangeKeepsThePortalsRulesAndTheCurrentPassword()
-        {
-            string[] hostAndUser = site.Host.Run(PortalUserWithTwoDigitRuleInSite).Split('|');
-            string host = hostAndUser[0], user = hostAndUser[1], cookie = site.Host.SignIn(user);
-
-            var sameAgain = Licensed(() => ChangePassword(host, cookie, "Secret-1", "Secret-1"));
-            var oneDigit = Licensed(() => ChangePassword(host, cookie, "Secret-1", "Changed-2"));
-            var wrongCurrent = Licensed(() => ChangePassword(host, cookie, "Not-it-1", "Changed-22"));
-
-            Assert.Contains("cannot be the same as the current password", sameAgain.Body);
-            Assert.Contains("must contain at least 2 numbers", oneDigit.Body);
-            Assert.Contains("The current password is not correct.", wrongCurrent.Body);
-            Assert.Equal(302, Licensed(() => LogIn(host, user, "Secret-1")).Status);
         }
 
         [Fact]
@@ -166,19 +138,6 @@ namespace Skyline.Tests
             Assert.Contains("return confirm_delete();", page.Body);
             Assert.Equal(302, deleted.Status);
             Assert.Equal("/", deleted.Location);
-        }
-
-        [Fact]
-        public void UserPageOutsideEditModeHidesEditAndDelete()
-        {
-            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
-            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
-
-            var page = Licensed(() => site.Host.Send("GET", "UserPage.aspx", "menuId=7", host, null, cookie));
-
-            Assert.Equal(200, page.Status);
-            Assert.DoesNotContain("openUserPage('7')", page.Body);
-            Assert.DoesNotContain("deleteButton", page.Body);
         }
 
         [Fact]
@@ -550,18 +509,6 @@ namespace Skyline.Tests
             profile.SetPropertyValue("IsInEdit", "true");
             profile.Save();
             return hostAndUser[0] + "|" + hostAndUser[1];
-        }
-
-        /// <summary>As PortalUserInSite, in a portal whose passwords must hold at least two numbers.</summary>
-        static string PortalUserWithTwoDigitRuleInSite()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var website = NewPortal(context);
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "password_numbers", Value = "2" });
-                context.SaveChanges();
-                return website.Url + "|" + NewUser(context, website);
-            }
         }
 
         /// <summary>

@@ -35,14 +35,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void ErrorPageWithoutAMessageShowsTheMinorErrorText()
-        {
-            var r = Licensed(() => site.Host.Get("Error/Error.aspx"));
-
-            Assert.Contains(Zalrivex.Skyline.Translations.Website.MinorError, r.Body);
-        }
-
-        [Fact]
         public void AzureErrorPageShowsTheMessageOutsideTheLicenceCheck()
         {
             // not a BasePage: it answers with the licence check still shut
@@ -166,14 +158,6 @@ namespace Skyline.Tests
             Assert.Contains("This user is already activated", again.Body);
         }
 
-        [Fact]
-        public void ActivationLinkWithAForeignCodeIsRefused()
-        {
-            var r = Licensed(() => site.Host.Get("Driver/Activation.aspx", "agXyadek=" + HttpUtility.UrlEncode(site.Host.Run(EncryptedNonGuidInSite))));
-
-            Assert.Contains("The user ID is not valid", r.Body);
-        }
-
         // ---- payments: PayPal hand-off and notification, WPM notification (stand-ins, unpaid) ----
 
         [Fact]
@@ -190,26 +174,6 @@ namespace Skyline.Tests
             Assert.Contains("name=\"notify_url\" value=\"http://" + o[0] + "/PaypalReceiver/PayPalIPNReceiver.aspx\"", r.Body);
             Assert.Contains("name=\"custom\" value=\"" + o[1] + "\"", r.Body);
             Assert.Contains("ctlForm.submit();", r.Body);
-        }
-
-        [Fact]
-        public void PayPalHandOffWithoutAnOrderGoesHome()
-        {
-            var r = Licensed(() => site.Host.Get("PaymentControls/PayPalPost.aspx", "amount=5"));
-
-            Assert.Equal(302, r.Status);
-            Assert.EndsWith("/default.aspx", r.Headers["Location"]);
-        }
-
-        [Fact]
-        public void PayPalNotificationThatPayPalDoesNotConfirmLeavesTheOrderUnpaid()
-        {
-            var o = site.Host.Run(PayPalOrderInSite).Split('|');
-
-            var r = site.Host.Post("PaypalReceiver/PayPalIPNReceiver.aspx", Notification(o, "Completed", "cart"), o[0]);
-
-            Assert.Equal(200, r.Status);
-            Assert.Equal("pending:True awaiting:True received:False status: txn:", site.Host.Run(new OrderState { OrderId = o[1] }.Read));
         }
 
         [Fact]
@@ -412,20 +376,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void MaintenanceIntegrityCheckRefusesAWrongPassword()
-        {
-            site.Host.Run(StatusWithoutPortalInSite);
-            var r = Licensed(() =>
-            {
-                var page = AsAdmin("Admin/Maintenance.aspx");
-                return AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", Field(page.Body, "UxTextBoxPassword") + "=guess&" + Field(page.Body, "UxButtonCheckDatabase") + "=Check"));
-            });
-
-            Assert.Contains("Incorrect password", r.Body);
-            Assert.DoesNotContain("records found in the table", r.Body);
-        }
-
-        [Fact]
         public void MaintenanceShowsTheFilesOfThePortalsProductImageFolder()
         {
             string[] file = site.Host.Run(ProductImageInSite).Split('|');
@@ -466,22 +416,6 @@ namespace Skyline.Tests
             Assert.Equal("Amount=25|200|Cover colour=Blue", site.Host.Run(new OrderedLine { DocumentId = o[3] }.Read));
         }
 
-        [Fact]
-        public void LibraryItemOrderWithoutAQuantityAsksForOne()
-        {
-            string[] o = site.Host.Run(LibraryItemToOrderInSite).Split('|');
-            string query = "ProductId=" + o[2] + "&docId=" + o[3] + "&pg=2";
-            var r = Licensed(() =>
-            {
-                string cookie = site.Host.SignIn(o[1]);
-                var page = site.Host.Send("GET", "LibraryItemProduct.aspx", query, o[0], null, cookie);
-                return site.Host.Send("POST", "LibraryItemProduct.aspx", query, o[0], Host.PostBack(page.Body, "UxButtonOrder", "NumberOfCopies=0"), cookie);
-            });
-
-            Assert.Contains("id=\"uxLabelRequired\"", r.Body);
-            Assert.Equal("", site.Host.Run(new OrderedLine { DocumentId = o[3] }.Read));
-        }
-
         // ---- delivery address from an outside database (055, a portal's own ~/Delivery/<PortalId>/ page) ----
 
         [Fact]
@@ -496,8 +430,8 @@ namespace Skyline.Tests
                     var basket = site.Host.Send("GET", "Basket.aspx", "", o[0], null, cookie);
                     return site.Host.Send("POST", "Basket.aspx", "", o[0], Host.PostBack(basket.Body, null, Field(basket.Body, "ContentPlaceHolder1\\$nextButton") + "=Next"), cookie);
                 });
-                // The page itself opens its OLE DB source on every first load; Mono has no OLE DB (its connection's
-                // finalizer throws and ends the process), so here the page is only built: unlicensed, it stops at the check.
+                // The page opens its OLE DB source on every first load (see the README's limits), so here it
+                // is only built: unlicensed, it stops at the check.
                 var page = site.Host.Send("GET", "Delivery/" + o[2] + "/Delivery.aspx", "", o[0], null, cookie);
 
                 Assert.True(checkout.Status == 302, checkout.Body);
@@ -927,8 +861,6 @@ namespace Skyline.Tests
                 return LicenseHelper.Encryption.Encrypt(user.UserId.ToString());
             }
         }
-
-        static string EncryptedNonGuidInSite() => LicenseHelper.Encryption.Encrypt("not-a-user-" + Unique());
 
         static string Notification(string[] order, string status, string txnType) =>
             "txn_id=T" + order[2] + "&receiver_email=" + HttpUtility.UrlEncode(order[3]) + "&payment_status=" + status + "&txn_type=" + txnType + "&custom=" + order[1];

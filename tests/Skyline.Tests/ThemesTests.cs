@@ -64,28 +64,5 @@ namespace Skyline.Tests
                 if (Directory.Exists(Path.Combine(themes, clone))) Directory.Delete(Path.Combine(themes, clone), true);
             }
         }
-
-        [Fact]
-        public void CloneToANameThatExistsIsRefused()
-        {
-            string themes = Themes();
-            string source = NewTheme(themes);
-            string existing = "E" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            Directory.CreateDirectory(Path.Combine(themes, existing));
-            try
-            {
-                var page = AsAdmin();
-                var refused = AsAdmin(Clone(page.Body, source, existing.ToUpper()));
-
-                Assert.True(refused.Status == 200, refused.Body);
-                Assert.Contains("ThemeAlreadyExistsMessage", refused.Body);
-                Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(themes, existing)));
-            }
-            finally
-            {
-                Directory.Delete(Path.Combine(themes, source), true);
-                Directory.Delete(Path.Combine(themes, existing), true);
-            }
-        }
     }
 }

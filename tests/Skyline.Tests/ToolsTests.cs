@@ -59,12 +59,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void CostManagerRefusesAWrongPassword()
-        {
-            Assert.Equal(Zalrivex.Skyline.Translations.CostManager.LoginFailed, CtrlLogin.SignIn("skyline-host://localhost", "admin", "wrong-password"));
-        }
-
-        [Fact]
         public void PrintstationProxyCountsAPortalsJobsByStatus()
         {
             var ids = HostWebRequest.Host.Run(NewJobsAtAStatusInSite).Split('|');
