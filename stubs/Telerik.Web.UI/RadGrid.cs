@@ -124,7 +124,6 @@ namespace Telerik.Web.UI
         public event EventHandler<GridCommandEventArgs> ItemCommand;
         public event EventHandler<GridCommandEventArgs> EditCommand;
         public event EventHandler<GridCommandEventArgs> UpdateCommand;
-        public event EventHandler<GridCommandEventArgs> InsertCommand;
         public event EventHandler<GridCommandEventArgs> DeleteCommand;
         public event EventHandler<GridSortCommandEventArgs> SortCommand;
         public event EventHandler<GridPageChangedEventArgs> PageIndexChanged;
@@ -142,7 +141,7 @@ namespace Telerik.Web.UI
         {
             if (DataSource == null && string.IsNullOrEmpty(DataSourceID))
             {
-                NeedDataSource?.Invoke(this, new GridNeedDataSourceEventArgs(bound ? GridRebindReason.ExplicitRebind : GridRebindReason.InitialLoad));
+                NeedDataSource?.Invoke(this, new GridNeedDataSourceEventArgs());
             }
             bound = true;
             base.PerformSelect();
@@ -221,7 +220,6 @@ namespace Telerik.Web.UI
                     Rebind();
                     break;
                 case "PerformInsert":
-                    InsertCommand?.Invoke(this, e);
                     if (!e.Canceled && AllowAutomaticInserts && !string.IsNullOrEmpty(DataSourceID))
                         GetData().Insert(Values(e.Item), Done);
                     if (!e.Canceled)
@@ -863,7 +861,7 @@ namespace Telerik.Web.UI
     }
 
     /// <summary>A row of the grid's table.</summary>
-    public class GridItem : TableRow, IDataItemContainer, INamingContainer
+    public class GridItem : TableRow, INamingContainer
     {
         internal GridItem(GridTableView owner, int itemIndex, GridItemType itemType)
         {
@@ -923,21 +921,6 @@ namespace Telerik.Web.UI
                 }
                 return cell;
             }
-        }
-
-        object IDataItemContainer.DataItem
-        {
-            get { return DataItem; }
-        }
-
-        int IDataItemContainer.DataItemIndex
-        {
-            get { return ItemIndex; }
-        }
-
-        int IDataItemContainer.DisplayIndex
-        {
-            get { return ItemIndex; }
         }
 
         protected override bool OnBubbleEvent(object source, EventArgs args)
@@ -1477,26 +1460,16 @@ namespace Telerik.Web.UI
         public bool EncloseDataWithQuotes { get; set; }
     }
 
-    public enum GridRebindReason
-    {
-        InitialLoad,
-        ExplicitRebind,
-        PostBackEvent,
-        DetailTableBinding
-    }
-
     public class GridNeedDataSourceEventArgs : EventArgs
     {
-        internal GridNeedDataSourceEventArgs(GridRebindReason reason)
+        internal GridNeedDataSourceEventArgs()
         {
-            RebindReason = reason;
         }
 
-        public GridRebindReason RebindReason { get; private set; }
-
+        /// <summary>False: a detail table is bound through DetailTableDataBind, not NeedDataSource.</summary>
         public bool IsFromDetailTable
         {
-            get { return RebindReason == GridRebindReason.DetailTableBinding; }
+            get { return false; }
         }
     }
 
@@ -1543,10 +1516,7 @@ namespace Telerik.Web.UI
         internal GridPageChangedEventArgs(GridItem item, object commandSource, int newPageIndex)
             : base(item, commandSource, new CommandEventArgs("Page", newPageIndex))
         {
-            NewPageIndex = newPageIndex;
         }
-
-        public int NewPageIndex { get; private set; }
     }
 
     public class GridColumnCreatedEventArgs : EventArgs

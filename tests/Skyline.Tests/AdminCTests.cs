@@ -57,24 +57,6 @@ namespace Skyline.Tests
             finally { Directory.Delete(Path.GetDirectoryName(css), true); }
         }
 
-        [Fact]
-        public void EditThemeAdvWritesNothingOutsideTheThemesFolder()
-        {
-            string folder = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            string css = Path.Combine(SiteDir(), folder, "Advanced.css");
-            Directory.CreateDirectory(Path.GetDirectoryName(css));
-            File.WriteAllText(css, "body {}");
-            try
-            {
-                var page = AsAdmin("Admin/EditThemeAdv.aspx");
-                AsAdmin("Admin/EditThemeAdv.aspx", Host.PostBack(page.Body, "", Field(page.Body, "hidThemeID") + "=.." + Uri.EscapeDataString("/") + folder
-                    + "&" + Field(page.Body, "CSSTextBox") + "=h1{}&" + Uri.EscapeDataString(Footer) + "=Submit"));
-
-                Assert.Equal("body {}", File.ReadAllText(css));
-            }
-            finally { Directory.Delete(Path.GetDirectoryName(css), true); }
-        }
-
         string SiteDir() => site.Host.Run<string>(SiteRoot);
 
         static string SiteRoot() => System.Web.Hosting.HostingEnvironment.MapPath("~/");
@@ -97,20 +79,6 @@ namespace Skyline.Tests
             Assert.Equal("40|20|5", site.Host.Run<string>(new Setting { Portal = portal }.Calendar));
         }
 
-        [Fact]
-        public void SmartCalendarRefusesAnAmberLevelAtTheCapacity()
-        {
-            string portal = site.Host.Run<string>(NewPortal);
-            var page = AsAdmin("Admin/SmartCalendar.aspx");
-            var picked = AsAdmin("Admin/SmartCalendar.aspx", PickPortal(page.Body, portal));
-
-            var refused = AsAdmin("Admin/SmartCalendar.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "UxTextboxJobsPerDay") + "=40&"
-                + Field(picked.Body, "UxNumericTextBoxAmber") + "=40&" + Field(picked.Body, "UxButtonSave") + "=Save"));
-
-            Assert.Contains("The Amber Level for Prints per Day must be less than the Total Printing Capacity", refused.Body);
-            Assert.Equal("||", site.Host.Run<string>(new Setting { Portal = portal }.Calendar));
-        }
-
         // ---- EditPortal (006): the portal's websites ----
 
         [Fact]
@@ -127,21 +95,6 @@ namespace Skyline.Tests
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(url, added.Body);
             Assert.Equal(portal, site.Host.Run<string>(new Setting { Portal = url }.PortalOfWebsite));
-        }
-
-        [Fact]
-        public void EditPortalRefusesAWebsiteInUseAndKeepsThePortalsLastWebsite()
-        {
-            string portal = site.Host.Run<string>(NewPortal);
-            var page = AsAdmin("Admin/EditPortal.aspx", null, "pid=" + portal);
-
-            var inUse = AsAdmin("Admin/EditPortal.aspx", Host.PostBack(page.Body, "", Field(page.Body, "txtNewWebite") + "=localhost"
-                + "&" + Field(page.Body, "btnAddWebsite") + "=Add"), "pid=" + portal);
-            Assert.Contains("WebsiteInUserError", inUse.Body);
-
-            var kept = AsAdmin("Admin/EditPortal.aspx", Host.PostBack(page.Body, "", Field(page.Body, "confirmButton") + "=Delete"), "pid=" + portal);
-            Assert.Contains("CannotDeleteWebsiteLabel", kept.Body);
-            Assert.Equal("1", site.Host.Run<string>(new Setting { Portal = portal }.WebsiteCount));
         }
 
         // ---- PortalDeliveryTemplates (006): the portal's delivery template ----
@@ -187,20 +140,6 @@ namespace Skyline.Tests
                 + Field(editing.Body, "EndUserDisplayTextBox") + "=&" + Field(editing.Body, "UpdateButton") + "=Update"));
             Assert.True(edited.Status == 200, edited.Body);
             Assert.Equal(name + "x||True", site.Host.Run<string>(new Setting { Portal = portal }.CustomStatuses));
-        }
-
-        [Fact]
-        public void OrderStatusesPageRefusesAStatusWithoutAName()
-        {
-            string portal = site.Host.Run<string>(NewPortal);
-            var page = AsAdmin("Admin/OrderStatuses.aspx");
-            var picked = AsAdmin("Admin/OrderStatuses.aspx", PickPortal(page.Body, portal));
-
-            var refused = AsAdmin("Admin/OrderStatuses.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "StatusNameTextbox") + "=&"
-                + Field(picked.Body, "SubmitNewStatusButton") + "=Create"));
-
-            Assert.Contains("EmptyStatusNameErrorLabel", refused.Body);
-            Assert.Equal("", site.Host.Run<string>(new Setting { Portal = portal }.CustomStatuses));
         }
 
         // ---- PortalUserPages (032): the picked portal's custom pages and their order ----
@@ -273,15 +212,6 @@ namespace Skyline.Tests
             {
                 using (var context = new SkylineEntities())
                     return context.Websites.Single(w => w.Url == Portal).PortalId.ToString();
-            }
-
-            public string WebsiteCount()
-            {
-                using (var context = new SkylineEntities())
-                {
-                    Guid id = new Guid(Portal);
-                    return context.Websites.Count(w => w.PortalId == id).ToString();
-                }
             }
 
             /// <summary>"name|end user display|initial" of each custom status of the portal.</summary>

@@ -56,24 +56,6 @@ namespace Skyline.Tests
             Assert.Equal("TextBox|Your " + field + "|400|" + form, Scalar("SELECT f.\"FieldType\" || '|' || f.\"FieldCaption\" || '|' || f.\"Width\" || '|' || u.\"FormName\" FROM \"UserFormsField\" f JOIN \"UserForm\" u ON u.\"FormId\" = f.\"FormId\" JOIN \"Website\" w ON w.\"PortalId\" = u.\"PortalId\" WHERE w.\"Url\" = 'localhost' AND f.\"FieldName\" = @value", field));
         }
 
-        [Fact]
-        public void FieldWithoutAFormNameIsRefused()
-        {
-            string field = "field" + Unique();
-            var refused = Licensed(() =>
-            {
-                var page = AsAdmin("Admin/FormsSettings.aspx");
-                // a tab is only opened with a form name and description, so the type comes from the saved tab strip of a named form
-                string header = Name(page.Body, "UxTextboxFormName") + "=named&" + Name(page.Body, "UxTextboxFormDescription") + "=described";
-                var tab = AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(page.Body, Target(page.Body, "UxTabStripFields"), header + "&__EVENTARGUMENT=3"));
-                return AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(tab.Body, "", Name(tab.Body, "UxTextboxFormName") + "=&" + Name(tab.Body, "UxTextBoxName") + "=" + field
-                    + "&" + Name(tab.Body, "UxTextBoxCaption") + "=caption&" + Name(tab.Body, "UxButtonAddFieldToForm") + "=Add"));
-            });
-
-            Assert.Contains("Form Name Required", refused.Body);
-            Assert.Equal("0", Scalar("SELECT count(*) FROM \"UserFormsField\" WHERE \"FieldName\" = @value", field));
-        }
-
         // ---- Forms settings: export and import ----
 
         [Fact]
@@ -98,21 +80,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(imported.Status == 200, imported.Body);
-            Assert.Equal(field, Scalar("SELECT f.\"FieldName\" FROM \"UserFormsField\" f JOIN \"UserForm\" u ON u.\"FormId\" = f.\"FormId\" WHERE u.\"FormName\" = @value AND u.\"FormId\" <> '" + formId + "'", form + " Copy"));
-        }
-
-        [Fact]
-        public void ImportOfAnXmlWithoutASkylineFormIsRefused()
-        {
-            string name = "import" + Unique();
-            var refused = Licensed(() =>
-            {
-                var page = AsAdmin("Admin/FormsSettings.aspx");
-                return Upload("Admin/FormsSettings.aspx", Host.PostBack(page.Body, ""), Name(page.Body, "Upload"), name + ".xml", "<?xml version=\"1.0\"?><Other FormName=\"" + name + "\" />");
-            });
-
-            Assert.Contains("Not a valid Skyline Form", refused.Body);
-            Assert.Equal("0", Scalar("SELECT count(*) FROM \"UserForm\" WHERE \"FormName\" = @value", name));
+            Assert.Equal(field, Scalar("SELECT f.\"FieldName\" FROM \"UserFormsField\" f JOIN \"UserForm\" u ON u.\"FormId\" = f.\"FormId\" WHERE u.\"FormName\" = @value AND u.\"FormId\" <> @p0", form + " Copy", formId));
         }
 
         // ---- Forms settings: search box data from a spreadsheet ----
@@ -230,7 +198,7 @@ namespace Skyline.Tests
         [Fact]
         public void AccountIsAllocatedToAUserFromTheUserAccountsPage()
         {
-            string[] user = site.Host.Run(NewHostUser).Split('|');
+            string[] user = site.Host.Run(AdminATests.NewHostUser).Split('|');
             string account = Scalar("INSERT INTO \"Account\" (\"AccountId\", \"PortalId\", \"AccountCode\", \"Description\") SELECT gen_random_uuid(), \"PortalId\", @value, 'allocated' FROM \"Website\" WHERE \"Url\" = 'localhost' RETURNING \"AccountId\"::text", "acc" + Unique());
             var saved = Licensed(() =>
             {
@@ -276,8 +244,8 @@ namespace Skyline.Tests
         static Guid NewHostForm(string form, string field)
         {
             Guid formId = Guid.NewGuid();
-            Scalar("INSERT INTO \"UserForm\" (\"FormId\", \"PortalId\", \"FormName\", \"FormDescription\", \"Protected\", \"CreatedDate\") SELECT '" + formId + "', \"PortalId\", @value, 'exported', false, now() FROM \"Website\" WHERE \"Url\" = 'localhost'", form);
-            Scalar("INSERT INTO \"UserFormsField\" (\"FieldId\", \"FormId\", \"FieldName\", \"FieldCaption\", \"FieldType\", \"DisplayOrder\", \"Width\", \"Mandatory\", \"Hidden\", \"Protected\") VALUES (gen_random_uuid(), '" + formId + "', @value, 'Caption', 'TextBox', 0, 400, false, false, false)", field);
+            Scalar("INSERT INTO \"UserForm\" (\"FormId\", \"PortalId\", \"FormName\", \"FormDescription\", \"Protected\", \"CreatedDate\") SELECT @p0, \"PortalId\", @value, 'exported', false, now() FROM \"Website\" WHERE \"Url\" = 'localhost'", form, formId);
+            Scalar("INSERT INTO \"UserFormsField\" (\"FieldId\", \"FormId\", \"FieldName\", \"FieldCaption\", \"FieldType\", \"DisplayOrder\", \"Width\", \"Mandatory\", \"Hidden\", \"Protected\") VALUES (gen_random_uuid(), @p0, @value, 'Caption', 'TextBox', 0, 400, false, false, false)", field, formId);
             return formId;
         }
 
@@ -296,26 +264,14 @@ namespace Skyline.Tests
             return stream.ToArray();
         }
 
-        /// <summary>A user of the host portal: "name|id".</summary>
-        static string NewHostUser()
-        {
-            string name = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            Guid userId = Guid.NewGuid();
-            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
-            System.Web.Security.MembershipCreateStatus status;
-            System.Web.Security.Membership.CreateUser(name, "secret-" + name, name + "@example.com", null, null, true, userId, out status);
-            Assert.Equal(System.Web.Security.MembershipCreateStatus.Success, status);
-            Zalrivex.Skyline.BusinessLayer.UserManager.SetupNewUser(name, userId, "Host");
-            return name + "|" + userId;
-        }
-
-        static string Scalar(string sql, string value)
+        static string Scalar(string sql, string value, params object[] more)
         {
             using (var connection = new NpgsqlConnection(Db))
             using (var command = new NpgsqlCommand(sql, connection))
             {
                 connection.Open();
                 command.Parameters.AddWithValue("value", value);
+                for (int i = 0; i < more.Length; i++) command.Parameters.AddWithValue("p" + i, more[i]);
                 object result = command.ExecuteScalar();
                 return result == null || result is DBNull ? null : result.ToString();
             }

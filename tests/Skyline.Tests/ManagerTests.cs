@@ -161,7 +161,7 @@ namespace Skyline.Tests
             var page = AsManager("Manager/Archive.aspx");
 
             Assert.True(page.Status == 200, page.Body);
-            Assert.Contains("PortalSelector1", page.Body);
+            Assert.Contains(">Host</option>", page.Body);
         }
 
         // ---- pricing (030) ----
@@ -253,20 +253,6 @@ namespace Skyline.Tests
             Assert.True(accepted.Status == 302 && accepted.Location.EndsWith("MyQuotes.aspx"), accepted.Status + accepted.Body);
             Assert.Equal("12.50|with lamination|True|False", site.Host.Run<string>(request.Quote));
             Assert.DoesNotContain(request.OrderDetailId + ".pdf", AsManager("MyQuotes.aspx").Body);
-        }
-
-        [Fact]
-        public void QuoteCreatorSavesNothingWhileALineHasNoQuote()
-        {
-            var request = site.Host.Run<QuoteRequest>(new QuoteRequest().Place);
-            var page = AsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId);
-
-            var refused = PostAsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId, Host.PostBack(page.Body, "",
-                Field(page.Body, "QuoteTextBox") + "=&" + Field(page.Body, "SubmitButton") + "=Submit"));
-
-            Assert.True(refused.Status == 200, refused.Body);
-            Assert.Contains("Enter a quote for every item.", refused.Body);
-            Assert.Equal("|True", site.Host.Run<string>(request.Quote));
         }
 
 

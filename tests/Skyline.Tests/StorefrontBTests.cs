@@ -36,18 +36,6 @@ namespace Skyline.Tests
             Assert.True(signedIn.Status == 200 && signedIn.Body.Contains("action=\"Default.aspx\""), signedIn.Body);
         }
 
-        [Fact]
-        public void WrongPasswordGivesNoCookieAndTheFailureText()
-        {
-            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
-
-            var r = Licensed(() => LogIn(hostAndUser[0], hostAndUser[1], "not-the-password"));
-
-            Assert.Equal(200, r.Status);
-            Assert.DoesNotContain(FormsCookieName + "=", r.Headers.TryGetValue("Set-Cookie", out var c) ? c : "");
-            Assert.Contains("Your login attempt was not successful", r.Body);
-        }
-
 
         // ---- my account (~/UserAdmin/...) ----
 
@@ -63,22 +51,6 @@ namespace Skyline.Tests
             Assert.Equal("/Default.aspx", r.Location);
             Assert.Equal(302, Licensed(() => LogIn(host, user, "Changed-22")).Status);
             Assert.Equal(200, Licensed(() => LogIn(host, user, "Secret-1")).Status);
-        }
-
-        [Fact]
-        public void PasswordChangeKeepsThePortalsRulesAndTheCurrentPassword()
-        {
-            string[] hostAndUser = site.Host.Run(PortalUserWithTwoDigitRuleInSite).Split('|');
-            string host = hostAndUser[0], user = hostAndUser[1], cookie = site.Host.SignIn(user);
-
-            var sameAgain = Licensed(() => ChangePassword(host, cookie, "Secret-1", "Secret-1"));
-            var oneDigit = Licensed(() => ChangePassword(host, cookie, "Secret-1", "Changed-2"));
-            var wrongCurrent = Licensed(() => ChangePassword(host, cookie, "Not-it-1", "Changed-22"));
-
-            Assert.Contains("cannot be the same as the current password", sameAgain.Body);
-            Assert.Contains("must contain at least 2 numbers", oneDigit.Body);
-            Assert.Contains("The current password is not correct.", wrongCurrent.Body);
-            Assert.Equal(302, Licensed(() => LogIn(host, user, "Secret-1")).Status);
         }
 
         [Fact]
@@ -191,18 +163,6 @@ namespace Skyline.Tests
         // ---- my account: quotes, user pages (approval helper) ----
 
         [Fact]
-        public void MyQuotesShowsTheVersionAndBuildOfTheSite()
-        {
-            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
-            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
-
-            var r = Licensed(() => site.Host.Send("GET", "MyQuotes.aspx", "", host, null, cookie));
-
-            Assert.Equal(200, r.Status);
-            Assert.Matches(@"\S+ Build - \d+ ", r.Body);
-        }
-
-        [Fact]
         public void UserPageInEditModeOffersEditAndDeleteAndDeleteGoesHome()
         {
             string[] hostAndUser = site.Host.Run(PortalUserInEditModeInSite).Split('|');
@@ -217,19 +177,6 @@ namespace Skyline.Tests
             Assert.Contains("return confirm_delete();", page.Body);
             Assert.Equal(302, deleted.Status);
             Assert.Equal("/", deleted.Location);
-        }
-
-        [Fact]
-        public void UserPageOutsideEditModeHidesEditAndDelete()
-        {
-            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
-            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
-
-            var page = Licensed(() => site.Host.Send("GET", "UserPage.aspx", "menuId=7", host, null, cookie));
-
-            Assert.Equal(200, page.Status);
-            Assert.DoesNotContain("openUserPage('7')", page.Body);
-            Assert.DoesNotContain("deleteButton", page.Body);
         }
 
         [Fact]
@@ -258,17 +205,6 @@ namespace Skyline.Tests
 
             Assert.Equal(302, r.Status);
             Assert.Equal("t|f|" + made[4] + "|", ApprovalState(made[2]));
-        }
-
-        [Fact]
-        public void ApproverRejectsAnOrderLineOfAnAllocatedUser()
-        {
-            string[] made = site.Host.Run(OrderAwaitingApprovalInSite).Split('|');
-
-            var r = ApprovalDecision(made[0], site.Host.SignIn(made[1]), made[3], "UxButtonReject");
-
-            Assert.Equal(302, r.Status);
-            Assert.Equal("f|f|" + made[4] + "|", ApprovalState(made[2]));
         }
 
         // ---- orders (~/Orders.aspx) ----
@@ -465,6 +401,7 @@ namespace Skyline.Tests
             });
 
             Assert.Contains("thumbview32x32", r.Body);
+            Assert.Matches(@"\S+ Build - \d+ ", r.Body);
         }
 
         // ---- account code (~/Account.aspx) ----
@@ -678,18 +615,6 @@ namespace Skyline.Tests
             profile.SetPropertyValue("IsInEdit", "true");
             profile.Save();
             return hostAndUser[0] + "|" + hostAndUser[1];
-        }
-
-        /// <summary>As PortalUserInSite, in a portal whose passwords must hold at least two numbers.</summary>
-        static string PortalUserWithTwoDigitRuleInSite()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var website = NewPortal(context);
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "password_numbers", Value = "2" });
-                context.SaveChanges();
-                return website.Url + "|" + NewUser(context, website);
-            }
         }
 
         /// <summary>

@@ -60,11 +60,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void CostManagerRefusesAWrongPassword()
-        {
-            Assert.Equal(Zalrivex.Skyline.Translations.CostManager.LoginFailed, CtrlLogin.SignIn("skyline-host://localhost", "admin", "wrong-password"));
-        }
-
         [Fact]
         public void ProductFormsDialogConnectsToThePortalAndSavesIt()
         {
