@@ -60,7 +60,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        [Fact]
         public void ProductFormsDialogConnectsToThePortalAndSavesIt()
         {
             WebRequest.RegisterPrefix("http://localhost:1/", new HostWebRequest.Creator());
