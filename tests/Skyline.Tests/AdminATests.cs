@@ -24,6 +24,14 @@ namespace Skyline.Tests
             return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, admin);
         }
 
+        /// <summary>The page behind its link on the Admin home menu (<paramref name="href"/> as the menu renders it).</summary>
+        Response FromMenu(string href)
+        {
+            var home = AsAdmin("Admin/Default.aspx");
+            Assert.Contains("href=\"" + href + "\"", home.Body);
+            return AsAdmin("Admin/" + href);
+        }
+
         T Licensed<T>(Func<T> run)
         {
             site.Host.SetStatic(Global, "isLicensed", true);
@@ -81,6 +89,27 @@ namespace Skyline.Tests
             Assert.Contains(count + "/" + count, page.Body);
             Assert.DoesNotContain("nameTextBox", page.Body);
             Assert.Matches("name=\"" + Regex.Escape(Footer) + "\"[^>]*disabled", page.Body);
+        }
+
+        // ---- Portals: edit (expiry date), its websites' link, delete ----
+
+        [Fact]
+        public void PortalIsEditedAndDeletedFromThePortalsGrid()
+        {
+            string portal = site.Host.Run(NewPortal);
+            var deleted = Licensed(() =>
+            {
+                var list = FromMenu("Portals.aspx");
+                Assert.Contains("EditPortal.aspx?pid=" + portal + "&amp;return=1", list.Body);
+                var edit = AsAdmin("Admin/Portals.aspx", Host.PostBack(list.Body, RowCommand(list.Body, portal, "EditButton")));
+                var saved = AsAdmin("Admin/Portals.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "HttpsCheckBox", "UpdateButton"), Field(edit.Body, "TB_ExpiryDate") + "=2031-01-15"));
+                Assert.Equal(new DateTime(2031, 1, 15), ScalarOf("SELECT \"ExpiryDate\" FROM \"Portal\" WHERE \"PortalId\" = @id", portal));
+                return AsAdmin("Admin/Portals.aspx", Host.PostBack(saved.Body, RowCommand(saved.Body, portal, "confirmButton")));
+            });
+
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.DoesNotContain(portal, deleted.Body);
+            Assert.Equal(0L, ScalarOf("SELECT count(*) FROM \"Portal\" WHERE \"PortalId\" = @id", portal));
         }
 
         // ---- Users: list, edit (e-mail, not approved) ----

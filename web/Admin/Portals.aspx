@@ -1,5 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Inherits="Zalrivex.Skyline.Web.Pages.Admin.Admin_Portals" %>
 <%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
+<%@ Register Assembly="Zalrivex.Skyline.Web" Namespace="Zalrivex.Web.UI.Controls" TagPrefix="zal" %>
 <%@ Register TagPrefix="uc" TagName="AdminHeader" Src="~/WebControls/AdminHeader.ascx" %>
 <%@ Register TagPrefix="uc" TagName="AdminFooter" Src="~/WebControls/AdminFooter.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
@@ -10,12 +11,23 @@
 <telerik:RadGrid ID="grdPortals" runat="server" AutoGenerateColumns="false" OnNeedDataSource="grdPortals_NeedDataSource" OnUpdateCommand="grdPortals_UpdateCommand" OnItemDataBound="grdPortal_ItemDataBound">
 <MasterTableView DataKeyNames="PortalId,HTTPS">
 <Columns>
-<telerik:GridBoundColumn UniqueName="Portal" DataField="PortalName" ReadOnly="true" />
+<telerik:GridTemplateColumn UniqueName="Portal">
+<ItemTemplate><%# GetPortalDetails((string)Eval("PortalName"), (Guid)Eval("PortalId")) %><asp:HyperLink ID="EditPortalLink" runat="server" Text="Websites" NavigateUrl='<%# "~/Admin/EditPortal.aspx?pid=" + Eval("PortalId") + "&return=1" %>' /></ItemTemplate>
+</telerik:GridTemplateColumn>
 <telerik:GridBoundColumn UniqueName="PortalName" DataField="PortalName" ReadOnly="true" />
 <telerik:GridBoundColumn UniqueName="ExpiryDate" DataField="ExpiryDate" />
 <telerik:GridBoundColumn UniqueName="AutoDeleteDate" DataField="AutoDeleteDate" />
-<telerik:GridBoundColumn UniqueName="https" DataField="HTTPS" ReadOnly="true" />
-<telerik:GridBoundColumn UniqueName="membershipProviders" DataField="MembershipProviderName" ReadOnly="true" />
+<telerik:GridTemplateColumn UniqueName="https" HeaderText="HTTPS">
+<EditItemTemplate><asp:CheckBox ID="HttpsCheckBox" runat="server" Checked='<%# Eval("HTTPS") as bool? == true %>' /></EditItemTemplate>
+</telerik:GridTemplateColumn>
+<telerik:GridTemplateColumn UniqueName="membershipProviders" HeaderText="Membership">
+<ItemTemplate><%# Eval("MembershipProviderName") %></ItemTemplate>
+<EditItemTemplate><telerik:RadComboBox ID="MembershipProviderCombo" runat="server" /></EditItemTemplate>
+</telerik:GridTemplateColumn>
+<telerik:GridEditCommandColumn UniqueName="EditCommandColumn" />
+<telerik:GridTemplateColumn UniqueName="Delete">
+<ItemTemplate><zal:ConfirmButton ID="confirmButton" runat="server" Text="Delete" Message='<%# GetDeleteConfirmMessage((string)Eval("PortalName")) %>' CommandArgument='<%# Eval("PortalId") %>' OnClick="confirmButton_Clicked" /></ItemTemplate>
+</telerik:GridTemplateColumn>
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>
