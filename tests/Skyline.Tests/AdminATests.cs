@@ -17,10 +17,12 @@ namespace Skyline.Tests
         readonly SiteFixture site;
         public AdminATests(SiteFixture site) { this.site = site; }
 
+        string session = ""; // the session cookie a test opened from the menu keeps
+
         Response AsAdmin(string page, string form = null, string query = "")
         {
             site.Host.Run(HostPortalSettings);
-            string admin = site.Host.SignIn("admin");
+            string admin = site.Host.SignIn("admin") + session;
             return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, admin);
         }
 
@@ -28,6 +30,7 @@ namespace Skyline.Tests
         Response FromMenu(string href)
         {
             var home = AsAdmin("Admin/Default.aspx");
+            session = "; " + Regex.Match(home.Headers["Set-Cookie"] ?? "", "ASP.NET_SessionId=[^;\\n]*").Value;
             Assert.Contains("href=\"" + href + "\"", home.Body);
             return AsAdmin("Admin/" + href);
         }
@@ -134,6 +137,59 @@ namespace Skyline.Tests
             Assert.Equal(email + "|True", UserState(user[1]));
         }
 
+        // ---- Users: filter, delete (the name is free again), add for another portal ----
+
+        [Fact]
+        public void UserIsFilteredAndDeletedWithItsMembershipUser()
+        {
+            string[] user = site.Host.Run(NewHostUser).Split('|');
+            string active = site.Host.Run(NewHostUser).Split('|')[0];
+            Scalar("UPDATE \"User\" SET \"Inactive\" = true WHERE \"UserId\"::text = @value", user[1]);
+            var deleted = Licensed(() =>
+            {
+                var list = FromMenu("User.aspx");
+                var filtered = AsAdmin("Admin/User.aspx", Host.PostBack(list.Body, "", Field(list.Body, "UxLoad") + "=NotApproved&" + Field(list.Body, "UxButtonLoad") + "=Load"));
+                Assert.Contains(user[0], filtered.Body);
+                Assert.DoesNotContain(active, filtered.Body);
+                return AsAdmin("Admin/User.aspx", Host.PostBack(filtered.Body, RowCommand(filtered.Body, user[0], "B_DeleteColumn")));
+            });
+
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.DoesNotContain(user[0], deleted.Body);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_Users\" WHERE \"UserName\" = @value", user[0]));
+        }
+
+        [Fact]
+        public void UserIsAddedForAnotherPortalWithAGeneratedPasswordAndListedThere()
+        {
+            string portal = site.Host.Run(NewPortal), name = "n" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            var listed = Licensed(() =>
+            {
+                var users = AsAdmin("Admin/User.aspx", PickPortal(FromMenu("User.aspx").Body, portal));
+                var add = AsAdmin("Admin/User.aspx", Host.PostBack(users.Body, "", Field(users.Body, "UxButtonAddUser") + "=Add"));
+                Assert.EndsWith("/Admin/AddNewUser.aspx?Pid=" + portal, add.Headers["Location"]);
+                var form = AsAdmin("Admin/AddNewUser.aspx", PickPortal(AsAdmin("Admin/AddNewUser.aspx", null, "Pid=" + portal).Body, portal), "Pid=" + portal);
+                string fields = Field(form.Body, "UserName") + "=" + name + "&" + Field(form.Body, "Email") + "=" + name + "%40example.com&";
+                var refused = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(form.Body, "", fields + Field(form.Body, "Password") + "=secret-1&" + Field(form.Body, "ConfirmPassword") + "=secret-2&" + Field(form.Body, "StepNextButtonButton") + "=Create"), "Pid=" + portal);
+                Assert.Contains("The passwords do not match.", refused.Body);
+                var generated = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(form.Body, "", fields + Field(form.Body, "uxRadButtonPassword") + "=Generate"), "Pid=" + portal);
+                var created = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(generated.Body, "", fields + Field(generated.Body, "StepNextButtonButton") + "=Create"), "Pid=" + portal);
+                Assert.True(created.Status == 200, created.Body);
+                return AsAdmin("Admin/User.aspx", PickPortal(AsAdmin("Admin/User.aspx").Body, portal));
+            });
+
+            Assert.Contains(name, listed.Body);
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"User\" su JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = su.\"UserId\" JOIN dbo.\"aspnet_Applications\" a ON a.\"ApplicationId\" = u.\"ApplicationId\" "
+                + "JOIN \"Portal\" p ON 'skyline:' || lower(p.\"PortalName\") = a.\"LoweredApplicationName\" WHERE lower(su.\"ApplicationName\") = a.\"LoweredApplicationName\" AND p.\"PortalId\"::text = '" + portal + "' AND su.\"UserName\" = @value", name));
+        }
+
+        /// <summary>The postback that picks <paramref name="portal"/> in the page's portal selector.</summary>
+        static string PickPortal(string html, string portal)
+        {
+            string list = Regex.Match(html, "<select[^>]*name=\"([^\"]*PortalSelector1\\$DropDownList1)\"").Groups[1].Value;
+            return Host.PostBack(html, list, Uri.EscapeDataString(list) + "=" + portal);
+        }
+
         // ---- Roles: list, delete ----
 
         [Fact]
@@ -142,9 +198,9 @@ namespace Skyline.Tests
             string role = site.Host.Run(NewHostRole);
             var deleted = Licensed(() =>
             {
-                var list = AsAdmin("Admin/roles.aspx");
+                var list = FromMenu("roles.aspx");
                 Assert.True(list.Status == 200, list.Body);
-                Assert.Contains(role, list.Body);
+                Assert.Contains("href=\"RoleUsers.aspx?id=" + role + "\">" + role + "<", list.Body);
                 string button = Regex.Match(list.Body, "<tr[^>]*>(?:(?!</tr>).)*?" + role + "(?:(?!</tr>).)*?name=\"([^\"]*btnDelete)\"", RegexOptions.Singleline).Groups[1].Value;
                 return AsAdmin("Admin/roles.aspx", Host.PostBack(list.Body, "", Uri.EscapeDataString(button + ".x") + "=1&" + Uri.EscapeDataString(button + ".y") + "=1"));
             });

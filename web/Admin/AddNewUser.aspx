@@ -10,12 +10,17 @@
 <WizardSteps>
 <asp:CreateUserWizardStep ID="step1" runat="server">
 <ContentTemplate>
-<telerik:RadTextBox ID="UserName" runat="server" />
-<telerik:RadTextBox ID="Password" runat="server" />
-<telerik:RadTextBox ID="ConfirmPassword" runat="server" />
-<telerik:RadButton ID="uxRadButtonPassword" runat="server" CausesValidation="false" OnClick="uxRadButtonPassword_Click" />
-<telerik:RadTextBox ID="Email" runat="server" />
-<asp:CheckBox ID="emailnewuser" runat="server" />
+<telerik:RadTextBox ID="UserName" runat="server" Label="User name" />
+<asp:RequiredFieldValidator ID="UserNameRequired" runat="server" ControlToValidate="UserName" ValidationGroup="CreateUserWizard1" Text="A user name is required." />
+<telerik:RadTextBox ID="Password" runat="server" Label="Password" EnableViewState="false" />
+<asp:RequiredFieldValidator ID="PasswordRequired" runat="server" ControlToValidate="Password" ValidationGroup="CreateUserWizard1" Text="A password is required." />
+<telerik:RadTextBox ID="ConfirmPassword" runat="server" Label="Confirm password" EnableViewState="false" />
+<asp:RequiredFieldValidator ID="ConfirmPasswordRequired" runat="server" ControlToValidate="ConfirmPassword" ValidationGroup="CreateUserWizard1" Text="Confirm the password." />
+<asp:CompareValidator ID="PasswordCompare" runat="server" ControlToCompare="Password" ControlToValidate="ConfirmPassword" ValidationGroup="CreateUserWizard1" Text="The passwords do not match." />
+<telerik:RadButton ID="uxRadButtonPassword" runat="server" CausesValidation="false" Text="Generate password" OnClick="uxRadButtonPassword_Click" />
+<telerik:RadTextBox ID="Email" runat="server" Label="E-mail" />
+<asp:RequiredFieldValidator ID="EmailRequired" runat="server" ControlToValidate="Email" ValidationGroup="CreateUserWizard1" Text="An e-mail address is required." />
+<asp:CheckBox ID="emailnewuser" runat="server" Text="E-mail the new user" />
 <asp:Literal ID="ErrorMessage" runat="server" />
 </ContentTemplate>
 </asp:CreateUserWizardStep>

@@ -1,6 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPage.master" Inherits="Zalrivex.Skyline.Web.Pages.Admin.Admin_Portals" %>
 <%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
-<%@ Register Assembly="Zalrivex.Skyline.Web" Namespace="Zalrivex.Web.UI.Controls" TagPrefix="zal" %>
 <%@ Register TagPrefix="uc" TagName="AdminHeader" Src="~/WebControls/AdminHeader.ascx" %>
 <%@ Register TagPrefix="uc" TagName="AdminFooter" Src="~/WebControls/AdminFooter.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
@@ -26,7 +25,7 @@
 </telerik:GridTemplateColumn>
 <telerik:GridEditCommandColumn UniqueName="EditCommandColumn" />
 <telerik:GridTemplateColumn UniqueName="Delete">
-<ItemTemplate><zal:ConfirmButton ID="confirmButton" runat="server" Text="Delete" Message='<%# GetDeleteConfirmMessage((string)Eval("PortalName")) %>' CommandArgument='<%# Eval("PortalId") %>' OnClick="confirmButton_Clicked" /></ItemTemplate>
+<ItemTemplate><asp:LinkButton ID="confirmButton" runat="server" Text="Delete" CommandArgument='<%# Eval("PortalId") %>' OnCommand="confirmButton_Clicked" OnClientClick="return confirm('Delete this portal with all its records and users?');" /></ItemTemplate>
 </telerik:GridTemplateColumn>
 </Columns>
 </MasterTableView>

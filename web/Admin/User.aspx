@@ -7,7 +7,8 @@
 <telerik:RadAjaxPanel ID="pnl" runat="server">
 <uc:PortalSelector ID="PortalSelector1" runat="server" AllowNull="false" SetRoleApplication="true" AutoPostBack="true" OnSelectionChanged="PortalSelector_OnSelectionChanged" />
 <telerik:RadButton ID="UxButtonAddUser" runat="server" OnClick="UxButtonAddUser_Click" />
-<telerik:RadComboBox ID="UxLoad" runat="server" />
+<telerik:RadComboBox ID="UxLoad" runat="server" DataSourceID="UxLoadFilters" DataTextField="Text" DataValueField="Value" />
+<asp:XmlDataSource ID="UxLoadFilters" runat="server" XPath="filters/filter"><Data><filters><filter Value="All" Text="All users" /><filter Value="NotApproved" Text="Not approved" /><filter Value="Duplicate" Text="Duplicate user names" /><filter Value="NoEmail" Text="No e-mail address" /><filter Value="DatabaseError" Text="Database errors" /></filters></Data></asp:XmlDataSource>
 <telerik:RadButton ID="UxButtonLoad" runat="server" Text="Load" OnClick="UxButtonLoad_Click" />
 <telerik:RadButton ID="UxDeleteSelected" runat="server" Text="Delete selected" OnClick="UxDeleteSelected_Click" />
 <telerik:RadButton ID="UxButtonExport" runat="server" Text="Export" OnClick="UxButtonExport_Click" />

@@ -8,7 +8,10 @@
 <telerik:RadGrid ID="grdRoles" runat="server" AutoGenerateColumns="false" OnNeedDataSource="grdRoles_NeedDataSource" OnItemDataBound="grdRoles_ItemDataBound">
 <MasterTableView DataKeyNames="RoleName">
 <Columns>
-<telerik:GridBoundColumn UniqueName="Name" DataField="RoleName" HeaderText="Roles" />
+<telerik:GridBoundColumn UniqueName="Name" DataField="RoleName" Display="false" />
+<telerik:GridTemplateColumn UniqueName="Users" HeaderText="Roles">
+<ItemTemplate><asp:HyperLink ID="RoleUsersLink" runat="server" Text='<%# Eval("RoleName") %>' NavigateUrl='<%# "~/Admin/RoleUsers.aspx?id=" + HttpUtility.UrlEncode((string)Eval("RoleName")) %>' /></ItemTemplate>
+</telerik:GridTemplateColumn>
 <telerik:GridTemplateColumn UniqueName="Description" HeaderText="Description">
 <ItemTemplate><%# GetRoleDescription((string)Eval("RoleName")) %></ItemTemplate>
 </telerik:GridTemplateColumn>
@@ -18,4 +21,7 @@
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>
+<asp:HyperLink runat="server" NavigateUrl="~/Admin/ManageRoles.aspx" Text="Roles of a user" />
+<asp:HyperLink runat="server" NavigateUrl="~/Admin/EditRoles.aspx" Text="Users of a role" />
+<asp:HyperLink runat="server" NavigateUrl="~/Admin/RemoveRoles.aspx" Text="Remove users from a role" />
 </asp:Content>

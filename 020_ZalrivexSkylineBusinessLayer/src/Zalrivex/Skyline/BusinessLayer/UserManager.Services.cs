@@ -157,13 +157,18 @@ namespace Zalrivex.Skyline.BusinessLayer
 
         /// <summary>
         /// Runs the membership or role call in the given membership application: the site's
-        /// providers take the application from the request (Items["ApplicationName"]).
+        /// providers take the application from the session's temporary application name, else from
+        /// the request (Items["ApplicationName"]); both are set for the call and put back after it.
         /// </summary>
         private static T InApplication<T>(string applicationName, Func<T> call)
         {
             var items = HttpContext.Current.Items;
             object previous = items["ApplicationName"];
+            bool session = HttpContext.Current.Session != null;
+            string previousTemp = session ? ApplicationManager.GetTempApplicationName() : null;
             items["ApplicationName"] = applicationName;
+            if (session)
+                ApplicationManager.SetTempApplicationName(applicationName);
             try
             {
                 return call();
@@ -171,6 +176,10 @@ namespace Zalrivex.Skyline.BusinessLayer
             finally
             {
                 items["ApplicationName"] = previous;
+                if (session && string.IsNullOrEmpty(previousTemp))
+                    ApplicationManager.ResetApplicationName();
+                else if (session)
+                    ApplicationManager.SetTempApplicationName(previousTemp);
             }
         }
     }

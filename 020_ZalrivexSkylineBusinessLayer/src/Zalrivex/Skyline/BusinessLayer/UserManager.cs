@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Web;
 using System.Web.Security;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityClasses;
@@ -165,7 +166,10 @@ namespace Zalrivex.Skyline.BusinessLayer
             if (string.IsNullOrEmpty(userName))
                 return false;
 
-            return UserEntity.IsMemberOf(userName, role, applicationName);
+            if (string.IsNullOrEmpty(applicationName) || HttpContext.Current == null)
+                return UserEntity.IsMemberOf(userName, role, applicationName);
+
+            return InApplication(applicationName, () => UserEntity.IsMemberOf(userName, role, applicationName));
         }
 
         /// <summary>
@@ -311,8 +315,8 @@ namespace Zalrivex.Skyline.BusinessLayer
         }
 
         /// <summary>
-        /// Deletes the Skyline user with its library links. The membership user is deleted by the
-        /// caller. Returns the error message, empty when the user was deleted.
+        /// Deletes the Skyline user with its library links, and its membership user with its roles
+        /// and profile. Returns the error message, empty when the user was deleted.
         /// </summary>
         public static string DeleteUser(SkylineEntities context, Guid userId)
         {
@@ -326,6 +330,8 @@ namespace Zalrivex.Skyline.BusinessLayer
                     context.Users.Remove(user);
 
                 context.SaveChanges();
+                if (user != null)
+                    InApplication(user.ApplicationName, () => Membership.DeleteUser(user.UserName, true));
                 return string.Empty;
             }
             catch (Exception ex)
