@@ -25,6 +25,14 @@ namespace Skyline.Tests
             finally { site.Host.SetStatic(Global, "isLicensed", false); }
         }
 
+        /// <summary>The page behind its link on the Admin home menu (<paramref name="href"/> as the menu renders it).</summary>
+        Response FromMenu(string href)
+        {
+            var home = AsAdmin("Admin/Default.aspx");
+            Assert.Contains("href=\"" + href + "\"", home.Body);
+            return AsAdmin("Admin/" + href.Replace("&amp;", "&").Split('?')[0], null, href.Contains("?") ? href.Replace("&amp;", "&").Split('?')[1] : "");
+        }
+
         static string Field(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
 
         /// <summary>The postback that picks <paramref name="portal"/> in the page's portal selector.</summary>
@@ -45,11 +53,12 @@ namespace Skyline.Tests
             File.WriteAllText(css, "body {}");
             try
             {
-                var page = AsAdmin("Admin/EditThemeAdv.aspx");
-                Assert.True(page.Status == 200, page.Body);
+                var themes = FromMenu("Themes.aspx");
+                string link = Regex.Match(themes.Body, "href=\"(EditThemeAdv.aspx\\?id=" + theme + ")\"").Groups[1].Value;
+                var page = AsAdmin("Admin/EditThemeAdv.aspx", null, link.Split('?')[1]);
+                Assert.Contains("value=\"body {}\"", page.Body);
 
-                var saved = AsAdmin("Admin/EditThemeAdv.aspx", Host.PostBack(page.Body, "", Field(page.Body, "hidThemeID") + "=" + theme
-                    + "&" + Field(page.Body, "CSSTextBox") + "=" + Uri.EscapeDataString("h1 { color: red; }") + "&" + Uri.EscapeDataString(Footer) + "=Submit"));
+                var saved = AsAdmin("Admin/EditThemeAdv.aspx", Host.PostBack(page.Body, "", Field(page.Body, "CSSTextBox") + "=" + Uri.EscapeDataString("h1 { color: red; }") + "&" + Uri.EscapeDataString(Footer) + "=Submit"), link.Split('?')[1]);
 
                 Assert.True(saved.Status == 200 || saved.Status == 302, saved.Body);
                 Assert.Equal("h1 { color: red; }", File.ReadAllText(css));
@@ -78,6 +87,45 @@ namespace Skyline.Tests
         string SiteDir() => site.Host.Run<string>(SiteRoot);
 
         static string SiteRoot() => System.Web.Hosting.HostingEnvironment.MapPath("~/");
+
+        // ---- PortalWatermark (006): the picked portal's watermark ----
+
+        [Fact]
+        public void WatermarkIsSavedForThePickedPortal()
+        {
+            string portal = site.Host.Run<string>(NewPortal);
+            var page = FromMenu("PortalWatermark.aspx");
+            Assert.Contains(">45&#176;<", page.Body);
+            var picked = AsAdmin("Admin/PortalWatermark.aspx", PickPortal(page.Body, portal));
+
+            var saved = AsAdmin("Admin/PortalWatermark.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "TextBoxWatermark") + "=DRAFT&" + Field(picked.Body, "ddlAngle") + "=45&"
+                + Field(picked.Body, "ddlFontSize") + "=24&" + Field(picked.Body, "ddlFontOpacity") + "=50&" + Field(picked.Body, "ButtonSave") + "=Save"));
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal("DRAFT|45|24|50|255", site.Host.Run<string>(new Setting { Portal = portal }.Watermark));
+        }
+
+        // ---- PortalThemes (009): the themes listed, one applied to the picked portal ----
+
+        [Fact]
+        public void ThemeIsListedAndAppliedToThePickedPortal()
+        {
+            string portal = site.Host.Run<string>(NewPortal);
+            string theme = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            Directory.CreateDirectory(Path.Combine(SiteDir(), "App_Themes", theme));
+            try
+            {
+                var page = FromMenu("PortalThemes.aspx");
+                Assert.Contains("value=\"" + theme + "\"", page.Body);
+                var picked = AsAdmin("Admin/PortalThemes.aspx", PickPortal(page.Body, portal));
+
+                var applied = AsAdmin("Admin/PortalThemes.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "ThemesList") + "=" + theme + "&" + Field(picked.Body, "ApplyThemeButton") + "=Apply"));
+
+                Assert.True(applied.Status == 200, applied.Body);
+                Assert.Equal(theme, site.Host.Run<string>(new Setting { Portal = portal }.Theme));
+            }
+            finally { Directory.Delete(Path.Combine(SiteDir(), "App_Themes", theme)); }
+        }
 
         // ---- SmartCalendar (009): delivery-date calendar settings of the chosen portal ----
 
@@ -169,8 +217,9 @@ namespace Skyline.Tests
         {
             string portal = site.Host.Run<string>(NewPortal);
             string name = "S" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            var page = AsAdmin("Admin/OrderStatuses.aspx");
+            var page = FromMenu("OrderStatuses.aspx");
             Assert.True(page.Status == 200, page.Body);
+            Assert.Matches("value=\"Create new status\"[^>]*SubmitNewStatusButton|SubmitNewStatusButton[^>]*value=\"Create new status\"", page.Body);
             var picked = AsAdmin("Admin/OrderStatuses.aspx", PickPortal(page.Body, portal));
             // picking a portal gives it its quote statuses and its Paper Originals Received status
             Assert.Contains("Waiting for Quote", picked.Body);
@@ -298,6 +347,15 @@ namespace Skyline.Tests
                 return string.Join(";", Zalrivex.Skyline.BusinessLayer.MenuManager.Get(id, false).Cast<Zalrivex.Skyline.EntityClasses.MenuEntity>()
                     .SelectMany(m => m.PortalMenu.Where(l => l.PortalId == id).Select(l => m.Name + ":" + l.Order)));
             }
+
+            /// <summary>"text|angle|size|opacity|red" of the portal's watermark.</summary>
+            public string Watermark()
+            {
+                var w = Zalrivex.Skyline.BusinessLayer.WatermarkManager.GetPortalWatermark(new Guid(Portal)).Cast<Zalrivex.Skyline.EntityClasses.WatermarkEntity>().Single();
+                return w.Text + "|" + w.FontFamily + "|" + w.Size + "|" + w.Alpha + "|" + w.Red;
+            }
+
+            public string Theme() => Zalrivex.Skyline.BusinessLayer.ThemeManager.Selected(new Guid(Portal));
 
             public string DeliveryTemplate() => Zalrivex.Skyline.BusinessLayer.DeliveryTemplateManager.Selected(new Guid(Portal)).Name;
         }

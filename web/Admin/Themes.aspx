@@ -5,6 +5,7 @@
 <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="false">
 <Columns>
 <asp:BoundField DataField="Text" />
+<asp:TemplateField><ItemTemplate><asp:HyperLink ID="EditThemeLink" runat="server" Text="Advanced CSS" NavigateUrl='<%# "~/Admin/EditThemeAdv.aspx?id=" + HttpUtility.UrlEncode((string)Eval("Text")) %>' /></ItemTemplate></asp:TemplateField>
 <asp:TemplateField><ItemTemplate><asp:LinkButton ID="DownloadThemeButton" runat="server" Text="Download" CommandArgument='<%# Eval("Text") %>' OnClick="DownloadThemeButton_Click" /></ItemTemplate></asp:TemplateField>
 <asp:TemplateField><ItemTemplate><asp:Button ID="ConfirmButton1" runat="server" Text="Delete" CommandArgument='<%# Eval("Text") %>' OnCommand="ConfirmButton1_Click" /></ItemTemplate></asp:TemplateField>
 </Columns>

@@ -19,7 +19,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
     using Zalrivex.Skyline.BusinessLayer;
 
 
-	public class Admin_PortalWatermark : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, IRequiresSessionState
+	public partial class Admin_PortalWatermark : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, IRequiresSessionState
 	{
         protected Zalrivex.Skyline.Web.Controls.WebControls_AdminHeader AdminHeader1;
         protected Zalrivex.Skyline.Web.Controls.WebControls_PortalSelector PortalSelector1;
