@@ -439,7 +439,31 @@ namespace Skyline.Tests
 
                 Assert.True(chosen.Status == 200, chosen.Body);
                 Assert.Contains("ShowAccountPageCheckBox", chosen.Body);
-                Assert.StartsWith("checkout.payment=account;checkout.paymentrequired=false;", HostPaymentSettings(null));
+                Assert.Contains("checkout.payment=account;checkout.paymentrequired=false;", HostPaymentSettings(null));
+            }
+            finally { HostPaymentSettings(before); }
+        }
+
+        [Fact]
+        public void WpmSettingsAreSavedOnTheFirstSaveAfterChoosingWpm()
+        {
+            string before = HostPaymentSettings(null);
+            try
+            {
+                var saved = Licensed(() =>
+                {
+                    var page = FromMenu("PaymentSetup.aspx");
+                    var priced = AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "pricingmodeDropDown")), Field(page.Body, "pricingmodeDropDown") + "=CostManager"));
+                    string choice = Field(priced.Body, "pricingmodeDropDown") + "=CostManager&" + Field(priced.Body, "PaymentProvidersDropDown") + "=5";
+                    var wpm = AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(priced.Body, Uri.UnescapeDataString(Field(priced.Body, "PaymentProvidersDropDown")), choice));
+                    string p = Regex.Match(wpm.Body, "name=\"([^\"]*\\$)UxClientId\"").Groups[1].Value;
+                    return AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(wpm.Body, "", choice + "&" + string.Join("&", new[] { "UxClientId=11", "UxPathwayId=22", "UxDeptId=33", "UxSharedSecret=s3cret",
+                        "UxTextBoxPaymentOption=opt", "UxTextBoxFromEmail=shop@example.com", "UxTextBoxCallbackUrl=https://shop.test/wpm/wpmdata.aspx", "UxTextBoxRedirectbackUrl=https://shop.test/wpmresult.aspx",
+                        "UxTextBoxPathwayUrl=https://shop.test/pathway", "UxButtonSave=Save" }.Select(f => Uri.EscapeDataString(p + f.Split('=')[0]) + "=" + Uri.EscapeDataString(f.Substring(f.IndexOf('=') + 1))))));
+                });
+
+                Assert.Equal(302, saved.Status);
+                Assert.Contains("checkout.payment=wpm;", HostPaymentSettings(null));
             }
             finally { HostPaymentSettings(before); }
         }
@@ -448,7 +472,7 @@ namespace Skyline.Tests
         static string HostPaymentSettings(string restore)
         {
             const string host = "(SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = 'localhost')";
-            const string keys = "lower(\"Key\") IN ('checkout.payment', 'checkout.paymentrequired', 'pricing.mode')";
+            const string keys = "(lower(\"Key\") IN ('checkout.payment', 'checkout.paymentrequired', 'pricing.mode') OR lower(\"Key\") LIKE 'wpm.%' OR lower(\"Key\") LIKE 'accounts.%')";
             using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
             {
                 connection.Open();

@@ -136,7 +136,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                         ProviderPanel.Visible = true;
                         ProviderPanel.Controls.Clear();
                         var uc = LoadControl("~/Admin/PaymentProviderControls/Wpm.ascx");
-                        uc.ID = "StripeProvider";
+                        uc.ID = "WpmProvider";
                         ProviderPanel.Controls.Add(uc);
                         ViewState["Provider"] = PaymentProvidersDropDown.SelectedValue;
                         ConfigurationManager.Update(PortalId, "true", "checkout.paymentrequired");
