@@ -4,7 +4,7 @@
 // (first load, Rebind, paging, sorting, edit commands), raises ItemCreated/ItemDataBound per row,
 // keeps the data keys, edit rows and page in view state, and turns the Command events that the
 // buttons of its rows bubble up into ItemCommand and the Edit/Update/Cancel/Delete/InitInsert/
-// PerformInsert/Sort/Page commands. Editing is in place: a bound column's cell holds a RadTextBox.
+// PerformInsert/RebindGrid/Select/Sort/Page commands. Editing is in place: a bound column's cell holds a RadTextBox.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -129,6 +129,7 @@ namespace Telerik.Web.UI
         public event EventHandler<GridPageChangedEventArgs> PageIndexChanged;
         public event EventHandler<GridColumnCreatedEventArgs> ColumnCreated;
         public event EventHandler<GridDetailTableDataBindEventArgs> DetailTableDataBind;
+        public event EventHandler SelectedIndexChanged;
 
         /// <summary>Asks the page for the rows again (NeedDataSource) and binds them.</summary>
         public void Rebind()
@@ -218,6 +219,16 @@ namespace Telerik.Web.UI
                 case "InitInsert":
                     view.IsItemInserted = true;
                     Rebind();
+                    break;
+                case "RebindGrid":
+                    Rebind();
+                    break;
+                case "Select":
+                    if (!AllowMultiRowSelection)
+                        foreach (GridItem item in view.Items)
+                            item.Selected = false;
+                    e.Item.Selected = true;
+                    SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
                     break;
                 case "PerformInsert":
                     InsertCommand?.Invoke(this, e);
@@ -500,6 +511,9 @@ namespace Telerik.Web.UI
             get { return pagerStyle ?? (pagerStyle = new GridPagerStyle()); }
         }
 
+        /// <summary>Where the command row (add a record, refresh) stands: above the rows or nowhere.</summary>
+        public GridCommandItemDisplay CommandItemDisplay { get; set; }
+
         private GridCommandItemSettings commandItemSettings;
         public GridCommandItemSettings CommandItemSettings
         {
@@ -589,6 +603,13 @@ namespace Telerik.Web.UI
 
             var visible = RenderColumns.Where(c => c.Visible).ToList();
             var all = RenderColumns.ToList(); // a column that is not Visible keeps its (unrendered) cells, as in the grid
+            if (CommandItemDisplay != GridCommandItemDisplay.None)
+            {
+                var command = new GridCommandItem(this);
+                command.Build(Math.Max(1, visible.Count));
+                Controls.Add(command);
+                allItems.Add(command);
+            }
             AddItem(new GridHeaderItem(this), all, null, dataBinding);
             if (IsItemInserted)
             {
@@ -829,7 +850,16 @@ namespace Telerik.Web.UI
         EditFormItem,
         GroupHeader,
         NoRecordsItem,
-        NestedView
+        NestedView,
+        CommandItem
+    }
+
+    public enum GridCommandItemDisplay
+    {
+        None,
+        Top,
+        Bottom,
+        TopAndBottom
     }
 
     /// <summary>A row of the grid's table.</summary>
@@ -1004,6 +1034,23 @@ namespace Telerik.Web.UI
     {
         internal GridHeaderItem(GridTableView owner) : base(owner, -1, GridItemType.Header)
         {
+        }
+    }
+
+    /// <summary>The command row: add a record (InitInsert) and refresh (RebindGrid), with the texts of CommandItemSettings.</summary>
+    public class GridCommandItem : GridItem
+    {
+        internal GridCommandItem(GridTableView owner) : base(owner, -1, GridItemType.CommandItem)
+        {
+        }
+
+        internal void Build(int span)
+        {
+            var cell = new GridTableCell { ColumnSpan = span };
+            Cells.Add(cell);
+            var settings = OwnerTableView.CommandItemSettings;
+            cell.Controls.Add(new LinkButton { ID = "InitInsertButton", Text = HttpUtility.HtmlEncode(settings.AddNewRecordText ?? "Add new record"), CommandName = "InitInsert", CausesValidation = false });
+            cell.Controls.Add(new LinkButton { ID = "RebindGridButton", Text = HttpUtility.HtmlEncode(settings.RefreshText ?? "Refresh"), CommandName = "RebindGrid", CausesValidation = false });
         }
     }
 

@@ -28,6 +28,14 @@ namespace Skyline.Tests
             return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, site.Host.SignIn("admin"));
         }
 
+        /// <summary>The page behind its link on the Admin home menu (<paramref name="href"/> as the menu renders it).</summary>
+        Response FromMenu(string href)
+        {
+            var home = AsAdmin("Admin/Default.aspx");
+            Assert.Contains("href=\"" + href + "\"", home.Body);
+            return AsAdmin("Admin/" + href);
+        }
+
         T Licensed<T>(Func<T> run)
         {
             site.Host.SetStatic(Global, "isLicensed", true);
@@ -213,16 +221,41 @@ namespace Skyline.Tests
         // ---- Error log: the selected portal's errors ----
 
         [Fact]
-        public void PortalErrorsAreListedOnTheErrorDetailsPage()
+        public void PortalErrorsAreListedOnTheErrorDetailsPageAndOneIsShown()
         {
             string mine = "error" + Unique(), other = "error" + Unique();
-            Scalar("INSERT INTO \"ErrorDetails\" (\"ErrorId\", \"PortalId\", \"Username\", \"DateTime\", \"ErrorMessage\") SELECT gen_random_uuid(), \"PortalId\", 'admin', now(), @value FROM \"Website\" WHERE \"Url\" = 'localhost'", mine);
+            Scalar("INSERT INTO \"ErrorDetails\" (\"ErrorId\", \"PortalId\", \"Username\", \"DateTime\", \"ErrorMessage\", \"StackTrace\") SELECT gen_random_uuid(), \"PortalId\", 'admin', now(), @value, 'trace of ' || @value FROM \"Website\" WHERE \"Url\" = 'localhost'", mine);
             Scalar("INSERT INTO \"ErrorDetails\" (\"ErrorId\", \"PortalId\", \"Username\", \"DateTime\", \"ErrorMessage\") VALUES (gen_random_uuid(), gen_random_uuid(), 'admin', now(), @value)", other);
-            var page = Licensed(() => AsAdmin("Admin/ErrorDetails.aspx"));
+            Response page = null;
+            var shown = Licensed(() =>
+            {
+                page = FromMenu("ErrorDetails.aspx");
+                string row = page.Body.Split(new[] { "<tr" }, StringSplitOptions.None).First(r => r.Contains(mine));
+                return AsAdmin("Admin/ErrorDetails.aspx", Host.PostBack(page.Body, Target(row, "B_Select")));
+            });
 
             Assert.True(page.Status == 200, page.Body);
             Assert.Contains(mine, page.Body);
             Assert.DoesNotContain(other, page.Body); // another portal's error
+            Assert.Contains("value=\"trace of " + mine + "\"", shown.Body);
+        }
+
+        // ---- Account codes: a portal's account added and listed ----
+
+        [Fact]
+        public void AccountCodeIsAddedForAPortalFromTheAccountsPage()
+        {
+            string code = "acc" + Unique(), portal = Scalar("INSERT INTO \"Portal\" (\"PortalId\", \"PortalName\", \"Culture\", \"MembershipProviderName\", \"Default\", \"AwaitingUpdate\") VALUES (gen_random_uuid(), @value, 'en-GB', 'Database', false, false) RETURNING \"PortalId\"::text", "Adf" + Unique());
+            var added = Licensed(() =>
+            {
+                Assert.True(FromMenu("Accounts.aspx").Status == 200);
+                var page = AsAdmin("Admin/Accounts.aspx", null, "portalid=" + portal);
+                var insert = AsAdmin("Admin/Accounts.aspx", Host.PostBack(page.Body, Target(page.Body, "InitInsertButton")), "portalid=" + portal);
+                return AsAdmin("Admin/Accounts.aspx", Host.PostBack(insert.Body, Target(insert.Body, "PerformInsertButton"), Name(insert.Body, "TB_AccountCode") + "=" + code + "&" + Name(insert.Body, "TB_Description") + "=Printing"), "portalid=" + portal);
+            });
+
+            Assert.Contains(">" + code + "<", added.Body);
+            Assert.Equal("Printing", Scalar("SELECT \"Description\" FROM \"Account\" WHERE \"PortalId\"::text = '" + portal + "' AND \"AccountCode\" = @value", code));
         }
 
         // ---- Account allocation: accounts given to a user ----

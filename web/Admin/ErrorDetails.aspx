@@ -7,19 +7,19 @@
 <uc:PortalSelector ID="PortalSelector1" runat="server" AllowNull="false" AutoPostBack="true" OnSelectionChanged="PortalSelector_OnSelectionChanged" />
 <telerik:RadAjaxLoadingPanel ID="RadAjaxLoadingPanel1" runat="server" />
 <telerik:RadAjaxManager ID="RadAjaxManager1" runat="server" />
-<asp:Label ID="Label1" runat="server" />
-<telerik:RadLabel ID="UxLabelStartDate" runat="server" />
+<asp:Label ID="Label1" runat="server" Text="Error log" />
+<telerik:RadLabel ID="UxLabelStartDate" runat="server" Text="From" />
 <telerik:RadDatePicker ID="UxStartDate" runat="server" OnSelectedDateChanged="UxStartDate_SelectedDateChanged" AutoPostBack="true" />
-<telerik:RadLabel ID="UxLabelEndDate" runat="server" />
+<telerik:RadLabel ID="UxLabelEndDate" runat="server" Text="To" />
 <telerik:RadDatePicker ID="UxEndDate" runat="server" />
-<telerik:RadButton ID="UxButtonShowErrors" runat="server" OnClick="UxButtonShowErrors_Click" />
-<telerik:RadGrid ID="UxGridErrors" runat="server" OnNeedDataSource="UxGridErrors_OnNeedDataSource" AutoGenerateColumns="false" OnPageIndexChanged="UxGridErrors_PageIndexChanged"><MasterTableView DataKeyNames="ErrorId"><Columns><telerik:GridBoundColumn UniqueName="ErrorId" DataField="ErrorId" /><telerik:GridBoundColumn UniqueName="Username" DataField="Username" /><telerik:GridBoundColumn UniqueName="DateTime" DataField="DateTime" /><telerik:GridBoundColumn UniqueName="ErrorMessage" DataField="ErrorMessage" /></Columns></MasterTableView></telerik:RadGrid>
-<telerik:RadLabel ID="UxLabelErrorMessgae" runat="server" />
+<telerik:RadButton ID="UxButtonShowErrors" runat="server" Text="Show errors" OnClick="UxButtonShowErrors_Click" />
+<telerik:RadGrid ID="UxGridErrors" runat="server" OnNeedDataSource="UxGridErrors_OnNeedDataSource" AutoGenerateColumns="false" OnPageIndexChanged="UxGridErrors_PageIndexChanged" OnSelectedIndexChanged="UxGridErrors_SelectedIndexChanged"><MasterTableView DataKeyNames="ErrorId"><Columns><telerik:GridBoundColumn UniqueName="ErrorId" DataField="ErrorId" /><telerik:GridBoundColumn UniqueName="Username" DataField="Username" /><telerik:GridBoundColumn UniqueName="DateTime" DataField="DateTime" /><telerik:GridBoundColumn UniqueName="ErrorMessage" DataField="ErrorMessage" /><telerik:GridButtonColumn UniqueName="Select" CommandName="Select" Text="Details" /></Columns></MasterTableView></telerik:RadGrid>
+<telerik:RadLabel ID="UxLabelErrorMessgae" runat="server" Text="Error message" />
 <telerik:RadTextBox ID="UxTextBoxErrorMessage" runat="server" />
-<telerik:RadLabel ID="UxLabelErrorPage" runat="server" />
+<telerik:RadLabel ID="UxLabelErrorPage" runat="server" Text="Page" />
 <telerik:RadTextBox ID="UxTextBoxErrorPage" runat="server" />
-<telerik:RadLabel ID="UxLabelInnerError" runat="server" />
+<telerik:RadLabel ID="UxLabelInnerError" runat="server" Text="Inner error" />
 <telerik:RadTextBox ID="UxTextBoxInnerError" runat="server" />
-<telerik:RadLabel ID="UxLabelStackTrace" runat="server" />
+<telerik:RadLabel ID="UxLabelStackTrace" runat="server" Text="Stack trace" />
 <telerik:RadTextBox ID="UxTextBoxStackTrace" runat="server" />
 </asp:Content>

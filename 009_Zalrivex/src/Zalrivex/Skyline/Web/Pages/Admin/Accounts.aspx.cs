@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Translations;
+using Website = Zalrivex.Skyline.Translations.Website;
 using Zalrivex.Skyline.Web.Controls;
 using Telerik.Web.UI;
 
@@ -19,7 +20,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
     /// Manages billing account codes. With no portal selected, the grid shows and edits the default
     /// accounts; with a portal selected, it works on that portal's accounts.
     /// </summary>
-    public class Admin_Accounts : AdminBasePage, IRequiresSessionState
+    public partial class Admin_Accounts : AdminBasePage, IRequiresSessionState
     {
         #region Controls
 
