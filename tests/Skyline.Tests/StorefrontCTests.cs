@@ -430,16 +430,18 @@ namespace Skyline.Tests
         {
             site.Host.Run(ResetMaintenanceSettingInSite);
             var page = Licensed(() => AsAdmin("Admin/Maintenance.aspx"));
-            string save = Field(page.Body, "UxCheckBoxMaintenanceEnabled") + "=on&" + Field(page.Body, "UxButtonSaveMaintenance") + "=Save&" + Field(page.Body, "UxTextBoxPassword") + "=";
+            string save = Field(page.Body, "UxCheckBoxMaintenanceEnabled") + "=on&" + Field(page.Body, "UxDropDownMaintenencePeriod") + "=5&" + Field(page.Body, "UxButtonSaveMaintenance") + "=Save&" + Field(page.Body, "UxTextBoxPassword") + "=";
 
             Licensed(() => AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", save + "wrong")));
             string refused = site.Host.Run(new SettingOf { Key = "Maintenance.Enabled", OfHostPortal = true }.Read);
             Licensed(() => AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", save + HttpUtility.UrlEncode("<MAINTENANCE_PASSWORD>"))));
             string saved = site.Host.Run(new SettingOf { Key = "Maintenance.Enabled", OfHostPortal = true }.Read);
+            string retention = site.Host.Run(new SettingOf { Key = "Maintenance.Documents.Retention.Value", OfHostPortal = true }.Read);
             site.Host.Run(ResetMaintenanceSettingInSite);
 
             Assert.Equal("False", refused);
             Assert.Equal("True", saved);
+            Assert.Equal("5", retention);
         }
 
         [Fact]
@@ -775,7 +777,10 @@ namespace Skyline.Tests
         static void ResetMaintenanceSettingInSite()
         {
             using (var context = new SkylineEntities())
+            {
                 ConfigHelper.SaveConfigString("Maintenance.Enabled", "False", context.Websites.Single(w => w.Url == "localhost").PortalId, context);
+                ConfigHelper.SaveConfigString("Maintenance.Documents.Retention.Value", "11", context.Websites.Single(w => w.Url == "localhost").PortalId, context);
+            }
         }
 
         /// <summary>An order status row that belongs to no portal (an empty key): its id.</summary>
