@@ -52,6 +52,8 @@ namespace Skyline.Tests
             Assert.True(home.Status == 200, home.Body);
             Assert.Contains("Add, edit and delete portals", home.Body);
             Assert.Contains("href=\"Portals.aspx\"", home.Body);
+            foreach (var entry in new[] { "Maintenance.aspx\">Maintenance<", "QuoteRequests.aspx\">Quote requests<", "SmartCalendar.aspx\">Delivery calendar<", "xPaths.aspx\">XPath settings<", "Chili/ServerDetails.aspx\">Chili server<" })
+                Assert.Contains("href=\"" + entry, home.Body);
         }
 
         // ---- Portals: create, the licensed portal count ----

@@ -219,7 +219,7 @@ namespace Skyline.Tests
             string name = "S" + Guid.NewGuid().ToString("N").Substring(0, 10);
             var page = FromMenu("OrderStatuses.aspx");
             Assert.True(page.Status == 200, page.Body);
-            Assert.Matches("value=\"Create new status\"[^>]*SubmitNewStatusButton|SubmitNewStatusButton[^>]*value=\"Create new status\"", page.Body);
+            Assert.Matches("SubmitNewStatusButton\"[^>]*value=\"Create new status\"|value=\"Create new status\"[^>]*SubmitNewStatusButton", page.Body);
             var picked = AsAdmin("Admin/OrderStatuses.aspx", PickPortal(page.Body, portal));
             // picking a portal gives it its quote statuses and its Paper Originals Received status
             Assert.Contains("Waiting for Quote", picked.Body);

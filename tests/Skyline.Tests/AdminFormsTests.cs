@@ -51,11 +51,13 @@ namespace Skyline.Tests
             string form = "form" + Unique(), field = "field" + Unique();
             var added = Licensed(() =>
             {
-                var page = AsAdmin("Admin/FormsSettings.aspx");
+                var page = FromMenu("FormsSettings.aspx");
                 Assert.True(page.Status == 200, page.Body);
                 string header = Name(page.Body, "UxTextboxFormName") + "=" + form + "&" + Name(page.Body, "UxTextboxFormDescription") + "=About+" + form;
                 var tab = AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(page.Body, Target(page.Body, "UxTabStripFields"), header + "&__EVENTARGUMENT=3"));
                 Assert.True(tab.Status == 200, tab.Body);
+                Assert.Matches("UxTextBoxName\">Field name</label><input[^>]*placeholder=\"Enter a field name\"", tab.Body);
+                Assert.Matches("UxButtonAddFieldToForm\"[^>]*value=\"Add to form\"", tab.Body);
                 return AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(tab.Body, "", header + "&" + Name(tab.Body, "UxTextBoxName") + "=" + field
                     + "&" + Name(tab.Body, "UxTextBoxCaption") + "=Your+" + field + "&" + Name(tab.Body, "UxButtonAddFieldToForm") + "=Add"));
             });
