@@ -17,11 +17,22 @@ namespace Skyline.Tests
         readonly SiteFixture site;
         public AdminATests(SiteFixture site) { this.site = site; }
 
+        string session = ""; // the session cookie a test opened from the menu keeps
+
         Response AsAdmin(string page, string form = null, string query = "")
         {
             site.Host.Run(HostPortalSettings);
-            string admin = site.Host.SignIn("admin");
+            string admin = site.Host.SignIn("admin") + session;
             return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, admin);
+        }
+
+        /// <summary>The page behind its link on the Admin home menu (<paramref name="href"/> as the menu renders it).</summary>
+        Response FromMenu(string href)
+        {
+            var home = AsAdmin("Admin/Default.aspx");
+            session = "; " + Regex.Match(home.Headers["Set-Cookie"] ?? "", "ASP.NET_SessionId=[^;\\n]*").Value;
+            Assert.Contains("href=\"" + href + "\"", home.Body);
+            return AsAdmin("Admin/" + href);
         }
 
         T Licensed<T>(Func<T> run)
@@ -41,6 +52,8 @@ namespace Skyline.Tests
             Assert.True(home.Status == 200, home.Body);
             Assert.Contains("Add, edit and delete portals", home.Body);
             Assert.Contains("href=\"Portals.aspx\"", home.Body);
+            foreach (var entry in new[] { "Maintenance.aspx\">Maintenance<", "QuoteRequests.aspx\">Quote requests<", "SmartCalendar.aspx\">Delivery calendar<", "xPaths.aspx\">XPath settings<", "Chili/ServerDetails.aspx\">Chili server<" })
+                Assert.Contains("href=\"" + entry, home.Body);
         }
 
         // ---- Portals: create, the licensed portal count ----
@@ -50,7 +63,7 @@ namespace Skyline.Tests
         {
             string name = "a" + Guid.NewGuid().ToString("N").Substring(0, 12);
             int count = PortalCount();
-            site.Host.SetStatic(Global, "PortalLicences", count + 1);
+            site.Host.SetStatic(Global, "PortalLicences", count + 100); // room for the portals other test runs add meanwhile
             var created = Licensed(() =>
             {
                 var page = AsAdmin("Admin/Portals.aspx");
@@ -78,9 +91,30 @@ namespace Skyline.Tests
             var page = Licensed(() => AsAdmin("Admin/Portals.aspx"));
 
             Assert.True(page.Status == 200, page.Body);
-            Assert.Contains(count + "/" + count, page.Body);
+            Assert.True(int.Parse(Regex.Match(page.Body, "(\\d+)/" + count + "\\b").Groups[1].Value) >= count, page.Body); // other test runs may add portals meanwhile
             Assert.DoesNotContain("nameTextBox", page.Body);
             Assert.Matches("name=\"" + Regex.Escape(Footer) + "\"[^>]*disabled", page.Body);
+        }
+
+        // ---- Portals: edit (expiry date), its websites' link, delete ----
+
+        [Fact]
+        public void PortalIsEditedAndDeletedFromThePortalsGrid()
+        {
+            string portal = site.Host.Run(NewPortal);
+            var deleted = Licensed(() =>
+            {
+                var list = FromMenu("Portals.aspx");
+                Assert.Contains("EditPortal.aspx?pid=" + portal + "&amp;return=1", list.Body);
+                var edit = AsAdmin("Admin/Portals.aspx", Host.PostBack(list.Body, RowCommand(list.Body, portal, "EditButton")));
+                var saved = AsAdmin("Admin/Portals.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "HttpsCheckBox", "UpdateButton"), Field(edit.Body, "TB_ExpiryDate") + "=2031-01-15"));
+                Assert.Equal(new DateTime(2031, 1, 15), ScalarOf("SELECT \"ExpiryDate\" FROM \"Portal\" WHERE \"PortalId\" = @id", portal));
+                return AsAdmin("Admin/Portals.aspx", Host.PostBack(saved.Body, RowCommand(saved.Body, portal, "confirmButton")));
+            });
+
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.DoesNotContain(portal, deleted.Body);
+            Assert.Equal(0L, ScalarOf("SELECT count(*) FROM \"Portal\" WHERE \"PortalId\" = @id", portal));
         }
 
         // ---- Users: list, edit (e-mail, not approved) ----
@@ -105,6 +139,59 @@ namespace Skyline.Tests
             Assert.Equal(email + "|True", UserState(user[1]));
         }
 
+        // ---- Users: filter, delete (the name is free again), add for another portal ----
+
+        [Fact]
+        public void UserIsFilteredAndDeletedWithItsMembershipUser()
+        {
+            string[] user = site.Host.Run(NewHostUser).Split('|');
+            string active = site.Host.Run(NewHostUser).Split('|')[0];
+            Scalar("UPDATE \"User\" SET \"Inactive\" = true WHERE \"UserId\"::text = @value", user[1]);
+            var deleted = Licensed(() =>
+            {
+                var list = FromMenu("User.aspx");
+                var filtered = AsAdmin("Admin/User.aspx", Host.PostBack(list.Body, "", Field(list.Body, "UxLoad") + "=NotApproved&" + Field(list.Body, "UxButtonLoad") + "=Load"));
+                Assert.Contains(user[0], filtered.Body);
+                Assert.DoesNotContain(active, filtered.Body);
+                return AsAdmin("Admin/User.aspx", Host.PostBack(filtered.Body, RowCommand(filtered.Body, user[0], "B_DeleteColumn")));
+            });
+
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.DoesNotContain(user[0], deleted.Body);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_Users\" WHERE \"UserName\" = @value", user[0]));
+        }
+
+        [Fact]
+        public void UserIsAddedForAnotherPortalWithAGeneratedPasswordAndListedThere()
+        {
+            string portal = site.Host.Run(NewPortal), name = "n" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            var listed = Licensed(() =>
+            {
+                var users = AsAdmin("Admin/User.aspx", PickPortal(FromMenu("User.aspx").Body, portal));
+                var add = AsAdmin("Admin/User.aspx", Host.PostBack(users.Body, "", Field(users.Body, "UxButtonAddUser") + "=Add"));
+                Assert.EndsWith("/Admin/AddNewUser.aspx?Pid=" + portal, add.Headers["Location"]);
+                var form = AsAdmin("Admin/AddNewUser.aspx", PickPortal(AsAdmin("Admin/AddNewUser.aspx", null, "Pid=" + portal).Body, portal), "Pid=" + portal);
+                string fields = Field(form.Body, "UserName") + "=" + name + "&" + Field(form.Body, "Email") + "=" + name + "%40example.com&";
+                var refused = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(form.Body, "", fields + Field(form.Body, "Password") + "=secret-1&" + Field(form.Body, "ConfirmPassword") + "=secret-2&" + Field(form.Body, "StepNextButtonButton") + "=Create"), "Pid=" + portal);
+                Assert.Contains("The passwords do not match.", refused.Body);
+                var generated = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(form.Body, "", fields + Field(form.Body, "uxRadButtonPassword") + "=Generate"), "Pid=" + portal);
+                var created = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(generated.Body, "", fields + Field(generated.Body, "StepNextButtonButton") + "=Create"), "Pid=" + portal);
+                Assert.True(created.Status == 200, created.Body);
+                return AsAdmin("Admin/User.aspx", PickPortal(AsAdmin("Admin/User.aspx").Body, portal));
+            });
+
+            Assert.Contains(name, listed.Body);
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"User\" su JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = su.\"UserId\" JOIN dbo.\"aspnet_Applications\" a ON a.\"ApplicationId\" = u.\"ApplicationId\" "
+                + "JOIN \"Portal\" p ON 'skyline:' || lower(p.\"PortalName\") = a.\"LoweredApplicationName\" WHERE lower(su.\"ApplicationName\") = a.\"LoweredApplicationName\" AND p.\"PortalId\"::text = '" + portal + "' AND su.\"UserName\" = @value", name));
+        }
+
+        /// <summary>The postback that picks <paramref name="portal"/> in the page's portal selector.</summary>
+        static string PickPortal(string html, string portal)
+        {
+            string list = Regex.Match(html, "<select[^>]*name=\"([^\"]*PortalSelector1\\$DropDownList1)\"").Groups[1].Value;
+            return Host.PostBack(html, list, Uri.EscapeDataString(list) + "=" + portal);
+        }
+
         // ---- Roles: list, delete ----
 
         [Fact]
@@ -113,9 +200,9 @@ namespace Skyline.Tests
             string role = site.Host.Run(NewHostRole);
             var deleted = Licensed(() =>
             {
-                var list = AsAdmin("Admin/roles.aspx");
+                var list = FromMenu("roles.aspx");
                 Assert.True(list.Status == 200, list.Body);
-                Assert.Contains(role, list.Body);
+                Assert.Contains("href=\"RoleUsers.aspx?id=" + role + "\">" + role + "<", list.Body);
                 string button = Regex.Match(list.Body, "<tr[^>]*>(?:(?!</tr>).)*?" + role + "(?:(?!</tr>).)*?name=\"([^\"]*btnDelete)\"", RegexOptions.Singleline).Groups[1].Value;
                 return AsAdmin("Admin/roles.aspx", Host.PostBack(list.Body, "", Uri.EscapeDataString(button + ".x") + "=1&" + Uri.EscapeDataString(button + ".y") + "=1"));
             });
@@ -355,7 +442,31 @@ namespace Skyline.Tests
 
                 Assert.True(chosen.Status == 200, chosen.Body);
                 Assert.Contains("ShowAccountPageCheckBox", chosen.Body);
-                Assert.StartsWith("checkout.payment=account;checkout.paymentrequired=false;", HostPaymentSettings(null));
+                Assert.Contains("checkout.payment=account;checkout.paymentrequired=false;", HostPaymentSettings(null));
+            }
+            finally { HostPaymentSettings(before); }
+        }
+
+        [Fact]
+        public void WpmSettingsAreSavedOnTheFirstSaveAfterChoosingWpm()
+        {
+            string before = HostPaymentSettings(null);
+            try
+            {
+                var saved = Licensed(() =>
+                {
+                    var page = FromMenu("PaymentSetup.aspx");
+                    var priced = AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "pricingmodeDropDown")), Field(page.Body, "pricingmodeDropDown") + "=CostManager"));
+                    string choice = Field(priced.Body, "pricingmodeDropDown") + "=CostManager&" + Field(priced.Body, "PaymentProvidersDropDown") + "=5";
+                    var wpm = AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(priced.Body, Uri.UnescapeDataString(Field(priced.Body, "PaymentProvidersDropDown")), choice));
+                    string p = Regex.Match(wpm.Body, "name=\"([^\"]*\\$)UxClientId\"").Groups[1].Value;
+                    return AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(wpm.Body, "", choice + "&" + string.Join("&", new[] { "UxClientId=11", "UxPathwayId=22", "UxDeptId=33", "UxSharedSecret=s3cret",
+                        "UxTextBoxPaymentOption=opt", "UxTextBoxFromEmail=shop@example.com", "UxTextBoxCallbackUrl=https://shop.test/wpm/wpmdata.aspx", "UxTextBoxRedirectbackUrl=https://shop.test/wpmresult.aspx",
+                        "UxTextBoxPathwayUrl=https://shop.test/pathway", "UxButtonSave=Save" }.Select(f => Uri.EscapeDataString(p + f.Split('=')[0]) + "=" + Uri.EscapeDataString(f.Substring(f.IndexOf('=') + 1))))));
+                });
+
+                Assert.Equal(302, saved.Status);
+                Assert.Contains("checkout.payment=wpm;", HostPaymentSettings(null));
             }
             finally { HostPaymentSettings(before); }
         }
@@ -364,7 +475,7 @@ namespace Skyline.Tests
         static string HostPaymentSettings(string restore)
         {
             const string host = "(SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = 'localhost')";
-            const string keys = "lower(\"Key\") IN ('checkout.payment', 'checkout.paymentrequired', 'pricing.mode')";
+            const string keys = "(lower(\"Key\") IN ('checkout.payment', 'checkout.paymentrequired', 'pricing.mode') OR lower(\"Key\") LIKE 'wpm.%' OR lower(\"Key\") LIKE 'accounts.%')";
             using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
             {
                 connection.Open();

@@ -10,12 +10,23 @@
 <telerik:RadGrid ID="grdPortals" runat="server" AutoGenerateColumns="false" OnNeedDataSource="grdPortals_NeedDataSource" OnUpdateCommand="grdPortals_UpdateCommand" OnItemDataBound="grdPortal_ItemDataBound">
 <MasterTableView DataKeyNames="PortalId,HTTPS">
 <Columns>
-<telerik:GridBoundColumn UniqueName="Portal" DataField="PortalName" ReadOnly="true" />
+<telerik:GridTemplateColumn UniqueName="Portal">
+<ItemTemplate><%# GetPortalDetails((string)Eval("PortalName"), (Guid)Eval("PortalId")) %><asp:HyperLink ID="EditPortalLink" runat="server" Text="Websites" NavigateUrl='<%# "~/Admin/EditPortal.aspx?pid=" + Eval("PortalId") + "&return=1" %>' /></ItemTemplate>
+</telerik:GridTemplateColumn>
 <telerik:GridBoundColumn UniqueName="PortalName" DataField="PortalName" ReadOnly="true" />
 <telerik:GridBoundColumn UniqueName="ExpiryDate" DataField="ExpiryDate" />
 <telerik:GridBoundColumn UniqueName="AutoDeleteDate" DataField="AutoDeleteDate" />
-<telerik:GridBoundColumn UniqueName="https" DataField="HTTPS" ReadOnly="true" />
-<telerik:GridBoundColumn UniqueName="membershipProviders" DataField="MembershipProviderName" ReadOnly="true" />
+<telerik:GridTemplateColumn UniqueName="https" HeaderText="HTTPS">
+<EditItemTemplate><asp:CheckBox ID="HttpsCheckBox" runat="server" Checked='<%# Eval("HTTPS") as bool? == true %>' /></EditItemTemplate>
+</telerik:GridTemplateColumn>
+<telerik:GridTemplateColumn UniqueName="membershipProviders" HeaderText="Membership">
+<ItemTemplate><%# Eval("MembershipProviderName") %></ItemTemplate>
+<EditItemTemplate><telerik:RadComboBox ID="MembershipProviderCombo" runat="server" /></EditItemTemplate>
+</telerik:GridTemplateColumn>
+<telerik:GridEditCommandColumn UniqueName="EditCommandColumn" />
+<telerik:GridTemplateColumn UniqueName="Delete">
+<ItemTemplate><asp:LinkButton ID="confirmButton" runat="server" Text="Delete" CommandArgument='<%# Eval("PortalId") %>' OnCommand="confirmButton_Clicked" OnClientClick="return confirm('Delete this portal with all its records and users?');" /></ItemTemplate>
+</telerik:GridTemplateColumn>
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>
