@@ -161,6 +161,8 @@ namespace Telerik.Web.UI
                 Transferred?.Invoke(this, new RadListBoxTransferredEventArgs());
                 return;
             }
+            if (eventArgument != "up" && eventArgument != "down")
+                return;
             var step = eventArgument == "up" ? -1 : 1;
             foreach (var item in step < 0 ? selected : Enumerable.Reverse(selected))
             {
