@@ -506,6 +506,9 @@ namespace Telerik.Web.UI
             get { return commandItemSettings ?? (commandItemSettings = new GridCommandItemSettings()); }
         }
 
+        /// <summary>Any but None: a row above the header with the link that opens the insert row (InitInsert).</summary>
+        public GridCommandItemDisplay CommandItemDisplay { get; set; }
+
         public bool IsItemInserted
         {
             get { return (bool?)State[Key("Inserted")] ?? false; }
@@ -589,6 +592,14 @@ namespace Telerik.Web.UI
 
             var visible = RenderColumns.Where(c => c.Visible).ToList();
             var all = RenderColumns.ToList(); // a column that is not Visible keeps its (unrendered) cells, as in the grid
+            if (CommandItemDisplay != GridCommandItemDisplay.None)
+            {
+                var command = new GridItem(this, -1, GridItemType.CommandItem);
+                var cell = new GridTableCell { ColumnSpan = Math.Max(1, visible.Count) };
+                cell.Controls.Add(new LinkButton { ID = "InitInsertButton", Text = HttpUtility.HtmlEncode(CommandItemSettings.AddNewRecordText ?? "Add new record"), CommandName = "InitInsert", CausesValidation = false });
+                command.Cells.Add(cell);
+                Controls.Add(command);
+            }
             AddItem(new GridHeaderItem(this), all, null, dataBinding);
             if (IsItemInserted)
             {
@@ -829,7 +840,16 @@ namespace Telerik.Web.UI
         EditFormItem,
         GroupHeader,
         NoRecordsItem,
-        NestedView
+        NestedView,
+        CommandItem
+    }
+
+    public enum GridCommandItemDisplay
+    {
+        None,
+        Top,
+        Bottom,
+        TopAndBottom
     }
 
     /// <summary>A row of the grid's table.</summary>

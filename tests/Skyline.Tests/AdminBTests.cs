@@ -16,12 +16,10 @@ namespace Skyline.Tests
         readonly SiteFixture site;
         public AdminBTests(SiteFixture site) { this.site = site; }
 
-        Response AsAdmin(string page, string query, string form = null)
-        {
-            string admin = site.Host.SignIn("admin");
-            return form == null ? site.Host.Send("GET", page, query, "localhost", null, admin)
-                : site.Host.Send("POST", page, query, "localhost", form, admin);
-        }
+        Response AsAdmin(string page, string query, string form = null) => As("admin", "localhost", page, query, form);
+
+        Response As(string user, string host, string page, string query, string form = null) =>
+            site.Host.Send(form == null ? "GET" : "POST", page, query, host, form, site.Host.SignIn(user));
 
         T Licensed<T>(Func<T> run)
         {
@@ -36,11 +34,14 @@ namespace Skyline.Tests
             string portal = site.Host.Run(NewPortal);
             var saved = Licensed(() =>
             {
-                var page = AsAdmin("Admin/PortalTimezone.aspx", "portalid=" + portal);
+                var page = AsAdmin("Admin/PortalTimezone.aspx", "");
                 Assert.True(page.Status == 200, page.Body);
-                string button = Name(page.Body, "UxButtonSelect");
-                return AsAdmin("Admin/PortalTimezone.aspx", "portalid=" + portal, Host.PostBack(page.Body, "",
-                    Name(page.Body, "UxDropdownTimeZones") + "=Europe%2FParis&" + button + ".x=1&" + button + ".y=1"));
+                string selector = Name(page.Body, "DropDownList1");
+                var chosen = AsAdmin("Admin/PortalTimezone.aspx", "", Host.PostBack(page.Body, Uri.UnescapeDataString(selector), selector + "=" + portal));
+                Assert.True(chosen.Status == 200, chosen.Body);
+                string button = Name(chosen.Body, "UxButtonSelect");
+                return AsAdmin("Admin/PortalTimezone.aspx", "", Host.PostBack(chosen.Body, "", selector + "=" + portal + "&"
+                    + Name(chosen.Body, "UxDropdownTimeZones") + "=Europe%2FParis&" + button + ".x=1&" + button + ".y=1"));
             });
 
             Assert.True(saved.Status == 302, saved.Body);
@@ -64,6 +65,54 @@ namespace Skyline.Tests
             Assert.True(deleted.Status == 200, deleted.Body);
             Assert.DoesNotContain(name, deleted.Body);
             Assert.False(TemplateExists(id));
+        }
+
+        [Fact]
+        public void PortalAdministratorPicksTheDeliveryTemplateAndTypeAsThePagesOpen()
+        {
+            string[] made = site.Host.Run(NewPortalAdministratorWithDelivery).Split('|');
+            string portal = made[0], template = made[1], type = made[2], host = made[3], user = made[4], name = made[5];
+            var (templates, types) = Licensed(() =>
+            {
+                Response Pick(string page)
+                {
+                    var opened = As(user, host, page, "");
+                    Assert.Contains(">" + name + "<", opened.Body);
+                    string radio = Regex.Match(opened.Body, "name=\"([^\"]*radSelect)\"").Groups[1].Value;
+                    return As(user, host, page, "", Host.PostBack(opened.Body, radio, Uri.EscapeDataString(radio) + "=radSelect"));
+                }
+                return (Pick("Admin/PortalDeliveryTemplates.aspx"), Pick("Admin/PortalDeliveryTypes.aspx"));
+            });
+
+            Assert.True(templates.Status == 200, templates.Body);
+            Assert.True(types.Status == 200, types.Body);
+            Assert.Equal(template, Scalar("SELECT \"DeliveryTemplateId\" FROM \"PortalDeliveryTemplate\" WHERE \"PortalId\" = @a", new Guid(portal), null).ToString());
+            Assert.Equal(type, Scalar("SELECT \"DeliveryTypeId\" FROM \"PortalDeliveryType\" WHERE \"PortalId\" = @a", new Guid(portal), null).ToString());
+        }
+
+        [Fact]
+        public void PortalAdministratorEditsADeliveryTypeFromItsList()
+        {
+            string[] made = site.Host.Run(NewPortalAdministratorWithDelivery).Split('|');
+            string type = made[2], host = made[3], user = made[4], name = made[5], renamed = name + "x";
+            var (saved, list) = Licensed(() =>
+            {
+                var types = As(user, host, "Admin/DeliveryTypes.aspx", "");
+                Assert.True(types.Status == 200, types.Body);
+                string link = Regex.Match(types.Body, "href=\"[^\"]*DeliveryAddress\\.aspx\\?([^\"]*)\">Edit<").Groups[1].Value.Replace("&amp;", "&");
+                Assert.Equal("type=type&id=" + type, link);
+                var edit = As(user, host, "Admin/DeliveryAddress.aspx", link);
+                Assert.Contains("value=\"" + name + "\"", edit.Body);
+                var posted = As(user, host, "Admin/DeliveryAddress.aspx", link, Host.PostBack(edit.Body, "", Name(edit.Body, "txtName") + "=" + renamed + "&" + Name(edit.Body, "txtJDF") + "="
+                    + Uri.EscapeDataString("<product><part type='delivery'><control name='Town'/></part></product>") + "&" + Name(edit.Body, "SubmitButton") + "=Submit"));
+                return (posted, As(user, host, "Admin/DeliveryTypes.aspx", ""));
+            });
+
+            Assert.True(saved.Status == 302, saved.Body);
+            Assert.EndsWith("Admin/DeliveryTypes.aspx", saved.Location);
+            Assert.True(list.Status == 200, list.Body);
+            Assert.Contains(">" + renamed + "<", list.Body);
+            Assert.Equal(renamed, Scalar("SELECT \"Name\" FROM \"DeliveryType\" WHERE \"DeliveryTypeId\" = @a", new Guid(type), null));
         }
 
         [Fact]
@@ -313,27 +362,35 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void ProductCategoryIsAddedAndAProductMovedIntoIt()
+        public void PortalAdministratorAddsAllocatesRenamesAndDeletesAProductCategory()
         {
-            string[] made = site.Host.Run(NewPortalWithProduct).Split('|');
-            string portal = made[0], product = made[1];
-            string category = "Cat" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var (added, moved) = Licensed(() =>
+            string[] made = site.Host.Run(NewPortalAdministratorWithProduct).Split('|');
+            string portal = made[0], product = made[1], host = made[3].ToLower() + ".test", user = made[4];
+            string category = "Cat" + Guid.NewGuid().ToString("N").Substring(0, 8), renamed = category + "x";
+            var (added, deleted) = Licensed(() =>
             {
-                var page = AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal);
+                var page = As(user, host, "Admin/ProductCategories.aspx", "");
                 Assert.True(page.Status == 200, page.Body);
-                string add = Name(page.Body, "UxButtonAdd");
-                var first = AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal, Host.PostBack(page.Body, "", Name(page.Body, "UxTextBoxCategory") + "=" + category + "&" + add + ".x=1&" + add + ".y=1"));
-                string categoryId = Regex.Match(first.Body, "<option[^>]*value=\"([^\"]+)\"[^>]*>" + category + "<").Groups[1].Value;
+                Assert.Contains("value=\"" + product + "\"", page.Body);
+                string add = Name(page.Body, "UxButtonAdd"), text = Name(page.Body, "UxTextBoxCategory"), list = Name(page.Body, "UxListCategories");
+                var first = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(page.Body, "", text + "=" + category + "&" + add + ".x=1&" + add + ".y=1"));
+                string categoryId = Regex.Match(first.Body, "<option[^>]*value=\"([^\"]+)\"[^>]*>" + category + "<").Groups[1].Value, chosen = list + "=" + categoryId;
                 string unallocated = Name(first.Body, "UxListUnallocated");
-                return (first, AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal, Host.PostBack(first.Body, Uri.UnescapeDataString(unallocated),
-                    Name(first.Body, "UxListCategories") + "=" + categoryId + "&" + unallocated + "=" + product + "&__EVENTARGUMENT=transfer")));
+                var transferred = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(first.Body, Uri.UnescapeDataString(unallocated), chosen + "&" + unallocated + "=" + product + "&__EVENTARGUMENT=transfer"));
+                Assert.True(transferred.Status == 200, transferred.Body);
+                Assert.Equal("1", Count("SELECT COUNT(*) FROM \"ProductCategoryProduct\" WHERE \"PortalId\" = @a AND \"ProductId\" = '" + product + "'", new Guid(portal), null));
+                string edit = Name(transferred.Body, "UxButtonEdit"), delete = Name(transferred.Body, "UxButtonDelete");
+                var edited = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(transferred.Body, "", chosen + "&" + text + "=" + renamed + "&" + edit + ".x=1&" + edit + ".y=1"));
+                Assert.Contains(">" + renamed + "<", edited.Body);
+                Assert.Equal(renamed, Scalar("SELECT \"CategoryName\" FROM \"ProductCategory\" WHERE \"PortalId\" = @a", new Guid(portal), null));
+                return (first, As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(edited.Body, "", chosen + "&" + delete + ".x=1&" + delete + ".y=1")));
             });
 
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(category, added.Body);
-            Assert.True(moved.Status == 200, moved.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"ProductCategoryProduct\" pcp JOIN \"ProductCategory\" c ON c.\"ProductCategoryId\" = pcp.\"ProductCategoryId\" WHERE pcp.\"PortalId\" = @a AND pcp.\"ProductId\" = '" + product + "' AND c.\"CategoryName\" = @b", new Guid(portal), category));
+            Assert.True(deleted.Status == 200, deleted.Body);
+            Assert.DoesNotMatch("<option[^>]*>" + renamed + "<", deleted.Body);
+            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"ProductCategory\" WHERE \"PortalId\" = @a", new Guid(portal), null));
         }
 
         [Fact]
@@ -379,6 +436,7 @@ namespace Skyline.Tests
             {
                 var page = AsAdmin("Admin/TemplatePermissions.aspx", "");
                 Assert.True(page.Status == 200, page.Body);
+                Assert.Contains(">All users see all templates<", page.Body);
                 string selector = Regex.Match(page.Body, "<select[^>]*name=\"([^\"]*PortalSelector1[^\"]*)\"").Groups[1].Value, chosen = Uri.EscapeDataString(selector) + "=" + portal;
                 var listed = AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(page.Body, selector, chosen));
                 Assert.True(listed.Status == 200, listed.Body);
@@ -396,6 +454,23 @@ namespace Skyline.Tests
             // the second add of the same role is refused by the manager and passed over by the page
             Assert.True(again.Status == 200, again.Body);
             Assert.Equal("1", Count("SELECT COUNT(*) FROM \"RoleTemplateLibrary\" WHERE \"TemplateLibraryId\" = " + int.Parse(folder) + " AND \"Role\" = @b AND \"ApplicationName\" = 'skyline:host'", Guid.Empty, role));
+        }
+
+        [Fact]
+        public void SecurityGroupIsAddedFromItsGrid()
+        {
+            string name = "Sg" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var added = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/SecurityGroups.aspx", "");
+                Assert.True(page.Status == 200, page.Body);
+                var insert = AsAdmin("Admin/SecurityGroups.aspx", "", Host.PostBack(page.Body, Target(page.Body, "InitInsertButton")));
+                return AsAdmin("Admin/SecurityGroups.aspx", "", Host.PostBack(insert.Body, Target(insert.Body, "PerformInsertButton"), Name(insert.Body, "TB_SecurityGroupName") + "=" + name));
+            });
+
+            Assert.True(added.Status == 200, added.Body);
+            Assert.Contains(">" + name + "<", added.Body);
+            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"SecurityGroup\" WHERE \"SecurityGroupName\" = @b AND \"PortalId\" IS NULL", Guid.Empty, name));
         }
 
         [Fact]
@@ -428,7 +503,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(refused.Status == 200, refused.Body);
-            Assert.Contains("RowCantBeDeletedLabel", refused.Body);
+            Assert.Contains("This security group cannot be deleted.", refused.Body);
             Assert.Equal("1", Count("SELECT COUNT(*) FROM \"SecurityGroup\" WHERE \"SecurityGroupId\" = @a", new Guid(id), null));
         }
 
@@ -476,22 +551,27 @@ namespace Skyline.Tests
             return portal + "|" + item;
         }
 
-        /// <summary>A new portal with a staff user of its own: "portal|user id|portal name".</summary>
-        static string NewPortalWithStaffUser()
+        /// <summary>A new portal with a staff user of its own: "portal|user id|portal name|user name".</summary>
+        static string NewPortalWithStaffUser() { string portal = NewPortal(); return portal + "|" + NewUserOf(portal, "Staff"); }
+
+        /// <summary>A new portal selling a product of its own, with an administrator: "portal|product|user id|portal name|user name".</summary>
+        static string NewPortalAdministratorWithProduct() { string made = NewPortalWithProduct(); return made + "|" + NewUserOf(made.Split('|')[0], "Administrator"); }
+
+        /// <summary>A user of the portal in the role: "user id|portal name|user name" (the portal's host is its name, lower case, + ".test").</summary>
+        static string NewUserOf(string portal, string role)
         {
-            string portal = NewPortal();
             string portalName, name = "s" + Guid.NewGuid().ToString("N").Substring(0, 12);
             using (var context = new SkylineEntities())
                 portalName = context.Portals.Single(p => p.PortalId == new Guid(portal)).PortalName;
             Guid userId = Guid.NewGuid();
             System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:" + portalName.ToLower();
-            if (!System.Web.Security.Roles.RoleExists("Staff")) System.Web.Security.Roles.CreateRole("Staff");
+            if (!System.Web.Security.Roles.RoleExists(role)) System.Web.Security.Roles.CreateRole(role);
             System.Web.Security.MembershipCreateStatus status;
             System.Web.Security.Membership.CreateUser(name, "secret-" + name, name + "@example.com", null, null, true, userId, out status);
             Assert.Equal(System.Web.Security.MembershipCreateStatus.Success, status);
             Zalrivex.Skyline.BusinessLayer.UserManager.SetupNewUser(name, userId, portalName);
-            System.Web.Security.Roles.AddUserToRole(name, "Staff");
-            return portal + "|" + userId + "|" + portalName;
+            System.Web.Security.Roles.AddUserToRole(name, role);
+            return userId + "|" + portalName + "|" + name;
         }
 
         /// <summary>The target of the first postback link of a control (its UniqueID).</summary>
@@ -549,6 +629,14 @@ namespace Skyline.Tests
                 Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs = Zalrivex.Skyline.DatabaseLayer.Helpers.ConfigHelper.GetGlobalConfigs(context);
                 return portal.PortalId.ToString();
             }
+        }
+
+        /// <summary>A new portal with an administrator and a delivery template and type of its own (the type named as the template): "portal|template|type|host|user|name".</summary>
+        static string NewPortalAdministratorWithDelivery()
+        {
+            string[] made = NewPortalWithTemplate().Split('|'), user = NewUserOf(made[0], "Administrator").Split('|');
+            Guid type = Zalrivex.Skyline.BusinessLayer.DeliveryTypeManager.Add(made[2], made[2] + " type", "<product name=\"" + made[2] + "\" />", new Guid(made[0]));
+            return made[0] + "|" + made[1] + "|" + type + "|" + user[1].ToLower() + ".test|" + user[2] + "|" + made[2];
         }
 
         /// <summary>A new portal with a delivery template of its own: "portal|template|name".</summary>

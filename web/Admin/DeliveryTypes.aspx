@@ -4,13 +4,14 @@
 <%@ Register TagPrefix="uc" TagName="PortalSelector" Src="~/WebControls/PortalSelector.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <uc:AdminHeader ID="adminheader" runat="server" />
-<asp:HyperLink ID="AddDeliveryTemplate" runat="server" NavigateUrl="~/Admin/DeliveryAddress.aspx?type=type" />
+<asp:HyperLink ID="AddDeliveryTemplate" runat="server" NavigateUrl="~/Admin/DeliveryAddress.aspx?type=type" Text="Add a delivery type" />
 <uc:PortalSelector ID="PortalSelector1" runat="server" AutoPostBack="true" OnSelectionChanged="PortalSelector1_SelectionChanged" />
 <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="false" DataKeyNames="DeliveryTypeId">
 <Columns>
 <asp:BoundField DataField="Name" />
 <asp:BoundField DataField="Description" />
-<asp:TemplateField><ItemTemplate><asp:LinkButton ID="confirmButton" runat="server" CommandArgument='<%# Eval("DeliveryTypeId") %>' OnCommand="confirmButton_Clicked" /></ItemTemplate></asp:TemplateField>
+<asp:HyperLinkField Text="Edit" DataNavigateUrlFields="DeliveryTypeId" DataNavigateUrlFormatString="~/Admin/DeliveryAddress.aspx?type=type&amp;id={0}" />
+<asp:TemplateField><ItemTemplate><asp:LinkButton ID="confirmButton" runat="server" CommandArgument='<%# Eval("DeliveryTypeId") %>' OnCommand="confirmButton_Clicked" Text="Delete" /></ItemTemplate></asp:TemplateField>
 </Columns>
 </asp:GridView>
 <uc:AdminFooter ID="AdminFooter1" runat="server" />

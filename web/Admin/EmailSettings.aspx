@@ -16,10 +16,10 @@
 <div id="PanelSettings" runat="server">
 <asp:Label ID="FromAddressLabel" runat="server" />
 <telerik:RadTextBox ID="FromAddressTextBox" runat="server" />
-<asp:Label ID="uxLabelFromAddressRequired" runat="server" Visible="false" />
+<asp:Label ID="uxLabelFromAddressRequired" runat="server" Visible="false" Text="The from address is required" />
 <asp:Label ID="SMTPServerLabel" runat="server" />
 <telerik:RadTextBox ID="SMTPServerTextBox" runat="server" />
-<asp:Label ID="uxLabelSMTPserverRequired" runat="server" Visible="false" />
+<asp:Label ID="uxLabelSMTPserverRequired" runat="server" Visible="false" Text="The SMTP server is required" />
 <asp:Label ID="SMTPServerUsernameLabel" runat="server" />
 <telerik:RadTextBox ID="SMTPServerUsernameTextBox" runat="server" />
 <asp:Label ID="SMTPPasswordLabel" runat="server" />
@@ -36,10 +36,10 @@
 <asp:CheckBox ID="CopyErrorsToSupport" runat="server" />
 <asp:Label ID="TestEmailLabel" runat="server" />
 <telerik:RadTextBox ID="testEmail" runat="server" />
-<asp:Label ID="uxLabelTestEmail" runat="server" Visible="false" />
-<asp:Button ID="testEmailButton" runat="server" OnClick="testEmailButton_Click" />
+<asp:Label ID="uxLabelTestEmail" runat="server" Visible="false" Text="A test e-mail address is required" />
+<asp:Button ID="testEmailButton" runat="server" OnClick="testEmailButton_Click" Text="Send a test e-mail" />
 <div id="messageDiv" runat="server">
-<asp:Label ID="emailSentlabel" runat="server" />
+<asp:Label ID="emailSentlabel" runat="server" Text="The test e-mail has been sent" />
 <asp:Label ID="emailNotSentLabel" runat="server" />
 <asp:Label ID="ErrorMessage" runat="server" />
 </div>

@@ -4,7 +4,7 @@
 <%@ Register TagPrefix="uc" TagName="PortalSelector" Src="~/WebControls/PortalSelector.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <uc:AdminHeader ID="adminheader" runat="server" />
-<uc:PortalSelector ID="PortalSelector1" runat="server" AutoPostBack="true" OnSelectionChanged="PortalSelector_OnSelectionChanged" />
+<uc:PortalSelector ID="PortalSelector1" runat="server" AllowNull="false" AutoPostBack="true" OnSelectionChanged="PortalSelector_OnSelectionChanged" />
 <div id="PanelHeading" runat="server"><asp:Label ID="UxLabelPanelHeading" runat="server" /></div>
 <telerik:RadLabel ID="UxLabelHeading" runat="server" />
 <telerik:RadDropDownList ID="UxDropdownTimeZones" runat="server" />

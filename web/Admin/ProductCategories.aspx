@@ -12,15 +12,15 @@
 <telerik:RadListBox ID="UxListCategories" runat="server" SelectionMode="Single" AutoPostBack="true" OnSelectedIndexChanged="UxListCategories_SelectedIndexChanged">
 <FooterTemplate>
 <telerik:RadTextBox ID="UxTextBoxCategory" runat="server" />
-<telerik:RadButton ID="UxButtonAdd" runat="server" OnClick="UxButtonAdd_Click" />
-<telerik:RadButton ID="UxButtonEdit" runat="server" OnClick="UxButtonEdit_Click" />
-<telerik:RadButton ID="UxButtonDelete" runat="server" OnClick="UxButtonDelete_Click" />
+<telerik:RadButton ID="UxButtonAdd" runat="server" OnClick="UxButtonAdd_Click" Text="Add" />
+<telerik:RadButton ID="UxButtonEdit" runat="server" OnClick="UxButtonEdit_Click" Text="Rename" />
+<telerik:RadButton ID="UxButtonDelete" runat="server" OnClick="UxButtonDelete_Click" Text="Delete" />
 </FooterTemplate>
 </telerik:RadListBox>
 <telerik:RadListBox ID="UxListUnallocated" runat="server" TransferToID="UxListAllocated" OnTransferred="UxListUnallocated_Transferred" />
 <telerik:RadListBox ID="UxListAllocated" runat="server" TransferToID="UxListUnallocated" OnTransferred="UxListAllocated_Transferred">
 <HeaderTemplate><telerik:RadLabel ID="UxLabelAllocated" runat="server" /></HeaderTemplate>
 </telerik:RadListBox>
-<telerik:RadButton ID="UxButtonSelectProducts" runat="server" OnClick="UxButtonSelectProducts_Click" />
-<telerik:RadButton ID="UxButtonBack" runat="server" OnClick="UxButtonBack_Click" />
+<telerik:RadButton ID="UxButtonSelectProducts" runat="server" OnClick="UxButtonSelectProducts_Click" Text="Select products" />
+<telerik:RadButton ID="UxButtonBack" runat="server" OnClick="UxButtonBack_Click" Text="Back" />
 </asp:Content>

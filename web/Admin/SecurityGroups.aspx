@@ -5,9 +5,9 @@
 <%@ Register TagPrefix="uc" TagName="AdminFooter" Src="~/WebControls/AdminFooter.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <uc:AdminHeader ID="adminheader" runat="server" />
-<asp:Label ID="RowCantBeDeletedLabel" runat="server" Visible="false" />
+<asp:Label ID="RowCantBeDeletedLabel" runat="server" Visible="false" Text="This security group cannot be deleted." />
 <telerik:RadGrid ID="securityGroupsGrid" runat="server" DataSourceID="securityGroupDataSource" AutoGenerateColumns="false" AllowAutomaticInserts="true" AllowAutomaticUpdates="true" AllowAutomaticDeletes="true">
-<MasterTableView DataKeyNames="SecurityGroupId">
+<MasterTableView DataKeyNames="SecurityGroupId" CommandItemDisplay="Top">
 <Columns>
 <telerik:GridBoundColumn DataField="SecurityGroupName" />
 <telerik:GridEditCommandColumn />

@@ -14,6 +14,6 @@
 <asp:TextBox ID="UxTextBoxProxyPassword" runat="server" TextMode="Password" />
 <asp:CheckBox ID="UxCheckBoxBypass" runat="server" />
 <asp:Label ID="UxLabelMessage" runat="server" Visible="false" />
-<asp:Button ID="UxButtonSave" runat="server" OnClick="UxButtonSave_Click" />
+<asp:Button ID="UxButtonSave" runat="server" OnClick="UxButtonSave_Click" Text="Save" />
 </telerik:RadAjaxPanel>
 </asp:Content>
