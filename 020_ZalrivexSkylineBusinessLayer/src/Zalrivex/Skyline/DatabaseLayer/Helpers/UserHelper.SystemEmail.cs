@@ -9,7 +9,7 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
         /// The portal's own system e-mail of the type (CustomEmail.EmailType 9-13: account switched
         /// off/on, registration to admins/to the user, activation link). A portal without one gets an
         /// unsaved e-mail of that type with empty texts; the activation e-mail (13) gets its
-        /// default subject.
+        /// default subject and text.
         /// </summary>
         public static CustomEmail GetSystemEmail(Guid portalId, int emailType, SkylineEntities context)
         {
@@ -17,6 +17,8 @@ namespace Zalrivex.Skyline.DatabaseLayer.Helpers
             var email = new CustomEmail { CustomEmailId = stored.CustomEmailId, PortalId = portalId, EmailType = emailType, EmailSubject = stored.EmailSubject, EmailContent = stored.EmailContent ?? string.Empty };
             if (string.IsNullOrEmpty(email.EmailSubject) && emailType == (int)BusinessLayer.CustomEmailManager.EmailType.ValidateNewUser)
                 email.EmailSubject = Translations.Website.SystemEmailDefaultSubject13;
+            if (email.EmailContent.Length == 0 && emailType == (int)BusinessLayer.CustomEmailManager.EmailType.ValidateNewUser)
+                email.EmailContent = Translations.Website.SystemEmailDefaultText13;
             return email;
         }
     }
