@@ -8,7 +8,8 @@ namespace ChiliPublisher
 {
     /// <summary>
     /// download.ashx: a task's PDF (?task=), or a resource item's preview (?resourceName=&amp;id=&amp;type=&amp;pageNum=),
-    /// an SVG image naming the item and the page. Both need the apiKey the links carry.
+    /// an SVG image naming the item and the page. Both need the apiKey the links carry. Served also as
+    /// &lt;environment&gt;/download.aspx (Web.config), which reads that environment's items.
     /// </summary>
     public class Download : IHttpHandler
     {
@@ -20,6 +21,9 @@ namespace ChiliPublisher
             try
             {
                 var environment = Main.SessionOf(q["apiKey"]).Environment;
+                var folder = VirtualPathUtility.GetDirectory(context.Request.AppRelativeCurrentExecutionFilePath).Trim('~', '/');
+                if (folder.Length > 0)
+                    environment = folder;
                 if (!string.IsNullOrEmpty(q["task"]))
                 {
                     Store.Task(environment, q["task"]);

@@ -138,7 +138,7 @@ namespace ChiliPublisher
                     folderPath = folderPath.Length == 0 ? folders[i] : folderPath + "\\" + folders[i];
                     var folder = node.Elements("item").FirstOrDefault(e => (string)e.Attribute("isFolder") == "true" && (string)e.Attribute("name") == folders[i]);
                     if (folder == null)
-                        node.Add(folder = new XElement("item", new XAttribute("name", folders[i]), new XAttribute("path", folderPath), new XAttribute("isFolder", "true")));
+                        node.Add(folder = new XElement("item", new XAttribute("name", folders[i]), new XAttribute("id", Store.FolderId(folderPath)), new XAttribute("path", folderPath), new XAttribute("isFolder", "true")));
                     node = folder;
                 }
                 if (includeFiles)

@@ -63,6 +63,13 @@ namespace ChiliPublisher
 
         public static string NormalisePath(string path) => (path ?? "").Replace('/', '\\').Trim('\\');
 
+        /// <summary>A folder's id, the same for its path on every call (folders are not stored).</summary>
+        public static string FolderId(string path)
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+                return new Guid(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(path.ToLowerInvariant()))).ToString();
+        }
+
         public static IEnumerable<XElement> Items(string environment, string resourceName) =>
             Directory.GetFiles(Folder(environment, resourceName), "*.xml").Select(XElement.Load).OrderBy(i => (string)i.Attribute("path"), StringComparer.OrdinalIgnoreCase).ToList();
 

@@ -36,6 +36,12 @@ namespace SqlServer
         {
             return new NpgsqlParameter();
         }
+
+        /// <summary>The adapter a SqlDataSource in DataSet mode fills its rows with (through the command above).</summary>
+        public override DbDataAdapter CreateDataAdapter()
+        {
+            return new NpgsqlDataAdapter();
+        }
     }
 
     internal sealed class ProcedureCommand : DbCommand

@@ -60,10 +60,29 @@ namespace Skyline.Tests
             string[] hostAndUser = site.Host.Run(new In(chili.Url, environment).SignedUpUser).Split('|');
             string portalName = site.Host.Run(new In(hostAndUser[0]).PortalName);
 
-            var r = Licensed(() => site.Host.Send("GET", "Admin/Chili/Environments.aspx", "", "localhost", null, site.Host.SignIn("admin")));
+            string admin = site.Host.SignIn("admin");
+            Response Link(Response page, string to)
+            {
+                string edit = Regex.Match(page.Body, ">" + portalName + "<.*?__doPostBack\\((?:&#39;|')([^&']*EditButton)", RegexOptions.Singleline).Groups[1].Value;
+                var form = site.Host.Send("POST", "Admin/Chili/Environments.aspx", "", "localhost", Host.PostBack(page.Body, edit), admin);
+                string list = Regex.Match(form.Body, "name=\"([^\"]*EnvironmentDropDown)\"").Groups[1].Value;
+                string update = Regex.Match(form.Body, "__doPostBack\\((?:&#39;|')([^&']*UpdateButton)").Groups[1].Value;
+                return site.Host.Send("POST", "Admin/Chili/Environments.aspx", "", "localhost", Host.PostBack(form.Body, update, Uri.EscapeDataString(list) + "=" + Uri.EscapeDataString(to)), admin);
+            }
+            var (r, unlinked, linked) = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Admin/Chili/Environments.aspx", "", "localhost", null, admin);
+                var off = Link(page, "Not Linked");
+                return (page, off, Link(off, environment));
+            });
 
             Assert.True(r.Status == 200, r.Body);
             Assert.Matches(portalName + "</td><td[^>]*>\\s*" + environment, r.Body);
+            Assert.True(unlinked.Status == 200, unlinked.Body);
+            Assert.Matches(portalName + "</td><td[^>]*>\\s*<", unlinked.Body);
+            Assert.True(linked.Status == 200, linked.Body);
+            Assert.Matches(portalName + "</td><td[^>]*>\\s*" + environment, linked.Body);
+            Assert.Equal(environment, site.Host.Run(new In(hostAndUser[0]).Environment));
         }
 
         [Fact]
@@ -117,12 +136,15 @@ namespace Skyline.Tests
                 Assert.DoesNotContain("ChiliEditor.aspx", page.Body);
                 string cards = Regex.Match(Regex.Match(page.Body, "<a[^>]*title=\"Cards\"[^>]*>").Value, "__doPostBack\\((?:&#39;|')([^'&]*ItemLink)").Groups[1].Value;
                 Assert.NotEqual("", cards);
-                return site.Host.Send("POST", "Chili.aspx", "", hostAndUser[0], Host.PostBack(page.Body, cards), cookie);
+                string session = cookie + "; " + Regex.Match(page.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
+                return site.Host.Send("POST", "Chili.aspx", "", hostAndUser[0], Host.PostBack(page.Body, cards), session);
             });
 
             Assert.True(opened.Status == 200, opened.Body);
             Assert.Contains("/ChiliEditor.aspx?id=" + robin + "&amp;name=Robin", opened.Body);
             Assert.DoesNotContain(holly, opened.Body);
+            string image = HttpUtility.HtmlDecode(Regex.Match(opened.Body, "src=\"([^\"]*/" + environment + "/download\\.aspx[^\"]*id=" + robin + "[^\"]*)\"").Groups[1].Value);
+            Assert.Contains("Robin (medium, page 1)", new WebClient().DownloadString(image));
         }
 
         /// <summary>The portal's environment shows its top folders Cards and Flyers, and the document is one of its products.</summary>
@@ -193,6 +215,16 @@ namespace Skyline.Tests
             {
                 Guid portalId = context.Websites.Single(w => w.Url == host).PortalId;
                 return context.Portals.Single(p => p.PortalId == portalId).PortalName;
+            }
+        }
+
+        /// <summary>The environments the portal is linked to, joined by "|".</summary>
+        internal static string EnvironmentInSite(string host)
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid portalId = context.Websites.Single(w => w.Url == host).PortalId;
+                return string.Join("|", context.ChiliPortals.Where(p => p.PortalId == portalId).Select(p => p.Environment).ToList());
             }
         }
 
@@ -368,7 +400,7 @@ namespace Skyline.Tests
 
         // ---- shared ----
 
-        Response Licensed(Func<Response> request)
+        T Licensed<T>(Func<T> request)
         {
             site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
             try { return request(); }
@@ -420,6 +452,7 @@ namespace Skyline.Tests
         public void AssignWorkspace() => EditorTests.AssignWorkspaceInSite(a, b);
         public bool ChiliTempRecorded() => EditorTests.ChiliTempRecordedInSite(a);
         public string PortalName() => EditorTests.PortalNameInSite(a);
+        public string Environment() => EditorTests.EnvironmentInSite(a);
         public void MakeAdministrator() => EditorTests.MakeAdministratorInSite(a, b);
         public void ShowFoldersAndAssign() => EditorTests.ShowFoldersAndAssignInSite(a, b);
         public string Folders() => EditorTests.FoldersInSite(a);

@@ -20,7 +20,7 @@
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>
-<asp:SqlDataSource ID="PortalsDataSource" runat="server" DataSourceMode="DataReader" ConnectionString="<%$ ConnectionStrings:Skyline %>" ProviderName="Npgsql"
+<asp:SqlDataSource ID="PortalsDataSource" runat="server" DataSourceMode="DataSet" ConnectionString="<%$ ConnectionStrings:Skyline %>" ProviderName="Npgsql"
  SelectCommand='SELECT p."PortalId" AS "PortalID", p."PortalName", (SELECT cp."Environment" FROM "ChiliPortal" cp WHERE cp."PortalId" = p."PortalId" ORDER BY cp."Environment" LIMIT 1) AS "Environment" FROM "Portal" p ORDER BY p."PortalName"' />
 </asp:Panel>
 </asp:Content>
