@@ -209,12 +209,16 @@ namespace Skyline.Tests
             }
         }
 
+        /// <summary>The portal's name, made to sort first, so that portals others add meanwhile don't move its row in a grid of all portals.</summary>
         internal static string PortalNameInSite(string host)
         {
             using (var context = new SkylineEntities())
             {
                 Guid portalId = context.Websites.Single(w => w.Url == host).PortalId;
-                return context.Portals.Single(p => p.PortalId == portalId).PortalName;
+                var portal = context.Portals.Single(p => p.PortalId == portalId);
+                portal.PortalName = "0" + portal.PortalName;
+                context.SaveChanges();
+                return portal.PortalName;
             }
         }
 
