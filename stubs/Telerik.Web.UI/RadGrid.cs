@@ -548,6 +548,9 @@ namespace Telerik.Web.UI
             get { return commandItemSettings ?? (commandItemSettings = new GridCommandItemSettings()); }
         }
 
+        /// <summary>Any but None: a row above the header with the link that opens the insert row (InitInsert).</summary>
+        public GridCommandItemDisplay CommandItemDisplay { get; set; }
+
         public bool IsItemInserted
         {
             get { return (bool?)State[Key("Inserted")] ?? false; }
