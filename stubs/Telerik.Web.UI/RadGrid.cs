@@ -123,6 +123,7 @@ namespace Telerik.Web.UI
         public event EventHandler<GridItemEventArgs> ItemDataBound;
         public event EventHandler<GridCommandEventArgs> ItemCommand;
         public event EventHandler<GridCommandEventArgs> EditCommand;
+        public event EventHandler<GridCommandEventArgs> InsertCommand;
         public event EventHandler<GridCommandEventArgs> UpdateCommand;
         public event EventHandler<GridCommandEventArgs> DeleteCommand;
         public event EventHandler<GridSortCommandEventArgs> SortCommand;
@@ -231,6 +232,7 @@ namespace Telerik.Web.UI
                     SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
                     break;
                 case "PerformInsert":
+                    InsertCommand?.Invoke(this, e);
                     if (!e.Canceled && AllowAutomaticInserts && !string.IsNullOrEmpty(DataSourceID))
                         GetData().Insert(Values(e.Item), Done);
                     if (!e.Canceled)
@@ -547,9 +549,6 @@ namespace Telerik.Web.UI
         {
             get { return commandItemSettings ?? (commandItemSettings = new GridCommandItemSettings()); }
         }
-
-        /// <summary>Any but None: a row above the header with the link that opens the insert row (InitInsert).</summary>
-        public GridCommandItemDisplay CommandItemDisplay { get; set; }
 
         public bool IsItemInserted
         {

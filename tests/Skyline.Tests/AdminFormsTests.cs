@@ -225,7 +225,7 @@ namespace Skyline.Tests
             });
 
             Assert.Contains(">" + code + "<", added.Body);
-            Assert.Equal("Printing", Scalar("SELECT \"Description\" FROM \"Account\" WHERE \"PortalId\"::text = '" + portal + "' AND \"AccountCode\" = @value", code));
+            Assert.Equal("Printing", Scalar("SELECT \"Description\" FROM \"Account\" WHERE \"PortalId\"::text = @p0 AND \"AccountCode\" = @value", code, portal));
         }
 
         // ---- Account allocation: accounts given to a user ----

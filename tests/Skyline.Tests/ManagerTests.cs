@@ -50,6 +50,8 @@ namespace Skyline.Tests
             Assert.Contains("href=\"Orders.aspx\">Live orders</a>", home.Body);
             Assert.Contains("href=\"Reports/OrderReports.aspx\">Table reports</a>", home.Body);
             Assert.Contains("href=\"Archive.aspx\">Archived orders</a>", home.Body);
+            Assert.Contains("href=\"Pricing/Default.aspx\">Price Manager</a>", home.Body);
+            Assert.Contains("href=\"OrderPaymentStatus.aspx\">Order payment status</a>", home.Body);
         }
 
         [Fact]

@@ -122,7 +122,9 @@ namespace Skyline.TestHost
         {
             var writer = new StringWriter();
             var request = new Request(verb, page, query, writer, host, body, cookies) { ContentType = contentType, Extra = headers ?? new Dictionary<string, string>() };
-            HttpRuntime.ProcessRequest(request);
+            // On a thread of its own, as a server's worker: an abort that the site's code swallows
+            // (Response.Redirect inside a catch-all) stays with that thread, not with the test's.
+            new System.Threading.Thread(() => HttpRuntime.ProcessRequest(request)).Start();
             request.Done.WaitOne(TimeSpan.FromSeconds(60));
             return new Response { Status = request.Status, Headers = request.Headers, Body = writer.ToString() };
         }

@@ -15,9 +15,9 @@
 <telerik:RadLabel ID="UxLabelTotalDeclinedCount" runat="server" />
 <telerik:RadTabStrip ID="RadTabStrip1" runat="server" MultiPageID="RadMultiPage1">
 <Tabs>
-<telerik:RadTab Text="Level 1" PageViewID="level1" Selected="true" />
-<telerik:RadTab Text="Level 2" PageViewID="Level2" />
-<telerik:RadTab Text="Declined" PageViewID="declined" />
+<telerik:RadTab Text="Level 1" Selected="true" />
+<telerik:RadTab Text="Level 2" />
+<telerik:RadTab Text="Declined" />
 </Tabs>
 </telerik:RadTabStrip>
 <telerik:RadMultiPage ID="RadMultiPage1" runat="server">

@@ -22,4 +22,8 @@
 <asp:HyperLink ID="ArchiveLabel" runat="server" NavigateUrl="Archive.aspx" />
 <asp:HyperLink ID="MissingOrders" runat="server" NavigateUrl="HiddenStatuses.aspx" Text="Missing orders" />
 <asp:Literal ID="MissingOrdersDescriptionLabel" runat="server" Text="Order lines whose status the print station does not show" />
+<asp:HyperLink ID="PricingLink" runat="server" NavigateUrl="Pricing/Default.aspx" Text="Price Manager" />
+<asp:HyperLink ID="PortalPricingLink" runat="server" NavigateUrl="Pricing/PortalorGlobalPricing.aspx" Text="Portal or global pricing" />
+<asp:HyperLink ID="QuoteRequestsLink" runat="server" NavigateUrl="Pricing/QuoteRequests.aspx" Text="Quote requests" />
+<asp:HyperLink ID="PaymentStatusLink" runat="server" NavigateUrl="OrderPaymentStatus.aspx" Text="Order payment status" />
 </asp:Content>
