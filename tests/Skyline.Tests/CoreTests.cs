@@ -1,10 +1,9 @@
 using System;
-using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Security;
 using Npgsql;
-using PdfSharp.Pdf;
 using Skyline.TestHost;
 using Xunit;
 using Zalrivex.Skyline.BusinessLayer;
@@ -12,6 +11,7 @@ using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Web.Pages;
 using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
+using static Skyline.Tests.Core;
 
 namespace Skyline.Tests
 {
@@ -21,51 +21,6 @@ namespace Skyline.Tests
     {
         readonly SiteFixture site;
         public CoreTests(SiteFixture site) { this.site = site; }
-
-        // ---- PDF handler (*.pdf?id=) ----
-
-        [Fact]
-        public void StoredDocumentDownloadsAsPdf()
-        {
-            string id = site.Host.Run(StoredDocumentInSite);
-
-            var r = site.Host.Get("pdf.pdf", "id=" + id + "&PrintStationId=" + Guid.NewGuid());
-
-            Assert.Equal(200, r.Status);
-            Assert.StartsWith("%PDF", r.Body);
-            Assert.Equal("attachment;filename=Brochure.pdf", r.Headers["Content-Disposition"]);
-        }
-
-        static string StoredDocumentInSite()
-        {
-            using (var context = new SkylineEntities())
-            {
-                // The global documents folder (written only when missing), then the settings list the
-                // site keeps, reloaded as the configuration pages do after a change.
-                Zalrivex.Skyline.EntityLayer.Configuration.Global.Add("Document.Directory", Path.Combine(Path.GetTempPath(), "skyline-documents"));
-                Directory.CreateDirectory(ConfigurationManager.GetDefaultValue("Document.Directory"));
-
-                var website = NewPortal(context, null);
-                var portal = context.Portals.Single(p => p.PortalId == website.PortalId);
-                var user = new User { UserId = Guid.NewGuid(), UserName = "core" + Guid.NewGuid().ToString("N"), ApplicationName = "skyline:" + portal.PortalName.ToLower() };
-                context.Users.Add(user);
-                context.SaveChanges();
-                UserManager.InitDefaultLibrary(user.UserName, user.UserId, context);
-
-                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "Brochure.pdf");
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                using (var pdf = new PdfDocument())
-                {
-                    pdf.AddPage();
-                    pdf.Save(file);
-                }
-
-                string id = DocumentManager.AddDocumentAndCreateThumbnail(file, user.UserId, context);
-                Directory.Delete(Path.GetDirectoryName(file), true);
-                Assert.True(Guid.TryParse(id, out _), id);
-                return id;
-            }
-        }
 
         // ---- page gatekeeping ----
 
@@ -98,13 +53,7 @@ namespace Skyline.Tests
             Assert.True(page.Status == 200 && page.Body.Contains("changePasswordSubmitButton"), page.Body);
         }
 
-        /// <summary>Sends a request past the licence check (a test's own call), then puts the check back.</summary>
-        Response Licensed(Func<Response> request)
-        {
-            site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
-            try { return request(); }
-            finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
-        }
+        Response Licensed(Func<Response> request) => Core.Licensed(site.Host, request);
 
         /// <summary>Follows a redirect as the browser does, with the same cookie, past the licence check.</summary>
         Response Follow(Response r, string host, string cookie = null)
@@ -118,13 +67,13 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, null);
-                string userName = NewUser(context, website);
+                var website = NewPortal(context);
+                string userName = NewUser(context, website, out _);
                 HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
                 if (!Roles.RoleExists("Administrator"))
                     Roles.CreateRole("Administrator");
                 Roles.AddUserToRole(userName, "Administrator");
-                return website.Url + "|" + userName + "|" + NewUser(context, website);
+                return website.Url + "|" + userName + "|" + NewUser(context, website, out _);
             }
         }
 
@@ -136,31 +85,12 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, null);
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "password_expiry_days", Value = "30" });
-                context.SaveChanges();
-                string userName = NewUser(context, website);
-
-                using (var connection = new NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["SkylineMembership"].ConnectionString))
-                using (var command = new NpgsqlCommand("UPDATE dbo.\"aspnet_Membership\" SET \"LastPasswordChangedDate\" = @Changed WHERE \"UserId\" = @UserId", connection))
-                {
-                    command.Parameters.AddWithValue("Changed", DateTime.UtcNow.AddDays(-31));
-                    command.Parameters.AddWithValue("UserId", UserManager.GetUserId(userName, "skyline:" + website.Url.Replace(".test", "")));
-                    connection.Open();
-                    Assert.Equal(1, command.ExecuteNonQuery());
-                }
+                var website = NewPortal(context, "password_expiry_days|30");
+                string userName = NewUser(context, website, out Guid userId);
+                Assert.Equal("1", Scalar("UPDATE dbo.\"aspnet_Membership\" SET \"LastPasswordChangedDate\" = @p0 WHERE \"UserId\" = @p1 RETURNING '1'", DateTime.UtcNow.AddDays(-31), userId));
 
                 return website.Url + "|" + userName;
             }
-        }
-
-        /// <summary>A user registered in the portal of the website, as the site registers users.</summary>
-        static string NewUser(SkylineEntities context, Website website)
-        {
-            string userName = "core" + Guid.NewGuid().ToString("N");
-            Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-" + Guid.NewGuid(), userName + "@localhost", out string error);
-            Assert.True(userId != Guid.Empty, error);
-            return userName;
         }
 
         // ---- stationery templates (MediaTemplate.asmx, MediaTemplateSilverLight.asmx) ----
@@ -177,7 +107,7 @@ namespace Skyline.Tests
             string tree = Soap("MediaTemplateSilverLight.asmx", "http://tempuri.org/", "GetTreeviewTemplateLibraries",
                 "<portalId>" + portalId + "</portalId><userId>" + Guid.NewGuid() + "</userId><roles></roles><applicationName></applicationName><assignedOnly>false</assignedOnly>", browser);
             Assert.Contains("<Name>" + folder + "</Name>", tree);
-            string folderId = System.Text.RegularExpressions.Regex.Match(tree, "<TemplateLibraryId>(\\d+)</TemplateLibraryId>").Groups[1].Value;
+            string folderId = Regex.Match(tree, "<TemplateLibraryId>(\\d+)</TemplateLibraryId>").Groups[1].Value;
 
             Soap("MediaTemplate.asmx", "http://skyline.example/", "AddTemplate",
                 "<templateId>" + Guid.NewGuid() + "</templateId><folderId>" + folderId + "</folderId><productId>" + Guid.NewGuid() + "</productId>" +
@@ -188,7 +118,7 @@ namespace Skyline.Tests
             Assert.Contains("<Title>Blue letterhead</Title>", images);
             Assert.Contains("<Thumbnail>AQID</Thumbnail>", images);
 
-            string templateId = System.Text.RegularExpressions.Regex.Match(images, "<MediaTemplateId>(\\d+)</MediaTemplateId>").Groups[1].Value;
+            string templateId = Regex.Match(images, "<MediaTemplateId>(\\d+)</MediaTemplateId>").Groups[1].Value;
             string image = Soap("MediaTemplate.asmx", "http://skyline.example/", "GetLibraryImage", "<templateId>" + templateId + "</templateId>");
             Assert.Contains("<GetLibraryImageResult>AQID</GetLibraryImageResult>", image);
         }
@@ -209,7 +139,7 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, null);
+                var website = NewPortal(context);
                 return website.PortalId + "|" + website.Url;
             }
         }
@@ -225,23 +155,70 @@ namespace Skyline.Tests
             Assert.True(r.Status == 200, r.Status + ": " + r.Body);
             return r.Body;
         }
+    }
+
+    /// <summary>Setup and request helpers of the core, storefront and payment tests.</summary>
+    static class Core
+    {
+        public static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 12);
+
+        /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
+        public static Response Licensed(Host host, Func<Response> request)
+        {
+            host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
+            try { return request(); }
+            finally { host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
+        }
 
         /// <summary>
-        /// A portal signing in through the database, with its own host name and the settings its pages
-        /// read (time zone, pricing mode), as the site's website and settings lists know them.
+        /// A portal signing in through the database, with its own host name, the settings its pages read
+        /// (time zone, pricing mode, language) and the given ones ("key|value").
         /// </summary>
-        static Website NewPortal(SkylineEntities context, DateTime? expiryDate)
+        public static Website NewPortal(SkylineEntities context, params string[] settings)
         {
-            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Core" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database", ExpiryDate = expiryDate };
+            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Core" + Unique(), Culture = "en-GB", MembershipProviderName = "Database" };
             var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
             context.Portals.Add(portal);
             context.Websites.Add(website);
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Portal.Timezone", Value = "Europe/London" });
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Pricing.Mode", Value = "Off" });
+            foreach (var setting in new[] { "Portal.Timezone|Europe/London", "Pricing.Mode|Off", "LookAndFeel.Language|en-GB" }.Concat(settings))
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = setting.Split('|')[0], Value = setting.Substring(setting.IndexOf('|') + 1) });
             context.SaveChanges();
             Global.GlobalWebsites = context.Websites.ToList();
             Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
             return website;
         }
+
+        /// <summary>A user registered in the portal of the website, as the site registers users (password Secret-1): the user name.</summary>
+        public static string NewUser(SkylineEntities context, Website website, out Guid userId)
+        {
+            string userName = "u" + Guid.NewGuid().ToString("N");
+            userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
+            Assert.True(userId != Guid.Empty, error);
+            return userName;
+        }
+
+        /// <summary>The first value the SQL (its values @p0, @p1, ...) reads from the database, or null.</summary>
+        public static string Scalar(string sql, params object[] values)
+        {
+            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("p" + i, values[i]);
+                connection.Open();
+                return command.ExecuteScalar() as string;
+            }
+        }
+
+        /// <summary>The grid row that shows the text.</summary>
+        public static string Row(string html, string text)
+            => Regex.Matches(html, "<tr[^>]*>((?!<tr).)*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(text)).Value;
+
+        /// <summary>The postback target of the command button of the grid row holding this text.</summary>
+        public static string RowCommand(string html, string text, string command)
+            => Regex.Match(Row(html, text), "__doPostBack\\((?:&#39;|')([^&']*" + Regex.Escape(command) + ")(?:&#39;|')").Groups[1].Value;
+
+        /// <summary>The form name of the control with this id.</summary>
+        public static string Field(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
     }
 }

@@ -9,8 +9,8 @@ using Xunit;
 using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
-using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
 using Zalrivex.Skyline.Web.Pages;
+using static Skyline.Tests.Core;
 
 namespace Skyline.Tests
 {
@@ -28,7 +28,7 @@ namespace Skyline.Tests
         {
             var home = Licensed(() => site.Host.Get("Default.aspx"));
             var r = Licensed(() => LogIn("localhost", "admin", "skyline-admin", home.Location.Split('?')[1]));
-            string cookie = System.Text.RegularExpressions.Regex.Match(r.Headers["Set-Cookie"], FormsCookieName + "=[^;\n]*").Value;
+            string cookie = Regex.Match(r.Headers["Set-Cookie"], FormsCookieName + "=[^;\n]*").Value;
             var signedIn = Licensed(() => site.Host.Send("GET", "Default.aspx", "", "localhost", null, cookie));
 
             Assert.Equal("302 /Login.aspx?ReturnUrl=%2fDefault.aspx", home.Status + " " + home.Location);
@@ -100,7 +100,7 @@ namespace Skyline.Tests
                 var edit = site.Host.Send("POST", "UserAdmin/Libraries.aspx", "", host, Host.PostBack(list.Body, RowCommand(list.Body, made[3], "EditButton")), cookie);
                 string row = Row(edit.Body, "TB_Name");
                 var updated = site.Host.Send("POST", "UserAdmin/Libraries.aspx", "", host, Host.PostBack(edit.Body, RowCommand(edit.Body, "TB_Name", "UpdateButton"),
-                    Name(row, "TB_Name") + "=" + Uri.EscapeDataString(renamed) + "&" + Name(row, "IsDefaultCB") + "=on"), cookie);
+                    Field(row, "TB_Name") + "=" + Uri.EscapeDataString(renamed) + "&" + Field(row, "IsDefaultCB") + "=on"), cookie);
                 Assert.True(updated.Status == 200 && updated.Body.Contains(renamed), updated.Body);
                 return site.Host.Send("POST", "UserAdmin/Libraries.aspx", "", host, Host.PostBack(updated.Body, RowCommand(updated.Body, made[2], "confirmButton")), cookie);
             });
@@ -108,7 +108,7 @@ namespace Skyline.Tests
             Assert.Equal(302, r.Status);
             Assert.Equal("/UserAdmin/Libraries.aspx", r.Location);
             Assert.Contains(renamed, Licensed(() => site.Host.Send("GET", "UserAdmin/Libraries.aspx", "", host, null, cookie)).Body);
-            Assert.Equal(renamed + "|" + made[3], LibrariesAndDefault(made[1]));
+            Assert.Equal(renamed + "|" + made[3], Scalar("SELECT (SELECT string_agg(\"Name\", ',') FROM \"Library\" WHERE \"OwnerId\" = u.\"UserId\") || '|' || (SELECT string_agg(\"LibraryId\"::text, ',') FROM \"UserDefaultLibrary\" WHERE \"UserId\" = u.\"UserId\") FROM \"User\" u WHERE u.\"UserName\" = @p0", made[1]));
         }
 
         // ---- libraries (~/Libraries.aspx) ----
@@ -204,7 +204,7 @@ namespace Skyline.Tests
             var r = ApprovalDecision(made[0], site.Host.SignIn(made[1]), made[3], "UxButtonApprove");
 
             Assert.Equal(302, r.Status);
-            Assert.Equal("t|f|" + made[4] + "|", ApprovalState(made[2]));
+            Assert.Equal("t|f|" + made[4] + "|", Scalar("SELECT concat(\"Approved\", '|', \"ApprovalRequired\", '|', \"Approver1\", '|', \"LockUserId\") FROM \"OrderDetail\" WHERE \"OrderDetailId\" = @p0", new Guid(made[2])));
         }
 
         // ---- orders (~/Orders.aspx) ----
@@ -235,8 +235,8 @@ namespace Skyline.Tests
             {
                 var page = site.Host.Get("Register.aspx", host: host);
                 Assert.True(page.Status == 200, page.Body);
-                string button = System.Text.RegularExpressions.Regex.Match(page.Body, "name=\"([^\"]*CreateUserWizard1[^\"]*)\" value=\"Create user\"").Groups[1].Value;
-                string p = System.Text.RegularExpressions.Regex.Match(page.Body, "name=\"([^\"]*CreateUserWizard1\\$[^\"]*\\$)UserName\"").Groups[1].Value;
+                string button = Regex.Match(page.Body, "name=\"([^\"]*CreateUserWizard1[^\"]*)\" value=\"Create user\"").Groups[1].Value;
+                string p = Regex.Match(page.Body, "name=\"([^\"]*CreateUserWizard1\\$[^\"]*\\$)UserName\"").Groups[1].Value;
                 return site.Host.Post("Register.aspx", Host.PostBack(page.Body, null, p + "UserName=" + user + "&" + p + "Password=Secret-1&" + p + "ConfirmPassword=Secret-1&" +
                     p + "Email=" + user + "%40example.com&" + HttpUtility.UrlEncode(button) + "=Create+user"), host);
             });
@@ -264,7 +264,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(r.Status == 200, r.Body);
-            Assert.Equal(made[4] + "|" + made[3], Allocation(made[3]));
+            Assert.Equal(made[4] + "|" + made[3], Scalar("SELECT string_agg(concat(\"ApproverId\", '|', \"UserId\"), ',') FROM \"ApproverUser\" WHERE \"UserId\" = @p0", new Guid(made[3])));
         }
 
         // ---- library permissions (~/UserAdmin/Library.aspx) ----
@@ -286,7 +286,7 @@ namespace Skyline.Tests
 
             Assert.Equal(302, r.Status);
             Assert.Equal("/UserAdmin/Library.aspx?lid=" + made[2], r.Location);
-            Assert.Equal(made[3], SharedWith(made[2]));
+            Assert.Equal(made[3], Scalar("SELECT string_agg(\"UserId\"::text, ',') FROM \"UserLibrary\" WHERE \"LibraryId\" = @p0", new Guid(made[2])));
             var shared = Licensed(() => site.Host.Send("GET", "UserAdmin/Library.aspx", "lid=" + made[2], host, null, cookie));
             Assert.Matches("<td>" + made[4] + "</td><td><a [^>]*DeleteUserButton[^>]*>Remove</a>", shared.Body);
         }
@@ -303,6 +303,8 @@ namespace Skyline.Tests
             {
                 var thumbnail = site.Host.Send("GET", "document.pdf", "id=" + id + "&Type=thumbnail", host, null, cookie);
                 Assert.True(thumbnail.Headers["Content-Type"].StartsWith("image/jpeg") && thumbnail.Body.Length > 0, thumbnail.Status + thumbnail.Body);
+                var pdf = site.Host.Send("GET", "pdf.pdf", "id=" + id + "&PrintStationId=" + Guid.NewGuid(), host, null, cookie);
+                Assert.True(pdf.Body.StartsWith("%PDF") && pdf.Headers["Content-Disposition"] == "attachment;filename=Leaflet.pdf", pdf.Status + pdf.Body);
                 string book = site.Host.Send("POST", "DocumentBookService.asmx", "", host, "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
                     + "<GetAllDocumentImagesForBook xmlns=\"http://tempuri.org/\"><documentId>" + id + "</documentId></GetAllDocumentImagesForBook></soap:Body></soap:Envelope>",
                     cookie, "text/xml; charset=utf-8", new System.Collections.Generic.Dictionary<string, string> { { "SOAPAction", "\"http://tempuri.org/GetAllDocumentImagesForBook\"" } }).Body;
@@ -330,6 +332,7 @@ namespace Skyline.Tests
 
             Assert.Equal(200, r.Status);
             Assert.Equal("image/jpeg", r.Headers["Content-Type"]);
+            Assert.Equal("true", Scalar("SELECT \"Previewed\"::text FROM \"Document\" WHERE \"DocumentId\" = @p0", new Guid(id)));
         }
 
         [Fact]
@@ -421,7 +424,7 @@ namespace Skyline.Tests
 
             Assert.True(r.Status == 302, r.Body);
             Assert.Equal("/Confirmation.aspx", r.Location);
-            Assert.Equal("ACC-77", BillingCode(made[2]));
+            Assert.Equal("ACC-77", Scalar("SELECT \"BillingCode\" FROM \"BasketItem\" WHERE \"ItemId\" = @p0", new Guid(made[2])));
         }
 
         // ---- helpers ----
@@ -459,13 +462,7 @@ namespace Skyline.Tests
                 p + "NewEmailTextbox=" + HttpUtility.UrlEncode(email) + "&" + p + "confirmEmailTextbox=" + HttpUtility.UrlEncode(email) + "&" + p + "changeEmailSubmitButton=Update"), host, cookie);
         }
 
-        /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
-        Response Licensed(Func<Response> request)
-        {
-            site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
-            try { return request(); }
-            finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
-        }
+        Response Licensed(Func<Response> request) => Core.Licensed(site.Host, request);
 
         /// <summary>A new portal with its website and a user registered in it: "host|userName" (password Secret-1).</summary>
         static string PortalUserInSite()
@@ -473,7 +470,7 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                return website.Url + "|" + NewUser(context, website);
+                return website.Url + "|" + NewUser(context, website, out _);
             }
         }
 
@@ -487,8 +484,8 @@ namespace Skyline.Tests
             {
                 var page = site.Host.Send("GET", "Approval.aspx", "", host, null, cookie);
                 Assert.True(page.Status == 200 && page.Body.Contains(shortOrderId), page.Body);
-                cookie += "; " + System.Text.RegularExpressions.Regex.Match(page.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
-                string row = System.Text.RegularExpressions.Regex.Match(page.Body, @"__doPostBack\(&#39;([^&]*B_RowClick)&#39;|__doPostBack\('([^']*B_RowClick)'").Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).First(g => g.Success).Value;
+                cookie += "; " + Regex.Match(page.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
+                string row = Regex.Match(page.Body, @"__doPostBack\(&#39;([^&]*B_RowClick)&#39;|__doPostBack\('([^']*B_RowClick)'").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
                 var details = site.Host.Send("POST", "Approval.aspx", "", host, Host.PostBack(page.Body, row), cookie);
                 Assert.True(details.Status == 200 && details.Body.Contains("UxButtonApprove"), cookie + "\n" + details.Body);
                 string p = "ctl00$ContentPlaceHolder1$";
@@ -506,15 +503,12 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context);
-                string buyer = NewUser(context, website), approver = NewUser(context, website);
-                foreach (var setting in new[] { "Approvers.SelectOwnUsers|false", "Approvers.ApprovalLevel|1", "Approvers.ApprovalNotesMadatory|false" })
-                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = setting.Split('|')[0], Value = setting.Split('|')[1] });
+                var website = NewPortal(context, "Approvers.SelectOwnUsers|false", "Approvers.ApprovalLevel|1", "Approvers.ApprovalNotesMadatory|false");
+                string buyer = NewUser(context, website, out Guid buyerId), approver = NewUser(context, website, out Guid approverId);
                 HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
                 if (!Roles.RoleExists("Approver"))
                     Roles.CreateRole("Approver");
                 Roles.AddUserToRole(approver, "Approver");
-                Guid buyerId = context.Users.Single(u => u.UserName == buyer).UserId, approverId = context.Users.Single(u => u.UserName == approver).UserId;
                 context.ApproverUsers.Add(new ApproverUser { ApproverUserId = Guid.NewGuid(), PortalId = website.PortalId, UserId = buyerId, ApproverId = approverId });
                 var order = new Order { OrderId = Guid.NewGuid(), PortalId = website.PortalId, UserId = buyerId, ShortOrderId = "A" + Guid.NewGuid().ToString("N").Substring(0, 9), OrderDate = DateTime.Now, Price = 12.5m };
                 var line = new OrderDetail { OrderDetailId = Guid.NewGuid(), OrderId = order.OrderId, OrderDetailStatusId = Guid.NewGuid(), ApprovalRequired = true, Price = 12.5m, BillingCode = "ACC-1" };
@@ -536,8 +530,7 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string user = NewUser(context, website), other = NewUser(context, website);
-                Guid userId = context.Users.Single(u => u.UserName == user).UserId, otherId = context.Users.Single(u => u.UserName == other).UserId;
+                string user = NewUser(context, website, out Guid userId), other = NewUser(context, website, out Guid otherId);
                 var ids = new[] { userId, userId, otherId }.Select((owner, i) =>
                 {
                     var order = new Order { OrderId = Guid.NewGuid(), PortalId = website.PortalId, UserId = owner, ShortOrderId = "O" + Guid.NewGuid().ToString("N").Substring(0, 9), OrderDate = DateTime.Now, Price = 3m, PendingConfirmation = i == 1 };
@@ -554,11 +547,7 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context);
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Registration.ShowRegisterNewUserlink", Value = "True" });
-                context.SaveChanges();
-                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-                return website.Url;
+                return NewPortal(context, "Registration.ShowRegisterNewUserlink|True").Url;
             }
         }
 
@@ -570,39 +559,13 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context);
-                string buyer = NewUser(context, website), approver = NewUser(context, website);
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Approvers.SelectOwnUsers", Value = "true" });
-                context.SaveChanges();
+                var website = NewPortal(context, "Approvers.SelectOwnUsers|true");
+                string buyer = NewUser(context, website, out Guid buyerId), approver = NewUser(context, website, out Guid approverId);
                 HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
                 if (!Roles.RoleExists("Approver"))
                     Roles.CreateRole("Approver");
                 Roles.AddUserToRole(approver, "Approver");
-                return string.Join("|", website.Url, approver, buyer, context.Users.Single(u => u.UserName == buyer).UserId, context.Users.Single(u => u.UserName == approver).UserId);
-            }
-        }
-
-        /// <summary>The user's approver allocations: "approverId|userId" per row.</summary>
-        static string Allocation(string userId)
-        {
-            using (var connection = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new Npgsql.NpgsqlCommand("SELECT string_agg(concat(\"ApproverId\", '|', \"UserId\"), ',') FROM \"ApproverUser\" WHERE \"UserId\" = @id", connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("id", new Guid(userId));
-                return command.ExecuteScalar() as string;
-            }
-        }
-
-        /// <summary>The decision on the order line: "Approved|ApprovalRequired|Approver1|LockUserId" (booleans as PostgreSQL writes them).</summary>
-        static string ApprovalState(string orderDetailId)
-        {
-            using (var connection = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new Npgsql.NpgsqlCommand("SELECT concat(\"Approved\", '|', \"ApprovalRequired\", '|', \"Approver1\", '|', \"LockUserId\") FROM \"OrderDetail\" WHERE \"OrderDetailId\" = @id", connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("id", new Guid(orderDetailId));
-                return (string)command.ExecuteScalar();
+                return string.Join("|", website.Url, approver, buyer, buyerId, approverId);
             }
         }
 
@@ -628,18 +591,16 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context);
-                string user = NewUser(context, website), other = NewUser(context, website);
+                var website = NewPortal(context, "library.allowlibraries|true");
+                string user = NewUser(context, website, out Guid userId), other = NewUser(context, website, out _);
                 string ownDocument = "Leaflet " + Guid.NewGuid().ToString("N").Substring(0, 8), sharedDocument = "Poster " + Guid.NewGuid().ToString("N").Substring(0, 8);
                 Guid own = LibraryWithDocument(context, user, ownDocument);
                 Guid shared = LibraryWithDocument(context, other, sharedDocument);
                 string unsharedDocument = "Poster " + Guid.NewGuid().ToString("N").Substring(0, 8);
                 Guid unshared = LibraryWithDocument(context, other, unsharedDocument);
-                context.UserLibraries.Add(new UserLibrary { UserLibraryId = Guid.NewGuid(), LibraryId = shared, UserId = context.Users.Where(u => u.UserName == user).Select(u => u.UserId).First() });
+                context.UserLibraries.Add(new UserLibrary { UserLibraryId = Guid.NewGuid(), LibraryId = shared, UserId = userId });
                 LanguageManager.AddLanguage(website.PortalId, "en-GB");
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "library.allowlibraries", Value = "true" });
                 context.SaveChanges();
-                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
                 return string.Join("|", website.Url, user, own, shared, unshared, ownDocument, sharedDocument, unsharedDocument);
             }
         }
@@ -653,21 +614,9 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string owner = NewUser(context, website), user = NewUser(context, website);
+                string owner = NewUser(context, website, out _), user = NewUser(context, website, out Guid userId);
                 Guid library = LibraryWithDocument(context, owner, "Price list.pdf");
-                return string.Join("|", website.Url, owner, library, context.Users.Single(u => u.UserName == user).UserId, user);
-            }
-        }
-
-        /// <summary>The users a library is shared with (user ids, comma-separated).</summary>
-        static string SharedWith(string libraryId)
-        {
-            using (var connection = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new Npgsql.NpgsqlCommand("SELECT string_agg(\"UserId\"::text, ',') FROM \"UserLibrary\" WHERE \"LibraryId\" = @id", connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("id", new Guid(libraryId));
-                return command.ExecuteScalar() as string;
+                return string.Join("|", website.Url, owner, library, userId, user);
             }
         }
 
@@ -680,8 +629,7 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string user = NewUser(context, website);
-                Guid userId = context.Users.Single(u => u.UserName == user).UserId;
+                string user = NewUser(context, website, out Guid userId);
                 var names = new[] { "Menu " + Guid.NewGuid().ToString("N").Substring(0, 8), "Flyer " + Guid.NewGuid().ToString("N").Substring(0, 8) };
                 var orders = names.Select(name =>
                 {
@@ -704,25 +652,12 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string user = NewUser(context, website);
-                Guid userId = context.Users.Single(u => u.UserName == user).UserId;
+                string user = NewUser(context, website, out Guid userId);
                 var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
                 context.Products.Add(product);
                 context.SaveChanges();
                 Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, "<JDF ID='id_0' DescriptiveName='Flyer'/>", "<order/>", true, website.PortalId, "flyer-" + user, 4, false);
                 return string.Join("|", website.Url, user, itemId);
-            }
-        }
-
-        /// <summary>The billing code written on a basket item.</summary>
-        static string BillingCode(string itemId)
-        {
-            using (var connection = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new Npgsql.NpgsqlCommand("SELECT \"BillingCode\" FROM \"BasketItem\" WHERE \"ItemId\" = @id", connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("id", new Guid(itemId));
-                return command.ExecuteScalar() as string;
             }
         }
 
@@ -732,21 +667,8 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string user = NewUser(context, website);
-                Guid userId = context.Users.Single(u => u.UserName == user).UserId;
+                string user = NewUser(context, website, out Guid userId);
                 return string.Join("|", website.Url, user, UserManager.DefaultLibrary(userId), LibraryManager.SetLibraryAndUserLibrary(userId, "Plans " + Guid.NewGuid().ToString("N").Substring(0, 8), false));
-            }
-        }
-
-        /// <summary>"names of the user's libraries|default library".</summary>
-        static string LibrariesAndDefault(string userName)
-        {
-            using (var connection = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new Npgsql.NpgsqlCommand("SELECT (SELECT string_agg(\"Name\", ',') FROM \"Library\" WHERE \"OwnerId\" = u.\"UserId\") || '|' || (SELECT string_agg(\"LibraryId\"::text, ',') FROM \"UserDefaultLibrary\" WHERE \"UserId\" = u.\"UserId\") FROM \"User\" u WHERE u.\"UserName\" = @name", connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("name", userName);
-                return command.ExecuteScalar() as string;
             }
         }
 
@@ -755,12 +677,8 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context);
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Library.ColourAnalysis", Value = "True" });
-                context.SaveChanges();
-                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-                string user = NewUser(context, website);
-                Guid userId = context.Users.Single(u => u.UserName == user).UserId;
+                var website = NewPortal(context, "Library.ColourAnalysis|True");
+                string user = NewUser(context, website, out Guid userId);
                 string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Leaflet.pdf");
                 Directory.CreateDirectory(Path.GetDirectoryName(file));
                 using (var pdf = new PdfSharp.Pdf.PdfDocument())
@@ -775,15 +693,6 @@ namespace Skyline.Tests
             }
         }
 
-        /// <summary>The postback target of the command button of the grid row holding this text.</summary>
-        static string RowCommand(string html, string text, string command)
-            => Regex.Match(Row(html, text), "__doPostBack\\((?:&#39;|')([^&']*" + command + ")(?:&#39;|')").Groups[1].Value;
-
-        static string Row(string html, string text)
-            => Regex.Matches(html, "<tr[^>]*>((?!<tr).)*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(text)).Value;
-
-        static string Name(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
-
         static Guid LibraryWithDocument(SkylineEntities context, string userName, string fileName)
         {
             Guid userId = context.Users.Where(u => u.UserName == userName).Select(u => u.UserId).First();
@@ -796,29 +705,6 @@ namespace Skyline.Tests
             });
             context.SaveChanges();
             return library.LibraryId;
-        }
-
-        static string NewUser(SkylineEntities context, Website website)
-        {
-            string userName = "sfb" + Guid.NewGuid().ToString("N");
-            Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-            Assert.True(userId != Guid.Empty, error);
-            return userName;
-        }
-
-        /// <summary>A portal signing in through the database, with its own host name and the settings its pages read.</summary>
-        static Website NewPortal(SkylineEntities context)
-        {
-            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Sfb" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
-            var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
-            context.Portals.Add(portal);
-            context.Websites.Add(website);
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Portal.Timezone", Value = "Europe/London" });
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Pricing.Mode", Value = "Off" });
-            context.SaveChanges();
-            Global.GlobalWebsites = context.Websites.ToList();
-            Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-            return website;
         }
     }
 }

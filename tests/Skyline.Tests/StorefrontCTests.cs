@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using PdfSharp.Pdf;
 using Skyline.TestHost;
@@ -13,6 +14,7 @@ using Basket = Zalrivex.Skyline.EntityFramework.Basket;
 
 using Zalrivex.Skyline.Web.Pages;
 using Global = Zalrivex.Skyline.Web.Pages.Global;
+using static Skyline.Tests.Core;
 
 namespace Skyline.Tests
 {
@@ -132,7 +134,7 @@ namespace Skyline.Tests
             Assert.Contains("src=\"/images/zipbig.png\"", library.Body);
 
             // ordering it shows the same picture through the thumbnail page
-            string documentId = System.Text.RegularExpressions.Regex.Match(library.Body, "ChooseDocumentType.aspx\\?did=([0-9a-f-]{36})").Groups[1].Value;
+            string documentId = Regex.Match(library.Body, "ChooseDocumentType.aspx\\?did=([0-9a-f-]{36})").Groups[1].Value;
             var thumbnail = Licensed(() => site.Host.Send("GET", "Thumbnail.aspx", "docid=" + documentId, host, null, cookie));
             Assert.Equal("image/gif", thumbnail.Headers["Content-Type"].Split(';')[0]);
             Assert.StartsWith("GIF8", thumbnail.Body);
@@ -277,7 +279,7 @@ namespace Skyline.Tests
             try { site.Host.Post("PaypalReceiver/PayPalIPNReceiver.aspx", Notification(o, "Completed", "cart"), o[0]); }
             finally { site.Host.SetStatic("PayPal.Server", "Answer", "INVALID"); }
 
-            Assert.Equal("pending:False awaiting:False received:True status:completed txn:T" + o[2], site.Host.Run(new OrderState { OrderId = o[1] }.Read));
+            Assert.Equal("f|f|t|completed|T" + o[2], PaymentState(o[1]));
         }
 
         [Fact]
@@ -287,12 +289,12 @@ namespace Skyline.Tests
 
             // another portal's notification of the same order number leaves this portal's order unpaid
             site.Host.Send("POST", "wpm/wpmdata.aspx", "", "localhost", WpmNotification(o[2], "1"), null, "text/xml", null);
-            Assert.Equal("pending:True awaiting:True received:False status: txn:", site.Host.Run(new OrderState { OrderId = o[1] }.Read));
+            Assert.Equal("t|t|f||", PaymentState(o[1]));
             var r = site.Host.Send("POST", "wpm/wpmdata.aspx", "", o[0], WpmNotification(o[2], "1"), null, "text/xml", null);
 
             Assert.Equal("application/xml", r.Headers["Content-Type"].Split(';')[0]);
             Assert.Contains("<wpmmessagevalidation msgid=\"m" + o[2] + "\"><validation>1</validation>", r.Body);
-            Assert.Equal("pending:False awaiting:False received:False status: txn:", site.Host.Run(new OrderState { OrderId = o[1] }.Read));
+            Assert.Equal("f|f|f||", PaymentState(o[1]));
         }
 
         // ---- editors: configuration, translations, block colour (smallparts) ----
@@ -313,14 +315,14 @@ namespace Skyline.Tests
             });
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal("portal-value", site.Host.Run(new SettingOf { Key = key, OfHostPortal = true }.Read));
-            Assert.Equal("global-value", site.Host.Run(new SettingOf { Key = key }.Read));
+            Assert.Equal("portal-value", HostSetting(key));
+            Assert.Equal("global-value", Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = @p0 AND \"PortalId\" IS NULL", key));
 
             string delete = Field(saved.Body, "btn11");
             var deleted = Licensed(() => AsAdmin("ConfigEditor.aspx", Host.PostBack(saved.Body, "", delete + ".x=1&" + delete + ".y=1"), "id=" + prefix));
             Assert.True(deleted.Status == 200, deleted.Body);
             Assert.Contains("global-value", deleted.Body);
-            Assert.Null(site.Host.Run(new SettingOf { Key = key, OfHostPortal = true }.Read));
+            Assert.Null(HostSetting(key));
         }
 
         [Fact]
@@ -337,7 +339,7 @@ namespace Skyline.Tests
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Contains("CloseOnReload();", saved.Body);
-            Assert.Equal("<style  type='text/css'>#LeftBar { background-color:#A1B2C3; } </style>", site.Host.Run(new TextOf { Namespace = ns.Split('|')[1], Key = "LeftBarCSS" }.Read));
+            Assert.Equal("<style  type='text/css'>#LeftBar { background-color:#A1B2C3; } </style>", HostText(ns.Split('|')[1], "LeftBarCSS"));
         }
 
         [Fact]
@@ -345,31 +347,20 @@ namespace Skyline.Tests
         {
             string ns = site.Host.Run(PageNamespaceInSite);
             string name = ns.Split('|')[1];
-            site.Host.Run(new TextOf { Namespace = name, Key = "TitleLabel", Value = "Old title" }.SaveGlobal);
+            Scalar("INSERT INTO \"Localisation\" (\"LocalisationId\", \"Namespace\", \"Key\", \"Value\", \"Type\") VALUES (@p0, @p1, 'TitleLabel', 'Old title', 'Label')", Guid.NewGuid(), name);
             var saved = Licensed(() =>
             {
                 string query = "pid=" + ns.Split('|')[0];
                 var page = AsAdmin("Translation.aspx", null, query);
                 Assert.True(page.Status == 200, page.Body);
-                string grid = System.Text.RegularExpressions.Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^&']*GridView1)").Groups[1].Value;
+                string grid = Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^&']*GridView1)").Groups[1].Value;
                 var edit = AsAdmin("Translation.aspx", Host.PostBack(page.Body, grid, "__EVENTARGUMENT=Edit%240"), query);
                 Assert.True(edit.Status == 200, edit.Body);
                 return AsAdmin("Translation.aspx", Host.PostBack(edit.Body, grid, "__EVENTARGUMENT=Update%240&" + Field(edit.Body, "txtLanguage") + "=New+title"), query);
             });
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal("New title", site.Host.Run(new TextOf { Namespace = name, Key = "TitleLabel" }.Read));
-        }
-
-        [Fact]
-        public void DocumentPreviewMarksTheDocumentPreviewed()
-        {
-            string documentId = site.Host.Run(StoredDocumentInSite);
-
-            var r = Licensed(() => AsAdmin("DocumentPreview.aspx", null, "DocId=" + documentId));
-
-            Assert.True(r.Status == 200, r.Body);
-            Assert.True(site.Host.Run(new Previewed { DocumentId = documentId }.Read));
+            Assert.Equal("New title", HostText(name, "TitleLabel"));
         }
 
         [Fact]
@@ -399,7 +390,7 @@ namespace Skyline.Tests
 
                 var next = Licensed(() => site.Host.Send("POST", "Accounts/Obteren/Account.aspx", "", "localhost", Host.PostBack(page.Body, "", Field(page.Body, "UxAccountCode") + "=CC-4711&" + Field(page.Body, "UxButtonNext") + "=Next"), cookie));
                 Assert.True(next.Status == 302, next.Body);
-                Assert.Equal("CC-4711|department|costCentreName", site.Host.Run(new BillingOf { ItemId = user[1] }.Read));
+                Assert.Equal("CC-4711|department|costCentreName", Scalar("SELECT concat(\"BillingCode\", '|', \"BillingCodeName\", '|', \"BillingCodeDescription\") FROM \"BasketItem\" WHERE \"ItemId\" = @p0", new Guid(user[1])));
             }
             finally { site.Host.Run(RemoveHostAccountSettingsInSite); }
         }
@@ -455,7 +446,7 @@ namespace Skyline.Tests
 
             Assert.True(deleted.Status == 200, deleted.Body);
             Assert.Contains("All selected documents deleted OK", deleted.Body);
-            Assert.False(site.Host.Run(new DocumentExists { DocumentId = doc[0] }.Read));
+            Assert.Null(Scalar("SELECT \"FileName\" FROM \"Document\" WHERE \"DocumentId\" = @p0", new Guid(doc[0])));
             Assert.False(Directory.Exists(doc[1]));
         }
 
@@ -467,10 +458,10 @@ namespace Skyline.Tests
             string save = Field(page.Body, "UxCheckBoxMaintenanceEnabled") + "=on&" + Field(page.Body, "UxDropDownMaintenencePeriod") + "=5&" + Field(page.Body, "UxButtonSaveMaintenance") + "=Save&" + Field(page.Body, "UxTextBoxPassword") + "=";
 
             Licensed(() => AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", save + "wrong")));
-            string refused = site.Host.Run(new SettingOf { Key = "Maintenance.Enabled", OfHostPortal = true }.Read);
+            string refused = HostSetting("Maintenance.Enabled");
             Licensed(() => AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", save + HttpUtility.UrlEncode("<MAINTENANCE_PASSWORD>"))));
-            string saved = site.Host.Run(new SettingOf { Key = "Maintenance.Enabled", OfHostPortal = true }.Read);
-            string retention = site.Host.Run(new SettingOf { Key = "Maintenance.Documents.Retention.Value", OfHostPortal = true }.Read);
+            string saved = HostSetting("Maintenance.Enabled");
+            string retention = HostSetting("Maintenance.Documents.Retention.Value");
             site.Host.Run(ResetMaintenanceSettingInSite);
 
             Assert.Equal("False", refused);
@@ -492,7 +483,7 @@ namespace Skyline.Tests
             });
 
             Assert.Contains("Click the Check button again to check for any remaining errors", cleared.Body);
-            Assert.False(site.Host.Run(new StatusExists { Id = statusId }.Read));
+            Assert.Null(Scalar("SELECT \"StatusName\" FROM \"OrderDetailStatus\" WHERE \"OrderDetailStatusId\" = @p0", new Guid(statusId)));
         }
 
         [Fact]
@@ -505,7 +496,7 @@ namespace Skyline.Tests
                 r = Licensed(() =>
             {
                 var page = AsAdmin("Admin/Maintenance.aspx");
-                string group = System.Text.RegularExpressions.Regex.Match(page.Body, "name=\"([^\"]*)\"[^>]*value=\"uxRadioButtonProduct\"|value=\"uxRadioButtonProduct\"[^>]*name=\"([^\"]*)\"").Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).First(g => g.Success).Value;
+                string group = Regex.Match(page.Body, "name=\"([^\"]*)\"[^>]*value=\"uxRadioButtonProduct\"|value=\"uxRadioButtonProduct\"[^>]*name=\"([^\"]*)\"").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
                 return AsAdmin("Admin/Maintenance.aspx", Host.PostBack(page.Body, "", Uri.EscapeDataString(group) + "=uxRadioButtonProduct&" + Field(page.Body, "UxButtonLoadImages") + "=Load"));
                 });
             }
@@ -570,14 +561,6 @@ namespace Skyline.Tests
             site.Host.Run(HostPortalSettingsInSite);
             return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, site.Host.SignIn("admin"));
         }
-
-        static string RowCommand(string html, string text, string command)
-        {
-            var row = System.Text.RegularExpressions.Regex.Matches(html, "<tr[^>]*>((?!<tr).)*?</tr>", System.Text.RegularExpressions.RegexOptions.Singleline).Cast<System.Text.RegularExpressions.Match>().First(m => m.Value.Contains(text)).Value;
-            return System.Text.RegularExpressions.Regex.Match(row, "__doPostBack\\(&#39;([^&]*" + System.Text.RegularExpressions.Regex.Escape(command) + ")&#39;|__doPostBack\\('([^']*" + System.Text.RegularExpressions.Regex.Escape(command) + ")'").Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).First(g => g.Success).Value;
-        }
-
-        static string Field(string html, string id) => Uri.EscapeDataString(System.Text.RegularExpressions.Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
 
         /// <summary>The settings every signed-in page of the host portal reads.</summary>
         static void HostPortalSettingsInSite()
@@ -697,75 +680,11 @@ namespace Skyline.Tests
             }
         }
 
-        /// <summary>A basket line's billing code, name and description.</summary>
-        [Serializable]
-        class BillingOf
-        {
-            public string ItemId;
-            public string Read()
-            {
-                using (var context = new SkylineEntities())
-                {
-                    Guid id = new Guid(ItemId);
-                    var item = context.BasketItems.Single(i => i.ItemId == id);
-                    return item.BillingCode + "|" + item.BillingCodeName + "|" + item.BillingCodeDescription;
-                }
-            }
-        }
+        /// <summary>The host portal's own value of a setting.</summary>
+        static string HostSetting(string key) => Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = @p0 AND \"PortalId\" = (SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = 'localhost')", key);
 
-        [Serializable]
-        class Previewed
-        {
-            public string DocumentId;
-            public bool Read()
-            {
-                using (var context = new SkylineEntities())
-                {
-                    return DocumentHelper.DocumentPreviewed(context, new Guid(DocumentId));
-                }
-            }
-        }
-
-        /// <summary>Reads a setting's value: the host portal's own row, or the host default.</summary>
-        [Serializable]
-        class SettingOf
-        {
-            public string Key;
-            public bool OfHostPortal;
-            public string Read()
-            {
-                using (var context = new SkylineEntities())
-                {
-                    Guid? portal = OfHostPortal ? context.Websites.Single(w => w.Url == "localhost").PortalId : (Guid?)null;
-                    return context.Configurations.Where(c => c.Key == Key && c.PortalId == portal).Select(c => c.Value).SingleOrDefault();
-                }
-            }
-        }
-
-        /// <summary>A translated text of a namespace: the host portal's, read in its language; or saved as a global text.</summary>
-        [Serializable]
-        class TextOf
-        {
-            public string Namespace;
-            public string Key;
-            public string Value;
-            public string Read()
-            {
-                using (var context = new SkylineEntities())
-                {
-                    Guid host = context.Websites.Single(w => w.Url == "localhost").PortalId;
-                    return context.Localisations.Where(l => l.PortalId == host && l.Namespace == Namespace && l.Key == Key).Select(l => l.Value).SingleOrDefault();
-                }
-            }
-            public void SaveGlobal()
-            {
-                using (var context = new SkylineEntities())
-                {
-                    context.Localisations.Add(new Localisation { LocalisationId = Guid.NewGuid(), Namespace = Namespace, Key = Key, Value = Value, Type = "Label" });
-                    context.SaveChanges();
-                }
-            }
-        }
+        /// <summary>A translated text of a namespace, the host portal's.</summary>
+        static string HostText(string ns, string key) => Scalar("SELECT \"Value\" FROM \"Localisation\" WHERE \"Namespace\" = @p0 AND \"Key\" = @p1 AND \"PortalId\" = (SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = 'localhost')", ns, key);
 
         /// <summary>A document folder that no document owns: "the document folder|the orphaned folder".</summary>
         static string OrphanedFolderInSite()
@@ -796,20 +715,6 @@ namespace Skyline.Tests
             }
         }
 
-        [Serializable]
-        class DocumentExists
-        {
-            public string DocumentId;
-            public bool Read()
-            {
-                using (var context = new SkylineEntities())
-                {
-                    Guid id = new Guid(DocumentId);
-                    return context.Documents.Any(d => d.DocumentId == id);
-                }
-            }
-        }
-
         static void ResetMaintenanceSettingInSite()
         {
             using (var context = new SkylineEntities())
@@ -828,20 +733,6 @@ namespace Skyline.Tests
                 context.OrderDetailStatus.Add(status);
                 context.SaveChanges();
                 return status.OrderDetailStatusId.ToString();
-            }
-        }
-
-        [Serializable]
-        class StatusExists
-        {
-            public string Id;
-            public bool Read()
-            {
-                using (var context = new SkylineEntities())
-                {
-                    Guid id = new Guid(Id);
-                    return context.OrderDetailStatus.Any(s => s.OrderDetailStatusId == id);
-                }
             }
         }
 
@@ -867,9 +758,7 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string userName = "sfc" + Unique();
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                Assert.True(userId != Guid.Empty, error);
+                string userName = NewUser(context, website, out Guid userId);
                 var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer product", Description = "A5 flyer", ProductXml = "<product/>" };
                 var document = new Document { DocumentId = Guid.NewGuid(), FileName = "flyer.pdf", UploadedBy = userId, CreatedDate = DateTime.Now, UpdateDate = DateTime.Now, FinalExtension = ".pdf", NumberOfPages = 2,
                     ProductXml = "<product><part type='paper'><control element='CustomDocumentOptions1'><options selected='2'><option value='1' value2='100'>One</option><option value='2' value2='200'>Two</option></options></control></part></product>" };
@@ -911,9 +800,7 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string userName = "sfc" + Unique();
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                Assert.True(userId != Guid.Empty, error);
+                string userName = NewUser(context, website, out Guid userId);
                 var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
                 context.Products.Add(product);
                 context.SaveChanges();
@@ -930,20 +817,13 @@ namespace Skyline.Tests
         /// <summary>The name of the select check box in the grid row that shows the text.</summary>
         static string RowCheckBox(string html, string text)
         {
-            var row = System.Text.RegularExpressions.Regex.Matches(html, "<tr[^>]*>((?!<tr).)*?</tr>", System.Text.RegularExpressions.RegexOptions.Singleline).Cast<System.Text.RegularExpressions.Match>().First(m => m.Value.Contains(text)).Value;
-            return Uri.EscapeDataString(System.Text.RegularExpressions.Regex.Match(row, "<input[^>]*type=\"checkbox\"[^>]*name=\"([^\"]*)\"|<input[^>]*name=\"([^\"]*)\"[^>]*type=\"checkbox\"").Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).First(g => g.Success).Value);
+            return Uri.EscapeDataString(Regex.Match(Row(html, text), "<input[^>]*type=\"checkbox\"[^>]*name=\"([^\"]*)\"|<input[^>]*name=\"([^\"]*)\"[^>]*type=\"checkbox\"").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value);
         }
 
-        /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
         /// <summary>A GET by a signed-in user, as the storefront's own pages open these.</summary>
         Response SignedIn(string page, string query = "", string host = "localhost", string user = "admin") => site.Host.Send("GET", page, query, host, null, site.Host.SignIn(user));
 
-        Response Licensed(Func<Response> request)
-        {
-            site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
-            try { return request(); }
-            finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
-        }
+        Response Licensed(Func<Response> request) => Core.Licensed(site.Host, request);
 
         /// <summary>The licence as read for another machine (isLicensed stays as it is): the licensed machine name.</summary>
         static string SetLicenceOfAnotherMachineInSite()
@@ -1000,9 +880,7 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string userName = "sfc" + Unique();
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                Assert.True(userId != Guid.Empty, error);
+                string userName = NewUser(context, website, out Guid userId);
                 LibraryManager.SetupDefaultLibrary(userId, LibraryManager.SetLibraryAndUserLibrary(userId, userName, false), context);
                 Zalrivex.Skyline.EntityLayer.Configuration.Global.Add("Document.Directory", Path.Combine(Path.GetTempPath(), "skyline-documents"));
                 return website.Url + "|" + userName;
@@ -1048,8 +926,7 @@ namespace Skyline.Tests
                 var website = NewPortal(context);
                 string email = "shop" + Unique() + "@example.test";
                 PaymentProviderManager.AddPortalPaymentProvider((ushort)Zalrivex.Skyline.Library.Enums.PaymentProvider.PayPal, website.PortalId, email, "GBP");
-                string user = "sfc" + Unique();
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", user, "Secret-" + Unique(), user + "@example.test", out string error);
+                string user = NewUser(context, website, out Guid userId);
                 var order = new Order { OrderId = Guid.NewGuid(), PortalId = website.PortalId, ShortOrderId = "P" + Unique(), OrderDate = DateTime.Now, UserId = userId, PendingConfirmation = true, AwaitingPayment = true };
                 context.Orders.Add(order);
                 context.SaveChanges();
@@ -1057,37 +934,7 @@ namespace Skyline.Tests
             }
         }
 
-        /// <summary>Reads an order's confirmation and payment state inside the site.</summary>
-        [Serializable]
-        class OrderState
-        {
-            public string OrderId;
-            public string Read()
-            {
-                using (var context = new SkylineEntities())
-                {
-                    Guid id = new Guid(OrderId);
-                    var o = context.Orders.Single(x => x.OrderId == id);
-                    return "pending:" + o.PendingConfirmation + " awaiting:" + o.AwaitingPayment + " received:" + o.PaymentReceived + " status:" + o.PaymentStatus + " txn:" + o.PayPalTxnID;
-                }
-            }
-        }
-
-        static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 12);
-
-        /// <summary>A portal with its own host name and the settings its pages read.</summary>
-        static Website NewPortal(SkylineEntities context)
-        {
-            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Sfc" + Unique(), Culture = "en-GB", MembershipProviderName = "Database" };
-            var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
-            context.Portals.Add(portal);
-            context.Websites.Add(website);
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Portal.Timezone", Value = "Europe/London" });
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "LookAndFeel.Language", Value = "en-GB" });
-            context.SaveChanges();
-            Global.GlobalWebsites = context.Websites.ToList();
-            Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-            return website;
-        }
+        /// <summary>An order's "pending confirmation|awaiting payment|payment received|payment status|PayPal transaction" (booleans as PostgreSQL writes them).</summary>
+        static string PaymentState(string orderId) => Scalar("SELECT concat(\"PendingConfirmation\", '|', \"AwaitingPayment\", '|', \"PaymentReceived\", '|', \"PaymentStatus\", '|', \"PayPalTxnID\") FROM \"Order\" WHERE \"OrderId\" = @p0", new Guid(orderId));
     }
 }
