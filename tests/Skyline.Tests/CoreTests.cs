@@ -15,7 +15,7 @@ using static Skyline.Tests.Core;
 
 namespace Skyline.Tests
 {
-    /// <summary>The site core (001): the PDF handler and the gatekeeping of the page bases.</summary>
+    /// <summary>The site core (001): the gatekeeping of the page bases, the template and portal services.</summary>
     [Collection("site")]
     public class CoreTests
     {
@@ -77,10 +77,7 @@ namespace Skyline.Tests
             }
         }
 
-        /// <summary>
-        /// A user registered in a portal whose passwords expire after 30 days, whose password was last
-        /// changed 31 days ago: its host name and forms sign-in cookie.
-        /// </summary>
+        /// <summary>A user of a portal whose passwords expire after 30 days, changed 31 days ago: "host|user".</summary>
         static string UserWithExpiredPasswordInSite()
         {
             using (var context = new SkylineEntities())

@@ -23,25 +23,14 @@ namespace Skyline.Tests
         // ---- card payment success (~/StripeSuccess.aspx) ----
 
         [Fact]
-        public void UnpaidCardSessionLeavesTheOrderAwaitingPayment()
-        {
-            string[] hostUser = site.Host.Run(BasketInSite).Split('|');
-            string host = hostUser[0], user = hostUser[1], cookie = site.Host.SignIn(user);
-            cookie = PayByCard(host, cookie, out string sessionId);
-
-            var success = Licensed(() => site.Host.Send("GET", "StripeSuccess.aspx", "", host, null, cookie));
-
-            Assert.Equal(302, success.Status);
-            Assert.Equal("/Error/Error.aspx?error=Payment not completed", Uri.UnescapeDataString(success.Location));
-            Assert.StartsWith("1|1|12.50|t|t|", OrderState(user));
-        }
-
-        [Fact]
         public void PaidCardSessionCompletesTheOrderAndEmptiesTheBasket()
         {
             string[] hostUser = site.Host.Run(BasketInSite).Split('|');
             string host = hostUser[0], user = hostUser[1], cookie = site.Host.SignIn(user);
             cookie = PayByCard(host, cookie, out string sessionId);
+            var unpaid = Licensed(() => site.Host.Send("GET", "StripeSuccess.aspx", "", host, null, cookie));
+            Assert.Equal("302 /Error/Error.aspx?error=Payment not completed", unpaid.Status + " " + Uri.UnescapeDataString(unpaid.Location));
+            Assert.StartsWith("1|1|12.50|t|t|", OrderState(user));
 
             site.Host.SetStatic("Stripe.Checkout.SessionService", "PaidSessionId", sessionId);
             Response success;

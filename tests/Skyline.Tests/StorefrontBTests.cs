@@ -179,21 +179,6 @@ namespace Skyline.Tests
             Assert.Equal("/", deleted.Location);
         }
 
-        [Fact]
-        public void DownloadsOfferThePrintStationToTheHostOnly()
-        {
-            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
-
-            var host = Licensed(() => site.Host.Send("GET", "Downloads.aspx", "", "localhost", null, site.Host.SignIn("admin")));
-            var user = Licensed(() => site.Host.Send("GET", "Downloads.aspx", "", hostAndUser[0], null, site.Host.SignIn(hostAndUser[1])));
-
-            Assert.Equal(200, host.Status);
-            Assert.Contains("Manager/PrintStation/PrintStation.exe", host.Body);
-            Assert.Matches(@"\(\d+/\d+\)", host.Body);
-            Assert.Equal(200, user.Status);
-            Assert.DoesNotContain("PrintStation.exe", user.Body);
-        }
-
         // ---- approval (~/Approval.aspx) ----
 
         [Fact]

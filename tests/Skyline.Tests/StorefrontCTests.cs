@@ -198,6 +198,11 @@ namespace Skyline.Tests
 
                 Assert.Contains("href=\"Downloads.aspx\">Downloads</a>", pages[0].Body);
                 Assert.Contains("href=\"downloaddriver.aspx\">" + package[1] + "</a>", pages[1].Body);
+                Assert.Contains("Manager/PrintStation/PrintStation.exe", pages[1].Body);
+                Assert.Matches(@"\(\d+/\d+\)", pages[1].Body);
+                string[] user = site.Host.Run(UploaderInSite).Split('|');
+                var other = Licensed(() => SignedIn("Downloads.aspx", "", user[0], user[1]));
+                Assert.True(other.Status == 200 && !other.Body.Contains("PrintStation.exe"), other.Body);
                 Assert.Contains("href=\"SkylineDriver/Default.aspx\">Download the printer driver</a>", pages[2].Body);
                 Assert.Equal("application/zip", pages[3].Headers["Content-Type"].Split(';')[0]);
                 Assert.Equal("PK", pages[3].Body.Substring(0, 2));
