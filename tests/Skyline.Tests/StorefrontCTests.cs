@@ -251,10 +251,12 @@ namespace Skyline.Tests
 
             var first = Licensed(() => site.Host.Get("Driver/Activation.aspx", "agXyadek=" + HttpUtility.UrlEncode(code)));
             var again = Licensed(() => site.Host.Get("Driver/Activation.aspx", "agXyadek=" + HttpUtility.UrlEncode(code)));
+            var altered = Licensed(() => site.Host.Get("Driver/Activation.aspx", "agXyadek=" + HttpUtility.UrlEncode("x" + code)));
 
             Assert.Contains("Your user account is now activated", first.Body);
             // the second visit finds the row switched on
             Assert.Contains("This user is already activated", again.Body);
+            Assert.Contains("The user ID is not valid", altered.Body);
         }
 
         // ---- payments: PayPal hand-off and notification, WPM notification (stand-ins, unpaid) ----
