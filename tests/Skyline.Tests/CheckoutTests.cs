@@ -7,7 +7,7 @@ using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Web.Pages;
-using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
+using static Skyline.Tests.SiteRows;
 
 namespace Skyline.Tests
 {
@@ -27,7 +27,7 @@ namespace Skyline.Tests
         [Fact]
         public void WpmPayPostsTheOrderToThePathwayAndTheResultPageConfirmsIt()
         {
-            string[] hostUser = site.Host.Run(PricedBasketInSite("wpm")).Split('|');
+            string[] hostUser = site.Host.Run(WpmBasketInSite).Split('|');
             string host = hostUser[0], user = hostUser[1], cookie = site.Host.SignIn(user);
 
             var page = Licensed(() => site.Host.Send("GET", "wpm.aspx", "", host, null, cookie));
@@ -55,7 +55,7 @@ namespace Skyline.Tests
             string[] hostAndAdmin = site.Host.Run(PortalAdministratorPayingByWpmInSite).Split('|');
             string host = hostAndAdmin[0], cookie = site.Host.SignIn(hostAndAdmin[1]);
 
-            var saved = Licensed(() => SaveWpmSetup(host, cookie, "https://shop.test/wpm/wpmdata.aspx"));
+            var saved = Licensed(() => SaveWpmSetup(host, cookie));
 
             Assert.True(saved.Status == 302, saved.Body);
             Assert.Equal("/Admin/Default.aspx", saved.Location);
@@ -63,14 +63,14 @@ namespace Skyline.Tests
                 site.Host.Run(new PortalSettings { Host = host }.Wpm));
         }
 
-        Response SaveWpmSetup(string host, string cookie, string callbackUrl)
+        Response SaveWpmSetup(string host, string cookie)
         {
             var page = site.Host.Send("GET", "Admin/PaymentSetup.aspx", "", host, null, cookie);
             Assert.True(page.Status == 200, page.Body);
             string p = Regex.Match(page.Body, "name=\"([^\"]*WpmProvider\\$)UxClientId\"").Groups[1].Value;
             Assert.NotEqual("", p);
             string fields = string.Join("&", new[] { "UxClientId=11", "UxPathwayId=22", "UxDeptId=33", "UxSharedSecret=s3cret", "UxTextBoxPaymentOption=opt",
-                "UxTextBoxFromEmail=shop@example.com", "UxTextBoxCallbackUrl=" + callbackUrl, "UxTextBoxRedirectbackUrl=https://shop.test/wpmresult.aspx",
+                "UxTextBoxFromEmail=shop@example.com", "UxTextBoxCallbackUrl=https://shop.test/wpm/wpmdata.aspx", "UxTextBoxRedirectbackUrl=https://shop.test/wpmresult.aspx",
                 "UxTextBoxPathwayUrl=https://shop.test/pathway", "UxButtonSave=Save" }.Select(f => Uri.EscapeDataString(p + f.Split('=')[0]) + "=" + Uri.EscapeDataString(f.Substring(f.IndexOf('=') + 1))));
             return site.Host.Send("POST", "Admin/PaymentSetup.aspx", "", host, Host.PostBack(page.Body, "", fields), cookie);
         }
@@ -80,22 +80,8 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Cob" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
-                var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
-                context.Portals.Add(portal);
-                context.Websites.Add(website);
-                foreach (var setting in new[] { "Portal.Timezone|Europe/London", "LookAndFeel.Language|en-GB", "Pricing.Mode|CostManager", "checkout.paymentrequired|true", "checkout.payment|wpm", "email.OneOrderPlacedEmailPerOrder|True" })
-                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = setting.Split('|')[0], Value = setting.Split('|')[1] });
-                context.SaveChanges();
-                Global.GlobalWebsites = context.Websites.ToList();
-                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-                string userName = "cob" + Guid.NewGuid().ToString("N");
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                Assert.True(userId != Guid.Empty, error);
-                System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
-                if (!System.Web.Security.Roles.RoleExists("Administrator"))
-                    System.Web.Security.Roles.CreateRole("Administrator");
-                System.Web.Security.Roles.AddUserToRole(userName, "Administrator");
+                var website = NewPortal(context, "LookAndFeel.Language|en-GB", "Pricing.Mode|CostManager", "checkout.paymentrequired|true", "checkout.payment|wpm", "email.OneOrderPlacedEmailPerOrder|True");
+                string userName = NewUser(context, website, out Guid userId, "Administrator");
                 return website.Url + "|" + userName;
             }
         }
@@ -124,7 +110,7 @@ namespace Skyline.Tests
         [Fact]
         public void PaperOrderWithTheOnlyProductGoesStraightToItsOptions()
         {
-            string[] hostUserProduct = site.Host.Run(new Shop { Template = true }.Make).Split('|');
+            string[] hostUserProduct = site.Host.Run(ShopInSite).Split('|');
 
             var page = Licensed(() => site.Host.Send("GET", "ChooseDocumentType.aspx", "pc=y&n=Paper&pg=3", hostUserProduct[0], null, site.Host.SignIn(hostUserProduct[1])));
 
@@ -132,26 +118,19 @@ namespace Skyline.Tests
             Assert.Equal("/ChooseOptions.aspx?pid=" + hostUserProduct[2] + "&n=Paper&pg=3&returnlibrary=1&did=", page.Location);
         }
 
-        /// <summary>A portal offering one product, with a delivery template selected or not, and a user: "host|userName|productId".</summary>
-        [Serializable]
-        class Shop
+        /// <summary>A portal offering one product, with a delivery template selected, and a user: "host|userName|productId".</summary>
+        static string ShopInSite()
         {
-            public bool Template;
-
-            public string Make()
+            using (var context = new SkylineEntities())
             {
-                using (var context = new SkylineEntities())
-                {
-                    string[] hostUser = new Basket { Payment = "account", Price = 0m }.Make().Split('|');
-                    Guid portalId = context.Websites.Single(w => w.Url == hostUser[0]).PortalId;
-                    var product = new Product { ProductId = Guid.NewGuid(), PortalId = portalId, Name = "Poster", ProductXml = "<product/>" };
-                    context.Products.Add(product);
-                    context.PortalProducts.Add(new PortalProduct { PortalProductId = Guid.NewGuid(), PortalId = portalId, ProductId = product.ProductId, Order = 1 });
-                    context.SaveChanges();
-                    if (Template)
-                        DeliveryTemplateManager.Select(DeliveryTemplateManager.Add("Tpl" + Guid.NewGuid().ToString("N").Substring(0, 10), "address", "<product/>", portalId), portalId);
-                    return hostUser[0] + "|" + hostUser[1] + "|" + product.ProductId;
-                }
+                var website = NewPortal(context);
+                string userName = NewUser(context, website, out Guid userId);
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Poster", ProductXml = "<product/>" };
+                context.Products.Add(product);
+                context.PortalProducts.Add(new PortalProduct { PortalProductId = Guid.NewGuid(), PortalId = website.PortalId, ProductId = product.ProductId, Order = 1 });
+                context.SaveChanges();
+                DeliveryTemplateManager.Select(DeliveryTemplateManager.Add("Tpl" + Guid.NewGuid().ToString("N").Substring(0, 10), "address", "<product/>", website.PortalId), website.PortalId);
+                return website.Url + "|" + userName + "|" + product.ProductId;
             }
         }
 
@@ -193,27 +172,18 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Cob" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
-                var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
-                context.Portals.Add(portal);
-                context.Websites.Add(website);
-                foreach (var setting in new[] { "Portal.Timezone|Europe/London", "AdditionalFields.Visible|true",
-                    "Jdf.Template|<JDF><ResourcePool><Media ID='Paper' Colour='none'/></ResourcePool><ResourceLinkPool><ComponentLink rRef='OutputComponent'/></ResourceLinkPool></JDF>" })
-                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = setting.Split('|')[0], Value = setting.Substring(setting.IndexOf('|') + 1) });
-                var product = new Product { ProductId = Guid.NewGuid(), PortalId = portal.PortalId, Name = "Poster options", ProductXml =
+                var website = NewPortal(context, "AdditionalFields.Visible|true",
+                    "Jdf.Template|<JDF><ResourcePool><Media ID='Paper' Colour='none'/></ResourcePool><ResourceLinkPool><ComponentLink rRef='OutputComponent'/></ResourceLinkPool></JDF>");
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Poster options", ProductXml =
                     "<product><part type='Text'><control type='dropdown' name='Colour'><options>" +
                     "<option value='Colour'><write select='/JDF/ResourcePool/Media/@Colour' value='Colour'/></option>" +
                     "<option value='Mono' selected='true'><write select='/JDF/ResourcePool/Media/@Colour' value='Mono'/></option></options></control></part></product>" };
                 context.Products.Add(product);
-                var field = new AdditionalField { AdditionalFieldId = Guid.NewGuid(), PortalId = portal.PortalId, ControlType = "textbox", ControlId = 31, Label = "Reference" };
+                var field = new AdditionalField { AdditionalFieldId = Guid.NewGuid(), PortalId = website.PortalId, ControlType = "textbox", ControlId = 31, Label = "Reference" };
                 context.AdditionalFields.Add(field);
-                context.AdditionalFieldAssignments.Add(new AdditionalFieldAssignment { AssignmentID = Guid.NewGuid(), PortalId = portal.PortalId, ProductId = product.ProductId, AdditionalFieldId = field.AdditionalFieldId, Label = "Reference", DisplayOrder = 1 });
+                context.AdditionalFieldAssignments.Add(new AdditionalFieldAssignment { AssignmentID = Guid.NewGuid(), PortalId = website.PortalId, ProductId = product.ProductId, AdditionalFieldId = field.AdditionalFieldId, Label = "Reference", DisplayOrder = 1 });
                 context.SaveChanges();
-                Global.GlobalWebsites = context.Websites.ToList();
-                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-                string userName = "cob" + Guid.NewGuid().ToString("N");
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                Assert.True(userId != Guid.Empty, error);
+                string userName = NewUser(context, website, out Guid userId);
                 return website.Url + "|" + userName + "|" + product.ProductId;
             }
         }
@@ -242,63 +212,21 @@ namespace Skyline.Tests
 
         // ---- shared ----
 
-        /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
-        Response Licensed(Func<Response> request)
+        T Licensed<T>(Func<T> request) => SiteRows.Licensed(site, request);
+
+        /// <summary>A portal taking payment by WPM with its settings, a user and one item in the basket at 12.50: "host|userName".</summary>
+        static string WpmBasketInSite()
         {
-            site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
-            try { return request(); }
-            finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
-        }
-
-        static Func<string> PricedBasketInSite(string payment, decimal price = 12.5m) => new Basket { Payment = payment, Price = price }.Make;
-
-        /// <summary>
-        /// A portal taking payment by <see cref="Payment"/> ("stripe": with its keys; "wpm": with the
-        /// WPM settings), a user and one item in the basket at <see cref="Price"/>: "host|userName".
-        /// </summary>
-        [Serializable]
-        class Basket
-        {
-            public string Payment;
-            public decimal Price;
-
-            public string Make()
+            var settings = new[] { "clientId|11", "pathwayId|22", "deptId|33", "sharedSecret|s3cret", "paymentOption|1", "fromEmail|shop@example.com",
+                "callbackUrl|https://127.0.0.1/wpm/wpmdata.aspx", "redirectUrl|https://127.0.0.1/wpmresult.aspx", "pathwayUrl|https://127.0.0.1/wpm/pathway" }
+                .Select(wpm => "wpm." + wpm.Split('|')[0] + "|" + LicenseHelper.Encryption.Encrypt(wpm.Split('|')[1]));
+            string[] made = new CheckoutBasket { Settings = settings.Concat(new[] { "checkout.paymentrequired|true", "checkout.payment|wpm" }).ToArray() }.Make().Split('|');
+            using (var context = new SkylineEntities())
             {
-                using (var context = new SkylineEntities())
-                {
-                    var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Cob" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
-                    var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
-                    context.Portals.Add(portal);
-                    context.Websites.Add(website);
-                    var settings = new[] { "Portal.Timezone|Europe/London", "Pricing.Mode|Off", "checkout.paymentrequired|true", "checkout.payment|" + Payment }.ToList();
-                    if (Payment == "stripe")
-                        settings.AddRange(new[] { "stripe.secretKey|" + LicenseHelper.Encryption.Encrypt("sk_test_1"), "stripe.publicKey|" + LicenseHelper.Encryption.Encrypt("pk_test_2") });
-                    if (Payment == "wpm")
-                        foreach (var wpm in new[] { "clientId|11", "pathwayId|22", "deptId|33", "sharedSecret|s3cret", "paymentOption|1", "fromEmail|shop@example.com",
-                            "callbackUrl|https://127.0.0.1/wpm/wpmdata.aspx", "redirectUrl|https://127.0.0.1/wpmresult.aspx", "pathwayUrl|https://127.0.0.1/wpm/pathway" })
-                            settings.Add("wpm." + wpm.Split('|')[0] + "|" + LicenseHelper.Encryption.Encrypt(wpm.Split('|')[1]));
-                    foreach (var setting in settings)
-                        context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = setting.Split('|')[0], Value = setting.Substring(setting.IndexOf('|') + 1) });
-                    context.SaveChanges();
-                    Global.GlobalWebsites = context.Websites.ToList();
-                    Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-                    OrderDetailStatusManager.AddAllSystemStatusesToPortal(portal.PortalId);
-
-                    string userName = "cob" + Guid.NewGuid().ToString("N");
-                    Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                    Assert.True(userId != Guid.Empty, error);
-                    var product = new Product { ProductId = Guid.NewGuid(), PortalId = portal.PortalId, Name = "Flyer", ProductXml = "<product/>" };
-                    context.Products.Add(product);
-                    context.PricingProducts.Add(new PricingProduct { PricingProductId = Guid.NewGuid(), ProductId = product.ProductId, CalculatedPrice = true, TaxRate = 20 });
-                    context.SaveChanges();
-                    string jdf = "<JDF ID='id_0' DescriptiveName='Flyer'><ResourcePool><Component ID='OutputComponent' DescriptiveName='flyer.pdf' ReaderPageCount='4'/></ResourcePool>" +
-                        "<ResourceLinkPool><ComponentLink Amount='10'/></ResourceLinkPool></JDF>";
-                    Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, jdf, "<order/>", true, portal.PortalId, "flyer-" + userName, 4, false);
-                    context.BasketItems.Single(bi => bi.ItemId == itemId).Price = Price;
-                    context.SaveChanges();
-                    return website.Url + "|" + userName;
-                }
+                context.PricingProducts.Add(new PricingProduct { PricingProductId = Guid.NewGuid(), ProductId = context.Products.Single(p => p.Name == "Flyer-" + made[1]).ProductId, CalculatedPrice = true, TaxRate = 20 });
+                context.SaveChanges();
             }
+            return made[0] + "|" + made[1];
         }
 
         /// <summary>The user's latest order.</summary>

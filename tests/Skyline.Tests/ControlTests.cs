@@ -10,7 +10,7 @@ using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Web.Pages;
-using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
+using static Skyline.Tests.SiteRows;
 
 namespace Skyline.Tests
 {
@@ -67,8 +67,7 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, "LookAndFeel.AvailableLanguages", "en-GB,fr-FR");
-                return website.Url;
+                return NewPortal(context, "LookAndFeel.AvailableLanguages|en-GB,fr-FR", "LookAndFeel.Language|en-GB").Url;
             }
         }
 
@@ -91,15 +90,11 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, "LookAndFeel.UseMenuTabs", "True");
-                string userName = "uc" + Guid.NewGuid().ToString("N"), title = "Welcome" + Guid.NewGuid().ToString("N").Substring(0, 8);
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                Assert.True(userId != Guid.Empty, error);
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Upload.AllowUpload", Value = "False" });
+                var website = NewPortal(context, "LookAndFeel.UseMenuTabs|True", "Upload.AllowUpload|False");
+                string userName = NewUser(context, website, out Guid userId), title = "Welcome" + Guid.NewGuid().ToString("N").Substring(0, 8);
                 context.Tabs.Add(new Tab { TabId = Guid.NewGuid(), PortalId = website.PortalId, Language = "en-GB", Name = "Home", Title = title, Url = "/Default.aspx", Order = 0 });
                 context.Tabs.Add(new Tab { TabId = Guid.NewGuid(), PortalId = website.PortalId, Language = "en-GB", Name = "Upload", Title = "Upload", Url = "/Upload.aspx", Order = 1 });
                 context.SaveChanges();
-                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
                 return website.Url + "|" + userName + "|" + title;
             }
         }
@@ -131,20 +126,9 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, "Upload.ShowPaperOriginalsTab", "True");
-                foreach (var setting in new[] { "Upload.ShowOrdersTab|True", "approval.required|on", "UserForms.ShowTab|True" })
-                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = setting.Split('|')[0], Value = setting.Split('|')[1] });
-                context.Configurations.Single(c => c.PortalId == website.PortalId && c.Key == "Pricing.Mode").Value = "Quote";
-                string userName = "uc" + Guid.NewGuid().ToString("N");
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                Assert.True(userId != Guid.Empty, error);
-                HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
-                if (!System.Web.Security.Roles.RoleExists("Approver"))
-                    System.Web.Security.Roles.CreateRole("Approver");
-                System.Web.Security.Roles.AddUserToRole(userName, "Approver");
-                context.SaveChanges();
+                var website = NewPortal(context, "Upload.ShowPaperOriginalsTab|True", "Upload.ShowOrdersTab|True", "approval.required|on", "UserForms.ShowTab|True", "Pricing.Mode|Quote");
+                string userName = NewUser(context, website, out Guid userId, "Approver");
                 TabHelper.CheckDefaultTabs(website.PortalId, new[] { "en-GB", "en-us" });
-                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
                 return website.Url + "|" + userName;
             }
         }
@@ -185,7 +169,7 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, "Portal.Timezone", "Europe/London");
+                var website = NewPortal(context);
                 string role = "Role" + Guid.NewGuid().ToString("N").Substring(0, 10);
                 HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
                 System.Web.Security.Roles.CreateRole(role);
@@ -276,21 +260,8 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, "email.OneOrderPlacedEmailPerOrder", "True");
-                context.Configurations.Single(c => c.PortalId == website.PortalId && c.Key == "Pricing.Mode").Value = "CostManager";
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "checkout.paymentrequired", Value = "true" });
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "checkout.payment", Value = "stripe" });
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = "Accounts.showAccountsScreen", Value = "true" });
-                context.SaveChanges();
-                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-                string userName = "uc" + Guid.NewGuid().ToString("N");
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                Assert.True(userId != Guid.Empty, error);
-                HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
-                if (!System.Web.Security.Roles.RoleExists("Administrator"))
-                    System.Web.Security.Roles.CreateRole("Administrator");
-                System.Web.Security.Roles.AddUserToRole(userName, "Administrator");
-                return website.Url + "|" + userName;
+                var website = NewPortal(context, "email.OneOrderPlacedEmailPerOrder|True", "Pricing.Mode|CostManager", "checkout.paymentrequired|true", "checkout.payment|stripe", "Accounts.showAccountsScreen|true");
+                return website.Url + "|" + NewUser(context, website, out Guid userId, "Administrator");
             }
         }
 
@@ -454,10 +425,8 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, "Portal.Timezone", "Europe/London");
-                string userName = "uc" + Guid.NewGuid().ToString("N");
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                Assert.True(userId != Guid.Empty, error);
+                var website = NewPortal(context);
+                string userName = NewUser(context, website, out Guid userId);
                 int order = 0;
                 foreach (string name in new[] { "Flyer", "Poster" })
                 {
@@ -467,45 +436,6 @@ namespace Skyline.Tests
                 }
                 context.SaveChanges();
                 DeliveryTemplateManager.Select(DeliveryTemplateManager.Add("Tpl" + Guid.NewGuid().ToString("N").Substring(0, 10), "address", "<product/>", website.PortalId), website.PortalId);
-                return website.Url + "|" + userName;
-            }
-        }
-
-        // ---- CheckoutHeader (Basket.aspx): the checkout goes on to the page the host sets ----
-
-        [Fact]
-        public void BasketNextGoesOnToTheDeliveryPageItSets()
-        {
-            string[] hostAndUser = site.Host.Run(BasketWithOneItemInSite).Split('|');
-            string host = hostAndUser[0], cookie = site.Host.SignIn(hostAndUser[1]);
-
-            var next = Licensed(() =>
-            {
-                var page = site.Host.Send("GET", "Basket.aspx", "", host, null, cookie);
-                Assert.True(page.Status == 200, page.Body);
-                string button = Regex.Match(page.Body, "name=\"([^\"]*ContentPlaceHolder1\\$nextButton)\"").Groups[1].Value;
-                return site.Host.Post("Basket.aspx", Host.PostBack(page.Body, null, Uri.EscapeDataString(button) + "=Next"), host, cookie);
-            });
-
-            Assert.True(next.Status == 302, next.Body);
-            Assert.Equal("/Delivery2.aspx", next.Location);
-        }
-
-        /// <summary>A user of a new portal checking out on combined address and delivery pages, with one item in the basket: "host|user".</summary>
-        static string BasketWithOneItemInSite()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var website = NewPortal(context, "Checkout_Mode", "combine address and delivery");
-                string userName = "uc" + Guid.NewGuid().ToString("N");
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                Assert.True(userId != Guid.Empty, error);
-                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
-                context.Products.Add(product);
-                context.SaveChanges();
-                BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId,
-                    "<JDF ID='id_0' DescriptiveName='Flyer'><ResourcePool><Component ID='OutputComponent' DescriptiveName='flyer.pdf' ReaderPageCount='4'/></ResourcePool><ResourceLinkPool><ComponentLink Amount='10'/></ResourceLinkPool></JDF>",
-                    "<order/>", true, website.PortalId, "flyer-" + userName, 4, false);
                 return website.Url + "|" + userName;
             }
         }
@@ -523,10 +453,8 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, setting, "True");
-                string userName = "uc" + Guid.NewGuid().ToString("N");
-                Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-                Assert.True(userId != Guid.Empty, error);
+                var website = NewPortal(context, setting + "|True");
+                string userName = NewUser(context, website, out Guid userId);
                 var library = new Library { LibraryId = Guid.NewGuid(), Name = userName, OwnerId = userId };
                 context.Libraries.Add(library);
                 var docs = Enumerable.Range(1, documents).Select(i => new Document
@@ -603,33 +531,6 @@ namespace Skyline.Tests
             return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, admin);
         }
 
-        /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
-        T Licensed<T>(Func<T> request)
-        {
-            site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
-            try { return request(); }
-            finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
-        }
-
-        /// <summary>
-        /// A portal signing in through the database, with its own host name, speaking en-GB, and the
-        /// settings its pages read plus one of the test's own, as the site's website and settings lists know them.
-        /// </summary>
-        static Website NewPortal(SkylineEntities context, string key, string value)
-        {
-            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Uc" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
-            var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
-            context.Portals.Add(portal);
-            context.Websites.Add(website);
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Pricing.Mode", Value = "Off" });
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "LookAndFeel.Language", Value = "en-GB" });
-            if (key != "Portal.Timezone")
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Portal.Timezone", Value = "Europe/London" });
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = key, Value = value });
-            context.SaveChanges();
-            Global.GlobalWebsites = context.Websites.ToList();
-            Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-            return website;
-        }
+        T Licensed<T>(Func<T> request) => SiteRows.Licensed(site, request);
     }
 }

@@ -345,7 +345,7 @@ namespace Skyline.Tests
         static Guid[] Ids(System.Collections.IEnumerable libraries) => libraries.Cast<LibraryEntity>().Select(l => l.LibraryId).ToArray();
 
         /// <summary>The global Document.Directory setting, written (only when missing) as the configuration writer does, and its folder.</summary>
-        static string DocumentDirectory()
+        internal static string DocumentDirectory()
         {
             Global.Add("Document.Directory", Path.Combine(Path.GetTempPath(), "skyline-documents"));
             string directory = ConfigurationManager.GetDefaultValue("Document.Directory");
@@ -361,7 +361,7 @@ namespace Skyline.Tests
             return dir;
         }
 
-        static void WritePdf(string path, int pages)
+        internal static void WritePdf(string path, int pages)
         {
             using (var pdf = new PdfDocument())
             {

@@ -9,14 +9,13 @@ using System.Threading;
 using System.Web;
 using System.Web.Security;
 using System.Xml.Linq;
-using Npgsql;
 using Skyline.TestHost;
 using Xunit;
 using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Web.Pages;
-using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
+using static Skyline.Tests.SiteRows;
 
 namespace Skyline.Tests
 {
@@ -205,7 +204,7 @@ namespace Skyline.Tests
                 context.ChiliPortals.Add(new ChiliPortal { ChiliPortalId = Guid.NewGuid(), PortalId = website.PortalId, Environment = environment });
                 context.SaveChanges();
                 Global.ClearSessionVariables();
-                return website.Url + "|" + NewUser(context, website);
+                return website.Url + "|" + NewUser(context, website, out _);
             }
         }
 
@@ -307,19 +306,12 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                Zalrivex.Skyline.EntityLayer.Configuration.Global.Add("Document.Directory", Path.Combine(Path.GetTempPath(), "skyline-documents"));
-                string documents = ConfigurationManager.GetDefaultValue("Document.Directory");
-                Directory.CreateDirectory(documents);
+                string documents = DocumentTests.DocumentDirectory();
                 var website = NewPortal(context);
-                string userName = NewUser(context, website);
-                Guid userId = UserManager.GetUserId(userName, "skyline:" + website.Url.Replace(".test", ""));
+                string userName = NewUser(context, website, out Guid userId);
                 string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "Leaflet.pdf");
                 Directory.CreateDirectory(Path.GetDirectoryName(file));
-                using (var pdf = new PdfSharp.Pdf.PdfDocument())
-                {
-                    pdf.AddPage();
-                    pdf.Save(file);
-                }
+                DocumentTests.WritePdf(file, 1);
                 string id = DocumentManager.AddDocumentAndCreateThumbnail(file, userId, context);
                 Directory.Delete(Path.GetDirectoryName(file), true);
                 Assert.True(Guid.TryParse(id, out _), id);
@@ -369,7 +361,7 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string userName = NewUser(context, website);
+                string userName = NewUser(context, website, out _);
                 string portalName = context.Portals.Single(p => p.PortalId == website.PortalId).PortalName;
                 Guid formId = Guid.NewGuid();
                 context.UserForms.Add(new UserForm { FormId = formId, PortalId = website.PortalId, FormName = "Colours" + portalName, AssignedTo = "AllUsers", ConfirmationMessage = "Thanks, " + portalName });
@@ -384,8 +376,7 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string userName = NewUser(context, website);
-                Guid userId = UserManager.GetUserId(userName, "skyline:" + website.Url.Replace(".test", ""));
+                string userName = NewUser(context, website, out Guid userId);
                 Guid mine = Guid.NewGuid(), theirs = Guid.NewGuid();
                 context.UserForms.Add(new UserForm { FormId = Guid.NewGuid(), PortalId = website.PortalId, FormName = "Everybody's form", AssignedTo = "AllUsers" });
                 context.UserForms.Add(new UserForm { FormId = mine, PortalId = website.PortalId, FormName = "My form", AssignedTo = "AssignedUsers" });
@@ -421,10 +412,8 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string userName = NewUser(context, website);
-                string application = "skyline:" + website.Url.Replace(".test", "");
-                Guid userId = UserManager.GetUserId(userName, application);
-                UserManager.Update(userId, application, userName, "<order><part type=\"Delivery\"><control type=\"textbox\" name=\"Address\" value=\"1 Old Road\" /></part></order>", Guid.NewGuid());
+                string userName = NewUser(context, website, out Guid userId);
+                UserManager.Update(userId, "skyline:" + website.Url.Replace(".test", ""), userName, "<order><part type=\"Delivery\"><control type=\"textbox\" name=\"Address\" value=\"1 Old Road\" /></part></order>", Guid.NewGuid());
                 return website.Url + "|" + userName + "|" + userId;
             }
         }
@@ -433,46 +422,7 @@ namespace Skyline.Tests
 
         // ---- shared ----
 
-        T Licensed<T>(Func<T> request)
-        {
-            site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
-            try { return request(); }
-            finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
-        }
-
-        static Website NewPortal(SkylineEntities context)
-        {
-            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Editors" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
-            var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
-            context.Portals.Add(portal);
-            context.Websites.Add(website);
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Portal.Timezone", Value = "Europe/London" });
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Pricing.Mode", Value = "Off" });
-            context.SaveChanges();
-            Global.GlobalWebsites = context.Websites.ToList();
-            Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-            return website;
-        }
-
-        static string NewUser(SkylineEntities context, Website website)
-        {
-            string userName = "editor" + Guid.NewGuid().ToString("N");
-            Guid userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-" + Guid.NewGuid(), userName + "@localhost", out string error);
-            Assert.True(userId != Guid.Empty, error);
-            return userName;
-        }
-
-        static void Execute(string sql, params object[] parameters)
-        {
-            using (var connection = new NpgsqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Skyline"].ConnectionString))
-            using (var command = new NpgsqlCommand(sql, connection))
-            {
-                for (int i = 0; i < parameters.Length; i += 2)
-                    command.Parameters.AddWithValue((string)parameters[i], parameters[i + 1]);
-                connection.Open();
-                Assert.Equal(1, command.ExecuteNonQuery());
-            }
-        }
+        T Licensed<T>(Func<T> request) => SiteRows.Licensed(site, request);
     }
 
     /// <summary>The values a test hands to its method in the site's AppDomain (a delegate to a serializable object crosses it).</summary>

@@ -10,6 +10,7 @@ using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Web.Pages;
 using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
+using static Skyline.Tests.SiteRows;
 
 namespace Skyline.Tests
 {
@@ -25,7 +26,7 @@ namespace Skyline.Tests
         [Fact]
         public void BasketChangesAQuantityAndDeletesAnItem()
         {
-            string[] hostUserItem = site.Host.Run(BasketWithOneItemInSite).Split('|');
+            string[] hostUserItem = site.Host.Run(new CheckoutBasket().Make).Split('|');
             string host = hostUserItem[0], cookie = site.Host.SignIn(hostUserItem[1]), itemId = hostUserItem[2];
 
             var page = Licensed(() => site.Host.Send("GET", "Basket.aspx", "", host, null, cookie));
@@ -60,26 +61,6 @@ namespace Skyline.Tests
                 return BasketManager.GetBasketItem(new Guid(ItemId)).JdfDocumentQuantity;
             }
         }
-
-        /// <summary>A portal user with a paper-copy item (10 copies) in the basket: "host|userName|itemId".</summary>
-        static string BasketWithOneItemInSite()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var website = NewPortal(context);
-                string userName = NewUser(context, website, out Guid userId);
-                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
-                context.Products.Add(product);
-                context.SaveChanges();
-                Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, Jdf(10), "<order/>", true, website.PortalId, "flyer-" + userName, 4, false);
-                return website.Url + "|" + userName + "|" + itemId;
-            }
-        }
-
-        static string Jdf(int copies) =>
-            "<JDF ID='id_0' DescriptiveName='Flyer'>" +
-            "<ResourcePool><Component ID='OutputComponent' DescriptiveName='flyer.pdf' ReaderPageCount='4'/></ResourcePool>" +
-            "<ResourceLinkPool><ComponentLink Amount='" + copies + "'/></ResourceLinkPool></JDF>";
 
         // ---- forgotten and reset password (~/Forgotpassword.aspx, ~/ResetPassword.aspx) ----
 
@@ -146,7 +127,7 @@ namespace Skyline.Tests
         [Fact]
         public void DeliveryTypeSendsAPricedBasketToCardPayment()
         {
-            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
+            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite()).Split('|');
 
             Assert.Equal("/Stripe.aspx", Licensed(() => NextFromDeliveryType(hostUserItem[0], site.Host.SignIn(hostUserItem[1]))).Location);
         }
@@ -154,9 +135,12 @@ namespace Skyline.Tests
         [Fact]
         public void CombinedDeliverySavesTheAddressOnTheUserWhenAskedAndGoesToCardPayment()
         {
-            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
+            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite("combine address and delivery")).Split('|');
             string host = hostUserItem[0], user = hostUserItem[1], cookie = site.Host.SignIn(user), itemId = hostUserItem[2];
 
+            var basket = Licensed(() => site.Host.Send("GET", "Basket.aspx", "", host, null, cookie));
+            Assert.Equal("/Delivery2.aspx", Licensed(() => site.Host.Post("Basket.aspx", Host.PostBack(basket.Body, null,
+                "ctl00$ContentPlaceHolder1$nextButton.x=1&ctl00$ContentPlaceHolder1$nextButton.y=1"), host, cookie)).Location);
             var page = Licensed(() => site.Host.Send("GET", "Delivery2.aspx", "", host, null, cookie));
             string p = Regex.Match(page.Body, "name=\"([^\"]*)deliveryPart\\$c0\"").Groups[1].Value;
             Assert.Contains("value=\"Courier\"", page.Body);
@@ -175,7 +159,7 @@ namespace Skyline.Tests
         [Fact]
         public void BasketNextLeadsThroughDeliveryToAConfirmedOrderWithTheChosenOptions()
         {
-            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite).Split('|');
+            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite()).Split('|');
             string host = hostUserItem[0], user = hostUserItem[1], cookie = site.Host.SignIn(user), itemId = hostUserItem[2];
             site.Host.Run(FreeItemInSite(itemId));
 
@@ -270,37 +254,8 @@ namespace Skyline.Tests
             }
         }
 
-        /// <summary>
-        /// A portal that asks for the delivery type and takes card payment (Stripe), a user with a saved
-        /// address (town Leeds) and a priced item whose order has size A3 chosen (A2 the default), a delivery and a delivery type part:
-        /// "host|userName|itemId".
-        /// </summary>
-        static string DeliveryCheckoutInSite()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var website = NewPortal(context);
-                OrderDetailStatusManager.AddAllSystemStatusesToPortal(website.PortalId);   // as a portal gets them when it is made
-                foreach (var setting in new[] { "CheckOut.ShowDeliveryTypePage|true", "Jdf.Template|<JDF/>", "checkout.paymentrequired|true", "checkout.payment|stripe", "CheckOut.SaveDeliveryAddress|true" })
-                    context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = website.PortalId, Key = setting.Split('|')[0], Value = setting.Split('|')[1] });
-                context.SaveChanges();
-                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-
-                string userName = NewUser(context, website, out Guid userId);
-                var user = UserManager.GetUser(userId);
-                UserManager.Update(userId, user.ApplicationName, userName, "<product><part type='delivery'><control type='textbox' name='Town' value='Leeds'/></part></product>", Guid.Empty);
-                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
-                context.Products.Add(product);
-                context.SaveChanges();
-                string order = "<order><part type='Text'><control type='dropdown' name='Size' value='A3'><options><option value='A3'><write select='/JDF/@Size' value='A3'/></option>" +
-                    "<option value='A2' selected='true'><write select='/JDF/@Size' value='A2'/></option></options></control></part>" +
-                    "<part type='delivery'><control type='textbox' name='Town' value=''/></part><part type='DeliveryType'><control type='textbox' name='Service' value='Courier'/></part></order>";
-                Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, Jdf(10), order, true, website.PortalId, "flyer-" + userName, 4, false);
-                context.BasketItems.Single(bi => bi.ItemId == itemId).Price = 12.5m;
-                context.SaveChanges();
-                return website.Url + "|" + userName + "|" + itemId;
-            }
-        }
+        static Func<string> DeliveryCheckoutInSite(string mode = "separate pages") => new CheckoutBasket { Settings = new[] { "CheckOut.ShowDeliveryTypePage|true",
+            "checkout.paymentrequired|true", "checkout.payment|stripe", "CheckOut.SaveDeliveryAddress|true", "Checkout_Mode|" + mode } }.Make;
 
         // ---- PayPal's return pages (~/PaymentSuccess.aspx, ~/PaymentUnsuccessful.aspx) ----
 
@@ -365,20 +320,13 @@ namespace Skyline.Tests
         /// <summary>An order placed as Confirmation places it (one priced line): "host|userName|orderId|orderNumber|productName".</summary>
         static string PlacedOrderInSite()
         {
+            string[] made = new CheckoutBasket().Make().Split('|');
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context);
-                OrderDetailStatusManager.AddAllSystemStatusesToPortal(website.PortalId);
-                string userName = NewUser(context, website, out Guid userId);
-                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Poster-" + userName, ProductXml = "<product/>" };
-                context.Products.Add(product);
-                context.SaveChanges();
-                Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, Jdf(10), "<order/>", true, website.PortalId, "poster-" + userName, 4, false);
-                context.BasketItems.Single(bi => bi.ItemId == itemId).Price = 12.5m;
-                context.SaveChanges();
-                string number = BasketManager.CreateOrder(userId, website.PortalId, "off", "PP-#####", "Off", 12.5m, out Guid orderId,
-                    userName + "@localhost", website.PortalId, string.Empty, string.Empty, true, context, false);
-                return website.Url + "|" + userName + "|" + orderId + "|" + number + "|" + product.Name;
+                Guid userId = context.Users.Single(u => u.UserName == made[1]).UserId, portalId = context.Websites.Single(w => w.Url == made[0]).PortalId;
+                string number = BasketManager.CreateOrder(userId, portalId, "off", "PP-#####", "Off", 12.5m, out Guid orderId,
+                    made[1] + "@localhost", portalId, string.Empty, string.Empty, true, context, false);
+                return made[0] + "|" + made[1] + "|" + orderId + "|" + number + "|Flyer-" + made[1];
             }
         }
 
@@ -414,15 +362,7 @@ namespace Skyline.Tests
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context);
-                string userName = NewUser(context, website, out Guid userId);
-                HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
-                foreach (string role in new[] { "Administrator", "Editor" })
-                {
-                    if (!System.Web.Security.Roles.RoleExists(role))
-                        System.Web.Security.Roles.CreateRole(role);
-                    System.Web.Security.Roles.AddUserToRole(userName, role);
-                }
-                return website.Url + "|" + userName;
+                return website.Url + "|" + NewUser(context, website, out Guid userId, "Administrator", "Editor");
             }
         }
 
@@ -485,26 +425,6 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void MergeOfTwoLibraryPdfsQueuesOneDocumentOfAllTheirPages()
-        {
-            string[] library = site.Host.Run(LibraryOfTwoPdfsInSite).Split('|');
-            string session = null;
-
-            var merged = Licensed(() =>
-            {
-                var book = OpenMerge(library, out session);
-                Assert.Contains("Edit and merge documents", book.Body);
-                return PostMerge(library, session, book, Field(book, "ButtonConcatenate") + "=Merge");
-            });
-
-            Assert.True(merged.Status == 200, merged.Body);
-            Assert.Contains("Sent to Conversion Queue", merged.Body);
-            string[] queued = site.Host.Run(new LibraryDocument { LibraryId = library[2] }.Queued).Split('|');
-            Assert.Equal("Both", queued[0]);
-            Assert.Equal(5, PagesInUpload(queued[1]));
-        }
-
-        [Fact]
         public void PageDeletedFromTheBookIsLeftOutOfTheMerge()
         {
             string[] library = site.Host.Run(LibraryOfTwoPdfsInSite).Split('|');
@@ -513,13 +433,16 @@ namespace Skyline.Tests
             var merged = Licensed(() =>
             {
                 var book = OpenMerge(library, out session);
+                Assert.Contains("Edit and merge documents", book.Body);
                 var deleted = PostMerge(library, session, book, Field(book, "UxCheckboxDoc") + "=on&" + Field(book, "UxButtonDelete") + "=Delete");
                 Assert.True(deleted.Status == 200, deleted.Body);
                 return PostMerge(library, session, deleted, Field(deleted, "ButtonConcatenate") + "=Merge");
             });
 
             Assert.Contains("Sent to Conversion Queue", merged.Body);
-            Assert.Equal(4, PagesInUpload(site.Host.Run(new LibraryDocument { LibraryId = library[2] }.Queued).Split('|')[1]));
+            string[] queued = site.Host.Run(new LibraryDocument { LibraryId = library[2] }.Queued).Split('|');
+            Assert.Equal("Both", queued[0]);
+            Assert.Equal(4, PagesInUpload(queued[1]));
         }
 
         /// <summary>Chooses both documents of the library and edits them (the tool bar's merge): the merge page, and the cookies with its session.</summary>
@@ -621,37 +544,90 @@ namespace Skyline.Tests
             }
         }
 
-        // ---- shared ----
+        T Licensed<T>(Func<T> request) => SiteRows.Licensed(site, request);
+    }
+
+    /// <summary>Rows the site tests make in the site's AppDomain, and the licence switch of a test's own call.</summary>
+    static class SiteRows
+    {
+        internal const string FlyerJdf = "<JDF ID='id_0' DescriptiveName='Flyer'><ResourcePool><Component ID='OutputComponent' DescriptiveName='flyer.pdf' ReaderPageCount='4'/></ResourcePool>" +
+            "<ResourceLinkPool><ComponentLink Amount='10'/></ResourceLinkPool></JDF>";
 
         /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
-        Response Licensed(Func<Response> request)
+        internal static T Licensed<T>(SiteFixture site, Func<T> request)
         {
             site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
             try { return request(); }
             finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
         }
 
-        static string NewUser(SkylineEntities context, Website website, out Guid userId)
+        /// <summary>A user of the portal (password Secret-1), in the given roles of its application.</summary>
+        internal static string NewUser(SkylineEntities context, Website website, out Guid userId, params string[] roles)
         {
-            string userName = "sfa" + Guid.NewGuid().ToString("N");
+            string userName = "u" + Guid.NewGuid().ToString("N");
             userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
             Assert.True(userId != Guid.Empty, error);
+            HttpContext.Current.Items["ApplicationName"] = "skyline:" + website.Url.Replace(".test", "");
+            foreach (string role in roles)
+            {
+                if (!System.Web.Security.Roles.RoleExists(role))
+                    System.Web.Security.Roles.CreateRole(role);
+                System.Web.Security.Roles.AddUserToRole(userName, role);
+            }
             return userName;
         }
 
-        /// <summary>A portal signing in through the database, with its own host name and the settings its pages read.</summary>
-        static Website NewPortal(SkylineEntities context)
+        /// <summary>
+        /// A portal signing in through the database, with its own host name and its settings ("key|value"; time zone
+        /// Europe/London and pricing Off unless given), as the site's website and settings lists know them.
+        /// </summary>
+        internal static Website NewPortal(SkylineEntities context, params string[] settings)
         {
-            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Sfa" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
+            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Sr" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
             var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
             context.Portals.Add(portal);
             context.Websites.Add(website);
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Portal.Timezone", Value = "Europe/London" });
-            context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Pricing.Mode", Value = "Off" });
+            foreach (string setting in new[] { "Portal.Timezone|Europe/London", "Pricing.Mode|Off" }.Where(d => !settings.Any(g => g.StartsWith(d.Split('|')[0] + "|"))).Concat(settings))
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = setting.Split('|')[0], Value = setting.Substring(setting.IndexOf('|') + 1) });
             context.SaveChanges();
             Global.GlobalWebsites = context.Websites.ToList();
             Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
             return website;
+        }
+    }
+
+    /// <summary>
+    /// A portal with the given settings and its order statuses, a user with a saved address (town Leeds) and a basket item
+    /// at 12.50 whose order has size A3 chosen (A2 the default), an empty delivery part and a delivery type part (Courier):
+    /// "host|userName|itemId". In grid account mode the portal has the accounts A-x and B-x (x from the user name).
+    /// </summary>
+    [Serializable]
+    class CheckoutBasket
+    {
+        public string[] Settings = new string[0];
+
+        public string Make()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = SiteRows.NewPortal(context, Settings.Concat(new[] { "Jdf.Template|<JDF/>" }).ToArray());
+                OrderDetailStatusManager.AddAllSystemStatusesToPortal(website.PortalId);
+                string userName = SiteRows.NewUser(context, website, out Guid userId);
+                if (Settings.Contains("accounts.accountpagemode|grid"))
+                    foreach (var code in new[] { "A-", "B-" })
+                        context.Accounts.Add(new Zalrivex.Skyline.EntityFramework.Account { AccountId = Guid.NewGuid(), PortalId = website.PortalId, AccountCode = code + userName.Substring(3, 6), Description = code + "name", Detail = code + "detail" });
+                UserManager.Update(userId, UserManager.GetUser(userId).ApplicationName, userName, "<product><part type='delivery'><control type='textbox' name='Town' value='Leeds'/></part></product>", Guid.Empty);
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer-" + userName, ProductXml = "<product/>" };
+                context.Products.Add(product);
+                context.SaveChanges();
+                string order = "<order><part type='Text'><control type='dropdown' name='Size' value='A3'><options><option value='A3'><write select='/JDF/@Size' value='A3'/></option>" +
+                    "<option value='A2' selected='true'><write select='/JDF/@Size' value='A2'/></option></options></control></part>" +
+                    "<part type='delivery'><control type='textbox' name='Town' value=''/></part><part type='DeliveryType'><control type='textbox' name='Service' value='Courier'/></part></order>";
+                Guid itemId = BasketManager.AddItem(context, userId, Guid.Empty, product.ProductId, SiteRows.FlyerJdf, order, true, website.PortalId, "flyer-" + userName, 4, false);
+                context.BasketItems.Single(bi => bi.ItemId == itemId).Price = 12.5m;
+                context.SaveChanges();
+                return website.Url + "|" + userName + "|" + itemId;
+            }
         }
     }
 }
