@@ -10,37 +10,10 @@ namespace Skyline.Tests
 {
     /// <summary>The admin pages of 009, 006 and 008, driven as the signed-in host administrator.</summary>
     [Collection("site")]
-    public class AdminATests
+    public class AdminATests : SiteTestBase
     {
-        const string Global = "Zalrivex.Skyline.Web.Pages.Global";
         const string Footer = "ctl00$ContentPlaceHolder1$AdminFooter1$SubmitButton";
-        readonly SiteFixture site;
-        public AdminATests(SiteFixture site) { this.site = site; }
-
-        string session = ""; // the session cookie a test opened from the menu keeps
-
-        Response AsAdmin(string page, string form = null, string query = "")
-        {
-            site.Host.Run(HostPortalSettings);
-            string admin = site.Host.SignIn("admin") + session;
-            return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, admin);
-        }
-
-        /// <summary>The page behind its link on the Admin home menu (<paramref name="href"/> as the menu renders it).</summary>
-        Response FromMenu(string href)
-        {
-            var home = AsAdmin("Admin/Default.aspx");
-            session = "; " + Regex.Match(home.Headers["Set-Cookie"] ?? "", "ASP.NET_SessionId=[^;\\n]*").Value;
-            Assert.Contains("href=\"" + href + "\"", home.Body);
-            return AsAdmin("Admin/" + href);
-        }
-
-        T Licensed<T>(Func<T> run)
-        {
-            site.Host.SetStatic(Global, "isLicensed", true);
-            try { return run(); }
-            finally { site.Host.SetStatic(Global, "isLicensed", false); }
-        }
+        public AdminATests(SiteFixture site) : base(site) { }
 
         // ---- Admin home ----
 
@@ -80,7 +53,7 @@ namespace Skyline.Tests
 
             Assert.True(created.Status == 200, created.Body);
             // stored with its first letter capitalised, its url in lower case
-            Assert.Equal(name + ".example", WebsiteOf("A" + name.Substring(1)));
+            Assert.Equal(name + ".example", Scalar("SELECT w.\"Url\" FROM \"Website\" w JOIN \"Portal\" p ON p.\"PortalId\" = w.\"PortalId\" WHERE p.\"PortalName\" = @p0", "A" + name.Substring(1)));
         }
 
         [Fact]
@@ -108,13 +81,13 @@ namespace Skyline.Tests
                 Assert.Contains("EditPortal.aspx?pid=" + portal + "&amp;return=1", list.Body);
                 var edit = AsAdmin("Admin/Portals.aspx", Host.PostBack(list.Body, RowCommand(list.Body, portal, "EditButton")));
                 var saved = AsAdmin("Admin/Portals.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "HttpsCheckBox", "UpdateButton"), Field(edit.Body, "TB_ExpiryDate") + "=2031-01-15"));
-                Assert.Equal(new DateTime(2031, 1, 15), ScalarOf("SELECT \"ExpiryDate\" FROM \"Portal\" WHERE \"PortalId\" = @id", portal));
+                Assert.Equal(new DateTime(2031, 1, 15), Scalar("SELECT \"ExpiryDate\" FROM \"Portal\" WHERE \"PortalId\" = @p0", portal));
                 return AsAdmin("Admin/Portals.aspx", Host.PostBack(saved.Body, RowCommand(saved.Body, portal, "confirmButton")));
             });
 
             Assert.True(deleted.Status == 200, deleted.Body);
             Assert.DoesNotContain(portal, deleted.Body);
-            Assert.Equal(0L, ScalarOf("SELECT count(*) FROM \"Portal\" WHERE \"PortalId\" = @id", portal));
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM \"Portal\" WHERE \"PortalId\" = @p0", portal));
         }
 
         // ---- Users: list, edit (e-mail, not approved) ----
@@ -136,7 +109,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(edited.Status == 200, edited.Body);
-            Assert.Equal(email + "|True", UserState(user[1]));
+            Assert.Equal(email + "|True", Scalar("SELECT m.\"Email\" || '|' || CASE WHEN u.\"Inactive\" THEN 'True' ELSE 'False' END FROM \"User\" u JOIN dbo.\"aspnet_Membership\" m ON m.\"UserId\" = u.\"UserId\" WHERE u.\"UserId\" = @p0", user[1]));
         }
 
         // ---- Users: filter, delete (the name is free again), add for another portal ----
@@ -146,7 +119,7 @@ namespace Skyline.Tests
         {
             string[] user = site.Host.Run(NewHostUser).Split('|');
             string active = site.Host.Run(NewHostUser).Split('|')[0];
-            Scalar("UPDATE \"User\" SET \"Inactive\" = true WHERE \"UserId\"::text = @value", user[1]);
+            Scalar("UPDATE \"User\" SET \"Inactive\" = true WHERE \"UserId\"::text = @p0", user[1]);
             var deleted = Licensed(() =>
             {
                 var list = FromMenu("User.aspx");
@@ -158,7 +131,7 @@ namespace Skyline.Tests
 
             Assert.True(deleted.Status == 200, deleted.Body);
             Assert.DoesNotContain(user[0], deleted.Body);
-            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_Users\" WHERE \"UserName\" = @value", user[0]));
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_Users\" WHERE \"UserName\" = @p0", user[0]));
         }
 
         [Fact]
@@ -182,14 +155,7 @@ namespace Skyline.Tests
 
             Assert.Contains(name, listed.Body);
             Assert.Equal(1L, Scalar("SELECT count(*) FROM \"User\" su JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = su.\"UserId\" JOIN dbo.\"aspnet_Applications\" a ON a.\"ApplicationId\" = u.\"ApplicationId\" "
-                + "JOIN \"Portal\" p ON 'skyline:' || lower(p.\"PortalName\") = a.\"LoweredApplicationName\" WHERE lower(su.\"ApplicationName\") = a.\"LoweredApplicationName\" AND p.\"PortalId\"::text = '" + portal + "' AND su.\"UserName\" = @value", name));
-        }
-
-        /// <summary>The postback that picks <paramref name="portal"/> in the page's portal selector.</summary>
-        static string PickPortal(string html, string portal)
-        {
-            string list = Regex.Match(html, "<select[^>]*name=\"([^\"]*PortalSelector1\\$DropDownList1)\"").Groups[1].Value;
-            return Host.PostBack(html, list, Uri.EscapeDataString(list) + "=" + portal);
+                + "JOIN \"Portal\" p ON 'skyline:' || lower(p.\"PortalName\") = a.\"LoweredApplicationName\" WHERE lower(su.\"ApplicationName\") = a.\"LoweredApplicationName\" AND p.\"PortalId\" = @p1 AND su.\"UserName\" = @p0", name, portal));
         }
 
         // ---- Roles: list, delete ----
@@ -209,7 +175,7 @@ namespace Skyline.Tests
 
             Assert.True(deleted.Status == 200, deleted.Body);
             Assert.DoesNotContain(role, deleted.Body);
-            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_Roles\" WHERE \"RoleName\" = @value", role));
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_Roles\" WHERE \"RoleName\" = @p0", role));
         }
 
         // ---- Order number: the last order number of a portal ----
@@ -226,7 +192,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal(4711, ScalarOf("SELECT \"Number\" FROM \"OrderNumber\" WHERE \"PortalId\" = @id", portal.Substring(9)));
+            Assert.Equal(4711, Scalar("SELECT \"Number\" FROM \"OrderNumber\" WHERE \"PortalId\" = @p0", portal.Substring(9)));
         }
 
         // ---- Portal configuration: a global setting overridden for one portal ----
@@ -246,8 +212,8 @@ namespace Skyline.Tests
             });
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal("portal-value", ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = @p0 AND \"PortalId\" = @id", portal, key));
-            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"Configuration\" WHERE \"PortalId\" IS NULL AND \"Value\" = 'global-value' AND \"Key\" = @value", key));
+            Assert.Equal("portal-value", Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = @p1 AND \"PortalId\" = @p0", portal, key));
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"Configuration\" WHERE \"PortalId\" IS NULL AND \"Value\" = 'global-value' AND \"Key\" = @p0", key));
         }
 
         // ---- Languages: the languages a portal offers ----
@@ -268,8 +234,8 @@ namespace Skyline.Tests
 
             // the page confirms and reloads itself
             Assert.EndsWith("Language.aspx", saved.Headers["Location"]);
-            Assert.Equal("de-de,fr-fr", ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'lookandfeel.availablelanguages' AND \"PortalId\" = @id", portal));
-            Assert.Equal("de-de", ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'lookandfeel.language' AND \"PortalId\" = @id", portal));
+            Assert.Equal("de-de,fr-fr", Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'lookandfeel.availablelanguages' AND \"PortalId\" = @p0", portal));
+            Assert.Equal("de-de", Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'lookandfeel.language' AND \"PortalId\" = @p0", portal));
         }
 
         // ---- Custom pages: a page added to a portal ----
@@ -291,7 +257,7 @@ namespace Skyline.Tests
 
             Assert.True(listed.Status == 200, listed.Body);
             Assert.Contains(name, listed.Body);
-            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"Menu\" m JOIN \"PortalMenu\" pm ON pm.\"MenuId\" = m.\"MenuId\" WHERE m.\"Name\" = @value", name));
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"Menu\" m JOIN \"PortalMenu\" pm ON pm.\"MenuId\" = m.\"MenuId\" WHERE m.\"Name\" = @p0", name));
         }
 
         // ---- Tabs: a portal's menu tab renamed ----
@@ -312,7 +278,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal("Welcome", ScalarOf("SELECT \"Title\" FROM \"Tab\" WHERE \"Name\" = 'Home' AND \"PortalId\" = @id", portal));
+            Assert.Equal("Welcome", Scalar("SELECT \"Title\" FROM \"Tab\" WHERE \"Name\" = 'Home' AND \"PortalId\" = @p0", portal));
         }
 
         /// <summary>A portal of its own with its English home tab: its id.</summary>
@@ -345,22 +311,12 @@ namespace Skyline.Tests
 
             Assert.True(deleted.Status == 200, deleted.Body);
             Assert.DoesNotContain(name, deleted.Body);
-            Assert.Equal(0L, Scalar("SELECT count(*) FROM \"ExternalAccount\" WHERE \"Name\" = @value", name));
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM \"ExternalAccount\" WHERE \"Name\" = @p0", name));
         }
 
         /// <summary>An external accounts connection of the portal, straight into the database.</summary>
-        static void NewExternalAccount(string name, string portalId)
-        {
-            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new NpgsqlCommand("INSERT INTO \"ExternalAccount\" (\"ExternalAccountId\", \"PortalId\", \"Name\", \"ConnectionString\", \"SelectStatement\", \"SelectOneStatement\") VALUES (@id, @portal, @name, 'Provider=none', 'SELECT 1', 'SELECT 1')", connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("id", Guid.NewGuid());
-                command.Parameters.AddWithValue("portal", new Guid(portalId));
-                command.Parameters.AddWithValue("name", name);
-                command.ExecuteNonQuery();
-            }
-        }
+        static void NewExternalAccount(string name, string portalId) =>
+            Scalar("INSERT INTO \"ExternalAccount\" (\"ExternalAccountId\", \"PortalId\", \"Name\", \"ConnectionString\", \"SelectStatement\", \"SelectOneStatement\") VALUES (gen_random_uuid(), @p0, @p1, 'Provider=none', 'SELECT 1', 'SELECT 1')", portalId, name);
 
         // ---- Queue: the documents still being converted ----
 
@@ -391,15 +347,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(removed.Status == 200, removed.Body);
-            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE r.\"RoleName\" = @value", made[1]));
-        }
-
-        /// <summary>A user of the host portal in a role of its own: "user|role".</summary>
-        static string NewHostUserInRole()
-        {
-            string user = NewHostUser().Split('|')[0], role = NewHostRole();
-            System.Web.Security.Roles.AddUserToRole(user, role);
-            return user + "|" + role;
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE r.\"RoleName\" = @p0", made[1]));
         }
 
         // ---- Default configuration: a global setting edited ----
@@ -408,7 +356,7 @@ namespace Skyline.Tests
         public void GlobalSettingIsEditedFromTheConfigurationPage()
         {
             string key = "admina.global" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"Key\", \"Value\", \"PortalCanView\", \"HostCanView\", \"DataType\", \"AvailableValues\") VALUES (gen_random_uuid(), @value, 'old-value', false, true, 'text', '')", key);
+            Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"Key\", \"Value\", \"PortalCanView\", \"HostCanView\", \"DataType\", \"AvailableValues\") VALUES (gen_random_uuid(), @p0, 'old-value', false, true, 'text', '')", key);
             var saved = Licensed(() =>
             {
                 var list = AsAdmin("Admin/Configuration.aspx");
@@ -420,7 +368,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal("new-value", Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"PortalId\" IS NULL AND \"Key\" = @value", key));
+            Assert.Equal("new-value", Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"PortalId\" IS NULL AND \"Key\" = @p0", key));
         }
 
         // ---- Payment setup: pricing mode, then payment on account ----
@@ -476,24 +424,13 @@ namespace Skyline.Tests
         {
             const string host = "(SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = 'localhost')";
             const string keys = "(lower(\"Key\") IN ('checkout.payment', 'checkout.paymentrequired', 'pricing.mode') OR lower(\"Key\") LIKE 'wpm.%' OR lower(\"Key\") LIKE 'accounts.%')";
-            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            if (restore != null)
             {
-                connection.Open();
-                if (restore != null)
-                {
-                    using (var command = new NpgsqlCommand("DELETE FROM \"Configuration\" WHERE \"PortalId\" = " + host + " AND " + keys, connection))
-                        command.ExecuteNonQuery();
-                    foreach (string setting in restore.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-                        using (var command = new NpgsqlCommand("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"PortalId\", \"Key\", \"Value\", \"PortalCanView\") VALUES (gen_random_uuid(), " + host + ", @key, @value, false)", connection))
-                        {
-                            command.Parameters.AddWithValue("key", setting.Split('=')[0]);
-                            command.Parameters.AddWithValue("value", setting.Substring(setting.IndexOf('=') + 1));
-                            command.ExecuteNonQuery();
-                        }
-                }
-                using (var command = new NpgsqlCommand("SELECT coalesce(string_agg(\"Key\" || '=' || coalesce(\"Value\", ''), ';' ORDER BY lower(\"Key\")), '') FROM \"Configuration\" WHERE \"PortalId\" = " + host + " AND " + keys, connection))
-                    return (string)command.ExecuteScalar();
+                Scalar("DELETE FROM \"Configuration\" WHERE \"PortalId\" = " + host + " AND " + keys);
+                foreach (string setting in restore.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                    Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"PortalId\", \"Key\", \"Value\", \"PortalCanView\") VALUES (gen_random_uuid(), " + host + ", @p0, @p1, false)", setting.Split('=')[0], setting.Substring(setting.IndexOf('=') + 1));
             }
+            return (string)Scalar("SELECT coalesce(string_agg(\"Key\" || '=' || coalesce(\"Value\", ''), ';' ORDER BY lower(\"Key\")), '') FROM \"Configuration\" WHERE \"PortalId\" = " + host + " AND " + keys);
         }
 
         // ---- Print stations: a portal assigned to a print station ----
@@ -512,14 +449,14 @@ namespace Skyline.Tests
             });
 
             Assert.True(assigned.Status == 200, assigned.Body);
-            Assert.Equal(1L, ScalarOf("SELECT count(*) FROM \"PrintStationPortal\" WHERE \"PortalId\" = @p0 AND \"PrintStationId\" = @id", station, new Guid(portal)));
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"PrintStationPortal\" WHERE \"PortalId\" = @p1 AND \"PrintStationId\" = @p0", station, new Guid(portal)));
         }
 
         /// <summary>A print station of its own, as one registers itself: its id.</summary>
         static string NewPrintStation()
         {
             var id = Guid.NewGuid();
-            Scalar("INSERT INTO \"Printstation\" (\"PrintstationId\", \"ServerName\") VALUES (@p0, @value)", "ps" + id.ToString("N").Substring(0, 10), id);
+            Scalar("INSERT INTO \"Printstation\" (\"PrintstationId\", \"ServerName\") VALUES (@p1, @p0)", "ps" + id.ToString("N").Substring(0, 10), id);
             return id.ToString();
         }
 
@@ -535,7 +472,7 @@ namespace Skyline.Tests
             Assert.EndsWith("Admin/DeliveryTypes.aspx", saved.Headers["Location"]);
             // the product keeps only its name and description, taken from the text boxes
             Assert.Equal("<product name=\"" + name + "\" description=\"about " + name + "\"><part type=\"delivery\"><control name=\"Town\" /></part></product>",
-                Scalar("SELECT \"ProductXml\" FROM \"DeliveryType\" WHERE \"PortalId\" IS NULL AND \"Name\" = @value", name));
+                Scalar("SELECT \"ProductXml\" FROM \"DeliveryType\" WHERE \"PortalId\" IS NULL AND \"Name\" = @p0", name));
         }
 
         Response SubmitDeliveryAddress(string name, string xml)
@@ -559,7 +496,7 @@ namespace Skyline.Tests
 
                 Assert.Equal(302, built.Status);
                 Assert.EndsWith("Admin/Default.aspx", built.Headers["Location"]);
-                Assert.Equal("Driver " + portal.Substring(0, 8), ScalarOf("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'driver.printername' AND \"PortalId\" = @id", portal));
+                Assert.Equal("Driver " + portal.Substring(0, 8), Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'driver.printername' AND \"PortalId\" = @p0", portal));
                 Assert.True(System.IO.File.Exists(System.IO.Path.Combine(package, "SkylineCloudPrinter.zip")));
                 string settings = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(package, "settings.xml", System.IO.SearchOption.AllDirectories).Single());
                 // the serial is the activation code reversed; the upload goes to the portal's url
@@ -581,7 +518,7 @@ namespace Skyline.Tests
                 + "&" + Field(page.Body, "UxListBoxUrls") + "=" + UrlOf(portal) + "&" + Uri.EscapeDataString(Footer) + "=Submit"), "portalid=" + portal);
         }
 
-        static string UrlOf(string portalId) => (string)ScalarOf("SELECT \"Url\" FROM \"Website\" WHERE \"PortalId\" = @id", portalId);
+        static string UrlOf(string portalId) => (string)Scalar("SELECT \"Url\" FROM \"Website\" WHERE \"PortalId\" = @p0", portalId);
 
         // ---- Manage roles: a user taken out of a role ----
 
@@ -601,7 +538,7 @@ namespace Skyline.Tests
 
             Assert.True(removed.Status == 200, removed.Body);
             Assert.DoesNotContain(">" + made[1] + "<", Regex.Match(removed.Body, "<select[^>]*ListBox2.*?</select>", RegexOptions.Singleline).Value);
-            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE r.\"RoleName\" = @value", made[1]));
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE r.\"RoleName\" = @p0", made[1]));
         }
 
         [Fact]
@@ -620,7 +557,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(added.Status == 200, added.Body);
-            Assert.Equal(1L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" WHERE r.\"RoleName\" = @value AND u.\"UserName\" = @p0", role, user));
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" WHERE r.\"RoleName\" = @p0 AND u.\"UserName\" = @p1", role, user));
         }
 
         // ---- Portal products: a portal's own product added to it ----
@@ -641,14 +578,14 @@ namespace Skyline.Tests
 
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(name, added.Body.Substring(added.Body.IndexOf("rptPortalProducts")));
-            Assert.Equal(1, ScalarOf("SELECT \"Order\" FROM \"PortalProduct\" WHERE \"PortalId\" = @p0 AND \"ProductId\" = @id", product, new Guid(portal)));
+            Assert.Equal(1, Scalar("SELECT \"Order\" FROM \"PortalProduct\" WHERE \"PortalId\" = @p1 AND \"ProductId\" = @p0", product, new Guid(portal)));
         }
 
         /// <summary>A product of the portal's own, not yet on its list: its id.</summary>
         static string NewPortalProduct(string portal, string name)
         {
             var id = Guid.NewGuid();
-            Scalar("INSERT INTO \"Product\" (\"ProductId\", \"PortalId\", \"Name\", \"Image\", \"Deleted\", \"TemplateProduct\", \"EquitracProduct\") VALUES (@p0, @p1, @value, 'none.png', false, false, false)", name, id, new Guid(portal));
+            Scalar("INSERT INTO \"Product\" (\"ProductId\", \"PortalId\", \"Name\", \"Image\", \"Deleted\", \"TemplateProduct\", \"EquitracProduct\") VALUES (@p1, @p2, @p0, 'none.png', false, false, false)", name, id, new Guid(portal));
             return id.ToString();
         }
 
@@ -660,7 +597,7 @@ namespace Skyline.Tests
             string portal = site.Host.Run(NewPortal);
             string name = "ext" + Guid.NewGuid().ToString("N").Substring(0, 10);
             NewExternalAccount(name, portal);
-            string id = Scalar("SELECT \"ExternalAccountId\"::text FROM \"ExternalAccount\" WHERE \"Name\" = @value", name).ToString();
+            string id = Scalar("SELECT \"ExternalAccountId\"::text FROM \"ExternalAccount\" WHERE \"Name\" = @p0", name).ToString();
             var (shown, tested) = Licensed(() =>
             {
                 var page = AsAdmin("Admin/ExternalAccount.aspx", null, "id=" + id);
@@ -672,19 +609,6 @@ namespace Skyline.Tests
             Assert.Contains("value=\"" + name + "\"", shown.Body);
             Assert.Contains("Provider=none", shown.Body);
             Assert.Contains("Parameter {0} not found.", tested.Body);
-        }
-
-        /// <summary>A portal of its own with its website: its id.</summary>
-        static string NewPortal()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Ada" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
-                context.Portals.Add(portal);
-                context.Websites.Add(new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" });
-                context.SaveChanges();
-                return portal.PortalId.ToString();
-            }
         }
 
         /// <summary>A text setting of all portals (no PortalId) that portal admins may see: its key.</summary>
@@ -703,40 +627,8 @@ namespace Skyline.Tests
         static string NewQueuedDocument()
         {
             string name = "queued" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new NpgsqlCommand("INSERT INTO \"Document\" (\"DocumentId\", \"FileName\", \"Name\", \"StatusId\", \"CreatedDate\", \"UpdateDate\", \"FileSize\", \"UploadedBy\", \"FileTypeId\") VALUES (@id, @name, @name, 'queued', now(), now(), 1, @id, 1)", connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("id", Guid.NewGuid());
-                command.Parameters.AddWithValue("name", name);
-                command.ExecuteNonQuery();
-            }
+            Scalar("INSERT INTO \"Document\" (\"DocumentId\", \"FileName\", \"Name\", \"StatusId\", \"CreatedDate\", \"UpdateDate\", \"FileSize\", \"UploadedBy\", \"FileTypeId\") VALUES (@p0, @p1, @p1, 'queued', now(), now(), 1, @p0, 1)", Guid.NewGuid(), name);
             return name;
-        }
-
-        /// <summary>A value read straight from the database for the row of the given id.</summary>
-        static object ScalarOf(string sql, string id, params object[] more)
-        {
-            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("id", new Guid(id));
-                for (int i = 0; i < more.Length; i++) command.Parameters.AddWithValue("p" + i, more[i]);
-                return command.ExecuteScalar();
-            }
-        }
-
-        static object Scalar(string sql, string value, params object[] more)
-        {
-            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("value", value);
-                for (int i = 0; i < more.Length; i++) command.Parameters.AddWithValue("p" + i, more[i]);
-                return command.ExecuteScalar();
-            }
         }
 
         // ---- Quote requests: the host portal's orders awaiting a quote ----
@@ -766,51 +658,128 @@ namespace Skyline.Tests
             }
         }
 
-        /// <summary>A role of its own in the host portal's application.</summary>
-        static string NewHostRole()
+        int PortalCount() => site.Host.Run(PortalCountInSite);
+
+        static int PortalCountInSite()
         {
-            string role = "r" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
-            System.Web.Security.Roles.CreateRole(role);
-            return role;
+            using (var context = new SkylineEntities()) return context.Portals.Count();
+        }
+    }
+
+    /// <summary>What the site tests share: the licence switch of a test's own call, the admin's requests, a page's fields and postbacks, SOAP calls, rows made or read straight in the database.</summary>
+    public abstract class SiteTestBase
+    {
+        protected const string Global = "Zalrivex.Skyline.Web.Pages.Global";
+        protected readonly SiteFixture site;
+        protected SiteTestBase(SiteFixture site) { this.site = site; }
+
+        string session = ""; // the session cookie a test opened from the menu keeps
+
+        protected T Licensed<T>(Func<T> run)
+        {
+            site.Host.SetStatic(Global, "isLicensed", true);
+            try { return run(); }
+            finally { site.Host.SetStatic(Global, "isLicensed", false); }
         }
 
-        /// <summary>A user of the host portal, as registration makes one: "name|id".</summary>
-        internal static string NewHostUser()
+        protected virtual Response AsAdmin(string page, string form = null, string query = "")
         {
-            string name = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            Guid userId = Guid.NewGuid();
-            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
-            System.Web.Security.MembershipCreateStatus status;
-            System.Web.Security.Membership.CreateUser(name, "secret-" + name, name + "@example.com", null, null, true, userId, out status);
-            Assert.Equal(System.Web.Security.MembershipCreateStatus.Success, status);
-            Zalrivex.Skyline.BusinessLayer.UserManager.SetupNewUser(name, userId, "Host");
-            return name + "|" + userId;
+            site.Host.Run(HostPortalSettings);
+            string admin = site.Host.SignIn("admin") + session;
+            return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, admin);
         }
 
-        /// <summary>The membership e-mail and the Inactive flag of a user: "email|inactive".</summary>
-        static string UserState(string userId)
+        /// <summary>The page behind its link on the Admin home menu (<paramref name="href"/> as the menu renders it).</summary>
+        protected Response FromMenu(string href)
         {
-            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new NpgsqlCommand("SELECT m.\"Email\" || '|' || CASE WHEN u.\"Inactive\" THEN 'True' ELSE 'False' END FROM \"User\" u JOIN dbo.\"aspnet_Membership\" m ON m.\"UserId\" = u.\"UserId\" WHERE u.\"UserId\" = @id", connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("id", new Guid(userId));
-                return (string)command.ExecuteScalar();
-            }
+            var home = AsAdmin("Admin/Default.aspx");
+            session = "; " + Regex.Match(home.Headers["Set-Cookie"] ?? "", "ASP.NET_SessionId=[^;\\n]*").Value;
+            Assert.Contains("href=\"" + href + "\"", home.Body);
+            string[] link = href.Replace("&amp;", "&").Split('?');
+            return AsAdmin("Admin/" + link[0], null, link.Length > 1 ? link[1] : "");
         }
+
+        /// <summary>The site's folder on disk.</summary>
+        protected string SiteDir() => site.Host.Run<string>(SiteRoot);
+
+        static string SiteRoot() => System.Web.Hosting.HostingEnvironment.MapPath("~/");
+
+        /// <summary>The posted name of the control whose id ends in <paramref name="id"/>, escaped for a form.</summary>
+        protected static string Field(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
+
+        /// <summary>The target of the first postback link of a control whose id ends in <paramref name="id"/>.</summary>
+        protected static string Target(string html, string id) => Regex.Match(html, "__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|')").Groups[1].Value;
 
         /// <summary>The postback target of a command link in the grid row that contains <paramref name="text"/>.</summary>
-        static string RowCommand(string html, string text, string command)
+        protected static string RowCommand(string html, string text, string command)
         {
             var row = Regex.Matches(html, "<tr[^>]*>((?!<tr).)*?</tr>", RegexOptions.Singleline).Cast<Match>().First(m => m.Value.Contains(text)).Value;
             return Regex.Match(row, "__doPostBack\\(&#39;([^&]*" + command + ")&#39;|__doPostBack\\('([^']*" + command + ")'").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
         }
 
-        static string Field(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
+        /// <summary>The postback that picks <paramref name="portal"/> in the page's portal selector.</summary>
+        protected static string PickPortal(string html, string portal)
+        {
+            string list = Regex.Match(html, "<select[^>]*name=\"([^\"]*PortalSelector1\\$DropDownList1)\"").Groups[1].Value;
+            return Host.PostBack(html, list, Uri.EscapeDataString(list) + "=" + portal);
+        }
+
+        /// <summary>Calls a web method as its clients do (a SOAP 1.1 POST with its SOAPAction) on the host name and returns the response.</summary>
+        protected string Soap(string service, string ns, string host, string method, string parameters)
+        {
+            var body = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
+                "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+                "<" + method + " xmlns=\"" + ns + "\">" + parameters + "</" + method + ">" +
+                "</soap:Body></soap:Envelope>";
+            var r = site.Host.Send("POST", service, "", host, body, null, "text/xml; charset=utf-8",
+                new System.Collections.Generic.Dictionary<string, string> { { "SOAPAction", "\"" + ns + method + "\"" } });
+            Assert.True(r.Status == 200, r.Status + ": " + r.Body);
+            return r.Body;
+        }
+
+        protected static string Value(string xml, string element)
+        {
+            var m = Regex.Match(xml, "<" + element + ">(.*?)</" + element + ">", RegexOptions.Singleline);
+            Assert.True(m.Success, element + " missing in " + xml);
+            return m.Groups[1].Value;
+        }
+
+        /// <summary>A value straight from the database: @p0, @p1... take the values (a string as the type its place asks for).</summary>
+        protected static object Scalar(string sql, params object[] values)
+        {
+            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                for (int i = 0; i < values.Length; i++)
+                {
+                    var parameter = command.Parameters.AddWithValue("p" + i, values[i]);
+                    if (values[i] is string) parameter.NpgsqlDbType = NpgsqlTypes.NpgsqlDbType.Unknown;
+                }
+                object result = command.ExecuteScalar();
+                return result is DBNull ? null : result;
+            }
+        }
+
+        /// <summary>A portal of its own (with its website and the settings its pages read), as the site's lists know it.</summary>
+        protected static string NewPortal()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Ad" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
+                context.Portals.Add(portal);
+                context.Websites.Add(new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" });
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Portal.Timezone", Value = "Europe/London" });
+                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Pricing.Mode", Value = "Off" });
+                context.SaveChanges();
+                Zalrivex.Skyline.Web.Pages.Global.GlobalWebsites = context.Websites.ToList();
+                Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs = Zalrivex.Skyline.DatabaseLayer.Helpers.ConfigHelper.GetGlobalConfigs(context);
+                return portal.PortalId.ToString();
+            }
+        }
 
         /// <summary>The settings every signed-in page of the host portal reads (its menu tabs read the pricing mode).</summary>
-        static void HostPortalSettings()
+        protected static void HostPortalSettings()
         {
             using (var context = new SkylineEntities())
             {
@@ -823,23 +792,34 @@ namespace Skyline.Tests
             }
         }
 
-        int PortalCount() => site.Host.Run(PortalCountInSite);
-
-        static int PortalCountInSite()
+        /// <summary>A role of its own in the host portal's application.</summary>
+        protected static string NewHostRole()
         {
-            using (var context = new SkylineEntities()) return context.Portals.Count();
+            string role = "r" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
+            System.Web.Security.Roles.CreateRole(role);
+            return role;
         }
 
-        /// <summary>The url of the named portal's website (straight from the database).</summary>
-        static string WebsiteOf(string portalName)
+        /// <summary>A user of the host portal, as registration makes one: "name|id".</summary>
+        protected static string NewHostUser()
         {
-            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new NpgsqlCommand("SELECT w.\"Url\" FROM \"Website\" w JOIN \"Portal\" p ON p.\"PortalId\" = w.\"PortalId\" WHERE p.\"PortalName\" = @name", connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("name", portalName);
-                return (string)command.ExecuteScalar();
-            }
+            string name = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            Guid userId = Guid.NewGuid();
+            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
+            System.Web.Security.MembershipCreateStatus status;
+            System.Web.Security.Membership.CreateUser(name, "secret-" + name, name + "@example.com", null, null, true, userId, out status);
+            Assert.Equal(System.Web.Security.MembershipCreateStatus.Success, status);
+            Zalrivex.Skyline.BusinessLayer.UserManager.SetupNewUser(name, userId, "Host");
+            return name + "|" + userId;
+        }
+
+        /// <summary>A user of the host portal in a role of its own: "user|role".</summary>
+        protected static string NewHostUserInRole()
+        {
+            string user = NewHostUser().Split('|')[0], role = NewHostRole();
+            System.Web.Security.Roles.AddUserToRole(user, role);
+            return user + "|" + role;
         }
     }
 }

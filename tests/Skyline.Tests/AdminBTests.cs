@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Npgsql;
 using Skyline.TestHost;
 using Xunit;
 using Zalrivex.Skyline.EntityFramework;
@@ -10,23 +9,12 @@ namespace Skyline.Tests
 {
     /// <summary>The admin pages of 032, 022, 013, 015, 026, 027 and 031, driven as the signed-in host administrator.</summary>
     [Collection("site")]
-    public class AdminBTests
+    public class AdminBTests : SiteTestBase
     {
-        const string Global = "Zalrivex.Skyline.Web.Pages.Global";
-        readonly SiteFixture site;
-        public AdminBTests(SiteFixture site) { this.site = site; }
-
-        Response AsAdmin(string page, string query, string form = null) => As("admin", "localhost", page, query, form);
+        public AdminBTests(SiteFixture site) : base(site) { }
 
         Response As(string user, string host, string page, string query, string form = null) =>
             site.Host.Send(form == null ? "GET" : "POST", page, query, host, form, site.Host.SignIn(user));
-
-        T Licensed<T>(Func<T> run)
-        {
-            site.Host.SetStatic(Global, "isLicensed", true);
-            try { return run(); }
-            finally { site.Host.SetStatic(Global, "isLicensed", false); }
-        }
 
         [Fact]
         public void PortalTimezoneIsSavedForTheChosenPortal()
@@ -34,14 +22,14 @@ namespace Skyline.Tests
             string portal = site.Host.Run(NewPortal);
             var saved = Licensed(() =>
             {
-                var page = AsAdmin("Admin/PortalTimezone.aspx", "");
+                var page = AsAdmin("Admin/PortalTimezone.aspx");
                 Assert.True(page.Status == 200, page.Body);
-                string selector = Name(page.Body, "DropDownList1");
-                var chosen = AsAdmin("Admin/PortalTimezone.aspx", "", Host.PostBack(page.Body, Uri.UnescapeDataString(selector), selector + "=" + portal));
+                string selector = Field(page.Body, "DropDownList1");
+                var chosen = AsAdmin("Admin/PortalTimezone.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(selector), selector + "=" + portal));
                 Assert.True(chosen.Status == 200, chosen.Body);
-                string button = Name(chosen.Body, "UxButtonSelect");
-                return AsAdmin("Admin/PortalTimezone.aspx", "", Host.PostBack(chosen.Body, "", selector + "=" + portal + "&"
-                    + Name(chosen.Body, "UxDropdownTimeZones") + "=Europe%2FParis&" + button + ".x=1&" + button + ".y=1"));
+                string button = Field(chosen.Body, "UxButtonSelect");
+                return AsAdmin("Admin/PortalTimezone.aspx", Host.PostBack(chosen.Body, "", selector + "=" + portal + "&"
+                    + Field(chosen.Body, "UxDropdownTimeZones") + "=Europe%2FParis&" + button + ".x=1&" + button + ".y=1"));
             });
 
             Assert.True(saved.Status == 302, saved.Body);
@@ -55,11 +43,11 @@ namespace Skyline.Tests
             string portal = made[0], id = made[1], name = made[2];
             var deleted = Licensed(() =>
             {
-                var page = AsAdmin("Admin/DeliveryTemplates.aspx", "portalid=" + portal);
+                var page = AsAdmin("Admin/DeliveryTemplates.aspx", null, "portalid=" + portal);
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Contains(name, page.Body);
-                string target = Regex.Match(page.Body, "__doPostBack\\(&#39;([^&]*confirmButton)&#39;|__doPostBack\\('([^']*confirmButton)'").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
-                return AsAdmin("Admin/DeliveryTemplates.aspx", "portalid=" + portal, Host.PostBack(page.Body, target));
+                string target = Target(page.Body, "confirmButton");
+                return AsAdmin("Admin/DeliveryTemplates.aspx", Host.PostBack(page.Body, target), "portalid=" + portal);
             });
 
             Assert.True(deleted.Status == 200, deleted.Body);
@@ -86,8 +74,8 @@ namespace Skyline.Tests
 
             Assert.True(templates.Status == 200, templates.Body);
             Assert.True(types.Status == 200, types.Body);
-            Assert.Equal(template, Scalar("SELECT \"DeliveryTemplateId\" FROM \"PortalDeliveryTemplate\" WHERE \"PortalId\" = @a", new Guid(portal), null).ToString());
-            Assert.Equal(type, Scalar("SELECT \"DeliveryTypeId\" FROM \"PortalDeliveryType\" WHERE \"PortalId\" = @a", new Guid(portal), null).ToString());
+            Assert.Equal(template, Scalar("SELECT \"DeliveryTemplateId\" FROM \"PortalDeliveryTemplate\" WHERE \"PortalId\" = @p0", new Guid(portal)).ToString());
+            Assert.Equal(type, Scalar("SELECT \"DeliveryTypeId\" FROM \"PortalDeliveryType\" WHERE \"PortalId\" = @p0", new Guid(portal)).ToString());
         }
 
         [Fact]
@@ -103,8 +91,8 @@ namespace Skyline.Tests
                 Assert.Equal("type=type&id=" + type, link);
                 var edit = As(user, host, "Admin/DeliveryAddress.aspx", link);
                 Assert.Contains("value=\"" + name + "\"", edit.Body);
-                var posted = As(user, host, "Admin/DeliveryAddress.aspx", link, Host.PostBack(edit.Body, "", Name(edit.Body, "txtName") + "=" + renamed + "&" + Name(edit.Body, "txtJDF") + "="
-                    + Uri.EscapeDataString("<product><part type='delivery'><control name='Town'/></part></product>") + "&" + Name(edit.Body, "SubmitButton") + "=Submit"));
+                var posted = As(user, host, "Admin/DeliveryAddress.aspx", link, Host.PostBack(edit.Body, "", Field(edit.Body, "txtName") + "=" + renamed + "&" + Field(edit.Body, "txtJDF") + "="
+                    + Uri.EscapeDataString("<product><part type='delivery'><control name='Town'/></part></product>") + "&" + Field(edit.Body, "SubmitButton") + "=Submit"));
                 return (posted, As(user, host, "Admin/DeliveryTypes.aspx", ""));
             });
 
@@ -112,7 +100,7 @@ namespace Skyline.Tests
             Assert.EndsWith("Admin/DeliveryTypes.aspx", saved.Location);
             Assert.True(list.Status == 200, list.Body);
             Assert.Contains(">" + renamed + "<", list.Body);
-            Assert.Equal(renamed, Scalar("SELECT \"Name\" FROM \"DeliveryType\" WHERE \"DeliveryTypeId\" = @a", new Guid(type), null));
+            Assert.Equal(renamed, Scalar("SELECT \"Name\" FROM \"DeliveryType\" WHERE \"DeliveryTypeId\" = @p0", new Guid(type)));
         }
 
         [Fact]
@@ -122,15 +110,15 @@ namespace Skyline.Tests
             string user = made[0], role = made[1];
             var listed = Licensed(() =>
             {
-                var page = AsAdmin("Admin/EditRoles.aspx", "");
+                var page = AsAdmin("Admin/EditRoles.aspx");
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Contains(">" + role + "<", page.Body);
-                return AsAdmin("Admin/EditRoles.aspx", "", Host.PostBack(page.Body, "", Name(page.Body, "ListBoxRoles") + "=" + role + "&" + Name(page.Body, "Button1") + "=x"));
+                return AsAdmin("Admin/EditRoles.aspx", Host.PostBack(page.Body, "", Field(page.Body, "ListBoxRoles") + "=" + role + "&" + Field(page.Body, "Button1") + "=x"));
             });
             Assert.Contains(user, listed.Body);
 
-            var removed = Licensed(() => AsAdmin("Admin/EditRoles.aspx", "", Host.PostBack(listed.Body, Target(listed.Body, "UsersInRoleGrid"),
-                Name(listed.Body, "ListBoxRoles") + "=" + role + "&__EVENTARGUMENT=RemoveFromRole%240")));
+            var removed = Licensed(() => AsAdmin("Admin/EditRoles.aspx", Host.PostBack(listed.Body, Target(listed.Body, "UsersInRoleGrid"),
+                Field(listed.Body, "ListBoxRoles") + "=" + role + "&__EVENTARGUMENT=RemoveFromRole%240")));
 
             Assert.True(removed.Status == 200, removed.Body);
             Assert.False(InRole(user, role));
@@ -139,21 +127,21 @@ namespace Skyline.Tests
         [Fact]
         public void RoleUsersListsTheRoleAndRemovesAUserWithHisApproverLinks()
         {
-            string[] made = site.Host.Run(NewHostUserInRole).Split('|');
+            string[] made = site.Host.Run(NewHostApproverInRole).Split('|');
             string user = made[0], role = made[1];
             var removed = Licensed(() =>
             {
-                var page = AsAdmin("Admin/RoleUsers.aspx", "id=" + role);
+                var page = AsAdmin("Admin/RoleUsers.aspx", null, "id=" + role);
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Matches("<td[^>]*>\\s*" + user + "\\s*</td>", page.Body);
-                string target = Regex.Match(page.Body, "__doPostBack\\(&#39;([^&]*btnDelete)&#39;|__doPostBack\\('([^']*btnDelete)'").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
-                return AsAdmin("Admin/RoleUsers.aspx", "id=" + role, Host.PostBack(page.Body, target));
+                string target = Target(page.Body, "btnDelete");
+                return AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(page.Body, target), "id=" + role);
             });
 
             Assert.True(removed.Status == 200, removed.Body);
             Assert.DoesNotMatch("<td[^>]*>\\s*" + user + "\\s*</td>", removed.Body);
             Assert.False(InRole(user, role));
-            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"ApproverUser\" a JOIN \"User\" u ON u.\"UserId\" = a.\"ApproverId\" WHERE u.\"UserName\" = @b", Guid.Empty, user));
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM \"ApproverUser\" a JOIN \"User\" u ON u.\"UserId\" = a.\"ApproverId\" WHERE u.\"UserName\" = @p0", user));
         }
 
         [Fact]
@@ -163,18 +151,18 @@ namespace Skyline.Tests
             string type = "Doc" + Guid.NewGuid().ToString("N").Substring(0, 8);
             var added = Licensed(() =>
             {
-                var page = AsAdmin("Admin/DocumentTypes.aspx", "");
+                var page = AsAdmin("Admin/DocumentTypes.aspx");
                 Assert.True(page.Status == 200, page.Body);
                 string selector = Regex.Match(page.Body, "<select[^>]*name=\"([^\"]*PortalSelector1[^\"]*)\"").Groups[1].Value;
-                var chosen = AsAdmin("Admin/DocumentTypes.aspx", "", Host.PostBack(page.Body, selector, Uri.EscapeDataString(selector) + "=" + portal));
+                var chosen = AsAdmin("Admin/DocumentTypes.aspx", Host.PostBack(page.Body, selector, Uri.EscapeDataString(selector) + "=" + portal));
                 Assert.True(chosen.Status == 200, chosen.Body);
-                return AsAdmin("Admin/DocumentTypes.aspx", "", Host.PostBack(chosen.Body, "", Uri.EscapeDataString(selector) + "=" + portal + "&" + Name(chosen.Body, "DocumentTypeTextBox") + "=" + type
-                    + "&" + Name(chosen.Body, "ExtensionTextBox") + "=xyz&" + Name(chosen.Body, "addnew") + "=Add"));
+                return AsAdmin("Admin/DocumentTypes.aspx", Host.PostBack(chosen.Body, "", Uri.EscapeDataString(selector) + "=" + portal + "&" + Field(chosen.Body, "DocumentTypeTextBox") + "=" + type
+                    + "&" + Field(chosen.Body, "ExtensionTextBox") + "=xyz&" + Field(chosen.Body, "addnew") + "=Add"));
             });
 
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(type, added.Body);
-            Assert.Equal(".xyz", (string)Scalar("SELECT \"Extension\" FROM \"DocumentType\" WHERE \"PortalId\" = @a AND \"DocumentType1\" = @b", new Guid(portal), type));
+            Assert.Equal(".xyz", (string)Scalar("SELECT \"Extension\" FROM \"DocumentType\" WHERE \"PortalId\" = @p0 AND \"DocumentType1\" = @p1", new Guid(portal), type));
         }
 
         [Fact]
@@ -183,40 +171,22 @@ namespace Skyline.Tests
             string portal = site.Host.Run(NewPortalWithPharos);
             var refused = Licensed(() =>
             {
-                var page = AsAdmin("Admin/Pharos/PharosSetup.aspx", "");
+                var page = AsAdmin("Admin/Pharos/PharosSetup.aspx");
                 Assert.True(page.Status == 200, page.Body);
-                string combo = Name(page.Body, "UxDropdownPortals");
-                var form = combo + "=" + portal + "&" + Name(page.Body, "UxTextBoxUrl") + "=http%3A%2F%2F127.0.0.1%3A9%2Fpharos&" + Name(page.Body, "UxTextBoxSiteCode") + "=S1&"
-                    + Name(page.Body, "UxTextBoxAuthBank") + "=A&" + Name(page.Body, "UxTextBoxBillBank") + "=B&" + Name(page.Body, "UxTextBoxChargingModel") + "=M&"
-                    + Name(page.Body, "UxCheckBoxEnablePersonal") + "=on&" + Name(page.Body, "UxButtonSave") + "=Save";
-                return AsAdmin("Admin/Pharos/PharosSetup.aspx", "", Host.PostBack(page.Body, "", form));
+                string combo = Field(page.Body, "UxDropdownPortals");
+                var form = combo + "=" + portal + "&" + Field(page.Body, "UxTextBoxUrl") + "=http%3A%2F%2F127.0.0.1%3A9%2Fpharos&" + Field(page.Body, "UxTextBoxSiteCode") + "=S1&"
+                    + Field(page.Body, "UxTextBoxAuthBank") + "=A&" + Field(page.Body, "UxTextBoxBillBank") + "=B&" + Field(page.Body, "UxTextBoxChargingModel") + "=M&"
+                    + Field(page.Body, "UxCheckBoxEnablePersonal") + "=on&" + Field(page.Body, "UxButtonSave") + "=Save";
+                return AsAdmin("Admin/Pharos/PharosSetup.aspx", Host.PostBack(page.Body, "", form));
             });
             Assert.True(refused.Status == 200, refused.Body);
             Assert.Contains("cannot be reached", refused.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @a AND \"SiteCode\" = 'Old'", new Guid(portal), null));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @p0 AND \"SiteCode\" = 'Old'", new Guid(portal)));
 
-            var cleared = Licensed(() => AsAdmin("Admin/Pharos/PharosSetup.aspx", "", Host.PostBack(refused.Body, "",
-                Name(refused.Body, "UxDropdownPortals") + "=" + portal + "&" + Name(refused.Body, "CheckBoxReset") + "=on&" + Name(refused.Body, "UxButtonSave") + "=Save")));
+            var cleared = Licensed(() => AsAdmin("Admin/Pharos/PharosSetup.aspx", Host.PostBack(refused.Body, "",
+                Field(refused.Body, "UxDropdownPortals") + "=" + portal + "&" + Field(refused.Body, "CheckBoxReset") + "=on&" + Field(refused.Body, "UxButtonSave") + "=Save")));
             Assert.True(cleared.Status == 302, cleared.Body);
-            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @a", new Guid(portal), null));
-        }
-
-        [Fact]
-        public void NewUserIsCreatedInTheChosenPortalFromAddNewUser()
-        {
-            string name = "n" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            var created = Licensed(() =>
-            {
-                var page = AsAdmin("Admin/AddNewUser.aspx", "");
-                Assert.True(page.Status == 200, page.Body);
-                string create = Name(page.Body, "StepNextButtonButton");
-                return AsAdmin("Admin/AddNewUser.aspx", "", Host.PostBack(page.Body, "", Name(page.Body, "UserName") + "=" + name + "&" + Name(page.Body, "Password") + "=secret-" + name + "&"
-                    + Name(page.Body, "ConfirmPassword") + "=secret-" + name + "&" + Name(page.Body, "Email") + "=" + name + "%40example.com&" + create + "=Create"));
-            });
-
-            Assert.True(created.Status == 200, created.Body);
-            Assert.Equal("skyline:host", (string)Scalar("SELECT \"ApplicationName\" FROM \"User\" WHERE \"UserName\" = @b", Guid.Empty, name));
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM dbo.\"aspnet_Users\" WHERE \"UserName\" = @b", Guid.Empty, name));
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @p0", new Guid(portal)));
         }
 
         [Fact]
@@ -227,18 +197,18 @@ namespace Skyline.Tests
             Response twice = null;
             var made = Licensed(() =>
             {
-                var page = AsAdmin("Admin/UserGroups.aspx", "portalid=" + portal);
+                var page = AsAdmin("Admin/UserGroups.aspx", null, "portalid=" + portal);
                 Assert.True(page.Status == 200, page.Body);
-                string add = Name(page.Body, "uxImageButtonAdd");
-                var first = AsAdmin("Admin/UserGroups.aspx", "portalid=" + portal, Host.PostBack(page.Body, "", Name(page.Body, "UxTextBoxGroupName") + "=" + group + "&" + add + ".x=1&" + add + ".y=1"));
-                twice = AsAdmin("Admin/UserGroups.aspx", "portalid=" + portal, Host.PostBack(first.Body, "", Name(page.Body, "UxTextBoxGroupName") + "=" + group + "&" + add + ".x=1&" + add + ".y=1"));
+                string add = Field(page.Body, "uxImageButtonAdd");
+                var first = AsAdmin("Admin/UserGroups.aspx", Host.PostBack(page.Body, "", Field(page.Body, "UxTextBoxGroupName") + "=" + group + "&" + add + ".x=1&" + add + ".y=1"), "portalid=" + portal);
+                twice = AsAdmin("Admin/UserGroups.aspx", Host.PostBack(first.Body, "", Field(page.Body, "UxTextBoxGroupName") + "=" + group + "&" + add + ".x=1&" + add + ".y=1"), "portalid=" + portal);
                 return first;
             });
 
             Assert.True(made.Status == 200, made.Body);
             Assert.Contains(group, made.Body);
             Assert.Contains("This User Group already exists", twice.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"UserGoup\" WHERE \"PortalId\" = @a AND \"Name\" = @b", new Guid(portal), group));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"UserGoup\" WHERE \"PortalId\" = @p0 AND \"Name\" = @p1", new Guid(portal), group));
         }
 
         [Fact]
@@ -248,16 +218,16 @@ namespace Skyline.Tests
             string portal = made[0], userId = made[1], portalName = made[2];
             var added = Licensed(() =>
             {
-                var page = AsAdmin("Admin/PrintStationUsers.aspx", "portalid=" + portal);
+                var page = AsAdmin("Admin/PrintStationUsers.aspx", null, "portalid=" + portal);
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Contains(userId, page.Body);
-                return AsAdmin("Admin/PrintStationUsers.aspx", "portalid=" + portal, Host.PostBack(page.Body, "", Name(page.Body, "UserDropDown") + "=" + userId + "&"
-                    + Name(page.Body, "PortalDropDown") + "=" + portal + "&" + Name(page.Body, "AddPortalUserButton") + "=Add"));
+                return AsAdmin("Admin/PrintStationUsers.aspx", Host.PostBack(page.Body, "", Field(page.Body, "UserDropDown") + "=" + userId + "&"
+                    + Field(page.Body, "PortalDropDown") + "=" + portal + "&" + Field(page.Body, "AddPortalUserButton") + "=Add"), "portalid=" + portal);
             });
 
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(portalName, added.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"PrintStationStaffPortal\" WHERE \"PortalId\" = @a AND \"UserId\" = @p0", new Guid(portal), null, new Guid(userId)));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"PrintStationStaffPortal\" WHERE \"PortalId\" = @p0 AND \"UserId\" = @p1", new Guid(portal), new Guid(userId)));
         }
 
         [Fact]
@@ -267,17 +237,17 @@ namespace Skyline.Tests
             string server = "smtp" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".test";
             var saved = Licensed(() =>
             {
-                var page = AsAdmin("Admin/EmailSettings.aspx", "portalid=" + portal);
+                var page = AsAdmin("Admin/EmailSettings.aspx", null, "portalid=" + portal);
                 Assert.True(page.Status == 200, page.Body);
-                return AsAdmin("Admin/EmailSettings.aspx", "portalid=" + portal, Host.PostBack(page.Body, "", Name(page.Body, "FromAddressTextBox") + "=shop%40example.com&"
-                    + Name(page.Body, "SMTPServerTextBox") + "=" + server + "&" + Name(page.Body, "SMTPServerPortTextBox") + "=2525&"
-                    + Name(page.Body, "EmailTemplateEditor") + "=" + Uri.EscapeDataString("Frame " + server + " {EmailBodyText}") + "&" + Name(page.Body, "SubmitButton") + "=x"));
+                return AsAdmin("Admin/EmailSettings.aspx", Host.PostBack(page.Body, "", Field(page.Body, "FromAddressTextBox") + "=shop%40example.com&"
+                    + Field(page.Body, "SMTPServerTextBox") + "=" + server + "&" + Field(page.Body, "SMTPServerPortTextBox") + "=2525&"
+                    + Field(page.Body, "EmailTemplateEditor") + "=" + Uri.EscapeDataString("Frame " + server + " {EmailBodyText}") + "&" + Field(page.Body, "SubmitButton") + "=x"), "portalid=" + portal);
             });
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Equal(server, Setting(portal, "email.smtpserver"));
             Assert.Equal("2525", Setting(portal, "email.smtpport"));
-            Assert.Equal("Frame " + server + " {EmailBodyText}", (string)Scalar("SELECT \"Template\" FROM \"EmailTemplate\" WHERE \"PortalId\" = @a", new Guid(portal), null));
+            Assert.Equal("Frame " + server + " {EmailBodyText}", (string)Scalar("SELECT \"Template\" FROM \"EmailTemplate\" WHERE \"PortalId\" = @p0", new Guid(portal)));
         }
 
         [Fact]
@@ -287,20 +257,20 @@ namespace Skyline.Tests
             string subject = "Approved " + Guid.NewGuid().ToString("N").Substring(0, 8);
             var saved = Licensed(() =>
             {
-                var page = AsAdmin("Admin/AppovalOptions.aspx", "portalid=" + portal);
+                var page = AsAdmin("Admin/AppovalOptions.aspx", null, "portalid=" + portal);
                 Assert.True(page.Status == 200, page.Body);
-                string required = Name(page.Body, "UxCheckBoxApprovalRequired");
-                var on = AsAdmin("Admin/AppovalOptions.aspx", "portalid=" + portal, Host.PostBack(page.Body, Uri.UnescapeDataString(required), required + "=on"));
+                string required = Field(page.Body, "UxCheckBoxApprovalRequired");
+                var on = AsAdmin("Admin/AppovalOptions.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(required), required + "=on"), "portalid=" + portal);
                 Assert.Contains("UxTextboxSubject1", on.Body);
-                return AsAdmin("Admin/AppovalOptions.aspx", "portalid=" + portal, Host.PostBack(on.Body, "", required + "=on&" + Name(on.Body, "UxDropdownApprovalLevel") + "=2&"
-                    + Name(on.Body, "UxDropdownListSLA1") + "=7&" + Name(on.Body, "UxTextboxSubject1") + "=" + Uri.EscapeDataString(subject) + "&" + Name(on.Body, "UxButtonSave") + "=Save"));
+                return AsAdmin("Admin/AppovalOptions.aspx", Host.PostBack(on.Body, "", required + "=on&" + Field(on.Body, "UxDropdownApprovalLevel") + "=2&"
+                    + Field(on.Body, "UxDropdownListSLA1") + "=7&" + Field(on.Body, "UxTextboxSubject1") + "=" + Uri.EscapeDataString(subject) + "&" + Field(on.Body, "UxButtonSave") + "=Save"), "portalid=" + portal);
             });
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Equal("on", Setting(portal, "Approval.Required"));
             Assert.Equal("2", Setting(portal, "Approvers.ApprovalLevel"));
             Assert.Equal("7", Setting(portal, "Approval.SLA1"));
-            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = @p0", new Guid(portal), null, (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.Approve));
+            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @p0 AND \"EmailType\" = @p1", new Guid(portal), (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.Approve));
         }
 
         [Fact]
@@ -310,10 +280,10 @@ namespace Skyline.Tests
             string portal = made[0], item = made[1];
             var (digital, offset) = Licensed(() =>
             {
-                var page = AsAdmin("Admin/Prices.aspx", "portalid=" + portal);
+                var page = AsAdmin("Admin/Prices.aspx", null, "portalid=" + portal);
                 Assert.True(page.Status == 200, page.Body);
-                string list = Name(page.Body, "UxDropdownPrices");
-                return (page, AsAdmin("Admin/Prices.aspx", "portalid=" + portal, Host.PostBack(page.Body, Uri.UnescapeDataString(list), list + "=2")));
+                string list = Field(page.Body, "UxDropdownPrices");
+                return (page, AsAdmin("Admin/Prices.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(list), list + "=2"), "portalid=" + portal));
             });
 
             Assert.Contains(item, digital.Body);
@@ -328,20 +298,20 @@ namespace Skyline.Tests
             string subject = "Registered " + Guid.NewGuid().ToString("N").Substring(0, 8);
             var saved = Licensed(() =>
             {
-                var page = AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal);
+                var page = AsAdmin("Admin/CustomEmails.aspx", null, "portalid=" + portal);
                 Assert.True(page.Status == 200, page.Body);
                 // rows: 1, 2, 6, 8, 9, 10, 11 (to the administrators when a user registers), 12, 13
-                var edit = AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal, Host.PostBack(page.Body, Targets(page.Body, "EditButton")[6]));
-                return AsAdmin("Admin/CustomEmails.aspx", "portalid=" + portal, Host.PostBack(edit.Body, Target(edit.Body, "UpdateButton"),
-                    Name(edit.Body, "SubjectTextBox") + "=" + Uri.EscapeDataString(subject) + "&" + Name(edit.Body, "EmailEditor") + "=" + Uri.EscapeDataString("<p>{username} registered</p>")));
+                var edit = AsAdmin("Admin/CustomEmails.aspx", Host.PostBack(page.Body, Targets(page.Body, "EditButton")[6]), "portalid=" + portal);
+                return AsAdmin("Admin/CustomEmails.aspx", Host.PostBack(edit.Body, Target(edit.Body, "UpdateButton"),
+                    Field(edit.Body, "SubjectTextBox") + "=" + Uri.EscapeDataString(subject) + "&" + Field(edit.Body, "EmailEditor") + "=" + Uri.EscapeDataString("<p>{username} registered</p>")), "portalid=" + portal);
             });
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Contains(subject, saved.Body);
             var id = new Guid(portal);
-            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = @p0", id, null, (int)Zalrivex.Skyline.BusinessLayer.CustomEmailType.NewUserWelcomeAdmin));
+            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @p0 AND \"EmailType\" = @p1", id, (int)Zalrivex.Skyline.BusinessLayer.CustomEmailType.NewUserWelcomeAdmin));
             // the password-reset e-mail (what the forgotten-password pages send) keeps its own text
-            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"CustomEmail\" WHERE \"PortalId\" = @a AND \"EmailType\" = @p0", id, null, (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.ResetPassword));
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM \"CustomEmail\" WHERE \"PortalId\" = @p0 AND \"EmailType\" = @p1", id, (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.ResetPassword));
         }
 
         [Fact]
@@ -355,17 +325,18 @@ namespace Skyline.Tests
                 var page = As(user, host, "Admin/ProductCategories.aspx", "");
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Contains("value=\"" + product + "\"", page.Body);
-                string add = Name(page.Body, "UxButtonAdd"), text = Name(page.Body, "UxTextBoxCategory"), list = Name(page.Body, "UxListCategories");
+                string add = Field(page.Body, "UxButtonAdd"), text = Field(page.Body, "UxTextBoxCategory"), list = Field(page.Body, "UxListCategories");
                 var first = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(page.Body, "", text + "=" + category + "&" + add + ".x=1&" + add + ".y=1"));
                 string categoryId = Regex.Match(first.Body, "<option[^>]*value=\"([^\"]+)\"[^>]*>" + category + "<").Groups[1].Value, chosen = list + "=" + categoryId;
-                string unallocated = Name(first.Body, "UxListUnallocated");
+                Assert.Contains("A category with this name already exists: " + category, As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(first.Body, "", chosen + "&" + text + "=" + category + "&" + add + ".x=1&" + add + ".y=1")).Body);
+                string unallocated = Field(first.Body, "UxListUnallocated");
                 var transferred = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(first.Body, Uri.UnescapeDataString(unallocated), chosen + "&" + unallocated + "=" + product + "&__EVENTARGUMENT=transfer"));
                 Assert.True(transferred.Status == 200, transferred.Body);
-                Assert.Equal("1", Count("SELECT COUNT(*) FROM \"ProductCategoryProduct\" WHERE \"PortalId\" = @a AND \"ProductId\" = @p0", new Guid(portal), null, new Guid(product)));
-                string edit = Name(transferred.Body, "UxButtonEdit"), delete = Name(transferred.Body, "UxButtonDelete");
+                Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"ProductCategoryProduct\" WHERE \"PortalId\" = @p0 AND \"ProductId\" = @p1", new Guid(portal), new Guid(product)));
+                string edit = Field(transferred.Body, "UxButtonEdit"), delete = Field(transferred.Body, "UxButtonDelete");
                 var edited = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(transferred.Body, "", chosen + "&" + text + "=" + renamed + "&" + edit + ".x=1&" + edit + ".y=1"));
                 Assert.Contains(">" + renamed + "<", edited.Body);
-                Assert.Equal(renamed, Scalar("SELECT \"CategoryName\" FROM \"ProductCategory\" WHERE \"PortalId\" = @a", new Guid(portal), null));
+                Assert.Equal(renamed, Scalar("SELECT \"CategoryName\" FROM \"ProductCategory\" WHERE \"PortalId\" = @p0", new Guid(portal)));
                 return (first, As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(edited.Body, "", chosen + "&" + delete + ".x=1&" + delete + ".y=1")));
             });
 
@@ -373,25 +344,7 @@ namespace Skyline.Tests
             Assert.Contains(category, added.Body);
             Assert.True(deleted.Status == 200, deleted.Body);
             Assert.DoesNotMatch("<option[^>]*>" + renamed + "<", deleted.Body);
-            Assert.Equal("0", Count("SELECT COUNT(*) FROM \"ProductCategory\" WHERE \"PortalId\" = @a", new Guid(portal), null));
-        }
-
-        [Fact]
-        public void ProductCategoryOfAnExistingNameIsRefused()
-        {
-            string portal = site.Host.Run(NewPortal);
-            string category = "Cat" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var twice = Licensed(() =>
-            {
-                var page = AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal);
-                string add = Name(page.Body, "UxButtonAdd"), text = Name(page.Body, "UxTextBoxCategory");
-                var first = AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal, Host.PostBack(page.Body, "", text + "=" + category + "&" + add + ".x=1&" + add + ".y=1"));
-                string categoryId = Regex.Match(first.Body, "<option[^>]*value=\"([^\"]+)\"[^>]*>" + category + "<").Groups[1].Value;
-                return AsAdmin("Admin/ProductCategories.aspx", "portalid=" + portal, Host.PostBack(first.Body, "", Name(first.Body, "UxListCategories") + "=" + categoryId + "&" + text + "=" + category + "&" + add + ".x=1&" + add + ".y=1"));
-            });
-
-            Assert.Contains("A category with this name already exists: " + category, twice.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"ProductCategory\" WHERE \"PortalId\" = @a AND \"CategoryName\" = @b", new Guid(portal), category));
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM \"ProductCategory\" WHERE \"PortalId\" = @p0", new Guid(portal)));
         }
 
         [Fact]
@@ -400,10 +353,10 @@ namespace Skyline.Tests
             string portal = site.Host.Run(NewPortal);
             var chosen = Licensed(() =>
             {
-                var page = AsAdmin("Admin/PrintStationSettings.aspx", "");
+                var page = AsAdmin("Admin/PrintStationSettings.aspx");
                 Assert.True(page.Status == 200, page.Body);
                 string selector = Regex.Match(page.Body, "<select[^>]*name=\"([^\"]*PortalSelector1[^\"]*)\"").Groups[1].Value;
-                return AsAdmin("Admin/PrintStationSettings.aspx", "", Host.PostBack(page.Body, selector, Uri.EscapeDataString(selector) + "=" + portal));
+                return AsAdmin("Admin/PrintStationSettings.aspx", Host.PostBack(page.Body, selector, Uri.EscapeDataString(selector) + "=" + portal));
             });
 
             Assert.True(chosen.Status == 200, chosen.Body);
@@ -417,26 +370,26 @@ namespace Skyline.Tests
             string portal = made[0], folder = made[1], role = made[2];
             var (added, again) = Licensed(() =>
             {
-                var page = AsAdmin("Admin/TemplatePermissions.aspx", "");
+                var page = AsAdmin("Admin/TemplatePermissions.aspx");
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Contains(">All users see all templates<", page.Body);
                 string selector = Regex.Match(page.Body, "<select[^>]*name=\"([^\"]*PortalSelector1[^\"]*)\"").Groups[1].Value, chosen = Uri.EscapeDataString(selector) + "=" + portal;
-                var listed = AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(page.Body, selector, chosen));
+                var listed = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(page.Body, selector, chosen));
                 Assert.True(listed.Status == 200, listed.Body);
-                var clicked = AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(listed.Body, Target(listed.Body, "TemplateLibraryTreeView"), chosen + "&__EVENTARGUMENT=0"));
-                var popup = AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(clicked.Body, "", chosen + "&" + Name(clicked.Body, "AddRoleButton") + "=Add"));
-                var search = AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(popup.Body, "", chosen + "&" + Name(popup.Body, "RoleSearch\\$radType") + "=roles"));
+                var clicked = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(listed.Body, Target(listed.Body, "TemplateLibraryTreeView"), chosen + "&__EVENTARGUMENT=0"));
+                var popup = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(clicked.Body, "", chosen + "&" + Field(clicked.Body, "AddRoleButton") + "=Add"));
+                var search = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(popup.Body, "", chosen + "&" + Field(popup.Body, "RoleSearch\\$radType") + "=roles"));
                 Assert.Contains(">" + role + "<", search.Body);
-                string add = chosen + "&" + Name(search.Body, "RoleSearch\\$radType") + "=roles&" + Name(search.Body, "RoleSearch\\$lstResults") + "=" + role + "&" + Name(search.Body, "RoleSearch\\$btnAdd") + "=Add";
-                var first = AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(search.Body, "", add));
-                return (first, AsAdmin("Admin/TemplatePermissions.aspx", "", Host.PostBack(search.Body, "", add)));
+                string add = chosen + "&" + Field(search.Body, "RoleSearch\\$radType") + "=roles&" + Field(search.Body, "RoleSearch\\$lstResults") + "=" + role + "&" + Field(search.Body, "RoleSearch\\$btnAdd") + "=Add";
+                var first = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(search.Body, "", add));
+                return (first, AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(search.Body, "", add)));
             });
 
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(">" + role + "<", added.Body);
             // the second add of the same role is refused by the manager and passed over by the page
             Assert.True(again.Status == 200, again.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"RoleTemplateLibrary\" WHERE \"TemplateLibraryId\" = @p0 AND \"Role\" = @b AND \"ApplicationName\" = 'skyline:host'", Guid.Empty, role, int.Parse(folder)));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"RoleTemplateLibrary\" WHERE \"TemplateLibraryId\" = @p1 AND \"Role\" = @p0 AND \"ApplicationName\" = 'skyline:host'", role, int.Parse(folder)));
         }
 
         [Fact]
@@ -445,61 +398,57 @@ namespace Skyline.Tests
             string name = "Sg" + Guid.NewGuid().ToString("N").Substring(0, 10);
             var added = Licensed(() =>
             {
-                var page = AsAdmin("Admin/SecurityGroups.aspx", "");
+                var page = AsAdmin("Admin/SecurityGroups.aspx");
                 Assert.True(page.Status == 200, page.Body);
-                var insert = AsAdmin("Admin/SecurityGroups.aspx", "", Host.PostBack(page.Body, Target(page.Body, "InitInsertButton")));
-                return AsAdmin("Admin/SecurityGroups.aspx", "", Host.PostBack(insert.Body, Target(insert.Body, "PerformInsertButton"), Name(insert.Body, "TB_SecurityGroupName") + "=" + name));
+                var insert = AsAdmin("Admin/SecurityGroups.aspx", Host.PostBack(page.Body, Target(page.Body, "InitInsertButton")));
+                return AsAdmin("Admin/SecurityGroups.aspx", Host.PostBack(insert.Body, Target(insert.Body, "PerformInsertButton"), Field(insert.Body, "TB_SecurityGroupName") + "=" + name));
             });
 
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(">" + name + "<", added.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"SecurityGroup\" WHERE \"SecurityGroupName\" = @b AND \"PortalId\" IS NULL", Guid.Empty, name));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"SecurityGroup\" WHERE \"SecurityGroupName\" = @p0 AND \"PortalId\" IS NULL", name));
         }
 
         [Fact]
         public void SecurityGroupIsRenamedInItsGrid()
         {
             string id = Guid.NewGuid().ToString(), name = "Sg" + Guid.NewGuid().ToString("N").Substring(0, 10), renamed = name + "x";
-            Scalar("INSERT INTO \"SecurityGroup\" (\"SecurityGroupId\", \"SecurityGroupName\") VALUES (@a, @b)", new Guid(id), name);
+            Scalar("INSERT INTO \"SecurityGroup\" (\"SecurityGroupId\", \"SecurityGroupName\") VALUES (@p0, @p1)", new Guid(id), name);
             var saved = Licensed(() =>
             {
-                var page = AsAdmin("Admin/SecurityGroups.aspx", "");
+                var page = AsAdmin("Admin/SecurityGroups.aspx");
                 Assert.True(page.Status == 200, page.Body);
-                var edit = AsAdmin("Admin/SecurityGroups.aspx", "", Host.PostBack(page.Body, RowTarget(page.Body, name, "EditButton")));
-                return AsAdmin("Admin/SecurityGroups.aspx", "", Host.PostBack(edit.Body, Target(edit.Body, "UpdateButton"), Name(edit.Body, "TB_SecurityGroupName") + "=" + renamed));
+                var edit = AsAdmin("Admin/SecurityGroups.aspx", Host.PostBack(page.Body, RowCommand(page.Body, name, "EditButton")));
+                return AsAdmin("Admin/SecurityGroups.aspx", Host.PostBack(edit.Body, Target(edit.Body, "UpdateButton"), Field(edit.Body, "TB_SecurityGroupName") + "=" + renamed));
             });
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Contains(">" + renamed + "<", saved.Body);
-            Assert.Equal(renamed, (string)Scalar("SELECT \"SecurityGroupName\" FROM \"SecurityGroup\" WHERE \"SecurityGroupId\" = @a", new Guid(id), null));
+            Assert.Equal(renamed, (string)Scalar("SELECT \"SecurityGroupName\" FROM \"SecurityGroup\" WHERE \"SecurityGroupId\" = @p0", new Guid(id)));
         }
 
         [Fact]
         public void SecurityGroupLinkedToNoOtherRoleIsKeptOnDelete()
         {
             string id = Guid.NewGuid().ToString(), name = "Sg" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            Scalar("INSERT INTO \"SecurityGroup\" (\"SecurityGroupId\", \"SecurityGroupName\") VALUES (@a, @b)", new Guid(id), name);
+            Scalar("INSERT INTO \"SecurityGroup\" (\"SecurityGroupId\", \"SecurityGroupName\") VALUES (@p0, @p1)", new Guid(id), name);
             var refused = Licensed(() =>
             {
-                var page = AsAdmin("Admin/SecurityGroups.aspx", "");
-                return AsAdmin("Admin/SecurityGroups.aspx", "", Host.PostBack(page.Body, RowTarget(page.Body, name, "\\$B_")));
+                var page = AsAdmin("Admin/SecurityGroups.aspx");
+                return AsAdmin("Admin/SecurityGroups.aspx", Host.PostBack(page.Body, RowCommand(page.Body, name, "\\$B_")));
             });
 
             Assert.True(refused.Status == 200, refused.Body);
             Assert.Contains("This security group cannot be deleted.", refused.Body);
-            Assert.Equal("1", Count("SELECT COUNT(*) FROM \"SecurityGroup\" WHERE \"SecurityGroupId\" = @a", new Guid(id), null));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"SecurityGroup\" WHERE \"SecurityGroupId\" = @p0", new Guid(id)));
         }
-
-        /// <summary>The target of a postback link of a control in the grid row showing the text.</summary>
-        static string RowTarget(string html, string text, string id) =>
-            Regex.Match(html, ">" + text + "<.*?__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|')", RegexOptions.Singleline).Groups[1].Value;
 
         /// <summary>A new portal whose templates need permissions, with a template folder of its own and a host role: "portal|folder|role".</summary>
         static string NewPortalWithTemplateFolder()
         {
             string portal = NewPortal(), role = "r" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"PortalId\", \"Key\", \"Value\", \"PortalCanView\") VALUES (@p0, @a, @b, 'False', true)", new Guid(portal), "businessstationery.alltemplatesavailabletoall", Guid.NewGuid());
-            string folder = Scalar("INSERT INTO \"TemplateLibrary\" (\"PortalId\", \"Name\") VALUES (@a, @b) RETURNING \"TemplateLibraryId\"", new Guid(portal), "Folder" + role).ToString();
+            Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"PortalId\", \"Key\", \"Value\", \"PortalCanView\") VALUES (@p2, @p0, @p1, 'False', true)", new Guid(portal), "businessstationery.alltemplatesavailabletoall", Guid.NewGuid());
+            string folder = Scalar("INSERT INTO \"TemplateLibrary\" (\"PortalId\", \"Name\") VALUES (@p0, @p1) RETURNING \"TemplateLibraryId\"", new Guid(portal), "Folder" + role).ToString();
             System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
             System.Web.Security.Roles.CreateRole(role);
             return portal + "|" + folder + "|" + role;
@@ -528,9 +477,8 @@ namespace Skyline.Tests
         {
             string portal = NewPortal(), item = "Media" + Guid.NewGuid().ToString("N").Substring(0, 10);
             Guid itemId = Guid.NewGuid();
-            Scalar("INSERT INTO \"ProductControlItem\" (\"ControlItemId\", \"PortalId\", \"Name\") VALUES (@p0, @a, @b)", new Guid(portal), item, itemId);
-            Scalar("INSERT INTO \"PricingMedia\" (\"PricingMediaId\", \"ControlItemId\", \"MediaCost\", \"ColourSingleSided\", \"ColourDoubleSided\", \"MonoSingleSided\", \"MonoDoubleSided\", \"LaminatingCost\", \"PortalId\", \"PrinterType\", \"QtyFrom\", \"QtyTo\") VALUES (@p0, @p1, 1, 2, 3, 4, 5, 0, @a, 1, 1, 100)",
-                new Guid(portal), null, Guid.NewGuid(), itemId);
+            Scalar("INSERT INTO \"ProductControlItem\" (\"ControlItemId\", \"PortalId\", \"Name\") VALUES (@p2, @p0, @p1)", new Guid(portal), item, itemId);
+            Scalar("INSERT INTO \"PricingMedia\" (\"PricingMediaId\", \"ControlItemId\", \"MediaCost\", \"ColourSingleSided\", \"ColourDoubleSided\", \"MonoSingleSided\", \"MonoDoubleSided\", \"LaminatingCost\", \"PortalId\", \"PrinterType\", \"QtyFrom\", \"QtyTo\") VALUES (@p1, @p2, 1, 2, 3, 4, 5, 0, @p0, 1, 1, 100)", new Guid(portal), Guid.NewGuid(), itemId);
             return portal + "|" + item;
         }
 
@@ -557,28 +505,16 @@ namespace Skyline.Tests
             return userId + "|" + portalName + "|" + name;
         }
 
-        /// <summary>The target of the first postback link of a control (its UniqueID).</summary>
-        static string Target(string html, string id) =>
-            Regex.Match(html, "__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|')").Groups[1].Value;
-
-        /// <summary>A user of the host portal in a role of its own: "user|role".</summary>
-        static string NewHostUserInRole()
+        /// <summary>A user of the host portal in a role of its own, approver of another user: "user|role".</summary>
+        static string NewHostApproverInRole()
         {
-            string role = "r" + Guid.NewGuid().ToString("N").Substring(0, 12), name = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            Guid userId = Guid.NewGuid();
-            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
-            System.Web.Security.Roles.CreateRole(role);
-            System.Web.Security.MembershipCreateStatus status;
-            System.Web.Security.Membership.CreateUser(name, "secret-" + name, name + "@example.com", null, null, true, userId, out status);
-            Assert.Equal(System.Web.Security.MembershipCreateStatus.Success, status);
-            Zalrivex.Skyline.BusinessLayer.UserManager.SetupNewUser(name, userId, "Host");
-            System.Web.Security.Roles.AddUserToRole(name, role);
+            string made = NewHostUserInRole();
             using (var context = new SkylineEntities())
             {
-                context.ApproverUsers.Add(new ApproverUser { ApproverUserId = Guid.NewGuid(), PortalId = context.Portals.First(p => p.PortalName == "Host").PortalId, ApproverId = userId, UserId = Guid.NewGuid() });
+                context.ApproverUsers.Add(new ApproverUser { ApproverUserId = Guid.NewGuid(), PortalId = context.Portals.First(p => p.PortalName == "Host").PortalId, ApproverId = context.Users.Single(u => u.UserName == made.Split('|')[0]).UserId, UserId = Guid.NewGuid() });
                 context.SaveChanges();
             }
-            return name + "|" + role;
+            return made;
         }
 
         /// <summary>A new portal with Pharos settings of its own (site code "Old").</summary>
@@ -591,28 +527,7 @@ namespace Skyline.Tests
         }
 
         static bool InRole(string user, string role) =>
-            Count("SELECT COUNT(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE u.\"UserName\" = @b AND r.\"RoleName\" = @p0", Guid.Empty, user, role) != "0";
-
-        static string Count(string sql, Guid a, string b, params object[] more) => Scalar(sql, a, b, more).ToString();
-
-        static string Name(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
-
-        /// <summary>A portal of its own (with its website and the settings its pages read), as the site's lists know it.</summary>
-        static string NewPortal()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Adb" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
-                context.Portals.Add(portal);
-                context.Websites.Add(new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" });
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Portal.Timezone", Value = "Europe/London" });
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Pricing.Mode", Value = "Off" });
-                context.SaveChanges();
-                Zalrivex.Skyline.Web.Pages.Global.GlobalWebsites = context.Websites.ToList();
-                Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs = Zalrivex.Skyline.DatabaseLayer.Helpers.ConfigHelper.GetGlobalConfigs(context);
-                return portal.PortalId.ToString();
-            }
-        }
+            (long)Scalar("SELECT COUNT(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE u.\"UserName\" = @p0 AND r.\"RoleName\" = @p1", user, role) != 0;
 
         /// <summary>A new portal with an administrator and a delivery template and type of its own (the type named as the template): "portal|template|type|host|user|name".</summary>
         static string NewPortalAdministratorWithDelivery()
@@ -632,22 +547,9 @@ namespace Skyline.Tests
         }
 
         static bool TemplateExists(string id) =>
-            Scalar("SELECT COUNT(*) FROM \"DeliveryTemplate\" WHERE \"DeliveryTemplateId\" = @a", new Guid(id), null).ToString() != "0";
+            (long)Scalar("SELECT COUNT(*) FROM \"DeliveryTemplate\" WHERE \"DeliveryTemplateId\" = @p0", new Guid(id)) != 0;
 
         static string Setting(string portal, string key) =>
-            (string)Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"PortalId\" = @a AND \"Key\" = @b", new Guid(portal), key);
-
-        static object Scalar(string sql, Guid a, string b, params object[] more)
-        {
-            using (var connection = new NpgsqlConnection("Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline"))
-            using (var command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("a", a);
-                if (b != null) command.Parameters.AddWithValue("b", b);
-                for (int i = 0; i < more.Length; i++) command.Parameters.AddWithValue("p" + i, more[i]);
-                return command.ExecuteScalar();
-            }
-        }
+            (string)Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"PortalId\" = @p0 AND \"Key\" = @p1", new Guid(portal), key);
     }
 }

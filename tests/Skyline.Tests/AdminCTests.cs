@@ -10,37 +10,12 @@ namespace Skyline.Tests
 {
     /// <summary>The admin pages of 009 and 006 brought in last (theme CSS, smart calendar, portal websites, portal delivery template, order statuses), driven as the host administrator.</summary>
     [Collection("site")]
-    public class AdminCTests
+    public class AdminCTests : SiteTestBase
     {
-        const string Global = "Zalrivex.Skyline.Web.Pages.Global";
         const string Footer = "ctl00$ContentPlaceHolder1$AdminFooter1$SubmitButton";
-        readonly SiteFixture site;
-        public AdminCTests(SiteFixture site) { this.site = site; }
+        public AdminCTests(SiteFixture site) : base(site) { }
 
-        Response AsAdmin(string page, string form = null, string query = "")
-        {
-            string admin = site.Host.SignIn("admin");
-            site.Host.SetStatic(Global, "isLicensed", true);
-            try { return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, admin); }
-            finally { site.Host.SetStatic(Global, "isLicensed", false); }
-        }
-
-        /// <summary>The page behind its link on the Admin home menu (<paramref name="href"/> as the menu renders it).</summary>
-        Response FromMenu(string href)
-        {
-            var home = AsAdmin("Admin/Default.aspx");
-            Assert.Contains("href=\"" + href + "\"", home.Body);
-            return AsAdmin("Admin/" + href.Replace("&amp;", "&").Split('?')[0], null, href.Contains("?") ? href.Replace("&amp;", "&").Split('?')[1] : "");
-        }
-
-        static string Field(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
-
-        /// <summary>The postback that picks <paramref name="portal"/> in the page's portal selector.</summary>
-        static string PickPortal(string html, string portal)
-        {
-            string list = Regex.Match(html, "<select[^>]*name=\"([^\"]*PortalSelector1\\$DropDownList1)\"").Groups[1].Value;
-            return Host.PostBack(html, list, Uri.EscapeDataString(list) + "=" + portal);
-        }
+        protected override Response AsAdmin(string page, string form = null, string query = "") => Licensed(() => base.AsAdmin(page, form, query));
 
         // ---- EditThemeAdv (009): the theme's Advanced.css ----
 
@@ -65,10 +40,6 @@ namespace Skyline.Tests
             }
             finally { Directory.Delete(Path.GetDirectoryName(css), true); }
         }
-
-        string SiteDir() => site.Host.Run<string>(SiteRoot);
-
-        static string SiteRoot() => System.Web.Hosting.HostingEnvironment.MapPath("~/");
 
         // ---- PortalWatermark (006): the picked portal's watermark ----
 
@@ -216,19 +187,6 @@ namespace Skyline.Tests
 
         /// <summary>The grid row (html) that names <paramref name="text"/>.</summary>
         static string Row(string html, string text) => html.Split(new[] { "<tr" }, StringSplitOptions.None).First(r => r.Contains(text));
-
-        /// <summary>A portal of its own with one website: its id.</summary>
-        static string NewPortal()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Adc" + Guid.NewGuid().ToString("N").Substring(0, 12), Culture = "en-GB", MembershipProviderName = "Database" };
-                context.Portals.Add(portal);
-                context.Websites.Add(new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" });
-                context.SaveChanges();
-                return portal.PortalId.ToString();
-            }
-        }
 
         /// <summary>A new portal with a delivery template of its own: "portalId|template name".</summary>
         static string NewPortalWithTemplate()

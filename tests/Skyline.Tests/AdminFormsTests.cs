@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
-using Npgsql;
 using Skyline.TestHost;
 using Xunit;
 
@@ -15,33 +14,9 @@ namespace Skyline.Tests
     /// pages (009, 006, 032), driven as the signed-in host administrator.
     /// </summary>
     [Collection("site")]
-    public class AdminFormsTests
+    public class AdminFormsTests : SiteTestBase
     {
-        const string Global = "Zalrivex.Skyline.Web.Pages.Global";
-        const string Db = "Host=127.0.0.1;Port=5432;Database=skyline;Username=skyline;Password=skyline";
-        readonly SiteFixture site;
-        public AdminFormsTests(SiteFixture site) { this.site = site; }
-
-        Response AsAdmin(string page, string form = null, string query = "")
-        {
-            site.Host.Run(HostPortalSettings);
-            return site.Host.Send(form == null ? "GET" : "POST", page, query, "localhost", form, site.Host.SignIn("admin"));
-        }
-
-        /// <summary>The page behind its link on the Admin home menu (<paramref name="href"/> as the menu renders it).</summary>
-        Response FromMenu(string href)
-        {
-            var home = AsAdmin("Admin/Default.aspx");
-            Assert.Contains("href=\"" + href + "\"", home.Body);
-            return AsAdmin("Admin/" + href);
-        }
-
-        T Licensed<T>(Func<T> run)
-        {
-            site.Host.SetStatic(Global, "isLicensed", true);
-            try { return run(); }
-            finally { site.Host.SetStatic(Global, "isLicensed", false); }
-        }
+        public AdminFormsTests(SiteFixture site) : base(site) { }
 
         // ---- Forms settings: define fields ----
 
@@ -53,17 +28,17 @@ namespace Skyline.Tests
             {
                 var page = FromMenu("FormsSettings.aspx");
                 Assert.True(page.Status == 200, page.Body);
-                string header = Name(page.Body, "UxTextboxFormName") + "=" + form + "&" + Name(page.Body, "UxTextboxFormDescription") + "=About+" + form;
+                string header = Field(page.Body, "UxTextboxFormName") + "=" + form + "&" + Field(page.Body, "UxTextboxFormDescription") + "=About+" + form;
                 var tab = AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(page.Body, Target(page.Body, "UxTabStripFields"), header + "&__EVENTARGUMENT=3"));
                 Assert.True(tab.Status == 200, tab.Body);
                 Assert.Matches("UxTextBoxName\">Field name</label><input[^>]*placeholder=\"Enter a field name\"", tab.Body);
                 Assert.Matches("UxButtonAddFieldToForm\"[^>]*value=\"Add to form\"", tab.Body);
-                return AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(tab.Body, "", header + "&" + Name(tab.Body, "UxTextBoxName") + "=" + field
-                    + "&" + Name(tab.Body, "UxTextBoxCaption") + "=Your+" + field + "&" + Name(tab.Body, "UxButtonAddFieldToForm") + "=Add"));
+                return AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(tab.Body, "", header + "&" + Field(tab.Body, "UxTextBoxName") + "=" + field
+                    + "&" + Field(tab.Body, "UxTextBoxCaption") + "=Your+" + field + "&" + Field(tab.Body, "UxButtonAddFieldToForm") + "=Add"));
             });
 
             Assert.True(added.Status == 200, added.Body);
-            Assert.Equal("TextBox|Your " + field + "|400|" + form, Scalar("SELECT f.\"FieldType\" || '|' || f.\"FieldCaption\" || '|' || f.\"Width\" || '|' || u.\"FormName\" FROM \"UserFormsField\" f JOIN \"UserForm\" u ON u.\"FormId\" = f.\"FormId\" JOIN \"Website\" w ON w.\"PortalId\" = u.\"PortalId\" WHERE w.\"Url\" = 'localhost' AND f.\"FieldName\" = @value", field));
+            Assert.Equal("TextBox|Your " + field + "|400|" + form, Scalar("SELECT f.\"FieldType\" || '|' || f.\"FieldCaption\" || '|' || f.\"Width\" || '|' || u.\"FormName\" FROM \"UserFormsField\" f JOIN \"UserForm\" u ON u.\"FormId\" = f.\"FormId\" JOIN \"Website\" w ON w.\"PortalId\" = u.\"PortalId\" WHERE w.\"Url\" = 'localhost' AND f.\"FieldName\" = @p0", field));
         }
 
         // ---- Forms settings: export and import ----
@@ -77,7 +52,7 @@ namespace Skyline.Tests
             {
                 var page = AsAdmin("Admin/FormsSettings.aspx", null, "formid=" + formId);
                 Assert.True(page.Status == 200, page.Body);
-                var exported = AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(page.Body, "", Name(page.Body, "UxButtonExportForm") + "=Export"), "formid=" + formId);
+                var exported = AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(page.Body, "", Field(page.Body, "UxButtonExportForm") + "=Export"), "formid=" + formId);
                 Assert.True(exported.Status == 302, exported.Body);
                 string zip = HttpUtility.UrlDecode(exported.Headers["Location"]);
                 Assert.EndsWith("/Forms/Host/" + form + ".zip", zip);
@@ -86,11 +61,11 @@ namespace Skyline.Tests
                 Assert.Contains("FieldName=\"" + field + "\"", xml);
 
                 var fresh = AsAdmin("Admin/FormsSettings.aspx");
-                return Upload("Admin/FormsSettings.aspx", Host.PostBack(fresh.Body, ""), Name(fresh.Body, "Upload"), form + ".xml", xml);
+                return Upload("Admin/FormsSettings.aspx", Host.PostBack(fresh.Body, ""), Field(fresh.Body, "Upload"), form + ".xml", xml);
             });
 
             Assert.True(imported.Status == 200, imported.Body);
-            Assert.Equal(field, Scalar("SELECT f.\"FieldName\" FROM \"UserFormsField\" f JOIN \"UserForm\" u ON u.\"FormId\" = f.\"FormId\" WHERE u.\"FormName\" = @value AND u.\"FormId\" <> @p0", form + " Copy", formId));
+            Assert.Equal(field, Scalar("SELECT f.\"FieldName\" FROM \"UserFormsField\" f JOIN \"UserForm\" u ON u.\"FormId\" = f.\"FormId\" WHERE u.\"FormName\" = @p0 AND u.\"FormId\" <> @p1", form + " Copy", formId));
         }
 
         // ---- Forms settings: search box data from a spreadsheet ----
@@ -99,7 +74,7 @@ namespace Skyline.Tests
         public void SearchBoxValuesAreLoadedFromAPortalSpreadsheet()
         {
             string sheet = "search" + Unique() + ".xlsx", value = "value" + Unique();
-            string folder = Path.Combine(SiteFixture.WebDir, "App_Data", "SearchBoxFiles", Scalar("SELECT \"PortalId\"::text FROM \"Website\" WHERE \"Url\" = @value", "localhost"));
+            string folder = Path.Combine(SiteFixture.WebDir, "App_Data", "SearchBoxFiles", (string)Scalar("SELECT \"PortalId\"::text FROM \"Website\" WHERE \"Url\" = @p0", "localhost"));
             Directory.CreateDirectory(folder);
             File.WriteAllBytes(Path.Combine(folder, sheet), Xlsx(value, "other-" + value));
             try
@@ -107,12 +82,12 @@ namespace Skyline.Tests
                 var loaded = Licensed(() =>
                 {
                     var page = AsAdmin("Admin/FormsSettings.aspx");
-                    string header = Name(page.Body, "UxTextboxFormName") + "=searchform&" + Name(page.Body, "UxTextboxFormDescription") + "=described";
+                    string header = Field(page.Body, "UxTextboxFormName") + "=searchform&" + Field(page.Body, "UxTextboxFormDescription") + "=described";
                     var tab = AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(page.Body, Target(page.Body, "UxTabStripFields"), header + "&__EVENTARGUMENT=12"));
                     Assert.Contains(sheet, tab.Body);
                     // sheet 1, column 1, no header row: the defaults the tab sets
-                    return AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(tab.Body, "", Name(tab.Body, "UxDropdownExcelList") + "=" + sheet
-                        + "&" + Name(tab.Body, "UxButtonLoadSearchData") + "=Load"));
+                    return AsAdmin("Admin/FormsSettings.aspx", Host.PostBack(tab.Body, "", Field(tab.Body, "UxDropdownExcelList") + "=" + sheet
+                        + "&" + Field(tab.Body, "UxButtonLoadSearchData") + "=Load"));
                 });
 
                 Assert.True(loaded.Status == 200, loaded.Body);
@@ -134,15 +109,15 @@ namespace Skyline.Tests
                 var page = AsAdmin("Admin/AssignUserForms.aspx");
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Contains("value=\"" + formId + "\"", page.Body);
-                string form = Name(page.Body, "UxListBoxForms") + "=" + formId;
+                string form = Field(page.Body, "UxListBoxForms") + "=" + formId;
                 var chosen = AsAdmin("Admin/AssignUserForms.aspx", Host.PostBack(page.Body, Target(page.Body, "UxListBoxForms"), form));
                 Assert.True(chosen.Status == 200, chosen.Body);
-                string group = Name(chosen.Body, "UxButtonSave").Replace("UxButtonSave", "AssignTo");
-                return AsAdmin("Admin/AssignUserForms.aspx", Host.PostBack(chosen.Body, "", form + "&" + group + "=UxOptionAllUsers&" + Name(chosen.Body, "UxButtonSave") + "=Save"));
+                string group = Field(chosen.Body, "UxButtonSave").Replace("UxButtonSave", "AssignTo");
+                return AsAdmin("Admin/AssignUserForms.aspx", Host.PostBack(chosen.Body, "", form + "&" + group + "=UxOptionAllUsers&" + Field(chosen.Body, "UxButtonSave") + "=Save"));
             });
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal("AllUsers", Scalar("SELECT \"AssignedTo\" FROM \"UserForm\" WHERE \"FormId\"::text = @value", formId.ToString()));
+            Assert.Equal("AllUsers", Scalar("SELECT \"AssignedTo\" FROM \"UserForm\" WHERE \"FormId\"::text = @p0", formId.ToString()));
         }
 
         // ---- Additional fields: define a field; assign fields to products ----
@@ -157,11 +132,11 @@ namespace Skyline.Tests
                 Assert.True(page.Status == 200, page.Body);
                 var tab = AsAdmin("Admin/AdditionalFields.aspx", Host.PostBack(page.Body, Target(page.Body, "RadTabStrip1"), "__EVENTARGUMENT=0"));
                 Assert.True(tab.Status == 200, tab.Body);
-                return AsAdmin("Admin/AdditionalFields.aspx", Host.PostBack(tab.Body, "", Name(tab.Body, "UxTextBoxFieldName") + "=" + label + "&" + Name(tab.Body, "UxButtonAddField") + "=Add"));
+                return AsAdmin("Admin/AdditionalFields.aspx", Host.PostBack(tab.Body, "", Field(tab.Body, "UxTextBoxFieldName") + "=" + label + "&" + Field(tab.Body, "UxButtonAddField") + "=Add"));
             });
 
             Assert.True(added.Status == 200, added.Body);
-            Assert.Equal("textbox", Scalar("SELECT a.\"ControlType\" FROM \"AdditionalField\" a JOIN \"Website\" w ON w.\"PortalId\" = a.\"PortalId\" WHERE w.\"Url\" = 'localhost' AND a.\"Label\" = @value", label));
+            Assert.Equal("textbox", Scalar("SELECT a.\"ControlType\" FROM \"AdditionalField\" a JOIN \"Website\" w ON w.\"PortalId\" = a.\"PortalId\" WHERE w.\"Url\" = 'localhost' AND a.\"Label\" = @p0", label));
             Assert.Contains(">" + label + "<", added.Body); // listed
         }
 
@@ -169,23 +144,23 @@ namespace Skyline.Tests
         public void FieldIsAssignedToAProductFromTheAssignAdditionalFieldsPage()
         {
             string label = "label" + Unique();
-            string product = Scalar("INSERT INTO \"Product\" (\"ProductId\", \"Name\", \"Deleted\", \"TemplateProduct\", \"EquitracProduct\", \"PortalId\") SELECT gen_random_uuid(), @value, false, false, false, \"PortalId\" FROM \"Website\" WHERE \"Url\" = 'localhost' RETURNING \"ProductId\"::text", "product" + Unique());
-            Scalar("INSERT INTO \"PortalProduct\" (\"PortalProductId\", \"PortalId\", \"ProductId\", \"Order\") SELECT gen_random_uuid(), \"PortalId\", @value::uuid, 0 FROM \"Website\" WHERE \"Url\" = 'localhost'", product);
-            string field = Scalar("INSERT INTO \"AdditionalField\" (\"AdditionalFieldId\", \"PortalId\", \"ControlType\", \"ControlId\", \"Label\") SELECT gen_random_uuid(), \"PortalId\", 'textbox', 9000, @value FROM \"Website\" WHERE \"Url\" = 'localhost' RETURNING \"AdditionalFieldId\"::text", label);
+            string product = (string)Scalar("INSERT INTO \"Product\" (\"ProductId\", \"Name\", \"Deleted\", \"TemplateProduct\", \"EquitracProduct\", \"PortalId\") SELECT gen_random_uuid(), @p0, false, false, false, \"PortalId\" FROM \"Website\" WHERE \"Url\" = 'localhost' RETURNING \"ProductId\"::text", "product" + Unique());
+            Scalar("INSERT INTO \"PortalProduct\" (\"PortalProductId\", \"PortalId\", \"ProductId\", \"Order\") SELECT gen_random_uuid(), \"PortalId\", @p0::uuid, 0 FROM \"Website\" WHERE \"Url\" = 'localhost'", product);
+            string field = (string)Scalar("INSERT INTO \"AdditionalField\" (\"AdditionalFieldId\", \"PortalId\", \"ControlType\", \"ControlId\", \"Label\") SELECT gen_random_uuid(), \"PortalId\", 'textbox', 9000, @p0 FROM \"Website\" WHERE \"Url\" = 'localhost' RETURNING \"AdditionalFieldId\"::text", label);
             var saved = Licensed(() =>
             {
                 var page = AsAdmin("Admin/AssignAddtionalFields.aspx");
                 Assert.True(page.Status == 200, page.Body);
-                string chosenProduct = Name(page.Body, "UxListBoxProducts") + "=" + product;
+                string chosenProduct = Field(page.Body, "UxListBoxProducts") + "=" + product;
                 var chosen = AsAdmin("Admin/AssignAddtionalFields.aspx", Host.PostBack(page.Body, Target(page.Body, "UxListBoxProducts"), chosenProduct));
                 Assert.Contains("value=\"" + field + "\"", chosen.Body);
-                var moved = AsAdmin("Admin/AssignAddtionalFields.aspx", Host.PostBack(chosen.Body, Target(chosen.Body, "UxListBoxAvailable"), chosenProduct + "&" + Name(chosen.Body, "UxListBoxAvailable") + "=" + field + "&__EVENTARGUMENT=transfer"));
+                var moved = AsAdmin("Admin/AssignAddtionalFields.aspx", Host.PostBack(chosen.Body, Target(chosen.Body, "UxListBoxAvailable"), chosenProduct + "&" + Field(chosen.Body, "UxListBoxAvailable") + "=" + field + "&__EVENTARGUMENT=transfer"));
                 // the moved field stays selected in the list it went to, as a browser posts it
-                return AsAdmin("Admin/AssignAddtionalFields.aspx", Host.PostBack(moved.Body, "", chosenProduct + "&" + Name(moved.Body, "UxListBoxSelected") + "=" + field + "&" + Name(moved.Body, "UxButtonSave") + "=Save"));
+                return AsAdmin("Admin/AssignAddtionalFields.aspx", Host.PostBack(moved.Body, "", chosenProduct + "&" + Field(moved.Body, "UxListBoxSelected") + "=" + field + "&" + Field(moved.Body, "UxButtonSave") + "=Save"));
             });
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal(label + "|0", Scalar("SELECT \"Label\" || '|' || \"DisplayOrder\" FROM \"AdditionalFieldAssignment\" WHERE \"ProductId\"::text = @value", product));
+            Assert.Equal(label + "|0", Scalar("SELECT \"Label\" || '|' || \"DisplayOrder\" FROM \"AdditionalFieldAssignment\" WHERE \"ProductId\"::text = @p0", product));
         }
 
         // ---- Error log: the selected portal's errors ----
@@ -194,8 +169,8 @@ namespace Skyline.Tests
         public void PortalErrorsAreListedOnTheErrorDetailsPageAndOneIsShown()
         {
             string mine = "error" + Unique(), other = "error" + Unique();
-            Scalar("INSERT INTO \"ErrorDetails\" (\"ErrorId\", \"PortalId\", \"Username\", \"DateTime\", \"ErrorMessage\", \"StackTrace\") SELECT gen_random_uuid(), \"PortalId\", 'admin', now(), @value, 'trace of ' || @value FROM \"Website\" WHERE \"Url\" = 'localhost'", mine);
-            Scalar("INSERT INTO \"ErrorDetails\" (\"ErrorId\", \"PortalId\", \"Username\", \"DateTime\", \"ErrorMessage\") VALUES (gen_random_uuid(), gen_random_uuid(), 'admin', now(), @value)", other);
+            Scalar("INSERT INTO \"ErrorDetails\" (\"ErrorId\", \"PortalId\", \"Username\", \"DateTime\", \"ErrorMessage\", \"StackTrace\") SELECT gen_random_uuid(), \"PortalId\", 'admin', now(), @p0, 'trace of ' || @p0 FROM \"Website\" WHERE \"Url\" = 'localhost'", mine);
+            Scalar("INSERT INTO \"ErrorDetails\" (\"ErrorId\", \"PortalId\", \"Username\", \"DateTime\", \"ErrorMessage\") VALUES (gen_random_uuid(), gen_random_uuid(), 'admin', now(), @p0)", other);
             Response page = null;
             var shown = Licensed(() =>
             {
@@ -215,17 +190,17 @@ namespace Skyline.Tests
         [Fact]
         public void AccountCodeIsAddedForAPortalFromTheAccountsPage()
         {
-            string code = "acc" + Unique(), portal = Scalar("INSERT INTO \"Portal\" (\"PortalId\", \"PortalName\", \"Culture\", \"MembershipProviderName\", \"Default\", \"AwaitingUpdate\") VALUES (gen_random_uuid(), @value, 'en-GB', 'Database', false, false) RETURNING \"PortalId\"::text", "Adf" + Unique());
+            string code = "acc" + Unique(), portal = (string)Scalar("INSERT INTO \"Portal\" (\"PortalId\", \"PortalName\", \"Culture\", \"MembershipProviderName\", \"Default\", \"AwaitingUpdate\") VALUES (gen_random_uuid(), @p0, 'en-GB', 'Database', false, false) RETURNING \"PortalId\"::text", "Adf" + Unique());
             var added = Licensed(() =>
             {
                 Assert.True(FromMenu("Accounts.aspx").Status == 200);
                 var page = AsAdmin("Admin/Accounts.aspx", null, "portalid=" + portal);
                 var insert = AsAdmin("Admin/Accounts.aspx", Host.PostBack(page.Body, Target(page.Body, "InitInsertButton")), "portalid=" + portal);
-                return AsAdmin("Admin/Accounts.aspx", Host.PostBack(insert.Body, Target(insert.Body, "PerformInsertButton"), Name(insert.Body, "TB_AccountCode") + "=" + code + "&" + Name(insert.Body, "TB_Description") + "=Printing"), "portalid=" + portal);
+                return AsAdmin("Admin/Accounts.aspx", Host.PostBack(insert.Body, Target(insert.Body, "PerformInsertButton"), Field(insert.Body, "TB_AccountCode") + "=" + code + "&" + Field(insert.Body, "TB_Description") + "=Printing"), "portalid=" + portal);
             });
 
             Assert.Contains(">" + code + "<", added.Body);
-            Assert.Equal("Printing", Scalar("SELECT \"Description\" FROM \"Account\" WHERE \"PortalId\"::text = @p0 AND \"AccountCode\" = @value", code, portal));
+            Assert.Equal("Printing", Scalar("SELECT \"Description\" FROM \"Account\" WHERE \"PortalId\"::text = @p1 AND \"AccountCode\" = @p0", code, portal));
         }
 
         // ---- Account allocation: accounts given to a user ----
@@ -233,32 +208,26 @@ namespace Skyline.Tests
         [Fact]
         public void AccountIsAllocatedToAUserFromTheUserAccountsPage()
         {
-            string[] user = site.Host.Run(AdminATests.NewHostUser).Split('|');
-            string account = Scalar("INSERT INTO \"Account\" (\"AccountId\", \"PortalId\", \"AccountCode\", \"Description\") SELECT gen_random_uuid(), \"PortalId\", @value, 'allocated' FROM \"Website\" WHERE \"Url\" = 'localhost' RETURNING \"AccountId\"::text", "acc" + Unique());
+            string[] user = site.Host.Run(NewHostUser).Split('|');
+            string account = (string)Scalar("INSERT INTO \"Account\" (\"AccountId\", \"PortalId\", \"AccountCode\", \"Description\") SELECT gen_random_uuid(), \"PortalId\", @p0, 'allocated' FROM \"Website\" WHERE \"Url\" = 'localhost' RETURNING \"AccountId\"::text", "acc" + Unique());
             var saved = Licensed(() =>
             {
                 var page = AsAdmin("Admin/UserAccounts.aspx");
                 Assert.True(page.Status == 200, page.Body);
-                string chosenUser = Name(page.Body, "UxListUsers") + "=" + user[1];
+                string chosenUser = Field(page.Body, "UxListUsers") + "=" + user[1];
                 var chosen = AsAdmin("Admin/UserAccounts.aspx", Host.PostBack(page.Body, Target(page.Body, "UxListUsers"), chosenUser));
                 Assert.Contains("value=\"" + account + "\"", chosen.Body);
-                var moved = AsAdmin("Admin/UserAccounts.aspx", Host.PostBack(chosen.Body, Target(chosen.Body, "UxListAccounts"), chosenUser + "&" + Name(chosen.Body, "UxListAccounts") + "=" + account + "&__EVENTARGUMENT=transfer"));
-                return AsAdmin("Admin/UserAccounts.aspx", Host.PostBack(moved.Body, "", chosenUser + "&" + Name(moved.Body, "UxButtonSave") + "=Save"));
+                var moved = AsAdmin("Admin/UserAccounts.aspx", Host.PostBack(chosen.Body, Target(chosen.Body, "UxListAccounts"), chosenUser + "&" + Field(chosen.Body, "UxListAccounts") + "=" + account + "&__EVENTARGUMENT=transfer"));
+                return AsAdmin("Admin/UserAccounts.aspx", Host.PostBack(moved.Body, "", chosenUser + "&" + Field(moved.Body, "UxButtonSave") + "=Save"));
             });
 
             Assert.True(saved.Status == 200, saved.Body);
-            Assert.Equal(account, Scalar("SELECT \"AccountId\"::text FROM \"UserAccount\" WHERE \"UserId\"::text = @value", user[1]));
+            Assert.Equal(account, Scalar("SELECT \"AccountId\"::text FROM \"UserAccount\" WHERE \"UserId\"::text = @p0", user[1]));
         }
 
         // ---- helpers ----
 
         static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 10);
-
-        /// <summary>The posted name of the control with this id (escaped for a form body).</summary>
-        static string Name(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
-
-        /// <summary>The postback target of a control with this id (a tab strip, a list).</summary>
-        static string Target(string html, string id) => Regex.Match(html, "__doPostBack\\((?:&#39;|')([^&']*\\$" + id + ")(?:&#39;|')").Groups[1].Value;
 
         /// <summary>Posts the url-encoded form as multipart/form-data with one file under <paramref name="fileField"/>.</summary>
         Response Upload(string page, string form, string fileField, string fileName, string content)
@@ -279,8 +248,8 @@ namespace Skyline.Tests
         static Guid NewHostForm(string form, string field)
         {
             Guid formId = Guid.NewGuid();
-            Scalar("INSERT INTO \"UserForm\" (\"FormId\", \"PortalId\", \"FormName\", \"FormDescription\", \"Protected\", \"CreatedDate\") SELECT @p0, \"PortalId\", @value, 'exported', false, now() FROM \"Website\" WHERE \"Url\" = 'localhost'", form, formId);
-            Scalar("INSERT INTO \"UserFormsField\" (\"FieldId\", \"FormId\", \"FieldName\", \"FieldCaption\", \"FieldType\", \"DisplayOrder\", \"Width\", \"Mandatory\", \"Hidden\", \"Protected\") VALUES (gen_random_uuid(), @p0, @value, 'Caption', 'TextBox', 0, 400, false, false, false)", field, formId);
+            Scalar("INSERT INTO \"UserForm\" (\"FormId\", \"PortalId\", \"FormName\", \"FormDescription\", \"Protected\", \"CreatedDate\") SELECT @p1, \"PortalId\", @p0, 'exported', false, now() FROM \"Website\" WHERE \"Url\" = 'localhost'", form, formId);
+            Scalar("INSERT INTO \"UserFormsField\" (\"FieldId\", \"FormId\", \"FieldName\", \"FieldCaption\", \"FieldType\", \"DisplayOrder\", \"Width\", \"Mandatory\", \"Hidden\", \"Protected\") VALUES (gen_random_uuid(), @p1, @p0, 'Caption', 'TextBox', 0, 400, false, false, false)", field, formId);
             return formId;
         }
 
@@ -297,33 +266,6 @@ namespace Skyline.Tests
                 Part("xl/worksheets/sheet1.xml", "<worksheet xmlns=\"" + main + "\"><sheetData>" + string.Concat(cells.Select((c, i) => "<row r=\"" + (i + 1) + "\"><c r=\"A" + (i + 1) + "\" t=\"inlineStr\"><is><t>" + c + "</t></is></c></row>")) + "</sheetData></worksheet>");
             }
             return stream.ToArray();
-        }
-
-        static string Scalar(string sql, string value, params object[] more)
-        {
-            using (var connection = new NpgsqlConnection(Db))
-            using (var command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                command.Parameters.AddWithValue("value", value);
-                for (int i = 0; i < more.Length; i++) command.Parameters.AddWithValue("p" + i, more[i]);
-                object result = command.ExecuteScalar();
-                return result == null || result is DBNull ? null : result.ToString();
-            }
-        }
-
-        /// <summary>The settings every signed-in page of the host portal reads (its menu tabs read the pricing mode).</summary>
-        static void HostPortalSettings()
-        {
-            using (var context = new Zalrivex.Skyline.EntityFramework.SkylineEntities())
-            {
-                Guid host = context.Websites.Single(w => w.Url == "localhost").PortalId;
-                foreach (var setting in new[] { new[] { "Pricing.Mode", "Off" }, new[] { "Portal.Timezone", "Europe/London" } })
-                    if (!context.Configurations.Any(c => c.PortalId == host && c.Key == setting[0]))
-                        context.Configurations.Add(new Zalrivex.Skyline.EntityFramework.Configuration { ConfigurationId = Guid.NewGuid(), PortalId = host, Key = setting[0], Value = setting[1] });
-                context.SaveChanges();
-                Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs = Zalrivex.Skyline.DatabaseLayer.Helpers.ConfigHelper.GetGlobalConfigs(context);
-            }
         }
     }
 }

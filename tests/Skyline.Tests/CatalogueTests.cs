@@ -137,10 +137,8 @@ namespace Skyline.Tests
             Assert.Empty(AccountManager.GetAccount(code + "-2", portal));
         }
 
-        [Fact]
-        public void PortalWithoutAccountsFallsBackToDefaultsAndDeletingADefaultCopiesTheRest() => site.Host.Run(PortalWithoutAccountsFallsBackToDefaultsAndDeletingADefaultCopiesTheRestInSite);
-
-        static void PortalWithoutAccountsFallsBackToDefaultsAndDeletingADefaultCopiesTheRestInSite()
+        /// <summary>Runs the check with a new portal and two new default accounts (codes a and b), then deletes them and the portal's accounts.</summary>
+        static void WithTwoDefaults(Action<Guid, string, string, System.Collections.Generic.List<AccountEntity>> check)
         {
             var portal = Guid.NewGuid();
             string a = Unique("DEF"), b = Unique("DEF");
@@ -148,6 +146,22 @@ namespace Skyline.Tests
             AccountManager.AddDefaultAccount(b, "B", "");
             var defaults = AccountManager.GetDefaultAccounts().Cast<AccountEntity>().Where(x => x.AccountCode == a || x.AccountCode == b).ToList();
             try
+            {
+                check(portal, a, b, defaults);
+            }
+            finally
+            {
+                foreach (var d in defaults) AccountManager.DeleteAccount(d.AccountId);
+                AccountManager.DeleteAllPortalAccounts(portal);
+            }
+        }
+
+        [Fact]
+        public void PortalWithoutAccountsFallsBackToDefaultsAndDeletingADefaultCopiesTheRest() => site.Host.Run(PortalWithoutAccountsFallsBackToDefaultsAndDeletingADefaultCopiesTheRestInSite);
+
+        static void PortalWithoutAccountsFallsBackToDefaultsAndDeletingADefaultCopiesTheRestInSite()
+        {
+            WithTwoDefaults((portal, a, b, defaults) =>
             {
                 Assert.Contains(AccountManager.GetAccountsByPortal(portal).Cast<AccountEntity>(), x => x.AccountCode == a);
                 Assert.Null(((AccountEntity)AccountManager.GetAccount(b, portal)[0]).PortalId);
@@ -159,12 +173,7 @@ namespace Skyline.Tests
                 Assert.Contains(own, x => x.AccountCode == b);
                 Assert.DoesNotContain(own, x => x.AccountCode == a);
                 Assert.Contains(AccountManager.GetDefaultAccounts().Cast<AccountEntity>(), x => x.AccountCode == a); // the default stays
-            }
-            finally
-            {
-                foreach (var d in defaults) AccountManager.DeleteAccount(d.AccountId);
-                AccountManager.DeleteAllPortalAccounts(portal);
-            }
+            });
         }
 
         [Fact]
@@ -172,12 +181,7 @@ namespace Skyline.Tests
 
         static void EditingADefaultForAPortalCopiesItWithTheOtherDefaultsInSite()
         {
-            var portal = Guid.NewGuid();
-            string a = Unique("DEF"), b = Unique("DEF");
-            AccountManager.AddDefaultAccount(a, "A", "");
-            AccountManager.AddDefaultAccount(b, "B", "");
-            var defaults = AccountManager.GetDefaultAccounts().Cast<AccountEntity>().Where(x => x.AccountCode == a || x.AccountCode == b).ToList();
-            try
+            WithTwoDefaults((portal, a, b, defaults) =>
             {
                 AccountManager.UpdatePortalAccount(defaults.Single(x => x.AccountCode == a).AccountId, a + "-edited", "A", "", portal);
 
@@ -187,12 +191,7 @@ namespace Skyline.Tests
                 Assert.Contains(own, x => x.AccountCode == b);
                 Assert.DoesNotContain(own, x => x.AccountCode == a);
                 Assert.Contains(AccountManager.GetDefaultAccounts().Cast<AccountEntity>(), x => x.AccountCode == a); // the default stays
-            }
-            finally
-            {
-                foreach (var d in defaults) AccountManager.DeleteAccount(d.AccountId);
-                AccountManager.DeleteAllPortalAccounts(portal);
-            }
+            });
         }
 
         [Fact]
@@ -304,6 +303,15 @@ namespace Skyline.Tests
             Assert.False(ProductManager.GetProductControlItem(matt).IsNew);
         }
 
+        /// <summary>The portals of a print station, as the station's service hands them to the managers.</summary>
+        static System.Data.DataSet Portals(Guid portal)
+        {
+            var portals = new System.Data.DataSet();
+            portals.Tables.Add().Columns.Add("PortalId", typeof(Guid));
+            portals.Tables[0].Rows.Add(portal);
+            return portals;
+        }
+
         [Fact]
         public void PrintStationCatalogueListsItsPortalsProductsWithoutTemplates() => site.Host.Run(PrintStationCatalogueListsItsPortalsProductsWithoutTemplatesInSite);
 
@@ -315,11 +323,8 @@ namespace Skyline.Tests
             var template = ProductManager.Add(Unique("prod"), "", "", ProductXml("t"), portal, true);
             var b = ProductManager.Add(Unique("prod"), "", "", ProductXml("b"), portal, false);
             foreach (var p in new[] { a, template, b }) ProductManager.AddToPortal(p, portal, context);
-            var portals = new System.Data.DataSet();
-            portals.Tables.Add().Columns.Add("PortalId", typeof(Guid));
-            portals.Tables[0].Rows.Add(portal);
 
-            var products = ProductManager.GetAllProductsByPortalCollection(portals, false).Cast<ProductEntity>();
+            var products = ProductManager.GetAllProductsByPortalCollection(Portals(portal), false).Cast<ProductEntity>();
 
             Assert.Equal(new[] { a, b }, products.Select(p => p.ProductId));
         }
@@ -333,11 +338,8 @@ namespace Skyline.Tests
             var media = ProductManager.AddControl(Unique("paper"), "Paper", "DropDown", "Media", portal, null, "<control />");
             ProductManager.AddControl(Unique("finish"), "Finish", "DropDown", "Finishing", portal, null, "<control />");
             ProductManager.AddControl(Unique("paper"), "Paper", "DropDown", "Media", Guid.NewGuid(), null, "<control />");
-            var portals = new System.Data.DataSet();
-            portals.Tables.Add().Columns.Add("PortalId", typeof(Guid));
-            portals.Tables[0].Rows.Add(portal);
 
-            var controls = ProductManager.GetAllMediaControlsByPortalCollection(portals, false).Cast<ProductControlEntity>();
+            var controls = ProductManager.GetAllMediaControlsByPortalCollection(Portals(portal), false).Cast<ProductControlEntity>();
 
             Assert.Equal(new[] { media }, controls.Select(c => c.ControlId));
         }

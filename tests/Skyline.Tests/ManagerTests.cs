@@ -9,37 +9,14 @@ namespace Skyline.Tests
 {
     /// <summary>The manager pages of 005 and 012, driven as the seeded administrator of the host portal (in the Manager role).</summary>
     [Collection("site")]
-    public class ManagerTests
+    public class ManagerTests : SiteTestBase
     {
-        const string Global = "Zalrivex.Skyline.Web.Pages.Global";
-        readonly SiteFixture site;
-        public ManagerTests(SiteFixture site) { this.site = site; }
+        public ManagerTests(SiteFixture site) : base(site) { }
 
-        Skyline.TestHost.Response AsManager(string page, string query = "")
-        {
-            string manager = site.Host.SignIn("admin");
-            site.Host.SetStatic(Global, "isLicensed", true);
-            try { return site.Host.Send("GET", page, query, "localhost", null, manager); }
-            finally { site.Host.SetStatic(Global, "isLicensed", false); }
-        }
-
-        /// <summary>A postback (form built by Host.PostBack) to a manager page.</summary>
-        Skyline.TestHost.Response PostAsManager(string page, string query, string form)
-        {
-            string manager = site.Host.SignIn("admin");
-            site.Host.SetStatic(Global, "isLicensed", true);
-            try { return site.Host.Send("POST", page, query, "localhost", form, manager); }
-            finally { site.Host.SetStatic(Global, "isLicensed", false); }
-        }
-
-        /// <summary>The posted name of the control whose id ends in <paramref name="id"/>, escaped for a form.</summary>
-        /// <summary>The postback target (__doPostBack) of the link whose id ends in <paramref name="id"/>.</summary>
-        static string Target(string html, string id) => Regex.Match(html, "__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|')").Groups[1].Value;
+        Response AsManager(string page, string query = "", string form = null) => Licensed(() => AsAdmin(page, form, query));
 
         /// <summary>The posted fields of a click on the image button whose id ends in <paramref name="id"/>.</summary>
         static string Image(string html, string id) => Field(html, id) + ".x=1&" + Field(html, id) + ".y=1";
-
-        static string Field(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
 
         [Fact]
         public void ManagerHomeLinksTheManagerPages()
@@ -115,7 +92,7 @@ namespace Skyline.Tests
             Assert.DoesNotContain(other, page.Body);
 
             string row = Regex.Match(page.Body, "<tr[^>]*>(?:(?!</tr>).)*" + order + "(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
-            var deleted = PostAsManager("Manager/OrderPaymentStatus.aspx", scope, Host.PostBack(page.Body, "",
+            var deleted = AsManager("Manager/OrderPaymentStatus.aspx", scope, Host.PostBack(page.Body, "",
                 Uri.EscapeDataString(Regex.Match(row, "name=\"([^\"]*S_Select)\"").Groups[1].Value) + "=on&" + Field(page.Body, "DeleteSelectedButton") + "=Delete"));
             Assert.True(deleted.Status == 200, deleted.Body);
             Assert.DoesNotContain(order, deleted.Body);
@@ -152,7 +129,7 @@ namespace Skyline.Tests
             Assert.DoesNotContain(declined, page.Body);
             Assert.DoesNotContain(level2, page.Body);
 
-            var tab = PostAsManager("Manager/Approval.aspx", "", Host.PostBack(page.Body, Target(page.Body, "RadTabStrip1"), "__EVENTARGUMENT=1"));
+            var tab = AsManager("Manager/Approval.aspx", "", Host.PostBack(page.Body, Target(page.Body, "RadTabStrip1"), "__EVENTARGUMENT=1"));
             Assert.Contains(level2, tab.Body);
             Assert.DoesNotContain(waiting, tab.Body);
         }
@@ -173,21 +150,21 @@ namespace Skyline.Tests
         {
             string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal, name = "s" + Guid.NewGuid().ToString("N").Substring(0, 8);
             var home = AsManager("Manager/Pricing/Default.aspx", scope);
-            var sections = Follow(PostAsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceFunctions"))));
-            sections = PostAsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, "", Field(sections.Body, "NewSectionTextbox") + "=" + name + "&" + Field(sections.Body, "SubmitButton") + "=Submit"));
+            var sections = Follow(AsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceFunctions"))));
+            sections = AsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, "", Field(sections.Body, "NewSectionTextbox") + "=" + name + "&" + Field(sections.Body, "SubmitButton") + "=Submit"));
             Assert.Contains(name, sections.Body);
-            var constants = Follow(PostAsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceConstants"))));
-            PostAsManager("Manager/Pricing/numberConstants.aspx", scope, Host.PostBack(constants.Body, "", Field(constants.Body, "numberConstantNameTextbox") + "=" + name
+            var constants = Follow(AsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceConstants"))));
+            AsManager("Manager/Pricing/numberConstants.aspx", scope, Host.PostBack(constants.Body, "", Field(constants.Body, "numberConstantNameTextbox") + "=" + name
                 + "&" + Field(constants.Body, "constantNumberBox") + "=2.5&" + Field(constants.Body, "numberConstantSubmit") + "=Add"));
 
-            var toEditor = PostAsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, Target(sections.Body, "imgAddNew")));
+            var toEditor = AsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, Target(sections.Body, "imgAddNew")));
             string query = toEditor.Location.Substring(toEditor.Location.IndexOf('?') + 1);
             var editor = Follow(toEditor);
             editor = Click(editor, query, "RadToolbar1", "return");
-            editor = PostAsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, Uri.UnescapeDataString(Field(editor.Body, "functions")), Field(editor.Body, "functions") + "=roundup"));
+            editor = AsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, Uri.UnescapeDataString(Field(editor.Body, "functions")), Field(editor.Body, "functions") + "=roundup"));
             foreach (var token in new[] { "RadToolbar1|(", "constantsTree|" + name, "RadToolbar1|)", "RadToolbar1|)" })
                 editor = Click(editor, query, token.Split('|')[0], token.Split('|')[1]);
-            var saved = PostAsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, "",
+            var saved = AsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, "",
                 Field(editor.Body, "partNameTextBox") + "=productprice&" + Field(editor.Body, "SaveButton") + "=Save"));
 
             Assert.Contains("Saved.", saved.Body);
@@ -200,9 +177,9 @@ namespace Skyline.Tests
         {
             string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal, name = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
             var home = AsManager("Manager/Pricing/Default.aspx", scope);
-            var page = Follow(PostAsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgTextConstants"))));
+            var page = Follow(AsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgTextConstants"))));
 
-            var saved = PostAsManager("Manager/Pricing/TextConstants.aspx", scope, Host.PostBack(page.Body, "",
+            var saved = AsManager("Manager/Pricing/TextConstants.aspx", scope, Host.PostBack(page.Body, "",
                 Field(page.Body, "stringConstantNameTextbox") + "=" + name + "&" + Field(page.Body, "stringConstantValueTextBox") + "=A4 Gloss"
                 + "&" + Field(page.Body, "StringConstantSubmit") + "=Add"));
 
@@ -218,12 +195,12 @@ namespace Skyline.Tests
             var page = AsManager("Manager/Pricing/PortalorGlobalPricing.aspx");
             Assert.True(page.Status == 200, page.Body);
 
-            var local = PostAsManager("Manager/Pricing/PortalorGlobalPricing.aspx", "", Host.PostBack(page.Body, Target(page.Body, "EditLocallyLink")));
+            var local = AsManager("Manager/Pricing/PortalorGlobalPricing.aspx", "", Host.PostBack(page.Body, Target(page.Body, "EditLocallyLink")));
             Assert.True(local.Status == 200, local.Body);
             Assert.Equal("false", site.Host.Run<string>(HostGlobalPricing));
             Assert.NotNull(site.Host.Run<string>(new PricePart { Name = part }.Query));
 
-            var global = PostAsManager("Manager/Pricing/PortalorGlobalPricing.aspx", "", Host.PostBack(local.Body, Target(local.Body, "RevertToGlobalPricingLink")));
+            var global = AsManager("Manager/Pricing/PortalorGlobalPricing.aspx", "", Host.PostBack(local.Body, Target(local.Body, "RevertToGlobalPricingLink")));
             Assert.True(global.Status == 200, global.Body);
             Assert.Equal("true", site.Host.Run<string>(HostGlobalPricing));
             // reverting to global pricing deletes the portal's own price parts
@@ -240,7 +217,7 @@ namespace Skyline.Tests
             var page = AsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId);
             Assert.True(page.Status == 200, page.Body);
 
-            var done = PostAsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId, Host.PostBack(page.Body, "",
+            var done = AsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId, Host.PostBack(page.Body, "",
                 Field(page.Body, "QuoteTextBox") + "=12.50&" + Field(page.Body, "QuoteNotesTextBox") + "=with lamination"
                 + "&" + Field(page.Body, "SubmitButton") + "=Submit"));
 
@@ -251,7 +228,7 @@ namespace Skyline.Tests
             var mine = AsManager("MyQuotes.aspx");
             string item = mine.Body.Substring(mine.Body.IndexOf(request.OrderDetailId + ".pdf"));
             Assert.Contains(">12.50<", item.Substring(0, item.IndexOf("AcceptHyperLink")));
-            var accepted = PostAsManager("MyQuotes.aspx", "", Host.PostBack(mine.Body, Target(item, "AcceptHyperLink")));
+            var accepted = AsManager("MyQuotes.aspx", "", Host.PostBack(mine.Body, Target(item, "AcceptHyperLink")));
             Assert.True(accepted.Status == 302 && accepted.Location.EndsWith("MyQuotes.aspx"), accepted.Status + accepted.Body);
             Assert.Equal("12.50|with lamination|True|False", site.Host.Run<string>(request.Quote));
             Assert.DoesNotContain(request.OrderDetailId + ".pdf", AsManager("MyQuotes.aspx").Body);
@@ -265,26 +242,26 @@ namespace Skyline.Tests
         {
             string shortId = site.Host.Run<string>(HostPrintedLine), portal = site.Host.Run<string>(HostPortalId), name = "n" + Guid.NewGuid().ToString("N").Substring(0, 10);
             var list = AsManager("Manager/Reports/Reports.aspx");
-            var created = PostAsManager("Manager/Reports/Reports.aspx", "", Host.PostBack(list.Body, "", Field(list.Body, "CreateNewButton") + "=New"));
+            var created = AsManager("Manager/Reports/Reports.aspx", "", Host.PostBack(list.Body, "", Field(list.Body, "CreateNewButton") + "=New"));
             Assert.True(created.Status == 302 && created.Location.EndsWith("NewReport.aspx?PortalID=" + portal), created.Status + created.Body);
             var page = AsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal);
 
-            var saved = PostAsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal, Host.PostBack(page.Body, "",
+            var saved = AsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal, Host.PostBack(page.Body, "",
                 Field(page.Body, "NewQueryNameTextBox") + "=" + name + "&" + Field(page.Body, "NewQueryDescriptionTextBox") + "=printed jobs"
                 + "&" + FieldOf(page.Body, "DatePrinted") + "&" + FieldOf(page.Body, "ShortOrderId") + "&" + Field(page.Body, "SaveQueryButton") + "=Save"));
             Assert.True(saved.Status == 302 && saved.Location.EndsWith("reports.aspx"), saved.Status + saved.Body);
             list = AsManager("Manager/Reports/Reports.aspx");
             string row = Regex.Match(list.Body, "<tr[^>]*>(?:(?!</tr>).)*" + name + "(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
-            var toReport = PostAsManager("Manager/Reports/Reports.aspx", "", Host.PostBack(list.Body, "", Field(row, "RunButton") + "=Run"));
+            var toReport = AsManager("Manager/Reports/Reports.aspx", "", Host.PostBack(list.Body, "", Field(row, "RunButton") + "=Run"));
             string query = toReport.Location.Substring(toReport.Location.IndexOf('?') + 1);
             page = AsManager("Manager/Reports/ViewReport.aspx", query);
             Assert.Contains("Last month", page.Body);
 
-            var run = PostAsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(page.Body, "",
+            var run = AsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(page.Body, "",
                 Field(page.Body, "FromDatePicker\\$dateInput") + "=2000-01-01&" + Field(page.Body, "ToDatePicker\\$dateInput") + "=2099-01-01"
                 + "&" + Field(page.Body, "PortalSelector1\\$DropDownList1") + "=" + portal + "&" + Field(page.Body, "RunQueryButton") + "=Run"));
             Assert.Contains(shortId, run.Body);
-            var csv = PostAsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(run.Body, "", Field(run.Body, "UxRadComboBoxSeparator") + "=Comma&" + Field(run.Body, "ExportButton") + "=Export"));
+            var csv = AsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(run.Body, "", Field(run.Body, "UxRadComboBoxSeparator") + "=Comma&" + Field(run.Body, "ExportButton") + "=Export"));
 
             Assert.Matches(DateTime.Today.ToString("yyyy") + ".*," + shortId, csv.Body);
         }
@@ -298,7 +275,7 @@ namespace Skyline.Tests
             Assert.True(page.Status == 200, page.Body);
             Assert.Contains("Order Number", page.Body);
 
-            var saved = PostAsManager("Manager/Reports/OrderReports.aspx", "portalid=" + portal, Host.PostBack(page.Body, "",
+            var saved = AsManager("Manager/Reports/OrderReports.aspx", "portalid=" + portal, Host.PostBack(page.Body, "",
                 Field(page.Body, "UxTextboxReportName") + "=" + name + "&" + Field(page.Body, "UxTextboxReportDescription") + "=orders by number"
                 + "&" + CheckBoxOf(page.Body, "Order Number") + "&" + Field(page.Body, "PortalSelector1\\$DropDownList1") + "=" + portal
                 + "&" + Field(page.Body, "UxButtonSave") + "=Save"));
@@ -336,7 +313,7 @@ namespace Skyline.Tests
         }
 
         /// <summary>The page a redirect sends the manager to (a Location relative to the Pricing folder).</summary>
-        Skyline.TestHost.Response Follow(Skyline.TestHost.Response redirect)
+        Response Follow(Response redirect)
         {
             Assert.True(redirect.Status == 302, redirect.Status + redirect.Body);
             string location = redirect.Location.Substring(redirect.Location.LastIndexOf('/') + 1);
@@ -346,25 +323,13 @@ namespace Skyline.Tests
         }
 
         /// <summary>Clicks the link of that text in the control whose id ends in <paramref name="id"/> (a tool bar button, a tree node).</summary>
-        Skyline.TestHost.Response Click(Skyline.TestHost.Response page, string query, string id, string text)
+        Response Click(Response page, string query, string id, string text)
         {
             var link = Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^&']*" + id + ")(?:&#39;|'),(?:&#39;|')([^&']*)(?:&#39;|')\\)[^>]*>" + Regex.Escape(text) + "<");
             Assert.True(link.Success, text + " in " + page.Body);
-            var next = PostAsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(page.Body, link.Groups[1].Value, "__EVENTARGUMENT=" + Uri.EscapeDataString(link.Groups[2].Value)));
+            var next = AsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(page.Body, link.Groups[1].Value, "__EVENTARGUMENT=" + Uri.EscapeDataString(link.Groups[2].Value)));
             Assert.True(next.Status == 200, next.Body);
             return next;
-        }
-
-        /// <summary>A portal of its own (no users); returns its id.</summary>
-        static string NewPortal()
-        {
-            using (var context = new SkylineEntities())
-            {
-                var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "P" + Guid.NewGuid().ToString("N").Substring(0, 10) };
-                context.Portals.Add(portal);
-                context.SaveChanges();
-                return portal.PortalId.ToString();
-            }
         }
 
         /// <summary>The price of a job of ten copies with the portal's price formulas.</summary>
@@ -463,33 +428,20 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void LiveOrdersListsAPlacedOrderAndSavesAStatusChange()
-        {
-            var line = new LiveOrder();
-            line = site.Host.Run<LiveOrder>(line.Place);
-            var page = AsManager("Manager/Orders.aspx");
-            Assert.True(page.Status == 200, page.Body);
-            Assert.Contains(line.ShortId, page.Body);
-
-            var changed = PostAsManager("Manager/Orders.aspx", "", ChangeStatus(page.Body, line));
-
-            Assert.True(changed.Status == 200, changed.Body);
-            Assert.Equal(line.NewStatusId, site.Host.Run<string>(line.StatusNow));
-        }
-
-        [Fact]
         public void APrintedStatusRecordsTheJobAsPrintedOnceAndRefusesASecondTime()
         {
             var line = new LiveOrder { Printed = true };
             line = site.Host.Run<LiveOrder>(line.Place);
             var page = AsManager("Manager/Orders.aspx");
             Assert.True(page.Status == 200, page.Body);
+            Assert.Contains(line.ShortId, page.Body);
 
-            var first = PostAsManager("Manager/Orders.aspx", "", ChangeStatus(page.Body, line));
+            var first = AsManager("Manager/Orders.aspx", "", ChangeStatus(page.Body, line));
             Assert.True(first.Status == 200, first.Body);
+            Assert.Equal(line.NewStatusId, site.Host.Run<string>(line.StatusNow));
             Assert.Equal(1, site.Host.Run<int>(line.Printings));
 
-            var second = PostAsManager("Manager/Orders.aspx", "", ChangeStatus(first.Body, line));
+            var second = AsManager("Manager/Orders.aspx", "", ChangeStatus(first.Body, line));
             Assert.Contains("Already marked as printed", second.Body);
             Assert.Equal(1, site.Host.Run<int>(line.Printings));
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Security;
 using Xunit;
@@ -13,7 +12,6 @@ using Zalrivex.Skyline.EntityClasses;
 using Zalrivex.Skyline.EntityFramework;
 using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
 using Zalrivex.Skyline.SqlServerDataLayer;
-using Zalrivex.Skyline.Web.Pages;
 
 namespace Skyline.Tests
 {
@@ -22,32 +20,14 @@ namespace Skyline.Tests
     /// it: SOAP 1.1 POSTs with their SOAPAction, on the host name of the portal they work for.
     /// </summary>
     [Collection("site")]
-    public class PrintStationServiceTests
+    public class PrintStationServiceTests : SiteTestBase
     {
-        readonly SiteFixture site;
-        public PrintStationServiceTests(SiteFixture site) { this.site = site; }
+        public PrintStationServiceTests(SiteFixture site) : base(site) { }
 
         const string Ns = "http://printservice.example/";
 
         /// <summary>Calls a web method of printstation.asmx on the host and returns the SOAP response.</summary>
-        string Call(string host, string method, string parameters)
-        {
-            var body = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
-                "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
-                "<" + method + " xmlns=\"" + Ns + "\">" + parameters + "</" + method + ">" +
-                "</soap:Body></soap:Envelope>";
-            var r = site.Host.Send("POST", "printstation.asmx", "", host, body, null, "text/xml; charset=utf-8",
-                new Dictionary<string, string> { { "SOAPAction", "\"" + Ns + method + "\"" } });
-            Assert.True(r.Status == 200, r.Status + ": " + r.Body);
-            return r.Body;
-        }
-
-        static string Value(string xml, string element)
-        {
-            var m = Regex.Match(xml, "<" + element + ">(.*?)</" + element + ">", RegexOptions.Singleline);
-            Assert.True(m.Success, element + " missing in " + xml);
-            return m.Groups[1].Value;
-        }
+        string Call(string host, string method, string parameters) => Soap("printstation.asmx", Ns, host, method, parameters);
 
         /// <summary>A new portal as the print station meets it (see NewPortalInSite).</summary>
         class Portal
@@ -238,38 +218,26 @@ namespace Skyline.Tests
 
         const string ExternalNs = "http://service.example/", Tempuri = "http://tempuri.org/";
 
-        string CallService(string service, string ns, string host, string method, string parameters, int status = 200)
-        {
-            var body = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
-                "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
-                "<" + method + " xmlns=\"" + ns + "\">" + parameters + "</" + method + ">" +
-                "</soap:Body></soap:Envelope>";
-            var r = site.Host.Send("POST", service, "", host, body, null, "text/xml; charset=utf-8",
-                new Dictionary<string, string> { { "SOAPAction", "\"" + ns + method + "\"" } });
-            Assert.True(r.Status == status, r.Status + ": " + r.Body);
-            return r.Body;
-        }
-
         [Fact]
         public void DroppedInDocumentIsQueuedForTheConverterWhichReportsItDone()
         {
             var p = NewPortal(false);
-            CallService("External.asmx", ExternalNs, p.Host, "AddDocumentWithUsername",
+            Soap("External.asmx", ExternalNs, p.Host, "AddDocumentWithUsername",
                 "<username>" + p.Customer + "</username><bytes>" + Convert.ToBase64String(Encoding.ASCII.GetBytes("%!PS dropped")) + "</bytes><filename>dropped.ps</filename>");
             var dropped = Assert.Single(Directory.GetFiles(Path.Combine(Path.GetTempPath(), "skyline-ps-" + p.PortalId), "*.ps"));
             Assert.Equal("%!PS dropped", File.ReadAllText(dropped));
             var id = Path.GetFileNameWithoutExtension(dropped);
-            Assert.Contains(id, CallService("External.asmx", ExternalNs, p.Host, "GetConverterJobs", ""));
+            Assert.Contains(id, Soap("External.asmx", ExternalNs, p.Host, "GetConverterJobs", ""));
 
             // the converter reports the document converted, with its colour analysis
-            Assert.StartsWith("dropped", Value(CallService("External.asmx", ExternalNs, p.Host, "DocumentStatusChange",
+            Assert.StartsWith("dropped", Value(Soap("External.asmx", ExternalNs, p.Host, "DocumentStatusChange",
                 "<documentId>" + id + "</documentId><fileSize>2048</fileSize><numberPages>3</numberPages><originalExtn>.ps</originalExtn><status>complete</status>"), "DocumentStatusChangeResult"));
-            Assert.Equal("true", Value(CallService("External.asmx", ExternalNs, p.Host, "SaveColourAnalysis", "<documentId>" + id + "</documentId><monoPages>2</monoPages><colourPages>1</colourPages>"), "SaveColourAnalysisResult"));
-            Assert.DoesNotContain(id, CallService("External.asmx", ExternalNs, p.Host, "GetConverterJobs", ""));
+            Assert.Equal("true", Value(Soap("External.asmx", ExternalNs, p.Host, "SaveColourAnalysis", "<documentId>" + id + "</documentId><monoPages>2</monoPages><colourPages>1</colourPages>"), "SaveColourAnalysisResult"));
+            Assert.DoesNotContain(id, Soap("External.asmx", ExternalNs, p.Host, "GetConverterJobs", ""));
 
             // callbacks for a document that is not there change nothing
-            Assert.Equal("false", Value(CallService("External.asmx", ExternalNs, p.Host, "SaveColourAnalysis", "<documentId>" + Guid.NewGuid() + "</documentId><monoPages>1</monoPages><colourPages>0</colourPages>"), "SaveColourAnalysisResult"));
-            Assert.Contains("<DocumentStatusChangeResult />", CallService("External.asmx", ExternalNs, p.Host, "DocumentStatusChange",
+            Assert.Equal("false", Value(Soap("External.asmx", ExternalNs, p.Host, "SaveColourAnalysis", "<documentId>" + Guid.NewGuid() + "</documentId><monoPages>1</monoPages><colourPages>0</colourPages>"), "SaveColourAnalysisResult"));
+            Assert.Contains("<DocumentStatusChangeResult />", Soap("External.asmx", ExternalNs, p.Host, "DocumentStatusChange",
                 "<documentId>" + Guid.NewGuid() + "</documentId><fileSize>1</fileSize><numberPages>1</numberPages><originalExtn>.ps</originalExtn><status>complete</status>"));
         }
 
@@ -278,18 +246,18 @@ namespace Skyline.Tests
         {
             var p = NewPortal(false);
             var app = "skyline:" + p.Host.Replace(".test", "");
-            Assert.Equal(p.StaffId, Guid.Parse(Value(CallService("ConverterService.asmx", Tempuri, "localhost", "GetUserIdByEmail", "<email>" + p.Staff + "@localhost</email><appName>" + app + "</appName>"), "GetUserIdByEmailResult")));
-            Assert.Equal(Guid.Empty, Guid.Parse(Value(CallService("ConverterService.asmx", Tempuri, "localhost", "GetUserIdByEmail", "<email>" + p.Staff + "@localhost</email><appName>skyline:host</appName>"), "GetUserIdByEmailResult")));
-            Assert.Equal(p.PortalId, Guid.Parse(Value(CallService("ConverterService.asmx", Tempuri, "localhost", "GetPortalIdFromName", "<appName>" + app + "</appName>"), "GetPortalIdFromNameResult")));
+            Assert.Equal(p.StaffId, Guid.Parse(Value(Soap("ConverterService.asmx", Tempuri, "localhost", "GetUserIdByEmail", "<email>" + p.Staff + "@localhost</email><appName>" + app + "</appName>"), "GetUserIdByEmailResult")));
+            Assert.Equal(Guid.Empty, Guid.Parse(Value(Soap("ConverterService.asmx", Tempuri, "localhost", "GetUserIdByEmail", "<email>" + p.Staff + "@localhost</email><appName>skyline:host</appName>"), "GetUserIdByEmailResult")));
+            Assert.Equal(p.PortalId, Guid.Parse(Value(Soap("ConverterService.asmx", Tempuri, "localhost", "GetPortalIdFromName", "<appName>" + app + "</appName>"), "GetPortalIdFromNameResult")));
 
             var source = Path.Combine(Path.GetTempPath(), "converted-" + Guid.NewGuid().ToString("N") + ".pdf");
             File.WriteAllText(source, "%PDF-1.4 converted");
             var destination = Path.Combine(Path.GetTempPath(), "skyline-ps-" + p.PortalId, "in");
-            var id = Value(CallService("ConverterService.asmx", Tempuri, "localhost", "AddDocumentToSkyline",
+            var id = Value(Soap("ConverterService.asmx", Tempuri, "localhost", "AddDocumentToSkyline",
                 "<userId>" + p.StaffId + "</userId><portalId>" + p.PortalId + "</portalId><path>" + source + "</path><destination>" + destination + "</destination>"), "AddDocumentToSkylineResult");
             Assert.False(File.Exists(source));
             Assert.Equal("%PDF-1.4 converted", File.ReadAllText(Path.Combine(destination, id + ".pdf")));
-            Assert.Contains(id, CallService("External.asmx", ExternalNs, p.Host, "GetConverterJobs", ""));
+            Assert.Contains(id, Soap("External.asmx", ExternalNs, p.Host, "GetConverterJobs", ""));
         }
 
         // ---- rows made inside the site ----
@@ -317,8 +285,8 @@ namespace Skyline.Tests
                 context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "Upload.Directory", Value = documents });
                 context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = "PrintStation.AutomaticallyAssignToPortal", Value = autoAssign ? "true" : "false" });
                 context.SaveChanges();
-                Global.GlobalWebsites = context.Websites.ToList();
-                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                Zalrivex.Skyline.Web.Pages.Global.GlobalWebsites = context.Websites.ToList();
+                Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
                 OrderDetailStatusManager.AddAllSystemStatusesToPortal(portal.PortalId);
 
                 string password = "Secret-" + Guid.NewGuid();

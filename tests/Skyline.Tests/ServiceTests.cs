@@ -12,32 +12,13 @@ namespace Skyline.Tests
     /// SOAPAction through the in-process host.
     /// </summary>
     [Collection("site")]
-    public class ServiceTests
+    public class ServiceTests : SiteTestBase
     {
-        readonly SiteFixture site;
-        public ServiceTests(SiteFixture site) { this.site = site; }
+        public ServiceTests(SiteFixture site) : base(site) { }
 
         const string Tempuri = "http://tempuri.org/";
 
-        /// <summary>Calls a web method and returns the SOAP response body.</summary>
-        string Call(string service, string ns, string method, string parameters)
-        {
-            var body = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
-                "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
-                "<" + method + " xmlns=\"" + ns + "\">" + parameters + "</" + method + ">" +
-                "</soap:Body></soap:Envelope>";
-            var r = site.Host.Send("POST", service, "", "localhost", body, null, "text/xml; charset=utf-8",
-                new Dictionary<string, string> { { "SOAPAction", "\"" + ns + method + "\"" } });
-            Assert.True(r.Status == 200, r.Status + ": " + r.Body);
-            return r.Body;
-        }
-
-        static string Value(string xml, string element)
-        {
-            var m = Regex.Match(xml, "<" + element + ">(.*?)</" + element + ">", RegexOptions.Singleline);
-            Assert.True(m.Success, element + " missing in " + xml);
-            return m.Groups[1].Value;
-        }
+        string Call(string service, string ns, string method, string parameters) => Soap(service, ns, "localhost", method, parameters);
 
         /// <summary>Registers a new user of the host portal through SkylineWebService and returns its id.</summary>
         Guid Register(string name)

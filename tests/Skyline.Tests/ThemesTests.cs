@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text.RegularExpressions;
 using Skyline.TestHost;
 using Xunit;
 
@@ -8,28 +7,9 @@ namespace Skyline.Tests
 {
     /// <summary>The theme packages page (013 Admin_Themes): cloning a theme folder of ~/App_Themes, driven as the host administrator.</summary>
     [Collection("site")]
-    public class ThemesTests
+    public class ThemesTests : SiteTestBase
     {
-        const string Global = "Zalrivex.Skyline.Web.Pages.Global";
-        readonly SiteFixture site;
-        public ThemesTests(SiteFixture site) { this.site = site; }
-
-        Response AsAdmin(string form = null)
-        {
-            string admin = site.Host.SignIn("admin");
-            site.Host.SetStatic(Global, "isLicensed", true);
-            try { return site.Host.Send(form == null ? "GET" : "POST", "Admin/Themes.aspx", "", "localhost", form, admin); }
-            finally { site.Host.SetStatic(Global, "isLicensed", false); }
-        }
-
-        static string Field(string html, string id) => Uri.EscapeDataString(Regex.Match(html, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
-
-        /// <summary>The postback of the clone button: clone <paramref name="source"/> as <paramref name="name"/>.</summary>
-        static string Clone(string html, string source, string name) => Host.PostBack(html, "", Field(html, "ThemesDropDown") + "=" + source
-            + "&" + Field(html, "NewThemeNameTextbox") + "=" + name + "&" + Field(html, "CloneButton") + "=Clone");
-
-        string Themes() => Path.Combine(site.Host.Run<string>(SiteRoot), "App_Themes");
-        static string SiteRoot() => System.Web.Hosting.HostingEnvironment.MapPath("~/");
+        public ThemesTests(SiteFixture site) : base(site) { }
 
         static string NewTheme(string themes)
         {
@@ -43,16 +23,17 @@ namespace Skyline.Tests
         [Fact]
         public void CloneCopiesTheThemeFolderUnderANewName()
         {
-            string themes = Themes();
+            string themes = Path.Combine(SiteDir(), "App_Themes");
             string source = NewTheme(themes);
             string clone = "C" + Guid.NewGuid().ToString("N").Substring(0, 10);
             try
             {
-                var page = AsAdmin();
+                var page = Licensed(() => AsAdmin("Admin/Themes.aspx"));
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Contains(source, page.Body);
 
-                var cloned = AsAdmin(Clone(page.Body, source, clone));
+                var cloned = Licensed(() => AsAdmin("Admin/Themes.aspx", Host.PostBack(page.Body, "", Field(page.Body, "ThemesDropDown") + "=" + source
+                    + "&" + Field(page.Body, "NewThemeNameTextbox") + "=" + clone + "&" + Field(page.Body, "CloneButton") + "=Clone")));
 
                 Assert.True(cloned.Status == 200, cloned.Body);
                 Assert.Equal("body {}", File.ReadAllText(Path.Combine(themes, clone, "Default.css")));
