@@ -449,7 +449,7 @@ namespace Skyline.Tests
             });
 
             Assert.True(assigned.Status == 200, assigned.Body);
-            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"PrintStationPortal\" WHERE \"PortalId\" = @p1 AND \"PrintStationId\" = @p0", station, new Guid(portal)));
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM \"PrintStationPortal\" WHERE \"PortalId\" = @p1 AND \"PrintStationId\" = @p0", station, portal));
         }
 
         /// <summary>A print station of its own, as one registers itself: its id.</summary>
@@ -578,14 +578,14 @@ namespace Skyline.Tests
 
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(name, added.Body.Substring(added.Body.IndexOf("rptPortalProducts")));
-            Assert.Equal(1, Scalar("SELECT \"Order\" FROM \"PortalProduct\" WHERE \"PortalId\" = @p1 AND \"ProductId\" = @p0", product, new Guid(portal)));
+            Assert.Equal(1, Scalar("SELECT \"Order\" FROM \"PortalProduct\" WHERE \"PortalId\" = @p1 AND \"ProductId\" = @p0", product, portal));
         }
 
         /// <summary>A product of the portal's own, not yet on its list: its id.</summary>
         static string NewPortalProduct(string portal, string name)
         {
             var id = Guid.NewGuid();
-            Scalar("INSERT INTO \"Product\" (\"ProductId\", \"PortalId\", \"Name\", \"Image\", \"Deleted\", \"TemplateProduct\", \"EquitracProduct\") VALUES (@p1, @p2, @p0, 'none.png', false, false, false)", name, id, new Guid(portal));
+            Scalar("INSERT INTO \"Product\" (\"ProductId\", \"PortalId\", \"Name\", \"Image\", \"Deleted\", \"TemplateProduct\", \"EquitracProduct\") VALUES (@p1, @p2, @p0, 'none.png', false, false, false)", name, id, portal);
             return id.ToString();
         }
 

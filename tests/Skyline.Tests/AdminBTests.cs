@@ -74,8 +74,8 @@ namespace Skyline.Tests
 
             Assert.True(templates.Status == 200, templates.Body);
             Assert.True(types.Status == 200, types.Body);
-            Assert.Equal(template, Scalar("SELECT \"DeliveryTemplateId\" FROM \"PortalDeliveryTemplate\" WHERE \"PortalId\" = @p0", new Guid(portal)).ToString());
-            Assert.Equal(type, Scalar("SELECT \"DeliveryTypeId\" FROM \"PortalDeliveryType\" WHERE \"PortalId\" = @p0", new Guid(portal)).ToString());
+            Assert.Equal(template, Scalar("SELECT \"DeliveryTemplateId\" FROM \"PortalDeliveryTemplate\" WHERE \"PortalId\" = @p0", portal).ToString());
+            Assert.Equal(type, Scalar("SELECT \"DeliveryTypeId\" FROM \"PortalDeliveryType\" WHERE \"PortalId\" = @p0", portal).ToString());
         }
 
         [Fact]
@@ -100,7 +100,7 @@ namespace Skyline.Tests
             Assert.EndsWith("Admin/DeliveryTypes.aspx", saved.Location);
             Assert.True(list.Status == 200, list.Body);
             Assert.Contains(">" + renamed + "<", list.Body);
-            Assert.Equal(renamed, Scalar("SELECT \"Name\" FROM \"DeliveryType\" WHERE \"DeliveryTypeId\" = @p0", new Guid(type)));
+            Assert.Equal(renamed, Scalar("SELECT \"Name\" FROM \"DeliveryType\" WHERE \"DeliveryTypeId\" = @p0", type));
         }
 
         [Fact]
@@ -162,7 +162,7 @@ namespace Skyline.Tests
 
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(type, added.Body);
-            Assert.Equal(".xyz", (string)Scalar("SELECT \"Extension\" FROM \"DocumentType\" WHERE \"PortalId\" = @p0 AND \"DocumentType1\" = @p1", new Guid(portal), type));
+            Assert.Equal(".xyz", (string)Scalar("SELECT \"Extension\" FROM \"DocumentType\" WHERE \"PortalId\" = @p0 AND \"DocumentType1\" = @p1", portal, type));
         }
 
         [Fact]
@@ -181,12 +181,12 @@ namespace Skyline.Tests
             });
             Assert.True(refused.Status == 200, refused.Body);
             Assert.Contains("cannot be reached", refused.Body);
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @p0 AND \"SiteCode\" = 'Old'", new Guid(portal)));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @p0 AND \"SiteCode\" = 'Old'", portal));
 
             var cleared = Licensed(() => AsAdmin("Admin/Pharos/PharosSetup.aspx", Host.PostBack(refused.Body, "",
                 Field(refused.Body, "UxDropdownPortals") + "=" + portal + "&" + Field(refused.Body, "CheckBoxReset") + "=on&" + Field(refused.Body, "UxButtonSave") + "=Save")));
             Assert.True(cleared.Status == 302, cleared.Body);
-            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @p0", new Guid(portal)));
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @p0", portal));
         }
 
         [Fact]
@@ -208,7 +208,7 @@ namespace Skyline.Tests
             Assert.True(made.Status == 200, made.Body);
             Assert.Contains(group, made.Body);
             Assert.Contains("This User Group already exists", twice.Body);
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"UserGoup\" WHERE \"PortalId\" = @p0 AND \"Name\" = @p1", new Guid(portal), group));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"UserGoup\" WHERE \"PortalId\" = @p0 AND \"Name\" = @p1", portal, group));
         }
 
         [Fact]
@@ -227,7 +227,7 @@ namespace Skyline.Tests
 
             Assert.True(added.Status == 200, added.Body);
             Assert.Contains(portalName, added.Body);
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"PrintStationStaffPortal\" WHERE \"PortalId\" = @p0 AND \"UserId\" = @p1", new Guid(portal), new Guid(userId)));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"PrintStationStaffPortal\" WHERE \"PortalId\" = @p0 AND \"UserId\" = @p1", portal, userId));
         }
 
         [Fact]
@@ -247,7 +247,7 @@ namespace Skyline.Tests
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Equal(server, Setting(portal, "email.smtpserver"));
             Assert.Equal("2525", Setting(portal, "email.smtpport"));
-            Assert.Equal("Frame " + server + " {EmailBodyText}", (string)Scalar("SELECT \"Template\" FROM \"EmailTemplate\" WHERE \"PortalId\" = @p0", new Guid(portal)));
+            Assert.Equal("Frame " + server + " {EmailBodyText}", (string)Scalar("SELECT \"Template\" FROM \"EmailTemplate\" WHERE \"PortalId\" = @p0", portal));
         }
 
         [Fact]
@@ -270,7 +270,7 @@ namespace Skyline.Tests
             Assert.Equal("on", Setting(portal, "Approval.Required"));
             Assert.Equal("2", Setting(portal, "Approvers.ApprovalLevel"));
             Assert.Equal("7", Setting(portal, "Approval.SLA1"));
-            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @p0 AND \"EmailType\" = @p1", new Guid(portal), (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.Approve));
+            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @p0 AND \"EmailType\" = @p1", portal, (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.Approve));
         }
 
         [Fact]
@@ -332,11 +332,11 @@ namespace Skyline.Tests
                 string unallocated = Field(first.Body, "UxListUnallocated");
                 var transferred = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(first.Body, Uri.UnescapeDataString(unallocated), chosen + "&" + unallocated + "=" + product + "&__EVENTARGUMENT=transfer"));
                 Assert.True(transferred.Status == 200, transferred.Body);
-                Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"ProductCategoryProduct\" WHERE \"PortalId\" = @p0 AND \"ProductId\" = @p1", new Guid(portal), new Guid(product)));
+                Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"ProductCategoryProduct\" WHERE \"PortalId\" = @p0 AND \"ProductId\" = @p1", portal, product));
                 string edit = Field(transferred.Body, "UxButtonEdit"), delete = Field(transferred.Body, "UxButtonDelete");
                 var edited = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(transferred.Body, "", chosen + "&" + text + "=" + renamed + "&" + edit + ".x=1&" + edit + ".y=1"));
                 Assert.Contains(">" + renamed + "<", edited.Body);
-                Assert.Equal(renamed, Scalar("SELECT \"CategoryName\" FROM \"ProductCategory\" WHERE \"PortalId\" = @p0", new Guid(portal)));
+                Assert.Equal(renamed, Scalar("SELECT \"CategoryName\" FROM \"ProductCategory\" WHERE \"PortalId\" = @p0", portal));
                 return (first, As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(edited.Body, "", chosen + "&" + delete + ".x=1&" + delete + ".y=1")));
             });
 
@@ -344,7 +344,7 @@ namespace Skyline.Tests
             Assert.Contains(category, added.Body);
             Assert.True(deleted.Status == 200, deleted.Body);
             Assert.DoesNotMatch("<option[^>]*>" + renamed + "<", deleted.Body);
-            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM \"ProductCategory\" WHERE \"PortalId\" = @p0", new Guid(portal)));
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM \"ProductCategory\" WHERE \"PortalId\" = @p0", portal));
         }
 
         [Fact]
@@ -413,7 +413,7 @@ namespace Skyline.Tests
         public void SecurityGroupIsRenamedInItsGrid()
         {
             string id = Guid.NewGuid().ToString(), name = "Sg" + Guid.NewGuid().ToString("N").Substring(0, 10), renamed = name + "x";
-            Scalar("INSERT INTO \"SecurityGroup\" (\"SecurityGroupId\", \"SecurityGroupName\") VALUES (@p0, @p1)", new Guid(id), name);
+            Scalar("INSERT INTO \"SecurityGroup\" (\"SecurityGroupId\", \"SecurityGroupName\") VALUES (@p0, @p1)", id, name);
             var saved = Licensed(() =>
             {
                 var page = AsAdmin("Admin/SecurityGroups.aspx");
@@ -424,14 +424,14 @@ namespace Skyline.Tests
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Contains(">" + renamed + "<", saved.Body);
-            Assert.Equal(renamed, (string)Scalar("SELECT \"SecurityGroupName\" FROM \"SecurityGroup\" WHERE \"SecurityGroupId\" = @p0", new Guid(id)));
+            Assert.Equal(renamed, (string)Scalar("SELECT \"SecurityGroupName\" FROM \"SecurityGroup\" WHERE \"SecurityGroupId\" = @p0", id));
         }
 
         [Fact]
         public void SecurityGroupLinkedToNoOtherRoleIsKeptOnDelete()
         {
             string id = Guid.NewGuid().ToString(), name = "Sg" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            Scalar("INSERT INTO \"SecurityGroup\" (\"SecurityGroupId\", \"SecurityGroupName\") VALUES (@p0, @p1)", new Guid(id), name);
+            Scalar("INSERT INTO \"SecurityGroup\" (\"SecurityGroupId\", \"SecurityGroupName\") VALUES (@p0, @p1)", id, name);
             var refused = Licensed(() =>
             {
                 var page = AsAdmin("Admin/SecurityGroups.aspx");
@@ -440,15 +440,15 @@ namespace Skyline.Tests
 
             Assert.True(refused.Status == 200, refused.Body);
             Assert.Contains("This security group cannot be deleted.", refused.Body);
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"SecurityGroup\" WHERE \"SecurityGroupId\" = @p0", new Guid(id)));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"SecurityGroup\" WHERE \"SecurityGroupId\" = @p0", id));
         }
 
         /// <summary>A new portal whose templates need permissions, with a template folder of its own and a host role: "portal|folder|role".</summary>
         static string NewPortalWithTemplateFolder()
         {
             string portal = NewPortal(), role = "r" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"PortalId\", \"Key\", \"Value\", \"PortalCanView\") VALUES (@p2, @p0, @p1, 'False', true)", new Guid(portal), "businessstationery.alltemplatesavailabletoall", Guid.NewGuid());
-            string folder = Scalar("INSERT INTO \"TemplateLibrary\" (\"PortalId\", \"Name\") VALUES (@p0, @p1) RETURNING \"TemplateLibraryId\"", new Guid(portal), "Folder" + role).ToString();
+            Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"PortalId\", \"Key\", \"Value\", \"PortalCanView\") VALUES (@p2, @p0, @p1, 'False', true)", portal, "businessstationery.alltemplatesavailabletoall", Guid.NewGuid());
+            string folder = Scalar("INSERT INTO \"TemplateLibrary\" (\"PortalId\", \"Name\") VALUES (@p0, @p1) RETURNING \"TemplateLibraryId\"", portal, "Folder" + role).ToString();
             System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
             System.Web.Security.Roles.CreateRole(role);
             return portal + "|" + folder + "|" + role;
@@ -477,8 +477,8 @@ namespace Skyline.Tests
         {
             string portal = NewPortal(), item = "Media" + Guid.NewGuid().ToString("N").Substring(0, 10);
             Guid itemId = Guid.NewGuid();
-            Scalar("INSERT INTO \"ProductControlItem\" (\"ControlItemId\", \"PortalId\", \"Name\") VALUES (@p2, @p0, @p1)", new Guid(portal), item, itemId);
-            Scalar("INSERT INTO \"PricingMedia\" (\"PricingMediaId\", \"ControlItemId\", \"MediaCost\", \"ColourSingleSided\", \"ColourDoubleSided\", \"MonoSingleSided\", \"MonoDoubleSided\", \"LaminatingCost\", \"PortalId\", \"PrinterType\", \"QtyFrom\", \"QtyTo\") VALUES (@p1, @p2, 1, 2, 3, 4, 5, 0, @p0, 1, 1, 100)", new Guid(portal), Guid.NewGuid(), itemId);
+            Scalar("INSERT INTO \"ProductControlItem\" (\"ControlItemId\", \"PortalId\", \"Name\") VALUES (@p2, @p0, @p1)", portal, item, itemId);
+            Scalar("INSERT INTO \"PricingMedia\" (\"PricingMediaId\", \"ControlItemId\", \"MediaCost\", \"ColourSingleSided\", \"ColourDoubleSided\", \"MonoSingleSided\", \"MonoDoubleSided\", \"LaminatingCost\", \"PortalId\", \"PrinterType\", \"QtyFrom\", \"QtyTo\") VALUES (@p1, @p2, 1, 2, 3, 4, 5, 0, @p0, 1, 1, 100)", portal, Guid.NewGuid(), itemId);
             return portal + "|" + item;
         }
 
@@ -547,9 +547,9 @@ namespace Skyline.Tests
         }
 
         static bool TemplateExists(string id) =>
-            (long)Scalar("SELECT COUNT(*) FROM \"DeliveryTemplate\" WHERE \"DeliveryTemplateId\" = @p0", new Guid(id)) != 0;
+            (long)Scalar("SELECT COUNT(*) FROM \"DeliveryTemplate\" WHERE \"DeliveryTemplateId\" = @p0", id) != 0;
 
         static string Setting(string portal, string key) =>
-            (string)Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"PortalId\" = @p0 AND \"Key\" = @p1", new Guid(portal), key);
+            (string)Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"PortalId\" = @p0 AND \"Key\" = @p1", portal, key);
     }
 }
