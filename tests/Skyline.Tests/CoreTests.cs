@@ -12,6 +12,7 @@ using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Web.Pages;
 using Configuration = Zalrivex.Skyline.EntityFramework.Configuration;
 using static Skyline.Tests.Core;
+using static Skyline.Tests.SiteRows;
 
 namespace Skyline.Tests
 {
@@ -53,7 +54,7 @@ namespace Skyline.Tests
             Assert.True(page.Status == 200 && page.Body.Contains("changePasswordSubmitButton"), page.Body);
         }
 
-        Response Licensed(Func<Response> request) => Core.Licensed(site.Host, request);
+        Response Licensed(Func<Response> request) => SiteRows.Licensed(site, request);
 
         /// <summary>Follows a redirect as the browser does, with the same cookie, past the licence check.</summary>
         Response Follow(Response r, string host, string cookie = null)
@@ -158,41 +159,6 @@ namespace Skyline.Tests
     static class Core
     {
         public static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 12);
-
-        /// <summary>Sends requests past the licence check (a test's own call), then puts the check back.</summary>
-        public static Response Licensed(Host host, Func<Response> request)
-        {
-            host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
-            try { return request(); }
-            finally { host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
-        }
-
-        /// <summary>
-        /// A portal signing in through the database, with its own host name, the settings its pages read
-        /// (time zone, pricing mode, language) and the given ones ("key|value").
-        /// </summary>
-        public static Website NewPortal(SkylineEntities context, params string[] settings)
-        {
-            var portal = new Portal { PortalId = Guid.NewGuid(), PortalName = "Core" + Unique(), Culture = "en-GB", MembershipProviderName = "Database" };
-            var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
-            context.Portals.Add(portal);
-            context.Websites.Add(website);
-            foreach (var setting in new[] { "Portal.Timezone|Europe/London", "Pricing.Mode|Off", "LookAndFeel.Language|en-GB" }.Concat(settings))
-                context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = setting.Split('|')[0], Value = setting.Substring(setting.IndexOf('|') + 1) });
-            context.SaveChanges();
-            Global.GlobalWebsites = context.Websites.ToList();
-            Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-            return website;
-        }
-
-        /// <summary>A user registered in the portal of the website, as the site registers users (password Secret-1): the user name.</summary>
-        public static string NewUser(SkylineEntities context, Website website, out Guid userId)
-        {
-            string userName = "u" + Guid.NewGuid().ToString("N");
-            userId = UserManager.RegisterNewUser(context, "http://" + website.Url + "/", userName, "Secret-1", userName + "@localhost", out string error);
-            Assert.True(userId != Guid.Empty, error);
-            return userName;
-        }
 
         /// <summary>The first value the SQL (its values @p0, @p1, ...) reads from the database, or null.</summary>
         public static string Scalar(string sql, params object[] values)

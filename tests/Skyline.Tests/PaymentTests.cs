@@ -7,6 +7,7 @@ using Zalrivex.Skyline.BusinessLayer;
 using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
 using static Skyline.Tests.Core;
+using static Skyline.Tests.SiteRows;
 
 namespace Skyline.Tests
 {
@@ -70,7 +71,7 @@ namespace Skyline.Tests
 
         // ---- shared ----
 
-        Response Licensed(Func<Response> request) => Core.Licensed(site.Host, request);
+        Response Licensed(Func<Response> request) => SiteRows.Licensed(site, request);
 
         /// <summary>"orders|items in the basket|price|pending confirmation|awaiting payment|number" of the user's latest order (booleans as PostgreSQL writes them).</summary>
         static string OrderState(string userName) => Scalar("SELECT concat((SELECT count(*) FROM \"Order\" WHERE \"UserId\" = u.\"UserId\"), '|', " +

@@ -579,7 +579,7 @@ namespace Skyline.Tests
 
         /// <summary>
         /// A portal signing in through the database, with its own host name and its settings ("key|value"; time zone
-        /// Europe/London and pricing Off unless given), as the site's website and settings lists know them.
+        /// Europe/London, pricing Off and language en-GB unless given), as the site's website and settings lists know them.
         /// </summary>
         internal static Website NewPortal(SkylineEntities context, params string[] settings)
         {
@@ -587,7 +587,7 @@ namespace Skyline.Tests
             var website = new Website { WebsiteId = Guid.NewGuid(), PortalId = portal.PortalId, Url = portal.PortalName.ToLower() + ".test" };
             context.Portals.Add(portal);
             context.Websites.Add(website);
-            foreach (string setting in new[] { "Portal.Timezone|Europe/London", "Pricing.Mode|Off" }.Where(d => !settings.Any(g => g.StartsWith(d.Split('|')[0] + "|"))).Concat(settings))
+            foreach (string setting in new[] { "Portal.Timezone|Europe/London", "Pricing.Mode|Off", "LookAndFeel.Language|en-GB" }.Where(d => !settings.Any(g => g.StartsWith(d.Split('|')[0] + "|"))).Concat(settings))
                 context.Configurations.Add(new Configuration { ConfigurationId = Guid.NewGuid(), PortalId = portal.PortalId, Key = setting.Split('|')[0], Value = setting.Substring(setting.IndexOf('|') + 1) });
             context.SaveChanges();
             Global.GlobalWebsites = context.Websites.ToList();

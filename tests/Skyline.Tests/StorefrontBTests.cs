@@ -11,6 +11,7 @@ using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Web.Pages;
 using static Skyline.Tests.Core;
+using static Skyline.Tests.SiteRows;
 
 namespace Skyline.Tests
 {
@@ -447,7 +448,7 @@ namespace Skyline.Tests
                 p + "NewEmailTextbox=" + HttpUtility.UrlEncode(email) + "&" + p + "confirmEmailTextbox=" + HttpUtility.UrlEncode(email) + "&" + p + "changeEmailSubmitButton=Update"), host, cookie);
         }
 
-        Response Licensed(Func<Response> request) => Core.Licensed(site.Host, request);
+        Response Licensed(Func<Response> request) => SiteRows.Licensed(site, request);
 
         /// <summary>A new portal with its website and a user registered in it: "host|userName" (password Secret-1).</summary>
         static string PortalUserInSite()

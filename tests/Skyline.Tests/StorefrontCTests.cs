@@ -15,6 +15,7 @@ using Basket = Zalrivex.Skyline.EntityFramework.Basket;
 using Zalrivex.Skyline.Web.Pages;
 using Global = Zalrivex.Skyline.Web.Pages.Global;
 using static Skyline.Tests.Core;
+using static Skyline.Tests.SiteRows;
 
 namespace Skyline.Tests
 {
@@ -830,7 +831,7 @@ namespace Skyline.Tests
         /// <summary>A GET by a signed-in user, as the storefront's own pages open these.</summary>
         Response SignedIn(string page, string query = "", string host = "localhost", string user = "admin") => site.Host.Send("GET", page, query, host, null, site.Host.SignIn(user));
 
-        Response Licensed(Func<Response> request) => Core.Licensed(site.Host, request);
+        Response Licensed(Func<Response> request) => SiteRows.Licensed(site, request);
 
         /// <summary>The licence as read for another machine (isLicensed stays as it is): the licensed machine name.</summary>
         static string SetLicenceOfAnotherMachineInSite()
