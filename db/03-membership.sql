@@ -355,7 +355,7 @@ BEGIN
         RETURN QUERY SELECT NULL::text, NULL::integer, 1;
     ELSIF member."IsLockedOut" THEN
         RETURN QUERY SELECT NULL::text, NULL::integer, 99;
-    ELSIF "PasswordAnswer" IS NOT NULL AND member."PasswordAnswer" IS NOT NULL AND member."PasswordAnswer" <> "PasswordAnswer" THEN
+    ELSIF "PasswordAnswer" IS NOT NULL AND member."PasswordAnswer" <> '' AND member."PasswordAnswer" <> "PasswordAnswer" THEN
         PERFORM dbo.aspnet_Membership_WrongAnswer(id, "CurrentTimeUtc", "MaxInvalidPasswordAttempts", "PasswordAttemptWindow");
         RETURN QUERY SELECT NULL::text, NULL::integer, 3;
     ELSE
@@ -391,7 +391,7 @@ BEGIN
         "ReturnValue" := 1;
     ELSIF member."IsLockedOut" THEN
         "ReturnValue" := 99;
-    ELSIF "PasswordAnswer" IS NOT NULL AND member."PasswordAnswer" IS NOT NULL AND member."PasswordAnswer" <> "PasswordAnswer" THEN
+    ELSIF "PasswordAnswer" IS NOT NULL AND member."PasswordAnswer" <> '' AND member."PasswordAnswer" <> "PasswordAnswer" THEN
         PERFORM dbo.aspnet_Membership_WrongAnswer(id, "CurrentTimeUtc", "MaxInvalidPasswordAttempts", "PasswordAttemptWindow");
         "ReturnValue" := 3;
     ELSE
