@@ -195,7 +195,7 @@ namespace Zalrivex.Skyline.Web.Pages
                         skylineUser.Manager = UserManager.IsManager(username, this.ApplicationName);
                         skylineUser.Staff = UserManager.IsStaff(username, this.ApplicationName);
                         skylineUser.User = UserManager.IsUser(username, this.ApplicationName);
-                        skylineUser.DefaultLibrary = UserManager.DefaultLibrary(skylineUser.UserId).ToString();
+                        skylineUser.DefaultLibrary = UserManager.InitDefaultLibrary(username, skylineUser.UserId, this.GetEfContext()).ToString();
                         skylineUser.Authenticated = true;
 
                         Session["SkylineUser"] = skylineUser;
@@ -461,7 +461,7 @@ namespace Zalrivex.Skyline.Web.Pages
                 skylineUser.Manager = UserManager.IsManager(Login1.UserName, this.ApplicationName);
                 skylineUser.Staff = UserManager.IsStaff(Login1.UserName, this.ApplicationName);
                 skylineUser.User = UserManager.IsUser(Login1.UserName, this.ApplicationName);
-                var defaultLibraryGuid = UserManager.DefaultLibrary(skylineUser.UserId);
+                var defaultLibraryGuid = UserManager.InitDefaultLibrary(Login1.UserName, skylineUser.UserId, this.GetEfContext());
                 skylineUser.DefaultLibrary = defaultLibraryGuid.ToString();
                 skylineUser.Authenticated = true;
 
