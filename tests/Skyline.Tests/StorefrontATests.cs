@@ -67,8 +67,8 @@ namespace Skyline.Tests
         [Fact]
         public void ForgottenPasswordMailsALinkWhoseFormSetsTheNewPassword()
         {
-            string[] hostAndUser = site.Host.Run(PortalUserInSite).Split('|');
-            string host = hostAndUser[0], user = hostAndUser[1];
+            string host = site.Host.Run(PortalWithMailOpenForRegistrationInSite), user = "reg" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            Assert.Equal(302, Licensed(() => Register(site, host, user)).Status);
 
             var page = Licensed(() => site.Host.Get("Forgotpassword.aspx", "", host));
             string p = Regex.Match(page.Body, "name=\"([^\"]*)usernameTextBox\"").Groups[1].Value;
@@ -76,7 +76,7 @@ namespace Skyline.Tests
                 p + "usernameTextBox=" + user + "&" + p + "ForgotPasswordButton=x"), host));
 
             Assert.Contains("An e-mail with a link to reset your password has been sent.", sent.Body);
-            string mail = System.IO.Directory.GetFiles("/tmp/skyline-mail").Select(System.IO.File.ReadAllText).Single(m => m.Contains(user + "@localhost"));
+            string mail = System.IO.Directory.GetFiles("/tmp/skyline-mail").Select(System.IO.File.ReadAllText).Single(m => m.Contains(user + "@example.com"));
             string query = Regex.Match(mail.Replace("=\r\n", "").Replace("=3D", "="), "//" + host + "/ResetPassword.aspx\\?([^']*)'").Groups[1].Value;
 
             var form = Licensed(() => site.Host.Get("ResetPassword.aspx", query, host));
@@ -106,6 +106,15 @@ namespace Skyline.Tests
                 ConfigurationManager.Update(website.PortalId, "127.0.0.1", "email.smtpserver");
                 ConfigurationManager.Update(website.PortalId, "shop@example.com", "Email.FromAddress");
                 return website.Url + "|" + NewUser(context, website, out Guid userId);
+            }
+        }
+
+        /// <summary>A portal that sends mail and lets visitors register: its host name.</summary>
+        static string PortalWithMailOpenForRegistrationInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                return NewPortal(context, "Registration.ShowRegisterNewUserlink|True", "email.smtpserver|127.0.0.1", "Email.FromAddress|shop@example.com").Url;
             }
         }
 
@@ -559,6 +568,30 @@ namespace Skyline.Tests
             site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", true);
             try { return request(); }
             finally { site.Host.SetStatic("Zalrivex.Skyline.Web.Pages.Global", "isLicensed", false); }
+        }
+
+        /// <summary>A visitor's sign-up on Register.aspx (password Secret-1, e-mail user@example.com).</summary>
+        internal static Response Register(SiteFixture site, string host, string user)
+        {
+            var page = site.Host.Get("Register.aspx", host: host);
+            Assert.True(page.Status == 200, page.Body);
+            string button = Regex.Match(page.Body, "name=\"([^\"]*CreateUserWizard1[^\"]*)\" value=\"Create user\"").Groups[1].Value;
+            string p = Regex.Match(page.Body, "name=\"([^\"]*CreateUserWizard1\\$[^\"]*\\$)UserName\"").Groups[1].Value;
+            return site.Host.Post("Register.aspx", Host.PostBack(page.Body, null, p + "UserName=" + user + "&" + p + "Password=Secret-1&" + p + "ConfirmPassword=Secret-1&" +
+                p + "Email=" + user + "%40example.com&" + HttpUtility.UrlEncode(button) + "=Create+user"), host);
+        }
+
+        /// <summary>Uploads one file on Upload.aspx as its upload control posts it.</summary>
+        internal static void Upload(SiteFixture site, string host, string cookie, string fileName, string contentType, string content)
+        {
+            var page = site.Host.Send("GET", "Upload.aspx", "", host, null, cookie);
+            Assert.True(page.Status == 200, page.Body);
+            const string boundary = "----upload";
+            string form = string.Concat(Host.PostBack(page.Body, "").Split('&').Select(pair => pair.Split('=')).Select(pair =>
+                "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + HttpUtility.UrlDecode(pair[0]) + "\"\r\n\r\n" + HttpUtility.UrlDecode(pair[1]) + "\r\n"));
+            form += "--" + boundary + "\r\nContent-Disposition: form-data; name=\"ctl00$ContentPlaceHolder1$multipleUpload\"; filename=\"" + fileName + "\"\r\nContent-Type: " + contentType + "\r\n\r\n"
+                + content + "\r\n--" + boundary + "--\r\n";
+            site.Host.Send("POST", "Upload.aspx", "", host, form, cookie, "multipart/form-data; boundary=" + boundary, null);
         }
 
         /// <summary>A user of the portal (password Secret-1), in the given roles of its application.</summary>

@@ -66,8 +66,12 @@ namespace Skyline.Tests
 
             Assert.Contains("Please enter a Commercial email address", restricted.Body);
             Assert.Contains("Your email address has been changed.", ok.Body);
-            var hub = Licensed(() => site.Host.Send("GET", "UserAdmin/Default.aspx", "", host, null, cookie));
+            var home = Licensed(() => site.Host.Send("GET", "Default.aspx", "", host, null, cookie));
+            string preferences = Regex.Match(home.Body, "<a [^>]*lnkPreference\"[^>]*href=\"([^\"]*)\"").Groups[1].Value;
+            var hub = Licensed(() => site.Host.Send("GET", preferences, "", host, null, cookie));
             Assert.Contains(changed, hub.Body);
+            Assert.Contains("href=\"ChangePassword.aspx\"", hub.Body);
+            Assert.Contains("href=\"ChangeEmail.aspx\"", hub.Body);
         }
 
         [Fact]
@@ -212,24 +216,29 @@ namespace Skyline.Tests
         // ---- register (~/Register.aspx) ----
 
         [Fact]
-        public void VisitorRegistersIsSignedInAndCanLogInLater()
+        public void VisitorRegistersLogsInLaterAndUploadsAPdfIntoTheirLibrary()
         {
             string host = site.Host.Run(PortalOpenForRegistrationInSite);
-            string user = "reg" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            string user = "reg" + Guid.NewGuid().ToString("N").Substring(0, 12), file = Path.Combine(Path.GetTempPath(), "Leaflet-" + user + ".pdf");
 
-            var r = Licensed(() =>
-            {
-                var page = site.Host.Get("Register.aspx", host: host);
-                Assert.True(page.Status == 200, page.Body);
-                string button = Regex.Match(page.Body, "name=\"([^\"]*CreateUserWizard1[^\"]*)\" value=\"Create user\"").Groups[1].Value;
-                string p = Regex.Match(page.Body, "name=\"([^\"]*CreateUserWizard1\\$[^\"]*\\$)UserName\"").Groups[1].Value;
-                return site.Host.Post("Register.aspx", Host.PostBack(page.Body, null, p + "UserName=" + user + "&" + p + "Password=Secret-1&" + p + "ConfirmPassword=Secret-1&" +
-                    p + "Email=" + user + "%40example.com&" + HttpUtility.UrlEncode(button) + "=Create+user"), host);
-            });
+            var r = Licensed(() => Register(site, host, user));
 
             Assert.True(r.Status == 302, r.Body);
             Assert.Contains(FormsCookieName + "=", r.Headers["Set-Cookie"]);
-            Assert.Equal(302, Licensed(() => LogIn(host, user, "Secret-1")).Status);
+            var login = Licensed(() => LogIn(host, user, "Secret-1"));
+            Assert.Equal(302, login.Status);
+
+            // the session the log-in page filled uploads into the user's library
+            string cookies = string.Join("; ", login.Headers["Set-Cookie"].Split('\n').Select(c => c.Split(';')[0]));
+            DocumentTests.WritePdf(file, 1);
+            string pdf = Regex.Replace(File.ReadAllText(file, System.Text.Encoding.GetEncoding(28591)), "[^\\x00-\\x7f]", "-"); // the header's binary marker in ASCII: the body goes as UTF-8
+            File.Delete(file);
+            var library = Licensed(() =>
+            {
+                Upload(site, host, cookies, Path.GetFileName(file), "application/pdf", pdf);
+                return site.Host.Send("GET", "Libraries.aspx", "", host, null, cookies);
+            });
+            Assert.True(library.Status == 200 && library.Body.Contains("Leaflet-" + user), library.Status + library.Body);
         }
 
         // ---- allocate users to an approver (~/ApprovalUsers.aspx) ----
@@ -533,6 +542,7 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
+                Zalrivex.Skyline.EntityLayer.Configuration.Global.Add("Document.Directory", Path.Combine(Path.GetTempPath(), "skyline-documents"));
                 return NewPortal(context, "Registration.ShowRegisterNewUserlink|True").Url;
             }
         }

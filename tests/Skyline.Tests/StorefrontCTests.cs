@@ -122,14 +122,7 @@ namespace Skyline.Tests
 
             var library = Licensed(() =>
             {
-                var page = site.Host.Send("GET", "Upload.aspx", "", host, null, cookie);
-                Assert.True(page.Status == 200, page.Body);
-                const string boundary = "----zip";
-                string form = string.Concat(Host.PostBack(page.Body, "").Split('&').Select(pair => pair.Split('=')).Select(pair =>
-                    "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + HttpUtility.UrlDecode(pair[0]) + "\"\r\n\r\n" + HttpUtility.UrlDecode(pair[1]) + "\r\n"));
-                form += "--" + boundary + "\r\nContent-Disposition: form-data; name=\"ctl00$ContentPlaceHolder1$multipleUpload\"; filename=\"Artwork.zip\"\r\nContent-Type: application/zip\r\n\r\n"
-                    + "PK\u0005\u0006" + new string('\0', 18) + "\r\n--" + boundary + "--\r\n"; // an empty zip
-                site.Host.Send("POST", "Upload.aspx", "", host, form, cookie, "multipart/form-data; boundary=" + boundary, null);
+                Upload(site, host, cookie, "Artwork.zip", "application/zip", "PK\u0005\u0006" + new string('\0', 18)); // an empty zip
                 return site.Host.Send("GET", "Libraries.aspx", "", host, null, cookie);
             });
             Assert.Contains("src=\"/images/zipbig.png\"", library.Body);
