@@ -116,23 +116,17 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
             this.RadTreeView1.Nodes.Clear();
             this.constantsTree.Nodes.Clear();
             this.JDFTree.LoadContentFile("~/treeView.xml");
-            System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> productionColorProperties = Zalrivex.Skyline.EntityClasses.OrderDetailEntity.GetPropertiesInGroup(Zalrivex.Skyline.Library.Enums.JdfGroup.ProductionColor);
-            // The indexes 0 to 6 address top-level nodes loaded from treeView.xml. That file must
+            System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> jobTicketProperties = Zalrivex.Skyline.EntityClasses.OrderDetailEntity.GetPropertiesInGroup(Zalrivex.Skyline.Library.Enums.JdfGroup.JobTicket);
+            // The indexes 0 to 3 address top-level nodes loaded from treeView.xml. That file must
             // list the property groups in exactly this order, or properties land under the wrong
             // heading.
-            this.populateTreeViewJDFs(productionColorProperties, 0);
-            System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> productionQuantityProperties = Zalrivex.Skyline.EntityClasses.OrderDetailEntity.GetPropertiesInGroup(Zalrivex.Skyline.Library.Enums.JdfGroup.ProductionQuantity);
-            this.populateTreeViewJDFs(productionQuantityProperties, 1);
-            System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> ColorIntentProperties = Zalrivex.Skyline.EntityClasses.OrderDetailEntity.GetPropertiesInGroup(Zalrivex.Skyline.Library.Enums.JdfGroup.ColorIntent);
-            this.populateTreeViewJDFs(ColorIntentProperties, 2);
-            System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> ProcessingProperties = Zalrivex.Skyline.EntityClasses.OrderDetailEntity.GetPropertiesInGroup(Zalrivex.Skyline.Library.Enums.JdfGroup.Processing);
-            this.populateTreeViewJDFs(ProcessingProperties, 3);
-            System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> MaterialsProperties = Zalrivex.Skyline.EntityClasses.OrderDetailEntity.GetPropertiesInGroup(Zalrivex.Skyline.Library.Enums.JdfGroup.Materials);
-            this.populateTreeViewJDFs(MaterialsProperties, 4);
-            System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> NotesProperties = Zalrivex.Skyline.EntityClasses.OrderDetailEntity.GetPropertiesInGroup(Zalrivex.Skyline.Library.Enums.JdfGroup.Notes);
-            this.populateTreeViewJDFs(NotesProperties, 5);
-            System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> LayoutProperties = Zalrivex.Skyline.EntityClasses.OrderDetailEntity.GetPropertiesInGroup(Zalrivex.Skyline.Library.Enums.JdfGroup.Layout);
-            this.populateTreeViewJDFs(LayoutProperties, 6);
+            this.populateTreeViewJDFs(jobTicketProperties, 0);
+            System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> documentBodyProperties = Zalrivex.Skyline.EntityClasses.OrderDetailEntity.GetPropertiesInGroup(Zalrivex.Skyline.Library.Enums.JdfGroup.DocumentBody);
+            this.populateTreeViewJDFs(documentBodyProperties, 1);
+            System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> frontCoverProperties = Zalrivex.Skyline.EntityClasses.OrderDetailEntity.GetPropertiesInGroup(Zalrivex.Skyline.Library.Enums.JdfGroup.FrontCoverStatus);
+            this.populateTreeViewJDFs(frontCoverProperties, 2);
+            System.Collections.Generic.IEnumerable<System.Reflection.PropertyInfo> backCoverProperties = Zalrivex.Skyline.EntityClasses.OrderDetailEntity.GetPropertiesInGroup(Zalrivex.Skyline.Library.Enums.JdfGroup.BackCoverStatus);
+            this.populateTreeViewJDFs(backCoverProperties, 3);
             Zalrivex.Skyline.HelperClasses.EntityCollection priceParts;
             if ((this.pid == null)) {
                 priceParts = Zalrivex.Skyline.BusinessLayer.PricingManager.GetDefaultPriceParts(false);

@@ -200,6 +200,7 @@ protected override void  OnPreRender(System.EventArgs e)
     if (document != null) {
         hidId.Value = document.DocumentId.ToString();
         hfDocType.Value = document.FinalExtension;
+    }
         
         HiOrderDetailId.Value = orderdetail.OrderDetailId.ToString();
 
@@ -294,7 +295,6 @@ protected override void  OnPreRender(System.EventArgs e)
                 }
             }
         }
-    }
 }
 #endregion
 

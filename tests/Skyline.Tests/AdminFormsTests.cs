@@ -182,6 +182,7 @@ namespace Skyline.Tests
             Assert.True(page.Status == 200, page.Body);
             Assert.Contains(mine, page.Body);
             Assert.DoesNotContain(other, page.Body); // another portal's error
+            Assert.Contains(">Error message<", page.Body);
             Assert.Contains("value=\"trace of " + mine + "\"", shown.Body);
         }
 

@@ -74,6 +74,7 @@ namespace Skyline.Tests
             Assert.True(page.Status == 200, page.Body);
             Assert.Contains(hidden, page.Body);
             Assert.DoesNotContain(">" + shown, page.Body);
+            Assert.Contains(">Status<", page.Body);
             // the statuses shown on the print station are offered to move a line to
             Assert.Contains(">S" + shown + "</option>", page.Body);
         }
@@ -89,6 +90,7 @@ namespace Skyline.Tests
             Assert.True(page.Status == 200, page.Body);
             Assert.Contains(order, page.Body);
             Assert.Contains("Payment pending", page.Body);
+            Assert.Contains(">Payment status<", page.Body);
             Assert.DoesNotContain(other, page.Body);
 
             string row = Regex.Match(page.Body, "<tr[^>]*>(?:(?!</tr>).)*" + order + "(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
@@ -126,6 +128,7 @@ namespace Skyline.Tests
             Assert.Contains(waiting, page.Body);
             Assert.Contains(" No Approver", page.Body);
             Assert.Contains("Total documents declined: ", page.Body);
+            Assert.Contains(">Days waiting<", page.Body);
             Assert.DoesNotContain(declined, page.Body);
             Assert.DoesNotContain(level2, page.Body);
 
@@ -170,6 +173,29 @@ namespace Skyline.Tests
             Assert.Contains("Saved.", saved.Body);
             // 2.50 a copy rounded up, ten copies, no tax
             Assert.Equal(30m, site.Host.Run<decimal>(new Priced { Portal = portal }.Price));
+        }
+
+        [Fact]
+        public void PriceFormulaUsingTheNumberOfPagesPricesAnOrderByItsPages()
+        {
+            string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal, name = "p" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var home = AsManager("Manager/Pricing/Default.aspx", scope);
+            var sections = Follow(AsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceFunctions"))));
+            sections = AsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, "", Field(sections.Body, "NewSectionTextbox") + "=" + name + "&" + Field(sections.Body, "SubmitButton") + "=Submit"));
+            var toEditor = AsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, Target(sections.Body, "imgAddNew")));
+            string query = toEditor.Location.Substring(toEditor.Location.IndexOf('?') + 1);
+            var editor = Follow(toEditor);
+
+            // the order's job values are offered under their headings
+            Assert.Matches(">Job Ticket</a>\\s*<ul>(?:(?!</ul>).)*>Jdf Number Of Pages</a>", editor.Body.Replace("\n", ""));
+            editor = Click(editor, query, "RadToolbar1", "return");
+            editor = Click(editor, query, "JDFTree", "Jdf Number Of Pages");
+            var saved = AsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, "",
+                Field(editor.Body, "partNameTextBox") + "=productprice&" + Field(editor.Body, "SaveButton") + "=Save"));
+
+            Assert.Contains("Saved.", saved.Body);
+            // twenty pages a copy, ten copies
+            Assert.Equal(200m, site.Host.Run<decimal>(new Priced { Portal = portal }.Price));
         }
 
         [Fact]
@@ -235,6 +261,23 @@ namespace Skyline.Tests
         }
 
 
+        [Fact]
+        public void QuoteOnAPaperOriginalsOrderIsAcceptedOnMyQuotes()
+        {
+            var request = site.Host.Run<QuoteRequest>(new QuoteRequest { Paper = true }.Place);
+            var page = AsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId);
+            AsManager("Manager/Pricing/quotecreator.aspx", "id=" + request.OrderId, Host.PostBack(page.Body, "",
+                Field(page.Body, "QuoteTextBox") + "=7.25&" + Field(page.Body, "QuoteNotesTextBox") + "=posted originals&" + Field(page.Body, "SubmitButton") + "=Submit"));
+
+            var mine = AsManager("MyQuotes.aspx");
+            string item = mine.Body.Substring(mine.Body.IndexOf("value=\"" + request.OrderDetailId + "\""));
+            Assert.Contains(">7.25<", item.Substring(0, item.IndexOf("AcceptHyperLink")));
+            var accepted = AsManager("MyQuotes.aspx", "", Host.PostBack(mine.Body, Target(item, "AcceptHyperLink")));
+            Assert.True(accepted.Status == 302 && accepted.Location.EndsWith("MyQuotes.aspx"), accepted.Status + accepted.Body);
+            Assert.Equal("7.25|posted originals|True|False", site.Host.Run<string>(request.Quote));
+        }
+
+
         // ---- reports (033) ----
 
         [Fact]
@@ -264,6 +307,31 @@ namespace Skyline.Tests
             var csv = AsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(run.Body, "", Field(run.Body, "UxRadComboBoxSeparator") + "=Comma&" + Field(run.Body, "ExportButton") + "=Export"));
 
             Assert.Matches(DateTime.Today.ToString("yyyy") + ".*," + shortId, csv.Body);
+        }
+
+        [Fact]
+        public void SavedReportRunForAPeriodListsOnlyThatPeriodsJobsAsTheDesignerDoes()
+        {
+            string inside = site.Host.Run<string>(new PrintedOn { Day = new DateTime(2001, 6, 15) }.Line), outside = site.Host.Run<string>(HostPrintedLine);
+            string portal = site.Host.Run<string>(HostPortalId), name = "d" + Guid.NewGuid().ToString("N").Substring(0, 10), june = "2001-06-01&{0}=2001-06-30";
+            var page = AsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal);
+            string fields = FieldOf(page.Body, "DatePrinted") + "&" + FieldOf(page.Body, "ShortOrderId") + "&" + Field(page.Body, "FromDatePicker\\$dateInput") + "="
+                + string.Format(june, Field(page.Body, "ToDatePicker\\$dateInput"));
+            var test = AsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal, Host.PostBack(page.Body, "", fields + "&" + Field(page.Body, "RunQueryButton") + "=Run"));
+            Assert.Contains(inside, test.Body);
+            Assert.DoesNotContain(outside, test.Body);
+            AsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal, Host.PostBack(page.Body, "", fields + "&" + Field(page.Body, "NewQueryNameTextBox") + "=" + name + "&" + Field(page.Body, "SaveQueryButton") + "=Save"));
+
+            var list = AsManager("Manager/Reports/Reports.aspx");
+            string row = Regex.Match(list.Body, "<tr[^>]*>(?:(?!</tr>).)*" + name + "(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
+            var toReport = AsManager("Manager/Reports/Reports.aspx", "", Host.PostBack(list.Body, "", Field(row, "RunButton") + "=Run"));
+            string query = toReport.Location.Substring(toReport.Location.IndexOf('?') + 1);
+            page = AsManager("Manager/Reports/ViewReport.aspx", query);
+            var run = AsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(page.Body, "", Field(page.Body, "FromDatePicker\\$dateInput") + "="
+                + string.Format(june, Field(page.Body, "ToDatePicker\\$dateInput")) + "&" + Field(page.Body, "PortalSelector1\\$DropDownList1") + "=" + portal + "&" + Field(page.Body, "RunQueryButton") + "=Run"));
+
+            Assert.Contains(inside, run.Body);
+            Assert.DoesNotContain(outside, run.Body);
         }
 
         [Fact]
@@ -387,18 +455,26 @@ namespace Skyline.Tests
         }
 
 
-        /// <summary>A printed-tracking row, printed now, of a new host order line; returns the order's short id.</summary>
-        static string HostPrintedLine()
+        /// <summary>A printed-tracking row, printed, required and submitted now, of a new host order line; returns the order's short id.</summary>
+        static string HostPrintedLine() => new PrintedOn { Day = DateTime.Now }.Line();
+
+        /// <summary>A printed-tracking row of a new host order line, printed, required and submitted on that day.</summary>
+        [Serializable]
+        class PrintedOn
         {
-            string shortId = NewOrderLine(true, false, null);
-            using (var context = new SkylineEntities())
+            public DateTime Day;
+            public string Line()
             {
-                Guid orderId = context.Orders.Single(o => o.ShortOrderId == shortId).OrderId;
-                Guid detailId = context.OrderDetails.Single(od => od.OrderId == orderId).OrderDetailId;
-                using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
-                    adapter.SaveEntity(new Zalrivex.Skyline.EntityClasses.PrintedTrackingEntity { PrintedTrackingId = Guid.NewGuid(), OrderDetailId = detailId, ShortOrderId = shortId, DatePrinted = DateTime.Now });
+                string shortId = NewOrderLine(true, false, null);
+                using (var context = new SkylineEntities())
+                {
+                    Guid orderId = context.Orders.Single(o => o.ShortOrderId == shortId).OrderId;
+                    Guid detailId = context.OrderDetails.Single(od => od.OrderId == orderId).OrderDetailId;
+                    using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
+                        adapter.SaveEntity(new Zalrivex.Skyline.EntityClasses.PrintedTrackingEntity { PrintedTrackingId = Guid.NewGuid(), OrderDetailId = detailId, ShortOrderId = shortId, DatePrinted = Day, DateRequired = Day, DateSubmitted = Day });
+                }
+                return shortId;
             }
-            return shortId;
         }
 
         /// <summary>The posted field ("name=value") that ticks the report field of that name.</summary>
@@ -497,6 +573,7 @@ namespace Skyline.Tests
     public class QuoteRequest
     {
         public string OrderId, OrderDetailId;
+        public bool Paper; // paper originals: the line has no document
 
         public QuoteRequest Place()
         {
@@ -508,8 +585,8 @@ namespace Skyline.Tests
                 var order = new Order { OrderId = Guid.NewGuid(), PortalId = portalId, ShortOrderId = "Q" + Guid.NewGuid().ToString("N").Substring(0, 10), OrderDate = DateTime.Now, UserId = userId, AwaitingQuote = true };
                 Guid detailId = Guid.NewGuid();
                 var document = new Document { DocumentId = Guid.NewGuid(), FileName = detailId + ".pdf", OriginalExtension = ".pdf", FinalExtension = ".pdf", CreatedDate = DateTime.Now, UpdateDate = DateTime.Now, UploadedBy = userId };
-                var detail = new OrderDetail { OrderDetailId = detailId, OrderId = order.OrderId, ProductID = product.ProductId, DocumentId = document.DocumentId, OrderDetailStatusId = context.OrderDetailStatus.First().OrderDetailStatusId };
-                context.Documents.Add(document);
+                var detail = new OrderDetail { OrderDetailId = detailId, OrderId = order.OrderId, ProductID = product.ProductId, DocumentId = Paper ? (Guid?)null : document.DocumentId, OrderDetailStatusId = context.OrderDetailStatus.First().OrderDetailStatusId };
+                if (!Paper) context.Documents.Add(document);
                 context.Products.Add(product);
                 context.Orders.Add(order);
                 context.OrderDetails.Add(detail);

@@ -25,11 +25,11 @@
 <telerik:RadGrid ID="UxGridApprovers" runat="server" AutoGenerateColumns="false" OnNeedDataSource="UxGridApprovers_NeedDataSource" OnItemDataBound="UxGridApprovers_ItemDataBound">
 <MasterTableView DataKeyNames="OrderDetailId">
 <Columns>
-<telerik:GridBoundColumn DataField="Approver" UniqueName="Approver" />
-<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" />
-<telerik:GridBoundColumn DataField="UserName" UniqueName="UserName" />
-<telerik:GridBoundColumn DataField="DateSubmitted" UniqueName="DateSubmitted" />
-<telerik:GridBoundColumn DataField="DaysWaiting" UniqueName="DaysWaiting" />
+<telerik:GridBoundColumn DataField="Approver" UniqueName="Approver" HeaderText="Approver" />
+<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" HeaderText="Order ID" />
+<telerik:GridBoundColumn DataField="UserName" UniqueName="UserName" HeaderText="Username" />
+<telerik:GridBoundColumn DataField="DateSubmitted" UniqueName="DateSubmitted" HeaderText="Date submitted" />
+<telerik:GridBoundColumn DataField="DaysWaiting" UniqueName="DaysWaiting" HeaderText="Days waiting" />
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>
@@ -38,11 +38,11 @@
 <telerik:RadGrid ID="UxGridLevel2Approvers" runat="server" AutoGenerateColumns="false" OnNeedDataSource="UxGridLevel2Approvers_NeedDataSource" OnItemDataBound="UxGridLevel2Approvers_ItemDataBound">
 <MasterTableView DataKeyNames="OrderDetailId">
 <Columns>
-<telerik:GridBoundColumn DataField="Approver" UniqueName="Approver" />
-<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" />
-<telerik:GridBoundColumn DataField="UserName" UniqueName="UserName" />
-<telerik:GridBoundColumn DataField="DateSubmitted" UniqueName="DateSubmitted" />
-<telerik:GridBoundColumn DataField="DaysWaiting" UniqueName="DaysWaiting" />
+<telerik:GridBoundColumn DataField="Approver" UniqueName="Approver" HeaderText="Approver" />
+<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" HeaderText="Order ID" />
+<telerik:GridBoundColumn DataField="UserName" UniqueName="UserName" HeaderText="Username" />
+<telerik:GridBoundColumn DataField="DateSubmitted" UniqueName="DateSubmitted" HeaderText="Date submitted" />
+<telerik:GridBoundColumn DataField="DaysWaiting" UniqueName="DaysWaiting" HeaderText="Days waiting" />
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>
@@ -51,10 +51,10 @@
 <telerik:RadGrid ID="UxGridDeclined" runat="server" AutoGenerateColumns="false" OnNeedDataSource="UxGridDeclined_NeedDataSource">
 <MasterTableView DataKeyNames="OrderDetailId">
 <Columns>
-<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" />
-<telerik:GridBoundColumn DataField="UserName" UniqueName="UserName" />
-<telerik:GridBoundColumn DataField="Approver" UniqueName="Approver" />
-<telerik:GridBoundColumn DataField="ApprovalNotes" UniqueName="ApprovalNotes" />
+<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" HeaderText="Order ID" />
+<telerik:GridBoundColumn DataField="UserName" UniqueName="UserName" HeaderText="Username" />
+<telerik:GridBoundColumn DataField="Approver" UniqueName="Approver" HeaderText="Approver" />
+<telerik:GridBoundColumn DataField="ApprovalNotes" UniqueName="ApprovalNotes" HeaderText="Approval notes" />
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>

@@ -4,10 +4,10 @@
 <telerik:RadGrid ID="RadGrid2" runat="server" AutoGenerateColumns="false" OnNeedDataSource="RadGrid2_NeedDataSource">
 <MasterTableView DataKeyNames="OrderDetailId,OrderId">
 <Columns>
-<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" />
-<telerik:GridBoundColumn DataField="OrderDate" UniqueName="OrderDate" />
-<telerik:GridBoundColumn DataField="FileName" UniqueName="FileName" />
-<telerik:GridBoundColumn DataField="StatusName" UniqueName="StatusName" />
+<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" HeaderText="Order ID" />
+<telerik:GridBoundColumn DataField="OrderDate" UniqueName="OrderDate" HeaderText="Order date" />
+<telerik:GridBoundColumn DataField="FileName" UniqueName="FileName" HeaderText="File name" />
+<telerik:GridBoundColumn DataField="StatusName" UniqueName="StatusName" HeaderText="Status" />
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>

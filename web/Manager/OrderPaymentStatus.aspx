@@ -8,12 +8,12 @@
 <MasterTableView DataKeyNames="OrderDetailId,OrderId">
 <Columns>
 <telerik:GridClientSelectColumn UniqueName="Select" />
-<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" />
-<telerik:GridBoundColumn DataField="OrderDate" UniqueName="OrderDate" />
-<telerik:GridTemplateColumn UniqueName="FileName">
+<telerik:GridBoundColumn DataField="ShortOrderId" UniqueName="ShortOrderId" HeaderText="Order ID" />
+<telerik:GridBoundColumn DataField="OrderDate" UniqueName="OrderDate" HeaderText="Order date" />
+<telerik:GridTemplateColumn UniqueName="FileName" HeaderText="Document name">
 <ItemTemplate><asp:Label ID="docName" runat="server" Text='<%# GetDocumentName(Eval("DocumentId"), Eval("DocumentName"), Eval("FileName")) %>' /></ItemTemplate>
 </telerik:GridTemplateColumn>
-<telerik:GridTemplateColumn UniqueName="PaymentStatus">
+<telerik:GridTemplateColumn UniqueName="PaymentStatus" HeaderText="Payment status">
 <ItemTemplate><%# GetPaymentStatus((bool)Eval("AwaitingPayment"), (string)Eval("PaymentStatus")) %></ItemTemplate>
 </telerik:GridTemplateColumn>
 </Columns>

@@ -308,8 +308,8 @@ namespace Zalrivex.Skyline.Report.DataLayer
 
 			public string Field
 			{
-				get { return field; }
-				set { field = value; }
+				get { return this.field; }
+				set { this.field = value; }
 			}
 
 			private string fieldcontainingobjectname;

@@ -9,13 +9,6 @@ namespace Zalrivex.Skyline.Library.Enums
         JobTicket,
         DocumentBody,
         FrontCoverStatus,
-        BackCoverStatus,
-        ProductionColor,
-        ProductionQuantity,
-        ColorIntent,
-        Processing,
-        Materials,
-        Notes,
-        Layout
+        BackCoverStatus
     }
 }
