@@ -28,12 +28,12 @@
 <asp:BoundColumn DataField="CreatedDate" SortExpression="CreatedDate" />
 <asp:BoundColumn DataField="FileSize" SortExpression="FileSize" />
 <asp:BoundColumn DataField="NumberOfPages" SortExpression="NumberOfPages" />
-<asp:BoundColumn DataField="UploadedBy" SortExpression="UploadedBy" />
+<asp:TemplateColumn SortExpression="UploadedBy"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("User.UserName")) %></ItemTemplate></asp:TemplateColumn>
 </Columns>
 </asp:DataGrid>
 <asp:Repeater ID="rptThumbs" runat="server">
 <ItemTemplate>
-<uc:LibraryItem ID="LibraryItem1" runat="server" Document='<%# (Zalrivex.Skyline.EntityFramework.Document)Container.DataItem %>' TitleWidth='<%# TitleWidth %>' PullPrint='<%# PullPrintLicensed %>' RemoteDocStore='<%# RemoteDocumentStore %>' ColourAnalysisOn='<%# ColourAnalysisOn %>' OnListItemSelected="LibraryItem1_ListItemSelected" />
+<uc:LibraryItem ID="LibraryItem1" runat="server" Document='<%# (Zalrivex.Skyline.EntityFramework.Document)Container.DataItem %>' TitleWidth='<%# TitleWidth %>' PullPrint='<%# PullPrintLicensed %>' RemoteDocStore='<%# RemoteDocumentStore %>' ColourAnalysisOn='<%# ColourAnalysisOn %>' OnListItemSelected="LibraryItem1_ListItemSelected" ViewType="ThreeUp" />
 </ItemTemplate>
 </asp:Repeater>
 <asp:Panel ID="bookView" runat="server" Visible="false" />

@@ -18,7 +18,7 @@
 <asp:Label ID="uxLabelQTY" runat="server" />
 <ew:NumericBox ID="NumberOfCopies" runat="server" />
 <telerik:RadDropDownList ID="UxDropDownQty" runat="server" />
-<asp:Label ID="uxLabelRequired" runat="server" Visible="false" />
+<asp:Label ID="uxLabelRequired" runat="server" Visible="false" Text="Required" />
 <asp:LinkButton ID="UxButtonOrder" runat="server" OnClick="UxButtonOrder_Click" />
 </form>
 </body>

@@ -397,6 +397,7 @@ namespace Skyline.Tests
 
             Assert.True(pages[0].Status == 200 && pages[0].Body.Contains("GridView1") && pages[0].Body.Contains(hostUserLibraryDocs[5]), pages[0].Body);
             Assert.Contains("class=\"checked\">Details view", pages[0].Body);
+            Assert.Contains("<td>" + hostUserLibraryDocs[1] + "</td>", pages[0].Body); // the owner's name, not the id
             Assert.True(pages[1].Status == 200 && !pages[1].Body.Contains("GridView1") && pages[1].Body.Contains(hostUserLibraryDocs[5]), pages[1].Body);
         }
 

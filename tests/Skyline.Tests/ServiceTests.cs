@@ -156,7 +156,7 @@ namespace Skyline.Tests
         }
 
         /// <summary>A one-page PDF with a correct cross-reference table.</summary>
-        static string OnePagePdf()
+        internal static string OnePagePdf()
         {
             var objects = new[]
             {

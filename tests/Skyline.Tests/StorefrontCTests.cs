@@ -120,18 +120,7 @@ namespace Skyline.Tests
             string[] hostUser = site.Host.Run(UploaderInSite).Split('|');
             string host = hostUser[0], cookie = site.Host.SignIn(hostUser[1]);
 
-            var library = Licensed(() =>
-            {
-                var page = site.Host.Send("GET", "Upload.aspx", "", host, null, cookie);
-                Assert.True(page.Status == 200, page.Body);
-                const string boundary = "----zip";
-                string form = string.Concat(Host.PostBack(page.Body, "").Split('&').Select(pair => pair.Split('=')).Select(pair =>
-                    "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + HttpUtility.UrlDecode(pair[0]) + "\"\r\n\r\n" + HttpUtility.UrlDecode(pair[1]) + "\r\n"));
-                form += "--" + boundary + "\r\nContent-Disposition: form-data; name=\"ctl00$ContentPlaceHolder1$multipleUpload\"; filename=\"Artwork.zip\"\r\nContent-Type: application/zip\r\n\r\n"
-                    + "PK\u0005\u0006" + new string('\0', 18) + "\r\n--" + boundary + "--\r\n"; // an empty zip
-                site.Host.Send("POST", "Upload.aspx", "", host, form, cookie, "multipart/form-data; boundary=" + boundary, null);
-                return site.Host.Send("GET", "Libraries.aspx", "", host, null, cookie);
-            });
+            var library = Licensed(() => UploadThenOpenLibraries(host, cookie, "Artwork.zip", "application/zip", "PK\u0005\u0006" + new string('\0', 18))); // an empty zip
             Assert.Contains("src=\"/images/zipbig.png\"", library.Body);
 
             // ordering it shows the same picture through the thumbnail page
@@ -139,6 +128,40 @@ namespace Skyline.Tests
             var thumbnail = Licensed(() => site.Host.Send("GET", "Thumbnail.aspx", "docid=" + documentId, host, null, cookie));
             Assert.Equal("image/gif", thumbnail.Headers["Content-Type"].Split(';')[0]);
             Assert.StartsWith("GIF8", thumbnail.Body);
+        }
+
+        [Fact]
+        public void UploadedPdfsTileShowsItsDetailsAndItsPreviewLinkOpensItsPages()
+        {
+            string[] hostUser = site.Host.Run(UploaderInSite).Split('|');
+            string host = hostUser[0], cookie = site.Host.SignIn(hostUser[1]);
+
+            var library = Licensed(() => UploadThenOpenLibraries(host, cookie, "Leaflet.pdf", "application/pdf", ServiceTests.OnePagePdf()));
+            string documentId = Regex.Match(library.Body, "href=\"javascript:DocumentPreview\\((?:&#39;|')([0-9a-f-]{36})(?:&#39;|')\\)\">Preview</a>").Groups[1].Value;
+            var target = Regex.Match(library.Body, "function DocumentPreview\\(id\\) \\{ window\\.open\\('([^'?]*)\\?([^']*)' \\+ id\\); \\}").Groups;
+            Assert.True(documentId != "" && target[1].Success, library.Body);
+            var preview = Licensed(() => site.Host.Send("GET", target[1].Value, target[2].Value + documentId, host, null, cookie));
+
+            string[] row = Scalar("SELECT concat(to_char(\"CreatedDate\", 'DD/MM/YYYY'), '|', \"FileSize\") FROM \"Document\" WHERE \"DocumentId\" = @p0", new Guid(documentId)).Split('|');
+            Assert.Contains("Created: </span>" + row[0] + "</li>", library.Body); // the portal's en-GB date
+            Assert.Contains("Pages: </span>1</li>", library.Body);
+            Assert.Contains("Size: </span>" + LibraryManager.FileSizeDisplay(int.Parse(row[1])) + "</li>", library.Body);
+            Assert.Contains("Owner: </span>" + hostUser[1] + "</li>", library.Body);
+            Assert.True(preview.Status == 200 && preview.Body.Contains("src=\"/Documents/" + documentId + "/Preview/00001.jpg\""), preview.Body);
+        }
+
+        /// <summary>Uploads one file through Upload.aspx, then opens the Libraries tab.</summary>
+        Response UploadThenOpenLibraries(string host, string cookie, string fileName, string contentType, string content)
+        {
+            var page = site.Host.Send("GET", "Upload.aspx", "", host, null, cookie);
+            Assert.True(page.Status == 200, page.Body);
+            const string boundary = "----upload";
+            string form = string.Concat(Host.PostBack(page.Body, "").Split('&').Select(pair => pair.Split('=')).Select(pair =>
+                "--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + HttpUtility.UrlDecode(pair[0]) + "\"\r\n\r\n" + HttpUtility.UrlDecode(pair[1]) + "\r\n"));
+            form += "--" + boundary + "\r\nContent-Disposition: form-data; name=\"ctl00$ContentPlaceHolder1$multipleUpload\"; filename=\"" + fileName + "\"\r\nContent-Type: " + contentType + "\r\n\r\n"
+                + content + "\r\n--" + boundary + "--\r\n";
+            site.Host.Send("POST", "Upload.aspx", "", host, form, cookie, "multipart/form-data; boundary=" + boundary, null);
+            return site.Host.Send("GET", "Libraries.aspx", "", host, null, cookie);
         }
 
         [Fact]
@@ -527,7 +550,9 @@ namespace Skyline.Tests
                 var page = site.Host.Send("GET", "LibraryItemProduct.aspx", query, o[0], null, cookie);
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Contains("Flyer product", page.Body);
-                return site.Host.Send("POST", "LibraryItemProduct.aspx", query, o[0], Host.PostBack(page.Body, "UxButtonOrder", "NumberOfCopies=25"), cookie);
+                var refused = site.Host.Send("POST", "LibraryItemProduct.aspx", query, o[0], Host.PostBack(page.Body, "UxButtonOrder", "NumberOfCopies="), cookie);
+                Assert.Matches("id=\"uxLabelRequired\"[^>]*>Required</span>", refused.Body);
+                return site.Host.Send("POST", "LibraryItemProduct.aspx", query, o[0], Host.PostBack(refused.Body, "UxButtonOrder", "NumberOfCopies=25"), cookie);
             });
 
             Assert.True(ordered.Status == 200, ordered.Body);

@@ -4,7 +4,7 @@
 <asp:HiddenField ID="hidId" runat="server" />
 <asp:HiddenField ID="hfDocType" runat="server" />
 <asp:CheckBox ID="chkDoc" runat="server" OnCheckedChanged="chkDoc_CheckedChanged" AutoPostBack="true" />
-<asp:HyperLink ID="lnkPreview" runat="server" />
+<asp:HyperLink ID="lnkPreview" runat="server" Text="Preview" />
 <asp:HyperLink ID="lnkDownload" runat="server" />
 <asp:HyperLink ID="lnkInkCoverage" runat="server" />
 <asp:HyperLink ID="BasketHyperLink" runat="server"><img id="basketImg" runat="server" /></asp:HyperLink>
