@@ -9,12 +9,16 @@
 <asp:Label ID="UxLabelColourPagesTitle" runat="server" /><asp:Label ID="UxLabelColourPages" runat="server" />
 <asp:Label ID="UxLabelMonoPagesTitle" runat="server" /><asp:Label ID="UxLabelMonoPages" runat="server" />
 </asp:Panel>
-<asp:XmlDataSource ID="XmlDataSource" runat="server" XPath="//page" EnableCaching="false" />
+<asp:XmlDataSource ID="XmlDataSource" runat="server" XPath="//Page" EnableCaching="false" />
 <telerik:RadGrid ID="UxGridDetails" runat="server" DataSourceID="XmlDataSource" AutoGenerateColumns="false" OnItemDataBound="UxGridDetails_ItemDataBound" OnPreRender="UxGridDetails_PreRender">
 <MasterTableView>
 <Columns>
 <telerik:GridBoundColumn DataField="monochrome" UniqueName="monochrome" />
 <telerik:GridBoundColumn DataField="valid" UniqueName="valid" />
+<telerik:GridBoundColumn DataField="cyan" UniqueName="cyan" HeaderText="Cyan" />
+<telerik:GridBoundColumn DataField="magenta" UniqueName="magenta" HeaderText="Magenta" />
+<telerik:GridBoundColumn DataField="yellow" UniqueName="yellow" HeaderText="Yellow" />
+<telerik:GridBoundColumn DataField="black" UniqueName="black" HeaderText="Black" />
 </Columns>
 </MasterTableView>
 </telerik:RadGrid>

@@ -741,7 +741,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             List<PhotoItem> images = new List<PhotoItem>();
             // Only ".jpeg" files are listed, so the ".jpg" thumbnails written elsewhere are not
             // included.
-            foreach (FileInfo file in directory.GetFiles("*.jpeg"))
+            foreach (FileInfo file in directory.GetFiles("*.jpeg").OrderBy(f => f.Name))
             {
                 PhotoItem image = new PhotoItem { Image = serverAddress + "/Documents/" + documentId.ToString() + "/" + file.Name };
                 images.Add(image);

@@ -55,6 +55,7 @@ namespace Zalrivex.Skyline.Web.Pages
                 //Display error
                 Response.Redirect("Error.aspx", false);
             }
+            Response.End();
         }
 
         public void ServeZipFile(String requestedFilePath)

@@ -294,8 +294,8 @@ namespace Skyline.Tests
                 string book = site.Host.Send("POST", "DocumentBookService.asmx", "", host, "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
                     + "<GetAllDocumentImagesForBook xmlns=\"http://tempuri.org/\"><documentId>" + id + "</documentId></GetAllDocumentImagesForBook></soap:Body></soap:Envelope>",
                     cookie, "text/xml; charset=utf-8", new System.Collections.Generic.Dictionary<string, string> { { "SOAPAction", "\"http://tempuri.org/GetAllDocumentImagesForBook\"" } }).Body;
-                var pages = Regex.Matches(book, "/(Documents/" + id + "/[^<]*)</Image>").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(p => p).ToList();
-                Assert.Equal(new[] { "Documents/" + id + "/00001.jpeg", "Documents/" + id + "/00002.jpeg" }, pages);
+                var pages = Regex.Matches(book, "/(Documents/" + id + "/[^<]*)</Image>").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+                Assert.Equal(new[] { "Documents/" + id + "/00001.jpeg", "Documents/" + id + "/00002.jpeg", "Documents/" + id + "/00003.jpeg" }, pages);
                 return site.Host.Send("GET", pages[1], "", host, null, cookie);
             });
 
@@ -336,8 +336,9 @@ namespace Skyline.Tests
             });
 
             Assert.True(r.Status == 200, r.Body);
-            Assert.Contains("UxLabelMonoPages\">2</span>", r.Body);
+            Assert.Contains("UxLabelMonoPages\">3</span>", r.Body);
             Assert.Contains("UxLabelColourPages\">0</span>", r.Body);
+            Assert.Equal(3, Regex.Matches(r.Body, "<td>Monochrome</td>.*<td>0</td><td>0</td><td>0</td><td>0</td>").Count); // each page's row with its coverage
         }
 
         // ---- Pharos order summary (~/pharos/Default.aspx) ----
@@ -658,7 +659,7 @@ namespace Skyline.Tests
             }
         }
 
-        /// <summary>A user of a new portal (colour analysis on) with a two-page PDF stored in their library: "host|user|documentId|libraryId".</summary>
+        /// <summary>A user of a new portal (colour analysis on) with a three-page PDF stored in their library: "host|user|documentId|libraryId".</summary>
         static string UserWithStoredPdfInSite()
         {
             using (var context = new SkylineEntities())
@@ -669,6 +670,7 @@ namespace Skyline.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(file));
                 using (var pdf = new PdfSharp.Pdf.PdfDocument())
                 {
+                    pdf.AddPage();
                     pdf.AddPage();
                     pdf.AddPage();
                     pdf.Save(file);

@@ -206,7 +206,7 @@ namespace Skyline.Tests
                 Assert.True(other.Status == 200 && !other.Body.Contains("PrintStation.exe"), other.Body);
                 Assert.Contains("href=\"SkylineDriver/Default.aspx\">Download the printer driver</a>", pages[2].Body);
                 Assert.Equal("application/zip", pages[3].Headers["Content-Type"].Split(';')[0]);
-                Assert.Equal("PK", pages[3].Body.Substring(0, 2));
+                Assert.Equal(File.ReadAllText(Path.Combine(package[0], "SkylineCloudPrinter.zip")), pages[3].Body);
             }
             finally { Directory.Delete(package[0], true); }
         }
