@@ -252,3 +252,9 @@ SELECT md5('configuration:portal.timezone:' || p."PortalId")::uuid, p."PortalId"
 FROM public."Portal" p
 WHERE p."PortalId" = '00000000-0000-0000-0000-000000000001'
   AND NOT EXISTS (SELECT 1 FROM public."Configuration" c WHERE c."PortalId" = p."PortalId" AND lower(c."Key") = 'portal.timezone');
+
+-- The Chili server details (Admin / Chili Server): the one row the Chili pages read, at the address of
+-- the stand-in that start.sh serves as /chili (setting IxveNix.main); environment and user stay empty.
+INSERT INTO public."ChiliConfig" ("ChiliConfigId", "WsUrl", "WsEnvironment", "WsUser", "WsPassword", "UseProxy")
+SELECT md5('chiliconfig')::uuid, 'http://127.0.0.1:8080/chili/main.asmx', '', '', '', false
+WHERE NOT EXISTS (SELECT 1 FROM public."ChiliConfig");

@@ -15,6 +15,6 @@
 </ul>
 <telerik:RadTextBox ID="UxTextBoxPassword1" runat="server" />
 <asp:Label ID="changePasswordFailedLabel" runat="server" Visible="false" />
-<asp:Button ID="UxButtonValidate" runat="server" OnClick="UxButtonValidate_Click" />
+<asp:Button ID="UxButtonValidate" runat="server" OnClick="UxButtonValidate_Click" Text="Change password" />
 </asp:Panel>
 </asp:Content>

@@ -33,5 +33,7 @@
 <div id="UxDeliveryRow" runat="server"><telerik:RadLabel ID="UxLabelDeliveryCaption" runat="server" /><telerik:RadLabel ID="UxLabelDelivery" runat="server" /></div>
 <div id="UxPriorityRow" runat="server"><telerik:RadLabel ID="UxLabelPriorityCaption" runat="server" /><telerik:RadLabel ID="UxLabelPriority" runat="server" /></div>
 <telerik:RadLabel ID="UxOrderTotal" runat="server" />
-<asp:Button ID="UxButtonPay" runat="server" />
+<asp:Button ID="UxButtonPay" runat="server" Text="Pay" OnClientClick="payByCard(); return false;" />
+<script src="https://js.stripe.com/v3/"></script>
+<script>function payByCard() { Stripe('<%= PublicKey %>').redirectToCheckout({ sessionId: '<%= SessionId %>' }); }</script>
 </asp:Content>

@@ -23,5 +23,5 @@
 <div id="UxDeliveryRow" runat="server"><telerik:RadLabel ID="UxLabelDeliveryCaption" runat="server" /><telerik:RadLabel ID="UxLabelDelivery" runat="server" /></div>
 <div id="UxPriorityRow" runat="server"><telerik:RadLabel ID="UxLabelPriorityCaption" runat="server" /><telerik:RadLabel ID="UxLabelPriority" runat="server" /></div>
 <telerik:RadLabel ID="UxOrderTotalCaption" runat="server" /><telerik:RadLabel ID="UxOrderTotal" runat="server" />
-<asp:Button ID="UxButtonPay" runat="server" OnClick="Button1_Click" />
+<asp:Button ID="UxButtonPay" runat="server" OnClick="Button1_Click" Text="Pay" />
 </asp:Content>

@@ -20,6 +20,12 @@ public partial class Admin_Chili : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePag
     protected new ProfileCommon Profile { get { return (ProfileCommon)Context.Profile; } }
     protected new global_asax ApplicationInstance { get { return (global_asax) Context.ApplicationInstance; } }
 
+    protected override void OnInit(EventArgs e)
+    {
+        base.OnInit(e);
+        AllowHosts = true;
+    }
+
     /// <summary>
     /// The tree XML lives in ViewState so postbacks can find the selected item without calling the
     /// service again; a missing entry makes LoadXml fail.
@@ -74,6 +80,9 @@ public partial class Admin_Chili : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePag
 
     protected void tree_SelectedNodeChanged(object sender, EventArgs e)
     {
+        XmlDocument doc = new XmlDocument();
+        doc.LoadXml((string)this.ViewState["treeXML"]);
+        selectedNode = (XmlElement)doc.DocumentElement.SelectSingleNode("//item[@id='" + tree.SelectedNode.Value + "']");
         ShowFileInfo();
     }
 
@@ -89,8 +98,7 @@ public partial class Admin_Chili : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePag
         TreeNode selectedNode = tree.SelectedNode;
         if (selectedNode != null)
         {
-            // Uses the XmlElement found in Page_Load, so Page_Load must run first for the same
-            // selection.
+            // Uses the XmlElement that tree_SelectedNodeChanged found for the clicked node.
             if (this.selectedNode.GetAttribute("isFolder") != "true")
             {
                 fileInfo.Visible = true;

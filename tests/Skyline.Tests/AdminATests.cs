@@ -29,6 +29,15 @@ namespace Skyline.Tests
                 Assert.Contains("href=\"" + entry, home.Body);
         }
 
+        [Fact]
+        public void ChiliEnvironmentsOpenFromTheMenuOnTheServerDetailsOfTheDatabase()
+        {
+            var r = Licensed(() => FromMenu("Chili/Environments.aspx"));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Matches("Chili Server|RadGrid1", r.Body);
+        }
+
         // ---- Portals: create, the licensed portal count ----
 
         [Fact]

@@ -27,6 +27,7 @@ namespace Skyline.Tests
                 string selector = Field(page.Body, "DropDownList1");
                 var chosen = AsAdmin("Admin/PortalTimezone.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(selector), selector + "=" + portal));
                 Assert.True(chosen.Status == 200, chosen.Body);
+                Assert.Contains("value=\"Save\"", chosen.Body);
                 string button = Field(chosen.Body, "UxButtonSelect");
                 return AsAdmin("Admin/PortalTimezone.aspx", Host.PostBack(chosen.Body, "", selector + "=" + portal + "&"
                     + Field(chosen.Body, "UxDropdownTimeZones") + "=Europe%2FParis&" + button + ".x=1&" + button + ".y=1"));
@@ -315,6 +316,30 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void ActivationMailTestedOnCustomEmailsCarriesTheActivationLinkWithThePortalsAddress()
+        {
+            string[] made = site.Host.Run(NewPortalAdministrator).Split('|');
+            string host = made[2].ToLower() + ".test", user = made[3], to = user + "@activation.test";
+            var (edit, sent) = Licensed(() =>
+            {
+                Assert.Contains("href=\"CustomEmails.aspx\"", As(user, host, "Admin/Default.aspx", "").Body);
+                var page = As(user, host, "Admin/CustomEmails.aspx", "");
+                // rows: 1, 2, 6, 8, 9, 10, 11, 12, 13 (the activation link)
+                var opened = As(user, host, "Admin/CustomEmails.aspx", "", Host.PostBack(page.Body, Targets(page.Body, "EditButton")[8]));
+                return (opened, As(user, host, "Admin/CustomEmails.aspx", "", Host.PostBack(opened.Body, Target(opened.Body, "TestEmailButton"), Field(opened.Body, "UxTextboxTestEmail") + "=" + Uri.EscapeDataString(to))));
+            });
+
+            Assert.Contains(">Test</a>", edit.Body);
+            Assert.Contains(">Restore default</a>", edit.Body);
+            Assert.True(sent.Status == 200, sent.Body);
+            string mail = System.IO.Directory.GetFiles("/tmp/skyline-mail").Select(System.IO.File.ReadAllText).Single(m => m.Contains(to)).Replace("=\r\n", "").Replace("=3D", "=");
+            Assert.Contains("Welcome to http://" + host + ".", mail);
+            string query = Regex.Match(mail, "href='http://" + Regex.Escape(host) + "/Driver/Activation\\.aspx\\?([^']+)'").Groups[1].Value;
+            Assert.NotEqual("", query);
+            Assert.Contains("This user is already activated", Licensed(() => site.Host.Get("Driver/Activation.aspx", query, host)).Body);
+        }
+
+        [Fact]
         public void PortalAdministratorAddsAllocatesRenamesAndDeletesAProductCategory()
         {
             string[] made = site.Host.Run(NewPortalAdministratorWithProduct).Split('|');
@@ -483,6 +508,7 @@ namespace Skyline.Tests
         }
 
         /// <summary>A new portal with a staff user of its own: "portal|user id|portal name|user name".</summary>
+        static string NewPortalAdministrator() { string portal = NewPortal(); return portal + "|" + NewUserOf(portal, "Administrator"); }
         static string NewPortalWithStaffUser() { string portal = NewPortal(); return portal + "|" + NewUserOf(portal, "Staff"); }
 
         /// <summary>A new portal selling a product of its own, with an administrator: "portal|product|user id|portal name|user name".</summary>

@@ -32,6 +32,7 @@ namespace Skyline.Tests
 
             var page = Licensed(() => site.Host.Send("GET", "wpm.aspx", "", host, null, cookie));
             Assert.True(page.Status == 200, page.Body);
+            Assert.Contains("value=\"Pay\"", page.Body);
             cookie += "; " + Regex.Match(page.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
             string pay = Regex.Match(page.Body, "name=\"([^\"]*UxButtonPay)\"").Groups[1].Value;
             var posted = Licensed(() => site.Host.Post("wpm.aspx", Host.PostBack(page.Body, null, Uri.EscapeDataString(pay) + "=Pay"), host, cookie));

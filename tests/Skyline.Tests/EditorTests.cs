@@ -174,6 +174,38 @@ namespace Skyline.Tests
             Assert.Contains("Robin (medium, page 1)", new WebClient().DownloadString(image));
         }
 
+        [Fact]
+        public void AdminChiliPageShowsEachClickedDocumentWithItsPreviewImage()
+        {
+            var chili = ChiliStandIn.Start();
+            string environment = chili.NewEnvironment();
+            chili.AddDocument(environment, "Cards\\Robin", 1);
+            chili.AddDocument(environment, "Cards\\Holly", 2);
+            site.Host.Run(new In(chili.Url, environment).SignedUpUser);
+            string admin = site.Host.SignIn("admin");
+
+            Response Click(Response page, string name)
+            {
+                var link = Regex.Match(page.Body, "__doPostBack\\((?:&#39;|')([^'&]*tree)(?:&#39;|'),(?:&#39;|')([^'&]*)(?:&#39;|')\\)[^>]*>" + name + "<");
+                Assert.True(link.Success, page.Body);
+                return site.Host.Send("POST", "Admin/Chili.aspx", "", "localhost", Host.PostBack(page.Body, link.Groups[1].Value, "__EVENTARGUMENT=" + Uri.EscapeDataString(link.Groups[2].Value)), admin);
+            }
+            var (robin, holly) = Licensed(() =>
+            {
+                var home = site.Host.Send("GET", "Admin/Default.aspx", "", "localhost", null, admin);
+                Assert.Contains("href=\"Chili.aspx\"", home.Body);
+                var page = site.Host.Send("GET", "Admin/Chili.aspx", "", "localhost", null, admin);
+                Assert.True(page.Status == 200, page.Body);
+                var first = Click(page, "Robin");
+                return (first, Click(first, "Holly"));
+            });
+
+            Assert.True(robin.Status == 200, robin.Body);
+            Assert.Matches(">Robin</span>\\s*<img[^>]*src=\"ChiliPreview\\.aspx\"", robin.Body);
+            Assert.True(holly.Status == 200, holly.Body);
+            Assert.Matches(">Holly</span>\\s*<img[^>]*src=\"ChiliPreview\\.aspx\"", holly.Body);
+        }
+
         /// <summary>The portal's environment shows its top folders Cards and Flyers, and the document is one of its products.</summary>
         internal static void ShowFoldersAndAssignInSite(string host, string documentId)
         {

@@ -66,6 +66,8 @@ namespace Skyline.Tests
             Assert.True(page.Status == 200, page.Body);
             sessionId = Regex.Match(page.Body, "name=\"[^\"]*hidSessionId\" value=\"(cs_[0-9a-f]{32})\"").Groups[1].Value;
             Assert.NotEqual("", sessionId);
+            Assert.Matches("value=\"Pay\"[^>]*onclick=\"payByCard\\(\\); return false;\"", page.Body);
+            Assert.Contains("Stripe('pk_test_2').redirectToCheckout({ sessionId: '" + sessionId + "' })", page.Body);
             return cookie + "; " + Regex.Match(page.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
         }
 

@@ -82,6 +82,7 @@ namespace Skyline.Tests
             var form = Licensed(() => site.Host.Get("ResetPassword.aspx", query, host));
             p = Regex.Match(form.Body, "name=\"([^\"]*)UxTextBoxPassword1\"").Groups[1].Value;
             Assert.True(p.Length > 0, form.Body);
+            Assert.Contains("value=\"Change password\"", form.Body);
             var reset = Licensed(() => site.Host.Send("POST", "ResetPassword.aspx", query, host, Host.PostBack(form.Body, null,
                 p + "UxTextBoxPassword1=Renewed-77&" + p + "UxButtonValidate=x"), null));
 
@@ -344,7 +345,7 @@ namespace Skyline.Tests
             string block = "onclick=\"HtmlEditor\\((&#39;|')ContentTop(&#39;|')\\);\"";
             Assert.DoesNotMatch(block, home.Body);
             var editing = Licensed(() => site.Host.Send("POST", "Default.aspx", "", host, Host.PostBack(home.Body, edit), cookie));
-            Assert.Matches(block, editing.Body);
+            Assert.Matches(block + " src=\"images/edit\\.png\"", editing.Body);
             string query = Regex.Match(editing.Body, "SetUrl\\('/HTMLEditor\\.aspx\\?(namespace=\\d+&key=)'\\+key\\)").Groups[1].Value + "ContentTop";
 
             var page = Licensed(() => site.Host.Send("GET", "HTMLEditor.aspx", query, host, null, cookie));

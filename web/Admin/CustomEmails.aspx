@@ -21,8 +21,8 @@
 <telerik:RadEditor ID="EmailEditor" runat="server" Content='<%# Eval("EmailContent") %>' />
 <asp:Panel ID="SelectPortalUrl" runat="server" Visible="false"><telerik:RadListBox ID="UxListBoxUrls" runat="server" /></asp:Panel>
 <telerik:RadTextBox ID="UxTextboxTestEmail" runat="server" />
-<asp:LinkButton ID="TestEmailButton" runat="server" CommandName="TestEmail" />
-<asp:LinkButton ID="RestoreDefaultButton" runat="server" OnClick="RestoreDefault" />
+<asp:LinkButton ID="TestEmailButton" runat="server" CommandName="TestEmail" Text="Test" />
+<asp:LinkButton ID="RestoreDefaultButton" runat="server" OnClick="RestoreDefault" Text="Restore default" />
 </EditItemTemplate>
 </telerik:GridTemplateColumn>
 <telerik:GridEditCommandColumn UniqueName="EditCommandColumn" />

@@ -140,6 +140,7 @@
 <asp:HyperLink ID="HyperLink2" runat="server" NavigateUrl="~/Admin/Chili/Products.aspx" Text="Chili products" />
 <asp:Label ID="UxLabelAssignProducts" runat="server" Text="Give products their Chili documents" />
 <asp:Panel ID="UxChiliProducts" runat="server" />
+<asp:HyperLink runat="server" NavigateUrl="~/Admin/Chili.aspx" Text="Chili documents" />
 <asp:Panel ID="pnlChili" runat="server" />
 <asp:Label ID="UxLabelPharosServer" runat="server" Text="Pharos" />
 <asp:HyperLink ID="UxPharosServer" runat="server" NavigateUrl="~/Admin/Pharos/PharosSetup.aspx" Text="Pharos server" />

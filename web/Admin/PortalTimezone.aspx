@@ -10,5 +10,5 @@
 <telerik:RadDropDownList ID="UxDropdownTimeZones" runat="server" />
 <telerik:RadLabel ID="UxLabelCurrentTime" runat="server" />
 <telerik:RadLabel ID="UxLocalTimeValue" runat="server" />
-<telerik:RadButton ID="UxButtonSelect" runat="server" OnClick="UxButtonSelect_Click" />
+<telerik:RadButton ID="UxButtonSelect" runat="server" OnClick="UxButtonSelect_Click" Text="Save" />
 </asp:Content>

@@ -42,7 +42,7 @@ namespace Zalrivex.Skyline.Translations
         public static string NoApproverAllocatedSubject { get { return "No approver allocated"; } }
         public static string NoApproverAllocatedMessage { get { return "<p>User {username} placed an order, but no approver is allocated to them.</p>"; } }
         public static string SystemEmailDefaultSubject13 { get { return "Please activate your account"; } }
-        public static string SystemEmailDefaultText13 { get { return "<p>Welcome to {portalUrl}. Please activate your account with the button below.</p>"; } }
+        public static string SystemEmailDefaultText13 { get { return "<p>Welcome to {portalUrl}. Please activate your account with the button below.</p>{activateButton}"; } }
         public static string TemplatesMustBeAssigned { get { return "Templates must be assigned to users or roles"; } }
         public static string AllUsersSeeAllTemplates { get { return "All users see all templates"; } }
         public static string TemplatePermissions { get { return "Template permissions"; } }
