@@ -12,7 +12,7 @@ namespace Skyline.Tests
     [Collection("site")]
     public class AdminATests : SiteTestBase
     {
-        const string Footer = "ctl00$ContentPlaceHolder1$AdminFooter1$SubmitButton";
+        internal const string Footer = "ctl00$ContentPlaceHolder1$AdminFooter1$SubmitButton";
         public AdminATests(SiteFixture site) : base(site) { }
 
         // ---- Admin home ----
@@ -34,26 +34,13 @@ namespace Skyline.Tests
         [Fact]
         public void PortalIsCreatedFromThePortalsPage()
         {
-            string name = "a" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            int count = PortalCount();
-            site.Host.SetStatic(Global, "PortalLicences", count + 100); // room for the portals other test runs add meanwhile
-            var created = Licensed(() =>
-            {
-                var page = AsAdmin("Admin/Portals.aspx");
-                Assert.True(page.Status == 200, page.Body);
-                string form = Host.PostBack(page.Body, "", Field(page.Body, "nameTextBox") + "=" + name
-                    + "&" + Field(page.Body, "urlTextBox") + "=" + name + ".example"
-                    + "&" + Field(page.Body, "adminUsernameTextBox") + "=" + name + "admin"
-                    + "&" + Field(page.Body, "adminEmailTextBox") + "=" + name + "@mail.example"
-                    + "&" + Field(page.Body, "adminPasswordTextBox") + "=secret-" + name
-                    + "&" + Field(page.Body, "ConfirmPasswordTextbox") + "=secret-" + name
-                    + "&" + Uri.EscapeDataString(Footer) + "=Submit");
-                return AsAdmin("Admin/Portals.aspx", form);
-            });
+            string name = PortalFromThePortalsPage(site);
 
-            Assert.True(created.Status == 200, created.Body);
             // stored with its first letter capitalised, its url in lower case
             Assert.Equal(name + ".example", Scalar("SELECT w.\"Url\" FROM \"Website\" w JOIN \"Portal\" p ON p.\"PortalId\" = w.\"PortalId\" WHERE p.\"PortalName\" = @p0", "A" + name.Substring(1)));
+            // it speaks the languages of its tabs: its library search answers
+            var search = Licensed(() => site.Host.Send("GET", "LibrarySearch.aspx", "Searchtxt=Poster", name + ".example", null, site.Host.SignIn(name + "admin")));
+            Assert.True(search.Status == 200, search.Body);
         }
 
         [Fact]
@@ -135,27 +122,38 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void UserIsAddedForAnotherPortalWithAGeneratedPasswordAndListedThere()
+        public void UserIsAddedForAnotherPortalWithAGeneratedPasswordListedThereAndWelcomed()
         {
-            string portal = site.Host.Run(NewPortal), name = "n" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            string host = PortalFromThePortalsPage(site) + ".example", name = "n" + Guid.NewGuid().ToString("N").Substring(0, 12), subject = "Welcome to " + host;
+            string portal = Scalar("SELECT \"PortalId\"::text FROM \"Website\" WHERE \"Url\" = @p0", host).ToString();
             var listed = Licensed(() =>
             {
+                // the portal's own e-mail to new users (Admin -> Custom e-mails)
+                var emails = AsAdmin("Admin/CustomEmails.aspx", null, "portalid=" + portal);
+                var edit = AsAdmin("Admin/CustomEmails.aspx", Host.PostBack(emails.Body, RowCommand(emails.Body, "Welcome (to newly registered users)", "EditButton")), "portalid=" + portal);
+                AsAdmin("Admin/CustomEmails.aspx", Host.PostBack(edit.Body, Target(edit.Body, "UpdateButton"), Field(edit.Body, "SubjectTextBox") + "=" + Uri.EscapeDataString(subject)
+                    + "&" + Field(edit.Body, "EmailEditor") + "=" + Uri.EscapeDataString("<p>Hello {username}</p>")), "portalid=" + portal);
                 var users = AsAdmin("Admin/User.aspx", PickPortal(FromMenu("User.aspx").Body, portal));
                 var add = AsAdmin("Admin/User.aspx", Host.PostBack(users.Body, "", Field(users.Body, "UxButtonAddUser") + "=Add"));
-                Assert.EndsWith("/Admin/AddNewUser.aspx?Pid=" + portal, add.Headers["Location"]);
-                var form = AsAdmin("Admin/AddNewUser.aspx", PickPortal(AsAdmin("Admin/AddNewUser.aspx", null, "Pid=" + portal).Body, portal), "Pid=" + portal);
-                string fields = Field(form.Body, "UserName") + "=" + name + "&" + Field(form.Body, "Email") + "=" + name + "%40example.com&";
-                var refused = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(form.Body, "", fields + Field(form.Body, "Password") + "=secret-1&" + Field(form.Body, "ConfirmPassword") + "=secret-2&" + Field(form.Body, "StepNextButtonButton") + "=Create"), "Pid=" + portal);
+                Assert.EndsWith("/Admin/AddNewUser.aspx?portalid=" + portal, add.Headers["Location"]);
+                var form = AsAdmin("Admin/AddNewUser.aspx", null, "portalid=" + portal);
+                Assert.Contains("value=\"" + subject + "\"", form.Body);
+                string fields = Field(form.Body, "UserName") + "=" + name + "&" + Field(form.Body, "Email") + "=" + name + "%40example.com&" + Field(form.Body, "emailnewuser") + "=on&";
+                var refused = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(form.Body, "", fields + Field(form.Body, "Password") + "=secret-1&" + Field(form.Body, "ConfirmPassword") + "=secret-2&" + Field(form.Body, "StepNextButtonButton") + "=Create"), "portalid=" + portal);
                 Assert.Contains("The passwords do not match.", refused.Body);
-                var generated = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(form.Body, "", fields + Field(form.Body, "uxRadButtonPassword") + "=Generate"), "Pid=" + portal);
-                var created = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(generated.Body, "", fields + Field(generated.Body, "StepNextButtonButton") + "=Create"), "Pid=" + portal);
+                var generated = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(form.Body, "", fields + Field(form.Body, "uxRadButtonPassword") + "=Generate"), "portalid=" + portal);
+                var created = AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(generated.Body, "", fields + Field(generated.Body, "StepNextButtonButton") + "=Create"), "portalid=" + portal);
                 Assert.True(created.Status == 200, created.Body);
+                Assert.Contains("An e-mail with the sign-in details has been sent to the new user.", created.Body);
                 return AsAdmin("Admin/User.aspx", PickPortal(AsAdmin("Admin/User.aspx").Body, portal));
             });
 
             Assert.Contains(name, listed.Body);
             Assert.Equal(1L, Scalar("SELECT count(*) FROM \"User\" su JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = su.\"UserId\" JOIN dbo.\"aspnet_Applications\" a ON a.\"ApplicationId\" = u.\"ApplicationId\" "
                 + "JOIN \"Portal\" p ON 'skyline:' || lower(p.\"PortalName\") = a.\"LoweredApplicationName\" WHERE lower(su.\"ApplicationName\") = a.\"LoweredApplicationName\" AND p.\"PortalId\" = @p1 AND su.\"UserName\" = @p0", name, portal));
+            string mail = System.IO.Directory.GetFiles("/tmp/skyline-mail").Select(System.IO.File.ReadAllText).Single(m => m.Contains(name + "@example.com")).Replace("=\r\n", "");
+            Assert.Contains("Subject: " + subject, mail);
+            Assert.Contains("Hello " + name, mail);
         }
 
         // ---- Roles: list, delete ----
@@ -374,25 +372,28 @@ namespace Skyline.Tests
         // ---- Payment setup: pricing mode, then payment on account ----
 
         [Fact]
-        public void AccountPaymentIsChosenFromThePaymentSetupPage()
+        public void AccountPaymentIsChosenAndSavedOnTheFirstSaveOnANewPortal()
         {
-            string before = HostPaymentSettings(null);
-            try
+            string name = PortalFromThePortalsPage(site), host = name + ".example", admin = site.Host.SignIn(name + "admin");
+            Response Send(string form) => site.Host.Send(form == null ? "GET" : "POST", "Admin/PaymentSetup.aspx", "", host, form, admin);
+            var (chosen, saved) = Licensed(() =>
             {
-                var chosen = Licensed(() =>
-                {
-                    var page = AsAdmin("Admin/PaymentSetup.aspx");
-                    Assert.True(page.Status == 200, page.Body);
-                    var priced = AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "pricingmodeDropDown")), Field(page.Body, "pricingmodeDropDown") + "=CostManager"));
-                    Assert.True(priced.Status == 200, priced.Body);
-                    return AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(priced.Body, Uri.UnescapeDataString(Field(priced.Body, "PaymentProvidersDropDown")), Field(priced.Body, "pricingmodeDropDown") + "=CostManager&" + Field(priced.Body, "PaymentProvidersDropDown") + "=2"));
-                });
+                var page = Send(null);
+                Assert.True(page.Status == 200, page.Body);
+                var priced = Send(Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "pricingmodeDropDown")), Field(page.Body, "pricingmodeDropDown") + "=CostManager"));
+                Assert.True(priced.Status == 200, priced.Body);
+                string choice = Field(priced.Body, "pricingmodeDropDown") + "=CostManager&" + Field(priced.Body, "PaymentProvidersDropDown") + "=2";
+                var account = Send(Host.PostBack(priced.Body, Uri.UnescapeDataString(Field(priced.Body, "PaymentProvidersDropDown")), choice));
+                choice += "&" + Field(account.Body, "RadioButtonList1") + "=2";
+                var grid = Send(Host.PostBack(account.Body, Uri.UnescapeDataString(Field(account.Body, "RadioButtonList1")), choice));
+                return (account, Send(Host.PostBack(grid.Body, "", choice + "&" + Field(grid.Body, "SearchbuttonCheckBox") + "=on&" + Field(grid.Body, "Save") + "=Save")));
+            });
 
-                Assert.True(chosen.Status == 200, chosen.Body);
-                Assert.Contains("ShowAccountPageCheckBox", chosen.Body);
-                Assert.Contains("checkout.payment=account;checkout.paymentrequired=false;", HostPaymentSettings(null));
-            }
-            finally { HostPaymentSettings(before); }
+            Assert.True(chosen.Status == 200, chosen.Body);
+            Assert.Contains("ShowAccountPageCheckBox", chosen.Body);
+            Assert.True(saved.Status == 302, saved.Body);
+            Assert.Equal("accounts.accountpagemode=grid;checkout.payment=account;SearchType=partial", Scalar("SELECT string_agg(\"Key\" || '=' || \"Value\", ';' ORDER BY lower(\"Key\")) FROM \"Configuration\" "
+                + "WHERE \"PortalId\" = (SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = @p0) AND lower(\"Key\") IN ('checkout.payment', 'accounts.accountpagemode', 'searchtype')", host));
         }
 
         [Fact]
@@ -659,11 +660,6 @@ namespace Skyline.Tests
         }
 
         int PortalCount() => site.Host.Run(PortalCountInSite);
-
-        static int PortalCountInSite()
-        {
-            using (var context = new SkylineEntities()) return context.Portals.Count();
-        }
     }
 
     /// <summary>What the site tests share: the licence switch of a test's own call, the admin's requests, a page's fields and postbacks, SOAP calls, rows made or read straight in the database.</summary>
@@ -776,6 +772,37 @@ namespace Skyline.Tests
                 Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs = Zalrivex.Skyline.DatabaseLayer.Helpers.ConfigHelper.GetGlobalConfigs(context);
                 return portal.PortalId.ToString();
             }
+        }
+
+        /// <summary>
+        /// A portal made on Admin -> Portals by the host administrator: its name as typed (host "name.example",
+        /// administrator "name" + "admin" with password "secret-" + name).
+        /// </summary>
+        internal static string PortalFromThePortalsPage(SiteFixture site)
+        {
+            string name = "a" + Guid.NewGuid().ToString("N").Substring(0, 12), admin = site.Host.SignIn("admin");
+            site.Host.SetStatic(Global, "PortalLicences", site.Host.Run(PortalCountInSite) + 100); // room for the portals other test runs add meanwhile
+            var created = SiteRows.Licensed(site, () =>
+            {
+                site.Host.Run(HostPortalSettings);
+                var page = site.Host.Send("GET", "Admin/Portals.aspx", "", "localhost", null, admin);
+                Assert.True(page.Status == 200, page.Body);
+                string form = Host.PostBack(page.Body, "", Field(page.Body, "nameTextBox") + "=" + name
+                    + "&" + Field(page.Body, "urlTextBox") + "=" + name + ".example"
+                    + "&" + Field(page.Body, "adminUsernameTextBox") + "=" + name + "admin"
+                    + "&" + Field(page.Body, "adminEmailTextBox") + "=" + name + "@mail.example"
+                    + "&" + Field(page.Body, "adminPasswordTextBox") + "=secret-" + name
+                    + "&" + Field(page.Body, "ConfirmPasswordTextbox") + "=secret-" + name
+                    + "&" + Uri.EscapeDataString(AdminATests.Footer) + "=Submit");
+                return site.Host.Send("POST", "Admin/Portals.aspx", "", "localhost", form, admin);
+            });
+            Assert.True(created.Status == 200, created.Body);
+            return name;
+        }
+
+        protected static int PortalCountInSite()
+        {
+            using (var context = new SkylineEntities()) return context.Portals.Count();
         }
 
         /// <summary>The settings every signed-in page of the host portal reads (its menu tabs read the pricing mode).</summary>

@@ -80,12 +80,13 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void EnvironmentsPageListsEachPortalWithItsEnvironment()
+        public void EnvironmentsPageLinksAPortalMadeOnThePortalsPageAgainWithItsChiliTabs()
         {
             var chili = ChiliStandIn.Start();
             string environment = chili.NewEnvironment();
-            string[] hostAndUser = site.Host.Run(new In(chili.Url, environment).SignedUpUser).Split('|');
-            string portalName = site.Host.Run(new In(hostAndUser[0]).PortalName);
+            site.Host.Run(new In(chili.Url, environment).SignedUpUser); // the server's settings
+            string host = SiteTestBase.PortalFromThePortalsPage(site) + ".example";
+            string portalName = site.Host.Run(new In(host).PortalName);
 
             string admin = site.Host.SignIn("admin");
             Response Link(Response page, string to)
@@ -98,7 +99,7 @@ namespace Skyline.Tests
             }
             var (r, unlinked, linked) = Licensed(() =>
             {
-                var page = site.Host.Send("GET", "Admin/Chili/Environments.aspx", "", "localhost", null, admin);
+                var page = Link(site.Host.Send("GET", "Admin/Chili/Environments.aspx", "", "localhost", null, admin), environment);
                 var off = Link(page, "Not Linked");
                 return (page, off, Link(off, environment));
             });
@@ -109,7 +110,8 @@ namespace Skyline.Tests
             Assert.Matches(portalName + "</td><td[^>]*>\\s*<", unlinked.Body);
             Assert.True(linked.Status == 200, linked.Body);
             Assert.Matches(portalName + "</td><td[^>]*>\\s*" + environment, linked.Body);
-            Assert.Equal(environment, site.Host.Run(new In(hostAndUser[0]).Environment));
+            Assert.Equal(environment, site.Host.Run(new In(host).Environment));
+            Assert.Equal("en-GB|en-us", site.Host.Run(new In(host).ChiliTabs)); // one a language of the portal
         }
 
         [Fact]
@@ -256,6 +258,16 @@ namespace Skyline.Tests
             {
                 Guid portalId = context.Websites.Single(w => w.Url == host).PortalId;
                 return string.Join("|", context.ChiliPortals.Where(p => p.PortalId == portalId).Select(p => p.Environment).ToList());
+            }
+        }
+
+        /// <summary>The languages of the portal's Chili tabs, joined by "|".</summary>
+        internal static string ChiliTabsInSite(string host)
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid portalId = context.Websites.Single(w => w.Url == host).PortalId;
+                return string.Join("|", context.Tabs.Where(t => t.PortalId == portalId && t.Name == "Chili").Select(t => t.Language).ToList().OrderBy(l => l, StringComparer.Ordinal));
             }
         }
 
@@ -437,6 +449,7 @@ namespace Skyline.Tests
         public bool ChiliTempRecorded() => EditorTests.ChiliTempRecordedInSite(a);
         public string PortalName() => EditorTests.PortalNameInSite(a);
         public string Environment() => EditorTests.EnvironmentInSite(a);
+        public string ChiliTabs() => EditorTests.ChiliTabsInSite(a);
         public void MakeAdministrator() => EditorTests.MakeAdministratorInSite(a, b);
         public void ShowFoldersAndAssign() => EditorTests.ShowFoldersAndAssignInSite(a, b);
         public string Folders() => EditorTests.FoldersInSite(a);

@@ -29,10 +29,10 @@
 </asp:CreateUserWizard>
 <asp:Label ID="uxLabelEmailSent" runat="server" Visible="false" />
 <asp:Panel ID="PanelEmailDetails" runat="server">
-<asp:Label ID="UxLabelSubject" runat="server" />
+<asp:Label ID="UxLabelSubject" runat="server" Text="Subject" />
 <telerik:RadTextBox ID="UxTextboxSubject" runat="server" />
-<asp:Label ID="UxLabelBody" runat="server" />
+<asp:Label ID="UxLabelBody" runat="server" Text="Message" />
 <telerik:RadEditor ID="UxEditor" runat="server" />
-<telerik:RadButton ID="UxButtonEditEmail" runat="server" CausesValidation="false" OnClick="UxButtonEditEmail_Click" />
+<telerik:RadButton ID="UxButtonEditEmail" runat="server" CausesValidation="false" Text="Edit e-mail" OnClick="UxButtonEditEmail_Click" />
 </asp:Panel>
 </asp:Content>

@@ -18,7 +18,7 @@
 <asp:CheckBox ID="SearchbuttonCheckBox" runat="server" AutoPostBack="true" OnCheckedChanged="SearchbuttonCheckBox_CheckedChanged" />
 <asp:RadioButtonList ID="UxRadioSearchType" runat="server">
 <asp:ListItem Value="exact" />
-<asp:ListItem Value="partial" />
+<asp:ListItem Value="partial" Selected="True" />
 </asp:RadioButtonList>
 <asp:Label ID="uxLabelUserPrompt" runat="server" />
 <telerik:RadTextBox ID="AccountCodeTextBox" runat="server" />
@@ -40,8 +40,8 @@
 <asp:Label ID="uxLabelPriority" runat="server" />
 <telerik:RadTextBox ID="uxTextBoxPriority" runat="server" />
 <telerik:RadMaskedTextBox ID="MaskText" runat="server" Visible="false" />
-<asp:Button ID="Save" runat="server" OnClick="Save_Click" />
-<asp:Button ID="Cancel" runat="server" OnClick="Cancel_Click" />
+<asp:Button ID="Save" runat="server" OnClick="Save_Click" Text="Save" />
+<asp:Button ID="Cancel" runat="server" OnClick="Cancel_Click" Text="Cancel" />
 </asp:Panel>
 </telerik:RadAjaxPanel>
 </asp:Content>

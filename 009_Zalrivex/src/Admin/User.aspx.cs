@@ -493,11 +493,11 @@ namespace Admin
       if (this.ViewState["Pid"] != null)
       {
         var id = System.Convert.ToString(this.ViewState["Pid"]);
-        Response.Redirect("~/Admin/AddNewUser.aspx?Pid="+id);
+        Response.Redirect("~/Admin/AddNewUser.aspx?portalid="+id);
         return;
       }
       
-      Response.Redirect("~/Admin/AddNewUser.aspx?Pid=" + this.SelectedPortalId.ToString());
+      Response.Redirect("~/Admin/AddNewUser.aspx?portalid=" + this.SelectedPortalId.ToString());
     }
     protected void userGrid_PreRender(object sender, EventArgs e)
     {

@@ -25,5 +25,5 @@
 <asp:TextBox ID="UxTextBoxBudgetCategory" runat="server" />
 <telerik:RadDropDownList ID="UxDropDownCustomDoc1" runat="server" />
 <telerik:RadDropDownList ID="UxDropDownCustomDoc2" runat="server" />
-<asp:Button ID="UxButtonSave" runat="server" OnClick="UxButtonSave_Click" />
-<asp:Button ID="UxButtonBack" runat="server" OnClick="UxButtonBack_Click" />
+<asp:Button ID="UxButtonSave" runat="server" OnClick="UxButtonSave_Click" Text="Save" />
+<asp:Button ID="UxButtonBack" runat="server" OnClick="UxButtonBack_Click" Text="Back" />

@@ -171,6 +171,9 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 }
 
                 TabHelper.CheckDefaultTabs(portalId, new string[] {"en-GB", "en-us"});
+                // The portal speaks the languages of its default tabs; a clone may have brought them already.
+                foreach (string language in new string[] {"en-GB", "en-us"})
+                    if (LanguageManager.GetPortalLanguage(portalId, language) == null) LanguageManager.AddLanguage(portalId, language);
 
                 // The cached website list is rebuilt after every create, delete or update, so that
                 // host lookups see the change.

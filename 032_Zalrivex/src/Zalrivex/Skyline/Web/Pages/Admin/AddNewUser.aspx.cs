@@ -93,6 +93,17 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         }
         
         /// 
+        /// The first view shows the portal the query names (portalid) as if chosen in the selector.
+        /// 
+        protected override void Page_Load(object sender, EventArgs e)
+        {
+            base.Page_Load(sender, e);
+
+            if (!IsPostBack)
+                PortalSelector_OnSelectionChanged(PortalSelector1, new SelectionChangedEventArgs(PortalSelector1.Selected));
+        }
+
+        /// 
         /// Raised after
         /// the control on the AddNewUser page has been pre-rendered.
         /// 
@@ -172,12 +183,17 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             ViewState["PName"] = p.PortalName;
             ApplicationManager.SetTempApplicationName(p.ApplicationName);
             hfPortalId.Value = p.PortalId.ToString();
+
+            // The new user's e-mail is the portal's own (Admin -> Custom e-mails, to new users).
+            var email = Zalrivex.Skyline.DatabaseLayer.Helpers.UserHelper.GetSystemEmail(p.PortalId, (int)CustomEmailManager.EmailType.RegisterUser, GetEfContext());
+            UxTextboxSubject.Text = email.EmailSubject;
+            UxEditor.Content = email.EmailContent;
         }
 
         protected void ContinueButton_Click(Object sender, EventArgs e)
         {            
             string portalId = hfPortalId.Value;
-            Response.Redirect("~/Admin/AddNewUser.aspx?Pid=" + portalId);
+            Response.Redirect("~/Admin/AddNewUser.aspx?portalid=" + portalId);
         }        
 
         protected void generatepasswordimgbtn_Click(object sender, System.Web.UI.ImageClickEventArgs e)
