@@ -38,9 +38,11 @@ namespace Skyline.Tests
 
             // stored with its first letter capitalised, its url in lower case
             Assert.Equal(name + ".example", Scalar("SELECT w.\"Url\" FROM \"Website\" w JOIN \"Portal\" p ON p.\"PortalId\" = w.\"PortalId\" WHERE p.\"PortalName\" = @p0", "A" + name.Substring(1)));
-            // it speaks the languages of its tabs: its library search answers
+            // it speaks the languages of its tabs: its library search answers with what its administrator stored
+            site.Host.Run(new In(name + "admin", "Poster " + name).LibraryWithDocument);
             var search = Licensed(() => site.Host.Send("GET", "LibrarySearch.aspx", "Searchtxt=Poster", name + ".example", null, site.Host.SignIn(name + "admin")));
             Assert.True(search.Status == 200, search.Body);
+            Assert.Contains("<mark>Poster</mark> " + name, search.Body);
         }
 
         [Fact]

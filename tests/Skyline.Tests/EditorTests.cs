@@ -450,6 +450,7 @@ namespace Skyline.Tests
         public string PortalName() => EditorTests.PortalNameInSite(a);
         public string Environment() => EditorTests.EnvironmentInSite(a);
         public string ChiliTabs() => EditorTests.ChiliTabsInSite(a);
+        public void LibraryWithDocument() { using (var context = new SkylineEntities()) StorefrontBTests.LibraryWithDocument(context, a, b); }
         public void MakeAdministrator() => EditorTests.MakeAdministratorInSite(a, b);
         public void ShowFoldersAndAssign() => EditorTests.ShowFoldersAndAssignInSite(a, b);
         public string Folders() => EditorTests.FoldersInSite(a);

@@ -679,7 +679,7 @@ namespace Skyline.Tests
             }
         }
 
-        static Guid LibraryWithDocument(SkylineEntities context, string userName, string fileName)
+        internal static Guid LibraryWithDocument(SkylineEntities context, string userName, string fileName)
         {
             Guid userId = context.Users.Where(u => u.UserName == userName).Select(u => u.UserId).First();
             var library = new Library { LibraryId = Guid.NewGuid(), Name = userName, OwnerId = userId };
