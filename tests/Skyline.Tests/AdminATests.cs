@@ -394,8 +394,8 @@ namespace Skyline.Tests
             Assert.True(chosen.Status == 200, chosen.Body);
             Assert.Contains("ShowAccountPageCheckBox", chosen.Body);
             Assert.True(saved.Status == 302, saved.Body);
-            Assert.Equal("accounts.accountpagemode=grid;checkout.payment=account;SearchType=partial", Scalar("SELECT string_agg(\"Key\" || '=' || \"Value\", ';' ORDER BY lower(\"Key\")) FROM \"Configuration\" "
-                + "WHERE \"PortalId\" = (SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = @p0) AND lower(\"Key\") IN ('checkout.payment', 'accounts.accountpagemode', 'searchtype')", host));
+            Assert.Equal("accounts.accountpagemode=grid;checkout.payment=account;checkout.paymentrequired=false;SearchType=partial", Scalar("SELECT string_agg(\"Key\" || '=' || \"Value\", ';' ORDER BY lower(\"Key\")) "
+                + "FROM \"Configuration\" WHERE \"PortalId\" = (SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = @p0) AND lower(\"Key\") IN ('checkout.payment', 'checkout.paymentrequired', 'accounts.accountpagemode', 'searchtype')", host));
         }
 
         [Fact]

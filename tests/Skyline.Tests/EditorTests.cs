@@ -111,7 +111,7 @@ namespace Skyline.Tests
             Assert.True(linked.Status == 200, linked.Body);
             Assert.Matches(portalName + "</td><td[^>]*>\\s*" + environment, linked.Body);
             Assert.Equal(environment, site.Host.Run(new In(host).Environment));
-            Assert.Equal("en-GB|en-us", site.Host.Run(new In(host).ChiliTabs)); // one a language of the portal
+            Assert.Equal("en-GB|en-us", site.Host.Run(new In(host).ChiliTabs)); // one for each language of the portal
         }
 
         [Fact]
