@@ -1,5 +1,5 @@
 -- The first rows the start needs and no code of the project writes: the host portal, its website
--- for localhost, its membership application with the seven roles, and an administrator
+-- for localhost and languages, its membership application with the seven roles, and an administrator
 -- (user "admin", password "skyline-admin": change it after the first sign-in).
 DO $$
 DECLARE
@@ -17,6 +17,8 @@ BEGIN
     VALUES (portal, 'Host', 'en-GB', true, 'Database', false, false);
     INSERT INTO public."Website" ("WebsiteId", "PortalId", "Url")
     VALUES ('00000000-0000-0000-0000-000000000002', portal, 'localhost');
+    -- the languages of its default tabs, as Admin -> Portals gives a new portal
+    INSERT INTO public."Language" ("PortalId", "Language") VALUES (portal, 'en-GB'), (portal, 'en-us');
 
     -- Stored as the membership provider stores a hashed password (SHA256 of salt + UTF-16LE password).
     SELECT "UserId" INTO admin FROM dbo.aspnet_Membership_CreateUser(app, 'admin',
