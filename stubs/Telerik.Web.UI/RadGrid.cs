@@ -1112,6 +1112,12 @@ namespace Telerik.Web.UI
     public class GridTableCell : TableCell
     {
         public GridColumn Column { get; internal set; }
+
+        // a column hidden after its cells were made (in the grid's PreRender) renders none of them
+        protected override void Render(HtmlTextWriter writer)
+        {
+            if (Column == null || Column.Visible) base.Render(writer);
+        }
     }
 
     public class GridItemCollection : IEnumerable<GridItem>

@@ -347,7 +347,7 @@ namespace Skyline.Tests
             Assert.True(r.Status == 200, r.Body);
             Assert.Contains("UxLabelMonoPages\">3</span>", r.Body);
             Assert.Contains("UxLabelColourPages\">0</span>", r.Body);
-            Assert.Equal(3, Regex.Matches(r.Body, "<td>Monochrome</td>.*<td>0</td><td>0</td><td>0</td><td>0</td>").Count); // each page's row with its coverage
+            Assert.Equal(3, Regex.Matches(r.Body, "<td>Monochrome</td><td>0</td><td>0</td><td>0</td><td>0</td>").Count); // each page's row with its coverage (the valid column hidden)
         }
 
         // ---- Pharos order summary (~/pharos/Default.aspx) ----
