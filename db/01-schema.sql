@@ -913,13 +913,13 @@ CREATE TABLE IF NOT EXISTS public."ProductElementTitle" (
     PRIMARY KEY ("ProductElementTitleId")
 );
 
--- checkout (issue 8): columns the confirmation page reads and writes
+-- columns the order confirmation page (007 Confirmation) reads and writes
 ALTER TABLE public."JobTicketTracking" ADD COLUMN IF NOT EXISTS "TotalPages" integer;
 ALTER TABLE public."Order" ADD COLUMN IF NOT EXISTS "PharosReferID" text;
 ALTER TABLE public."OrderDetail" ADD COLUMN IF NOT EXISTS "Pharos" boolean;
 ALTER TABLE public."ApproverUser" ADD COLUMN IF NOT EXISTS "ApprovalGroupId" uuid NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000';
 
--- admina2 (issue 11): the additional fields pages (009 AdditionalFields, AssignAddtionalFields)
+-- the additional fields pages (009 AdditionalFields, AssignAddtionalFields)
 DO $$ BEGIN
     IF EXISTS (SELECT 1 FROM information_schema.columns WHERE table_schema = 'public' AND table_name = 'AdditionalFieldAssignment' AND column_name = 'AdditionalFieldAssignmentId') THEN
         ALTER TABLE public."AdditionalFieldAssignment" RENAME COLUMN "AdditionalFieldAssignmentId" TO "AssignmentID";
@@ -941,13 +941,13 @@ ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "DefaultOption" te
 ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "AllowDatesInThePast" boolean;
 ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "AllowWeekends" boolean;
 
--- smallparts (issue 10): the document's additional-field answers that LibraryItemProduct copies into the basket
+-- the document's additional-field answers that LibraryItemProduct copies into the basket
 ALTER TABLE public."DocumentAdditionalField" ADD COLUMN IF NOT EXISTS "DocumentId" uuid NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000';
 ALTER TABLE public."DocumentAdditionalField" ADD COLUMN IF NOT EXISTS "AdditionalFieldName" text;
 ALTER TABLE public."DocumentAdditionalField" ADD COLUMN IF NOT EXISTS "AdditionalFieldValue" text;
 ALTER TABLE public."DocumentAdditionalField" ADD COLUMN IF NOT EXISTS "ControlId" integer;
 
--- smallparts (issue 10): the print station tables that the maintenance page's integrity check counts and clears
+-- the print station tables that the maintenance page's integrity check counts and clears
 CREATE TABLE IF NOT EXISTS public."PrintStationFieldsToDisplay" (
     "PrintStationFieldsToDisplayId" uuid NOT NULL,
     "PrintStationId" uuid NOT NULL,
@@ -965,7 +965,7 @@ CREATE TABLE IF NOT EXISTS public."PrintStationFolder" (
     PRIMARY KEY ("PrintStationFolderId")
 );
 
--- checkoutb (issue 8): the options page (007 ChooseOptions) builds its additional-field controls from these, and keys a document's answers as ID
+-- the options page (007 ChooseOptions) builds its additional-field controls from these, and keys a document's answers as ID
 ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "NumberValue" double precision;
 ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "ShowSpinButtons" boolean;
 ALTER TABLE public."AdditionalField" ADD COLUMN IF NOT EXISTS "DecimalDigits" integer;

@@ -1626,8 +1626,8 @@ namespace Zalrivex.Skyline.BusinessLayer
 
             global::Ghostscript.NET.GhostscriptVersionInfo version = null;
                 version = Ghostscript.GetGhostscriptVersionInfo(dll);
-            // Analysis quietly returns false when the DLL is missing or its version cannot be
-            // read, and the document stays not analysed so a later call retries.
+            // Analysis quietly returns false when the Ghostscript command is missing or does not
+            // give its version, and the document stays not analysed so a later call retries.
             if (version == null)
                 return false;
 

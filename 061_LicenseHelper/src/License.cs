@@ -1085,8 +1085,6 @@ namespace LicenseHelper
                 lic = Encryption.Decrypt(ReadTempLicense());
             }
 
-            // Decryption runs outside the try block, so its exceptions reach the caller, while XML
-            // or value errors below turn into a null result.
             if (encrypted)
             {
                 lic = Encryption.Decrypt(lic);

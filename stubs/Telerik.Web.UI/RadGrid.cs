@@ -887,9 +887,7 @@ namespace Telerik.Web.UI
     public enum GridCommandItemDisplay
     {
         None,
-        Top,
-        Bottom,
-        TopAndBottom
+        Top
     }
 
     /// <summary>A row of the grid's table.</summary>

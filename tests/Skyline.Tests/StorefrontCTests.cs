@@ -19,7 +19,7 @@ using static Skyline.Tests.SiteRows;
 
 namespace Skyline.Tests
 {
-    /// <summary>The storefront's smaller pages (issue 10): notices, previews and thumbnails, editors.</summary>
+    /// <summary>The storefront's smaller pages: notices, previews and thumbnails, editors.</summary>
     [Collection("site")]
     public class StorefrontCTests
     {
@@ -216,8 +216,6 @@ namespace Skyline.Tests
         [Fact]
         public void AzureUserSelectionOffersTheAccountsOfTheEmail()
         {
-            // BasePage sends an Azure sign-in here only under the integrated pipeline, which Mono lacks:
-            // the page is run with the session that sign-in leaves.
             string body = site.Host.Run(AzureUserSelectionInSite);
 
             Assert.Contains("<span id=\"lblEmail\">anna@example.test</span>", body);
@@ -404,7 +402,7 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void DorbeNorAccountPageShowsItsConnectionError()
+        public void AccountPageSendsToDorbeNorWhoseFirstLoadEndsInA500FromSqlClient()
         {
             string user = site.Host.Run(BasketUserSentToDorbeNorInSite);
             try
