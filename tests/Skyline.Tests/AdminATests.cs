@@ -226,10 +226,8 @@ namespace Skyline.Tests
             {
                 var page = AsAdmin("Admin/Language.aspx", null, "portalid=" + portal);
                 Assert.True(page.Status == 200, page.Body);
-                string none = Uri.EscapeDataString("Select Language");
                 return AsAdmin("Admin/Language.aspx", Host.PostBack(page.Body, "", Field(page.Body, "language1") + "=de-de&" + Field(page.Body, "language2") + "=fr-fr&"
-                    + Field(page.Body, "language3") + "=" + none + "&" + Field(page.Body, "language4") + "=" + none + "&" + Field(page.Body, "language5") + "=" + none
-                    + "&" + Field(page.Body, "submitbtn") + "=Save"), "portalid=" + portal);
+                    + Field(page.Body, "submitbtn") + "=Save"), "portalid=" + portal);
             });
 
             // the page confirms and reloads itself
@@ -270,11 +268,10 @@ namespace Skyline.Tests
             {
                 var page = AsAdmin("Admin/Tabs.aspx");
                 Assert.True(page.Status == 200, page.Body);
-                string choice = Field(page.Body, "ddlPortal") + "=" + portal + "&" + Field(page.Body, "ddlLanguage") + "=en-GB";
-                var tabs = AsAdmin("Admin/Tabs.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "ddlPortal")), choice));
+                var tabs = AsAdmin("Admin/Tabs.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "ddlPortal")), Field(page.Body, "ddlPortal") + "=" + portal));
                 Assert.Contains("value=\"Home\"", tabs.Body);
-                var chosen = AsAdmin("Admin/Tabs.aspx", Host.PostBack(tabs.Body, Uri.UnescapeDataString(Field(tabs.Body, "UxRadListBox")), choice + "&" + Field(tabs.Body, "UxRadListBox") + "=Home"));
-                return AsAdmin("Admin/Tabs.aspx", Host.PostBack(chosen.Body, "", choice + "&" + Field(chosen.Body, "UxRadListBox") + "=Home&" + Field(chosen.Body, "UxRadTextBoxName") + "=Welcome&" + Field(chosen.Body, "UxButtonSave") + "=Save"));
+                var chosen = AsAdmin("Admin/Tabs.aspx", Host.PostBack(tabs.Body, Uri.UnescapeDataString(Field(tabs.Body, "UxRadListBox")), Field(tabs.Body, "UxRadListBox") + "=Home"));
+                return AsAdmin("Admin/Tabs.aspx", Host.PostBack(chosen.Body, "", Field(chosen.Body, "UxRadTextBoxName") + "=Welcome&" + Field(chosen.Body, "UxButtonSave") + "=Save"));
             });
 
             Assert.True(saved.Status == 200, saved.Body);
@@ -343,7 +340,7 @@ namespace Skyline.Tests
                 var shown = AsAdmin("Admin/RemoveRoles.aspx", Host.PostBack(page.Body, "", Field(page.Body, "RolesListBox") + "=" + made[1] + "&" + Field(page.Body, "ButtonDisplayRoles") + "=Display"));
                 Assert.Contains(made[0], shown.Body);
                 var command = Regex.Match(shown.Body, "__doPostBack\\((?:&#39;|')([^&']*UsersInRoleGrid)(?:&#39;|'),(?:&#39;|')(RemoveFromRole\\$\\d+)");
-                return AsAdmin("Admin/RemoveRoles.aspx", Host.PostBack(shown.Body, command.Groups[1].Value, "__EVENTARGUMENT=" + Uri.EscapeDataString(command.Groups[2].Value) + "&" + Field(shown.Body, "RolesListBox") + "=" + made[1]));
+                return AsAdmin("Admin/RemoveRoles.aspx", Host.PostBack(shown.Body, command.Groups[1].Value, "__EVENTARGUMENT=" + Uri.EscapeDataString(command.Groups[2].Value)));
             });
 
             Assert.True(removed.Status == 200, removed.Body);
@@ -385,7 +382,7 @@ namespace Skyline.Tests
                     Assert.True(page.Status == 200, page.Body);
                     var priced = AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "pricingmodeDropDown")), Field(page.Body, "pricingmodeDropDown") + "=CostManager"));
                     Assert.True(priced.Status == 200, priced.Body);
-                    return AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(priced.Body, Uri.UnescapeDataString(Field(priced.Body, "PaymentProvidersDropDown")), Field(priced.Body, "pricingmodeDropDown") + "=CostManager&" + Field(priced.Body, "PaymentProvidersDropDown") + "=2"));
+                    return AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(priced.Body, Uri.UnescapeDataString(Field(priced.Body, "PaymentProvidersDropDown")), Field(priced.Body, "PaymentProvidersDropDown") + "=2"));
                 });
 
                 Assert.True(chosen.Status == 200, chosen.Body);
@@ -405,10 +402,9 @@ namespace Skyline.Tests
                 {
                     var page = FromMenu("PaymentSetup.aspx");
                     var priced = AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "pricingmodeDropDown")), Field(page.Body, "pricingmodeDropDown") + "=CostManager"));
-                    string choice = Field(priced.Body, "pricingmodeDropDown") + "=CostManager&" + Field(priced.Body, "PaymentProvidersDropDown") + "=5";
-                    var wpm = AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(priced.Body, Uri.UnescapeDataString(Field(priced.Body, "PaymentProvidersDropDown")), choice));
+                    var wpm = AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(priced.Body, Uri.UnescapeDataString(Field(priced.Body, "PaymentProvidersDropDown")), Field(priced.Body, "PaymentProvidersDropDown") + "=5"));
                     string p = Regex.Match(wpm.Body, "name=\"([^\"]*\\$)UxClientId\"").Groups[1].Value;
-                    return AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(wpm.Body, "", choice + "&" + string.Join("&", new[] { "UxClientId=11", "UxPathwayId=22", "UxDeptId=33", "UxSharedSecret=s3cret",
+                    return AsAdmin("Admin/PaymentSetup.aspx", Host.PostBack(wpm.Body, "", string.Join("&", new[] { "UxClientId=11", "UxPathwayId=22", "UxDeptId=33", "UxSharedSecret=s3cret",
                         "UxTextBoxPaymentOption=opt", "UxTextBoxFromEmail=shop@example.com", "UxTextBoxCallbackUrl=https://shop.test/wpm/wpmdata.aspx", "UxTextBoxRedirectbackUrl=https://shop.test/wpmresult.aspx",
                         "UxTextBoxPathwayUrl=https://shop.test/pathway", "UxButtonSave=Save" }.Select(f => Uri.EscapeDataString(p + f.Split('=')[0]) + "=" + Uri.EscapeDataString(f.Substring(f.IndexOf('=') + 1))))));
                 });
@@ -515,7 +511,7 @@ namespace Skyline.Tests
             Assert.True(page.Status == 200, page.Body);
             return AsAdmin("Admin/DriverSettings.aspx", Host.PostBack(page.Body, "", Field(page.Body, "PrinterNameTextBox") + "=Driver+" + portal.Substring(0, 8)
                 + "&" + Field(page.Body, "LicenceNameTextBox") + "=Licensee&" + Field(page.Body, "LicenceActivationCodeTextBox") + "=" + activationCode
-                + "&" + Field(page.Body, "UxListBoxUrls") + "=" + UrlOf(portal) + "&" + Uri.EscapeDataString(Footer) + "=Submit"), "portalid=" + portal);
+                + "&" + Uri.EscapeDataString(Footer) + "=Submit"), "portalid=" + portal);
         }
 
         static string UrlOf(string portalId) => (string)Scalar("SELECT \"Url\" FROM \"Website\" WHERE \"PortalId\" = @p0", portalId);
@@ -533,7 +529,7 @@ namespace Skyline.Tests
                 string user = Field(page.Body, "ListBox1") + "=" + made[0];
                 var roles = AsAdmin("Admin/ManageRoles.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "ListBox1")), user));
                 Assert.Contains(">" + made[1] + "<", roles.Body);
-                return AsAdmin("Admin/ManageRoles.aspx", Host.PostBack(roles.Body, "", user + "&" + Field(roles.Body, "ListBox2") + "=" + made[1] + "&" + Field(roles.Body, "btn1") + ".x=1&" + Field(roles.Body, "btn1") + ".y=1"));
+                return AsAdmin("Admin/ManageRoles.aspx", Host.PostBack(roles.Body, "", Field(roles.Body, "ListBox2") + "=" + made[1] + "&" + Field(roles.Body, "btn1") + ".x=1&" + Field(roles.Body, "btn1") + ".y=1"));
             });
 
             Assert.True(removed.Status == 200, removed.Body);
@@ -552,7 +548,7 @@ namespace Skyline.Tests
                 // picking the user posts back (the list posts back on change), then the role is picked and added
                 string picked = Field(page.Body, "ListBox1") + "=" + user;
                 var roles = AsAdmin("Admin/ManageRoles.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(Field(page.Body, "ListBox1")), picked));
-                return AsAdmin("Admin/ManageRoles.aspx", Host.PostBack(roles.Body, "", picked + "&" + Field(roles.Body, "ListBox3") + "=" + role
+                return AsAdmin("Admin/ManageRoles.aspx", Host.PostBack(roles.Body, "", Field(roles.Body, "ListBox3") + "=" + role
                     + "&" + Field(roles.Body, "NumberOfUsersInRoleButton") + "=Add"));
             });
 

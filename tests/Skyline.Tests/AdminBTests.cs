@@ -28,8 +28,7 @@ namespace Skyline.Tests
                 var chosen = AsAdmin("Admin/PortalTimezone.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(selector), selector + "=" + portal));
                 Assert.True(chosen.Status == 200, chosen.Body);
                 string button = Field(chosen.Body, "UxButtonSelect");
-                return AsAdmin("Admin/PortalTimezone.aspx", Host.PostBack(chosen.Body, "", selector + "=" + portal + "&"
-                    + Field(chosen.Body, "UxDropdownTimeZones") + "=Europe%2FParis&" + button + ".x=1&" + button + ".y=1"));
+                return AsAdmin("Admin/PortalTimezone.aspx", Host.PostBack(chosen.Body, "", Field(chosen.Body, "UxDropdownTimeZones") + "=Europe%2FParis&" + button + ".x=1&" + button + ".y=1"));
             });
 
             Assert.True(saved.Status == 302, saved.Body);
@@ -118,7 +117,7 @@ namespace Skyline.Tests
             Assert.Contains(user, listed.Body);
 
             var removed = Licensed(() => AsAdmin("Admin/EditRoles.aspx", Host.PostBack(listed.Body, Target(listed.Body, "UsersInRoleGrid"),
-                Field(listed.Body, "ListBoxRoles") + "=" + role + "&__EVENTARGUMENT=RemoveFromRole%240")));
+                "__EVENTARGUMENT=RemoveFromRole%240")));
 
             Assert.True(removed.Status == 200, removed.Body);
             Assert.False(InRole(user, role));
@@ -156,7 +155,7 @@ namespace Skyline.Tests
                 string selector = Regex.Match(page.Body, "<select[^>]*name=\"([^\"]*PortalSelector1[^\"]*)\"").Groups[1].Value;
                 var chosen = AsAdmin("Admin/DocumentTypes.aspx", Host.PostBack(page.Body, selector, Uri.EscapeDataString(selector) + "=" + portal));
                 Assert.True(chosen.Status == 200, chosen.Body);
-                return AsAdmin("Admin/DocumentTypes.aspx", Host.PostBack(chosen.Body, "", Uri.EscapeDataString(selector) + "=" + portal + "&" + Field(chosen.Body, "DocumentTypeTextBox") + "=" + type
+                return AsAdmin("Admin/DocumentTypes.aspx", Host.PostBack(chosen.Body, "", Field(chosen.Body, "DocumentTypeTextBox") + "=" + type
                     + "&" + Field(chosen.Body, "ExtensionTextBox") + "=xyz&" + Field(chosen.Body, "addnew") + "=Add"));
             });
 
@@ -184,7 +183,7 @@ namespace Skyline.Tests
             Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @p0 AND \"SiteCode\" = 'Old'", portal));
 
             var cleared = Licensed(() => AsAdmin("Admin/Pharos/PharosSetup.aspx", Host.PostBack(refused.Body, "",
-                Field(refused.Body, "UxDropdownPortals") + "=" + portal + "&" + Field(refused.Body, "CheckBoxReset") + "=on&" + Field(refused.Body, "UxButtonSave") + "=Save")));
+                Field(refused.Body, "CheckBoxReset") + "=on&" + Field(refused.Body, "UxButtonSave") + "=Save")));
             Assert.True(cleared.Status == 302, cleared.Body);
             Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM \"Pharo\" WHERE \"PortalId\" = @p0", portal));
         }
@@ -262,7 +261,7 @@ namespace Skyline.Tests
                 string required = Field(page.Body, "UxCheckBoxApprovalRequired");
                 var on = AsAdmin("Admin/AppovalOptions.aspx", Host.PostBack(page.Body, Uri.UnescapeDataString(required), required + "=on"), "portalid=" + portal);
                 Assert.Contains("UxTextboxSubject1", on.Body);
-                return AsAdmin("Admin/AppovalOptions.aspx", Host.PostBack(on.Body, "", required + "=on&" + Field(on.Body, "UxDropdownApprovalLevel") + "=2&"
+                return AsAdmin("Admin/AppovalOptions.aspx", Host.PostBack(on.Body, "", Field(on.Body, "UxDropdownApprovalLevel") + "=2&"
                     + Field(on.Body, "UxDropdownListSLA1") + "=7&" + Field(on.Body, "UxTextboxSubject1") + "=" + Uri.EscapeDataString(subject) + "&" + Field(on.Body, "UxButtonSave") + "=Save"), "portalid=" + portal);
             });
 
@@ -325,19 +324,18 @@ namespace Skyline.Tests
                 var page = As(user, host, "Admin/ProductCategories.aspx", "");
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Contains("value=\"" + product + "\"", page.Body);
-                string add = Field(page.Body, "UxButtonAdd"), text = Field(page.Body, "UxTextBoxCategory"), list = Field(page.Body, "UxListCategories");
+                string add = Field(page.Body, "UxButtonAdd"), text = Field(page.Body, "UxTextBoxCategory");
                 var first = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(page.Body, "", text + "=" + category + "&" + add + ".x=1&" + add + ".y=1"));
-                string categoryId = Regex.Match(first.Body, "<option[^>]*value=\"([^\"]+)\"[^>]*>" + category + "<").Groups[1].Value, chosen = list + "=" + categoryId;
-                Assert.Contains("A category with this name already exists: " + category, As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(first.Body, "", chosen + "&" + text + "=" + category + "&" + add + ".x=1&" + add + ".y=1")).Body);
+                Assert.Contains("A category with this name already exists: " + category, As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(first.Body, "", text + "=" + category + "&" + add + ".x=1&" + add + ".y=1")).Body);
                 string unallocated = Field(first.Body, "UxListUnallocated");
-                var transferred = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(first.Body, Uri.UnescapeDataString(unallocated), chosen + "&" + unallocated + "=" + product + "&__EVENTARGUMENT=transfer"));
+                var transferred = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(first.Body, Uri.UnescapeDataString(unallocated), unallocated + "=" + product + "&__EVENTARGUMENT=transfer"));
                 Assert.True(transferred.Status == 200, transferred.Body);
                 Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"ProductCategoryProduct\" WHERE \"PortalId\" = @p0 AND \"ProductId\" = @p1", portal, product));
                 string edit = Field(transferred.Body, "UxButtonEdit"), delete = Field(transferred.Body, "UxButtonDelete");
-                var edited = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(transferred.Body, "", chosen + "&" + text + "=" + renamed + "&" + edit + ".x=1&" + edit + ".y=1"));
+                var edited = As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(transferred.Body, "", text + "=" + renamed + "&" + edit + ".x=1&" + edit + ".y=1"));
                 Assert.Contains(">" + renamed + "<", edited.Body);
                 Assert.Equal(renamed, Scalar("SELECT \"CategoryName\" FROM \"ProductCategory\" WHERE \"PortalId\" = @p0", portal));
-                return (first, As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(edited.Body, "", chosen + "&" + delete + ".x=1&" + delete + ".y=1")));
+                return (first, As(user, host, "Admin/ProductCategories.aspx", "", Host.PostBack(edited.Body, "", delete + ".x=1&" + delete + ".y=1")));
             });
 
             Assert.True(added.Status == 200, added.Body);
@@ -376,11 +374,11 @@ namespace Skyline.Tests
                 string selector = Regex.Match(page.Body, "<select[^>]*name=\"([^\"]*PortalSelector1[^\"]*)\"").Groups[1].Value, chosen = Uri.EscapeDataString(selector) + "=" + portal;
                 var listed = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(page.Body, selector, chosen));
                 Assert.True(listed.Status == 200, listed.Body);
-                var clicked = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(listed.Body, Target(listed.Body, "TemplateLibraryTreeView"), chosen + "&__EVENTARGUMENT=0"));
-                var popup = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(clicked.Body, "", chosen + "&" + Field(clicked.Body, "AddRoleButton") + "=Add"));
-                var search = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(popup.Body, "", chosen + "&" + Field(popup.Body, "RoleSearch\\$radType") + "=roles"));
+                var clicked = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(listed.Body, Target(listed.Body, "TemplateLibraryTreeView"), "__EVENTARGUMENT=0"));
+                var popup = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(clicked.Body, "", Field(clicked.Body, "AddRoleButton") + "=Add"));
+                var search = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(popup.Body, "", Field(popup.Body, "RoleSearch\\$radType") + "=roles"));
                 Assert.Contains(">" + role + "<", search.Body);
-                string add = chosen + "&" + Field(search.Body, "RoleSearch\\$radType") + "=roles&" + Field(search.Body, "RoleSearch\\$lstResults") + "=" + role + "&" + Field(search.Body, "RoleSearch\\$btnAdd") + "=Add";
+                string add = Field(search.Body, "RoleSearch\\$lstResults") + "=" + role + "&" + Field(search.Body, "RoleSearch\\$btnAdd") + "=Add";
                 var first = AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(search.Body, "", add));
                 return (first, AsAdmin("Admin/TemplatePermissions.aspx", Host.PostBack(search.Body, "", add)));
             });

@@ -178,8 +178,7 @@ namespace Skyline.Tests
             var selected = AsAdmin("Admin/PortalUserPages.aspx", Host.PostBack(picked.Body, check, Uri.EscapeDataString(check) + "=on"));
             Assert.True(selected.Status == 200, selected.Body);
             string order = Regex.Match(Row(selected.Body, menu), "name=\"([^\"]*OrderGridTextBox)\"").Groups[1].Value;
-            var saved = AsAdmin("Admin/PortalUserPages.aspx", Host.PostBack(selected.Body, "", Uri.EscapeDataString(check) + "=on&"
-                + Uri.EscapeDataString(order) + "=7&" + Field(selected.Body, "SaveOrderButton") + "=Save"));
+            var saved = AsAdmin("Admin/PortalUserPages.aspx", Host.PostBack(selected.Body, "", Uri.EscapeDataString(order) + "=7&" + Field(selected.Body, "SaveOrderButton") + "=Save"));
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Equal(menu + ":7", site.Host.Run<string>(new Setting { Portal = portal }.PortalMenus));

@@ -113,7 +113,7 @@ namespace Skyline.Tests
                 var chosen = AsAdmin("Admin/AssignUserForms.aspx", Host.PostBack(page.Body, Target(page.Body, "UxListBoxForms"), form));
                 Assert.True(chosen.Status == 200, chosen.Body);
                 string group = Field(chosen.Body, "UxButtonSave").Replace("UxButtonSave", "AssignTo");
-                return AsAdmin("Admin/AssignUserForms.aspx", Host.PostBack(chosen.Body, "", form + "&" + group + "=UxOptionAllUsers&" + Field(chosen.Body, "UxButtonSave") + "=Save"));
+                return AsAdmin("Admin/AssignUserForms.aspx", Host.PostBack(chosen.Body, "", group + "=UxOptionAllUsers&" + Field(chosen.Body, "UxButtonSave") + "=Save"));
             });
 
             Assert.True(saved.Status == 200, saved.Body);
@@ -154,9 +154,8 @@ namespace Skyline.Tests
                 string chosenProduct = Field(page.Body, "UxListBoxProducts") + "=" + product;
                 var chosen = AsAdmin("Admin/AssignAddtionalFields.aspx", Host.PostBack(page.Body, Target(page.Body, "UxListBoxProducts"), chosenProduct));
                 Assert.Contains("value=\"" + field + "\"", chosen.Body);
-                var moved = AsAdmin("Admin/AssignAddtionalFields.aspx", Host.PostBack(chosen.Body, Target(chosen.Body, "UxListBoxAvailable"), chosenProduct + "&" + Field(chosen.Body, "UxListBoxAvailable") + "=" + field + "&__EVENTARGUMENT=transfer"));
-                // the moved field stays selected in the list it went to, as a browser posts it
-                return AsAdmin("Admin/AssignAddtionalFields.aspx", Host.PostBack(moved.Body, "", chosenProduct + "&" + Field(moved.Body, "UxListBoxSelected") + "=" + field + "&" + Field(moved.Body, "UxButtonSave") + "=Save"));
+                var moved = AsAdmin("Admin/AssignAddtionalFields.aspx", Host.PostBack(chosen.Body, Target(chosen.Body, "UxListBoxAvailable"), Field(chosen.Body, "UxListBoxAvailable") + "=" + field + "&__EVENTARGUMENT=transfer"));
+                return AsAdmin("Admin/AssignAddtionalFields.aspx", Host.PostBack(moved.Body, "", Field(moved.Body, "UxButtonSave") + "=Save"));
             });
 
             Assert.True(saved.Status == 200, saved.Body);
@@ -217,8 +216,8 @@ namespace Skyline.Tests
                 string chosenUser = Field(page.Body, "UxListUsers") + "=" + user[1];
                 var chosen = AsAdmin("Admin/UserAccounts.aspx", Host.PostBack(page.Body, Target(page.Body, "UxListUsers"), chosenUser));
                 Assert.Contains("value=\"" + account + "\"", chosen.Body);
-                var moved = AsAdmin("Admin/UserAccounts.aspx", Host.PostBack(chosen.Body, Target(chosen.Body, "UxListAccounts"), chosenUser + "&" + Field(chosen.Body, "UxListAccounts") + "=" + account + "&__EVENTARGUMENT=transfer"));
-                return AsAdmin("Admin/UserAccounts.aspx", Host.PostBack(moved.Body, "", chosenUser + "&" + Field(moved.Body, "UxButtonSave") + "=Save"));
+                var moved = AsAdmin("Admin/UserAccounts.aspx", Host.PostBack(chosen.Body, Target(chosen.Body, "UxListAccounts"), Field(chosen.Body, "UxListAccounts") + "=" + account + "&__EVENTARGUMENT=transfer"));
+                return AsAdmin("Admin/UserAccounts.aspx", Host.PostBack(moved.Body, "", Field(moved.Body, "UxButtonSave") + "=Save"));
             });
 
             Assert.True(saved.Status == 200, saved.Body);

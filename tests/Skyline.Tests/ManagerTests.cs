@@ -259,9 +259,9 @@ namespace Skyline.Tests
 
             var run = AsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(page.Body, "",
                 Field(page.Body, "FromDatePicker\\$dateInput") + "=2000-01-01&" + Field(page.Body, "ToDatePicker\\$dateInput") + "=2099-01-01"
-                + "&" + Field(page.Body, "PortalSelector1\\$DropDownList1") + "=" + portal + "&" + Field(page.Body, "RunQueryButton") + "=Run"));
+                + "&" + Field(page.Body, "RunQueryButton") + "=Run"));
             Assert.Contains(shortId, run.Body);
-            var csv = AsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(run.Body, "", Field(run.Body, "UxRadComboBoxSeparator") + "=Comma&" + Field(run.Body, "ExportButton") + "=Export"));
+            var csv = AsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(run.Body, "", Field(run.Body, "ExportButton") + "=Export"));
 
             Assert.Matches(DateTime.Today.ToString("yyyy") + ".*," + shortId, csv.Body);
         }
@@ -277,8 +277,7 @@ namespace Skyline.Tests
 
             var saved = AsManager("Manager/Reports/OrderReports.aspx", "portalid=" + portal, Host.PostBack(page.Body, "",
                 Field(page.Body, "UxTextboxReportName") + "=" + name + "&" + Field(page.Body, "UxTextboxReportDescription") + "=orders by number"
-                + "&" + CheckBoxOf(page.Body, "Order Number") + "&" + Field(page.Body, "PortalSelector1\\$DropDownList1") + "=" + portal
-                + "&" + Field(page.Body, "UxButtonSave") + "=Save"));
+                + "&" + CheckBoxOf(page.Body, "Order Number") + "&" + Field(page.Body, "UxButtonSave") + "=Save"));
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Equal("[Order].ShortOrderId", site.Host.Run<string>(new FieldSet { Name = name }.Fields));

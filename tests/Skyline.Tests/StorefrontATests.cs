@@ -464,12 +464,11 @@ namespace Skyline.Tests
             return book;
         }
 
-        /// <summary>Posts the merge page back with the new name "Both", the shown document and the given fields.</summary>
+        /// <summary>Posts the merge page back with the new name "Both" and the given fields.</summary>
         Response PostMerge(string[] library, string session, Response page, string fields)
         {
-            string shown = Regex.Match(page.Body, "<option[^>]*selected[^>]*value=\"([^\"]*)\"").Groups[1].Value;
             return site.Host.Send("POST", "Concatenate.aspx", "LibraryId=" + library[2], library[0], Host.PostBack(page.Body, null,
-                Field(page, "UxTextboxFilename") + "=Both&" + Field(page, "ListBoxFiles") + "=" + shown + "&" + fields), session);
+                Field(page, "UxTextboxFilename") + "=Both&" + fields), session);
         }
 
         /// <summary>The posted name of the page's first field whose name ends with the id, URL-encoded.</summary>

@@ -71,29 +71,45 @@ namespace Skyline.TestHost
         }
 
         /// <summary>
-        /// The form a browser posts back from <paramref name="html"/>: every input with its value, the
-        /// postback target, and <paramref name="extra"/> ("name=value&amp;...") added or replacing fields.
+        /// The form a browser posts back from <paramref name="html"/>: every input with its value, each
+        /// select's chosen options, the postback target, and <paramref name="extra"/> ("name=value&amp;...")
+        /// added or replacing fields.
         /// </summary>
         public static string PostBack(string html, string eventTarget, string extra = null)
         {
-            var fields = new Dictionary<string, string>();
+            var fields = new Dictionary<string, string[]>();
             foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(html, "<input[^>]*>"))
             {
                 string name = Attribute(m.Value, "name"), type = Attribute(m.Value, "type");
-                if (name == null || type == "submit" || type == "button" || type == "image" || ((type == "checkbox" || type == "radio") && !m.Value.Contains("checked"))) continue;
-                fields[name] = Attribute(m.Value, "value") ?? "";
+                bool box = type == "checkbox" || type == "radio";
+                if (name == null || type == "submit" || type == "button" || type == "image" || Flag(m.Value, "disabled") || (box && !Flag(m.Value, "checked"))) continue;
+                fields[name] = new[] { Attribute(m.Value, "value") ?? (box ? "on" : "") }; // a ticked box without a value posts "on"
             }
-            fields["__EVENTTARGET"] = eventTarget ?? "";
-            fields["__EVENTARGUMENT"] = "";
+            // A select posts its selected options; a single-line one without any, its first option. A disabled field posts nothing.
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(html, "(<select[^>]*>)(.*?)</select>", System.Text.RegularExpressions.RegexOptions.Singleline))
+            {
+                string name = Attribute(m.Groups[1].Value, "name"), size = Attribute(m.Groups[1].Value, "size");
+                var options = System.Text.RegularExpressions.Regex.Matches(m.Groups[2].Value, "(<option[^>]*>)([^<]*)");
+                Func<System.Text.RegularExpressions.Match, string> value = o => Attribute(o.Groups[1].Value, "value") ?? HttpUtility.HtmlDecode(o.Groups[2].Value.Trim());
+                var chosen = new List<string>();
+                foreach (System.Text.RegularExpressions.Match o in options) if (Flag(o.Groups[1].Value, "selected")) chosen.Add(value(o));
+                if (chosen.Count == 0 && options.Count > 0 && !Flag(m.Groups[1].Value, "multiple") && (size == null || size == "1")) chosen.Add(value(options[0]));
+                if (name != null && chosen.Count > 0 && !Flag(m.Groups[1].Value, "disabled")) fields[name] = chosen.ToArray();
+            }
+            fields["__EVENTTARGET"] = new[] { eventTarget ?? "" };
+            fields["__EVENTARGUMENT"] = new[] { "" };
             foreach (var pair in (extra ?? "").Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int eq = pair.IndexOf('=');
-                fields[HttpUtility.UrlDecode(pair.Substring(0, eq))] = HttpUtility.UrlDecode(pair.Substring(eq + 1));
+                fields[HttpUtility.UrlDecode(pair.Substring(0, eq))] = new[] { HttpUtility.UrlDecode(pair.Substring(eq + 1)) };
             }
             var form = new StringBuilder();
-            foreach (var f in fields) form.Append(form.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(f.Key)).Append('=').Append(HttpUtility.UrlEncode(f.Value));
+            foreach (var f in fields)
+                foreach (var value in f.Value) form.Append(form.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(f.Key)).Append('=').Append(HttpUtility.UrlEncode(value));
             return form.ToString();
         }
+
+        static bool Flag(string tag, string name) => System.Text.RegularExpressions.Regex.IsMatch(tag, "\\s" + name + "[\\s=/>]");
 
         static string Attribute(string tag, string name)
         {
