@@ -62,7 +62,7 @@ namespace Skyline.Tests
             var page = Licensed(() => AsAdmin("Admin/Portals.aspx"));
 
             Assert.True(page.Status == 200, page.Body);
-            Assert.True(int.Parse(Regex.Match(page.Body, "(\\d+)/" + count + "\\b").Groups[1].Value) >= count, page.Body); // other test runs may add portals meanwhile
+            Assert.True(int.Parse(Regex.Match(page.Body, "PortalsUsedLabel\">[^<]*?(\\d+)/" + count + "<").Groups[1].Value) >= count, page.Body); // other test runs may add portals meanwhile
             Assert.DoesNotContain("nameTextBox", page.Body);
             Assert.Matches("name=\"" + Regex.Escape(Footer) + "\"[^>]*disabled", page.Body);
         }

@@ -54,7 +54,7 @@ namespace Skyline.Tests
             var userId = Register(name);
 
             // the client sends the file in chunks into ~/Temp/<user>, then moves it
-            var pdf = Encoding.ASCII.GetBytes(OnePagePdf());
+            var pdf = Encoding.ASCII.GetBytes(AsciiPdf());
             int half = pdf.Length / 2;
             foreach (var (offset, count) in new[] { (0, half), (half, pdf.Length - half) })
             {
@@ -156,14 +156,14 @@ namespace Skyline.Tests
         }
 
         /// <summary>A one-page PDF with a correct cross-reference table.</summary>
-        internal static string OnePagePdf()
+        /// <summary>A PDF of blank pages written in ASCII only (the test host sends bodies as UTF-8).</summary>
+        internal static string AsciiPdf(int pages = 1)
         {
             var objects = new[]
             {
                 "<< /Type /Catalog /Pages 2 0 R >>",
-                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
-                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 200] >>",
-            };
+                "<< /Type /Pages /Kids [" + string.Join(" ", Enumerable.Range(3, pages).Select(n => n + " 0 R")) + "] /Count " + pages + " >>",
+            }.Concat(Enumerable.Repeat("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 200] >>", pages)).ToArray();
             var sb = new StringBuilder("%PDF-1.4\n");
             var offsets = new List<int>();
             for (int i = 0; i < objects.Length; i++)

@@ -291,7 +291,7 @@ namespace Skyline.Tests
         [Fact]
         public void StoredPdfsThumbnailAndBookPagesAreServed()
         {
-            string[] made = site.Host.Run(UserWithStoredPdfInSite).Split('|');
+            string[] made = UserWithUploadedPdf();
             string host = made[0], cookie = site.Host.SignIn(made[1]), id = made[2];
 
             var r = Licensed(() =>
@@ -315,7 +315,7 @@ namespace Skyline.Tests
         [Fact]
         public void PreviewShowsTheStoredPdfsPages()
         {
-            string[] made = site.Host.Run(UserWithStoredPdfInSite).Split('|');
+            string[] made = UserWithUploadedPdf();
             string host = made[0], cookie = site.Host.SignIn(made[1]), id = made[2];
 
             var r = Licensed(() =>
@@ -333,7 +333,7 @@ namespace Skyline.Tests
         [Fact]
         public void ColourAnalysisOfALibraryDocumentCountsItsMonochromePages()
         {
-            string[] made = site.Host.Run(UserWithStoredPdfInSite).Split('|');
+            string[] made = UserWithUploadedPdf();
             string host = made[0], cookie = site.Host.SignIn(made[1]), id = made[2];
 
             var r = Licensed(() =>
@@ -669,25 +669,20 @@ namespace Skyline.Tests
             }
         }
 
-        /// <summary>A user of a new portal (colour analysis on) with a three-page PDF stored in their library: "host|user|documentId|libraryId".</summary>
-        static string UserWithStoredPdfInSite()
+        /// <summary>A portal user (colour analysis on) who uploaded a three-page PDF through Upload.aspx: "host|userName|documentId|libraryId".</summary>
+        string[] UserWithUploadedPdf()
+        {
+            string[] made = site.Host.Run(ColourAnalysisUserInSite).Split('|');
+            Licensed(() => { Upload(site, made[0], site.Host.SignIn(made[1]), "Leaflet.pdf", "application/pdf", ServiceTests.AsciiPdf(3)); return null; });
+            return made.Concat(Scalar("SELECT concat(d.\"DocumentId\", '|', d.\"LibraryId\") FROM \"Document\" d JOIN \"User\" u ON u.\"UserId\" = d.\"UploadedBy\" WHERE u.\"UserName\" = @p0", made[1]).Split('|')).ToArray();
+        }
+
+        static string ColourAnalysisUserInSite()
         {
             using (var context = new SkylineEntities())
             {
                 var website = NewPortal(context, "Library.ColourAnalysis|True");
-                string user = NewUser(context, website, out Guid userId);
-                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "Leaflet.pdf");
-                Directory.CreateDirectory(Path.GetDirectoryName(file));
-                using (var pdf = new PdfSharp.Pdf.PdfDocument())
-                {
-                    pdf.AddPage();
-                    pdf.AddPage();
-                    pdf.AddPage();
-                    pdf.Save(file);
-                }
-                string id = DocumentManager.AddDocumentAndCreateThumbnail(file, userId, context);
-                Directory.Delete(Path.GetDirectoryName(file), true);
-                return string.Join("|", website.Url, user, id, UserManager.DefaultLibrary(userId));
+                return website.Url + "|" + NewUser(context, website, out Guid userId);
             }
         }
 

@@ -136,7 +136,7 @@ namespace Skyline.Tests
             string[] hostUser = site.Host.Run(UploaderInSite).Split('|');
             string host = hostUser[0], cookie = site.Host.SignIn(hostUser[1]);
 
-            var library = Licensed(() => UploadThenOpenLibraries(host, cookie, "Leaflet.pdf", "application/pdf", ServiceTests.OnePagePdf()));
+            var library = Licensed(() => UploadThenOpenLibraries(host, cookie, "Leaflet.pdf", "application/pdf", ServiceTests.AsciiPdf()));
             string documentId = Regex.Match(library.Body, "href=\"javascript:DocumentPreview\\((?:&#39;|')([0-9a-f-]{36})(?:&#39;|')\\)\">Preview</a>").Groups[1].Value;
             var target = Regex.Match(library.Body, "function DocumentPreview\\(id\\) \\{ window\\.open\\('([^'?]*)\\?([^']*)' \\+ id\\); \\}").Groups;
             Assert.True(documentId != "" && target[1].Success, library.Body);
