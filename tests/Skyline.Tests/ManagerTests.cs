@@ -153,16 +153,11 @@ namespace Skyline.Tests
         {
             string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal, name = "s" + Guid.NewGuid().ToString("N").Substring(0, 8);
             var home = AsManager("Manager/Pricing/Default.aspx", scope);
-            var sections = Follow(AsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceFunctions"))));
-            sections = AsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, "", Field(sections.Body, "NewSectionTextbox") + "=" + name + "&" + Field(sections.Body, "SubmitButton") + "=Submit"));
-            Assert.Contains(name, sections.Body);
             var constants = Follow(AsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceConstants"))));
             AsManager("Manager/Pricing/numberConstants.aspx", scope, Host.PostBack(constants.Body, "", Field(constants.Body, "numberConstantNameTextbox") + "=" + name
                 + "&" + Field(constants.Body, "constantNumberBox") + "=2.5&" + Field(constants.Body, "numberConstantSubmit") + "=Add"));
 
-            var toEditor = AsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, Target(sections.Body, "imgAddNew")));
-            string query = toEditor.Location.Substring(toEditor.Location.IndexOf('?') + 1);
-            var editor = Follow(toEditor);
+            var (editor, query) = EditorOfANewSection(scope, name);
             editor = Click(editor, query, "RadToolbar1", "return");
             editor = AsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, Uri.UnescapeDataString(Field(editor.Body, "functions")), Field(editor.Body, "functions") + "=roundup"));
             foreach (var token in new[] { "RadToolbar1|(", "constantsTree|" + name, "RadToolbar1|)", "RadToolbar1|)" })
@@ -178,13 +173,8 @@ namespace Skyline.Tests
         [Fact]
         public void PriceFormulaUsingTheNumberOfPagesPricesAnOrderByItsPages()
         {
-            string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal, name = "p" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var home = AsManager("Manager/Pricing/Default.aspx", scope);
-            var sections = Follow(AsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceFunctions"))));
-            sections = AsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, "", Field(sections.Body, "NewSectionTextbox") + "=" + name + "&" + Field(sections.Body, "SubmitButton") + "=Submit"));
-            var toEditor = AsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, Target(sections.Body, "imgAddNew")));
-            string query = toEditor.Location.Substring(toEditor.Location.IndexOf('?') + 1);
-            var editor = Follow(toEditor);
+            string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal;
+            var (editor, query) = EditorOfANewSection(scope, "p" + Guid.NewGuid().ToString("N").Substring(0, 8));
 
             // the order's job values are offered under their headings
             Assert.Matches(">Job Ticket</a>\\s*<ul>(?:(?!</ul>).)*>Jdf Number Of Pages</a>", editor.Body.Replace("\n", ""));
@@ -380,6 +370,17 @@ namespace Skyline.Tests
         }
 
         /// <summary>The page a redirect sends the manager to (a Location relative to the Pricing folder).</summary>
+        /// <summary>The formula editor of a new price section, reached from the pricing home: the editor and its query.</summary>
+        (Response, string) EditorOfANewSection(string scope, string name)
+        {
+            var home = AsManager("Manager/Pricing/Default.aspx", scope);
+            var sections = Follow(AsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceFunctions"))));
+            sections = AsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, "", Field(sections.Body, "NewSectionTextbox") + "=" + name + "&" + Field(sections.Body, "SubmitButton") + "=Submit"));
+            Assert.Contains(name, sections.Body);
+            var toEditor = AsManager("Manager/Pricing/PriceSections.aspx", scope, Host.PostBack(sections.Body, Target(sections.Body, "imgAddNew")));
+            return (Follow(toEditor), toEditor.Location.Substring(toEditor.Location.IndexOf('?') + 1));
+        }
+
         Response Follow(Response redirect)
         {
             Assert.True(redirect.Status == 302, redirect.Status + redirect.Body);
