@@ -300,16 +300,16 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void SavedReportRunForAPeriodListsOnlyThatPeriodsJobsAsTheDesignerDoes()
+        public void SavedReportForAMonthListsEveryJobPrintedThatMonthAsTheDesignerDoes()
         {
-            string inside = site.Host.Run<string>(new PrintedOn { Day = new DateTime(2001, 6, 15) }.Line), outside = site.Host.Run<string>(HostPrintedLine);
+            string submittedBefore = site.Host.Run<string>(new PrintedOn { Day = new DateTime(2001, 6, 15), Submitted = new DateTime(2001, 5, 20), Required = new DateTime(2001, 6, 20) }.Line);
+            string notRequired = site.Host.Run<string>(new PrintedOn { Day = new DateTime(2001, 6, 3) }.Line);
+            string after = site.Host.Run<string>(new PrintedOn { Day = new DateTime(2001, 7, 2), Submitted = new DateTime(2001, 6, 28), Required = new DateTime(2001, 6, 29) }.Line);
             string portal = site.Host.Run<string>(HostPortalId), name = "d" + Guid.NewGuid().ToString("N").Substring(0, 10), june = "2001-06-01&{0}=2001-06-30";
             var page = AsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal);
             string fields = FieldOf(page.Body, "DatePrinted") + "&" + FieldOf(page.Body, "ShortOrderId") + "&" + Field(page.Body, "FromDatePicker\\$dateInput") + "="
                 + string.Format(june, Field(page.Body, "ToDatePicker\\$dateInput"));
             var test = AsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal, Host.PostBack(page.Body, "", fields + "&" + Field(page.Body, "RunQueryButton") + "=Run"));
-            Assert.Contains(inside, test.Body);
-            Assert.DoesNotContain(outside, test.Body);
             AsManager("Manager/Reports/NewReport.aspx", "PortalID=" + portal, Host.PostBack(page.Body, "", fields + "&" + Field(page.Body, "NewQueryNameTextBox") + "=" + name + "&" + Field(page.Body, "SaveQueryButton") + "=Save"));
 
             var list = AsManager("Manager/Reports/Reports.aspx");
@@ -320,8 +320,11 @@ namespace Skyline.Tests
             var run = AsManager("Manager/Reports/ViewReport.aspx", query, Host.PostBack(page.Body, "", Field(page.Body, "FromDatePicker\\$dateInput") + "="
                 + string.Format(june, Field(page.Body, "ToDatePicker\\$dateInput")) + "&" + Field(page.Body, "PortalSelector1\\$DropDownList1") + "=" + portal + "&" + Field(page.Body, "RunQueryButton") + "=Run"));
 
-            Assert.Contains(inside, run.Body);
-            Assert.DoesNotContain(outside, run.Body);
+            string[] Jobs(string body) => Regex.Matches(body, ">(M[0-9a-f]{10})<").Cast<Match>().Select(m => m.Groups[1].Value).OrderBy(j => j).ToArray();
+            Assert.Equal(Jobs(test.Body), Jobs(run.Body));
+            Assert.Contains(submittedBefore, Jobs(run.Body));
+            Assert.Contains(notRequired, Jobs(run.Body));
+            Assert.DoesNotContain(after, Jobs(run.Body));
         }
 
         [Fact]
@@ -455,23 +458,24 @@ namespace Skyline.Tests
         }
 
 
-        /// <summary>A printed-tracking row, printed, required and submitted now, of a new host order line; returns the order's short id.</summary>
+        /// <summary>A new host order line recorded as printed now (submitted now, no required date); returns the order's short id.</summary>
         static string HostPrintedLine() => new PrintedOn { Day = DateTime.Now }.Line();
 
-        /// <summary>A printed-tracking row of a new host order line, printed, required and submitted on that day.</summary>
+        /// <summary>A new host order line recorded as printed on that day as the live orders page records it, submitted on Submitted (else that day) and required on Required.</summary>
         [Serializable]
         class PrintedOn
         {
             public DateTime Day;
+            public DateTime? Submitted, Required;
             public string Line()
             {
                 string shortId = NewOrderLine(true, false, null);
                 using (var context = new SkylineEntities())
                 {
-                    Guid orderId = context.Orders.Single(o => o.ShortOrderId == shortId).OrderId;
-                    Guid detailId = context.OrderDetails.Single(od => od.OrderId == orderId).OrderDetailId;
-                    using (var adapter = new Zalrivex.Skyline.SqlServerDataLayer.DataAccessAdapter())
-                        adapter.SaveEntity(new Zalrivex.Skyline.EntityClasses.PrintedTrackingEntity { PrintedTrackingId = Guid.NewGuid(), OrderDetailId = detailId, ShortOrderId = shortId, DatePrinted = Day, DateRequired = Day, DateSubmitted = Day });
+                    var order = context.Orders.Single(o => o.ShortOrderId == shortId);
+                    var printed = new Zalrivex.Skyline.DatabaseLayer.HelperClasses.OrderDetailFields { OrderDetailId = context.OrderDetails.Single(od => od.OrderId == order.OrderId).OrderDetailId,
+                        OrderId = order.OrderId, PortalId = order.PortalId.ToString(), ShortOrderId = shortId, PrintedDate = Day, DateSubmitted = Submitted ?? Day, DateRequired = Required };
+                    Assert.Equal("", Zalrivex.Skyline.DatabaseLayer.Helpers.PrintStationProxyHelper.SavePrintedTracking(printed, context));
                 }
                 return shortId;
             }

@@ -10,7 +10,7 @@ namespace Zalrivex.Skyline.Web.Controls
     /// The report query designer of the manager's report builder (Manager/Reports/NewReport.aspx):
     /// the report fields to show (the fields of Reports.ReportEntities, ticked in FieldsList), the
     /// field to sort on (SortList) and the date range (FromDatePicker, ToDatePicker). Its query
-    /// filters every date field of the report entities to that range: with the picked dates
+    /// filters the print date (DatePrinted) of the printed jobs to that range: with the picked dates
     /// (QueryToRun), or with the #DATEFROM#/#DATETO# placeholders that the report runner fills in
     /// (QueryWithDatePlaceHolders).
     /// </summary>
@@ -115,7 +115,7 @@ namespace Zalrivex.Skyline.Web.Controls
                 ReportData.GetValuesFromListItem(item.Value, out field, out containingObjectName, out dataType);
                 if (item.Selected)
                     selected.Add(new ReportData.Select(field, containingObjectName, dataType));
-                if (dataType.Contains("System.DateTime"))
+                if (field == "DatePrinted")
                 {
                     filters.Add(new ReportData.Filter("and", field, containingObjectName, ">=", from, dataType));
                     filters.Add(new ReportData.Filter("and", field, containingObjectName, "<=", to, dataType));
