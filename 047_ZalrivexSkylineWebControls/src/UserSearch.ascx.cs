@@ -46,8 +46,8 @@ namespace Zalrivex.Skyline.Web.Controls
 
         public Guid SelectedPortalId
         {
-            get;
-            set;
+            get { return (ViewState["SelectedPortalId"] == null ? Guid.Empty : (Guid)ViewState["SelectedPortalId"]); }
+            set { ViewState["SelectedPortalId"] = value; }
         }       
 
         public bool DisableRoles

@@ -187,6 +187,31 @@ namespace Skyline.Tests
             Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_Roles\" WHERE \"RoleName\" = @p0", role));
         }
 
+        [Fact]
+        public void HostAdministratorSearchesAnotherPortalsUserAndAddsItToTheRole()
+        {
+            string host = PortalFromThePortalsPage(site) + ".example", name = "n" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            string portal = Scalar("SELECT \"PortalId\"::text FROM \"Website\" WHERE \"Url\" = @p0", host).ToString();
+            var (found, listed) = Licensed(() =>
+            {
+                var form = AsAdmin("Admin/AddNewUser.aspx", null, "portalid=" + portal);
+                AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(form.Body, "", Field(form.Body, "UserName") + "=" + name + "&" + Field(form.Body, "Email") + "=" + name + "%40example.com&"
+                    + Field(form.Body, "Password") + "=secret-1&" + Field(form.Body, "ConfirmPassword") + "=secret-1&" + Field(form.Body, "StepNextButtonButton") + "=Create"), "portalid=" + portal);
+                Assert.Contains("href=\"RoleUsers.aspx?id=Staff\"", FromMenu("roles.aspx").Body);
+                var picked = AsAdmin("Admin/RoleUsers.aspx", PickPortal(AsAdmin("Admin/RoleUsers.aspx", null, "id=Staff").Body, portal), "id=Staff");
+                var results = AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "txtSearch") + "=" + name + "&" + Field(picked.Body, "btnSearch") + "=Search"), "id=Staff");
+                string user = Regex.Match(results.Body, "<option[^>]*value=\"([^\"]*)\"[^>]*>" + name + "<").Groups[1].Value;
+                var added = AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(results.Body, "", Field(results.Body, "lstResults") + "=" + user + "&" + Field(results.Body, "btnAdd") + "=Add"), "id=Staff");
+                Assert.Equal(302, added.Status);
+                return (results, AsAdmin("Admin/RoleUsers.aspx", null, "id=Staff"));
+            });
+
+            Assert.Contains(">" + name + "</option>", found.Body);
+            Assert.True(listed.Status == 200 && listed.Body.Contains(name), listed.Body);
+            Assert.Equal(1L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" "
+                + "JOIN dbo.\"aspnet_Applications\" a ON a.\"ApplicationId\" = r.\"ApplicationId\" WHERE u.\"UserName\" = @p0 AND r.\"RoleName\" = 'Staff' AND a.\"LoweredApplicationName\" = @p1", name, "skyline:" + host.Replace(".example", "")));
+        }
+
         // ---- Order number: the last order number of a portal ----
 
         [Fact]

@@ -13,6 +13,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             base.Page_Load(sender, e);
 
             UserSearch1.AddClicked += UserSearch1_AddClicked;
+            UserSearch1.SelectedPortalId = (Guid)PortalSelector1.Selected;
             if (!IsPostBack)
             {
                 hidID.Value = Request.QueryString["id"];
