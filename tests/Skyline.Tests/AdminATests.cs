@@ -405,7 +405,7 @@ namespace Skyline.Tests
         // ---- Payment setup: pricing mode, then payment on account ----
 
         [Fact]
-        public void AccountPaymentIsChosenAndSavedOnTheFirstSaveOnANewPortal()
+        public void AccountPaymentIsChosenAndSavedOnTheFirstSaveOnANewPortalAndKeptOnTheSecond()
         {
             string name = PortalFromThePortalsPage(site), host = name + ".example", admin = site.Host.SignIn(name + "admin");
             Response Send(string form) => site.Host.Send(form == null ? "GET" : "POST", "Admin/PaymentSetup.aspx", "", host, form, admin);
@@ -419,7 +419,16 @@ namespace Skyline.Tests
                 var account = Send(Host.PostBack(priced.Body, Uri.UnescapeDataString(Field(priced.Body, "PaymentProvidersDropDown")), choice));
                 choice += "&" + Field(account.Body, "RadioButtonList1") + "=2";
                 var grid = Send(Host.PostBack(account.Body, Uri.UnescapeDataString(Field(account.Body, "RadioButtonList1")), choice));
-                return (account, Send(Host.PostBack(grid.Body, "", choice + "&" + Field(grid.Body, "SearchbuttonCheckBox") + "=on&" + Field(grid.Body, "Save") + "=Save")));
+                return (account, Send(Host.PostBack(grid.Body, "", choice + "&" + Field(grid.Body, "SearchbuttonCheckBox") + "=on&" + Field(grid.Body, "uxTextBoxAccountCodeMask") + "=%23%23-%23%23&"
+                    + Field(grid.Body, "uxTextBoxAccountCode") + "=Cost+centre&" + Field(grid.Body, "Save") + "=Save")));
+            });
+            var again = Licensed(() =>
+            {
+                Assert.Contains("href=\"PaymentSetup.aspx\"", site.Host.Send("GET", saved.Location.TrimStart('/'), "", host, null, admin).Body);
+                var page = Send(null);
+                Assert.Contains("value=\"##-##\"", page.Body);
+                Assert.Contains("value=\"Cost centre\"", page.Body);
+                return Send(Host.PostBack(page.Body, "", Field(page.Body, "Save") + "=Save"));
             });
 
             Assert.True(chosen.Status == 200, chosen.Body);
@@ -427,6 +436,9 @@ namespace Skyline.Tests
             Assert.True(saved.Status == 302, saved.Body);
             Assert.Equal("accounts.accountpagemode=grid;checkout.payment=account;checkout.paymentrequired=false;SearchType=partial", Scalar("SELECT string_agg(\"Key\" || '=' || \"Value\", ';' ORDER BY lower(\"Key\")) "
                 + "FROM \"Configuration\" WHERE \"PortalId\" = (SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = @p0) AND lower(\"Key\") IN ('checkout.payment', 'checkout.paymentrequired', 'accounts.accountpagemode', 'searchtype')", host));
+            Assert.True(again.Status == 302, again.Body);
+            Assert.Equal("accounts.AccountCodeLabel=Cost centre;accounts.AccountCodeMask=##-##", Scalar("SELECT string_agg(\"Key\" || '=' || \"Value\", ';' ORDER BY lower(\"Key\")) "
+                + "FROM \"Configuration\" WHERE \"PortalId\" = (SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = @p0) AND \"Key\" IN ('accounts.AccountCodeLabel', 'accounts.AccountCodeMask')", host));
         }
 
         [Fact]

@@ -508,7 +508,8 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
 
         /// <summary>
-        /// Loads the stored account settings into the checkboxes. Convert.ToBoolean requires each
+        /// Loads the stored account settings into the checkboxes, and the stored captions and masks
+        /// into their boxes. Convert.ToBoolean requires each
         /// setting to hold "True"/"False" text, so any other value throws.
         /// </summary>
         private void refresh_AccountConfigurationPanel()
@@ -529,6 +530,17 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             var useAccountNameValue = ConfigurationManager.GetValue("accounts.UseAccountName", PortalId);
             // Here the comparison is case-sensitive, so only the exact text "True" checks the box.
             AccountCodeOrAccountNameCheckbox.Checked = useAccountNameValue == "True";
+
+            AccountCodeTextBox.Text = ConfigurationManager.Getaccountcaption(PortalId);
+            UxTextIncorrectMessage.Text = ConfigurationManager.GetValue("IncorrectAccountCodeMessage", PortalId);
+            uxTextBoxAccountCode.Text = ConfigurationManager.GetValue("accounts.AccountCodeLabel", PortalId);
+            uxTextBoxAccountName.Text = ConfigurationManager.GetValue("accounts.AccountNameLabel", PortalId);
+            uxTextBoxAccountDesc.Text = ConfigurationManager.GetValue("accounts.AccountDescLabel", PortalId);
+            uxTextBoxDelivery.Text = ConfigurationManager.GetValue("accounts.DeliveryLabel", PortalId);
+            uxTextBoxPriority.Text = ConfigurationManager.GetValue("accounts.PriorityLabel", PortalId);
+            uxTextBoxAccountCodeMask.Text = ConfigurationManager.GetValue("accounts.AccountCodeMask", PortalId);
+            uxTextBoxAccountNameMask.Text = ConfigurationManager.GetValue("accounts.AccountNameMask", PortalId);
+            uxTextBoxAccountDescMask.Text = ConfigurationManager.GetValue("accounts.AccountDescMask", PortalId);
 
             bool valchecked = ValidateAccountCodeCheckBox.Checked;
 
