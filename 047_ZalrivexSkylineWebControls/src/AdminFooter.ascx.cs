@@ -161,8 +161,13 @@ namespace Zalrivex.Skyline.Web.Controls
         protected void SubmitButton_Click(object sender, EventArgs e)
         {
             // The delegate is copied to a local before the null check, so a handler removed
-            // between the check and the call cannot cause a null invocation.
+            // between the check and the call cannot cause a null invocation. A submit that causes
+            // validation is not raised while the page's validators fail.
             submitEventHandler handler = this.submit;
+            if (this.SubmitButton.CausesValidation && !Page.IsValid)
+            {
+                return;
+            }
             if (handler != null)
             {
                 handler(this, new submitEventArgs());

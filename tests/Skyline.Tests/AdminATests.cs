@@ -67,6 +67,28 @@ namespace Skyline.Tests
             Assert.Matches("name=\"" + Regex.Escape(Footer) + "\"[^>]*disabled", page.Body);
         }
 
+        [Fact]
+        public void PortalsPageRefusesAnEmptyNameAndDifferingPasswords()
+        {
+            string name = "v" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            site.Host.SetStatic(Global, "PortalLicences", PortalCount() + 100); // room for the portals other test runs add meanwhile
+            var refused = Licensed(() =>
+            {
+                var page = FromMenu("Portals.aspx");
+                Func<string, string, Response> submit = (portal, confirm) => AsAdmin("Admin/Portals.aspx", Host.PostBack(page.Body, "", Field(page.Body, "nameTextBox") + "=" + portal
+                    + "&" + Field(page.Body, "urlTextBox") + "=" + name + ".example&" + Field(page.Body, "adminUsernameTextBox") + "=" + name + "admin&" + Field(page.Body, "adminEmailTextBox")
+                    + "=" + name + "@mail.example&" + Field(page.Body, "adminPasswordTextBox") + "=secret&" + Field(page.Body, "ConfirmPasswordTextbox") + "=" + confirm + "&" + Uri.EscapeDataString(Footer) + "=Submit"));
+                return new[] { submit("", "secret"), submit(name, "other") };
+            });
+
+            // the page comes back with the validators' messages in its summary
+            Assert.True(refused[0].Status == 200, refused[0].Body);
+            Assert.Contains("<li>Enter the portal name.</li>", refused[0].Body);
+            Assert.True(refused[1].Status == 200, refused[1].Body);
+            Assert.Contains("<li>The passwords do not match.</li>", refused[1].Body);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM \"Website\" WHERE \"Url\" = @p0", name + ".example"));
+        }
+
         // ---- Portals: edit (expiry date), its websites' link, delete ----
 
         [Fact]

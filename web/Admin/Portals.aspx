@@ -35,24 +35,24 @@
 <asp:Label ID="AddNewPortalLabel" runat="server" />
 <asp:Label ID="nameLabel" runat="server" />
 <telerik:RadTextBox ID="nameTextBox" runat="server" />
-<asp:RequiredFieldValidator ID="nameRequiredFieldValidator" runat="server" ControlToValidate="nameTextBox" />
+<asp:RequiredFieldValidator ID="nameRequiredFieldValidator" runat="server" ControlToValidate="nameTextBox" ErrorMessage="Enter the portal name." Text="*" />
 <asp:Label ID="urlLabel" runat="server" />
 <telerik:RadTextBox ID="urlTextBox" runat="server" />
-<asp:RequiredFieldValidator ID="urlRequiredFieldValidator" runat="server" ControlToValidate="urlTextBox" />
+<asp:RequiredFieldValidator ID="urlRequiredFieldValidator" runat="server" ControlToValidate="urlTextBox" ErrorMessage="Enter the portal URL." Text="*" />
 <asp:Label ID="adminUsernameLabel" runat="server" />
 <telerik:RadTextBox ID="adminUsernameTextBox" runat="server" />
-<asp:RequiredFieldValidator ID="adminUsernameRequiredFieldValidator" runat="server" ControlToValidate="adminUsernameTextBox" />
+<asp:RequiredFieldValidator ID="adminUsernameRequiredFieldValidator" runat="server" ControlToValidate="adminUsernameTextBox" ErrorMessage="Enter the administrator's user name." Text="*" />
 <asp:Label ID="adminEmailLabel" runat="server" />
 <telerik:RadTextBox ID="adminEmailTextBox" runat="server" />
-<asp:RequiredFieldValidator ID="EmailRequiredFieldValidator" runat="server" ControlToValidate="adminEmailTextBox" />
-<asp:RegularExpressionValidator ID="ValidEmailExpressionValidator" runat="server" ControlToValidate="adminEmailTextBox" />
+<asp:RequiredFieldValidator ID="EmailRequiredFieldValidator" runat="server" ControlToValidate="adminEmailTextBox" ErrorMessage="Enter the administrator's e-mail address." Text="*" />
+<asp:RegularExpressionValidator ID="ValidEmailExpressionValidator" runat="server" ControlToValidate="adminEmailTextBox" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" ErrorMessage="Enter a valid e-mail address." Text="*" />
 <asp:Label ID="adminPasswordLabel" runat="server" />
 <telerik:RadTextBox ID="adminPasswordTextBox" runat="server" />
-<asp:RequiredFieldValidator ID="adminPasswordRequiredFieldValidator" runat="server" ControlToValidate="adminPasswordTextBox" />
+<asp:RequiredFieldValidator ID="adminPasswordRequiredFieldValidator" runat="server" ControlToValidate="adminPasswordTextBox" ErrorMessage="Enter the administrator's password." Text="*" />
 <asp:Label ID="ConfirmPasswordLabel" runat="server" />
 <telerik:RadTextBox ID="ConfirmPasswordTextbox" runat="server" />
-<asp:RequiredFieldValidator ID="ConfirmPasswordRequiredFieldValidator" runat="server" ControlToValidate="ConfirmPasswordTextbox" />
-<asp:CompareValidator ID="PasswordCompareValidator" runat="server" ControlToValidate="ConfirmPasswordTextbox" ControlToCompare="adminPasswordTextBox" />
+<asp:RequiredFieldValidator ID="ConfirmPasswordRequiredFieldValidator" runat="server" ControlToValidate="ConfirmPasswordTextbox" ErrorMessage="Confirm the password." Text="*" />
+<asp:CompareValidator ID="PasswordCompareValidator" runat="server" ControlToValidate="ConfirmPasswordTextbox" ControlToCompare="adminPasswordTextBox" ErrorMessage="The passwords do not match." Text="*" />
 <asp:Label ID="clonePortalLabel" runat="server" />
 <telerik:RadComboBox ID="clonePortalDropDown" runat="server" />
 <asp:Label ID="PortalExpiryDateLabel" runat="server" />
@@ -64,6 +64,6 @@
 <asp:Label ID="expiryDateCompulsaryLabel" runat="server" Visible="false" />
 </div>
 <asp:Label ID="ErrorMessage" runat="server" />
-<uc:AdminFooter ID="AdminFooter1" runat="server" />
+<uc:AdminFooter ID="AdminFooter1" runat="server" CauseValidation="true" />
 </telerik:RadAjaxPanel>
 </asp:Content>
