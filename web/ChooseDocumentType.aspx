@@ -8,7 +8,7 @@
 <asp:HiddenField ID="hidName" runat="server" />
 <asp:HiddenField ID="hidPages" runat="server" />
 <asp:HiddenField ID="hidZipFile" runat="server" />
-<asp:Panel ID="SystemNotSetUpMessage" runat="server"></asp:Panel>
+<asp:Panel ID="SystemNotSetUpMessage" runat="server">Ordering is not set up on this portal yet: an administrator must select a delivery template and a delivery type.</asp:Panel>
 <asp:Panel ID="UxSimplePreview" runat="server"><asp:Image ID="thumbNail" runat="server" /></asp:Panel>
 <asp:Panel ID="UxRotatorPreview" runat="server"><telerik:RadRotator ID="RadRotator1" runat="server" /></asp:Panel>
 <asp:Label ID="uxLabelDocName" runat="server" />

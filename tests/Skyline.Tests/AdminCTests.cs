@@ -148,6 +148,9 @@ namespace Skyline.Tests
             // picking a portal gives it its quote statuses and its Paper Originals Received status
             Assert.Contains("Waiting for Quote", picked.Body);
             Assert.Contains("Paper Originals Received", picked.Body);
+            // a status without a name is refused with its message
+            var unnamed = AsAdmin("Admin/OrderStatuses.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "SubmitNewStatusButton") + "=Create"));
+            Assert.Contains("Enter a name for the new status.", unnamed.Body);
 
             var added = AsAdmin("Admin/OrderStatuses.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "StatusNameTextbox") + "=" + name
                 + "&" + Field(picked.Body, "EndUserDisplayTextbox") + "=Shown&" + Field(picked.Body, "SubmitNewStatusButton") + "=Create"));

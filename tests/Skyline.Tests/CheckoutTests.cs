@@ -70,6 +70,9 @@ namespace Skyline.Tests
             Assert.True(page.Status == 200, page.Body);
             string p = Regex.Match(page.Body, "name=\"([^\"]*WpmProvider\\$)UxClientId\"").Groups[1].Value;
             Assert.NotEqual("", p);
+            // its link to the order statuses it asks to set up
+            var statuses = site.Host.Send("GET", "Admin/" + Regex.Match(page.Body, "<a[^>]*href=\"([^\"]*)\"[^>]*>Order statuses</a>").Groups[1].Value, "", host, null, cookie);
+            Assert.True(statuses.Status == 200 && statuses.Body.Contains("Create new status"), statuses.Body);
             string fields = string.Join("&", new[] { "UxClientId=11", "UxPathwayId=22", "UxDeptId=33", "UxSharedSecret=s3cret", "UxTextBoxPaymentOption=opt",
                 "UxTextBoxFromEmail=shop@example.com", "UxTextBoxCallbackUrl=https://shop.test/wpm/wpmdata.aspx", "UxTextBoxRedirectbackUrl=https://shop.test/wpmresult.aspx",
                 "UxTextBoxPathwayUrl=https://shop.test/pathway", "UxButtonSave=Save" }.Select(f => Uri.EscapeDataString(p + f.Split('=')[0]) + "=" + Uri.EscapeDataString(f.Substring(f.IndexOf('=') + 1))));
@@ -117,6 +120,17 @@ namespace Skyline.Tests
 
             Assert.Equal(302, page.Status);
             Assert.Equal("/ChooseOptions.aspx?pid=" + hostUserProduct[2] + "&n=Paper&pg=3&returnlibrary=1&did=", page.Location);
+        }
+
+        [Fact]
+        public void NewPortalsOrderPageSaysOrderingIsNotSetUp()
+        {
+            string name = AdminATests.PortalFromThePortalsPage(site);
+
+            var page = Licensed(() => site.Host.Send("GET", "ChooseDocumentType.aspx", "pc=y&n=Paper&pg=3", name + ".example", null, site.Host.SignIn(name + "admin")));
+
+            Assert.True(page.Status == 200, page.Body);
+            Assert.Contains("Ordering is not set up on this portal yet", page.Body);
         }
 
         /// <summary>A portal offering one product, with a delivery template selected, and a user: "host|userName|productId".</summary>

@@ -245,6 +245,7 @@ namespace Skyline.Tests
                 Assert.True(page.Status == 200, page.Body);
                 string secret = Regex.Match(page.Body, "name=\"([^\"]*StripeProvider\\$UxSecretKey)\"").Groups[1].Value;
                 Assert.NotEqual("", secret);
+                Assert.Matches("<a[^>]*href=\"OrderStatuses.aspx\"[^>]*>Order statuses</a>", page.Body);
                 return site.Host.Send("POST", "Admin/PaymentSetup.aspx", "", host, Host.PostBack(page.Body, "",
                     Uri.EscapeDataString(secret) + "=sk_test_1&" + Uri.EscapeDataString(secret.Replace("UxSecretKey", "UxPublicKey")) + "=pk_test_2&"
                     + Uri.EscapeDataString(secret.Replace("UxSecretKey", "UxButtonSave")) + "=Save"), cookie);

@@ -64,7 +64,7 @@
 <asp:Label ID="NewStatusLabel" runat="server" />
 <asp:Label ID="StatusNameLabel" runat="server" />
 <telerik:RadTextBox ID="StatusNameTextbox" runat="server" />
-<asp:Label ID="EmptyStatusNameErrorLabel" runat="server" Visible="false" />
+<asp:Label ID="EmptyStatusNameErrorLabel" runat="server" Visible="false" Text="Enter a name for the new status." />
 <asp:Label ID="EndUserDiplayLabel" runat="server" />
 <telerik:RadTextBox ID="EndUserDisplayTextbox" runat="server" />
 <asp:Label ID="EmailUserLabel" runat="server" />

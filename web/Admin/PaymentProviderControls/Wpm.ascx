@@ -3,7 +3,7 @@
 <telerik:RadAjaxPanel ID="Panel" runat="server" />
 <asp:Panel ID="UxPanelError" runat="server" />
 <asp:Label ID="UxLabelSettings" runat="server" />
-<asp:HyperLink ID="UxOrderStatusLink" runat="server" />
+<asp:HyperLink ID="UxOrderStatusLink" runat="server" NavigateUrl="~/Admin/OrderStatuses.aspx" Text="Order statuses" />
 <asp:Panel ID="UxPanelWpm" runat="server" />
 <asp:TextBox ID="UxClientId" runat="server" />
 <asp:TextBox ID="UxPathwayId" runat="server" />
