@@ -122,7 +122,7 @@ FROM (VALUES
     ('Download.ShowDriver', 'False', 'boolean', NULL, false),
     -- products, pricing, ordering
     ('formscreator.usedefault', 'False', 'boolean', NULL, false),
-    ('pricing.mode', 'Off', 'text', 'Off,CostManager,PriceManager,Quote', false),
+    ('pricing.mode', 'Off', 'text', 'Off,CostManager,PriceManager,Manual', false),
     ('Ordering.ShowPrice', 'False', 'boolean', NULL, true),
     ('Ordering.OneDocumentOnly', 'False', 'boolean', NULL, true),
     ('Ordering.OrderNumberMask', '', 'text', NULL, true),

@@ -926,8 +926,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             Off = 0,
             PriceManager = 1,
             Manual = 2,
-            CostManager = 3,
-            Quote = 4
+            CostManager = 3
         }
     }
 }

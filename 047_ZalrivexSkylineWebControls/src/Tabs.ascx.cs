@@ -190,9 +190,9 @@ namespace Zalrivex.Skyline.Web.Controls
                     ShowPaperOriginals = true;
                 }
 
-                // Quotes appear only when Pricing.Mode equals the Quote status name, ignoring
+                // Quotes appear only when Pricing.Mode equals the Manual status name, ignoring
                 // case; a null mode throws on ToLower.
-                if (ConfigHelper.GetConfig(Global.GlobalConfigs, "Pricing.Mode", base.PortalId).ToLower() == OrderManager.PricingStatus.Quote.ToString().ToLower())
+                if (ConfigHelper.GetConfig(Global.GlobalConfigs, "Pricing.Mode", base.PortalId).ToLower() == OrderManager.PricingStatus.Manual.ToString().ToLower())
                 {
                     showQuotes = true;
                 }

@@ -126,7 +126,7 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, "Upload.ShowPaperOriginalsTab|True", "Upload.ShowOrdersTab|True", "approval.required|on", "UserForms.ShowTab|True", "Pricing.Mode|Quote");
+                var website = NewPortal(context, "Upload.ShowPaperOriginalsTab|True", "Upload.ShowOrdersTab|True", "approval.required|on", "UserForms.ShowTab|True", "Pricing.Mode|Manual");
                 string userName = NewUser(context, website, out Guid userId, "Approver");
                 TabHelper.CheckDefaultTabs(website.PortalId, new[] { "en-GB", "en-us" });
                 return website.Url + "|" + userName;

@@ -242,12 +242,11 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             return ok;
         }
         /// <summary>
-        /// Only "Off" and "CostManager" are offered. The "manual" branch would show that value as
-        /// "Quotes" in the UI.
+        /// "Off", "CostManager" and "manual" are offered; "manual" is shown as "Quotes" in the UI.
         /// </summary>
         public void bindpricingmode()
         {
-            foreach (string pricemode in new string[] {"Off","CostManager" })
+            foreach (string pricemode in new string[] {"Off","CostManager","manual" })
             {
                 string text;
                 string value;
@@ -368,6 +367,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                     break;
                 case "pricemanager":
                 case "costmanager":
+                case "manual":
                     msg.Visible = true;
                     PaymentProvidersDropDown.Visible = true;
                     ConfigurationManager.Update(PortalId, e.Value, "pricing.mode");
