@@ -267,6 +267,67 @@ namespace Skyline.Tests
             Assert.Equal("7.25|posted originals|True|False", site.Host.Run<string>(request.Quote));
         }
 
+        [Fact]
+        public void UploadedPdfOrderedInQuoteModeWaitsForTheManagersQuoteThatTheShopperAcceptsOnMyQuotes()
+        {
+            string name = PortalFromThePortalsPage(site), host = name + ".example", manager = site.Host.SignIn(name + "admin"), user = "q" + Guid.NewGuid().ToString("N").Substring(0, 12), shopper = site.Host.SignIn(user);
+            Response As(string cookie, string page, string form = null, string query = "") => site.Host.Send(form == null ? "GET" : "POST", page, query, host, form, cookie);
+            site.Host.Run(new In(host).Shop);
+            var request = Licensed(() =>
+            {
+                // the portal's administrator picks Quotes on Payment setup and lets visitors register on the portal settings
+                var setup = As(manager, "Admin/PaymentSetup.aspx");
+                Assert.Contains(">Quotes<", setup.Body);
+                As(manager, "Admin/PaymentSetup.aspx", Host.PostBack(setup.Body, Uri.UnescapeDataString(Field(setup.Body, "pricingmodeDropDown")), Field(setup.Body, "pricingmodeDropDown") + "=manual"));
+                var list = As(manager, "Admin/PortalConfiguration.aspx");
+                var edit = As(manager, "Admin/PortalConfiguration.aspx", Host.PostBack(list.Body, RowCommand(list.Body, "Show Register new user link", "EditButton")));
+                As(manager, "Admin/PortalConfiguration.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "ConfigValue", "UpdateButton"), Field(edit.Body, "ConfigValue") + "=on"));
+
+                // a visitor registers, uploads a PDF and orders it from the library: its one product, the town, confirm
+                Assert.Equal(302, SiteRows.Register(site, host, user).Status);
+                SiteRows.Upload(site, host, shopper, "Leaflet.pdf", "application/pdf", ServiceTests.AsciiPdf(3));
+                string[] options = As(shopper, "ChooseDocumentType.aspx", null, Regex.Match(As(shopper, "Libraries.aspx").Body, "ChooseDocumentType.aspx\\?([^\"]*)\"").Groups[1].Value.Replace("&amp;", "&")).Location.Substring(1).Split('?');
+                var page = As(shopper, options[0], null, options[1]);
+                Assert.Equal("/basket.aspx", As(shopper, options[0], Host.PostBack(page.Body, null, Field(page.Body, "NumberOfCopies") + "=10&" + Field(page.Body, "nextButton") + "=Next"), options[1]).Location);
+                page = As(shopper, "Basket.aspx");
+                Assert.Equal("/Delivery.aspx", As(shopper, "Basket.aspx", Host.PostBack(page.Body, null, "ctl00$ContentPlaceHolder1$nextButton.x=1&ctl00$ContentPlaceHolder1$nextButton.y=1")).Location);
+                page = As(shopper, "Delivery.aspx");
+                string town = Regex.Match(page.Body, "name=\"([^\"]*deliveryPart\\$c0)\"").Groups[1].Value, next = town.Replace("deliveryPart$c0", "nextButton");
+                Assert.Equal("/Confirmation.aspx", As(shopper, "Delivery.aspx", Host.PostBack(page.Body, null, town + "=York&" + next + ".x=1&" + next + ".y=1")).Location);
+                page = As(shopper, "Confirmation.aspx");
+                Assert.Contains("Your order has been placed.", As(shopper, "Confirmation.aspx", Host.PostBack(page.Body, null, Field(page.Body, "UxButtonConfirm") + "=Confirm")).Body);
+                string id = Regex.Match(page.Body, "name=\"[^\"]*orderIdHidden\" value=\"([^\"]+)\"").Groups[1].Value;
+                return new QuoteRequest { OrderId = id, OrderDetailId = Scalar("SELECT \"OrderDetailId\"::text FROM \"OrderDetail\" WHERE \"OrderId\" = @p0", new Guid(id)).ToString() };
+            });
+            Assert.Equal("|True", site.Host.Run<string>(request.Quote)); // it waits for a quote
+
+            // the Manager quotes it from the quote requests on the Manager home
+            var quoted = Licensed(() =>
+            {
+                Assert.Contains("href=\"Pricing/QuoteRequests.aspx\"", As(manager, "Manager/Default.aspx").Body);
+                var requests = As(manager, "Manager/Pricing/QuoteRequests.aspx");
+                Assert.Equal("/Manager/Pricing/quotecreator.aspx?id=" + request.OrderId, As(manager, "Manager/Pricing/QuoteRequests.aspx", Host.PostBack(requests.Body, Target(requests.Body, "createQuoteLink"))).Location);
+                var page = As(manager, "Manager/Pricing/quotecreator.aspx", null, "id=" + request.OrderId);
+                As(manager, "Manager/Pricing/quotecreator.aspx", Host.PostBack(page.Body, "", Field(page.Body, "QuoteTextBox") + "=40.00&" + Field(page.Body, "QuoteNotesTextBox") + "=ten posters&" + Field(page.Body, "SubmitButton") + "=Submit"), "id=" + request.OrderId);
+                return As(manager, "Manager/Pricing/QuoteRequests.aspx");
+            });
+            Assert.True(quoted.Status == 200 && !quoted.Body.Contains("createQuoteLink"), quoted.Body);
+            Assert.Equal("40.00|ten posters||False", site.Host.Run<string>(request.Quote));
+
+            // the shopper reaches MyQuotes from the tabs and accepts the quote
+            var mine = Licensed(() =>
+            {
+                Assert.Contains("href=\"/MyQuotes.aspx\"", As(shopper, "Default.aspx").Body);
+                return As(shopper, "MyQuotes.aspx");
+            });
+            string item = mine.Body.Substring(mine.Body.IndexOf("value=\"" + request.OrderDetailId + "\""));
+            Assert.Contains(">40.00<", item.Substring(0, item.IndexOf("AcceptHyperLink")));
+            var accepted = Licensed(() => As(shopper, "MyQuotes.aspx", Host.PostBack(mine.Body, Target(item, "AcceptHyperLink"))));
+            Assert.True(accepted.Status == 302 && accepted.Location.EndsWith("MyQuotes.aspx"), accepted.Status + accepted.Body);
+            Assert.Equal("40.00|ten posters|True|False", site.Host.Run<string>(request.Quote));
+            Assert.DoesNotContain(request.OrderDetailId, Licensed(() => As(shopper, "MyQuotes.aspx")).Body);
+        }
+
 
         // ---- reports (033) ----
 
@@ -564,6 +625,21 @@ namespace Skyline.Tests
                 context.OrderDetails.Add(new OrderDetail { OrderDetailId = Guid.NewGuid(), OrderId = order.OrderId, OrderDetailStatusId = status.OrderDetailStatusId });
                 context.SaveChanges();
                 return shortId;
+            }
+        }
+
+        /// <summary>What the product tool and the delivery pages give a portal: one product on its list and a selected delivery template asking for the town.</summary>
+        internal static void ShopInSite(string host)
+        {
+            using (var context = new SkylineEntities())
+            {
+                Guid portalId = context.Websites.Single(w => w.Url == host).PortalId;
+                var product = new Product { ProductId = Guid.NewGuid(), PortalId = portalId, Name = "Poster", ProductXml = "<product/>" };
+                context.Products.Add(product);
+                context.PortalProducts.Add(new PortalProduct { PortalProductId = Guid.NewGuid(), PortalId = portalId, ProductId = product.ProductId, Order = 1 });
+                context.SaveChanges();
+                var template = Zalrivex.Skyline.BusinessLayer.DeliveryTemplateManager.Add("Address", "town", "<product><part type='delivery'><control type='textbox' name='Town' value=''/></part></product>", portalId);
+                Zalrivex.Skyline.BusinessLayer.DeliveryTemplateManager.Select(template, portalId);
             }
         }
     }
