@@ -130,7 +130,26 @@ FROM (VALUES
     ('ProductEditor.FullScreen', 'False', 'boolean', NULL, true),
     ('ProductEditor.FrameHeight', '', 'text', NULL, true),
     ('ProductEditor.ReturnURL', '', 'text', NULL, true),
-    ('Jdf.Template', '<JDF><ResourcePool><Media ID=''Paper'' Colour=''none''/></ResourcePool><ResourceLinkPool><ComponentLink rRef=''OutputComponent''/></ResourceLinkPool></JDF>', 'text', NULL, false),
+    -- the job ticket an order starts from: a node for every value the order, basket and pricing code writes
+    -- (the paths of Admin -> xPaths), empty until written; the body, front cover and back cover are the
+    -- product nodes id_100001, id_200000 and id_300000
+    ('Jdf.Template', '<JDF ID=''id_0'' Type=''Product'' DescriptiveName=''''><Comment/><AuditPool><Created TimeStamp=''''/></AuditPool><ResourcePool>' ||
+        '<Component ID=''OutputComponent'' DescriptiveName='''' ReaderPageCount=''''/><RunList ID=''RunList'' NPage=''''><LayoutElement><FileSpec URL=''''/></LayoutElement></RunList><Media ID=''Paper'' Colour=''none''/>' ||
+        '<CustomerInfo EquitracFinishingType='''' EquitracPaperSize=''''><Contact><Company OrganizationName=''''/><Person NamePrefix='''' FirstName='''' FamilyName=''''/>' ||
+        '<ComChannel ChannelType=''Phone'' Locator=''''/><Address Street='''' City='''' Region='''' PostalCode=''''/></Contact></CustomerInfo>' ||
+        '<DeliveryIntent ID=''id_2''><Required Preferred=''''/><Method Preferred=''''/><DropIntent><ServiceLevel Preferred=''''/></DropIntent></DeliveryIntent>' ||
+        '<BindingIntent ID=''id_1''><BindingType Preferred=''''/><BindingSide Preferred=''''/><HoleType Preferred=''''/><HolePunchType Preferred=''''/><FoldingType Preferred=''''/><StaplingType Preferred=''''/>' ||
+        '<SaddleStitching><StitchNumber Preferred=''''/></SaddleStitching><SideStitching><StitchNumber Preferred=''''/></SideStitching></BindingIntent></ResourcePool>' ||
+        '<ResourceLinkPool><ComponentLink rRef=''OutputComponent'' Amount=''1''/></ResourceLinkPool>' ||
+        '<JDF ID=''id_100001'' Type=''Product''><ResourcePool><LayoutIntent ID=''id_113001'' Sides='''' NumberUp='''' Scaling=''''><FinishedDimensions Preferred=''''/></LayoutIntent>' ||
+        '<MediaIntent ID=''id_115001'' DescriptiveName=''''><MediaType Preferred=''''/><MediaColor Preferred=''''/><Opacity Preferred=''''/><Weight Preferred=''''/><FrontCoatings Preferred=''''/><BackCoatings Preferred=''''/><HoleType Preferred=''''/></MediaIntent>' ||
+        '<ProductionIntent ID=''id_117001''><PrintPreference Preferred=''''/><PrintProcess Preferred=''''/></ProductionIntent><ColorIntent><ColorStandard Preferred=''''/></ColorIntent><LaminatingIntent><Laminated Preferred=''''/></LaminatingIntent></ResourcePool></JDF>' ||
+        '<JDF ID=''id_200000'' Type=''Product''><ResourcePool><LayoutIntent ID=''id_213000'' Sides='''' NumberUp='''' Scaling=''''><FinishedDimensions Preferred=''''/></LayoutIntent>' ||
+        '<MediaIntent ID=''id_215000'' DescriptiveName=''''><MediaType Preferred=''''/><MediaColor Preferred=''''/><Opacity Preferred=''''/><Weight Preferred=''''/><FrontCoatings Preferred=''''/><BackCoatings Preferred=''''/><HoleType Preferred=''''/></MediaIntent>' ||
+        '<ProductionIntent ID=''id_217000''><PrintPreference Preferred=''''/><PrintProcess Preferred=''''/></ProductionIntent><ColorIntent><ColorStandard Preferred=''''/></ColorIntent><LaminatingIntent><Laminated Preferred=''''/></LaminatingIntent></ResourcePool></JDF>' ||
+        '<JDF ID=''id_300000'' Type=''Product''><ResourcePool><LayoutIntent ID=''id_313000'' Sides='''' NumberUp='''' Scaling=''''><FinishedDimensions Preferred=''''/></LayoutIntent>' ||
+        '<MediaIntent ID=''id_315000'' DescriptiveName=''''><MediaType Preferred=''''/><MediaColor Preferred=''''/><Opacity Preferred=''''/><Weight Preferred=''''/><FrontCoatings Preferred=''''/><BackCoatings Preferred=''''/><HoleType Preferred=''''/></MediaIntent>' ||
+        '<ProductionIntent ID=''id_317000''><PrintPreference Preferred=''''/><PrintProcess Preferred=''''/></ProductionIntent><ColorIntent><ColorStandard Preferred=''''/></ColorIntent><LaminatingIntent><Laminated Preferred=''''/></LaminatingIntent></ResourcePool></JDF>' || '</JDF>', 'text', NULL, false),
     ('Jdf.ValidationSchema', '~/xml/product.xsd', 'text', NULL, false),
     ('AdditionalFields.Visible', 'False', 'boolean', NULL, false),
     ('AdditionalFields.Pricing', 'False', 'boolean', NULL, false),

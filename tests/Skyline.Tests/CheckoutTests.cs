@@ -8,6 +8,8 @@ using Zalrivex.Skyline.DatabaseLayer.Helpers;
 using Zalrivex.Skyline.EntityFramework;
 using Zalrivex.Skyline.Web.Pages;
 using static Skyline.Tests.SiteRows;
+using JdfHelper = Zalrivex.Skyline.EntityLayer.JdfHelper;
+using Xpath = Zalrivex.Skyline.EntityLayer.Configuration.Xpath;
 
 namespace Skyline.Tests
 {
@@ -173,8 +175,7 @@ namespace Skyline.Tests
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, "AdditionalFields.Visible|true",
-                    "Jdf.Template|<JDF><ResourcePool><Media ID='Paper' Colour='none'/></ResourcePool><ResourceLinkPool><ComponentLink rRef='OutputComponent'/></ResourceLinkPool></JDF>");
+                var website = NewPortal(context, "AdditionalFields.Visible|true");
                 var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Poster options", ProductXml =
                     "<product><part type='Text'><control type='dropdown' name='Colour'><options>" +
                     "<option value='Colour'><write select='/JDF/ResourcePool/Media/@Colour' value='Colour'/></option>" +
@@ -207,6 +208,119 @@ namespace Skyline.Tests
                     var fields = context.BasketItemAdditionalFields.Where(f => f.BasketId == item.ItemId).ToList().Select(f => f.AdditionalFieldName + "=" + f.AdditionalFieldValue);
                     return item.PaperCopies + "|" + jdf.Descendants("Media").Single().Attribute("Colour").Value + "|"
                         + jdf.Descendants("ComponentLink").Single().Attribute("Amount").Value + "|" + string.Join(",", fields);
+                }
+            }
+        }
+
+        // ---- an uploaded PDF ordered on a portal made on Admin -> Portals, from the seeded job ticket template ----
+
+        [Fact]
+        public void UploadedPdfOrderKeepsItsNamePagesCopiesAndRequiredDateInItsJobTicket()
+        {
+            var (_, user, _, basket) = OrderUploadedPdf(false);
+
+            Assert.True(basket.Status == 200 && basket.Body.Contains("documentLabel\">Leaflet<"), basket.Body);
+            Assert.Equal("Leaflet|3|4|2027-01-15", site.Host.Run(new BasketTicket { UserName = user }.Read));
+        }
+
+        [Fact]
+        public void PriceManagerBasketPricesAnUploadedPdfByItsPagesAndCardPaymentTakesIt()
+        {
+            var (host, user, cookie, basket) = OrderUploadedPdf(true);
+
+            Assert.True(basket.Status == 200, basket.Body);
+            Assert.Contains(">14.40<", basket.Body); // 1.00 a page: 3 pages, 4 copies, 20% tax
+            cookie += "; " + Regex.Match(basket.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
+            var (next, delivery, card) = Licensed(() =>
+            {
+                var n = site.Host.Post("Basket.aspx", Host.PostBack(basket.Body, null, "ctl00$ContentPlaceHolder1$nextButton.x=1&ctl00$ContentPlaceHolder1$nextButton.y=1"), host, cookie);
+                return (n, site.Host.Send("GET", "Delivery.aspx", "", host, null, cookie), site.Host.Send("GET", "Stripe.aspx", "", host, null, cookie));
+            });
+
+            Assert.Equal("/Delivery.aspx", next.Location);
+            Assert.True(delivery.Status == 200, delivery.Body);
+            Assert.True(card.Status == 200, card.Status + " " + card.Location + card.Body);
+            Assert.Matches("name=\"[^\"]*hidSessionId\" value=\"cs_[0-9a-f]{32}\"", card.Body);
+        }
+
+        /// <summary>
+        /// A visitor registers on a portal made on Admin -> Portals (its shop opened, priced by pages if asked), uploads a
+        /// three-page PDF, orders 4 copies of it required by 2027-01-15 from its library tile, and lands on the basket.
+        /// </summary>
+        (string host, string user, string cookie, Response basket) OrderUploadedPdf(bool pricedByPages)
+        {
+            string host = SiteTestBase.PortalFromThePortalsPage(site) + ".example", user = "s" + Guid.NewGuid().ToString("N").Substring(0, 12), cookie = site.Host.SignIn(user);
+            var shop = new UploadShop { Host = host };
+            site.Host.Run(pricedByPages ? (Func<string>)shop.OpenPricedByPages : shop.Open);
+            return (host, user, cookie, Licensed(() =>
+            {
+                Assert.Equal(302, Register(site, host, user).Status);
+                Upload(site, host, cookie, "Leaflet.pdf", "application/pdf", ServiceTests.AsciiPdf(3));
+                var library = site.Host.Send("GET", "Libraries.aspx", "", host, null, cookie);
+                string order = Regex.Match(library.Body, "ChooseDocumentType\\.aspx\\?(did=[0-9a-f-]{36}&(amp;)?pg=3)").Groups[1].Value.Replace("&amp;", "&");
+                string options = site.Host.Send("GET", "ChooseDocumentType.aspx", order, host, null, cookie).Location;
+                Assert.StartsWith("/ChooseOptions.aspx?", options);
+                string query = options.Substring(options.IndexOf('?') + 1);
+                var page = site.Host.Send("GET", "ChooseOptions.aspx", query, host, null, cookie);
+                Func<string, string> name = id => Uri.EscapeDataString(Regex.Match(page.Body, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
+                string fields = name("productParts\\$c0") + "=2027-01-15&" + name("NumberOfCopies") + "=4&" + name("nextButton") + "=Next";
+                Assert.Equal("/basket.aspx", site.Host.Send("POST", "ChooseOptions.aspx", query, host, Host.PostBack(page.Body, null, fields), cookie).Location);
+                return site.Host.Send("GET", "basket.aspx", "", host, null, cookie);
+            }));
+        }
+
+        /// <summary>
+        /// The shop of a portal made on Admin -> Portals, on its seeded settings: open for registration, selling one product whose
+        /// options ask the date the print is required by, with a delivery template selected.
+        /// </summary>
+        [Serializable]
+        class UploadShop
+        {
+            public string Host;
+
+            public string Open() => OpenWith();
+
+            /// <summary>The shop priced by Price Manager (1.00 a page, 20% tax) and paid by card.</summary>
+            public string OpenPricedByPages()
+            {
+                Guid portalId = new Guid(OpenWith("Pricing.Mode|PriceManager", "Ordering.ShowPrice|True", "checkout.paymentrequired|true", "checkout.payment|stripe",
+                    "stripe.secretKey|" + LicenseHelper.Encryption.Encrypt("sk_test_1"), "stripe.publicKey|" + LicenseHelper.Encryption.Encrypt("pk_test_2")));
+                PricingManager.AddNewPricePart("productprice", OrderTests.Formula("productprice", "<return displaytext='return'/><jdf name='jdfnumberofpages' displaytext='Pages'/>"), null, portalId);
+                PricingManager.AddNewPricePart("producttaxrate", OrderTests.Formula("producttaxrate", "<return displaytext='return'/>" + OrderTests.Number("20")), null, portalId);
+                return portalId.ToString();
+            }
+
+            string OpenWith(params string[] settings)
+            {
+                using (var context = new SkylineEntities())
+                {
+                    Guid portalId = context.Websites.Single(w => w.Url == Host).PortalId;
+                    foreach (string setting in settings.Concat(new[] { "Registration.ShowRegisterNewUserlink|True" }))
+                        ConfigurationManager.Update(portalId, setting.Substring(setting.IndexOf('|') + 1), setting.Split('|')[0]);
+                    var product = new Product { ProductId = Guid.NewGuid(), PortalId = portalId, Name = "Leaflet", ProductXml =
+                        "<product><part type='Text'><control type='textbox' name='Required by'><write select=\"//DeliveryIntent[@ID='id_2']/Required/@Preferred\"/></control></part></product>" };
+                    context.Products.Add(product);
+                    context.PortalProducts.Add(new PortalProduct { PortalProductId = Guid.NewGuid(), PortalId = portalId, ProductId = product.ProductId, Order = 1 });
+                    context.SaveChanges();
+                    DeliveryTemplateManager.Select(DeliveryTemplateManager.Add("Tpl" + Guid.NewGuid().ToString("N").Substring(0, 10), "address", "<product/>", portalId), portalId);
+                    Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
+                    return portalId.ToString();
+                }
+            }
+        }
+
+        /// <summary>"document name|pages|copies|required date" in the job ticket of the user's basket line.</summary>
+        [Serializable]
+        class BasketTicket
+        {
+            public string UserName;
+
+            public string Read()
+            {
+                using (var context = new SkylineEntities())
+                {
+                    string jdf = BasketManager.GetBasket(context.Users.Single(u => u.UserName == UserName).UserId, context).Single().Jdf;
+                    return string.Join("|", new[] { Xpath.DocumentName, Xpath.NumberOfPages, Xpath.DocumentQuantity, Xpath.DateRequired }.Select(path => JdfHelper.GetJdfValue(path, jdf)));
                 }
             }
         }

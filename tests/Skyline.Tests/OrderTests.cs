@@ -107,9 +107,9 @@ namespace Skyline.Tests
         }
 
         /// <summary>A Price Manager formula as Admin_PricePartCreator writes it.</summary>
-        static string Formula(string name, string tokens) => "<price name='" + name + "'>" + tokens + "</price>";
+        internal static string Formula(string name, string tokens) => "<price name='" + name + "'>" + tokens + "</price>";
 
-        static string Number(string value) => "<control controltype='numberbox' value='" + value + "' controlwidth='40'/>";
+        internal static string Number(string value) => "<control controltype='numberbox' value='" + value + "' controlwidth='40'/>";
 
         static string[] MailsTo(string address) =>
             Directory.Exists(MailDir) ? Directory.GetFiles(MailDir).Where(f => File.ReadAllText(f).Contains(address)).ToArray() : new string[0];
