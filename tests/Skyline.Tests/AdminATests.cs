@@ -494,9 +494,10 @@ namespace Skyline.Tests
         // ---- Driver settings: the printer driver package of a portal ----
 
         [Fact]
-        public void DriverPackageIsBuiltFromTheDriverSettingsPage()
+        public void DriverPackageIsBuiltFromTheDriverSettingsPageAndAUserDownloadsItFromTheDownloadsTab()
         {
-            string portal = site.Host.Run(NewPortal);
+            string host = PortalFromThePortalsPage(site) + ".example", user = "d" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            string portal = Scalar("SELECT \"PortalId\"::text FROM \"Website\" WHERE \"Url\" = @p0", host).ToString();
             string package = System.IO.Path.Combine(SiteFixture.WebDir, "SkylineDriver", portal);
             try
             {
@@ -509,7 +510,31 @@ namespace Skyline.Tests
                 string settings = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(package, "settings.xml", System.IO.SearchOption.AllDirectories).Single());
                 // the serial is the activation code reversed; the upload goes to the portal's url
                 Assert.Contains("serial=\"YXWVU-TSRQP-ONMLK-JIHGF-EDCBA\"", settings);
-                Assert.Contains("url=\"http://" + UrlOf(portal) + "\"", settings);
+                Assert.Contains("url=\"http://" + host + "\"", settings);
+
+                // the page shows it to the portal's users: one who signs up (once the portal's configuration lets them) and whom
+                // the portal's administrator puts in the User role follows the Downloads tab to it
+                var download = Licensed(() =>
+                {
+                    var list = AsAdmin("Admin/PortalConfiguration.aspx", null, "portalid=" + portal);
+                    var edit = AsAdmin("Admin/PortalConfiguration.aspx", Host.PostBack(list.Body, RowCommand(list.Body, "Registration - Show Register new user link", "EditButton")), "portalid=" + portal);
+                    AsAdmin("Admin/PortalConfiguration.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "ConfigValue", "UpdateButton"), Field(edit.Body, "ConfigValue") + "=on"), "portalid=" + portal);
+                    Assert.Equal(302, SiteRows.Register(site, host, user).Status);
+                    string admin = site.Host.SignIn(host.Replace(".example", "admin"));
+                    var users = site.Host.Send("GET", "Admin/ManageRoles.aspx", "", host, null, admin);
+                    var roles = site.Host.Send("POST", "Admin/ManageRoles.aspx", "", host, Host.PostBack(users.Body, Uri.UnescapeDataString(Field(users.Body, "ListBox1")), Field(users.Body, "ListBox1") + "=" + user), admin);
+                    site.Host.Send("POST", "Admin/ManageRoles.aspx", "", host, Host.PostBack(roles.Body, "", Field(roles.Body, "ListBox3") + "=User&" + Field(roles.Body, "NumberOfUsersInRoleButton") + "=Add"), admin);
+                    string signedIn = site.Host.SignIn(user);
+                    var page = site.Host.Send("GET", "Default.aspx", "", host, null, signedIn);
+                    foreach (string link in new[] { "Downloads.aspx\">Downloads<", "downloaddriver.aspx\">Driver ", "SkylineDriver/Default.aspx\">" })
+                    {
+                        Assert.Contains("href=\"" + link, page.Body);
+                        page = site.Host.Send("GET", link.Split('"')[0], "", host, null, signedIn);
+                    }
+                    return page;
+                });
+                Assert.Equal("application/zip", download.Headers["Content-Type"].Split(';')[0]);
+                Assert.StartsWith("PK", download.Body);
             }
             finally
             {
@@ -525,8 +550,6 @@ namespace Skyline.Tests
                 + "&" + Field(page.Body, "LicenceNameTextBox") + "=Licensee&" + Field(page.Body, "LicenceActivationCodeTextBox") + "=" + activationCode
                 + "&" + Uri.EscapeDataString(Footer) + "=Submit"), "portalid=" + portal);
         }
-
-        static string UrlOf(string portalId) => (string)Scalar("SELECT \"Url\" FROM \"Website\" WHERE \"PortalId\" = @p0", portalId);
 
         // ---- Manage roles: a user taken out of a role ----
 

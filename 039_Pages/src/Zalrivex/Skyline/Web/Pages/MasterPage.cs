@@ -545,13 +545,13 @@ namespace Zalrivex.Skyline.Web.Pages
         var driverRoot = Path.Combine(Server.MapPath("~"), "SkylineDriver");
 
         var driverPath = Path.Combine(driverRoot, PortalId.ToString());
-        var driverApp = Path.Combine(driverPath, "SkylinePrinter.zip");
+        var driverApp = Path.Combine(driverPath, "SkylineCloudPrinter.zip");
 
         var exists = File.Exists(driverApp);
         var showDriver = ConfigHelper.GetConfig(Global.GlobalConfigs, "Download.ShowDriver", PortalId);
 
         // Admins, hosts and managers always see Downloads. Plain users see it only when
-        // SkylineDriver/{portalId}/SkylinePrinter.zip exists under the site root and
+        // SkylineDriver/{portalId}/SkylineCloudPrinter.zip exists under the site root and
         // "Download.ShowDriver" is "true" (case-insensitive).
         if (Global.IsAdmin() || Global.IsHost() || Global.IsManager() || (Global.IsUser() && (exists != false) &&
             showDriver.ToLower() == "true"))
