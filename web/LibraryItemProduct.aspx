@@ -2,7 +2,11 @@
 <%@ Register Assembly="Telerik.Web.UI" Namespace="Telerik.Web.UI" TagPrefix="telerik" %>
 <%@ Register Assembly="eWorld.UI" Namespace="eWorld.UI" TagPrefix="ew" %>
 <html>
-<head runat="server"></head>
+<head runat="server">
+<script type="text/javascript">function refreshParentPage() { window.opener.location.reload(); }
+function closePopup() { refreshParentPage(); window.close(); }
+function closePopupWithWessage() { window.opener.location.href = 'Basket.aspx?message=Please complete this order before ordering another document'; window.close(); }</script>
+</head>
 <body>
 <form id="form1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server" />

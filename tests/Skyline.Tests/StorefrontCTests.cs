@@ -531,24 +531,30 @@ namespace Skyline.Tests
         // ---- order a library item (LibraryItemProduct pop-up) ----
 
         [Fact]
-        public void LibraryItemOrderPutsTheDocumentInTheBasketWithItsAdditionalFields()
+        public void LibraryTilesOrderOpensLibraryItemProductWhoseOrderPutsTheDocumentInTheBasketWithItsAdditionalFields()
         {
-            string[] o = site.Host.Run(LibraryItemToOrderInSite).Split('|');
-            string query = "ProductId=" + o[2] + "&docId=" + o[3] + "&pg=2";
+            string name = SiteTestBase.PortalFromThePortalsPage(site), host = name + ".example", cookie = site.Host.SignIn(name + "admin");
+            Licensed(() => UploadThenOpenLibraries(host, cookie, "Flyer.pdf", "application/pdf", ServiceTests.AsciiPdf(2)));
+            string[] saved = site.Host.Run(new SavedJobTicket { Host = host, UserName = name + "admin" }.Save).Split('|');
             var ordered = Licensed(() =>
             {
-                string cookie = site.Host.SignIn(o[1]);
-                var page = site.Host.Send("GET", "LibraryItemProduct.aspx", query, o[0], null, cookie);
+                // the tile's Order link calls the master page's openRadWindow, which opens the pop-up
+                var library = site.Host.Send("GET", "Libraries.aspx", "", host, null, cookie);
+                var link = Regex.Match(library.Body, "href=\"javascript:openRadWindow\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;,&#39;(\\d+)&#39;\\);[^\"]*\">Order<", RegexOptions.IgnoreCase).Groups;
+                var target = Regex.Match(library.Body, "function openRadWindow\\(productId, docId, pages\\) \\{ window\\.open\\('([^'?]*)\\?([^']*)' \\+ productId \\+ '([^']*)' \\+ docId \\+ '([^']*)' \\+ pages\\); \\}").Groups;
+                Assert.True(link[1].Value == saved[0] && link[2].Value == saved[1] && target[1].Success, library.Body);
+                string query = target[2].Value + link[1].Value + target[3].Value + link[2].Value + target[4].Value + link[3].Value;
+                var page = site.Host.Send("GET", target[1].Value, query, host, null, cookie);
                 Assert.True(page.Status == 200, page.Body);
                 Assert.Contains("Flyer product", page.Body);
-                var refused = site.Host.Send("POST", "LibraryItemProduct.aspx", query, o[0], Host.PostBack(page.Body, "UxButtonOrder", "NumberOfCopies="), cookie);
+                var refused = site.Host.Send("POST", target[1].Value, query, host, Host.PostBack(page.Body, "UxButtonOrder", "NumberOfCopies="), cookie);
                 Assert.Matches("id=\"uxLabelRequired\"[^>]*>Required</span>", refused.Body);
-                return site.Host.Send("POST", "LibraryItemProduct.aspx", query, o[0], Host.PostBack(refused.Body, "UxButtonOrder", "NumberOfCopies=25"), cookie);
+                return site.Host.Send("POST", target[1].Value, query, host, Host.PostBack(refused.Body, "UxButtonOrder", "NumberOfCopies=25"), cookie);
             });
 
             Assert.True(ordered.Status == 200, ordered.Body);
-            Assert.Contains("closePopup()", ordered.Body);
-            Assert.Equal("Amount=25|200|Cover colour=Blue", site.Host.Run(new OrderedLine { DocumentId = o[3] }.Read));
+            Assert.Matches("function closePopup\\(\\) \\{(?s:.*)</head>(?s:.*)closePopup\\(\\)", ordered.Body); // the pop-up defines what its answer calls
+            Assert.Equal("Amount=25|200|Cover colour=Blue", site.Host.Run(new OrderedLine { DocumentId = saved[1] }.Read));
         }
 
         // ---- delivery address from an outside database (055, a portal's own ~/Delivery/<PortalId>/ page) ----
@@ -774,25 +780,29 @@ namespace Skyline.Tests
         }
 
         /// <summary>
-        /// A user's library document with a chosen custom option and an additional-field answer, and a
-        /// product of its portal: "host|user|product id|document id".
+        /// The job ticket saved with the user's uploaded document (its only one), as the options page saves it: a product of
+        /// the portal, a chosen custom option, and an additional-field answer: "product id|document id".
         /// </summary>
-        static string LibraryItemToOrderInSite()
+        [Serializable]
+        class SavedJobTicket
         {
-            using (var context = new SkylineEntities())
+            public string Host, UserName;
+
+            public string Save()
             {
-                var website = NewPortal(context);
-                string userName = NewUser(context, website, out Guid userId);
-                var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer product", Description = "A5 flyer", ProductXml = "<product/>" };
-                var document = new Document { DocumentId = Guid.NewGuid(), FileName = "flyer.pdf", UploadedBy = userId, CreatedDate = DateTime.Now, UpdateDate = DateTime.Now, FinalExtension = ".pdf", NumberOfPages = 2,
-                    ProductXml = "<product><part type='paper'><control element='CustomDocumentOptions1'><options selected='2'><option value='1' value2='100'>One</option><option value='2' value2='200'>Two</option></options></control></part></product>" };
-                context.Products.Add(product);
-                context.Documents.Add(document);
-                context.ProductElementTitles.Add(new ProductElementTitle { ProductElementTitleId = Guid.NewGuid(), PortalId = website.PortalId, ElementType = "CustomDocumentOptions1", Title = "Finish" });
-                context.DocumentAdditionalFields.Add(new DocumentAdditionalField { ID = Guid.NewGuid(), AdditionalFieldId = Guid.NewGuid(), DocumentId = document.DocumentId, AdditionalFieldName = "Cover colour", AdditionalFieldValue = "Blue", ControlId = 7 });
-                context.SaveChanges();
-                Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
-                return website.Url + "|" + userName + "|" + product.ProductId + "|" + document.DocumentId;
+                using (var context = new SkylineEntities())
+                {
+                    Guid portalId = context.Websites.Single(w => w.Url == Host).PortalId, userId = context.Users.Single(u => u.UserName == UserName).UserId;
+                    Guid documentId = context.Documents.Single(d => d.UploadedBy == userId).DocumentId;
+                    var product = new Product { ProductId = Guid.NewGuid(), PortalId = portalId, Name = "Flyer product", Description = "A5 flyer", ProductXml = "<product/>" };
+                    context.Products.Add(product);
+                    context.ProductElementTitles.Add(new ProductElementTitle { ProductElementTitleId = Guid.NewGuid(), PortalId = portalId, ElementType = "CustomDocumentOptions1", Title = "Finish" });
+                    context.DocumentAdditionalFields.Add(new DocumentAdditionalField { ID = Guid.NewGuid(), AdditionalFieldId = Guid.NewGuid(), DocumentId = documentId, AdditionalFieldName = "Cover colour", AdditionalFieldValue = "Blue", ControlId = 7 });
+                    context.SaveChanges();
+                    BasketManager.SaveProductXmlWithDocument(documentId, "<product><part type='paper'><control element='CustomDocumentOptions1'><options selected='2'><option value='1' value2='100'>One</option>"
+                        + "<option value='2' value2='200'>Two</option></options></control></part></product>", product.ProductId);
+                    return product.ProductId + "|" + documentId;
+                }
             }
         }
 
