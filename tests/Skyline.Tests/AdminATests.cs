@@ -459,8 +459,8 @@ namespace Skyline.Tests
             Assert.Equal("accounts.accountpagemode=grid;checkout.payment=account;checkout.paymentrequired=false;SearchType=partial", Scalar("SELECT string_agg(\"Key\" || '=' || \"Value\", ';' ORDER BY lower(\"Key\")) "
                 + "FROM \"Configuration\" WHERE \"PortalId\" = (SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = @p0) AND lower(\"Key\") IN ('checkout.payment', 'checkout.paymentrequired', 'accounts.accountpagemode', 'searchtype')", host));
             Assert.True(again.Status == 302, again.Body);
-            Assert.Equal("accounts.AccountCodeLabel=Cost centre;accounts.AccountCodeMask=##-##", Scalar("SELECT string_agg(\"Key\" || '=' || \"Value\", ';' ORDER BY lower(\"Key\")) "
-                + "FROM \"Configuration\" WHERE \"PortalId\" = (SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = @p0) AND \"Key\" IN ('accounts.AccountCodeLabel', 'accounts.AccountCodeMask')", host));
+            Assert.Equal("accounts.accountcodelabel=Cost centre;accounts.accountcodemask=##-##;accounts.hideaccountname=True;accounts.showfilter=True", Scalar("SELECT string_agg(lower(\"Key\") || '=' || \"Value\", ';' ORDER BY lower(\"Key\")) "
+                + "FROM \"Configuration\" WHERE \"PortalId\" = (SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = @p0) AND lower(\"Key\") IN ('accounts.accountcodelabel', 'accounts.accountcodemask', 'accounts.hideaccountname', 'accounts.showfilter')", host));
         }
 
         [Fact]

@@ -508,8 +508,8 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
 
         /// <summary>
-        /// Loads the stored account settings into the checkboxes, and the stored captions and masks
-        /// into their boxes. Convert.ToBoolean requires each
+        /// Loads the stored account settings into the checkboxes (the hide and search options too), and
+        /// the stored captions and masks into their boxes. Convert.ToBoolean requires each
         /// setting to hold "True"/"False" text, so any other value throws.
         /// </summary>
         private void refresh_AccountConfigurationPanel()
@@ -541,6 +541,9 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             uxTextBoxAccountCodeMask.Text = ConfigurationManager.GetValue("accounts.AccountCodeMask", PortalId);
             uxTextBoxAccountNameMask.Text = ConfigurationManager.GetValue("accounts.AccountNameMask", PortalId);
             uxTextBoxAccountDescMask.Text = ConfigurationManager.GetValue("accounts.AccountDescMask", PortalId);
+            UxCheckBoxDisableName.Checked = ConfigurationManager.GetValue("accounts.HideAccountName", PortalId).ToLower() != "false";
+            UxCheckBoxDisableDesc.Checked = ConfigurationManager.GetValue("accounts.HideAccountDescription", PortalId).ToLower() != "false";
+            SearchbuttonCheckBox.Checked = ConfigurationManager.GetValue("accounts.showfilter", PortalId).ToLower() == "true";
 
             bool valchecked = ValidateAccountCodeCheckBox.Checked;
 
