@@ -285,10 +285,10 @@ namespace Skyline.Tests
 
         /// <summary>
         /// The shop of a portal made on Admin -> Portals, on its seeded settings: open for registration, selling one product whose
-        /// options ask the date the print is required by, with a delivery template selected.
+        /// options ask the date the print is required by, with a delivery template selected that asks for the town.
         /// </summary>
         [Serializable]
-        class UploadShop
+        internal class UploadShop
         {
             public string Host;
 
@@ -316,7 +316,7 @@ namespace Skyline.Tests
                     context.Products.Add(product);
                     context.PortalProducts.Add(new PortalProduct { PortalProductId = Guid.NewGuid(), PortalId = portalId, ProductId = product.ProductId, Order = 1 });
                     context.SaveChanges();
-                    DeliveryTemplateManager.Select(DeliveryTemplateManager.Add("Tpl" + Guid.NewGuid().ToString("N").Substring(0, 10), "address", "<product/>", portalId), portalId);
+                    DeliveryTemplateManager.Select(DeliveryTemplateManager.Add("Address", "town", "<product><part type='delivery'><control type='textbox' name='Town' value=''/></part></product>", portalId), portalId);
                     Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(context);
                     return portalId.ToString();
                 }

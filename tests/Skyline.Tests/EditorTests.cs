@@ -487,7 +487,6 @@ namespace Skyline.Tests
         public void ShowFoldersAndAssign() => EditorTests.ShowFoldersAndAssignInSite(a, b);
         public string Folders() => EditorTests.FoldersInSite(a);
         public string DeliveryXml() => EditorTests.DeliveryXmlInSite(a);
-        public void Shop() => ManagerTests.ShopInSite(a);
     }
 
     /// <summary>

@@ -272,16 +272,13 @@ namespace Skyline.Tests
         {
             string name = PortalFromThePortalsPage(site), host = name + ".example", manager = site.Host.SignIn(name + "admin"), user = "q" + Guid.NewGuid().ToString("N").Substring(0, 12), shopper = site.Host.SignIn(user);
             Response As(string cookie, string page, string form = null, string query = "") => site.Host.Send(form == null ? "GET" : "POST", page, query, host, form, cookie);
-            site.Host.Run(new In(host).Shop);
+            site.Host.Run(new CheckoutTests.UploadShop { Host = host }.Open);
             var request = Licensed(() =>
             {
-                // the portal's administrator picks Quotes on Payment setup and lets visitors register on the portal settings
+                // the portal's administrator picks Quotes on Payment setup
                 var setup = As(manager, "Admin/PaymentSetup.aspx");
                 Assert.Contains(">Quotes<", setup.Body);
                 As(manager, "Admin/PaymentSetup.aspx", Host.PostBack(setup.Body, Uri.UnescapeDataString(Field(setup.Body, "pricingmodeDropDown")), Field(setup.Body, "pricingmodeDropDown") + "=manual"));
-                var list = As(manager, "Admin/PortalConfiguration.aspx");
-                var edit = As(manager, "Admin/PortalConfiguration.aspx", Host.PostBack(list.Body, RowCommand(list.Body, "Show Register new user link", "EditButton")));
-                As(manager, "Admin/PortalConfiguration.aspx", Host.PostBack(edit.Body, RowCommand(edit.Body, "ConfigValue", "UpdateButton"), Field(edit.Body, "ConfigValue") + "=on"));
 
                 // a visitor registers, uploads a PDF and orders it from the library: its one product, the town, confirm
                 Assert.Equal(302, SiteRows.Register(site, host, user).Status);
@@ -629,21 +626,6 @@ namespace Skyline.Tests
                 context.OrderDetails.Add(new OrderDetail { OrderDetailId = Guid.NewGuid(), OrderId = order.OrderId, OrderDetailStatusId = status.OrderDetailStatusId });
                 context.SaveChanges();
                 return shortId;
-            }
-        }
-
-        /// <summary>What the product tool and the delivery pages give a portal: one product on its list and a selected delivery template asking for the town.</summary>
-        internal static void ShopInSite(string host)
-        {
-            using (var context = new SkylineEntities())
-            {
-                Guid portalId = context.Websites.Single(w => w.Url == host).PortalId;
-                var product = new Product { ProductId = Guid.NewGuid(), PortalId = portalId, Name = "Poster", ProductXml = "<product/>" };
-                context.Products.Add(product);
-                context.PortalProducts.Add(new PortalProduct { PortalProductId = Guid.NewGuid(), PortalId = portalId, ProductId = product.ProductId, Order = 1 });
-                context.SaveChanges();
-                var template = Zalrivex.Skyline.BusinessLayer.DeliveryTemplateManager.Add("Address", "town", "<product><part type='delivery'><control type='textbox' name='Town' value=''/></part></product>", portalId);
-                Zalrivex.Skyline.BusinessLayer.DeliveryTemplateManager.Select(template, portalId);
             }
         }
     }
