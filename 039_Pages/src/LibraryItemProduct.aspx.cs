@@ -198,7 +198,7 @@ public class LibraryItemProduct : BasePage, System.Web.SessionState.IRequiresSes
         UxButtonOrder.Visible = false;
         LinkNew.Visible = false;
         ImageProduct.ImageUrl = "~/Images/LoaderLarge.gif";
-        Page.ClientScript.RegisterClientScriptBlock(GetType(), "CloseScript", "refreshParentPage()", true);
+        Page.ClientScript.RegisterClientScriptBlock(GetType(), "CloseScript", "refreshParentPage();", true);
     }
 
     protected void UxButtonOrder_Click(object sender, EventArgs e)
@@ -211,7 +211,7 @@ public class LibraryItemProduct : BasePage, System.Web.SessionState.IRequiresSes
         }
         else if (CheckOneDocumentOnly(GetEfContext()))
         {
-            Page.ClientScript.RegisterStartupScript(GetType(), "CloseWindowAndRedirect", "closePopupWithWessage()", true);
+            Page.ClientScript.RegisterStartupScript(GetType(), "CloseWindowAndRedirect", "closePopupWithWessage();", true);
             return;
         }
 
@@ -370,7 +370,7 @@ public class LibraryItemProduct : BasePage, System.Web.SessionState.IRequiresSes
 
 
 
-            Page.ClientScript.RegisterStartupScript(GetType(), "CloseWindowAndRedirect", "closePopup()", true);
+            Page.ClientScript.RegisterStartupScript(GetType(), "CloseWindowAndRedirect", "closePopup();", true);
 
         }
         catch (Exception ex)

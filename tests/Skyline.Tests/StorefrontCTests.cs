@@ -554,6 +554,7 @@ namespace Skyline.Tests
 
             Assert.True(ordered.Status == 200, ordered.Body);
             Assert.Matches("function closePopup\\(\\) \\{(?s:.*)</head>(?s:.*)closePopup\\(\\)", ordered.Body); // the pop-up defines what its answer calls
+            Assert.Contains("//<![CDATA[\nclosePopup();Sys.Application.initialize();", ordered.Body); // each statement ended, before Mono's own
             Assert.Equal("Amount=25|200|Cover colour=Blue", site.Host.Run(new OrderedLine { DocumentId = saved[1] }.Read));
         }
 
