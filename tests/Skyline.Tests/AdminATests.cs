@@ -210,11 +210,11 @@ namespace Skyline.Tests
         }
 
         [Fact]
-        public void HostAdministratorSearchesAnotherPortalsUserAndAddsItToTheRole()
+        public void HostAdministratorSearchesAnotherPortalsUserAddsItToTheRoleAndRemovesIt()
         {
             string host = PortalFromThePortalsPage(site) + ".example", name = "n" + Guid.NewGuid().ToString("N").Substring(0, 12);
             string portal = Scalar("SELECT \"PortalId\"::text FROM \"Website\" WHERE \"Url\" = @p0", host).ToString();
-            var (found, listed) = Licensed(() =>
+            var (found, listed, removed) = Licensed(() =>
             {
                 var form = AsAdmin("Admin/AddNewUser.aspx", null, "portalid=" + portal);
                 AsAdmin("Admin/AddNewUser.aspx", Host.PostBack(form.Body, "", Field(form.Body, "UserName") + "=" + name + "&" + Field(form.Body, "Email") + "=" + name + "%40example.com&"
@@ -225,13 +225,19 @@ namespace Skyline.Tests
                 string user = Regex.Match(results.Body, "<option[^>]*value=\"([^\"]*)\"[^>]*>" + name + "<").Groups[1].Value;
                 var added = AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(results.Body, "", Field(results.Body, "lstResults") + "=" + user + "&" + Field(results.Body, "btnAdd") + "=Add"), "id=Staff");
                 Assert.Equal(302, added.Status);
-                return (results, AsAdmin("Admin/RoleUsers.aspx", null, "id=Staff"));
+                Assert.Equal(1L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" "
+                    + "JOIN dbo.\"aspnet_Applications\" a ON a.\"ApplicationId\" = r.\"ApplicationId\" WHERE u.\"UserName\" = @p0 AND r.\"RoleName\" = 'Staff' AND a.\"LoweredApplicationName\" = @p1", name, "skyline:" + host.Replace(".example", "")));
+                var again = AsAdmin("Admin/RoleUsers.aspx", PickPortal(AsAdmin("Admin/RoleUsers.aspx", null, "id=Staff").Body, portal), "id=Staff");
+                Scalar("UPDATE \"User\" SET \"ApprovalLevel\" = 1 WHERE \"UserName\" = @p0", name);
+                return (results, again, AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(again.Body, Target(again.Body.Substring(again.Body.IndexOf("<td>" + name + "</td>")), "btnDelete")), "id=Staff"));
             });
 
             Assert.Contains(">" + name + "</option>", found.Body);
             Assert.True(listed.Status == 200 && listed.Body.Contains(name), listed.Body);
-            Assert.Equal(1L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" "
-                + "JOIN dbo.\"aspnet_Applications\" a ON a.\"ApplicationId\" = r.\"ApplicationId\" WHERE u.\"UserName\" = @p0 AND r.\"RoleName\" = 'Staff' AND a.\"LoweredApplicationName\" = @p1", name, "skyline:" + host.Replace(".example", "")));
+            Assert.True(removed.Status == 200, removed.Body);
+            Assert.DoesNotMatch("<td[^>]*>\\s*" + name + "\\s*</td>", removed.Body);
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" WHERE u.\"UserName\" = @p0", name));
+            Assert.Null(Scalar("SELECT \"ApprovalLevel\" FROM \"User\" WHERE \"UserName\" = @p0", name));
         }
 
         // ---- Order number: the last order number of a portal ----

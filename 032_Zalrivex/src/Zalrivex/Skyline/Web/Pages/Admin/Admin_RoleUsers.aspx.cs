@@ -127,9 +127,8 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
                 int cou = roles.Count();
                 db.ApproverUsers.RemoveRange(roles);
-                // The user lookup is limited to this application; if none is found, setting
-                // ApprovalLevel throws after the role was already removed.
-                var user = db.Users.Where(u => u.ApplicationName == this.ApplicationName && u.UserName == username).FirstOrDefault();
+                // The user is looked up in the application of the portal picked in the selector.
+                var user = db.Users.Where(u => u.ApplicationName == PortalSelector1.ApplicationName && u.UserName == username).FirstOrDefault();
                 user.ApprovalLevel = null;
 
                 db.SaveChanges();
