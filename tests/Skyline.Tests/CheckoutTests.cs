@@ -231,7 +231,7 @@ namespace Skyline.Tests
         [Fact]
         public void UploadedPdfOrderKeepsItsNamePagesCopiesAndRequiredDateInItsJobTicket()
         {
-            var (_, user, _, basket) = OrderUploadedPdf(false);
+            var (_, user, _, basket) = OrderUploadedPdf(s => s.Open);
 
             Assert.True(basket.Status == 200 && basket.Body.Contains("documentLabel\">Leaflet<"), basket.Body);
             Assert.Equal("Leaflet|3|4|2027-01-15", site.Host.Run(new BasketTicket { UserName = user }.Read));
@@ -240,7 +240,7 @@ namespace Skyline.Tests
         [Fact]
         public void PriceManagerBasketPricesAnUploadedPdfByItsPagesAndCardPaymentTakesIt()
         {
-            var (host, user, cookie, basket) = OrderUploadedPdf(true);
+            var (host, user, cookie, basket) = OrderUploadedPdf(s => s.OpenPricedByPages);
 
             Assert.True(basket.Status == 200, basket.Body);
             Assert.Contains(">14.40<", basket.Body); // 1.00 a page: 3 pages, 4 copies, 20% tax
@@ -257,15 +257,34 @@ namespace Skyline.Tests
             Assert.Matches("name=\"[^\"]*hidSessionId\" value=\"cs_[0-9a-f]{32}\"", card.Body);
         }
 
+        [Fact]
+        public void CostManagerConfirmationShowsTheLineAtItsBasketPrice()
+        {
+            var (host, _, cookie, basket) = OrderUploadedPdf(s => s.OpenPricedByCostManager);
+            Assert.Contains(">4.60<", basket.Body); // 1.15 a copy, 4 copies
+            cookie += "; " + Regex.Match(basket.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
+
+            var page = Licensed(() =>
+            {
+                Assert.Equal("/Delivery.aspx", site.Host.Post("Basket.aspx", Host.PostBack(basket.Body, null, "ctl00$ContentPlaceHolder1$nextButton.x=1&ctl00$ContentPlaceHolder1$nextButton.y=1"), host, cookie).Location);
+                var delivery = site.Host.Send("GET", "Delivery.aspx", "", host, null, cookie);
+                string town = Regex.Match(delivery.Body, "name=\"([^\"]*deliveryPart\\$c0)\"").Groups[1].Value, next = town.Replace("deliveryPart$c0", "nextButton");
+                Assert.Equal("/Confirmation.aspx", site.Host.Post("Delivery.aspx", Host.PostBack(delivery.Body, null, town + "=York&" + next + ".x=1&" + next + ".y=1"), host, cookie).Location);
+                return site.Host.Send("GET", "Confirmation.aspx", "", host, null, cookie);
+            });
+
+            Assert.Contains("PriceLabel\">4.60<", page.Body);
+        }
+
         /// <summary>
-        /// A visitor registers on a portal made on Admin -> Portals (its shop opened, priced by pages if asked), uploads a
+        /// A visitor registers on a portal made on Admin -> Portals (its shop opened as the test asks), uploads a
         /// three-page PDF, orders 4 copies of it required by 2027-01-15 from its library tile, and lands on the basket.
         /// </summary>
-        (string host, string user, string cookie, Response basket) OrderUploadedPdf(bool pricedByPages)
+        (string host, string user, string cookie, Response basket) OrderUploadedPdf(Func<UploadShop, Func<string>> open)
         {
             string host = SiteTestBase.PortalFromThePortalsPage(site) + ".example", user = "s" + Guid.NewGuid().ToString("N").Substring(0, 12), cookie = site.Host.SignIn(user);
             var shop = new UploadShop { Host = host };
-            site.Host.Run(pricedByPages ? (Func<string>)shop.OpenPricedByPages : shop.Open);
+            site.Host.Run(open(shop));
             return (host, user, cookie, Licensed(() =>
             {
                 Assert.Equal(302, Register(site, host, user).Status);
@@ -301,6 +320,18 @@ namespace Skyline.Tests
                     "stripe.secretKey|" + LicenseHelper.Encryption.Encrypt("sk_test_1"), "stripe.publicKey|" + LicenseHelper.Encryption.Encrypt("pk_test_2")));
                 PricingManager.AddNewPricePart("productprice", OrderTests.Formula("productprice", "<return displaytext='return'/><jdf name='jdfnumberofpages' displaytext='Pages'/>"), null, portalId);
                 PricingManager.AddNewPricePart("producttaxrate", OrderTests.Formula("producttaxrate", "<return displaytext='return'/>" + OrderTests.Number("20")), null, portalId);
+                return portalId.ToString();
+            }
+
+            /// <summary>The shop priced by CostManager at a fixed 1.15 a copy, showing its prices.</summary>
+            public string OpenPricedByCostManager()
+            {
+                Guid portalId = new Guid(OpenWith("Pricing.Mode|CostManager", "Ordering.ShowPrice|True"));
+                using (var context = new SkylineEntities())
+                {
+                    context.PricingProducts.Add(new PricingProduct { PricingProductId = Guid.NewGuid(), ProductId = context.Products.Single(p => p.PortalId == portalId && p.Name == "Leaflet").ProductId, FixedPrice = true, PriceEach = 1.15m });
+                    context.SaveChanges();
+                }
                 return portalId.ToString();
             }
 

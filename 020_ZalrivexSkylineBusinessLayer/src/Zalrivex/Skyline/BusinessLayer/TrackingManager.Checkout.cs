@@ -36,10 +36,17 @@ namespace Zalrivex.Skyline.BusinessLayer
         }
 
         /// <summary>
-        /// Gets an ordered item's price: its tracked total cost, else the price on the order line.
+        /// Gets an ordered item's price: the price on the order line (the basket's line price), else
+        /// its tracked total cost.
         /// </summary>
         public static decimal GetItemPrice(Guid orderDetailId)
         {
+            using (var context = new SkylineEntities())
+            {
+                decimal? price = context.OrderDetails.Where(od => od.OrderDetailId == orderDetailId).Select(od => od.Price).FirstOrDefault();
+                if (price.HasValue)
+                    return price.Value;
+            }
             EntityCollection prices = new EntityCollection(new OrderItemPriceTrackingEntityFactory());
             IRelationPredicateBucket bucket = new RelationPredicateBucket();
             bucket.PredicateExpression.Add(OrderItemPriceTrackingFields.OrderDetailId == orderDetailId);
@@ -49,11 +56,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             }
             if (prices.Count > 0 && ((OrderItemPriceTrackingEntity)prices[prices.Count - 1]).TotalItemCost.HasValue)
                 return ((OrderItemPriceTrackingEntity)prices[prices.Count - 1]).TotalItemCost.Value;
-
-            using (var context = new SkylineEntities())
-            {
-                return context.OrderDetails.Where(od => od.OrderDetailId == orderDetailId).Select(od => od.Price).FirstOrDefault() ?? 0m;
-            }
+            return 0m;
         }
 
         /// <summary>
