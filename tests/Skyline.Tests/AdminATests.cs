@@ -441,7 +441,7 @@ namespace Skyline.Tests
                 var account = Send(Host.PostBack(priced.Body, Uri.UnescapeDataString(Field(priced.Body, "PaymentProvidersDropDown")), choice));
                 choice += "&" + Field(account.Body, "RadioButtonList1") + "=2";
                 var grid = Send(Host.PostBack(account.Body, Uri.UnescapeDataString(Field(account.Body, "RadioButtonList1")), choice));
-                return (account, Send(Host.PostBack(grid.Body, "", choice + "&" + Field(grid.Body, "SearchbuttonCheckBox") + "=on&" + Field(grid.Body, "uxTextBoxAccountCodeMask") + "=%23%23-%23%23&"
+                return (account, Send(Host.PostBack(grid.Body, "", choice + "&" + Field(grid.Body, "SearchbuttonCheckBox") + "=on&" + Field(grid.Body, "UxRadioSearchType") + "=exact&" + Field(grid.Body, "uxTextBoxAccountCodeMask") + "=%23%23-%23%23&"
                     + Field(grid.Body, "uxTextBoxAccountCode") + "=Cost+centre&" + Field(grid.Body, "Save") + "=Save")));
             });
             var again = Licensed(() =>
@@ -450,13 +450,14 @@ namespace Skyline.Tests
                 var page = Send(null);
                 Assert.Contains("value=\"##-##\"", page.Body);
                 Assert.Contains("value=\"Cost centre\"", page.Body);
+                Assert.Matches("value=\"exact\"[^>]*checked", page.Body);
                 return Send(Host.PostBack(page.Body, "", Field(page.Body, "Save") + "=Save"));
             });
 
             Assert.True(chosen.Status == 200, chosen.Body);
             Assert.Contains("ShowAccountPageCheckBox", chosen.Body);
             Assert.True(saved.Status == 302, saved.Body);
-            Assert.Equal("accounts.accountpagemode=grid;checkout.payment=account;checkout.paymentrequired=false;SearchType=partial", Scalar("SELECT string_agg(\"Key\" || '=' || \"Value\", ';' ORDER BY lower(\"Key\")) "
+            Assert.Equal("accounts.accountpagemode=grid;checkout.payment=account;checkout.paymentrequired=false;SearchType=exact", Scalar("SELECT string_agg(\"Key\" || '=' || \"Value\", ';' ORDER BY lower(\"Key\")) "
                 + "FROM \"Configuration\" WHERE \"PortalId\" = (SELECT \"PortalId\" FROM \"Website\" WHERE \"Url\" = @p0) AND lower(\"Key\") IN ('checkout.payment', 'checkout.paymentrequired', 'accounts.accountpagemode', 'searchtype')", host));
             Assert.True(again.Status == 302, again.Body);
             Assert.Equal("accounts.accountcodelabel=Cost centre;accounts.accountcodemask=##-##;accounts.hideaccountname=True;accounts.showfilter=True", Scalar("SELECT string_agg(lower(\"Key\") || '=' || \"Value\", ';' ORDER BY lower(\"Key\")) "

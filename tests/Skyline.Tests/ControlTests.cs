@@ -237,22 +237,34 @@ namespace Skyline.Tests
         public void StripeKeysAreSavedForThePortalFromPaymentSetup()
         {
             string[] hostAndAdmin = site.Host.Run(PortalAdministratorPayingByStripeInSite).Split('|');
-            string host = hostAndAdmin[0], cookie = site.Host.SignIn(hostAndAdmin[1]);
+            string host = hostAndAdmin[0], cookie = site.Host.SignIn(hostAndAdmin[1]), secret = null;
+            Response Save(Response page, string publicKey) => site.Host.Send("POST", "Admin/PaymentSetup.aspx", "", host, Host.PostBack(page.Body, "",
+                Uri.EscapeDataString(secret) + "=sk_test_1&" + Uri.EscapeDataString(secret.Replace("UxSecretKey", "UxPublicKey")) + "=" + publicKey + "&"
+                + Uri.EscapeDataString(secret.Replace("UxSecretKey", "UxButtonSave")) + "=Save"), cookie);
 
             var saved = Licensed(() =>
             {
                 var page = site.Host.Send("GET", "Admin/PaymentSetup.aspx", "", host, null, cookie);
                 Assert.True(page.Status == 200, page.Body);
-                string secret = Regex.Match(page.Body, "name=\"([^\"]*StripeProvider\\$UxSecretKey)\"").Groups[1].Value;
+                secret = Regex.Match(page.Body, "name=\"([^\"]*StripeProvider\\$UxSecretKey)\"").Groups[1].Value;
                 Assert.NotEqual("", secret);
                 Assert.Matches("<a[^>]*href=\"OrderStatuses.aspx\"[^>]*>Order statuses</a>", page.Body);
-                return site.Host.Send("POST", "Admin/PaymentSetup.aspx", "", host, Host.PostBack(page.Body, "",
-                    Uri.EscapeDataString(secret) + "=sk_test_1&" + Uri.EscapeDataString(secret.Replace("UxSecretKey", "UxPublicKey")) + "=pk_test_2&"
-                    + Uri.EscapeDataString(secret.Replace("UxSecretKey", "UxButtonSave")) + "=Save"), cookie);
+                return Save(page, "pk_test_2");
+            });
+            // Order statuses set to one e-mail per document while the page is open: a bad key's Save shows its message and the load's
+            var refused = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Admin/PaymentSetup.aspx", "", host, null, cookie);
+                var statuses = site.Host.Send("GET", "Admin/OrderStatuses.aspx", "", host, null, cookie);
+                string mode = Regex.Match(statuses.Body, "name=\"([^\"]*EmailMode)\"").Groups[1].Value;
+                site.Host.Send("POST", "Admin/OrderStatuses.aspx", "", host, Host.PostBack(statuses.Body, "", Uri.EscapeDataString(mode) + "=UxOnePerDocument"), cookie);
+                return Save(page, "xk_test_3");
             });
 
             Assert.True(saved.Status == 302, saved.Body);
             Assert.Equal("/Admin/Default.aspx", saved.Location);
+            Assert.Contains("alert('The Order Placed email must be set to send One Email Per Order.');", refused.Body);
+            Assert.Contains("alert('Invalid Stripe Publishable Key');", refused.Body);
             Assert.Equal("sk_test_1|pk_test_2|false", site.Host.Run(new PortalSettings { Host = host }.Stripe));
         }
 

@@ -508,9 +508,9 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
 
         /// <summary>
-        /// Loads the stored account settings into the checkboxes (the hide and search options too), and
-        /// the stored captions and masks into their boxes. Convert.ToBoolean requires each
-        /// setting to hold "True"/"False" text, so any other value throws.
+        /// Loads the stored account settings into the checkboxes (the hide and search options too) and
+        /// the search type list, and the stored captions and masks into their boxes. Convert.ToBoolean
+        /// requires each setting to hold "True"/"False" text, so any other value throws.
         /// </summary>
         private void refresh_AccountConfigurationPanel()
         {
@@ -544,6 +544,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             UxCheckBoxDisableName.Checked = ConfigurationManager.GetValue("accounts.HideAccountName", PortalId).ToLower() != "false";
             UxCheckBoxDisableDesc.Checked = ConfigurationManager.GetValue("accounts.HideAccountDescription", PortalId).ToLower() != "false";
             SearchbuttonCheckBox.Checked = ConfigurationManager.GetValue("accounts.showfilter", PortalId).ToLower() == "true";
+            UxRadioSearchType.SelectedValue = ConfigurationManager.GetValue("SearchType", PortalId).ToLower() == "exact" ? "exact" : "partial";
 
             bool valchecked = ValidateAccountCodeCheckBox.Checked;
 
