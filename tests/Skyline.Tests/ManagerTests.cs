@@ -282,7 +282,7 @@ namespace Skyline.Tests
 
                 // a visitor registers, uploads a PDF and orders it from the library: its one product, the town, confirm
                 Assert.Equal(302, SiteRows.Register(site, host, user).Status);
-                SiteRows.Upload(site, host, shopper, "Leaflet.pdf", "application/pdf", ServiceTests.AsciiPdf(3));
+                SiteRows.Upload(site, host, shopper, "Poster.pdf", "application/pdf", ServiceTests.AsciiPdf(3));
                 string[] options = As(shopper, "ChooseDocumentType.aspx", null, Regex.Match(As(shopper, "Libraries.aspx").Body, "ChooseDocumentType.aspx\\?([^\"]*)\"").Groups[1].Value.Replace("&amp;", "&")).Location.Substring(1).Split('?');
                 var page = As(shopper, options[0], null, options[1]);
                 Assert.Equal("/basket.aspx", As(shopper, options[0], Host.PostBack(page.Body, null, Field(page.Body, "NumberOfCopies") + "=10&" + Field(page.Body, "nextButton") + "=Next"), options[1]).Location);
@@ -305,6 +305,7 @@ namespace Skyline.Tests
                 var requests = As(manager, "Manager/Pricing/QuoteRequests.aspx");
                 Assert.Equal("/Manager/Pricing/quotecreator.aspx?id=" + request.OrderId, As(manager, "Manager/Pricing/QuoteRequests.aspx", Host.PostBack(requests.Body, Target(requests.Body, "createQuoteLink"))).Location);
                 var page = As(manager, "Manager/Pricing/quotecreator.aspx", null, "id=" + request.OrderId);
+                Assert.True(page.Body.Contains(">Poster<") && page.Body.Contains(">Leaflet<"), page.Body); // the line shows its document and product
                 As(manager, "Manager/Pricing/quotecreator.aspx", Host.PostBack(page.Body, "", Field(page.Body, "QuoteTextBox") + "=40.00&" + Field(page.Body, "QuoteNotesTextBox") + "=ten posters&" + Field(page.Body, "SubmitButton") + "=Submit"), "id=" + request.OrderId);
                 return As(manager, "Manager/Pricing/QuoteRequests.aspx");
             });

@@ -8,6 +8,8 @@
 <MasterTableView DataKeyNames="OrderDetailId">
 <Columns>
 <telerik:GridBoundColumn DataField="OrderDetailId" UniqueName="OrderDetailId" />
+<telerik:GridBoundColumn DataField="Document.FileName" UniqueName="Document" />
+<telerik:GridBoundColumn DataField="Product.Name" UniqueName="ProductName" />
 </Columns>
 <DetailTables>
 <telerik:GridTableView Name="UserTable" AutoGenerateColumns="false">
