@@ -11,6 +11,8 @@
 <MasterTableView DataKeyNames="OrderDetailId">
 <Columns>
 <telerik:GridBoundColumn UniqueName="OrderDetailId" DataField="OrderDetailId" HeaderText="Line" />
+<telerik:GridBoundColumn UniqueName="Document" DataField="Document.FileName" HeaderText="Document" />
+<telerik:GridBoundColumn UniqueName="ProductName" DataField="Product.Name" HeaderText="Product" />
 </Columns>
 <DetailTables>
 <telerik:GridTableView AutoGenerateColumns="false">
