@@ -214,6 +214,13 @@ namespace Skyline.Tests
         {
             string host = PortalFromThePortalsPage(site) + ".example", name = "n" + Guid.NewGuid().ToString("N").Substring(0, 12);
             string portal = Scalar("SELECT \"PortalId\"::text FROM \"Website\" WHERE \"Url\" = @p0", host).ToString();
+            Action<Response> gone = removed =>
+            {
+                Assert.True(removed.Status == 200, removed.Body);
+                Assert.DoesNotMatch("<td[^>]*>\\s*" + name + "\\s*</td>", removed.Body);
+                Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" WHERE u.\"UserName\" = @p0", name));
+                Assert.Null(Scalar("SELECT \"ApprovalLevel\" FROM \"User\" WHERE \"UserName\" = @p0", name));
+            };
             var (found, listed, removed) = Licensed(() =>
             {
                 var form = AsAdmin("Admin/AddNewUser.aspx", null, "portalid=" + portal);
@@ -227,17 +234,23 @@ namespace Skyline.Tests
                 Assert.Equal(302, added.Status);
                 Assert.Equal(1L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" "
                     + "JOIN dbo.\"aspnet_Applications\" a ON a.\"ApplicationId\" = r.\"ApplicationId\" WHERE u.\"UserName\" = @p0 AND r.\"RoleName\" = 'Staff' AND a.\"LoweredApplicationName\" = @p1", name, "skyline:" + host.Replace(".example", "")));
+                Func<Response, Response> remove = page =>
+                {
+                    Scalar("UPDATE \"User\" SET \"ApprovalLevel\" = 1 WHERE \"UserName\" = @p0", name);
+                    return AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(page.Body, Target(page.Body.Substring(page.Body.IndexOf("<td>" + name + "</td>")), "btnDelete")), "id=Staff");
+                };
+                // removed straight from the page that the add's redirect brings back, the portal not picked again
+                var back = AsAdmin("Admin/RoleUsers.aspx", null, "id=Staff");
+                Assert.True(back.Status == 200 && back.Body.Contains("<td>" + name + "</td>"), back.Body);
+                gone(remove(back));
+                Assert.Equal(302, AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(results.Body, "", Field(results.Body, "lstResults") + "=" + user + "&" + Field(results.Body, "btnAdd") + "=Add"), "id=Staff").Status);
                 var again = AsAdmin("Admin/RoleUsers.aspx", PickPortal(AsAdmin("Admin/RoleUsers.aspx", null, "id=Staff").Body, portal), "id=Staff");
-                Scalar("UPDATE \"User\" SET \"ApprovalLevel\" = 1 WHERE \"UserName\" = @p0", name);
-                return (results, again, AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(again.Body, Target(again.Body.Substring(again.Body.IndexOf("<td>" + name + "</td>")), "btnDelete")), "id=Staff"));
+                return (results, again, remove(again));
             });
 
             Assert.Contains(">" + name + "</option>", found.Body);
             Assert.True(listed.Status == 200 && listed.Body.Contains(name), listed.Body);
-            Assert.True(removed.Status == 200, removed.Body);
-            Assert.DoesNotMatch("<td[^>]*>\\s*" + name + "\\s*</td>", removed.Body);
-            Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" WHERE u.\"UserName\" = @p0", name));
-            Assert.Null(Scalar("SELECT \"ApprovalLevel\" FROM \"User\" WHERE \"UserName\" = @p0", name));
+            gone(removed);
         }
 
         // ---- Order number: the last order number of a portal ----

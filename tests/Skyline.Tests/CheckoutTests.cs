@@ -276,6 +276,33 @@ namespace Skyline.Tests
             Assert.Contains("PriceLabel\">4.60<", page.Body);
         }
 
+        [Fact]
+        public void OrderPagesThumbnailOpensThePreviewOfTheUploadedDocumentsFirstPage()
+        {
+            string host = SiteTestBase.PortalFromThePortalsPage(site) + ".example", user = "s" + Guid.NewGuid().ToString("N").Substring(0, 12), cookie = site.Host.SignIn(user);
+            site.Host.Run(new UploadShop { Host = host }.OpenWithAPoster);
+            Licensed(() =>
+            {
+                Assert.Equal(302, Register(site, host, user).Status);
+                Upload(site, host, cookie, "Leaflet.pdf", "application/pdf", ServiceTests.AsciiPdf(3));
+                var order = Regex.Match(site.Host.Send("GET", "Libraries.aspx", "", host, null, cookie).Body, "ChooseDocumentType\\.aspx\\?(did=([0-9a-f-]{36})&(amp;)?pg=3)").Groups;
+                string id = order[2].Value, query = order[1].Value.Replace("&amp;", "&");
+                var types = site.Host.Send("GET", "ChooseDocumentType.aspx", query, host, null, cookie);
+                string product = Uri.EscapeDataString(Regex.Match(types.Body, "name=\"([^\"]*imgProductImg)\"").Groups[1].Value);
+                string options = site.Host.Send("POST", "ChooseDocumentType.aspx", query, host, Host.PostBack(types.Body, null, product + ".x=1&" + product + ".y=1"), cookie).Location;
+                Assert.StartsWith("/ChooseOptions.aspx?", options);
+                foreach (var page in new[] { types, site.Host.Send("GET", "ChooseOptions.aspx", options.Substring(options.IndexOf('?') + 1), host, null, cookie) })
+                {
+                    Assert.True(page.Status == 200 && page.Body.Contains("onclick=\"ShowPreview(&#39;" + id + "&#39;)\""), page.Body);
+                    var target = Regex.Match(page.Body, "function ShowPreview\\(id\\) \\{ window\\.open\\('([^'?]*)\\?([^']*)' \\+ id\\); \\}").Groups;
+                    var preview = site.Host.Send("GET", target[1].Value, target[2].Value + id, host, null, cookie);
+                    Assert.True(preview.Status == 200 && preview.Body.Contains("ChangeImage('Thumbnail.aspx?docid=" + id + "&page=1&type=1')"), preview.Body);
+                    Assert.Equal("image/jpeg", site.Host.Send("GET", "Thumbnail.aspx", "docid=" + id + "&page=1&type=1", host, null, cookie).Headers["Content-Type"].Split(';')[0]);
+                }
+                return 0;
+            });
+        }
+
         /// <summary>
         /// A visitor registers on a portal made on Admin -> Portals (its shop opened as the test asks), uploads a
         /// three-page PDF, orders 4 copies of it required by 2027-01-15 from its library tile, and lands on the basket.
@@ -330,6 +357,20 @@ namespace Skyline.Tests
                 using (var context = new SkylineEntities())
                 {
                     context.PricingProducts.Add(new PricingProduct { PricingProductId = Guid.NewGuid(), ProductId = context.Products.Single(p => p.PortalId == portalId && p.Name == "Leaflet").ProductId, FixedPrice = true, PriceEach = 1.15m });
+                    context.SaveChanges();
+                }
+                return portalId.ToString();
+            }
+
+            /// <summary>The shop selling a Poster beside the Leaflet.</summary>
+            public string OpenWithAPoster()
+            {
+                Guid portalId = new Guid(OpenWith());
+                using (var context = new SkylineEntities())
+                {
+                    var product = new Product { ProductId = Guid.NewGuid(), PortalId = portalId, Name = "Poster", ProductXml = "<product/>" };
+                    context.Products.Add(product);
+                    context.PortalProducts.Add(new PortalProduct { PortalProductId = Guid.NewGuid(), PortalId = portalId, ProductId = product.ProductId, Order = 2 });
                     context.SaveChanges();
                 }
                 return portalId.ToString();

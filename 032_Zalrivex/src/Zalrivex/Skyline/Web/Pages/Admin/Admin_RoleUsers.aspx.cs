@@ -127,8 +127,8 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
                 int cou = roles.Count();
                 db.ApproverUsers.RemoveRange(roles);
-                // The user is looked up in the application of the portal picked in the selector.
-                var user = db.Users.Where(u => u.ApplicationName == PortalSelector1.ApplicationName && u.UserName == username).FirstOrDefault();
+                // The user is looked up in the application that the role was removed from.
+                var user = db.Users.Where(u => u.ApplicationName == Roles.ApplicationName && u.UserName == username).FirstOrDefault();
                 user.ApprovalLevel = null;
 
                 db.SaveChanges();
