@@ -13,9 +13,9 @@ namespace App_Code
         public static string GetValidFolderName(string folderName)
         {
 
-            var invalidChars = System.IO.Path.GetInvalidPathChars();
-            // This only replaces characters that are not valid in paths, so '\\', '/' and ':' pass
-            // through. The result can still contain path separators.
+            var invalidChars = System.IO.Path.GetInvalidFileNameChars().Concat(new[] { '\\', '/', ':' }).ToArray();
+            // This replaces characters that are not valid in a single name, including '\\', '/' and ':',
+            // so the result contains no path separators.
             var validFolderName = new string(folderName.Select(c => invalidChars.Contains(c) ? '_' : c).ToArray());
 
             // Trim any trailing spaces
