@@ -51,6 +51,7 @@ public class ConverterService : System.Web.Services.WebService
         }
         catch (Exception)
         {
+            throw;
         }
     }
 
@@ -70,6 +71,7 @@ public class ConverterService : System.Web.Services.WebService
         }
         catch (Exception)
         {
+            throw;
         }
     }
 
@@ -89,6 +91,7 @@ public class ConverterService : System.Web.Services.WebService
         }
         catch (Exception)
         {
+            throw;
         }
     }
 }
