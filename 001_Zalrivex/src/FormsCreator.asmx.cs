@@ -459,13 +459,15 @@ public class FormsCreator : BaseWebService
     }
 
     /// <summary>
-    /// Only lets exception types and the plain data they carry be deserialized.
+    /// Only lets exception types of assemblies already loaded, and the plain data they carry, be
+    /// deserialized; no assembly that the client names is loaded.
     /// </summary>
     private sealed class ExceptionSerializationBinder : System.Runtime.Serialization.SerializationBinder
     {
         public override Type BindToType(string assemblyName, string typeName)
         {
-            Type type = Type.GetType(typeName + ", " + assemblyName, false);
+            System.Reflection.Assembly assembly = Array.Find(AppDomain.CurrentDomain.GetAssemblies(), a => a.FullName == assemblyName);
+            Type type = assembly != null && typeName.IndexOf(',') < 0 ? assembly.GetType(typeName, false) : null;
             if (type != null && IsAllowed(type))
             {
                 return type;
