@@ -42,6 +42,12 @@ public class SkylineWebService : WebService
 {
     private SkylineEntities context;
 
+    private static readonly HashSet<string> BlockedUploadExtensions = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
+    {
+        ".aspx", ".asmx", ".ashx", ".ascx", ".asax", ".asp", ".axd", ".svc", ".config", ".cshtml", ".vbhtml",
+        ".master", ".cs", ".vb", ".rem", ".soap", ".xamlx", ".shtml", ".shtm", ".stm", ".cer", ".asa", ".cdx"
+    };
+
     public SkylineWebService()
     {
         context = new SkylineEntities();
@@ -106,6 +112,11 @@ public class SkylineWebService : WebService
             string filePath = Path.Combine(dirPath, fileName);
 
             if (!IsWithinFolder(filePath, tempPath) || !IsWithinFolder(filePath, dirPath))
+            {
+                return false;
+            }
+
+            if (BlockedUploadExtensions.Contains(Path.GetExtension(Path.GetFullPath(filePath).TrimEnd('.', ' '))))
             {
                 return false;
             }
