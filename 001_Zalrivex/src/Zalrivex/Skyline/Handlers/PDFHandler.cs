@@ -42,12 +42,15 @@ namespace Zalrivex.Skyline.Handlers
             get { return false; }
         }
 
-        private static SkylineEntities context = Setup.Database.ContextFactory.GetEfContextPerRequest();
-        private static Guid portalId = ApplicationManager.PortalId(context);
-        private string documentDirectory = ConfigHelper.GetConfig(Global.GlobalConfigs, "Document.Directory", portalId);
+        private SkylineEntities context;
+        private Guid portalId;
+        private string documentDirectory;
 
         public void ProcessRequest(HttpContext httpContext)
         {
+            context = Setup.Database.ContextFactory.GetEfContextPerRequest();
+            portalId = ApplicationManager.PortalId(context);
+            documentDirectory = ConfigHelper.GetConfig(Global.GlobalConfigs, "Document.Directory", portalId);
             
             if (httpContext.Request.Path.Contains("/Watermarks/"))
             {
@@ -72,6 +75,11 @@ namespace Zalrivex.Skyline.Handlers
             string printStationWatermark = httpContext.Request.QueryString["Watermark"];
             Guid guid = new Guid(docid);
             var currentDocument = context.Documents.Where(d=>d.DocumentId == guid).FirstOrDefault();
+            if (currentDocument == null)
+            {
+                System.Web.HttpContext.Current.Response.Redirect("~/Error/Error.aspx?error=" + Translations.Website.PDFNotFound);
+                return;
+            }
             if (!string.IsNullOrEmpty(type) && type.ToLower() == "thumbnail")
             {
                 if (System.IO.File.Exists(Path.Combine(documentDirectory, Path.Combine(currentDocument.DocumentId.ToString(), "00001.jpeg"))))
