@@ -132,9 +132,9 @@ namespace Zalrivex.Skyline.Report.DataLayer
 					#endregion
 					else
 					{
-						// A filter with an empty Field clears everything built so far, so only the
-						// filters after the last empty one are written.
-						FilterQuery = string.Empty;
+						// A filter with an empty Field is skipped, so the filters on either side of
+						// it are all written.
+						continue;
 					}
 				}
 				//Remove the last pipe
