@@ -148,7 +148,7 @@ using Zalrivex.Skyline.Objects;
         {
             get
             {
-                return Server.MapPath("/" + Profile.LibraryView + ".aspx?lid=" + Profile.DefaultLibrary);
+                return "/" + Profile.LibraryView + ".aspx?lid=" + Profile.DefaultLibrary;
             }
         }
 
@@ -585,7 +585,7 @@ using Zalrivex.Skyline.Objects;
 
                         CultureInfo _ci = CultureInfo.GetCultureInfo(UserLanguage);
 
-                        if (ColumnCssStringHM == string.Empty)
+                        if (ColumnCssStringHM == string.Empty || ColumnCssStringHM == "#NONE-SET#")
                         {
                             string stylesheet = string.Empty;
 
