@@ -29,6 +29,8 @@ namespace Zalrivex.Skyline.Webservice
     {
         private readonly SkyCache skyCache;
 
+        private static readonly object membershipLock = new object();
+
         public External()
         {
             SerializationHelper.Optimization = SerializationOptimization.Fast;
@@ -121,7 +123,7 @@ namespace Zalrivex.Skyline.Webservice
                 DocumentManager.MoveFileToSkyline(filePath, guid, PortalId);
             }    
 
-            return true;
+            return guid != Guid.Empty;
         }
         [WebMethod]
         public Guid AddDocumentReturnGuid(Guid userId, string filePath)
@@ -143,19 +145,25 @@ namespace Zalrivex.Skyline.Webservice
         [WebMethod]
         public void AddDocumentWithUsernamePassword(string username, string password, byte[] bytes, string filename)
         {
-            // Set the application name
-            Membership.ApplicationName =
-                PortalEntity.ConvertPortalNameToMembershipApplicationName(
-                    PortalManager.GetPortalName(HttpContext.Current.Request.Url.Host, Global.GlobalWebsites));
-
-            if (Membership.ValidateUser(username, password))
+            Guid userId;
+            lock (membershipLock)
             {
+                // Set the application name
+                Membership.ApplicationName =
+                    PortalEntity.ConvertPortalNameToMembershipApplicationName(
+                        PortalManager.GetPortalName(HttpContext.Current.Request.Url.Host, Global.GlobalWebsites));
+
+                if (!Membership.ValidateUser(username, password))
+                {
+                    return;
+                }
+
                 // need to add file to upload directory and create a database record
                 var user = Membership.GetUser(username);
-                var userId = (Guid)user.ProviderUserKey;
-
-                AddDocumentWithUserId(userId, bytes, filename);
+                userId = (Guid)user.ProviderUserKey;
             }
+
+            AddDocumentWithUserId(userId, bytes, filename);
         }
 
         [WebMethod]
