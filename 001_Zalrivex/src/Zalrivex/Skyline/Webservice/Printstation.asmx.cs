@@ -369,13 +369,15 @@ namespace Zalrivex.Skyline.Webservice
         }
 
         /// <summary>
-        /// Only lets exception types and the simple values they carry be deserialized.
+        /// Only lets exception types of assemblies already loaded, and the simple values they carry,
+        /// be deserialized; no assembly that the client names is loaded.
         /// </summary>
         private sealed class ExceptionBinder : SerializationBinder
         {
             public override Type BindToType(string assemblyName, string typeName)
             {
-                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                System.Reflection.Assembly assembly = Array.Find(AppDomain.CurrentDomain.GetAssemblies(), a => a.FullName == assemblyName);
+                Type type = assembly != null && typeName.IndexOf(',') < 0 ? assembly.GetType(typeName, false) : null;
 
                 if (type == null || !IsAllowed(type))
                 {
@@ -917,7 +919,7 @@ namespace Zalrivex.Skyline.Webservice
             host = host.Replace("http://", "");
             Guid PortalIDGuid = PortalManager.GetPortalId(host, Global.GlobalWebsites);
 
-            string documentDirectory = ConfigHelper.GetConfig(Global.GlobalConfigs, "Document.Directory", PortalId);
+            string documentDirectory = ConfigHelper.GetConfig(Global.GlobalConfigs, "Document.Directory", PortalIDGuid);
             string path = System.IO.Path.Combine(documentDirectory, id);
 
             if (!IsWithinDirectory(documentDirectory, path))
