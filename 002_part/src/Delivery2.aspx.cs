@@ -37,8 +37,9 @@ public partial class Delivery2 : BasePage
 		switch (e.ActiveLink)
 		{
 			case Zalrivex.Skyline.Web.Controls.LinkClicked.Next:
-				doSubmit();
-				break;
+				// nextHyperLink_Click submits, picks the destination and navigates itself.
+				nextHyperLink_Click(sender, EventArgs.Empty);
+				return false;
 			default:
 				break;
 		}
@@ -154,8 +155,7 @@ public partial class Delivery2 : BasePage
 		// is the basket empty
 		if (BasketManager.GetBasket(CurrentUserGuid).Count != 0)
 		{
-			if (doSubmit())
-				checkoutHeader.doNextButtonClicked();
+			nextHyperLink_Click(sender, e);
 		}
 		else
 		{
