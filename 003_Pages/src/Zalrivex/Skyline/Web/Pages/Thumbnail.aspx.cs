@@ -118,17 +118,19 @@ namespace Zalrivex.Skyline.Web.Pages
             {
                 // Any failure while loading or writing is swallowed, so the client gets a partial
                 // or empty image instead of an error page.
-                Bitmap image = (Bitmap)System.Drawing.Image.FromFile(file);
-                Response.Clear();
-                Response.BufferOutput = true;
-                Response.ContentType = "image/" + ex;
-                if (ex == "gif")
+                using (Bitmap image = (Bitmap)System.Drawing.Image.FromFile(file))
                 {
-                    image.Save(this.Page.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Gif);
-                }
-                else
-                {
-                    image.Save(this.Page.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    Response.Clear();
+                    Response.BufferOutput = true;
+                    Response.ContentType = "image/" + ex;
+                    if (ex == "gif")
+                    {
+                        image.Save(this.Page.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Gif);
+                    }
+                    else
+                    {
+                        image.Save(this.Page.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    }
                 }
             }
             catch (Exception)
