@@ -53,7 +53,7 @@ public partial class Calviren_GetProofPdf : BasePage
             string password = ConfigurationManager.AppSettings["CorePrintPassword"];
 
             string url = ConfigurationManager.AppSettings["CorePrintUrl"] + @"?key=YOUR-API-KEY&service=getproof";
-            string localFile = Server.MapPath("~/Temp/Calviren.pdf");
+            string localFile = Server.MapPath("~/Temp/Calviren_" + orderId + ".pdf");
 
             // Basic auth
             var credentials = Encoding.ASCII.GetBytes($"{username}:{password}");

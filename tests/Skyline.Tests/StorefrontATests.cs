@@ -400,7 +400,7 @@ namespace Skyline.Tests
             var lines = Licensed(() => site.Host.Post("Calviren/GetOrderLines.aspx", "orderId=" + orderId, "localhost", cookie));
             string line = Regex.Match(lines.Body, "action='GetProofPdf.aspx'><input type='hidden' name='orderId' value='(\\d+)'").Groups[1].Value;
             Assert.True(line != "", lines.Body);
-            string proof = Path.Combine(SiteFixture.WebDir, "Temp", "Calviren.pdf");
+            string proof = Path.Combine(SiteFixture.WebDir, "Temp", "Calviren_" + line + ".pdf");
             File.Delete(proof);
 
             var proofPage = Licensed(() => site.Host.Post("Calviren/GetProofPdf.aspx", "orderId=" + line, "localhost", cookie));
