@@ -319,9 +319,9 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
 
 					d.TotalPages = ticket.PrintedPages;
 					d.PrintedCopies = ticket.PrintedCopies;
-					// PrintedPages multiplies by RequestedCopies, while the sheet counts further
-					// down use PrintedCopies.
-					d.PrintedPages = ticket.PrintedPages * ticket.RequestedCopies;
+					// PrintedPages multiplies by PrintedCopies, the same as the sheet counts
+					// further down.
+					d.PrintedPages = ticket.PrintedPages * ticket.PrintedCopies;
 					d.Collated = ticket.Collated;
 					d.Scaling = ticket.Scaling;
 					d.Binding = ticket.Binding;
@@ -451,8 +451,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
 						}
 
 						// Sheets here are multiplied by the ticket's printed copies, with null
-						// counted as 0, while PrintedPages below uses RequestedCopies, so the two
-						// counts can differ.
+						// counted as 0, the same copies that PrintedPages above uses.
 						d.BodySheets = (bodyPages / 2) * printedCopies;
 						d.FrontCoverSheets = fCover * printedCopies;
 						d.BackCoverSheets = BackCover * printedCopies;
