@@ -209,14 +209,20 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
 
         protected void UxButtonCalcultePrice_Click(object sender, EventArgs e)
         {
-            // Convert.ToInt32 throws on blank or non-numeric page and copy counts, before any
+            // Blank or non-numeric page and copy counts show a pricing error before any
             // pricing is attempted.
+            int pages, copies;
+            if (!int.TryParse(UxTextBoxPages.Text, out pages) || !int.TryParse(UxTextBoxCopies.Text, out copies))
+            {
+                UxLabelDocName.Text = "Pricing error";
+                return;
+            }
             var fields = new PriceFields
             {
                 PortalId = HiddenFieldPortalId.Value,
                 Product = UxLabelProduct.Text,
-                Pages = Convert.ToInt32(UxTextBoxPages.Text),
-                Copies = Convert.ToInt32(UxTextBoxCopies.Text),
+                Pages = pages,
+                Copies = copies,
                 //common
                 FrontCoverPaperName = UxDropDownFrontPaper.SelectedText,
                 FrontCoverPrintedSides = UxDropDownFrontPrintedSides.SelectedValue,
