@@ -24,7 +24,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
             if (PreferenceHelper.GetUserLanguage().ToLower() == "en-us")
             {
                 var dataColumn = (GridBoundColumn) RadGrid1.MasterTableView.Columns.FindByUniqueName("OrderDate");
-                dataColumn.DataFormatString = "{0:MM/dd/yyy hh:mm}";
+                dataColumn.DataFormatString = "{0:MM/dd/yyy hh:mm tt}";
             }
         }
 
