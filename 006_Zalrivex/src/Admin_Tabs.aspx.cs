@@ -130,8 +130,7 @@ public partial class Admin_Tabs : AdminBasePage
                         {
                             // Each flag is read for this portal first and falls back to the row
                             // whose PortalId is null, so a portal without its own value inherits
-                            // the global setting. If neither row exists, value stays null and
-                            // ToLower throws.
+                            // the global setting. If neither row exists, the tab shows as disabled.
                             var value = context.Configurations.Where(c => c.PortalId == portalId && c.Key == "businessstationery.showtab").Select(c => c.Value).FirstOrDefault();
                             if (string.IsNullOrEmpty(value))
                             {
@@ -139,7 +138,7 @@ public partial class Admin_Tabs : AdminBasePage
                             }
                             // Only the text "true", in any case, shows the enabled icon; any other
                             // value, such as "1" or "yes", shows the disabled icon.
-                            item.ImageUrl = value.ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
+                            item.ImageUrl = (value ?? string.Empty).ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
                         }
                         break;
                     case "Upload":
@@ -149,7 +148,7 @@ public partial class Admin_Tabs : AdminBasePage
                             {
                                 value = context.Configurations.Where(c => c.PortalId == null && c.Key == "upload.allowupload").Select(c => c.Value).FirstOrDefault();
                             }
-                            item.ImageUrl = value.ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
+                            item.ImageUrl = (value ?? string.Empty).ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
                         }
                         break;
                     case "PaperOriginals":
@@ -159,7 +158,7 @@ public partial class Admin_Tabs : AdminBasePage
                             {
                                 value = context.Configurations.Where(c => c.PortalId == null && c.Key == "upload.showpaperoriginalstab").Select(c => c.Value).FirstOrDefault();
                             }
-                            item.ImageUrl = value.ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
+                            item.ImageUrl = (value ?? string.Empty).ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
                         }
                         break;
                     case "Libraries":
@@ -169,7 +168,7 @@ public partial class Admin_Tabs : AdminBasePage
                             {
                                 value = context.Configurations.Where(c => c.PortalId == null && c.Key == "library.allowlibraries").Select(c => c.Value).FirstOrDefault();
                             }
-                            item.ImageUrl = value.ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
+                            item.ImageUrl = (value ?? string.Empty).ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
                         }
                         break;
                     case "Chili":
@@ -237,8 +236,8 @@ public partial class Admin_Tabs : AdminBasePage
             {
                 var key = item.Value;
                 // Untitled items that were not selected still carry the key plus asterisk as their
-                // text, and that text is passed as the name.
-                var name = item.Text;
+                // text, so an empty name is passed for them.
+                var name = !item.Selected && item.Text == item.Value + "*" ? string.Empty : item.Text;
                 var index = item.Index;
                 TabHelper.UpdateTab(context, portalId, language, key, name, index);
             }
