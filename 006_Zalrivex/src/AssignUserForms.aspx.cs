@@ -106,6 +106,8 @@ public partial class Admin_AssignUserForms : AdminBasePage, System.Web.SessionSt
                     {
                         Guid id = user.UserId;
                         string name = user.Username;
+                        if (UxListBoxAsigned.FindItemByValue(id.ToString()) != null)
+                            continue;
                         RadListBoxItem item = new RadListBoxItem(name);
                         item.Value = id.ToString();
                         UxListBoxAsigned.Items.Add(item);
@@ -341,8 +343,7 @@ public partial class Admin_AssignUserForms : AdminBasePage, System.Web.SessionSt
         string search = UxSearchBox.Text;
         if (string.IsNullOrEmpty(search))
         {
-            // LoadUsers also appends the allocated users to the Assigned list again, on top of the
-            // items it already holds.
+            // LoadUsers adds only the allocated users that the Assigned list does not hold yet.
             LoadUsers(ApplicationName);
             return;
         }
@@ -351,11 +352,15 @@ public partial class Admin_AssignUserForms : AdminBasePage, System.Web.SessionSt
         try
         {
 
-            // These items carry only a name and no Value.
-            var list = context.Users.Where(u => u.ApplicationName == ApplicationName && u.UserName.StartsWith(search)).OrderBy(u => u.UserName).Select(u => u.UserName).ToList();
-            foreach (string name in list)
+            // These items carry the name as Text and the user id as Value; users already assigned
+            // are left out, as LoadUsers does.
+            var list = context.Users.Where(u => u.ApplicationName == ApplicationName && u.UserName.StartsWith(search)).OrderBy(u => u.UserName).ToList();
+            foreach (User user in list)
             {
-                RadListBoxItem item = new RadListBoxItem(name);
+                if (UxListBoxAsigned.FindItemByValue(user.UserId.ToString()) != null)
+                    continue;
+                RadListBoxItem item = new RadListBoxItem(user.UserName);
+                item.Value = user.UserId.ToString();
                 UxListBoxUsers.Items.Add(item);
             }
 
