@@ -29,7 +29,7 @@ public partial class Admin_ErrorDetails : Zalrivex.Skyline.Web.Pages.Admin.Admin
     }
     protected void PortalSelector_OnSelectionChanged(object sender, Zalrivex.Skyline.Web.Controls.SelectionChangedEventArgs e)
     {
-        LoadErrors();
+        UxGridErrors.Rebind();
     }
 
     /// <summary>
