@@ -75,19 +75,19 @@ public partial class Admin_SmartCalendar : Zalrivex.Skyline.Web.Pages.Admin.Admi
 
         UxTextboxJobsPerDay.Text = ConfigHelper.GetConfigString("SmartCalendar.PrintCapacity", currentPortal, Ctx);
 
-        configItem = ConfigHelper.GetConfigString("SmartCalendar.DateAvailableText", PortalId, Ctx);
+        configItem = ConfigHelper.GetConfigString("SmartCalendar.DateAvailableText", currentPortal, Ctx);
         UxTextboxDateAvailable.Text = string.IsNullOrEmpty(configItem) ? "Date available" : configItem;
 
-        configItem = ConfigHelper.GetConfigString("SmartCalendar.ReducedPrintingCapacityText", PortalId, Ctx);
+        configItem = ConfigHelper.GetConfigString("SmartCalendar.ReducedPrintingCapacityText", currentPortal, Ctx);
         UxTextBoxDateGreen.Text = string.IsNullOrEmpty(configItem) ? "Printing capacity" : configItem;
 
-        configItem = ConfigHelper.GetConfigString("SmartCalendar.LowPrintingCapacityText", PortalId, Ctx);
+        configItem = ConfigHelper.GetConfigString("SmartCalendar.LowPrintingCapacityText", currentPortal, Ctx);
         UxTextBoxDateAmber.Text = string.IsNullOrEmpty(configItem) ? "Low printing capacity" : configItem;
 
-        configItem = ConfigHelper.GetConfigString("SmartCalendar.DateNotAvailableText", PortalId, Ctx);
+        configItem = ConfigHelper.GetConfigString("SmartCalendar.DateNotAvailableText", currentPortal, Ctx);
         UxTextBoxDateRed.Text = string.IsNullOrEmpty(configItem) ? "Date not available" : configItem;
 
-        configItem = ConfigHelper.GetConfigString("SmartCalendar.Closed", PortalId, Ctx);
+        configItem = ConfigHelper.GetConfigString("SmartCalendar.Closed", currentPortal, Ctx);
         UxTextBoxDateClosed.Text = string.IsNullOrEmpty(configItem) ? "Closed or date in the past" : configItem;
 
 
@@ -98,7 +98,7 @@ public partial class Admin_SmartCalendar : Zalrivex.Skyline.Web.Pages.Admin.Admi
             configItem = "0";
         ThresholdRed.Value = configItem;
         UxNumericTextBoxRed.Text = ThresholdRed.Value.ToString();
-        UxNumericLeadTime.Text = ConfigHelper.GetConfigString("SmartCalendar.LeadDays", PortalId, Ctx);
+        UxNumericLeadTime.Text = ConfigHelper.GetConfigString("SmartCalendar.LeadDays", currentPortal, Ctx);
     }
 
 
