@@ -253,9 +253,12 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         {
             var context = GetEfContext();
             // The name comparison ignores case, so "Acme" and "acme" count as the same portal. The
-            // text is compared as typed, not trimmed.
-            var portal = context.Portals.Where(p => p.PortalName.ToLower() == nameTextBox.Text.ToLower());
-            return portal.Any();
+            // text is compared trimmed, as it is stored.
+            var newName = nameTextBox.Text.Trim().ToLower();
+            var portal = context.Portals.Where(p => p.PortalName.ToLower() == newName);
+            var exists = portal.Any();
+            portalExistsLabel.Visible = exists;
+            return exists;
         }
 
         private bool WebsiteExists()
@@ -436,11 +439,11 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
             foreach (WebsiteEntity website in websiteCollection)
             {
-                output += website.Url + "<br />";
+                output += System.Web.HttpUtility.HtmlEncode(website.Url) + "<br />";
             }
 
             // The portal name is in bold, followed by each website URL on its own line.
-            return "<b>" + portalName + "</b><br />" + output;
+            return "<b>" + System.Web.HttpUtility.HtmlEncode(portalName) + "</b><br />" + output;
         }
 
         public static string GetDeleteConfirmMessage(string portalName)
