@@ -41,10 +41,10 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 xDoc.XmlResolver = null;
                 var validJDF = xDoc.CreateDocumentFragment();
 
-                // Newlines and double spaces are removed before parsing. Double spaces inside
-                // attribute values are lost as well.
-                string xmlText = txtJDF.Text.Replace(Environment.NewLine, "");
-                xmlText = xmlText.Replace("  ", "");
+                // Whitespace around the XML and between its tags is removed before parsing; the
+                // whitespace inside tags and text is kept as written.
+                string xmlText = txtJDF.Text.Trim();
+                xmlText = System.Text.RegularExpressions.Regex.Replace(xmlText, @">\s+<", "><");
                 validJDF.InnerXml = xmlText;
                 // A leading XML declaration is skipped, so the first element after it is the one
                 // checked.
