@@ -74,8 +74,8 @@ public partial class Admin_UserAccounts : AdminBasePage
         ConfigHelper.UpdateBoolenConfig(GetEfContext(), new Guid(hfPortalid.Value), "accounts.UserSpecific", UxCheckBoxAllocate.Checked);
         if (UxCheckBoxAllocate.Checked)
         {
-          ConfigurationManager.Update(PortalId, "True", "accounts.textboxmodevalidate");
-          ConfigurationManager.Update(PortalId, "True", "accounts.accountcodemandatory");
+          ConfigurationManager.Update(new Guid(hfPortalid.Value), "True", "accounts.textboxmodevalidate");
+          ConfigurationManager.Update(new Guid(hfPortalid.Value), "True", "accounts.accountcodemandatory");
           Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(ContextFactory.GetEfContextPerRequest());
         }
     }
@@ -122,6 +122,7 @@ public partial class Admin_UserAccounts : AdminBasePage
         Guid UserId = new Guid(UxListUsers.SelectedItem.Value);
         SkylineEntities ctx = GetEfContext();
 
+        var tx = ctx.Database.BeginTransaction();
         var oldRecords = ctx.UserAccounts.Where(a => a.UserId == UserId);
         ctx.UserAccounts.RemoveRange(oldRecords);
         ctx.SaveChanges();
@@ -137,10 +138,12 @@ public partial class Admin_UserAccounts : AdminBasePage
         try
         {
             ctx.SaveChanges();
+            tx.Commit();
         }
         catch (Exception)
         {
-
+            tx.Rollback();
+            throw;
         }
 
         EnableGrids(false);
