@@ -39,7 +39,7 @@ public partial class ApprovalUsers : BasePage, IRequiresSessionState
 			{
 				// Approvers and default approvers may only manage their own users when the setting
 				// is "true", compared case-insensitively.
-				if (selectOwnUsers.ToLower() != "true")
+				if (!string.Equals(selectOwnUsers, "true", StringComparison.OrdinalIgnoreCase))
 				{
 					// If the current user is just an approver and not permitted to edit their own lines redirect back        
 					Response.Redirect("~/");
@@ -334,7 +334,7 @@ public partial class ApprovalUsers : BasePage, IRequiresSessionState
 
 		// Clear out any existing data for this approver.
 		var context = GetEfContext();
-		var users = context.ApproverUsers.Where(au => au.ApproverId == selectedApproverId);
+		var users = context.ApproverUsers.Where(au => au.ApproverId == selectedApproverId && au.PortalId == PortalId);
 		if (users.Any())
 		{
 			context.ApproverUsers.RemoveRange(users);
@@ -404,7 +404,7 @@ public partial class ApprovalUsers : BasePage, IRequiresSessionState
 		foreach (var user2 in usersNotAllocated)
 		{
 			var user2Id = user2.UserId;
-			if (allocatedUsers.Any(a => a.UserName.Contains(user2.UserName)) || exemptUsers.Contains(user2Id))
+			if (allocatedUsers.Any(a => a.UserId == user2Id) || exemptUsers.Contains(user2Id))
 				continue;
 
 			var item = new RadListBoxItem(user2.UserName);
@@ -599,8 +599,8 @@ public partial class ApprovalUsers : BasePage, IRequiresSessionState
 
 	private void SendEmailToApprover(string username, Guid userId)
 	{
-		var usernameApprover = UxListApprovers.SelectedItem.Text;
-		var approverListSelectedValue = new Guid(UxListApprovers.SelectedValue);
+		var usernameApprover = UxListApprovers.Visible && UxListApprovers.SelectedItem != null ? UxListApprovers.SelectedItem.Text : CurrentUserName;
+		var approverListSelectedValue = UxListApprovers.Visible && UxListApprovers.SelectedItem != null ? new Guid(UxListApprovers.SelectedValue) : CurrentUserGuid;
 		// The Guid.Empty entry is the approval-exempt pseudo-approver. For exempt users, awaiting
 		// orders are released instead of an e-mail being sent.
 		if (approverListSelectedValue == Guid.Empty)
@@ -738,6 +738,7 @@ public partial class ApprovalUsers : BasePage, IRequiresSessionState
 		if (UxListApprovers.Visible)
 		{
 			var id = UxListApprovers.SelectedValue;
+			if (string.IsNullOrEmpty(id)) return;
 			selectedApproverId = new Guid(id);
 		}
 		else
