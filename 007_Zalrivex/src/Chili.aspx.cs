@@ -245,7 +245,7 @@ public partial class Chili : BasePage
                 item.InnerXml = "";
             }
 
-            var xmlRead = new XmlTextReader(new MemoryStream(Encoding.Default.GetBytes(doc.OuterXml.Replace("™", ""))));
+            var xmlRead = new XmlTextReader(new MemoryStream(Encoding.UTF8.GetBytes(doc.OuterXml.Replace("™", ""))));
             xmlRead.XmlResolver = null;
 
 
