@@ -147,14 +147,14 @@ namespace Zalrivex.Skyline.Web.Pages
                 UxDropDownBodyPrintedSides = PopulateDownList(UxDropDownBodyPrintedSides, jobTickeDetails.BodyPrintedSidesType, Global.PrintedSides);
                 UxDropDownBodyColour = PopulateDownList(UxDropDownBodyColour, jobTickeDetails.BodyPrinterType, Global.PrinterTypes);
                 // Laminated flags come back as strings; only "true" in any case ticks the box. A
-                // null string throws here.
-                UxDocumentLaminated.Checked = jobTickeDetails.BodyLaminated.ToLower() == "true";
+                // null string leaves the box unticked.
+                UxDocumentLaminated.Checked = string.Equals(jobTickeDetails.BodyLaminated, "true", StringComparison.OrdinalIgnoreCase);
                 UxDropDownFrontPrintedSides = PopulateDownList(UxDropDownFrontPrintedSides, jobTickeDetails.FrontCoverPrintedSidesType, Global.PrintedSides);
                 UxDropDownFrontColour = PopulateDownList(UxDropDownFrontColour, jobTickeDetails.FrontCoverPrinterType, Global.PrinterTypes);
-                UxFrontLaminated.Checked = jobTickeDetails.FrontCoverLaminated.ToLower() == "true";
+                UxFrontLaminated.Checked = string.Equals(jobTickeDetails.FrontCoverLaminated, "true", StringComparison.OrdinalIgnoreCase);
                 UxDropDownBackPrintedSides = PopulateDownList(UxDropDownBackPrintedSides, jobTickeDetails.BackCoverPrintedSidesType, Global.PrintedSides);
                 UxDropDownBackColour = PopulateDownList(UxDropDownBackColour, jobTickeDetails.BackCoverPrinterType, Global.PrinterTypes);
-                UxBackLamiated.Checked = jobTickeDetails.BackCoverLaminated.ToLower() == "true";
+                UxBackLamiated.Checked = string.Equals(jobTickeDetails.BackCoverLaminated, "true", StringComparison.OrdinalIgnoreCase);
                 UxDropDownPriority = PopulateDownList(UxDropDownPriority, jobTickeDetails.Priority, Global.PriorityOptions);
                 UxDropDownDelivery = PopulateDownList(UxDropDownDelivery, jobTickeDetails.DeliveryMethod, Global.DeliveryMethods);
                 UxDropDownScaling = PopulateDownList(UxDropDownScaling, jobTickeDetails.Scaling, Global.Scaling);
