@@ -131,7 +131,7 @@ namespace Zalrivex.Skyline.Web.Pages
 
             // The button shows when the portal setting reads "true" in any letter case, or when
             // the current user is a default approver even though the setting is off.
-            UxButtonSelectUsers.Visible = (enableUserSelect.ToLower() == "true" || OrderManager.UserIsDefaultApprover(currentUserId, context));
+            UxButtonSelectUsers.Visible = (string.Equals(enableUserSelect, "true", StringComparison.OrdinalIgnoreCase) || OrderManager.UserIsDefaultApprover(currentUserId, context));
         }
 
         protected void print_job_Click1(object sender, ImageClickEventArgs e)
