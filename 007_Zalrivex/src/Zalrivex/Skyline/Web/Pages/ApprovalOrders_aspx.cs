@@ -53,7 +53,7 @@ namespace Zalrivex.Skyline.Web.Pages {
             }
             else {
                 this.UxTextBoxPrice.ReadOnly = false;
-                this.UxTextBoxPrice.Text = price.TotalCost.ToString();
+                this.UxTextBoxPrice.Text = price.TotalCost.ToString(new CultureInfo("en-GB"));
                 this.UxTextBoxPrice.ReadOnly = true;
             }
         }
@@ -159,7 +159,7 @@ namespace Zalrivex.Skyline.Web.Pages {
 
             Zalrivex.Skyline.DatabaseLayer.Helpers.PrintStationProxyHelper.SaveJobTicketFields(fields, context, localDateTime);
 
-            decimal totalPrice = Convert.ToDecimal(this.UxTextBoxPrice.Text);
+            decimal totalPrice = Convert.ToDecimal(this.UxTextBoxPrice.Text, culture);
             Zalrivex.Skyline.DatabaseLayer.Helpers.PrintStationProxyHelper.UpdateDocumentPrice(totalPrice, this.SelectedOrderId, context);
 
             var items = UxGridAdditionalFields.Items;
