@@ -249,6 +249,7 @@ namespace Zalrivex.Skyline.Web.Pages
         public bool UpdateQuantityAndPrice()
         {
             bool quantityHasChanged = false;
+            decimal basketTotal = 0;
 
             foreach (GridDataItem rowItem in grdBasket.Items)
             {
@@ -276,8 +277,10 @@ namespace Zalrivex.Skyline.Web.Pages
                             priceString = "0";
                         }
 
-                        BasketManager.UpdateItemPrice(ItemId, decimal.Parse(priceString));
-                        Session["BasketTotal"] = priceString;
+                        decimal itemPrice = decimal.Parse(priceString);
+                        BasketManager.UpdateItemPrice(ItemId, itemPrice);
+                        basketTotal += itemPrice;
+                        Session["BasketTotal"] = basketTotal.ToString();
                     }
                 }
             }
