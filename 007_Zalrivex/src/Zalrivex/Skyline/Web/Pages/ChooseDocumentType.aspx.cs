@@ -204,7 +204,7 @@ namespace Zalrivex.Skyline.Web.Pages
                         else
                         {
                             hidName.Value = Request.QueryString["n"];
-                            SelectedDocumentName.Text = HttpUtility.UrlDecode(Request.QueryString["n"]);
+                            SelectedDocumentName.Text = HttpUtility.HtmlEncode(Request.QueryString["n"]);
                             UxLabelPages.Text = hidPages.Value;
 
                             UxTextBoxPages.Visible = false;
