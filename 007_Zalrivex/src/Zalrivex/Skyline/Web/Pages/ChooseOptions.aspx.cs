@@ -1219,7 +1219,7 @@ namespace Zalrivex.Skyline.Web.Pages
             else
             {
                 hidName.Value = HttpUtility.UrlDecode(Request.QueryString["n"]);
-                SelectedDocumentName.Text = HttpUtility.UrlDecode(Request.QueryString["n"]);
+                SelectedDocumentName.Text = HttpUtility.HtmlEncode(HttpUtility.UrlDecode(Request.QueryString["n"]));
                 UxLabelPages.Text = hidPages.Value;
             }
 
