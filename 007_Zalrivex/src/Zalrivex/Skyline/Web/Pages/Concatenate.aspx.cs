@@ -702,10 +702,16 @@ namespace Zalrivex.Skyline.Web.Pages
             {
                 var file = item.PadLeft(5, '0') + ".jpg";
                 var filePath = Path.Combine(path, file);
-                var image = System.Drawing.Image.FromFile(filePath);
-                
-                var width = image.Width;
-                var height = image.Height;
+                if (!File.Exists(filePath))
+                    continue;
+
+                int width;
+                int height;
+                using (var image = System.Drawing.Image.FromFile(filePath))
+                {
+                    width = image.Width;
+                    height = image.Height;
+                }
                 string blankDoc;
                 
                 if (height > width)
