@@ -31,15 +31,19 @@ namespace Zalrivex.Skyline.Web.Pages
         public bool Confirmed;
 
 
-        private static Boolean Pharos = false;
+        private Boolean Pharos
+        {
+            get { return ViewState["Pharos"] != null && (bool)ViewState["Pharos"]; }
+            set { ViewState["Pharos"] = value; }
+        }
         private Hashtable PriceParts = null;
         private PharosDetails pharosSettings = null;
         private bool setToWaitingForQuote = false;
         private bool TestingMode;
         bool allItemsZeroPrice;
 
-        private static int _leadDays;
-        private static List<DateTime> disabledDays = new List<DateTime>(); // a list to stop a cascading effect when lead days for the printer
+        private int _leadDays;
+        private List<DateTime> disabledDays = new List<DateTime>(); // a list to stop a cascading effect when lead days for the printer
         public Guid PortalidAccess { get; set; }
 
         private void Page_Init(object o, EventArgs e)
@@ -207,6 +211,7 @@ namespace Zalrivex.Skyline.Web.Pages
 
                 }
             }
+            Int32.TryParse(ConfigHelper.GetConfigString("SmartCalendar.LeadDays", PortalId, GetEfContext()), out _leadDays);
             PrintPaperOriginalsLabel.Visible = Convert.ToBoolean(ConfigHelper.GetConfig(Global.GlobalConfigs, "Upload.AllowPaperOriginals", PortalId));
         }
 
@@ -1387,9 +1392,9 @@ namespace Zalrivex.Skyline.Web.Pages
                     }
                 }
 
-                context.SaveChanges();
-
                 context.BasketItems.RemoveRange(basketItems);
+
+                context.SaveChanges();
             }
         }
 
@@ -1444,7 +1449,7 @@ namespace Zalrivex.Skyline.Web.Pages
         {
             Page page = HttpContext.Current.Handler as Page;
             page.RegisterStartupScript("key2", "<script>alert('" + message + "');</script>");
-            page.RegisterStartupScript("key3", "<script>window.location.href('" + title + "');</script>");
+            page.RegisterStartupScript("key3", "<script>document.title = '" + title + "';</script>");
         }
 
         protected void UxButtonConfirm_Click(object sender, EventArgs e)
