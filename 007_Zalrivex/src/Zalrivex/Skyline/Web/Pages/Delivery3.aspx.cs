@@ -1109,7 +1109,9 @@ namespace Zalrivex.Skyline.Web.Pages
         /// <param name="e">EventArgs</param>
         protected void UxButtonValidate_Click(object sender, EventArgs e)
         {
-            string accountcode = UxAccountCodeTextBox.Text;
+            string accountcode = UxAccountCodeTextBox.Visible ? UxAccountCodeTextBox.Text : UxAccountCodeTextBoxMask.Text;
+            if (!string.IsNullOrEmpty(accountcode) && !UxAccountCodeTextBox.Visible)
+                accountcode = UxAccountCodeTextBoxMask.TextWithLiterals;
             bool validValue = false;
             if (accountcode == string.Empty)
             {
