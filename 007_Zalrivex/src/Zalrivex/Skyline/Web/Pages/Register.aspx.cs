@@ -240,9 +240,9 @@ namespace Zalrivex.Skyline.Web.Pages
             }
 
 
-            if (!Page.IsPostBack)
+            if (!Page.IsPostBack && !(Global.IsAdmin() || Global.IsHost()))
             {
-                // Runs only on the first load. Each cookie the browser sent is re-issued with an
+                // Runs only on the first load, and not for admins or hosts. Each cookie the browser sent is re-issued with an
                 // expiry of yesterday, so the browser removes it.
                 string[] r = Request.Cookies.AllKeys;
                 foreach (string s in r)
