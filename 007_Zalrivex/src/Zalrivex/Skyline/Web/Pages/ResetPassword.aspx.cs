@@ -248,6 +248,22 @@ namespace Zalrivex.Skyline.Web.Pages
                 }
 
 
+                string timeout = ConfigHelper.GetConfigString("Password.ResetTokenTimeout", PortalId) ?? "30";
+                double resetTokenTimeout;
+                if (!double.TryParse(timeout, out resetTokenTimeout))
+                    resetTokenTimeout = 30D;
+
+                var encrytedDateToken = Request.QueryString["3Xw6Xbrs"];
+                DateTime resetTokenCreatedTime;
+                if (encrytedDateToken == null
+                    || !DateTime.TryParseExact(Encryption.Decrypt(HttpUtility.HtmlDecode(encrytedDateToken)), "yyyyMMddHHmm", null, System.Globalization.DateTimeStyles.None, out resetTokenCreatedTime)
+                    || (DateTime.Now - resetTokenCreatedTime).TotalMinutes > resetTokenTimeout)
+                {
+                    changePasswordFailedLabel.Visible = true;
+                    changePasswordFailedLabel.Text = "The password reset link has expired";
+                    return;
+                }
+
                 var encryptedUsernameToken = Request.QueryString["qZ0G9CUX"].ToString();
                 encryptedUsernameToken = HttpUtility.HtmlDecode(encryptedUsernameToken);
                 var decryptedUserName = Encryption.Decrypt(encryptedUsernameToken);
@@ -256,6 +272,14 @@ namespace Zalrivex.Skyline.Web.Pages
                 {
 
                     var memberShipUser = Membership.GetUser(decryptedUserName);
+
+                    // the link is no longer valid once the password has been changed after the minute it was issued in
+                    if (memberShipUser != null && memberShipUser.LastPasswordChangedDate >= resetTokenCreatedTime.AddMinutes(1))
+                    {
+                        changePasswordFailedLabel.Visible = true;
+                        changePasswordFailedLabel.Text = "The password reset link has expired";
+                        return;
+                    }
 
                     string resetPassword = memberShipUser.ResetPassword();
 
