@@ -74,6 +74,8 @@ public partial class Recolour : Zalrivex.Skyline.Web.Pages.BasePage
             // as a five-digit name such as 00001.jpg.
             PdfConvert.RenderPdfToImages(Path.Combine(hfDocPath.Value, hfDocId.Value + ".pdf"), folderForImages, 1, 72);
             PdfConvert.RenameImages(Path.Combine(fullPath, "Temp\\Preview"));
+            if (File.Exists(Path.Combine(tempDirectory, "Preview", "00001.jpg")))
+                File.Copy(Path.Combine(tempDirectory, "Preview", "00001.jpg"), Path.Combine(tempDirectory, "Colour", "00001.jpg"));
             imgLeft.ImageUrl = "/images/spacer.gif";
             // The first page is shown alone on the right, with a blank spacer on the left.
             imgRight.ImageUrl = Path.Combine("/Documents/", docId + "/Temp/" + "Preview/00001.jpg");
@@ -127,6 +129,8 @@ public partial class Recolour : Zalrivex.Skyline.Web.Pages.BasePage
         filterData.NewColor = c;
         Bitmap newImage = ExtBitmap.ColorSubstitution(sourceimage1, filterData);
         newImage.Save(imageOut);
+        newImage.Dispose();
+        sourceimage1.Dispose();
     }
 
     protected void RadColorPicker1_OnColorChanged(object sender, EventArgs e)
@@ -143,21 +147,30 @@ public partial class Recolour : Zalrivex.Skyline.Web.Pages.BasePage
         if (!HasDocumentPath())
             return;
         int currentPage = Convert.ToInt32(hfCurrentPage.Value);
+        int pages = Convert.ToInt32(hfPages.Value);
+        if (currentPage >= pages)
+            return;
+        int lastPage = Math.Min(currentPage + 2, pages);
         Render PdfConvert = new Render();
         string folderForImages = Path.Combine(hfDocPath.Value, "Temp\\Preview");
-        PdfConvert.RenderPdfToImage(Path.Combine(hfDocPath.Value, hfDocId.Value + ".pdf"), folderForImages, currentPage + 1, currentPage + 2, 72);
+        PdfConvert.RenderPdfToImage(Path.Combine(hfDocPath.Value, hfDocId.Value + ".pdf"), folderForImages, currentPage + 1, lastPage, 72);
         PdfConvert.RenameImage(Path.Combine(hfDocPath.Value, "Temp\\Preview"), (currentPage + 1) + ".jpg");
-        PdfConvert.RenameImage(Path.Combine(hfDocPath.Value, "Temp\\Preview"), (currentPage + 2) + ".jpg");
+        if (lastPage > currentPage + 1)
+            PdfConvert.RenameImage(Path.Combine(hfDocPath.Value, "Temp\\Preview"), (currentPage + 2) + ".jpg");
         ColourImage(Path.Combine(hfDocPath.Value, "Temp\\Preview\\" + (currentPage + 1).ToString("D5") + ".jpg"), Path.Combine(hfDocPath.Value, "Temp\\Colour\\" + (currentPage + 1).ToString("D5") + ".jpg"));
-        ColourImage(Path.Combine(hfDocPath.Value, "Temp\\Preview\\" + (currentPage + 2).ToString("D5") + ".jpg"), Path.Combine(hfDocPath.Value, "Temp\\Colour\\" + (currentPage + 2).ToString("D5") + ".jpg"));
+        if (lastPage > currentPage + 1)
+            ColourImage(Path.Combine(hfDocPath.Value, "Temp\\Preview\\" + (currentPage + 2).ToString("D5") + ".jpg"), Path.Combine(hfDocPath.Value, "Temp\\Colour\\" + (currentPage + 2).ToString("D5") + ".jpg"));
         imgLeft.ImageUrl = Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (currentPage + 1).ToString("D5") + ".jpg");
-        imgRight.ImageUrl = Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (currentPage + 2).ToString("D5") + ".jpg");
+        imgRight.ImageUrl = lastPage > currentPage + 1 ? Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (currentPage + 2).ToString("D5") + ".jpg") : "/Images/spacer.gif";
         hfCurrentPage.Value = (currentPage + 2).ToString();
     }
     protected void btnBack_OnClick(object sender, EventArgs e)
     {
-        // Moving back shows pages n-1 and n from the Colour folder and stores n-1.
+        // Moving back from right-hand page n shows pages n-3 and n-2 from the Colour folder and stores n-2.
         int currentPage = Convert.ToInt32(hfCurrentPage.Value);
+        if (currentPage <= 1)
+            return;
+        currentPage = Math.Max(currentPage - 2, 1);
         if (currentPage > 1)
         {
             imgLeft.ImageUrl = Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (currentPage - 1).ToString("D5") + ".jpg");
@@ -168,7 +181,7 @@ public partial class Recolour : Zalrivex.Skyline.Web.Pages.BasePage
             imgLeft.ImageUrl = "/Images/spacer.gif";
             imgRight.ImageUrl = Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (currentPage).ToString("D5") + ".jpg");
         }
-        hfCurrentPage.Value = (currentPage - 1).ToString();
+        hfCurrentPage.Value = currentPage.ToString();
     }
 
     protected void UxColourPicker_OnSelectedIndexChanged(object sender, Telerik.Web.UI.RadComboBoxSelectedIndexChangedEventArgs e)
