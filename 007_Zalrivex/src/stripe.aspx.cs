@@ -22,24 +22,24 @@ using System.Globalization;
 public partial class stripe : BasePage
 {
     /// <summary>
-    /// Static, so this list is shared by every user and request in the application domain and is
-    /// never cleared. Days added here stay for the life of the process.
+    /// Held per page instance, so each request starts with an empty list of closed days.
     /// </summary>
-    private static List<DateTime> disabledDays = new List<DateTime>();
+    private List<DateTime> disabledDays = new List<DateTime>();
 
     /// <summary>
-    /// Static and shared by all users. Page_Load resets it only when the lead days setting parses.
-    /// IncementLeadDays then raises it during rendering, so one visitor's count carries over to the
-    /// next.
+    /// Held per page instance. Page_Load sets it from the lead days setting on every request.
+    /// IncementLeadDays then raises it during rendering for this request only.
     /// </summary>
-    private static int _leadDays = 0;
+    private int _leadDays = 0;
     private bool TestingMode;
+    private Stripe.RequestOptions _stripeRequestOptions;
 
 
     protected override void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
         Master.LanguageHasChanged += MasterPage_LanguageChanged;
+        int.TryParse(ConfigHelper.GetConfigString("SmartCalendar.LeadDays", PortalId, GetEfContext()), out _leadDays);
 
         if (!Page.IsPostBack)
         {
@@ -56,11 +56,11 @@ public partial class stripe : BasePage
             string secretKey = ConfigHelper.GetConfigString("stripe.secretKey", PortalId, context);
             if (!string.IsNullOrEmpty(secretKey))
             {
-                StripeConfiguration.ApiKey = Encryption.Decrypt(secretKey);
+                _stripeRequestOptions = new Stripe.RequestOptions { ApiKey = Encryption.Decrypt(secretKey) };
             }
 
-            hidSuccessUrl.Value =  HttpContext.Current.Request.Url.Scheme + "://" + HttpContext.Current.Request.Url.Authority + HttpContext.Current.Request.ApplicationPath + "StripeSuccess.aspx";
-            hidCancelUrl.Value = HttpContext.Current.Request.Url.Scheme + "://" + HttpContext.Current.Request.Url.Authority + HttpContext.Current.Request.ApplicationPath + "StripeCancel.aspx";
+            hidSuccessUrl.Value =  HttpContext.Current.Request.Url.Scheme + "://" + HttpContext.Current.Request.Url.Authority + VirtualPathUtility.ToAbsolute("~/StripeSuccess.aspx");
+            hidCancelUrl.Value = HttpContext.Current.Request.Url.Scheme + "://" + HttpContext.Current.Request.Url.Authority + VirtualPathUtility.ToAbsolute("~/StripeCancel.aspx");
             hidTotalPrice.Value = "0";
 
             SmartCalendar.Visible = false;
@@ -120,8 +120,7 @@ public partial class stripe : BasePage
                 UxLabelPagesOrdered.Text = "Total number of pages in this order: " + totalPages.ToString();
                 UxLabelPagesOrdered.Visible = TestingMode;
                 string leadDaysStr = ConfigHelper.GetConfigString("SmartCalendar.LeadDays", PortalId, context);
-                // If the setting cannot be parsed, the shared static keeps its previous value
-                // rather than being set to 0.
+                // If the setting cannot be parsed, the lead days are set to 0.
                 int.TryParse(leadDaysStr, out _leadDays);
             }
         }
@@ -266,6 +265,7 @@ public partial class stripe : BasePage
         // throw, and the culture decides what the customer is charged in.
         RegionInfo regionInfo = new RegionInfo(System.Threading.Thread.CurrentThread.CurrentUICulture.LCID);
         string currencyCode = regionInfo.ISOCurrencySymbol.ToLower();
+        var requestOptions = _stripeRequestOptions ?? GetStripeRequestOptions();
 
         var items = new List<Stripe.Checkout.SessionLineItemOptions>();
         foreach (GridDataItem item in RadGrid1.Items)
@@ -317,7 +317,7 @@ public partial class stripe : BasePage
                 // A new Stripe product and price are created for every item on every load. Each
                 // line carries the full line price with a quantity of 1, and the quantity appears
                 // only in the description.
-                var product = productservice.Create(options);
+                var product = productservice.Create(options, requestOptions);
 
                 var Pricingoptions = new Stripe.PriceCreateOptions
                 {
@@ -326,7 +326,7 @@ public partial class stripe : BasePage
                     Currency = currencyCode,
                 };
                 var priceService = new Stripe.PriceService();
-                var priceResult = priceService.Create(Pricingoptions);
+                var priceResult = priceService.Create(Pricingoptions, requestOptions);
 
                 lineItem.Price = priceResult.Id;
                 lineItem.Quantity = 1;
@@ -355,7 +355,7 @@ public partial class stripe : BasePage
                 Name = UxLabelDeliveryCaption.Text,
             };
             var deliveryService = new Stripe.ProductService();
-            var deliveryProduct = deliveryService.Create(deliveryOptions);
+            var deliveryProduct = deliveryService.Create(deliveryOptions, requestOptions);
 
             var deliveryPrOptions = new Stripe.PriceCreateOptions
             {
@@ -364,7 +364,7 @@ public partial class stripe : BasePage
                 Currency = currencyCode
             };
             var deliveryPrService = new Stripe.PriceService();
-            var deliveryPriceResult = deliveryPrService.Create(deliveryPrOptions);
+            var deliveryPriceResult = deliveryPrService.Create(deliveryPrOptions, requestOptions);
 
             deliveryLineItem.Price = deliveryPriceResult.Id;
             deliveryLineItem.Quantity = 1;
@@ -387,7 +387,7 @@ public partial class stripe : BasePage
                 Name = UxLabelPriorityCaption.Text,
             };
             var priorityService = new Stripe.ProductService();
-            var priorityProduct = priorityService.Create(priorityOptions);
+            var priorityProduct = priorityService.Create(priorityOptions, requestOptions);
 
             var priorityPrOptions = new Stripe.PriceCreateOptions
             {
@@ -396,7 +396,7 @@ public partial class stripe : BasePage
                 Currency = currencyCode
             };
             var priorityPrService = new Stripe.PriceService();
-            var priorityPriceResult = priorityPrService.Create(priorityPrOptions);
+            var priorityPriceResult = priorityPrService.Create(priorityPrOptions, requestOptions);
 
             priceLineItem.Price = priorityPriceResult.Id;
             priceLineItem.Quantity = 1;
@@ -438,7 +438,7 @@ public partial class stripe : BasePage
         try
         {
             var sessionService = new Stripe.Checkout.SessionService();
-            var session = sessionService.Create(sessionOptions);
+            var session = sessionService.Create(sessionOptions, requestOptions);
 
             // The client-side script reads the session id through SessionId. If the Stripe call
             // fails, it stays empty and the customer is redirected to the error page.
@@ -673,6 +673,12 @@ public partial class stripe : BasePage
     {
         e.Cell.CssClass = "workday-red";
         return new RadCalendarDay() { Date = e.Day.Date, IsDisabled = true, IsSelectable = false };
+    }
+
+    private Stripe.RequestOptions GetStripeRequestOptions()
+    {
+        string secretKey = ConfigHelper.GetConfigString("stripe.secretKey", PortalId, GetEfContext());
+        return string.IsNullOrEmpty(secretKey) ? null : new Stripe.RequestOptions { ApiKey = Encryption.Decrypt(secretKey) };
     }
 
 

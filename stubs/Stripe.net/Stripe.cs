@@ -15,11 +15,17 @@ namespace Stripe
         public static string ApiKey { get; set; }
     }
 
+    /// <summary>A call's own API key, which, as in Stripe.net, wins over StripeConfiguration.ApiKey.</summary>
+    public class RequestOptions
+    {
+        public string ApiKey { get; set; }
+    }
+
     internal static class Ids
     {
-        public static string New(string prefix)
+        public static string New(string prefix, RequestOptions requestOptions = null)
         {
-            if (string.IsNullOrEmpty(StripeConfiguration.ApiKey))
+            if (string.IsNullOrEmpty(requestOptions?.ApiKey ?? StripeConfiguration.ApiKey))
             {
                 throw new InvalidOperationException("No API key provided.");
             }
@@ -40,9 +46,9 @@ namespace Stripe
 
     public class ProductService
     {
-        public virtual Product Create(ProductCreateOptions options)
+        public virtual Product Create(ProductCreateOptions options, RequestOptions requestOptions = null)
         {
-            return new Product { Id = Ids.New("prod_") };
+            return new Product { Id = Ids.New("prod_", requestOptions) };
         }
     }
 
@@ -63,9 +69,9 @@ namespace Stripe
         /// <summary>The unit amount of each price made, by its id, for the sessions' totals.</summary>
         internal static readonly Dictionary<string, long?> Amounts = new Dictionary<string, long?>();
 
-        public virtual Price Create(PriceCreateOptions options)
+        public virtual Price Create(PriceCreateOptions options, RequestOptions requestOptions = null)
         {
-            var price = new Price { Id = Ids.New("price_") };
+            var price = new Price { Id = Ids.New("price_", requestOptions) };
             lock (Amounts) Amounts[price.Id] = options.UnitAmount;
             return price;
         }
@@ -108,9 +114,9 @@ namespace Stripe.Checkout
 
         static readonly Dictionary<string, long?> totals = new Dictionary<string, long?>();
 
-        public virtual Session Create(SessionCreateOptions options)
+        public virtual Session Create(SessionCreateOptions options, RequestOptions requestOptions = null)
         {
-            var session = new Session { Id = Ids.New("cs_") };
+            var session = new Session { Id = Ids.New("cs_", requestOptions) };
             long total = 0;
             lock (PriceService.Amounts)
                 foreach (var item in options.LineItems ?? new List<SessionLineItemOptions>())
