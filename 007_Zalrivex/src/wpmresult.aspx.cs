@@ -215,7 +215,7 @@ public partial class wpmresult : BasePage
 
         string additionalQuoteEmailHeaderText = ConfigHelper.GetConfigString("Quotes.SetToWaitingForQuote", PortalId, context);
 
-        if (!string.IsNullOrEmpty(additionalQuoteEmailHeaderText) && additionalQuoteEmailHeaderText == bool.TrueString)
+        if (!string.IsNullOrEmpty(additionalQuoteEmailHeaderText) && additionalQuoteEmailHeaderText.ToLower() == "true")
         {
             newStatus = true;
         }
