@@ -500,11 +500,15 @@ namespace ASP {
         protected global::Telerik.Web.UI.RadAjaxPanel RadAjaxPanel1;
 
         /// <summary>
-        /// Static, so the list outlives the request. The find click fills it and a later delete
-        /// click consumes it. Every session in the application domain shares the same list, so the
-        /// last find run by anyone decides what the delete button removes.
+        /// Kept in the page's view state, so the list outlives the request. The find click fills it
+        /// and a later delete click on the same page consumes it, so only that page's last find
+        /// decides what the delete button removes.
         /// </summary>
-        private static System.Collections.Generic.List<string> OrphanedDirs = new System.Collections.Generic.List<string>();
+        private System.Collections.Generic.List<string> OrphanedDirs
+        {
+            get { return ViewState["OrphanedDirs"] as System.Collections.Generic.List<string> ?? new System.Collections.Generic.List<string>(); }
+            set { ViewState["OrphanedDirs"] = value; }
+        }
         
         /// <summary>
         /// Static and shared across sessions. It is set from the selected portal's ApplicationName
@@ -630,8 +634,7 @@ namespace ASP {
 			// The page's shared Entity Framework context, unlike the locally created one in
 			// SetMaintenaceValue.
 			var context = this.GetEfContext();
-			// Replaces the shared list, so a new search discards the results of any earlier
-			// search.
+			// Replaces the list, so a new search discards the results of any earlier search.
 			OrphanedDirs = new List<string>();
 			
 			// Directory in which the document directories are stored.
@@ -1050,6 +1053,9 @@ namespace ASP {
 			}
 
 			bool foundRecords = false;
+			// Read before the main tables are processed, because a successful save clears the
+			// list and resets the checkbox.
+			bool deleteUsersInRoles = this.UxCheckBoxDeleteResults.Checked && this.UxListBoxResutls.CheckedItems.Any(i => i.Value == "usersInRoles");
 			// Each table below is checked for rows whose key or parent reference equals
 			// Guid.Empty. Any() and Count() each run a separate query.
 			using(var context = new SkylineEntities()) {
@@ -1505,10 +1511,9 @@ namespace ASP {
 					}
 
 
-					// This deletion depends only on the checkbox state, not on whether the
-					// usersInRoles item is checked. When the block above has just cleared that
-					// checkbox, nothing is removed here.
-					if(this.UxCheckBoxDeleteResults.Checked)
+					// This deletion needs both the checkbox and a checked usersInRoles item, as
+					// they stood when the button was clicked.
+					if(deleteUsersInRoles)
 					{
 						context.aspnet_UsersInRoles.RemoveRange(usersInRoles);
 						context.SaveChanges();
