@@ -77,7 +77,7 @@ namespace Admin
 
     /// <summary>
     /// Runs on every Rebind, so this filter list must match the cases in UxButtonLoad_Click;
-    /// "DatabaseError" is handled only there and falls to the default (all users) here.
+    /// an unknown filter falls to the default (all users) here.
     /// </summary>
     protected void grdUsers_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
     {
@@ -97,6 +97,9 @@ namespace Admin
           break;
         case "NoEmail":
           userGrid.DataSource = UserHelper.GetAllUsersWithNoEmailInApplication(PortalSelector1.ApplicationName, context);
+          break;
+        case "DatabaseError":
+          userGrid.DataSource = UserHelper.GetAllUsersWithEmptyGuids(PortalSelector1.ApplicationName, context);
           break;
         default:
           userGrid.DataSource = UserHelper.GetAllUsersInApplication(PortalSelector1.ApplicationName, context);
@@ -380,7 +383,7 @@ namespace Admin
             // the host of the current request is used.
             var urlDropDown = e.Item.FindControl("URLDropDown") as RadComboBox;
             var portalUrl = Request.Url.Host;
-            if (urlDropDown != null)
+            if (urlDropDown != null && urlDropDown.SelectedItem != null)
                 portalUrl =((RadComboBoxItem) urlDropDown.SelectedItem).Text;
 
             IQueryable<bool?> usessl = (from p in context.Portals  where p.PortalId == PortalId select p.HTTPS);
@@ -475,7 +478,7 @@ namespace Admin
       // response.
       Page page = (Page)HttpContext.Current.Handler;
       page.RegisterStartupScript("key2", "<script>alert('" + HttpUtility.JavaScriptStringEncode(message) + "');</script>");
-      page.RegisterStartupScript("key3", "<script>window.location.href('" + title + "');</script>");
+      page.RegisterStartupScript("key3", "<script>document.title = '" + title + "';</script>");
     }
 
     /// <summary>
