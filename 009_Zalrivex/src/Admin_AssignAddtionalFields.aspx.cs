@@ -330,6 +330,7 @@ public partial class Admin_AssignAddtionalFields : AdminBasePage
         this.DeleteAssignedAddtionalFields(portalId, productId);
 
         var isNewRecord = false;
+        var saveFailed = false;
         using (var context = new SkylineEntities())
         {
             foreach (RadListBoxItem item in this.UxListBoxSelected.Items)
@@ -375,7 +376,7 @@ public partial class Admin_AssignAddtionalFields : AdminBasePage
                     }
                     // Each field is saved on its own, and a failure is logged and skipped. One bad
                     // row does not stop the others, but the product can end up with fewer
-                    // assignments than were listed, and no error is shown on the page.
+                    // assignments than were listed, and an error is then shown on the page.
                     try
                     {
                         context.SaveChanges();
@@ -383,12 +384,18 @@ public partial class Admin_AssignAddtionalFields : AdminBasePage
                     catch (Exception ex)
                     {
                         Logging.ErrorLog("AssignAdditionalFields", "UxButtonSave", ex.Message);
+                        saveFailed = true;
                     }
                 }
             }
         }
 
         this.LoadProducts(selectedProductIndex);
+        if (saveFailed)
+        {
+            this.UxLabelError.Text = "One or more Additional Fields could not be saved";
+            this.UxLabelError.Visible = true;
+        }
     }
 
     private void DeleteAssignedAddtionalFields(Guid portalId, Guid productId)
