@@ -16,8 +16,8 @@ using Zalrivex.Skyline.Web.Pages;
 partial class Admin_Chili : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage
 {
 	/// <summary>
-	/// Rebuilt from the ViewState tree XML on every request in Page_Load, so it matches the current
-	/// tree selection before any click handler runs.
+	/// Rebuilt from the ViewState tree XML on every request in Page_Load, and again when the tree
+	/// selection changes, so it matches the current tree selection.
 	/// </summary>
 	private XmlElement selectedNode;
 	private string key;
@@ -88,8 +88,15 @@ partial class Admin_Chili : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage
 		editorView.Visible = false;
 		fileInfo.Visible = true;
 		TreeNode selectedNode = tree.SelectedNode;
+		if (selectedNode == null)
+		{
+			return;
+		}
+		XmlDocument treeDocument = new XmlDocument();
+		treeDocument.LoadXml((string)base.ViewState["treeXML"]);
+		this.selectedNode = (XmlElement)treeDocument.DocumentElement.SelectSingleNode("//item[@id='" + selectedNode.Value + "']");
 		// Folders have no document preview, so only file items go on to the service calls.
-		if (selectedNode == null || this.selectedNode.GetAttribute("isFolder") == "true")
+		if (this.selectedNode == null || this.selectedNode.GetAttribute("isFolder") == "true")
 		{
 			return;
 		}
@@ -121,7 +128,7 @@ partial class Admin_Chili : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage
 		string attribute = selectedNode.GetAttribute("id");
 		// Drops the last backslash segment of the path, so the copy lands in the same folder as
 		// the original, e.g. "A\B\doc" gives "A\B".
-		string folderPath = selectedNode.GetAttribute("path").Substring(0, selectedNode.GetAttribute("path").LastIndexOf("\\"));
+		string folderPath = selectedNode.GetAttribute("path").Substring(0, Math.Max(0, selectedNode.GetAttribute("path").LastIndexOf("\\")));
 		string xmlDoc = Global.Ws.ResourceItemCopy(Global.ChiliApiKey, "Documents", attribute, UxLabelDocName.Text, folderPath);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.LoadXml(xmlDoc);
