@@ -192,10 +192,17 @@ public partial class Admin_FormsSettings : Zalrivex.Skyline.Web.Pages.Admin.Admi
                         string mask = selected.Mask;
                         if (!string.IsNullOrEmpty(mask))
                         {
+                            uxCheckBoxListFileTypes.ClearSelection();
                             string[] fileTypes = mask.Split(',');
                             foreach (string fileType in fileTypes)
                             {
-                                uxCheckBoxListFileTypes.SelectedValue = fileType;
+                                for (int i = 0; i < uxCheckBoxListFileTypes.Items.Count; i++)
+                                {
+                                    if (uxCheckBoxListFileTypes.Items[i].Value == fileType)
+                                    {
+                                        uxCheckBoxListFileTypes.Items[i].Selected = true;
+                                    }
+                                }
                             }
                         }
                     }
