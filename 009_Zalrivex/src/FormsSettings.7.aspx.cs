@@ -309,7 +309,11 @@ public partial class Admin_FormsSettings: Zalrivex.Skyline.Web.Pages.Admin.Admin
         }
 
         // Copies the selected item's text into the footer box so it can be edited and then saved.
-        // SelectedItem is read without a null check.
+        // With no selection the box is left as it is.
+        if (UxListBoxCheckBoxList.SelectedItem == null)
+        {
+            return;
+        }
         textBox.Text = UxListBoxCheckBoxList.SelectedItem.Text;
     }
 
@@ -322,6 +326,10 @@ public partial class Admin_FormsSettings: Zalrivex.Skyline.Web.Pages.Admin.Admin
         }
 
         // Fills the footer box with the selected option so Save and Delete act on the same text.
+        if (UxListBoxOptionsList.SelectedItem == null)
+        {
+            return;
+        }
         textBox.Text = UxListBoxOptionsList.SelectedItem.Text;
     }
 
