@@ -141,7 +141,8 @@ public partial class Admin_AdditionalFields : Zalrivex.Skyline.Web.Pages.Admin.A
         var entities = GetEfContext();
 
         //Get the Products for this portal
-        var portalProducts = entities.PortalProducts.Where(pp => pp.PortalId == PortalId).Select(pp => pp.ProductId);
+        var selectedPortalId = GetPortalId();
+        var portalProducts = entities.PortalProducts.Where(pp => pp.PortalId == selectedPortalId).Select(pp => pp.ProductId);
 
         var products = (from p in entities.Products
                         where p.PortalId == portalId
@@ -179,7 +180,7 @@ public partial class Admin_AdditionalFields : Zalrivex.Skyline.Web.Pages.Admin.A
     }
 
     /// <summary>
-    /// Counts assignment rows for the given product in the current PortalId. The value must be a
+    /// Counts assignment rows for the given product in the selected portal. The value must be a
     /// Guid string, or Guid.Parse throws.
     /// </summary>
     private int ItemSelectedFields(string itemValue)
@@ -187,8 +188,9 @@ public partial class Admin_AdditionalFields : Zalrivex.Skyline.Web.Pages.Admin.A
         using (var entities = new SkylineEntities())
         {
             var productId = Guid.Parse(itemValue);
+            var selectedPortalId = GetPortalId();
             var afaGroup1 = (from afa in entities.AdditionalFieldAssignments
-                           where afa.PortalId== PortalId && afa.ProductId == productId
+                           where afa.PortalId== selectedPortalId && afa.ProductId == productId
                            select afa.AdditionalFieldId).ToList();
             return afaGroup1.Count;
         }
@@ -992,10 +994,10 @@ public partial class Admin_AdditionalFields : Zalrivex.Skyline.Web.Pages.Admin.A
             newOption.Text = string.Empty;
         }
 
-        // The tab value is parsed without checking. A value that is not a number gives ControlId
-        // 0, and no field has that id, so the method returns early.
+        // The selected field's value is parsed without checking. A value that is not a number
+        // gives ControlId 0, and no field has that id, so the method returns early.
         var portalId = !Global.IsHost() ? PortalId : PortalSelector1.PortalId;
-        var controlValue = RadTabStrip1.SelectedTab.Value;
+        var controlValue = UxListBoxAdditionalFields.SelectedItem != null ? UxListBoxAdditionalFields.SelectedItem.Value : string.Empty;
         int controlId;
         int.TryParse(controlValue, out controlId);
 
@@ -1837,13 +1839,14 @@ public partial class Admin_AdditionalFields : Zalrivex.Skyline.Web.Pages.Admin.A
         int controlId = 0;
         int.TryParse(controlValue, out controlId);
         var controlType = string.Empty;
+        var portalId = GetPortalId();
 
         using (var entities = new SkylineEntities())
         {
-            // The lookup matches on ControlId alone, with no portal condition, so it returns the
-            // type of the first field found with that id in any portal.
+            // The lookup matches on ControlId within the selected portal, so it returns the
+            // type of that portal's field with this id.
             controlType = (from af in entities.AdditionalFields
-                          where af.ControlId == controlId
+                          where af.ControlId == controlId && af.PortalId == portalId
                           select af.ControlType).FirstOrDefault();
         }
 
