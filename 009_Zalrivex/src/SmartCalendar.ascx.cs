@@ -86,17 +86,17 @@ public partial class Admin_SmartCalendar : AdminBasePage
         UxCheckboxRed.Checked = value == "True";
         UxTextboxUserPrompt.ForeColor = (UxCheckboxRed.Checked) ? System.Drawing.Color.Red : System.Drawing.Color.Black;
         UxTextboxJobsPerDay.Text = ConfigHelper.GetConfigString("SmartCalendar.PrintCapacity", portalid, ctx);
-        // These text keys and LeadDays are read with PortalId, while the rest of the method reads
-        // with the portal id taken from hidPortalId.
-        value = ConfigHelper.GetConfigString("SmartCalendar.DateAvailableText", PortalId, ctx);
+        // These text keys and LeadDays are read with the portal id taken from hidPortalId, like
+        // the rest of the method.
+        value = ConfigHelper.GetConfigString("SmartCalendar.DateAvailableText", portalid, ctx);
         UxTextboxDateAvailable.Text = string.IsNullOrEmpty(value) ? "Date available" : value;
-        value = ConfigHelper.GetConfigString("SmartCalendar.ReducedPrintingCapacityText", PortalId, ctx);
+        value = ConfigHelper.GetConfigString("SmartCalendar.ReducedPrintingCapacityText", portalid, ctx);
         UxTextBoxDateGreen.Text = string.IsNullOrEmpty(value) ? "Printing capacity" : value;
-        value = ConfigHelper.GetConfigString("SmartCalendar.LowPrintingCapacityText", PortalId, ctx);
+        value = ConfigHelper.GetConfigString("SmartCalendar.LowPrintingCapacityText", portalid, ctx);
         UxTextBoxDateAmber.Text = string.IsNullOrEmpty(value) ? "Low printing capacity" : value;
-        value = ConfigHelper.GetConfigString("SmartCalendar.DateNotAvailableText", PortalId, ctx);
+        value = ConfigHelper.GetConfigString("SmartCalendar.DateNotAvailableText", portalid, ctx);
         UxTextBoxDateRed.Text = string.IsNullOrEmpty(value) ? "Date not available" : value;
-        value = ConfigHelper.GetConfigString("SmartCalendar.Closed", PortalId, ctx);
+        value = ConfigHelper.GetConfigString("SmartCalendar.Closed", portalid, ctx);
         UxTextBoxDateClosed.Text = string.IsNullOrEmpty(value) ? "Closed or date in the past" : value;
         ThresholdAmber.Value = ConfigHelper.GetConfigString("SmartCalendar.ThresholdAmber", portalid, ctx);
         UxNumericTextBoxAmber.Text = ThresholdAmber.Value;
@@ -109,7 +109,7 @@ public partial class Admin_SmartCalendar : AdminBasePage
         }
         ThresholdRed.Value = value;
         UxNumericTextBoxRed.Text = ThresholdRed.Value;
-        UxNumericLeadTime.Text = ConfigHelper.GetConfigString("SmartCalendar.LeadDays", PortalId, ctx);
+        UxNumericLeadTime.Text = ConfigHelper.GetConfigString("SmartCalendar.LeadDays", portalid, ctx);
     }
     #endregion
 
