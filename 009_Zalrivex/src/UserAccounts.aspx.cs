@@ -79,8 +79,8 @@ public partial class Admin_UserAccounts : AdminBasePage
         {
             // Turning the setting off leaves these two settings as they are; only switching it on
             // sets them.
-            ConfigurationManager.Update(PortalId, "True", "accounts.textboxmodevalidate");
-            ConfigurationManager.Update(PortalId, "True", "accounts.accountcodemandatory");
+            ConfigurationManager.Update(new Guid(hfPortalid.Value), "True", "accounts.textboxmodevalidate");
+            ConfigurationManager.Update(new Guid(hfPortalid.Value), "True", "accounts.accountcodemandatory");
 
             // The cached global configs are reloaded so the updated values take effect without a
             // restart.
@@ -145,9 +145,8 @@ public partial class Admin_UserAccounts : AdminBasePage
         // becomes the user's exact account set, and an empty list leaves the user with no
         // accounts.
         dbContext.UserAccounts.RemoveRange(dbContext.UserAccounts.Where(a => a.UserId == userId));
-        // This commit runs on its own, so if the later insert fails the user is left with no
-        // account links at all.
-        dbContext.SaveChanges();
+        // The removal is saved together with the new links below, so if the insert fails the
+        // user keeps the previous account links.
 
         foreach(Telerik.Web.UI.RadListBoxItem sl in UxListSelected.Items )
         {
@@ -158,14 +157,7 @@ public partial class Admin_UserAccounts : AdminBasePage
             dbContext.UserAccounts.Add(userAccount);
         }
 
-        try
-        {
-            dbContext.SaveChanges();
-        }
-        catch (Exception)
-        {
-          
-        }
+        dbContext.SaveChanges();
         EnableGrids(false);
 
     }
