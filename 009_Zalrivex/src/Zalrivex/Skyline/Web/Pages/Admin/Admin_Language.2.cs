@@ -472,11 +472,11 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 				}
 				set
 				{
-					// This setter only writes for authenticated users, and it stores a fresh
-					// Preference that holds just the language.
+					// This setter only writes for authenticated users, and it updates the language
+					// in the stored Preference.
 					if (Page.User.Identity.IsAuthenticated)
 					{
-						var pref = new Preference();
+						var pref = PreferenceHelper.ReadPreferencesFromCookie();
 						pref.Language = value;
 						PreferenceHelper.SavePreferencesToCook(pref);
 					}
@@ -493,8 +493,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
 			if (language1.SelectedValue != "Select Language")
 			{
-				// The first slot is the only source of the default language; when slot 1 is left
-				// on the placeholder, the default is saved as an empty string.
+				// The first slot that has a language chosen supplies the default language.
 				languages = languages + language1.SelectedValue.ToString();
 
 				default_Language = language1.SelectedValue.ToString();
@@ -540,6 +539,11 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 				}
 
 				languages = languages + language5.SelectedValue.ToString();
+			}
+
+			if (default_Language == string.Empty && languages != string.Empty)
+			{
+				default_Language = languages.Split(',')[0];
 			}
 
 			if (languages == string.Empty)
