@@ -35,7 +35,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 		private void SavePortalExternalAccount(object sender, submitEventArgs e)
 		{
 			// Remove current external account and then update it with selected external account
-			AccountManager.DeletePortalExternalAccount(base.PortalId);
+			AccountManager.DeletePortalExternalAccount((System.Guid)PortalSelector1.Selected);
 
 			foreach (GridViewRow row in GridView1.Rows)
 			{
@@ -45,8 +45,8 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 				if (chkSelected.Checked)
 				{
 					DataKey key = GridView1.DataKeys[row.RowIndex];
-					// The account is saved for the portal chosen in the selector, while the
-					// deletion above used the current page's PortalId.
+					// The account is saved for the portal chosen in the selector, the same
+					// portal the deletion above used.
 					AccountManager.Select((System.Guid)PortalSelector1.Selected, (System.Guid)key.Values[0]);
 					break;
 				}
