@@ -40,10 +40,10 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 doc.XmlResolver = null;
                 XmlDocumentFragment fragment = doc.CreateDocumentFragment();
 
-                // Line breaks and double spaces are stripped so they do not turn into whitespace
-                // nodes; otherwise FirstChild could be text rather than the product element.
+                // Line breaks and the whitespace between tags are stripped so they do not turn into
+                // whitespace nodes; otherwise FirstChild could be text rather than the product element.
                 var str = txtJDF.Text.Replace(Environment.NewLine, "");
-                str =  str.Replace("  ","");
+                str =  System.Text.RegularExpressions.Regex.Replace(str, ">\\s+<", "><").Trim();
                 fragment.InnerXml = str;
 
                 var xmlnode = fragment.FirstChild;
