@@ -25,15 +25,16 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
     private void AdminFooter1_submit(object sender, submitEventArgs e)
     {
       string lastOrderNumber = LastOrderNumberTextbox.Text;
+      int parsedOrderNumber;
 
-      // An empty entry shows a prompt; text that is not a whole number makes int.Parse throw.
-      if (LastOrderNumberTextbox.Text == string.Empty)
+      // An empty entry or text that is not a whole number shows a prompt.
+      if (LastOrderNumberTextbox.Text == string.Empty || !int.TryParse(lastOrderNumber, out parsedOrderNumber))
       {
         this.MustEnterOrderNumberLabel.Visible = true;
         return;
       }
 
-      OrderNumberManager.AddOrderNumber(new Guid(PortalSelector1.Selected.ToString()), int.Parse(lastOrderNumber));
+      OrderNumberManager.AddOrderNumber(new Guid(PortalSelector1.Selected.ToString()), parsedOrderNumber);
 
       this.AllSavedLabel.Visible = true;
       this.MustEnterOrderNumberLabel.Visible = false;
