@@ -102,9 +102,9 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
             var useDefault = Convert.ToBoolean(ConfigHelper.GetConfig(Global.GlobalConfigs, "FormsCreator.UseDefault", PortalId));
             
-            // The second list is filled only when defaults are in use. Otherwise it keeps whatever
-            // it was bound to before.
-            if(useDefault)
+            // The second list is filled only when defaults are not in use, which is when it can be
+            // shown. Otherwise it keeps whatever it was bound to before.
+            if(!useDefault)
             {
                 var defaultProducts = ProductManager.GetAllDefaultProducts(context);
                 
@@ -132,6 +132,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             // After the copy, the lists and visibility are refreshed, so the copy controls hide
             // once the portal has products of its own.
             ProductManager.CopyAllDefaultsToPortal(new Guid(PortalSelector1.Selected.ToString()), base.GetEfContext());
+            BindProducts();
             BindAvailableProducts();
             SetLoadDefaultVisibility();
         }
