@@ -113,13 +113,13 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             }
 
             // Turning payment on also writes pricing.mode and approval.required for the selected
-            // portal. This line and the insert branch below need PortalSelector1.Selected to have
-            // a value, or .Value throws.
+            // portal. This line and the insert branch below fall back to the user's own PortalId
+            // when no portal is selected.
             if (key.ToLower().Contains("checkout.paymentrequired") && newValue.ToLower() == "true")
 
                 {
-                ConfigurationManager.Update(PortalSelector1.Selected.Value, "pricemanager", "pricing.mode");
-                ConfigurationManager.Update(PortalSelector1.Selected.Value, "off", "approval.required");
+                ConfigurationManager.Update(PortalSelector1.Selected ?? PortalId, "pricemanager", "pricing.mode");
+                ConfigurationManager.Update(PortalSelector1.Selected ?? PortalId, "off", "approval.required");
             }
             // An empty password expression is stored as the text "not set", so the saved value is
             // never empty.
@@ -136,7 +136,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             }
             else
             {
-                Zalrivex.Skyline.EntityLayer.Configuration.Global.Add(key, newValue, PortalSelector1.Selected.Value);
+                Zalrivex.Skyline.EntityLayer.Configuration.Global.Add(key, newValue, PortalSelector1.Selected ?? PortalId);
             }
 
 
