@@ -72,9 +72,9 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 XmlAttribute valueAttribute = (XmlAttribute)valueNodes[i];
                 if (valueAttribute.OwnerElement.GetAttribute("name") == name)
                 {
-                    // InnerXml parses the text as XML, so characters such as '<' or '&' in the
-                    // input change how the value is read or make the assignment throw.
-                    valueAttribute.InnerXml = value;
+                    // Value stores the text as-is, so characters such as '<' or '&' in the
+                    // input are kept literally.
+                    valueAttribute.Value = value;
                 }
             }
             doc.Save(Server.MapPath("~/configs/xpaths.xml"));
