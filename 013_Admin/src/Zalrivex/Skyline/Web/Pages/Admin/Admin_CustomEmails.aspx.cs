@@ -531,6 +531,11 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
                 string emailContent = emailParams.EmailContent;
 
+                if (string.IsNullOrEmpty(emailContent))
+                {
+                    emailContent = Zalrivex.Skyline.Translations.Website.SystemEmailDefaultText13;
+                }
+
                 // The order matters here. The button is expanded first because its anchor carries
                 // {activationUrl}, so the check below also catches URLs that came in through the
                 // button.
