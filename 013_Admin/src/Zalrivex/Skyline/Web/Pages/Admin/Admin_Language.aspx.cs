@@ -332,7 +332,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
                 if (Page.User.Identity.IsAuthenticated)
                 {
-                    prefCookie = new Preference();
+                    prefCookie = PreferenceHelper.ReadPreferencesFromCookie();
                     prefCookie.Language = value;
                     PreferenceHelper.SavePreferencesToCook(prefCookie);
                 }
@@ -367,6 +367,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 if (languages != String.Empty) { languages += ","; }
                 languages += language5.SelectedValue.ToString();
             }
+            language = languages.Split(',')[0];
             if (languages == String.Empty)
             {
                 pnl.Alert("Please Select one or more languages");
