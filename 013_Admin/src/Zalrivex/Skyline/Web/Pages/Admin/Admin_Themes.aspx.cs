@@ -105,9 +105,11 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         {
             string themeToZipUp = themesDir + themeName;
             ZipUpATheme(themeToZipUp, downloadDir, themeName);
+            Response.Clear();
             Response.AppendHeader("content-disposition", "attachment; filename=" + themeName + ".zip");
             Response.ContentType = "application/zip";
             Response.WriteFile(downloadDir + themeName + ".zip");
+            Response.End();
         }
 
         private void UploadATheme(string fileName)
