@@ -267,9 +267,8 @@ public partial class Chili : BasePage
                 xn.InnerXml = "";
             }
 
-            // The trademark sign is removed before re-parsing because the text is re-encoded with
-            // the system default code page.
-            XmlReader xmlReader = new XmlTextReader(new MemoryStream(Encoding.Default.GetBytes(xmlDoc.OuterXml.Replace("™", "")))) { XmlResolver = null };
+            // The trademark sign is removed before re-parsing the text.
+            XmlReader xmlReader = new XmlTextReader(new StringReader(xmlDoc.OuterXml.Replace("™", ""))) { XmlResolver = null };
             DataSet dsProduct = new DataSet();
 
             //Read the XML into DataSet
