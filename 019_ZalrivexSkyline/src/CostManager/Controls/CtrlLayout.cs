@@ -182,6 +182,12 @@ namespace Zalrivex.Skyline.CostManager.Controls
         /// </summary>
         private void BwLoadRunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                UxLoadingPanel.Visible = false;
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             // Hiding and suspending layout keep the flow panel from relaying and repainting after
             // every added row. Both are undone only after the loop.
             UxFlowPanel.Visible = false;
