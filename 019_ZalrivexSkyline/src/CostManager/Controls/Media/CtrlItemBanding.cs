@@ -51,12 +51,15 @@ namespace Zalrivex.Skyline.CostManager.Controls.Media
         public event DeleteRowEventHandler DeleteRow;
 
         /// <summary>
-        /// This shows or hides the Delete and Add buttons together.
+        /// This shows or hides the Delete button; showing it also shows Add, hiding it leaves Add as it is.
         /// </summary>
         public void EnableDeleteButton(bool show)
         {
             UxButtonDelete.Visible = show;
-            UxButtonAdd.Visible    = show;
+            if (show)
+            {
+                UxButtonAdd.Visible = true;
+            }
         }
 
         /// <summary>
