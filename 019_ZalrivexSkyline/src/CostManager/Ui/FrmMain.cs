@@ -133,6 +133,7 @@ namespace Zalrivex.Skyline.CostManager.Ui
             {
                 RadMessageBox.Show(Translations.CostManager.NewVersion.Replace("{portalURL}", Program.PortalUrl));
                 Close();
+                return;
             }
 
             // Enable menu
@@ -140,6 +141,14 @@ namespace Zalrivex.Skyline.CostManager.Ui
 
             // Layout is suspended so the new docked layout is placed in a single pass.
             UxPanelControls.SuspendLayout();
+
+            for (int i = UxPanelControls.Controls.Count - 1; i >= 0; i--)
+            {
+                if (UxPanelControls.Controls[i].GetType() == typeof (CtrlLayout))
+                {
+                    UxPanelControls.Controls[i].Dispose();
+                }
+            }
 
             var main = new CtrlLayout();
             main.Dock = DockStyle.Fill;
@@ -176,8 +185,9 @@ namespace Zalrivex.Skyline.CostManager.Ui
             UxPanelControls.SuspendLayout();
 
             // Remove the main
-            foreach (object ctrl in UxPanelControls.Controls)
+            for (int i = UxPanelControls.Controls.Count - 1; i >= 0; i--)
             {
+                object ctrl = UxPanelControls.Controls[i];
                 // The match is on the exact type, so a type derived from CtrlLayout is not
                 // removed.
                 if (ctrl.GetType() == typeof (CtrlLayout))
