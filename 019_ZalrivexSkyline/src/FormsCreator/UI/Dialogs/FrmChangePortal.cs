@@ -239,7 +239,7 @@ namespace Zalrivex.Skyline.FormsCreator.UI.Dialogs
 
         private void btnTry_Click(object sender, EventArgs e)
         {
-            this.TextBoxPortalUrl.Text = this.TextBoxPortalUrl.Text.Replace("http://", "");
+            this.TextBoxPortalUrl.Text = this.TextBoxPortalUrl.Text.Replace("http://", "").Replace("https://", "");
             // Lets the text box repaint with the trimmed address before the check starts.
             Application.DoEvents();
             Connect();
@@ -273,6 +273,7 @@ namespace Zalrivex.Skyline.FormsCreator.UI.Dialogs
         {
             if (e.KeyCode == Keys.Return)
             {
+                this.TextBoxPortalUrl.Text = this.TextBoxPortalUrl.Text.Replace("http://", "").Replace("https://", "");
                 Connect();
             }
         }
