@@ -572,10 +572,10 @@ namespace Zalrivex.Skyline.BusinessLayer
             IRelationPredicateBucket bucket = new RelationPredicateBucket();
             bucket.PredicateExpression.Add(new PredicateExpression(ConfigurationFields.PortalId == DBNull.Value));
             bucket.PredicateExpression.Add(new PredicateExpression(ConfigurationFields.HostCanView == true));
-            // AddWithOr is called on the predicate returned by Add, so the two key tests are ORed
+            // AddWithOr is called on the inner predicate, so the two key tests are ORed
             // together inside that one clause, which is then ANDed with the portal and HostCanView
             // tests.
-            bucket.PredicateExpression.Add(new PredicateExpression(ConfigurationFields.Key == "checkout.payment")).AddWithOr(new PredicateExpression(ConfigurationFields.Key == "checkout.paymentrequired"));
+            bucket.PredicateExpression.Add(new PredicateExpression(ConfigurationFields.Key == "checkout.payment").AddWithOr(new PredicateExpression(ConfigurationFields.Key == "checkout.paymentrequired")));
             SortExpression sort = new SortExpression();
             sort.Add(new SortClause(ConfigurationFields.Key, SortOperator.Ascending));
             using (DataAccessAdapter adapter = new DataAccessAdapter())
@@ -693,8 +693,8 @@ namespace Zalrivex.Skyline.BusinessLayer
             else if (entityCollection.Count == 0)
             {
                 // there are no settings for this portal. Maybe it's a new one and wasn't created correctly. So use
-                // the default value.
-                return GetDefaultValue(key);
+                // the default available values.
+                return GetAvailableDefaultValues(key);
             }
 
             return retVal;
