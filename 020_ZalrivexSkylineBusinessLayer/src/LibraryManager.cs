@@ -804,7 +804,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                 library.Name = azureUserName;
                 context.Libraries.Add(library);
                 context.SaveChanges();
-                return context.Libraries.Where(l => l.OwnerId == userGuid).Select(l => l.LibraryId).FirstOrDefault();
+                return library.LibraryId;
             }
             catch (Exception ex)
             {
