@@ -732,12 +732,12 @@ namespace Zalrivex.Skyline.BusinessLayer
             TrackingManager.DeleteAllTrackingInfoForOrderDetail(orderDetailId);
             adapter.FetchEntity(od);
             var orderId = od.OrderId;
+            adapter.DeleteEntity(od);
             // If there are no orderdetails left in the order, delete the order too
             if(GetNumberOfOrderDetailItems(orderId) == 0) {
                 TrackingManager.DeleteAllTrackingInfoForOrder(orderId);
                 DeleteOrder(orderId);
             }
-            adapter.DeleteEntity(od);
         }
 
         public static void SetOrderStatusDeleted(Guid orderDetailId, Guid portalId, SkylineEntities context)
