@@ -239,11 +239,10 @@ namespace Zalrivex.Skyline.BusinessLayer
                             UserManager.DeleteUser(context, user.UserId);
                         }
                     }
-                    // The role names are read before the application name is switched, so they
-                    // come from whatever application Roles is set to on entry, and each is then
-                    // deleted from the portal's application.
-                    string[] allRoles = System.Web.Security.Roles.GetAllRoles();
+                    // The role names are read after the application name is switched, so they
+                    // come from the portal's application, and each is then deleted from it.
                     System.Web.Security.Roles.ApplicationName = portalAppName;
+                    string[] allRoles = System.Web.Security.Roles.GetAllRoles();
 
                     foreach (string role in allRoles)
                     {
@@ -337,7 +336,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                 ws.Url = url;
                 
                 // create the portal images directory
-                string portalsImagesDir = System.Web.HttpContext.Current.Server.MapPath("PortalImages");
+                string portalsImagesDir = System.Web.HttpContext.Current.Server.MapPath("~/PortalImages");
                 portalsImagesDir = System.IO.Path.Combine(portalsImagesDir, p.PortalId.ToString());
 
                 if (!System.IO.Directory.Exists(portalsImagesDir))
