@@ -168,11 +168,13 @@ namespace Zalrivex.Skyline.BusinessLayer
             var basketItems = BasketManager.GetBasketItems(basketId, context);
 
             priceError = false;
+            bool itemPriceError;
             foreach (var basketItem in basketItems)
             {
-                // priceError is reassigned for every item, so after the loop it holds the flag
-                // from the last item. An empty basket returns 0 with priceError false.
-                price = price + CalculateBasketItemPrice(basketItem.Jdf, portalId, pricePartsHashTable, out priceError);
+                // priceError is set when any item reports a pricing error. An empty basket
+                // returns 0 with priceError false.
+                price = price + CalculateBasketItemPrice(basketItem.Jdf, portalId, pricePartsHashTable, out itemPriceError);
+                priceError = priceError || itemPriceError;
             }
             // The sum is rounded once to four decimal places, not per item. Items of 1.23456 and
             // 2.00002 give 3.23458, which rounds to 3.2346.
