@@ -270,6 +270,12 @@ namespace Zalrivex.Skyline.BusinessLayer
                         return additionalfrontcovercost;
                     }
                     break;
+                case "additionalbackcovercost":
+                    if (additionalbackcovercost != String.Empty)
+                    {
+                        return additionalbackcovercost;
+                    }
+                    break;
                 case "additionaldocumentbodycost":
                     if (additionaldocumentbodycost != String.Empty)
                     {
@@ -526,6 +532,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             productprice = "0";
 
             backcoverlabourcost = "0";
+            documentbodylabourcost = "0";
             frontcoverlabourcost = "0";
 
             backcovermediacost = "0";
@@ -554,7 +561,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                  subFunctions.ToLower() + Environment.NewLine +
                  ReturnPredefinedFunctions() +
                  "End Class";
-            sourceCodeQuery = sourceCodeQuery.ToLower().Replace("!=", "<>").ToLower().Replace("roundup", "System.Math.Ceiling").ToLower().Replace("rounddown", "System.Math.Floor").ToLower().Replace("round", "System.Round");
+            sourceCodeQuery = sourceCodeQuery.ToLower().Replace("!=", "<>").ToLower().Replace("roundup", "System.Math.Ceiling").ToLower().Replace("rounddown", "System.Math.Floor").ToLower().Replace("round", "System.Math.Round");
 
             return sourceCodeQuery;
         }
