@@ -70,6 +70,7 @@ namespace Zalrivex.Skyline.BusinessLayer
         private static string deliverycost = "0";
         private static string deliverytax = "0";
         private static bool pricingError = false;
+        private static readonly object pricingLock = new object();
 
         /// <summary>
         /// Add prices to tracking from cost manager.
@@ -88,6 +89,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             var orderPriceTracking = new OrderPriceTrackingEntity();
             orderPriceTracking.OrderId = orderId;
             orderPriceTracking.OrderPriceId = orderPriceTrackingIdTemp;
+            lock (pricingLock)
             foreach (OrderDetailEntity orderItem in orderDetails)
             {
                 Guid? documentId = orderItem.DocumentId;
@@ -164,24 +166,24 @@ namespace Zalrivex.Skyline.BusinessLayer
 
                 bindingcost = pricing.BindingCost.ToString();
 
-                backcoverprintingcost = pricing.BackCoverPrintingCost.ToString();
-                frontcoverprintingcost = pricing.FrontCoverPrintingCost.ToString();
-                documentbodyprintingcost = pricing.DocumentBodyPrintingCost.ToString();
+                backcoverprintingcost = pricing.BackCoverPrintingCost.ToString(cultureFormat);
+                frontcoverprintingcost = pricing.FrontCoverPrintingCost.ToString(cultureFormat);
+                documentbodyprintingcost = pricing.DocumentBodyPrintingCost.ToString(cultureFormat);
 
-                documentBodyColourCost = pricing.DocumentBodyColourCost.ToString();
-                documentBodyMonoCost = pricing.DocumentBodyMonoCost.ToString();
+                documentBodyColourCost = pricing.DocumentBodyColourCost.ToString(cultureFormat);
+                documentBodyMonoCost = pricing.DocumentBodyMonoCost.ToString(cultureFormat);
 
-                backcoverlaminatingcost = pricing.BackCoverLaminatingCost.ToString();
-                frontcoverlaminatingcost = pricing.FrontCoverLaminatingCost.ToString();
-                documentbodylaminatingcost = pricing.DocumentBodyLaminatingCost.ToString();
+                backcoverlaminatingcost = pricing.BackCoverLaminatingCost.ToString(cultureFormat);
+                frontcoverlaminatingcost = pricing.FrontCoverLaminatingCost.ToString(cultureFormat);
+                documentbodylaminatingcost = pricing.DocumentBodyLaminatingCost.ToString(cultureFormat);
 
-                productprice = pricing.ProductPrice.ToString();
+                productprice = pricing.ProductPrice.ToString(cultureFormat);
 
-                backcovermediacost = pricing.BackCoverMediaCost.ToString();
-                frontcovermediacost = pricing.FrontCoverMediaCost.ToString();
-                documentbodymediacost = pricing.DocumentBodyMediaCost.ToString();
+                backcovermediacost = pricing.BackCoverMediaCost.ToString(cultureFormat);
+                frontcovermediacost = pricing.FrontCoverMediaCost.ToString(cultureFormat);
+                documentbodymediacost = pricing.DocumentBodyMediaCost.ToString(cultureFormat);
 
-                scalingcost = pricing.ScalingCost.ToString();
+                scalingcost = pricing.ScalingCost.ToString(cultureFormat);
 
                 try
                 {
