@@ -340,15 +340,15 @@ namespace Zalrivex.Skyline.BusinessLayer
             entity.ParentControlId = parentControlId;
             entity.ControlXml = controlXml;
 
-            // A failed save is ignored and the generated id is still returned. Callers then link
-            // to a row that may not exist.
+            // A failed save throws to the caller, so no id is returned for a row that does not
+            // exist.
             using (DataAccessAdapter adapter = new DataAccessAdapter())
             {
                 try
                 {
                     adapter.SaveEntity(entity);
                 }
-                catch (Exception) { }
+                catch (Exception) { throw; }
             }
 
             return entity.ControlId;
@@ -386,15 +386,15 @@ namespace Zalrivex.Skyline.BusinessLayer
             entity.Name = name;
             entity.PortalId = portalId;
             entity.ControlXml = controlXml;
-            // Save errors are swallowed here as in AddControl, and the new id is returned
-            // regardless.
+            // Save errors throw to the caller here as in AddControl, so the new id is returned
+            // only after a successful save.
             using (DataAccessAdapter adapter = new DataAccessAdapter())
             {
                 try
                 {
                     adapter.SaveEntity(entity);
                 }
-                catch (Exception) { }
+                catch (Exception) { throw; }
             }
 
             return entity.ElementControlId;
@@ -428,7 +428,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             entity.ElementLocXml = locXml;
             entity.PortalId = portalId;
             entity.Order = order;
-            // Unlike AddControl and AddElementControl, a failed save throws to the caller.
+            // As in AddControl and AddElementControl, a failed save throws to the caller.
             using (DataAccessAdapter adapter = new DataAccessAdapter())
             {
                 adapter.SaveEntity(entity);
