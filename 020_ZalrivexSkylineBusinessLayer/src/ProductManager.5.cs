@@ -107,13 +107,14 @@ namespace Zalrivex.Skyline.BusinessLayer
 
 
 
-            // Exceptions from the save are caught here and not passed on to the caller.
+            // Exceptions from the save are passed on to the caller.
             try
             {
                 context.SaveChanges();
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
