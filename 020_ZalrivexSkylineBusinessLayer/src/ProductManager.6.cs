@@ -267,10 +267,10 @@ namespace Zalrivex.Skyline.BusinessLayer
                             {
                                 if (itemElement.Name == "productControl")
                                 {
-                                    // Unlike the overload without a context, this one does not
-                                    // check IsNew, so an id with no stored control still tries to
-                                    // parse its ControlXml.
+                                    // Like the overload without a context, an id with no stored
+                                    // control is skipped and its placeholder node stays.
                                     Skyline.EntityClasses.ProductControlEntity productControl = GetControlWithItems(new Guid(itemElement.Attribute("id").Value));
+                                    if (productControl.IsNew) continue;
 
                                     // Add JDF writes
                                     XElement controlXml = XElement.Parse(productControl.ControlXml);
@@ -297,7 +297,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                                     {
                                         Skyline.Library.ProductManagerEnums.ElementType elementType = Skyline.Library.ProductManagerEnums.ElementType.None;
 
-                                        if (elementControl.ElementType != String.Empty)
+                                        if (!String.IsNullOrEmpty(elementControl.ElementType))
                                             elementType = (Skyline.Library.ProductManagerEnums.ElementType)Enum.Parse(typeof(Skyline.Library.ProductManagerEnums.ElementType), elementControl.ElementType, true);
 
                                         // Element controls typed DoNotOutput keep their
@@ -381,7 +381,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                                     {
                                         Skyline.Library.ProductManagerEnums.ElementType elementType = Skyline.Library.ProductManagerEnums.ElementType.None;
 
-                                        if (elementControl.ElementType != String.Empty)
+                                        if (!String.IsNullOrEmpty(elementControl.ElementType))
                                             elementType = (Skyline.Library.ProductManagerEnums.ElementType)Enum.Parse(typeof(Skyline.Library.ProductManagerEnums.ElementType), elementControl.ElementType, true);
 
                                         if (elementType != Skyline.Library.ProductManagerEnums.ElementType.DoNotOutput)
