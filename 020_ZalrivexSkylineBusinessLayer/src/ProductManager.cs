@@ -94,12 +94,14 @@ namespace Zalrivex.Skyline.BusinessLayer
                 else
                 {
 
+                    PredicateExpression portalFilter = new PredicateExpression();
                     foreach (DataRow row in portals.Tables[0].Rows)
                     {
                         // Each portal id is ORed into one group. Deleted is then ANDed onto that
                         // group as a whole.
-                        filter.AddWithOr(PortalProductFields.PortalId == (Guid?)row[0]);
+                        portalFilter.AddWithOr(PortalProductFields.PortalId == (Guid?)row[0]);
                     }
+                    filter.Add(portalFilter);
                 }
                 filter.AddWithAnd(new PredicateExpression(ProductFields.Deleted == false));
 
@@ -183,7 +185,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             SortExpression sorter = new SortExpression(ProductFields.Name | SortOperator.Ascending);
 
             RelationPredicateBucket bucket = new RelationPredicateBucket();
-            bucket.PredicateExpression.Add(ProductElementFields.PortalId == portalId);
+            bucket.PredicateExpression.Add(ProductFields.PortalId == portalId);
             bucket.PredicateExpression.AddWithAnd(new PredicateExpression(ProductFields.Deleted == false));
             bucket.PredicateExpression.AddWithAnd(new PredicateExpression(ProductFields.TemplateProduct == true));
 
