@@ -103,10 +103,13 @@ namespace Zalrivex.Skyline.BusinessLayer
 
             using (var adapter = new DataAccessAdapter())
             {
-                // The portal id is set before the fetch, but FetchEntity looks the row up by its
-                // primary key, which stays unset here.
-                watermarkEntity.PortalId = portalId;
-                adapter.FetchEntity(watermarkEntity);
+                // The row is looked up by its portal id; if none exists a new entity for this portal is returned.
+                var bucket = new RelationPredicateBucket(HelperClasses.WatermarkFields.PortalId == portalId);
+                watermarkEntity = (WatermarkEntity)adapter.FetchNewEntity(new WatermarkEntityFactory(), bucket);
+                if (watermarkEntity.IsNew)
+                {
+                    watermarkEntity.PortalId = portalId;
+                }
             }
 
             return watermarkEntity;
