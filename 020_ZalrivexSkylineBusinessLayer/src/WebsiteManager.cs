@@ -108,8 +108,12 @@ namespace Zalrivex.Skyline.BusinessLayer
                 adapter.FetchEntityCollection(websites, bucket, 0, null);
             }
 
-            // An unknown host leaves the collection empty, and indexing it then throws rather than
-            // returning Guid.Empty.
+            // An unknown host leaves the collection empty, and Guid.Empty is then returned.
+            if (websites.Count == 0)
+            {
+                return Guid.Empty;
+            }
+
             return ((WebsiteEntity)websites[0]).WebsiteId;
         }
 
