@@ -398,23 +398,37 @@ namespace Zalrivex.Skyline.EntityClasses
 		/// <summary>
 		/// Checks role membership through the ASP.NET Roles API. When applicationName is not empty
 		/// it is written to Roles.ApplicationName, a static setting shared by the whole process, so
-		/// the new value stays in effect for every later Roles call on any thread until something
-		/// sets it again. An empty string leaves the current application name as it is. A null
+		/// the lookup is serialized and the previous value is put back once the check is done.
+		/// An empty string leaves the current application name as it is. A null
 		/// applicationName is not equal to string.Empty, so it is assigned as well.
 		/// </summary>
 		public static bool IsMemberOf(string userName, string role, string applicationName)
 		{
-            if (applicationName != string.Empty)
-            {
-                // This assignment happens before the lookup so the membership check runs against
-                // the requested application instead of the configured default.
-                Roles.ApplicationName = applicationName;
-            }
+			lock (_applicationNameLock)
+			{
+				string previousApplicationName = Roles.ApplicationName;
+				try
+				{
+		            if (applicationName != string.Empty)
+		            {
+		                // This assignment happens before the lookup so the membership check runs against
+		                // the requested application instead of the configured default.
+		                Roles.ApplicationName = applicationName;
+		            }
 
-            bool value = Roles.IsUserInRole(userName, role);
+		            bool value = Roles.IsUserInRole(userName, role);
 
-			return value;
+					return value;
+				}
+				finally
+				{
+					if (applicationName != string.Empty)
+						Roles.ApplicationName = previousApplicationName;
+				}
+			}
 		}
+
+		private static readonly object _applicationNameLock = new object();
 
 	}
 }
