@@ -41,7 +41,7 @@ namespace Zalrivex.Skyline.EntityLayer.Configuration
                 if (propertyInfo.PropertyType.IsArray)
                 {
                     Array array = (Array)propertyInfo.GetValue(obj, null);
-                    for (int i = 0; i < array.Length; i++)
+                    for (int i = 0; array != null && i < array.Length; i++)
                     {
                         value += array.GetValue(i) + ",";
                     }
@@ -56,7 +56,7 @@ namespace Zalrivex.Skyline.EntityLayer.Configuration
                 else
                 {
                     // Other values are stored through their ToString() text.
-                    value = propertyInfo.GetValue(obj, null).ToString();
+                    value = Convert.ToString(propertyInfo.GetValue(obj, null));
                 }
 
                 Add(key, value, portalid);
@@ -278,7 +278,10 @@ namespace Zalrivex.Skyline.EntityLayer.Configuration
 
             using (DataAccessAdapter adapater = new DataAccessAdapter())
             {
-                adapater.FetchEntityCollection(configurationCollection, bucket);
+                if (!string.IsNullOrEmpty(adapater.ConnectionString))
+                {
+                    adapater.FetchEntityCollection(configurationCollection, bucket);
+                }
             }
 
             if (configurationCollection.Count != 0)
