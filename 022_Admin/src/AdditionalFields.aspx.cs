@@ -46,16 +46,17 @@ public partial class Admin_AdditionalFields : AdminBasePage
 
     private void LoadProductFilterList()
     {
-        Guid? _PortalId = GetPortalId();
+        Guid selectedPortalId = GetPortalId();
+        Guid? _PortalId = selectedPortalId;
 
         // When the portal uses the default forms setup, products are global rows with a null
-        // PortalId. Portal membership is still checked through PortalProducts for this.PortalId.
+        // PortalId. Portal membership is still checked through PortalProducts for the selected portal.
         if (Convert.ToBoolean(ConfigHelper.GetConfig(Global.GlobalConfigs, "FormsCreator.UseDefault", this.PortalId)))
             _PortalId = null; //We are dealing with the global settings..
 
         using (SkylineEntities ctx = new SkylineEntities())
         {
-            var prodIds = ctx.PortalProducts.Where(pp => pp.PortalId == this.PortalId).Select(pp => pp.ProductId);
+            var prodIds = ctx.PortalProducts.Where(pp => pp.PortalId == selectedPortalId).Select(pp => pp.ProductId);
             // Products are listed only if they are not deleted, are linked to the current portal,
             // and are owned by _PortalId. Entity Framework translates the null comparison in this
             // query to IS NULL.
@@ -91,15 +92,16 @@ public partial class Admin_AdditionalFields : AdminBasePage
     }
 
     /// <summary>
-    /// Counts the field assignments for one product in this.PortalId. itemValue must be a valid
+    /// Counts the field assignments for one product in the selected portal. itemValue must be a valid
     /// Guid string, or Guid.Parse throws.
     /// </summary>
     private int ItemSelectedFields(string itemValue)
     {
         Guid productId = Guid.Parse(itemValue);
+        Guid portalId = GetPortalId();
         using (SkylineEntities ctx = new SkylineEntities())
         {
-            var query = ctx.AdditionalFieldAssignments.Where(afa => afa.PortalId == this.PortalId && afa.ProductId == productId);
+            var query = ctx.AdditionalFieldAssignments.Where(afa => afa.PortalId == portalId && afa.ProductId == productId);
             var controlIds = query.Select(afa => afa.AdditionalFieldId).ToList();
 
             int count = controlIds.Count;
@@ -785,7 +787,7 @@ public partial class Admin_AdditionalFields : AdminBasePage
 
     /// <summary>
     /// Changing the type clears the unsaved option list and shows the panels for the stored type of
-    /// the selected field. Nothing happens if no stored field matches the selected tab value.
+    /// the selected field. Nothing happens if no stored field matches the selected field's value.
     /// </summary>
     protected void uxDropDownFieldType_SelectedIndexChanged(object sender, DropDownListEventArgs e)
     {
@@ -801,10 +803,10 @@ public partial class Admin_AdditionalFields : AdminBasePage
 
         Guid _PortalId = Global.IsHost() ? PortalSelector1.PortalId : PortalId;
 
-        string tabValue = this.RadTabStrip1.SelectedTab.Value;
+        string tabValue = UxListBoxAdditionalFields.SelectedItem != null ? UxListBoxAdditionalFields.SelectedItem.Value : string.Empty;
 
         int controlId;
-        // A tab value that does not parse leaves controlId at 0.
+        // A field value that does not parse leaves controlId at 0.
         int.TryParse(tabValue, out controlId);
 
         AdditionalField additionalField = GetAdditionalFieldSettings(controlId, _PortalId);
@@ -1481,8 +1483,8 @@ public partial class Admin_AdditionalFields : AdminBasePage
     }
 
     /// <summary>
-    /// Looks up the stored ControlType for the selected item's ControlId, matching on ControlId
-    /// alone. Returns an empty string when nothing is selected, and null when no field matches.
+    /// Looks up the stored ControlType for the selected item's ControlId in the selected
+    /// portal. Returns an empty string when nothing is selected, and null when no field matches.
     /// </summary>
     private string GetFieldType(RadListBoxItem selectedItem)
     {
@@ -1493,10 +1495,11 @@ public partial class Admin_AdditionalFields : AdminBasePage
         int controlId = 0;
         int.TryParse(controlValue, out controlId);
 
+        Guid portalId = GetPortalId();
         string fieldType = string.Empty;
         using (SkylineEntities ctx = new SkylineEntities())
         {
-            fieldType = ctx.AdditionalFields.Where(af => af.ControlId == controlId).Select(af => af.ControlType).FirstOrDefault();
+            fieldType = ctx.AdditionalFields.Where(af => af.PortalId == portalId && af.ControlId == controlId).Select(af => af.ControlType).FirstOrDefault();
         }
 
         return fieldType;
