@@ -157,25 +157,25 @@ public partial class Admin_Tabs : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage
                         // The portal row wins only when its value is non-empty; an empty value
                         // falls back to the row with a null PortalId, the global setting. The
                         // comparison is case-insensitive, so "True" marks the tab as enabled.
-                        item.ImageUrl = sb.ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
+                        item.ImageUrl = (sb ?? string.Empty).ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
                         break;
                     case "Upload":
                         var ap = ent.Configurations.Where(c => c.PortalId == portalId && c.Key == "upload.allowupload").Select(c => c.Value).FirstOrDefault();
                         if (string.IsNullOrEmpty(ap))
                             ap = ent.Configurations.Where(c => c.PortalId == null && c.Key == "upload.allowupload").Select(c => c.Value).FirstOrDefault();
-                        item.ImageUrl = ap.ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
+                        item.ImageUrl = (ap ?? string.Empty).ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
                         break;
                     case "PaperOriginals":
                         var pp = ent.Configurations.Where(c => c.PortalId == portalId && c.Key == "upload.showpaperoriginalstab").Select(c => c.Value).FirstOrDefault();
                         if (string.IsNullOrEmpty(pp))
                             pp = ent.Configurations.Where(c => c.PortalId == null && c.Key == "upload.showpaperoriginalstab").Select(c => c.Value).FirstOrDefault();
-                        item.ImageUrl = pp.ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
+                        item.ImageUrl = (pp ?? string.Empty).ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
                         break;
                     case "Libraries":
                         var li = ent.Configurations.Where(c => c.PortalId == portalId && c.Key == "library.allowlibraries").Select(c => c.Value).FirstOrDefault();
                         if (string.IsNullOrEmpty(li))
                             li = ent.Configurations.Where(c => c.PortalId == null && c.Key == "library.allowlibraries").Select(c => c.Value).FirstOrDefault();
-                        item.ImageUrl = li.ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
+                        item.ImageUrl = (li ?? string.Empty).ToLower() == "true" ? "~/images/tab-16.png" : "~/images/disabled.png";
                         break;
                     case "Chili":
                         // The Chili tab is listed only when the publisher is licensed. The
@@ -230,8 +230,8 @@ public partial class Admin_Tabs : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage
             return;
 
         // Only the selected item takes the textbox value. Every other item is saved with its
-        // current text, so an untitled tab still showing "Name*" is written back with that text as
-        // its title.
+        // current text, except that an untitled tab still showing "Name*" is written back with an
+        // empty title.
         UxRadListBox.SelectedItem.Text = UxRadTextBoxName.Text;
 
         var portalId = ddlPortal.Visible ? Guid.Parse(ddlPortal.SelectedValue) : PortalId;
@@ -243,6 +243,8 @@ public partial class Admin_Tabs : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage
             {
                 var tabname = item.Value;
                 var tabtitle = item.Text;
+                if (!item.Selected && tabtitle == tabname + "*")
+                    tabtitle = string.Empty;
                 // The position in the listbox, after any reordering, becomes the stored tab index.
                 var tabindex = item.Index;
 
