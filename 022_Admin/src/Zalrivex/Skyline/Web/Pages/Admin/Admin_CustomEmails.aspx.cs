@@ -538,6 +538,8 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 CustomEmail email = UserHelper.GetSystemEmail(SelectedPortalId, type, context);
                 string result = string.Empty;
                 string emailContent = email.EmailContent;
+                if (string.IsNullOrEmpty(emailContent))
+                    emailContent = Zalrivex.Skyline.Translations.Website.SystemEmailDefaultText13;
 
                 // The stored content is sent, not the grid text, so unsaved edits are not included
                 // in the test.
