@@ -225,9 +225,12 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         private bool PortalExists()
         {
             var ef = this.GetEfContext();
-            // The name is compared in lower case on both sides, so "Acme" and "acme" count as the
-            // same portal.
-            return ef.Portals.Any(p => p.PortalName.ToLower() == this.nameTextBox.Text.ToLower());
+            // The name is compared trimmed, as it is stored, and in lower case on both sides, so
+            // "Acme" and " acme" count as the same portal; an existing name shows portalExistsLabel.
+            string newName = this.nameTextBox.Text.Trim().ToLower();
+            bool portalExists = ef.Portals.Any(p => p.PortalName.ToLower() == newName);
+            portalExistsLabel.Visible = portalExists;
+            return portalExists;
         }
         ////////////////////////////////////////////////////////////
         // Name: WebsiteExists
@@ -415,10 +418,10 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             foreach (WebsiteEntity website in websites)
             {
                 // Each website URL goes on its own line beneath the bold portal name; the text is
-                // concatenated into HTML without escaping.
-                GetPortalDetails += website.Url + "<br />";
+                // HTML-encoded before it is concatenated into HTML.
+                GetPortalDetails += System.Web.HttpUtility.HtmlEncode(website.Url) + "<br />";
             }
-            return "<b>" + portalName + "</b><br />" + GetPortalDetails;
+            return "<b>" + System.Web.HttpUtility.HtmlEncode(portalName) + "</b><br />" + GetPortalDetails;
         }
 
         public static string GetDeleteConfirmMessage(string portalName)
