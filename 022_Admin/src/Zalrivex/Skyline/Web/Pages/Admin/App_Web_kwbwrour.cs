@@ -566,25 +566,25 @@ namespace Zalrivex.Skyline.Web.Pages.Admin {
             if (e.Uow.GetEntityElementsToDelete().Count > 0) {
                 string securityGroupName;
                 System.Guid securityGroupId;
-                foreach (SD.LLBLGen.Pro.ORMSupportClasses.UnitOfWorkElement2  element in e.Uow.GetEntityElementsToDelete()) {
+                foreach (SD.LLBLGen.Pro.ORMSupportClasses.UnitOfWorkElement2  element in new System.Collections.Generic.List<SD.LLBLGen.Pro.ORMSupportClasses.UnitOfWorkElement2>(e.Uow.GetEntityElementsToDelete())) {
                     securityGroupName = ((EntityClasses.SecurityGroupEntity)(element.Entity)).SecurityGroupName;
                     securityGroupId = ((EntityClasses.SecurityGroupEntity)(element.Entity)).SecurityGroupId;
                     if (BusinessLayer.SecurityGroupManager.IsThisSecurityGroupLinkedToAnotherRole(securityGroupName, 
                         securityGroupId)) {
-                        // The commit runs inside the loop, once for each group that passes the
-                        // check, and it commits the whole unit of work each time, not just that
-                        // element.
-                        e.Uow.Commit(securityGroupDataSource.AdapterToUse, true);
+                        // Groups that pass the check stay in the unit of work, which is
+                        // committed once after the loop.
                         // The label reflects only the last group examined, because each pass
                         // overwrites its visibility.
                         RowCantBeDeletedLabel.Visible = false;
                     }
                     else {
-                        // When the check fails nothing is committed for this element, so the
-                        // deletion is dropped for this request.
+                        // When the check fails the element is taken out of the unit of work, so
+                        // the deletion is dropped for this request.
+                        e.Uow.RemoveFromUoW(element.Entity);
                         RowCantBeDeletedLabel.Visible = true;
                     }
                 }
+                e.Uow.Commit(securityGroupDataSource.AdapterToUse, true);
             }
                 // else, if entities are being updated or inserted, set the portalID to null if they were set to the
                 // empty guid that was used to represent null in the webform 
@@ -749,6 +749,12 @@ public class Admin_Chili : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePage, Syste
         editorView.Visible = false;
         fileInfo.Visible = true;
         System.Web.UI.WebControls.TreeNode tn = tree.SelectedNode;
+        if (tn != null) {
+            System.Xml.XmlDocument xd = new System.Xml.XmlDocument();
+            xd.LoadXml(((string)(this.ViewState["treeXML"])));
+            this.selectedNode = ((System.Xml.XmlElement)(xd.DocumentElement.SelectSingleNode(("//item[@id=\'" 
+                            + (tn.Value + "\']")))));
+        }
         // Folders show the info panel but neither the name nor the preview is refreshed; only
         // documents load details.
         if (((tn != null) 
@@ -993,7 +999,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin {
             // Every xpath element with this name gets the new value, so duplicates stay in step.
             System.Xml.XmlNodeList myNodeList = myXML.DocumentElement.SelectNodes("/configuration/xpath[@name=\"" + XPathName + "\"]/@value");
             for (int i = 0; i < myNodeList.Count; i++) {
-                myNodeList[i].InnerXml = XPathValue;
+                myNodeList[i].Value = XPathValue;
             }
             // Saves to the same file the grid reads, so the next bind shows the change.
             myXML.Save(Server.MapPath("~/configs/xpaths.xml"));
