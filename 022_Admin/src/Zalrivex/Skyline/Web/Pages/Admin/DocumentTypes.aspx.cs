@@ -66,15 +66,17 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 var doctypes = DocumentTypeHelper.GetDocumentTypes(portalId, context);
 
                 // A portal with no types of its own is seeded from the common list (portal null).
-                // Each common type is passed to UpdateDocumentType under this portal, and the
-                // saved rows are bound.
+                // A copy of each common type is passed to UpdateDocumentType under this portal, and
+                // the saved rows are bound.
                 if (!doctypes.Any())
                 {
                     doctypes = DocumentTypeHelper.GetDocumentTypes(null, context);
                     foreach (var doc in doctypes)
                     {
-                        UpdateDocumentType(doc, portalId, context);
+                        var copy = new DocumentType { DocumentType1 = doc.DocumentType1, Extension = doc.Extension };
+                        UpdateDocumentType(copy, portalId, context);
                     }
+                    doctypes = DocumentTypeHelper.GetDocumentTypes(portalId, context);
                 }
 
                 this.grdDoctype.DataSource = doctypes;
@@ -133,8 +135,8 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
             Guid.TryParse(portal, out portalId);
 
-            // Guid.Empty becomes null here, but portalId itself is passed to UpdateDocumentType
-            // below.
+            // Guid.Empty becomes null here; portalId itself is passed to UpdateDocumentType
+            // below, and the null portal is set again after that save.
             doctype.PortalId = portalId == Guid.Empty ? null : (Guid?)portalId;
 
             var s = string.Empty;
@@ -157,6 +159,11 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 using (var context = new SkylineEntities())
                 {
                     UpdateDocumentType(doctype, portalId, context);
+                    if (doctype.PortalId == null)
+                    {
+                        context.DocumentTypes.Where(dt => dt.DocumentTypeId == doctype.DocumentTypeId).First().PortalId = null;
+                        context.SaveChanges();
+                    }
                     this.grdDoctype.DataBind();
                 }
                 
