@@ -65,7 +65,7 @@ public class Manager_Pricing_PricingApp_Default : ManagerBasePage, IRequiresSess
 
     /// <summary>
     /// Returns the relative path of the newest install set folder under "Application Files", e.g.
-    /// "Application Files\Zalrivex.Skyline.Pricing_1_0_0_5" when that folder's suffix sorts last.
+    /// "Application Files\Zalrivex.Skyline.Pricing_1_0_0_5" when that folder's suffix is the highest version.
     /// </summary>
     private string GetHighestInstallsetVersion() {
         var serverPath = Server.MapPath("");
@@ -77,15 +77,15 @@ public class Manager_Pricing_PricingApp_Default : ManagerBasePage, IRequiresSess
         var highestVersion = new SortedList();
         
         foreach (DirectoryInfo subDirectory in subDirectories) {
-            // The folder suffix is used as the key, and SortedList orders keys by string
-            // comparison, not numeric version order.
+            // The folder suffix is parsed as a Version key, so SortedList orders keys by numeric
+            // version order, not string comparison.
             var version = subDirectory.Name.Replace(installsetDirectoryName, "");
-            highestVersion.Add(version, version);
+            highestVersion.Add(new Version(version.Replace('_', '.')), version);
         }
 
-        // With no matching folder, Count - 1 is -1 and GetKey throws, so at least one install set
+        // With no matching folder, Count - 1 is -1 and GetByIndex throws, so at least one install set
         // must exist.
-        return installsetDirectoryPath + Path.DirectorySeparatorChar + installsetDirectoryName + highestVersion.GetKey(highestVersion.Count - 1);
+        return installsetDirectoryPath + Path.DirectorySeparatorChar + installsetDirectoryName + highestVersion.GetByIndex(highestVersion.Count - 1);
 
     }
 
