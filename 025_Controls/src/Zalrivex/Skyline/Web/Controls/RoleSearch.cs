@@ -4,6 +4,7 @@ namespace Zalrivex.Skyline.Web.Controls
     using Zalrivex.Skyline.Library;
     using Zalrivex.Skyline.Web.Pages;
     using System;
+    using System.Collections.Generic;
     using System.Runtime.CompilerServices;
     using System.Web;
     using System.Web.Security;
@@ -60,31 +61,33 @@ namespace Zalrivex.Skyline.Web.Controls
 
         }
         /// <summary>
-        /// Writes every role name straight into the response, one per line, instead of filling
-        /// lstResults; the list box stays as bound.
+        /// Fills lstResults with the role names that contain the search text.
         /// </summary>
         protected void btnSearch_Click(object sender, System.Web.UI.ImageClickEventArgs e)
         {
+            lstResults.Items.Clear();
             foreach (string rolename in System.Web.Security.Roles.GetAllRoles())
             {
-                Response.Write(rolename + "<br />");
+                if (rolename.IndexOf(txtSearch.Text ?? string.Empty, StringComparison.OrdinalIgnoreCase) >= 0)
+                    lstResults.Items.Add(rolename);
                 
             }
         }
 
         protected void btnGet_Click(object sender, EventArgs e)
         {
+            List<string> selected = new List<string>();
             foreach (ListItem item in lstResults.Items)
             {
-                // Compares each item's Selected flag and discards the result, so no selection is
-                // gathered here.
-                item.Selected.Equals(true);
+                // Gathers the text of each selected item.
+                if (item.Selected)
+                    selected.Add(item.Text);
 
             }
 
-            // Always raises the event with an empty array; if no handler is attached, UsersClicked
+            // Raises the event with the selected roles; if no handler is attached, UsersClicked
             // is null and this throws.
-            this.UsersClicked(this, new string[0]);
+            this.UsersClicked(this, selected.ToArray());
         }
 
         public delegate void OnUsersClicked(object sender, string[] results);
