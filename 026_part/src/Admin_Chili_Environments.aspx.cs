@@ -55,7 +55,7 @@ public partial class Admin_Chili_Environments : Zalrivex.Skyline.Web.Pages.Admin
 		{
 			var chiliConfig = db.ChiliConfigs.Select(p => p).FirstOrDefault();
 
-			if (string.IsNullOrEmpty(chiliConfig.WsUrl))
+			if (chiliConfig == null || string.IsNullOrEmpty(chiliConfig.WsUrl))
 			{
 				RadGrid1.Visible = false;
 				this.UxLabel1.Text = "The Chili Server details have not been set";
@@ -236,6 +236,12 @@ public partial class Admin_Chili_Environments : Zalrivex.Skyline.Web.Pages.Admin
 				context.SaveChanges();
 				Session["selIndex"] = e.Item.ItemIndex;
 				isSelected = true;
+				RadGrid1.Rebind();
+				return;
+			}
+
+			if (environmentString == "Not Linked")
+			{
 				RadGrid1.Rebind();
 				return;
 			}
