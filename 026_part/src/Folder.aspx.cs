@@ -120,13 +120,13 @@ public partial class Admin_Chili_Folder : AdminBasePage
         string environment = hfEnviro.Value;
         try 
         {
-            // A failure to switch environment is ignored. The tree below then comes from whichever
-            // environment the service is currently using.
+            // If the switch to the environment fails, nothing is bound or pruned, so a tree from
+            // another environment is never used.
             Global.Ws.SetWorkingEnvironment(Global.ChiliApiKey, environment);
         }
         catch (Exception) 
         {
-          
+            return;
         }
         Global.Ws.EnvironmentGetCurrent(Global.ChiliApiKey);
         string xml = Global.Ws.ResourceGetTree(Global.ChiliApiKey, "Documents", "", true, false);
