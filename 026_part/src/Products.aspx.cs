@@ -41,11 +41,11 @@ public partial class Admin_Chili_Products : BasePage
 
     private void BindItems()
     {
-        BindTree();
         BindProducts();
         BindWorkspaces();
         BindViewSettings();
         BindPdfSettings();
+        BindTree();
     }
 
     private void BindTree()
@@ -88,12 +88,12 @@ public partial class Admin_Chili_Products : BasePage
             UxTree.Nodes.Remove(item);
         }
 
-        if (Page.IsPostBack)
+        if (Page.IsPostBack && base.Session["CustomPersistenceSettingsKey"] != null)
         {
             string storageProviderKey = (base.Session["CustomPersistenceSettingsKey"].ToString());
             RadPersistenceManager1.StorageProviderKey = storageProviderKey;
             RadPersistenceManager1.LoadState();
-            if (UxTree.SelectedNode != null)
+            if (UxTree.SelectedNode != null && UxTree.SelectedNode.GetAllNodes().Count >= 4)
             {
                 IList<RadTreeNode> allNodes = UxTree.SelectedNode.GetAllNodes();
                 SetListDefault(allNodes[0].Text, UxListProduts);
