@@ -327,6 +327,8 @@ namespace Zalrivex.Skyline.Web.Pages.Admin {
             UxLabelError.Text = string.Empty;
             UxLabelMessage.Text = string.Empty;
             CheckBoxReset.Visible = false;
+            CheckBoxReset.Checked = false;
+            UxButtonSave.Text = "Save Settings";
             //Load values from database
             try {
                 Guid portalId = new Guid(UxDropdownPortals.SelectedValue);
