@@ -302,6 +302,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
                 string currentPart = this.partNameTextBox.Text;
                 Zalrivex.Web.UI.Controls.PriceQueryLink clickedLink = ((Zalrivex.Web.UI.Controls.PriceQueryLink)(sender));
                 Zalrivex.Skyline.EntityClasses.PricePartEntity pricepart = Zalrivex.Skyline.BusinessLayer.PricingManager.GetPricePart(clickedLink.DefaultQueryText, this.pid);
+                this.hdnCurrentGuid.Value = pricepart.PricePartId.ToString();
                 // Records both the part being left and the one being entered, so the trail leads
                 // back.
                 this.addBreadCrumb(pricepart.Name, currentPart);
@@ -313,7 +314,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
                 System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
                 doc.LoadXml(pricepart.PricePartQuery);
                 this.repopulateQuery(doc);
-                foreach (System.Web.UI.WebControls.ListItem item in this.PriceSectionDropDown.Items) {
+                foreach (Telerik.Web.UI.RadComboBoxItem item in this.PriceSectionDropDown.Items) {
                     item.Selected = false;
                 }
                 this.PriceSectionDropDown.SelectedValue = pricepart.PriceSectionId.ToString();
@@ -376,7 +377,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
             // parsing to match the lowercase element names that processNode looks for.
             doc.LoadXml(pricepart.PricePartQuery.ToLower());
             this.repopulateQuery(doc);
-            foreach (System.Web.UI.WebControls.ListItem item in this.PriceSectionDropDown.Items) {
+            foreach (Telerik.Web.UI.RadComboBoxItem item in this.PriceSectionDropDown.Items) {
                 item.Selected = false;
             }
             this.PriceSectionDropDown.SelectedValue = pricepart.PriceSectionId.ToString();
@@ -410,6 +411,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
                 foreach (System.Web.UI.Control ctrl in this.breadCrumbPanel.Controls) {
                     ctrl.Visible = false;
                 }
+                crumbs.Clear();
                 foreach (string crumb in otherCrumbs) {
                     crumbs.Add(crumb);
                     System.Web.UI.WebControls.LinkButton link = new System.Web.UI.WebControls.LinkButton();
@@ -445,7 +447,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
             writer.WriteAttributeString("name", this.partNameTextBox.Text);
             string[] parts;
             foreach (string part in partstArrayList) {
-                parts = part.Split(',');
+                parts = part.Split('\u001f');
                 string text = parts[0];
                 string control = parts[1];
                 string type = parts[2];
@@ -596,8 +598,12 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
                 return;
             }
             System.Guid currentGuid = System.Guid.Empty;
-            // This step requires a saved or opened part. An empty hdnCurrentGuid makes the Guid
-            // constructor throw.
+            // This step requires a saved or opened part. Otherwise a prompt to save first is
+            // shown.
+            if ((this.hdnCurrentGuid.Value == string.Empty)) {
+                this.MustSaveLabel.Visible = true;
+                return;
+            }
             currentGuid = new System.Guid(this.hdnCurrentGuid.Value);
             Zalrivex.Skyline.EntityClasses.PricePartEntity pricepart = Zalrivex.Skyline.BusinessLayer.PricingManager.GetPricePartById(currentGuid);
             System.Guid orderguid = new System.Guid(this.grdOrders.SelectedValue.ToString());
@@ -763,7 +769,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
         /// <summary>
         /// Serialises the visible tokens in panel order. Tokens hidden after opening another part
         /// are therefore left out. For text and number boxes the entered value is stored as the
-        /// query text. Entries here are "text,controltype,type,width,displaytext", which is a
+        /// query text. Entries here hold text, controltype, type, width and displaytext, which is a
         /// different field order from the view-state list. Tokens with an empty controltype or type
         /// are dropped.
         /// </summary>
@@ -803,7 +809,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
                     }
                     if (((controltype != string.Empty) 
                                 && (type != string.Empty))) {
-                        string Query = string.Concat(defaulttext, ",", controltype, ",", type, ",", width, ",", sourceText);
+                        string Query = string.Concat(defaulttext, "\u001f", controltype, "\u001f", type, "\u001f", width, "\u001f", sourceText);
                         xmlArrayList.Add(Query);
                     }
                 }
