@@ -179,9 +179,10 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
                 {
                     ShowMessageBox(Translations.Website.UnableToSendQuoteEmail, Translations.Website.EmailError);                    
                 }
-                // The redirect runs whether or not the message was sent, so the startup scripts
-                // registered just above are left behind with this response.
-                Response.Redirect("QuoteRequests.aspx");
+                // The redirect runs only when the message was sent, so the startup scripts
+                // registered just above are rendered with this response.
+                else
+                    Response.Redirect("QuoteRequests.aspx");
             }
         }
         
@@ -193,7 +194,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
             // The message is concatenated into script text unescaped, so an apostrophe in the
             // translated message ends the string literal.
             page.RegisterStartupScript("key2", "<script>alert('" + message + "');</script>");
-            page.RegisterStartupScript("key3", "<script>window.location.href('" + title + "');</script>");
+            page.RegisterStartupScript("key3", "<script>document.title = '" + title + "';</script>");
         }
         #endregion
     }
@@ -424,9 +425,8 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
             string name = ((Hashtable)item.OwnerTableView.DataKeyValues[e.Item.ItemIndex])["Name"].ToString();
             Guid partId = new Guid(((Hashtable)item.OwnerTableView.DataKeyValues[e.Item.ItemIndex])["PricePartId"].ToString());
 
-            // The constant is stored as a lowercased numberconstant element. Name and value are
-            // inserted unescaped, so a quote character in the name would produce malformed XML.
-            value = "<numberconstant name=\"" + name.ToLower() + "\" constantvalue=\"" + value.ToLower() + "\"/>";
+            // The constant is stored as a lowercased numberconstant element, its name escaped.
+            value = "<numberconstant name=\"" + System.Security.SecurityElement.Escape(name.ToLower()) + "\" constantvalue=\"" + value.ToLower() + "\"/>";
 
             PricingManager.UpdatePricePart(partId, name, value.ToLower(), null, pid);            
         }
@@ -441,7 +441,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
                 // Duplicate names within the same pid scope are rejected before insertion.
                 if (!PricingManager.DoesPricePartAlreadyExist(Name, pid))
                 {
-                    Value = "<numberconstant name=\"" + Name.ToLower() + "\" constantvalue=\"" + Value.ToLower() + "\"/>";
+                    Value = "<numberconstant name=\"" + System.Security.SecurityElement.Escape(Name.ToLower()) + "\" constantvalue=\"" + Value.ToLower() + "\"/>";
                     PricingManager.AddConstant(Name, Value.ToLower(), true, false, pid);
                     numberError.Visible = false;
                     constantNumberBox.Text = string.Empty;
@@ -465,6 +465,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
         {
             partsErrorLabel.Visible = false;
             PartsErrorListbox.Visible = false;
+            PartsErrorListbox.Text = string.Empty;
             Guid id = new Guid(e.CommandArgument.ToString());
             PricePartEntity p = PricingManager.GetPricePartById(id);
             bool hasDependencies = false;
@@ -480,8 +481,6 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
                 PartsErrorListbox.Visible = true;
                 foreach (DataRow dr in temp.Rows)
                 {
-                    // Text is appended without being cleared first in this handler, so repeated
-                    // failing deletes accumulate names.
                     PartsErrorListbox.Text += dr["Name"] + Environment.NewLine;
                 }
                 hasDependencies = true;
@@ -609,6 +608,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
         protected void DeletePartButton_Click(object sender, CommandEventArgs e)
         {
             PartsErrorListbox.Text = string.Empty;
+            PortalsErrorListbox.Text = string.Empty;
             PortalsErrorListbox.Visible = false;
             partsErrorLabel.Visible = false;
             PartsErrorListbox.Visible = false;
