@@ -81,8 +81,10 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
             // The error controls are reset at the start of every delete attempt, so a message from
             // an earlier click does not stay visible when the new attempt succeeds.
             PortalsErrorListbox.Visible = false;
+            PortalsErrorListbox.Text = string.Empty;
             portalsPricingErrorLabel.Visible = false;
             PartsErrorListbox.Visible = false;
+            PartsErrorListbox.Text = string.Empty;
 
             //get the part id
             Guid partId = new Guid(e.CommandArgument.ToString());
@@ -103,8 +105,8 @@ namespace Zalrivex.Skyline.Web.Pages.Manager {
                 // Each entry names one storefront that still has this part assigned. A part
                 // assigned to several storefronts lists each of them on its own line.
                 foreach (Zalrivex.Skyline.EntityClasses.PortalPricePartEntity partPrice in portalPrices) {
-                    // Text is appended, not replaced. Clearing the box between clicks depends on
-                    // it not keeping its text across postbacks.
+                    // Text is appended, not replaced. The box is cleared at the start of each
+                    // delete attempt.
                     PortalsErrorListbox.Text += partPrice.Portal.PortalName + System.Environment.NewLine;
                 }
                 // Storefront assignments are checked first. When any exist, the part-usage query
