@@ -80,6 +80,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             {
                 AddToDataTable(customEmails, this.PortalSelector1.Selected.Value, (int)CustomEmailManager.EmailType.GoToPageToChangePassword, Emails.GoToPageToChangePasswordSubject, Emails.GoToPageToChangePasswordEmail, TypeName(CustomEmailManager.EmailType.GoToPageToChangePassword));
             }
+            AddToDataTable(customEmails, this.PortalSelector1.Selected.Value, (int)CustomEmailManager.EmailType.PasswordChanged, passwordChanged.EmailSubject, passwordChanged.EmailContent, TypeName(CustomEmailManager.EmailType.PasswordChanged));
             if (!newQuoteNotification.IsNew) {
                 AddToDataTable(customEmails, this.PortalSelector1.Selected.Value, (int)CustomEmailManager.EmailType.NewQuoteNotification, newQuoteNotification.EmailSubject, newQuoteNotification.EmailContent, TypeName(CustomEmailManager.EmailType.NewQuoteNotification));
             }
