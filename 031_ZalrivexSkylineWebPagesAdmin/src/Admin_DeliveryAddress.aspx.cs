@@ -41,10 +41,10 @@ public partial class Admin_DeliveryAddress : AdminBasePage
         {
             System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
             System.Xml.XmlDocumentFragment xmlFragment = xmlDoc.CreateDocumentFragment();
-            // Newlines and double spaces are stripped before parsing. Any double space inside
-            // attribute values or text is removed too.
-            var sourceProduct = txtJDF.Text.Replace(System.Environment.NewLine, "");
-            sourceProduct = sourceProduct.Replace("  ", "");
+            // Whitespace around and between elements is dropped before parsing, so it does not
+            // turn into whitespace nodes; attribute values and text are kept as entered.
+            var sourceProduct = txtJDF.Text;
+            sourceProduct = System.Text.RegularExpressions.Regex.Replace(sourceProduct.Trim(), ">\\s+<", "><");
             xmlFragment.InnerXml = sourceProduct;
             System.Xml.XmlNode xmlProduct = xmlFragment.FirstChild;
             // A leading XML declaration is skipped so the check below looks at the first real
