@@ -121,8 +121,7 @@ namespace Admin
         /// <param name="e"></param>
         protected void grdUsers_NeedDataSource(object source, Telerik.Web.UI.GridNeedDataSourceEventArgs e)
         {
-            // UxLoad picks which user set to load. "DatabaseError" is handled only by
-            // UxButtonLoad_Click, so on a later rebind it falls through to the full list.
+            // UxLoad picks which user set to load; any other value falls through to the full list.
             SkylineEntities efContext = GetEfContext();
 
             switch (UxLoad.SelectedValue)
@@ -138,6 +137,9 @@ namespace Admin
                     break;
                 case "NoEmail":
                     userGrid.DataSource = UserHelper.GetAllUsersWithNoEmailInApplication(PortalSelector1.ApplicationName, efContext);
+                    break;
+                case "DatabaseError":
+                    userGrid.DataSource = UserHelper.GetAllUsersWithEmptyGuids(PortalSelector1.ApplicationName, efContext);
                     break;
                 default:
                     userGrid.DataSource = UserHelper.GetAllUsersInApplication(PortalSelector1.ApplicationName, efContext);
@@ -489,7 +491,7 @@ namespace Admin
 
                     // Falls back to the current request's host when the row has no URL drop-down.
                     string urlToSend = Request.Url.Host;
-                    if (dropDown != null)
+                    if (dropDown != null && dropDown.SelectedItem != null)
                     {
                         urlToSend = dropDown.SelectedItem.Text;
                     }
@@ -614,7 +616,7 @@ namespace Admin
             // Registers both scripts under fixed keys, so only the first message registered in a
             // request is emitted.
             page.RegisterStartupScript("key2", "<script>alert('" + HttpUtility.JavaScriptStringEncode(message) + "');</script>");
-            page.RegisterStartupScript("key3", "<script>window.location.href('" + HttpUtility.JavaScriptStringEncode(title) + "');</script>");
+            page.RegisterStartupScript("key3", "<script>document.title = '" + HttpUtility.JavaScriptStringEncode(title) + "';</script>");
         }
 
 
@@ -698,10 +700,13 @@ namespace Admin
 
 
         /// <summary>
-        /// Static, so this value is shared by every request and every administrator in the
-        /// application, not kept per page.
+        /// Kept in ViewState, so this value belongs to this page and its postbacks only.
         /// </summary>
-        static Guid selectedUserId = Guid.Empty;
+        Guid selectedUserId
+        {
+            get { return ViewState["SelectedUserId"] != null ? (Guid)ViewState["SelectedUserId"] : Guid.Empty; }
+            set { ViewState["SelectedUserId"] = value; }
+        }
 
         /// <summary>
         /// UxButtonDisableUser_OnClick
