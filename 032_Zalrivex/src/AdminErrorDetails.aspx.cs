@@ -61,7 +61,7 @@ public partial class Admin_ErrorDetails : Zalrivex.Skyline.Web.Pages.Admin.Admin
     /// <param name="e">The <see cref="Zalrivex.Skyline.Web.Controls.SelectionChangedEventArgs" /> instance containing the event data.</param>
     protected void PortalSelector_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-        LoadErrors();
+        UxGridErrors.Rebind();
     }
 
     /// <summary>
