@@ -98,6 +98,7 @@ public class Admin_AssignUserForms : AdminBasePage, IRequiresSessionState
                         var userName = alloc.Username;
                         var item = new RadListBoxItem(userName);
                         item.Value = id.ToString();
+                        if (UxListBoxAsigned.FindItemByValue(item.Value) != null) continue;
                         UxListBoxAsigned.Items.Add(item);
                     }
                 }
@@ -277,13 +278,13 @@ public class Admin_AssignUserForms : AdminBasePage, IRequiresSessionState
         {
             // StartsWith becomes a prefix LIKE. Case sensitivity depends on the database
             // collation.
-            var users = dc.Users.Where(u => u.ApplicationName == ApplicationName && u.UserName.StartsWith(search)).OrderBy(u => u.UserName).Select(u => u.UserName).ToList();
+            var users = dc.Users.Where(u => u.ApplicationName == ApplicationName && u.UserName.StartsWith(search)).OrderBy(u => u.UserName).ToList();
             foreach (var user in users)
             {
-                // Search results carry no Value, unlike items from LoadUsers, and already assigned
-                // users are not filtered out. A result moved to the assigned list then has a text
-                // but no Guid, and Save skips it.
-                var item = new RadListBoxItem(user);
+                // Search results carry the user's Guid as Value, like items from LoadUsers, but
+                // already assigned users are not filtered out.
+                var item = new RadListBoxItem(user.UserName);
+                item.Value = user.UserId.ToString();
                 UxListBoxUsers.Items.Add(item);
             }
         }
