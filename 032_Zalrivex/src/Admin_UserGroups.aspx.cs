@@ -312,14 +312,15 @@ public partial class Admin_UserGroups: AdminBasePage
             GetEfContext().UserGoups.RemoveRange(ugs);
             GetEfContext().SaveChanges();
 
-            // After the delete, the root node just before the removed one is selected. If the
-            // first root was removed, nothing is selected and the name box is cleared.
+            // After the delete, the sibling node just before the removed one is selected. If the
+            // first sibling was removed, nothing is selected and the name box is cleared.
             var selectedIndex = RadTreeView1.SelectedNode.Index; // maintain selection
+            var siblings = RadTreeView1.SelectedNode.ParentNode != null ? RadTreeView1.SelectedNode.ParentNode.Nodes : RadTreeView1.Nodes;
             RadTreeView1.SelectedNode.Remove();
             if (selectedIndex > 0)
             {
                 selectedIndex--;
-                RadTreeView1.Nodes[selectedIndex].Selected = true;
+                siblings[selectedIndex].Selected = true;
                 UxTextBoxGroupName.Text = RadTreeView1.SelectedNode.Text;
                 Values = RadTreeView1.SelectedNode.Value.Split(new[] { ':' });
 
@@ -481,6 +482,10 @@ public partial class Admin_UserGroups: AdminBasePage
     /// </summary>
     protected void UxButtonSave_OnClick(object sender, EventArgs e)
     {
+        if (RadTreeView1.SelectedNode == null)
+        {
+            return;
+        }
         Guid groupId = new Guid(hfGroupId.Value);
         var skylineEntities = GetEfContext();
 
