@@ -266,6 +266,13 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 config.updateproperties();              
             }
 
+            if (associated == Guid.Empty && !Global.IsHost())
+            {
+                associated = base.PortalId;
+                config = new ConfigManager(associated);
+                config.updateproperties();
+            }
+
             string message = string.Empty;
             if (associated != Guid.Empty && Email.SendEmail(GetEfContext(), receiptEmail.Text, subject, body, associated, out message))
             {
