@@ -99,7 +99,10 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         private void AdminFooter1_submit(Object sender, submitEventArgs e)
         {
             // do the update of theme here.
-            string themeFolder = Path.Combine(ThemeManager.ThemesDirectory, hidThemeID.Value);
+            string themesRoot = Path.GetFullPath(ThemeManager.ThemesDirectory).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+            string themeFolder = Path.GetFullPath(Path.Combine(themesRoot, hidThemeID.Value));
+            if (!string.Equals(Path.GetDirectoryName(themeFolder), themesRoot, StringComparison.OrdinalIgnoreCase))
+                return;
             themeFolder = Path.Combine(themeFolder, "Advanced.css");
 
             if (File.Exists(themeFolder))
