@@ -103,9 +103,9 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             // The Item Pricing feature and approval are mutually exclusive
             if ((settingName.ToLower().Contains("checkout.paymentrequired")) && (settingValue.ToLower() == "true"))
             {
-                Guid guidPricePortalId = PortalSelector1.Selected.Value;
+                Guid guidPricePortalId = (Guid)(PortalSelector1.Selected ?? PortalId);
                 ConfigurationManager.Update(guidPricePortalId, "pricemanager", "pricing.mode");
-                Guid guidPortalId = PortalSelector1.Selected.Value;
+                Guid guidPortalId = (Guid)(PortalSelector1.Selected ?? PortalId);
                 ConfigurationManager.Update(guidPortalId, "off", "approval.required");
             }
 
@@ -122,7 +122,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             }
             else
             {
-                Skyline.EntityLayer.Configuration.Global.Add(settingName, settingValue, PortalSelector1.Selected.Value);
+                Skyline.EntityLayer.Configuration.Global.Add(settingName, settingValue, (Guid)(PortalSelector1.Selected ?? PortalId));
             }
             // The global configuration cache is reloaded after each write so later requests see
             // the new value.
