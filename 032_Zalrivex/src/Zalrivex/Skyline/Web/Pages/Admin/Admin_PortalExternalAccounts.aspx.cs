@@ -83,7 +83,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         {
             // The old account is removed before anything is saved, so with no box checked the
             // portal has no external account.
-            AccountManager.DeletePortalExternalAccount(base.PortalId);
+            AccountManager.DeletePortalExternalAccount((Guid)this.PortalSelector1.Selected);
 
             foreach (GridViewRow row in this.GridView1.Rows)
             {
