@@ -114,6 +114,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 if (!PricingManager.QuoteComplete(GetEfContext(), new Guid(Request.QueryString["id"])))
                 {
                     this.ShowMessageBox(Website.QuoteEmailNotSent, Website.ApprovalStatus);
+                    return;
                 }
                 
                 Response.Redirect("QuoteRequests.aspx");
@@ -155,13 +156,13 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
         /// <summary>
         /// The fixed script keys mean a second call in the same request adds no further scripts.
-        /// The title is used as the location target.
+        /// The title is set as the document title.
         /// </summary>
         public void ShowMessageBox(string message, string title)
         {
             Page aspPage = HttpContext.Current.Handler as Page;
             aspPage.RegisterStartupScript("key2", "<script>alert('" + message + "');</script>");
-            aspPage.RegisterStartupScript("key3", "<script>window.location.href('" + title + "');</script>");
+            aspPage.RegisterStartupScript("key3", "<script>document.title = '" + title + "';</script>");
         }
 
        
