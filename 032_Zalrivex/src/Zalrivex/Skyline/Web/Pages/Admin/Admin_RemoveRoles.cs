@@ -89,9 +89,18 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             }
 
 
-            // Throws when no role is selected; AddUsersToRole also fails if a user is already in
-            // the role, so the success label is never reached.
-            Roles.AddUsersToRole(arr.ToArray(), RolesListBox.SelectedItem.Value);
+            // Nothing is added when no role is selected; users already in the role are skipped,
+            // since AddUsersToRole fails for them.
+            if (RolesListBox.SelectedItem == null)
+            {
+                return;
+            }
+            string role = RolesListBox.SelectedItem.Value;
+            string[] toAdd = arr.Where(u => !Roles.IsUserInRole(u, role)).ToArray();
+            if (toAdd.Length > 0)
+            {
+                Roles.AddUsersToRole(toAdd, role);
+            }
             uersInRoles = Roles.GetUsersInRole(RolesListBox.SelectedItem.Value);
             UsersInRoleGrid.DataSource = uersInRoles;
             UsersInRoleGrid.DataBind();
