@@ -66,7 +66,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 XmlAttribute valueAttribute = nodes[i].Attributes["value"];
                 if (valueAttribute != null)
                 {
-                    valueAttribute.InnerXml = value;
+                    valueAttribute.Value = value;
                 }
             }
             doc.Save(Server.MapPath("~/configs/xpaths.xml"));
