@@ -93,14 +93,14 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                     docTypes = DocumentTypeHelper.GetDocumentTypes(null, context);
                     foreach (var item in docTypes)
                     {
-                        // Each shared type is passed with its own id, so UpdateDocumentType finds
-                        // the existing row and moves it to this portal instead of copying it.
-                        UpdateDocumentType(item, portalId2, context);
+                        // Each shared type is passed under a fresh id, so UpdateDocumentType inserts
+                        // a copy for this portal and the shared row stays as it is.
+                        UpdateDocumentType(new DocumentType { DocumentTypeId = Guid.NewGuid(), DocumentType1 = item.DocumentType1, Extension = item.Extension, PortalId = portalId2 }, portalId2, context);
                     }
+                    docTypes = DocumentTypeHelper.GetDocumentTypes(portalId2, context);
                 }
-                // docTypes was read before that reassignment, so the grid can show rows with the
-                // old portal; the context is disposed here, so the source has to be materialized
-                // by the helper.
+                // docTypes is read again after the copy; the context is disposed here, so the
+                // source has to be materialized by the helper.
                 grdDoctype.DataSource = docTypes;
 
             }
@@ -109,7 +109,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
         /// <summary>
         /// Updates the row with the given id, or inserts a new one with a fresh id if none exists;
-        /// the portal id always overwrites the row's portal id.
+        /// a non-empty portal id overwrites the row's portal id, an empty one uses the item's portal id.
         /// </summary>
         public static void UpdateDocumentType(DocumentType doctype, Guid portalId, SkylineEntities context)
         {
@@ -123,9 +123,9 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             
             dt.DocumentType1 = doctype.DocumentType1;
             dt.Extension = doctype.Extension;
-            // Guid.Empty is stored as is here, while grdDoctype_UpdateCommand maps it to null only
-            // on the item it builds.
-            dt.PortalId = portalId;
+            // Guid.Empty falls back to the item's portal id, which grdDoctype_UpdateCommand maps
+            // to null on the item it builds.
+            dt.PortalId = portalId == Guid.Empty ? doctype.PortalId : portalId;
             if (isNew)
             {
                 dt.DocumentTypeId = Guid.NewGuid();
