@@ -503,7 +503,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
                 "<script>alert('" + HttpUtility.JavaScriptStringEncode(message) + "');</script>");
 
             parent.RegisterStartupScript("key3",
-                "<script>window.location.href('" + HttpUtility.JavaScriptStringEncode(title) + "');</script>");
+                "<script>document.title = '" + HttpUtility.JavaScriptStringEncode(title) + "';</script>");
         }
     }
 }
