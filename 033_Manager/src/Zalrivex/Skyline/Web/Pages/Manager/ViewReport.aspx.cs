@@ -32,8 +32,8 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
 						DateTime date2 = DateTime.Parse(date);
 						if (App_Code.PreferenceHelper.GetUserLanguage().ToLower() == "it-it")
 						{
-							// The "hh" gives 12-hour digits with no AM/PM marker.
-							item["PrinterPdl"].Text = date2.ToString("dd/MM/yyyy hh.mm.ss");
+							// The "HH" gives 24-hour digits.
+							item["PrinterPdl"].Text = date2.ToString("dd/MM/yyyy HH.mm.ss");
 						}
 						else
 						{
@@ -210,12 +210,14 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
 		protected void FromDatePicker_SelectedDateChanged(object sender, Telerik.Web.UI.Calendar.SelectedDateChangedEventArgs e)
 		{
 			// Wire up 'From' date picker to limit choice of 'To' date picker range. 
-			ToDatePicker.MinDate = FromDatePicker.SelectedDate.Value;
+			if (FromDatePicker.SelectedDate.HasValue)
+				ToDatePicker.MinDate = FromDatePicker.SelectedDate.Value;
 		}
 		protected void ToDatePicker_SelectedDateChanged(object sender, Telerik.Web.UI.Calendar.SelectedDateChangedEventArgs e)
 		{
 			// Wire up 'To' date picker to limit choice of 'From' date picker range.
-			FromDatePicker.MaxDate = ToDatePicker.SelectedDate.Value;
+			if (ToDatePicker.SelectedDate.HasValue)
+				FromDatePicker.MaxDate = ToDatePicker.SelectedDate.Value;
 		}
 		protected void ReportPeriodDropDown_SelectedIndexChanged(object o, Telerik.Web.UI.RadComboBoxSelectedIndexChangedEventArgs e)
 		{
