@@ -21,12 +21,12 @@ public partial class Admin_Maintenance : Zalrivex.Skyline.Web.Pages.Admin.AdminB
 {
 
     /// <summary>
-    /// Static, so one list is shared by every request and user in the application domain. A later
-    /// Delete click acts on whatever the most recent Find produced, from any session.
+    /// Held per page instance and kept in the user's session, so a later Delete click acts on
+    /// what that user's most recent Find produced.
     /// </summary>
-    private static List<string> OrphanedDirs = new List<string>();
+    private List<string> OrphanedDirs = new List<string>();
     /// <summary>
-    /// Static and shared across requests like OrphanedDirs. Set whenever a portal is selected.
+    /// Static and shared across requests. Set whenever a portal is selected.
     /// </summary>
     private static string AppName = string.Empty;
 
@@ -71,6 +71,7 @@ public partial class Admin_Maintenance : Zalrivex.Skyline.Web.Pages.Admin.AdminB
 
         // get a list of the dirs that don't have a corresponding doc in the docus tbale
         OrphanedDirs = new List<string>();
+        Session["OrphanedDirs"] = OrphanedDirs;
         // see if the dir exists
         var docuDir = DocumentHelper.GetDocumentFolder(sLEntities);
         // When no document folder is configured, the label and the delete button are left as they
@@ -135,6 +136,7 @@ public partial class Admin_Maintenance : Zalrivex.Skyline.Web.Pages.Admin.AdminB
     protected void UxButtonDelete_Click(object sender, EventArgs e)
     {
         int errCount = 0;
+        OrphanedDirs = Session["OrphanedDirs"] as List<string> ?? new List<string>();
         string message = "Error deleting orphaned documents";
         // Stops at the first folder that fails. Folders deleted before it stay deleted, and the
         // list is only cleared when every delete succeeded.
@@ -157,6 +159,7 @@ public partial class Admin_Maintenance : Zalrivex.Skyline.Web.Pages.Admin.AdminB
         {
             this.UxLabelOphanedDocsFound.Text = "All ophaned documents deleted";
             OrphanedDirs = new List<string>();
+            Session["OrphanedDirs"] = OrphanedDirs;
             UxButtonDelete.Visible = false;
         }
         else
@@ -466,6 +469,7 @@ public partial class Admin_Maintenance : Zalrivex.Skyline.Web.Pages.Admin.AdminB
         }
 
         var PortalsRecordsFound = false;
+        var deleteResults = this.UxCheckBoxDeleteResults.Checked;
         // The queries below are deferred. Any and Count each run their own query, and RemoveRange
         // runs the query again at delete time, so it removes the rows that match at that moment.
         using (var sLEntities = new SkylineEntities())
@@ -816,7 +820,7 @@ public partial class Admin_Maintenance : Zalrivex.Skyline.Web.Pages.Admin.AdminB
 
                 // This delete does not depend on which list items are ticked, only on the delete
                 // checkbox.
-                if (this.UxCheckBoxDeleteResults.Checked)
+                if (deleteResults)
                 {
                     sLMembershipEntities.aspnet_UsersInRoles.RemoveRange(usersInRolesRecords);
                     sLMembershipEntities.SaveChanges();
