@@ -238,11 +238,11 @@ public partial class AccountsF7E21506D06E40Fa_8E56_7C18C11Daa52Account : BasePag
 
         // Enabled only once an activity is chosen under a real department. Every upstream change
         // disables it again.
-        Button1.Enabled = (UxDropDownCompDesc.SelectedIndex == 0 ? false : true);
+        Button1.Enabled = (UxDropDownCompDesc.SelectedIndex == 0 || UxDropDownActivityDes.SelectedIndex == 0 ? false : true);
 
         // Builds "company department nominal activity" from the item values, e.g. "C1 D20 5171
         // A3".
-        UxLabelBudgetCode.Text = UxDropDownCompany.SelectedValue.Trim() + " " + UxDropDownCompDesc.SelectedValue.Trim() + " " + NominalCode.Value + " " + UxDropDownActivityDes.SelectedValue.Trim();
+        UxLabelBudgetCode.Text = !Button1.Enabled ? string.Empty : UxDropDownCompany.SelectedValue.Trim() + " " + UxDropDownCompDesc.SelectedValue.Trim() + " " + NominalCode.Value + " " + UxDropDownActivityDes.SelectedValue.Trim();
 
 
     }
