@@ -27,6 +27,7 @@ public partial class DocumentPreview : Zalrivex.Skyline.Web.Pages.BasePage
     protected Zalrivex.Skyline.EntityLayer.Configuration.ConfigManager Configs;
     protected override void OnInit(EventArgs e)
     {
+        base.OnInit(e);
         if (!Page.IsPostBack)
         {
             Configs = new ConfigManager(PortalId);
