@@ -115,7 +115,7 @@ public class LibraryItemProduct : BasePage, System.Web.SessionState.IRequiresSes
                 ImageProduct.ImageUrl = File.Exists(path) ? @"~/Images/Products/" + product.Image : @"~/Images/PreviewNotAvailable.png";
             }
             LabelTitle.Text = product.Name;
-            string description = product.Description;
+            string description = product.Description ?? string.Empty;
 
             if (description.Length > 240)
             {
@@ -248,6 +248,7 @@ public class LibraryItemProduct : BasePage, System.Web.SessionState.IRequiresSes
         UxButtonOrder.Enabled = false;
         NumberOfCopies.Visible = false;
         uxLabelRequired.Visible = false; // the quantity is fine, hide the validation label
+        Guid basketItemId = Guid.Empty;
         try
         {
             Guid productId = new Guid(Request.QueryString["ProductId"]);
@@ -266,7 +267,7 @@ public class LibraryItemProduct : BasePage, System.Web.SessionState.IRequiresSes
                 jdf = xDoc.InnerXml.ToString();
             }
 
-            Guid basketItemId = BasketManager.AddItem(GetEfContext(), CurrentUserGuid, documentId, productId, jdf, productXml, false, PortalId, docName, numPages, false);
+            basketItemId = BasketManager.AddItem(GetEfContext(), CurrentUserGuid, documentId, productId, jdf, productXml, false, PortalId, docName, numPages, false);
 
             Logging.DebugLog("LibraryItemProduct", "UxButtonOrder_Click", "Custom Document Options");
 
@@ -384,7 +385,7 @@ public class LibraryItemProduct : BasePage, System.Web.SessionState.IRequiresSes
 
             var context = GetEfContext();
             Guid documentId = new Guid(this.docGuid);
-            var basketItem = context.BasketItems.Where(bi => bi.DocumentId == documentId).FirstOrDefault();
+            var basketItem = basketItemId == Guid.Empty ? null : context.BasketItems.Where(bi => bi.ItemId == basketItemId).FirstOrDefault();
             if (basketItem != null)
             {
                 context.BasketItems.Remove(basketItem);
