@@ -405,7 +405,8 @@ namespace Zalrivex.Skyline.Web.Pages
         // Setting is ignored for anonymous users.
         if (Page.User.Identity.IsAuthenticated)
         {
-          var pref = new Preference() { Language = value };
+          var pref = PreferenceHelper.ReadPreferencesFromCookie();
+          pref.Language = value;
           PreferenceHelper.SavePreferencesToCook(pref);
         }
       }
@@ -548,7 +549,7 @@ namespace Zalrivex.Skyline.Web.Pages
         var driverApp = Path.Combine(driverPath, "SkylineCloudPrinter.zip");
 
         var exists = File.Exists(driverApp);
-        var showDriver = ConfigHelper.GetConfig(Global.GlobalConfigs, "Download.ShowDriver", PortalId);
+        var showDriver = ConfigHelper.GetConfig(Global.GlobalConfigs, "Download.ShowDriver", PortalId) ?? string.Empty;
 
         // Admins, hosts and managers always see Downloads. Plain users see it only when
         // SkylineDriver/{portalId}/SkylineCloudPrinter.zip exists under the site root and
