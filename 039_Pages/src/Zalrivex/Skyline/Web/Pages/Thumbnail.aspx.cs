@@ -98,19 +98,21 @@ namespace Zalrivex.Skyline.Web.Pages
         {
             try
             {
-                Bitmap image = (Bitmap)Bitmap.FromFile(file);
-                Response.Clear();
-                Response.BufferOutput = true;
-                Response.ContentType = "image/" + ex;
+                using (Bitmap image = (Bitmap)Bitmap.FromFile(file))
+                {
+                    Response.Clear();
+                    Response.BufferOutput = true;
+                    Response.ContentType = "image/" + ex;
 
-                // Save down the bitmap
-                if (ex == "gif")
-                {
-                    image.Save(this.Page.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Gif);
-                }
-                else
-                {
-                    image.Save(this.Page.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    // Save down the bitmap
+                    if (ex == "gif")
+                    {
+                        image.Save(this.Page.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Gif);
+                    }
+                    else
+                    {
+                        image.Save(this.Page.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    }
                 }
             }
             catch (Exception)
