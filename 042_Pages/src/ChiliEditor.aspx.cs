@@ -261,6 +261,10 @@ public partial class ChiliEditor : BasePage
         {
             Response.Redirect("~/Error/Error.aspx?error=Invalid document name");
         }
+        if (string.IsNullOrEmpty(s))
+        {
+            Response.Redirect("~/Error/Error.aspx?error=Unable to create the PDF document");
+        }
         webClient.DownloadFile(s, docTemp);
 
         // Moves everything in the user's temp directory into their library and returns the new
