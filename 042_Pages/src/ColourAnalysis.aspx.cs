@@ -253,7 +253,21 @@ public partial class ColourAnalysis : BasePage
     {
         var documentId = hiddenDocumentId.Value;
         var returnUrl = ReturnUrl.Value;
+        if (!IsLocalReturnUrl(returnUrl))
+            returnUrl = "~/";
         Response.Redirect(returnUrl + "#" + documentId);
+    }
+
+    private bool IsLocalReturnUrl(string url)
+    {
+        if (string.IsNullOrEmpty(url)) return true;
+        var normalised = url.Trim().Replace('\\', '/');
+        if (normalised.StartsWith("//")) return false;
+        if (normalised.StartsWith("/")) return true;
+        Uri absolute;
+        if (!Uri.TryCreate(normalised, UriKind.Absolute, out absolute)) return true;
+        return (absolute.Scheme == Uri.UriSchemeHttp || absolute.Scheme == Uri.UriSchemeHttps)
+            && string.Equals(absolute.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase);
     }
 
 #endregion
