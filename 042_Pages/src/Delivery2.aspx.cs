@@ -47,8 +47,14 @@ public partial class Delivery2 : BasePage, IRequiresSessionState
     private bool checkoutHeader_hyperLinkClicked(object sender, CheckHeaderEventArgs e)
     {
         // Saving from the header stores the delivery details but does not move on; true lets the
-        // header go on with its own handling.
+        // header go on with its own handling. Next goes the way of the page's own Next button,
+        // which submits, picks the payment page and navigates itself.
         if (e.ActiveLink == LinkClicked.SaveButton) doSubmit();
+        if (e.ActiveLink == LinkClicked.Next)
+        {
+            nextHyperLink_Click(sender, EventArgs.Empty);
+            return false;
+        }
         return true;
     }
 
@@ -157,14 +163,9 @@ public partial class Delivery2 : BasePage, IRequiresSessionState
 
     protected void NextImageButton_Click(object sender, ImageClickEventArgs e)
     {
-        // This path skips the payment choice and uses the NextURL set in Page_Load.
         if (BasketManager.GetBasket(this.CurrentUserGuid).Count != 0)
         {
-            if (doSubmit())
-            {
-                checkoutHeader.doNextButtonClicked();
-            }
-
+            nextHyperLink_Click(sender, e);
         }
         else
         {
@@ -263,6 +264,7 @@ public partial class Delivery2 : BasePage, IRequiresSessionState
         }
         else
         {
+            deliveryTypeXml = new XmlDocument();
             DeliveryTypeEntity deliveryType = DeliveryTypeManager.Selected(PortalId);
             // With no delivery type on any item and none chosen for the portal, the control is
             // loaded with an empty document.
