@@ -319,7 +319,7 @@ public partial class Forms : Zalrivex.Skyline.Web.Pages.BasePage
 
         if (field.Hidden == true && field.Hidden is not null)
         {
-            formGroup.Attributes.Add("class", "visibility: hidden");
+            formGroup.Attributes.Add("style", "visibility: hidden");
         }
     }
 
@@ -857,7 +857,7 @@ public partial class Forms : Zalrivex.Skyline.Web.Pages.BasePage
         }
         if (field.Hidden == true && field.Hidden is not null)
         {
-            formGroup.Attributes.Add("class", "visibility: hidden");
+            formGroup.Attributes.Add("style", "visibility: hidden");
         }
         #endregion
     }
@@ -923,7 +923,7 @@ public partial class Forms : Zalrivex.Skyline.Web.Pages.BasePage
         }
         if (field.Hidden == true && field.Hidden is not null)
         {
-            formGroup.Attributes.Add("class", "visibility: hidden");
+            formGroup.Attributes.Add("style", "visibility: hidden");
         }
         #endregion
     }
@@ -1143,7 +1143,7 @@ public partial class Forms : Zalrivex.Skyline.Web.Pages.BasePage
         }
         if (field.Hidden == true && field.Hidden is not null)
         {
-            formGroup.Attributes.Add("class", "visibility: hidden");
+            formGroup.Attributes.Add("style", "visibility: hidden");
         }
         #endregion
     }
@@ -1309,7 +1309,7 @@ public partial class Forms : Zalrivex.Skyline.Web.Pages.BasePage
 
         if (field.Hidden == true && field.Hidden is not null)
         {
-            formGroup.Attributes.Add("class", "visibility: hidden");
+            formGroup.Attributes.Add("style", "visibility: hidden");
         }
 
         #endregion
@@ -1365,7 +1365,7 @@ public partial class Forms : Zalrivex.Skyline.Web.Pages.BasePage
 
         #region Get the current user's email address and create the forms XML header
         var membershipUser = System.Web.Security.Membership.Provider.GetUser(CurrentUserName, true);
-        var membershipEmail = membershipUser.Email;
+        var membershipEmail = membershipUser.Email ?? string.Empty;
 
         // "1.0" refers to the version of the XML header
         var xmlHeader = new XDeclaration("1.0", "utf-8", "yes");
@@ -1578,10 +1578,13 @@ public partial class Forms : Zalrivex.Skyline.Web.Pages.BasePage
             using (var context = new SkylineEntities())
             {
                 var userForm = context.UserForms.Where(uf => uf.FormId == formId).FirstOrDefault();
-                formName = userForm.FormName;
-                completedFormEmail = userForm.EmailAddress;
-                portalId = (Guid)userForm.PortalId;
-                userPortalName = context.Portals.Where(p => p.PortalId == portalId).Select(p => p.PortalName).FirstOrDefault();
+                if (userForm is not null)
+                {
+                    formName = userForm.FormName;
+                    completedFormEmail = userForm.EmailAddress;
+                    portalId = (Guid)userForm.PortalId;
+                    userPortalName = context.Portals.Where(p => p.PortalId == portalId).Select(p => p.PortalName).FirstOrDefault();
+                }
             }
         }
 
