@@ -85,6 +85,8 @@ public partial class Recolour : BasePage
             string previewFolder = Path.Combine(docdir, "Temp\\Preview");
             render.RenderPdfToImages(Path.Combine(hfDocPath.Value, hfDocId.Value + ".pdf"), previewFolder, 1, 72);
             render.RenameImages(Path.Combine(docdir, "Temp\\Preview"));
+            if (File.Exists(Path.Combine(temp, "Preview", "00001.jpg")))
+                File.Copy(Path.Combine(temp, "Preview", "00001.jpg"), Path.Combine(temp, "Colour", "00001.jpg"));
 
             this.imgLeft.ImageUrl = "/images/spacer.gif";
             this.imgRight.ImageUrl = Path.Combine("/Documents/", documentId + "/Temp/Preview/00001.jpg");
@@ -112,14 +114,17 @@ public partial class Recolour : BasePage
     {
         Color sourceColour = System.Drawing.ColorTranslator.FromHtml(this.UxColourPicker.SelectedValue);
 
-        Bitmap sourceBitmap = (Bitmap)Bitmap.FromFile(imageIn);
+        using (Bitmap sourceBitmap = (Bitmap)Bitmap.FromFile(imageIn))
+        {
         this.filterData.SourceColor = Color.FromArgb(255, 255, 255, 255);
         this.filterData.ThresholdValue = 63;
         this.filterData.NewColor = sourceColour;
 
-        Bitmap resultBitmap = sourceBitmap.ColorSubstitution(this.filterData);
-
-        resultBitmap.Save(imageOut);
+        using (Bitmap resultBitmap = sourceBitmap.ColorSubstitution(this.filterData))
+        {
+            resultBitmap.Save(imageOut);
+        }
+        }
     }
 
     protected void RadColorPicker1_OnColorChanged(object sender, EventArgs e)
@@ -135,19 +140,31 @@ public partial class Recolour : BasePage
         }
 
         int currentPage = Convert.ToInt32(this.hfCurrentPage.Value);
+        int pageCount = Convert.ToInt32(this.hfPages.Value);
+        if (currentPage >= pageCount)
+        {
+            return;
+        }
+        int lastPage = Math.Min(currentPage + 2, pageCount);
 
         Render render = new Render();
         string previewFolder = Path.Combine(this.hfDocPath.Value, "Temp\\Preview");
-        render.RenderPdfToImage(Path.Combine(hfDocPath.Value, hfDocId.Value + ".pdf"), previewFolder, currentPage + 1, currentPage + 2, 72);
+        render.RenderPdfToImage(Path.Combine(hfDocPath.Value, hfDocId.Value + ".pdf"), previewFolder, currentPage + 1, lastPage, 72);
         render.RenameImage(Path.Combine(hfDocPath.Value, "Temp\\Preview"), (currentPage + 1) + ".jpg");
-        render.RenameImage(Path.Combine(hfDocPath.Value, "Temp\\Preview"), (currentPage + 2) + ".jpg");
+        if (lastPage > currentPage + 1)
+        {
+            render.RenameImage(Path.Combine(hfDocPath.Value, "Temp\\Preview"), (currentPage + 2) + ".jpg");
+        }
 
 
         ColourImage(Path.Combine(hfDocPath.Value, "Temp\\Preview\\" + (currentPage + 1).ToString("D5") + ".jpg"), Path.Combine(hfDocPath.Value, "Temp\\Colour\\" + (currentPage + 1).ToString("D5") + ".jpg"));
-        ColourImage(Path.Combine(hfDocPath.Value, "Temp\\Preview\\" + (currentPage + 2).ToString("D5") + ".jpg"), Path.Combine(hfDocPath.Value, "Temp\\Colour\\" + (currentPage + 2).ToString("D5") + ".jpg"));
+        if (lastPage > currentPage + 1)
+        {
+            ColourImage(Path.Combine(hfDocPath.Value, "Temp\\Preview\\" + (currentPage + 2).ToString("D5") + ".jpg"), Path.Combine(hfDocPath.Value, "Temp\\Colour\\" + (currentPage + 2).ToString("D5") + ".jpg"));
+        }
 
         this.imgLeft.ImageUrl = Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (currentPage + 1).ToString("D5") + ".jpg");
-        this.imgRight.ImageUrl = Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (currentPage + 2).ToString("D5") + ".jpg");
+        this.imgRight.ImageUrl = lastPage > currentPage + 1 ? Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (currentPage + 2).ToString("D5") + ".jpg") : "/Images/spacer.gif";
 
         this.hfCurrentPage.Value = (currentPage + 2).ToString();
     }
@@ -156,18 +173,18 @@ public partial class Recolour : BasePage
     {
         int currentPage = Convert.ToInt32(this.hfCurrentPage.Value);
 
-        if (currentPage > 1)
+        if (currentPage > 3)
         {
-            this.imgLeft.ImageUrl = Path.Combine("/Documents/", this.hfDocId.Value + "/Temp/Colour/" + (currentPage - 1).ToString("D5") + ".jpg");
-            this.imgRight.ImageUrl = Path.Combine("/Documents/", this.hfDocId.Value + "/Temp/Colour/" + (currentPage).ToString("D5") + ".jpg");
+            this.imgLeft.ImageUrl = Path.Combine("/Documents/", this.hfDocId.Value + "/Temp/Colour/" + (currentPage - 3).ToString("D5") + ".jpg");
+            this.imgRight.ImageUrl = Path.Combine("/Documents/", this.hfDocId.Value + "/Temp/Colour/" + (currentPage - 2).ToString("D5") + ".jpg");
         }
         else
         {
             this.imgLeft.ImageUrl = "/Images/spacer.gif";
-            this.imgRight.ImageUrl = Path.Combine("/Documents/", this.hfDocId.Value + "/Temp/Colour/" + (currentPage).ToString("D5") + ".jpg");
+            this.imgRight.ImageUrl = Path.Combine("/Documents/", this.hfDocId.Value + "/Temp/Colour/" + (1).ToString("D5") + ".jpg");
         }
 
-        this.hfCurrentPage.Value = (currentPage - 1).ToString();
+        this.hfCurrentPage.Value = Math.Max(currentPage - 2, 1).ToString();
         
 
     }
