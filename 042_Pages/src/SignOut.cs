@@ -21,6 +21,8 @@ public partial class SignOut : Zalrivex.Skyline.Web.Pages.BasePage
             Response.Redirect("~/SignIn.aspx");
         }
 
+        FormsAuthentication.SignOut();
+        Session.Abandon();
         Response.Redirect("~/Login.aspx");
     }
 }
