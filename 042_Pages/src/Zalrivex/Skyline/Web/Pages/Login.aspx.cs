@@ -182,7 +182,8 @@ namespace Zalrivex.Skyline.Web.Pages
                         returnUrl = FormsAuthentication.DefaultUrl;
                     }
 
-                    if (Membership.ValidateUser(username, password))
+                    if (Membership.ValidateUser(username, password) &&
+                        UserManager.IsUserActive(UserManager.GetUserId(username, this.ApplicationName)))
                     {
                         FormsAuthentication.SetAuthCookie(username, true);
 
@@ -284,13 +285,10 @@ namespace Zalrivex.Skyline.Web.Pages
             if (cookie != null)
             {
                 var usernameTextBox = Login1.FindControl("UserName") as TextBox;
-                var passwordTextBox = Login1.FindControl("Password") as TextBox;
                 var cookieUsername = lcHelper.Encryption.Decrypt(cookie["Username"]);
                 usernameTextBox.Attributes.Add("Value", cookieUsername);
-                var cookiePassword = lcHelper.Encryption.Decrypt(cookie["Password"]);
-                passwordTextBox.Attributes.Add("Value", cookiePassword);
 
-                Login1.RememberMeSet = !string.IsNullOrEmpty(cookieUsername) && !string.IsNullOrEmpty(cookiePassword);
+                Login1.RememberMeSet = !string.IsNullOrEmpty(cookieUsername);
             }
 
             var create = Convert.ToBoolean(ConfigHelper.GetConfig(Global.GlobalConfigs, "Registration.ShowRegisterNewUserlink", PortalId));
@@ -492,7 +490,6 @@ namespace Zalrivex.Skyline.Web.Pages
                 {
                     var loginCookie = new HttpCookie("Login");
                     loginCookie["Username"] = lcHelper.Encryption.Encrypt(Login1.UserName);
-                    loginCookie["Password"] = lcHelper.Encryption.Encrypt(Login1.Password);
                     loginCookie.Expires = DateTime.Now.AddHours(cookieExpiryStr);
                     Response.Cookies.Add(loginCookie);
                 }
