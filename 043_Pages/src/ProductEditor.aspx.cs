@@ -273,6 +273,11 @@ public class ProductEditor : BasePage, System.Web.SessionState.IRequiresSessionS
             UxLabelCounter.Text = timer.ToString();
         }
 
+        if (String.IsNullOrEmpty(pdfUrl))
+        {
+            Response.Redirect("~/Error/Error.aspx?error=Unable to create the PDF for the document");
+        }
+
         //When the PDF is created, get the URL to the PDF and download the PDF
 
         Guid productDocId = new Guid(hfDocId.Value);
