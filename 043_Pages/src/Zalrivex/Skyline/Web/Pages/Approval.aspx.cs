@@ -279,9 +279,9 @@ namespace Zalrivex.Skyline.Web.Pages
 
             string approvalNotes = ConfigHelper.GetConfigString("Approvers.ApprovalNotesMadatory", PortalId, context);
 
-            // On this path a missing config value would make ToLower throw. The approve handler
-            // guards against null, but this one does not.
-            if (approvalNotes.ToLower() == "true")
+            // On this path a missing config value means notes are not mandatory. The approve handler
+            // guards against null in the same way.
+            if (approvalNotes != null && approvalNotes.ToLower() == "true")
             {
                 if (string.IsNullOrEmpty(UxTextBoxReason.Text))
                 {
