@@ -42,7 +42,7 @@ namespace Zalrivex.Skyline.Web.Pages
                     // Splitting at the first "?" only keeps any later "?" inside the query. For
                     // example, "/?a=1" becomes "/default.aspx?a=1".
                     string[] parts = url.Split("?".ToArray(), 2);
-                    string newurl = parts[0] + negotiatedPage + "?" + parts[1];
+                    string newurl = (parts[0].EndsWith("/") ? parts[0] : parts[0] + "/") + negotiatedPage + "?" + parts[1];
                     Response.Redirect(newurl);
                 }
                 else
