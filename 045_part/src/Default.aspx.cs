@@ -82,7 +82,7 @@ public partial class Admin_ProductManager_Default : ManagerBasePage
 			+ "*", 
 			SearchOption.TopDirectoryOnly);
 
-		SortedList versions = new SortedList();
+		SortedList versions = new SortedList(new InstallsetVersionComparer());
 		string	dirName;
 
 		foreach (DirectoryInfo dir in direcories)
@@ -92,15 +92,36 @@ public partial class Admin_ProductManager_Default : ManagerBasePage
 			versions.Add(dirName, dirName);
 		}
 
-		// SortedList orders the suffixes as strings, ordinal-culture comparison, not as version
-		// numbers, so "1_0_10" sorts before "1_0_9". With no matching directory Count is zero and
-		// GetKey(-1) throws.
+		// SortedList orders the suffixes as version numbers, part by part, so "1_0_9" sorts
+		// before "1_0_10".
+		if (versions.Count == 0)
+		{
+			throw new ApplicationException("No FormsCreator install set found in: " + Server.MapPath(installsetDirectoryPath));
+		}
 		return	
 			installsetDirectoryPath
 			+ Path.DirectorySeparatorChar
 			+ installsetDirectoryName 
 			+ (string)versions.GetKey(versions.Count - 1);
 
+	}
+
+	private class InstallsetVersionComparer : IComparer
+	{
+		public int Compare(object x, object y)
+		{
+			string[] a = ((string)x).Split('_');
+			string[] b = ((string)y).Split('_');
+			for (int i = 0; i < a.Length && i < b.Length; i++)
+			{
+				long na, nb;
+				int result = (long.TryParse(a[i], out na) && long.TryParse(b[i], out nb))
+					? na.CompareTo(nb) : string.CompareOrdinal(a[i], b[i]);
+				if (result != 0) return result;
+			}
+			if (a.Length != b.Length) return a.Length.CompareTo(b.Length);
+			return string.CompareOrdinal((string)x, (string)y);
+		}
 	}
 
 	private void RedirectToInstaller()
