@@ -935,7 +935,7 @@ namespace Zalrivex.Skyline.Web.Controls
 
                 LibraryName.Text = Website.LibraryName + ": " + HttpUtility.HtmlEncode(LibraryManager.GetLibraryName(document.LibraryId, mydb));
                 var searchString = HttpContext.Current.Request.QueryString["Searchtxt"];
-                var selsearchString = searchString.Trim();
+                var selsearchString = (searchString ?? string.Empty).Trim();
                 HyperLinkLibrary.NavigateUrl = "~/Libraries.aspx?lid=" + document.LibraryId + "&SearchText=" + selsearchString;
             }
         }
