@@ -126,7 +126,8 @@ namespace Zalrivex.Skyline.Web.Controls
 
         /// <summary>
         /// Each read refreshes the profile setting from the cookie or portal config and parses it
-        /// case-insensitively; a value that is not a ViewType name makes Enum.Parse throw.
+        /// case-insensitively; a cookie value that is not a ViewType name is ignored in favour of
+        /// the portal config, and a config value that is not one makes Enum.Parse throw.
         /// </summary>
         public ViewType ViewType
         {
@@ -138,7 +139,10 @@ namespace Zalrivex.Skyline.Web.Controls
                 }
                 else
                 {
-                    this.Profile.LibraryView = this.Request.Cookies["LibraryView"].Value;
+                    ViewType cookieView;
+                    this.Profile.LibraryView = Enum.TryParse(this.Request.Cookies["LibraryView"].Value, true, out cookieView)
+                        ? this.Request.Cookies["LibraryView"].Value
+                        : ConfigHelper.GetConfig(Global.GlobalConfigs, "Library.DefaultView", this.PortalId);
                 }
 
                 this.viewtype = (ViewType)Enum.Parse(typeof(ViewType), this.Profile.LibraryView, true);
