@@ -127,7 +127,7 @@ namespace Zalrivex.Skyline.Web.Controls
 
         var id = this.Request.QueryString["portalid"];
 
-        if (id != null)
+        if (!string.IsNullOrEmpty(id))
         {
             this.PortalId = new Guid(id.ToString());
             RadioButtonList1.SelectedIndex = 1;
