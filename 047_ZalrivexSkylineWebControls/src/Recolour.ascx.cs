@@ -153,7 +153,8 @@ public partial class WebControls_Recolour : Zalrivex.Skyline.Web.Controls.Contro
 
 
         // ------read in currently showing image ------------------------
-        Bitmap img = (Bitmap)System.Drawing.Image.FromFile(imageIn);
+        using (Bitmap img = (Bitmap)System.Drawing.Image.FromFile(imageIn))
+        {
         // White pixels within the threshold of 63 are replaced with the chosen colour.
         filterData.SourceColor = System.Drawing.Color.FromArgb(255, 255, 255, 255);
         filterData.ThresholdValue = 63;
@@ -162,8 +163,9 @@ public partial class WebControls_Recolour : Zalrivex.Skyline.Web.Controls.Contro
 
 
         // ------do magic with it ------------------------------------
-        Bitmap newImg = ExtBitmap.ColorSubstitution(img, filterData);
-        newImg.Save(imageOut);
+        using (Bitmap newImg = ExtBitmap.ColorSubstitution(img, filterData))
+            newImg.Save(imageOut);
+        }
     }
 
     /// <summary>
@@ -180,22 +182,29 @@ public partial class WebControls_Recolour : Zalrivex.Skyline.Web.Controls.Contro
         if (docPath == null)
             return;
 
+        int pages = Convert.ToInt32(hfPages.Value);
+        if (p >= pages)
+            return;
+        bool hasRight = p + 2 <= pages;
+
         Render render = new Render();
         // INPORTANT: Define where we print to !
         string TEMP_SPACE = Path.Combine(docPath, @"Temp\Preview");
         // start processes
-        render.RenderPdfToImage(Path.Combine(docPath, hfDocId.Value + ".pdf"), TEMP_SPACE, p+1, p+2, 72);
+        render.RenderPdfToImage(Path.Combine(docPath, hfDocId.Value + ".pdf"), TEMP_SPACE, p+1, hasRight ? p+2 : p+1, 72);
         // (only necessary to look like a book, enables ordering of pages)
         render.RenameImage(Path.Combine(docPath, @"Temp\Preview"), (p+1) + ".jpg");
-        render.RenameImage(Path.Combine(docPath, @"Temp\Preview"), (p+2) + ".jpg");
+        if (hasRight)
+            render.RenameImage(Path.Combine(docPath, @"Temp\Preview"), (p+2) + ".jpg");
 
        
         // ------do magic with it ------------------------------------
         ColourImage(Path.Combine(docPath, @"Temp\Preview\" + (p + 1).ToString("D5") + ".jpg"), Path.Combine(docPath, @"Temp\Colour\" + (p + 1).ToString("D5") + ".jpg"));
-        ColourImage(Path.Combine(docPath, @"Temp\Preview\" + (p + 2).ToString("D5") + ".jpg"), Path.Combine(docPath, @"Temp\Colour\" + (p + 2).ToString("D5") + ".jpg"));
+        if (hasRight)
+            ColourImage(Path.Combine(docPath, @"Temp\Preview\" + (p + 2).ToString("D5") + ".jpg"), Path.Combine(docPath, @"Temp\Colour\" + (p + 2).ToString("D5") + ".jpg"));
      
         imgLeft.ImageUrl = Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (p + 1).ToString("D5") + ".jpg");
-        imgRight.ImageUrl = Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (p + 2).ToString("D5") + ".jpg");
+        imgRight.ImageUrl = hasRight ? Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (p + 2).ToString("D5") + ".jpg") : "/Images/spacer.gif";
         
         hfCurrentPage.Value = (p + 2).ToString();
         
@@ -204,7 +213,7 @@ public partial class WebControls_Recolour : Zalrivex.Skyline.Web.Controls.Contro
     protected void btnBack_OnClick(object sender, EventArgs e)
     {
         // Going back reuses coloured images already on disk and renders nothing new.
-        int p = Convert.ToInt32(hfCurrentPage.Value);
+        int p = Convert.ToInt32(hfCurrentPage.Value) - 2;
         if (p > 1)
         {
             imgLeft.ImageUrl = Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (p - 1).ToString("D5") + ".jpg");
@@ -213,11 +222,12 @@ public partial class WebControls_Recolour : Zalrivex.Skyline.Web.Controls.Contro
         }
         else
         {
+            p = 1;
             imgLeft.ImageUrl = "/Images/spacer.gif";
             imgRight.ImageUrl = Path.Combine("/Documents/", hfDocId.Value + "/Temp/Colour/" + (p).ToString("D5") + ".jpg");
         }
-        // The page is stored one lower, even when it already stands at 1.
-        hfCurrentPage.Value = (p - 1).ToString();
+        // The stored page is the right-hand page of the spread now shown, never below 1.
+        hfCurrentPage.Value = p.ToString();
         
     }
 
