@@ -57,11 +57,14 @@ namespace Zalrivex.Skyline.Web.Controls
 
         protected void btnSearch_Click(object sender, ImageClickEventArgs e)
         {
-            // Roles are written straight into the response, ahead of the page markup, one per
-            // line.
+            // Roles whose names contain the search text are listed in the results, one per
+            // item.
+            this.lstResults.Items.Clear();
+            string searchText = this.txtSearch.Text ?? string.Empty;
             foreach (string role in Roles.GetAllRoles())
             {
-                this.Response.Write(role + "<br />");
+                if (role.IndexOf(searchText, StringComparison.OrdinalIgnoreCase) >= 0)
+                    this.lstResults.Items.Add(role);
             }
         }
 
