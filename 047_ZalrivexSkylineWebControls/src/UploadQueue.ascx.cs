@@ -54,6 +54,11 @@ namespace Zalrivex.Skyline.Web.Controls
                 {
                     UploadRadGrid.Rebind();
                 }
+                else
+                {
+                    // A postback of the page (an upload) starts the refresh again
+                    Timer1.Enabled = true;
+                }
             }
         }
 
@@ -97,6 +102,7 @@ namespace Zalrivex.Skyline.Web.Controls
             UxLabelConverting.Visible = entities.Count > 0;
             if (!UxLabelConverting.Visible)
             {
+                Timer1.Enabled = false;
                 LastConversionComplete(this);
             }
             else
