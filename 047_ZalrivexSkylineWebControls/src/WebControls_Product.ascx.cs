@@ -13,8 +13,8 @@ namespace Zalrivex.Skyline.Web.Controls
     public partial class WebControls_Product : System.Web.UI.UserControl
     {
         /// <summary>
-        /// Echoed into hidId on every load, so the click handler rebuilds the id from the hidden
-        /// field rather than from this field.
+        /// Echoed into hidId on the first load and when assigned, so the click handler rebuilds
+        /// the id from the hidden field rather than from this field.
         /// </summary>
         private Guid productid;
         private Guid? categoryId;
@@ -33,9 +33,9 @@ namespace Zalrivex.Skyline.Web.Controls
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            // Runs on postbacks too, so hidId always carries the id last assigned through
-            // ProductId or Product.
-            hidId.Value = productid.ToString();
+            // A postback keeps the posted id unless ProductId or Product assigned one.
+            if (!Page.IsPostBack || productid != Guid.Empty)
+                hidId.Value = productid.ToString();
 
             // Button visibility is only applied on the first request and then kept by view state,
             // so setting Show* on a postback has no effect.
