@@ -58,8 +58,9 @@ public Zalrivex.Skyline.HelperClasses.EntityCollection EntityCollection {
 
         this.document = (Zalrivex.Skyline.EntityClasses.DocumentEntity)this.entCollection[3];
         this.orderdetail = (Zalrivex.Skyline.EntityClasses.OrderDetailEntity)this.entCollection[1];
+        this.order = this.orderdetail.Order;
 
-        Zalrivex.Skyline.EntityClasses.PriceQuoteEntity PriceQuoteEntity = (Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)this.entCollection[0];
+        Zalrivex.Skyline.EntityClasses.PriceQuoteEntity PriceQuoteEntity = this.priceQuote = (Zalrivex.Skyline.EntityClasses.PriceQuoteEntity)this.entCollection[0];
 
         quotecommnet = PriceQuoteEntity.QuoteNotes.ToString();
         quoteprice = PriceQuoteEntity.Quote.ToString();
