@@ -400,9 +400,9 @@ namespace Accounts.Mellarex
 
 
             //The description and the account code can swap position based on which comes first in the SQL
-            this.UxTextBoxAccountCode.Text = selectedIt.Cells[2].Text;
-            this.hfAccountCode.Value = selectedIt.Cells[2].Text;
-            this.hfAccountCodeDescription.Value = selectedIt.Cells[3].Text;
+            this.UxTextBoxAccountCode.Text = selectedIt.Cells[3].Text;
+            this.hfAccountCode.Value = selectedIt.Cells[3].Text;
+            this.hfAccountCodeDescription.Value = selectedIt.Cells[4].Text;
 
             RequiredFieldValidator1.ErrorMessage = "";
 
