@@ -300,7 +300,7 @@ namespace Zalrivex.Skyline.Web.Pages
             var ul1 = uls.FirstOrDefault();
             if (ul1 != null)
                 ul1.ul.UserId = userId;
-            var lib = ctx.Libraries.Where(l => l.OwnerId == libraryOwnerId && l.Name == libraryName).FirstOrDefault();
+            var lib = ctx.Libraries.Where(l => l.LibraryId == libraryId && l.OwnerId == libraryOwnerId && l.Name == libraryName).FirstOrDefault();
             if (lib != null)
                 lib.OwnerId = userId;
 
