@@ -191,8 +191,8 @@ namespace Zalrivex.Skyline.Web.Pages {
         protected void ApplyStyleButton_Click(object sender, EventArgs e) {
             var selectValue = bgColourDropDown.SelectedColorHexValue;
             var inputValue = customBGColour.Text;
-            var inputHex = selectValue == string.Empty ? inputValue : selectValue;
-            var key1 = key.Replace("CSS", string.Empty);
+            var inputHex = System.Web.HttpUtility.HtmlEncode(selectValue == string.Empty ? inputValue : selectValue);
+            var key1 = System.Web.HttpUtility.HtmlEncode(key.Replace("CSS", string.Empty));
 
             var targetCss = "#" + key1 + " { ";
             targetCss += inputHex != string.Empty ? "background-color:" + inputHex + ";" : string.Empty;
