@@ -55,9 +55,21 @@ namespace Accounts.DorbeNor
         // Use a local list to read the sql from file
         private List<string> Sql;
 
-        static int projectCodeCount = 0;
-        static string ClientCode;
-        static string ClientName;
+        private int projectCodeCount
+        {
+            get { object o = ViewState["projectCodeCount"]; return o == null ? 0 : (int)o; }
+            set { ViewState["projectCodeCount"] = value; }
+        }
+        private string ClientCode
+        {
+            get { return (string)ViewState["ClientCode"]; }
+            set { ViewState["ClientCode"] = value; }
+        }
+        private string ClientName
+        {
+            get { return (string)ViewState["ClientName"]; }
+            set { ViewState["ClientName"] = value; }
+        }
 
         /// <summary>
         /// Page Load
