@@ -97,10 +97,10 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 				// fetched while parsing.
 				xmlDocument.XmlResolver = null;
 				XmlDocumentFragment xmlDocumentFragment = xmlDocument.CreateDocumentFragment();
-				// Line breaks and double spaces are stripped before parsing, so text content that
-				// contains runs of spaces is changed too.
-				string innerXml = this.txtJDF.Text.Replace(Environment.NewLine, "");
-				innerXml = innerXml.Replace("  ", "");
+				// Whitespace around the XML and between its tags is removed before parsing; the
+				// whitespace inside tags and text is kept as written.
+				string innerXml = this.txtJDF.Text.Trim();
+				innerXml = System.Text.RegularExpressions.Regex.Replace(innerXml, @">\s+<", "><");
 				xmlDocumentFragment.InnerXml = innerXml;
 				XmlNode xmlNode = xmlDocumentFragment.FirstChild;
 				// A leading XML declaration is skipped, so the check below looks at the first real
