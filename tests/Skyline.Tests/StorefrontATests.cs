@@ -164,6 +164,20 @@ namespace Skyline.Tests
             Assert.Contains("value=\"York\"", site.Host.Run(SavedAddressInSite(user)));
         }
 
+        [Fact]
+        public void CheckoutHeadersNextOnCombinedDeliveryAlsoGoesToCardPayment()
+        {
+            string[] hostUserItem = site.Host.Run(DeliveryCheckoutInSite("combine address and delivery")).Split('|');
+            string host = hostUserItem[0], cookie = site.Host.SignIn(hostUserItem[1]);
+            var page = Licensed(() => site.Host.Send("GET", "Delivery2.aspx", "", host, null, cookie));
+            string p = Regex.Match(page.Body, "name=\"([^\"]*)deliveryPart\\$c0\"").Groups[1].Value;
+
+            var next = Licensed(() => site.Host.Post("Delivery2.aspx", Host.PostBack(page.Body, null, p + "deliveryPart$c0=York&" + p + "txtdate=2027-01-01&" +
+                p + "checkoutHeader$nextButton.x=1&" + p + "checkoutHeader$nextButton.y=1"), host, cookie));
+
+            Assert.Equal("/Stripe.aspx", next.Location);
+        }
+
         // ---- the checkout in its default mode: basket, delivery address, delivery type, confirmation ----
 
         [Fact]
