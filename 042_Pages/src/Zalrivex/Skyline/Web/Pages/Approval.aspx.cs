@@ -140,16 +140,16 @@ namespace Zalrivex.Skyline.Web.Pages
 
         UxDropDownBodyColour = PopulateDownList(UxDropDownBodyColour, details.BodyPrinterType, Global.PrinterTypes);
         // The laminated flags are compared as text without regard to case, so only "true" in any
-        // casing ticks the box; a null value throws and lands in the catch below.
-        UxDocumentLaminated.Checked = (details.BodyLaminated.ToLower() == "true");
+        // casing ticks the box; a null value leaves it unticked.
+        UxDocumentLaminated.Checked = string.Equals(details.BodyLaminated, "true", StringComparison.OrdinalIgnoreCase);
 
         UxDropDownFrontPrintedSides = PopulateDownList(UxDropDownFrontPrintedSides, details.FrontCoverPrintedSidesType, Global.PrintedSides);
         UxDropDownFrontColour = PopulateDownList(UxDropDownFrontColour, details.FrontCoverPrinterType, Global.PrinterTypes);
-        UxFrontLaminated.Checked = (details.FrontCoverLaminated.ToLower() == "true");
+        UxFrontLaminated.Checked = string.Equals(details.FrontCoverLaminated, "true", StringComparison.OrdinalIgnoreCase);
 
         UxDropDownBackPrintedSides = PopulateDownList(UxDropDownBackPrintedSides, details.BackCoverPrintedSidesType, Global.PrintedSides);
         UxDropDownBackColour = PopulateDownList(UxDropDownBackColour, details.BackCoverPrinterType, Global.PrinterTypes);
-        UxBackLamiated.Checked = (details.BackCoverLaminated.ToLower() == "true");
+        UxBackLamiated.Checked = string.Equals(details.BackCoverLaminated, "true", StringComparison.OrdinalIgnoreCase);
 
         UxDropDownPriority = PopulateDownList(UxDropDownPriority, details.Priority, Global.PriorityOptions);
         UxDropDownDelivery = PopulateDownList(UxDropDownDelivery, details.DeliveryMethod, Global.DeliveryMethods);
