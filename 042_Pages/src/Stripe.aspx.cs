@@ -271,7 +271,7 @@ using System.Collections.Generic;
 
             string isQuoteString = ConfigHelper.GetConfigString("Quotes.SetToWaitingForQuote", PortalId, db);
 
-            if (!string.IsNullOrEmpty(isQuoteString) && isQuoteString == "True")
+            if (!string.IsNullOrEmpty(isQuoteString) && isQuoteString.ToLower() == "true")
             {
                 quotes = true;
             }
