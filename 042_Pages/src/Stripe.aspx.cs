@@ -46,16 +46,14 @@ using System.Collections.Generic;
 
                 if (!string.IsNullOrEmpty(apiKey))
                 {
-                    StripeConfiguration.ApiKey = EncryptionHelper.Decrypt(apiKey);
+                    var requestOptions = new RequestOptions { ApiKey = EncryptionHelper.Decrypt(apiKey) };
 
                     if (Session["SessionId"] != null) 
                     {
                         string sessionId = Session["SessionId"].ToString();
 
-                        StripeConfiguration.ApiKey = EncryptionHelper.Decrypt(apiKey);
-
                         SessionService service = new SessionService();
-                        Session mySession = service.Get(sessionId);
+                        Session mySession = service.Get(sessionId, requestOptions);
 
                         if(mySession != null && mySession.Id == sessionId)
                         {

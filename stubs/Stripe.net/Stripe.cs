@@ -125,9 +125,9 @@ namespace Stripe.Checkout
             return session;
         }
 
-        public virtual Session Get(string id)
+        public virtual Session Get(string id, RequestOptions requestOptions = null)
         {
-            Ids.New("");
+            Ids.New("", requestOptions);
             long? total;
             lock (totals)
                 if (!totals.TryGetValue(id ?? "", out total))
