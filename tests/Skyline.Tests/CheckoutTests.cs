@@ -277,6 +277,26 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void CancellingOnTheConfirmationPageEmptiesTheBasket()
+        {
+            var (host, user, cookie, basket) = OrderUploadedPdf(s => s.OpenPricedByCostManager);
+            cookie += "; " + Regex.Match(basket.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
+
+            var cancelled = Licensed(() =>
+            {
+                Assert.Equal("/Delivery.aspx", site.Host.Post("Basket.aspx", Host.PostBack(basket.Body, null, "ctl00$ContentPlaceHolder1$nextButton.x=1&ctl00$ContentPlaceHolder1$nextButton.y=1"), host, cookie).Location);
+                var delivery = site.Host.Send("GET", "Delivery.aspx", "", host, null, cookie);
+                string town = Regex.Match(delivery.Body, "name=\"([^\"]*deliveryPart\\$c0)\"").Groups[1].Value, next = town.Replace("deliveryPart$c0", "nextButton");
+                Assert.Equal("/Confirmation.aspx", site.Host.Post("Delivery.aspx", Host.PostBack(delivery.Body, null, town + "=York&" + next + ".x=1&" + next + ".y=1"), host, cookie).Location);
+                var page = site.Host.Send("GET", "Confirmation.aspx", "", host, null, cookie);
+                return site.Host.Post("Confirmation.aspx", Host.PostBack(page.Body, "ctl00$ContentPlaceHolder1$CancelOrderLink"), host, cookie);
+            });
+
+            Assert.Equal("/Default.aspx", cancelled.Location);
+            Assert.Equal("0", Core.Scalar("SELECT count(*)::text FROM \"BasketItem\" i JOIN \"Basket\" b ON b.\"BasketId\" = i.\"BasketId\" JOIN \"User\" u ON u.\"UserId\" = b.\"UserId\" WHERE u.\"UserName\" = @p0", user));
+        }
+
+        [Fact]
         public void OrderPagesThumbnailOpensThePreviewOfTheUploadedDocumentsFirstPage()
         {
             string host = SiteTestBase.PortalFromThePortalsPage(site) + ".example", user = "s" + Guid.NewGuid().ToString("N").Substring(0, 12), cookie = site.Host.SignIn(user);
