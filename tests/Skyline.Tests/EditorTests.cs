@@ -346,6 +346,21 @@ namespace Skyline.Tests
             }
         }
 
+        [Fact]
+        public void NextOnTheLastPageKeepsThePage()
+        {
+            string[] hostUserDocument = site.Host.Run(UserWithDocumentInSite).Split('|');
+            string cookie = site.Host.SignIn(hostUserDocument[1]);
+            var page = Licensed(() => site.Host.Send("GET", "Recolour.aspx", "DocId=" + hostUserDocument[2], hostUserDocument[0], null, cookie));
+            string next = Regex.Match(page.Body, "name=\"([^\"]*btnNext)\"").Groups[1].Value;
+
+            var r = Licensed(() => site.Host.Send("POST", "Recolour.aspx", "DocId=" + hostUserDocument[2], hostUserDocument[0],
+                Host.PostBack(page.Body, null, HttpUtility.UrlEncode(next) + "=Next"), cookie));
+
+            Assert.True(r.Status == 200, r.Body);
+            Assert.Contains("/Documents/" + hostUserDocument[2] + "/Temp/Preview/00001.jpg", r.Body);
+        }
+
         static string UserWithDocumentInSite()
         {
             using (var context = new SkylineEntities())
