@@ -136,8 +136,8 @@ public partial class Admin_Chili : Zalrivex.Skyline.Web.Pages.Admin.AdminBasePag
         }
         string id = selectedNode.GetAttribute("id");
         // Strips the last backslash segment to get the parent folder; a path without a backslash
-        // gives LastIndexOf -1 and Substring throws.
-        string mirrorPath = selectedNode.GetAttribute("path").Substring(0, selectedNode.GetAttribute("path").LastIndexOf("\\"));
+        // (a document at the root) gives the root, an empty path.
+        string mirrorPath = selectedNode.GetAttribute("path").Substring(0, Math.Max(0, selectedNode.GetAttribute("path").LastIndexOf("\\")));
         string itemCopyXML = Global.Ws.ResourceItemCopy(Global.ChiliApiKey, "Documents", id, UxLabelDocName.Text, mirrorPath);
         XmlDocument docCopy = new XmlDocument();
         docCopy.LoadXml(itemCopyXML);
