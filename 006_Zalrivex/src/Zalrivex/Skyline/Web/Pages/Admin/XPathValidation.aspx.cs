@@ -42,7 +42,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             // quote breaks the expression. Every matching value attribute is overwritten.
             XmlNodeList nodelist = xdoc.DocumentElement.SelectNodes("/configuration/xpath[@name=\"" + xpath + "\"]/@value");
             for (int i = 0; i < nodelist.Count; i++)
-                nodelist[i].InnerXml = xpathvalue;
+                nodelist[i].Value = xpathvalue;
 
             // Saves the whole document back to the same file it was loaded from.
             xdoc.Save(Server.MapPath("~/configs/xpaths.xml"));
