@@ -86,10 +86,12 @@ namespace Skyline.Tests
         public void SmartCalendarSavesThePickedPortalsCapacity()
         {
             string portal = site.Host.Run<string>(NewPortal);
+            Scalar("INSERT INTO \"Configuration\" (\"ConfigurationId\", \"PortalId\", \"Key\", \"Value\", \"PortalCanView\") VALUES (@p0, @p1, 'SmartCalendar.DateAvailableText', 'Free to print', true)", Guid.NewGuid(), new Guid(portal));
             var page = AsAdmin("Admin/SmartCalendar.aspx");
             Assert.True(page.Status == 200, page.Body);
             var picked = AsAdmin("Admin/SmartCalendar.aspx", PickPortal(page.Body, portal));
             Assert.True(picked.Status == 200, picked.Body);
+            Assert.Contains("Free to print", picked.Body); // the picked portal's own texts, which the save writes back
 
             var saved = AsAdmin("Admin/SmartCalendar.aspx", Host.PostBack(picked.Body, "", Field(picked.Body, "UxTextboxJobsPerDay") + "=40&"
                 + Field(picked.Body, "UxNumericTextBoxAmber") + "=20&" + Field(picked.Body, "UxNumericTextBoxRed") + "=5&" + Field(picked.Body, "UxButtonSave") + "=Save"));
