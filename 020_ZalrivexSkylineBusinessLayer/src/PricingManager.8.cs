@@ -179,6 +179,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             OrderPriceTrackingEntity trackingEntity = new OrderPriceTrackingEntity();
             trackingEntity.OrderId = orderId;
             trackingEntity.OrderPriceId = orderPriceId;
+            lock (pricingLock)
             foreach (OrderDetailEntity orderDetail in orderCollection)
             {
                 string xmlString = orderDetail.Jdf;
