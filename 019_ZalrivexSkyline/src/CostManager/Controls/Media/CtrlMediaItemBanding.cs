@@ -102,10 +102,12 @@ namespace Zalrivex.Skyline.CostManager.Controls.Media
 
         public void EnableDeleteButton(bool enable)
         {
-            // This hides or shows Add as well, so a later EnableAddButton call overrides Add's
-            // visibility.
+            // Showing Delete also shows Add; hiding it leaves Add as it is.
             UxButtonDelete.Visible = enable;
-            UxButtonAdd.Visible = enable;
+            if (enable)
+            {
+                UxButtonAdd.Visible = true;
+            }
         }
 
         public void EnableAddButton(bool enable)
