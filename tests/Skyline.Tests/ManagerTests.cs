@@ -189,6 +189,23 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void PriceFormulaRoundingTheNumberOfPagesPricesAnOrder()
+        {
+            string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal;
+            var (editor, query) = EditorOfANewSection(scope, "r" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            editor = Click(editor, query, "RadToolbar1", "return");
+            editor = AsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, Uri.UnescapeDataString(Field(editor.Body, "functions")), Field(editor.Body, "functions") + "=round"));
+            foreach (var token in new[] { "RadToolbar1|(", "JDFTree|Jdf Number Of Pages", "RadToolbar1|)", "RadToolbar1|)" })
+                editor = Click(editor, query, token.Split('|')[0], token.Split('|')[1]);
+            var saved = AsManager("Manager/Pricing/PricePartCreator.aspx", query, Host.PostBack(editor.Body, "",
+                Field(editor.Body, "partNameTextBox") + "=productprice&" + Field(editor.Body, "SaveButton") + "=Save"));
+
+            Assert.Contains("Saved.", saved.Body);
+            // the plain round function: twenty pages a copy, ten copies
+            Assert.Equal(200m, site.Host.Run<decimal>(new Priced { Portal = portal }.Price));
+        }
+
+        [Fact]
         public void TextConstantIsSavedForThePortalChosenOnThePricingPage()
         {
             string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal, name = "t" + Guid.NewGuid().ToString("N").Substring(0, 10);
