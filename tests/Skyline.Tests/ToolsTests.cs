@@ -81,6 +81,15 @@ namespace Skyline.Tests
                     Assert.True(Find("ButtonOk").Enabled);
                 }
                 Assert.Equal("http://localhost:1", (string)System.Xml.Linq.XElement.Load(path).Element("PortalName"));
+                using (var again = new Zalrivex.Skyline.FormsCreator.UI.Dialogs.FrmChangePortal())
+                {
+                    // reopened with the saved address (scheme and all), Enter in the address box connects
+                    Control FindAgain(string name) => again.Controls.Find(name, true)[0];
+                    again.Show();
+                    typeof(Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(FindAgain("TextBoxPortalUrl"), new object[] { new KeyEventArgs(Keys.Return) });
+                    while (FindAgain("LabelError").Text.StartsWith("Looking")) Application.DoEvents();
+                    Assert.Equal("Skyline portal found OK", FindAgain("LabelError").Text);
+                }
             }
             finally
             {
