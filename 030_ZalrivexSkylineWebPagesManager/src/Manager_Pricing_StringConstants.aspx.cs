@@ -160,6 +160,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
         {
             partsErrorLabel.Visible = false;
             this.PartsErrorListbox.Visible = false;
+            this.PartsErrorListbox.Text = string.Empty;
             Guid pricePartId = new Guid(e.CommandArgument.ToString());
             PricePartEntity pricePart = PricingManager.GetPricePartById(pricePartId);
 
@@ -175,8 +176,6 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
                 this.PartsErrorListbox.Visible = true;
                 foreach (DataRow dr in dt.Rows)
                 {
-                    // Text is appended, not reset, so names from an earlier failed delete stay
-                    // unless the box is cleared elsewhere.
                     PartsErrorListbox.Text += dr["Name"] + Environment.NewLine;
 
                 }
