@@ -35,6 +35,14 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			_toDelete.Add(new UnitOfWorkElement2(entityToDelete));
 		}
 
+		/// <summary>Takes the entity out of the unit of work, whatever it was queued for.</summary>
+		public void RemoveFromUoW(IEntity2 toRemove)
+		{
+			_toInsert.RemoveAll(e => e.Entity == toRemove);
+			_toUpdate.RemoveAll(e => e.Entity == toRemove);
+			_toDelete.RemoveAll(e => e.Entity == toRemove);
+		}
+
 		public List<UnitOfWorkElement2> GetEntityElementsToInsert() { return _toInsert; }
 		public List<UnitOfWorkElement2> GetEntityElementsToUpdate() { return _toUpdate; }
 		public List<UnitOfWorkElement2> GetEntityElementsToDelete() { return _toDelete; }

@@ -96,24 +96,26 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 string securityGroupName;
                 Guid securityGroupId;
 
-                foreach (UnitOfWorkElement2 element in e.Uow.GetEntityElementsToDelete())
+                foreach (UnitOfWorkElement2 element in new System.Collections.Generic.List<UnitOfWorkElement2>(e.Uow.GetEntityElementsToDelete()))
                 {
                     securityGroupName = ((SecurityGroupEntity)element.Entity).SecurityGroupName;
                     securityGroupId = ((SecurityGroupEntity)element.Entity).SecurityGroupId;
 
-                    // The unit of work is committed inside the loop, and the label shows the
-                    // result for the last group that was checked.
+                    // Groups that fail the check are taken out of the unit of work, which is
+                    // committed once after the loop; the label shows the result for the last
+                    // group that was checked.
                     if (SecurityGroupManager.IsThisSecurityGroupLinkedToAnotherRole(securityGroupName, securityGroupId))
                     {
                         // OK Lets delete it...
-                        e.Uow.Commit(this.securityGroupDataSource.AdapterToUse, true);
                         this.RowCantBeDeletedLabel.Visible = false;
                     }
                     else
                     {
+                        e.Uow.RemoveFromUoW(element.Entity);
                         this.RowCantBeDeletedLabel.Visible = true;
                     }
                 }
+                e.Uow.Commit(this.securityGroupDataSource.AdapterToUse, true);
             }
             else
             {
