@@ -562,6 +562,17 @@ namespace Skyline.Tests
                 Scalar("SELECT \"ProductXml\" FROM \"DeliveryType\" WHERE \"PortalId\" IS NULL AND \"Name\" = @p0", name));
         }
 
+        [Fact]
+        public void DeliveryTypeIsCreatedFromIndentedProductXml()
+        {
+            string name = "di" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var saved = Licensed(() => SubmitDeliveryAddress(name, "<product>\n  <part type='delivery'>\n    <control\n      name='Town'/>\n  </part>\n</product>"));
+
+            Assert.True(saved.Status == 302, saved.Body);
+            Assert.Equal("<product name=\"" + name + "\" description=\"about " + name + "\"><part type=\"delivery\"><control name=\"Town\" /></part></product>",
+                Scalar("SELECT \"ProductXml\" FROM \"DeliveryType\" WHERE \"PortalId\" IS NULL AND \"Name\" = @p0", name));
+        }
+
         Response SubmitDeliveryAddress(string name, string xml)
         {
             var page = AsAdmin("Admin/DeliveryAddress.aspx", null, "type=type");
