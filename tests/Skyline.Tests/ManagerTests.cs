@@ -171,6 +171,20 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void NumberConstantNamedWithAnAmpersandIsListedWithItsValue()
+        {
+            string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal, name = "p&p" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var home = AsManager("Manager/Pricing/Default.aspx", scope);
+            var constants = Follow(AsManager("Manager/Pricing/Default.aspx", scope, Host.PostBack(home.Body, "", Image(home.Body, "imgPriceConstants"))));
+            var saved = AsManager("Manager/Pricing/numberConstants.aspx", scope, Host.PostBack(constants.Body, "", Field(constants.Body, "numberConstantNameTextbox") + "=" + Uri.EscapeDataString(name)
+                + "&" + Field(constants.Body, "constantNumberBox") + "=4.75&" + Field(constants.Body, "numberConstantSubmit") + "=Add"));
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Contains("4.75", saved.Body);
+            Assert.Equal("<numberconstant name=\"" + name.Replace("&", "&amp;") + "\" constantvalue=\"4.75\"/>|" + portal, site.Host.Run<string>(new PricePart { Name = name }.Query));
+        }
+
+        [Fact]
         public void PriceFormulaUsingTheNumberOfPagesPricesAnOrderByItsPages()
         {
             string portal = site.Host.Run<string>(NewPortal), scope = "portalid=" + portal;
