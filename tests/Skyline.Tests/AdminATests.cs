@@ -339,6 +339,7 @@ namespace Skyline.Tests
         public void TabTitleIsSetFromTheTabsPage()
         {
             string portal = site.Host.Run(NewPortalWithHomeTab);
+            Scalar("INSERT INTO \"Tab\" (\"TabId\", \"PortalId\", \"Language\", \"Name\", \"Title\", \"Url\", \"Order\") VALUES (@p0, @p1, 'en-GB', 'Orders', '', '/Orders.aspx', 1)", Guid.NewGuid(), new Guid(portal));
             var saved = Licensed(() =>
             {
                 var page = AsAdmin("Admin/Tabs.aspx");
@@ -351,6 +352,8 @@ namespace Skyline.Tests
 
             Assert.True(saved.Status == 200, saved.Body);
             Assert.Equal("Welcome", Scalar("SELECT \"Title\" FROM \"Tab\" WHERE \"Name\" = 'Home' AND \"PortalId\" = @p0", portal));
+            // a tab without a title keeps none (the list shows it as "Orders*")
+            Assert.Equal("", Scalar("SELECT \"Title\" FROM \"Tab\" WHERE \"Name\" = 'Orders' AND \"PortalId\" = @p0", portal));
         }
 
         /// <summary>A portal of its own with its English home tab: its id.</summary>
