@@ -97,13 +97,17 @@ namespace Skyline.Tests
                 string update = Regex.Match(form.Body, "__doPostBack\\((?:&#39;|')([^&']*UpdateButton)").Groups[1].Value;
                 return site.Host.Send("POST", "Admin/Chili/Environments.aspx", "", "localhost", Host.PostBack(form.Body, update, Uri.EscapeDataString(list) + "=" + Uri.EscapeDataString(to)), admin);
             }
-            var (r, unlinked, linked) = Licensed(() =>
+            var (none, r, unlinked, linked) = Licensed(() =>
             {
-                var page = Link(site.Host.Send("GET", "Admin/Chili/Environments.aspx", "", "localhost", null, admin), environment);
+                var never = Link(site.Host.Send("GET", "Admin/Chili/Environments.aspx", "", "localhost", null, admin), "Not Linked");
+                var page = Link(never, environment);
                 var off = Link(page, "Not Linked");
-                return (page, off, Link(off, environment));
+                return (never, page, off, Link(off, environment));
             });
 
+            // Not Linked on a portal that has no link leaves it unlinked
+            Assert.True(none.Status == 200, none.Body);
+            Assert.Matches(portalName + "</td><td[^>]*>\\s*<", none.Body);
             Assert.True(r.Status == 200, r.Body);
             Assert.Matches(portalName + "</td><td[^>]*>\\s*" + environment, r.Body);
             Assert.True(unlinked.Status == 200, unlinked.Body);
