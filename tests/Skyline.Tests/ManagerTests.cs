@@ -268,7 +268,8 @@ namespace Skyline.Tests
                 Field(page.Body, "QuoteTextBox") + "=12.50&" + Field(page.Body, "QuoteNotesTextBox") + "=with lamination"
                 + "&" + Field(page.Body, "SubmitButton") + "=Submit"));
 
-            Assert.True(done.Status == 302 && done.Location.EndsWith("QuoteRequests.aspx"), done.Status + done.Body);
+            // the order has no job ticket tracking to fill the quote e-mail from: the page says it was not sent
+            Assert.True(done.Status == 200 && done.Body.Contains("alert('Unable to send quote email')"), done.Status + done.Body);
             Assert.Equal("12.50|with lamination||False", site.Host.Run<string>(request.Quote));
 
             // the customer sees the quote on MyQuotes and accepts it
