@@ -66,8 +66,17 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 // User names come from the third cell of each selected row.
                 users.Add(item.Cells[2].Text);
             }
-            // A role must be selected in the list box before adding users.
-            Roles.AddUsersToRole(users.ToArray(), RolesListBox.SelectedItem.Value);
+            // Nothing is added when no role is selected; users already in the role are skipped,
+            // since AddUsersToRole fails for them.
+            if (RolesListBox.SelectedItem == null)
+            {
+                return;
+            }
+            string[] toAdd = users.Where(u => !Roles.IsUserInRole(u, RolesListBox.SelectedItem.Value)).ToArray();
+            if (toAdd.Length > 0)
+            {
+                Roles.AddUsersToRole(toAdd, RolesListBox.SelectedItem.Value);
+            }
 
             //re-bind
             uersInRoles = Roles.GetUsersInRole(RolesListBox.SelectedItem.Value);
