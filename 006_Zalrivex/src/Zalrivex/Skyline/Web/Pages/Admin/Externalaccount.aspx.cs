@@ -61,7 +61,10 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             {
                 messageLiteral1.Text += " Parameter {2} not found.";
             }
-           buildGridValidation();
+            if (messageLiteral1.Text == string.Empty)
+            {
+                buildGridValidation();
+            }
         }
         public void AdminFooter1_submit(object sender, submitEventArgs e)
         {
