@@ -166,6 +166,23 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void SharedDocumentTypeStaysSharedWhenAPortalWithoutTypesIsShown()
+        {
+            string[] made = site.Host.Run(NewPortalAdministrator).Split('|');
+            string type = "Shared" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Scalar("INSERT INTO \"DocumentType\" (\"DocumentTypeId\", \"DocumentType1\", \"Extension\") VALUES (gen_random_uuid(), @p0, '.shr')", type);
+            try
+            {
+                var page = Licensed(() => As(made[3], made[2].ToLower() + ".test", "Admin/DocumentTypes.aspx", ""));
+                Assert.True(page.Status == 200, page.Body);
+                Assert.Contains(type, page.Body);
+                Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"DocumentType\" WHERE \"DocumentType1\" = @p0 AND \"PortalId\" IS NULL", type));
+                Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM \"DocumentType\" WHERE \"PortalId\" = @p0 AND \"DocumentType1\" = @p1", made[0], type));
+            }
+            finally { Scalar("DELETE FROM \"DocumentType\" WHERE \"DocumentType1\" = @p0", type); } // the shared type and the portal's copy
+        }
+
+        [Fact]
         public void PharosSettingsAreRefusedWhileTheServerCannotBeReachedAndClearedOnReset()
         {
             string portal = site.Host.Run(NewPortalWithPharos);
