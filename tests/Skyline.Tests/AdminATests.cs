@@ -425,6 +425,22 @@ namespace Skyline.Tests
             Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE r.\"RoleName\" = @p0", made[1]));
         }
 
+        [Fact]
+        public void UsersAreAddedToARoleThatOneOfThemIsAlreadyIn()
+        {
+            string[] made = site.Host.Run(NewHostUserInRole).Split('|');
+            string other = site.Host.Run(NewHostUser).Split('|')[0];
+            var added = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/RemoveRoles.aspx");
+                string Box(string user) => Uri.EscapeDataString(Regex.Match(page.Body.Split(new[] { "<tr" }, StringSplitOptions.None).First(r => r.Contains(">" + user + "<")), "name=\"([^\"]*S_Select)\"").Groups[1].Value);
+                return AsAdmin("Admin/RemoveRoles.aspx", Host.PostBack(page.Body, "", Field(page.Body, "RolesListBox") + "=" + made[1] + "&" + Box(made[0]) + "=on&" + Box(other) + "=on&" + Field(page.Body, "Button1") + "=Add"));
+            });
+
+            Assert.True(added.Status == 200, added.Body);
+            Assert.Equal(2L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Roles\" r ON r.\"RoleId\" = ur.\"RoleId\" WHERE r.\"RoleName\" = @p0", made[1]));
+        }
+
         // ---- Default configuration: a global setting edited ----
 
         [Fact]
