@@ -636,7 +636,7 @@ public class Forms : BasePage, System.Web.SessionState.IRequiresSessionState
         {
             // Adding "class" a second time replaces the earlier "form-section" value instead of
             // adding to it. The attribute then holds the text "visibility: hidden".
-            divSections.Attributes.Add("class", "visibility: hidden");
+            divSections.Attributes.Add("style", "visibility: hidden");
         }
     }
 
@@ -691,7 +691,7 @@ public class Forms : BasePage, System.Web.SessionState.IRequiresSessionState
         }
         if (field.Hidden ?? false) 
         {
-            divSections.Attributes.Add("class", "visibility: hidden");
+            divSections.Attributes.Add("style", "visibility: hidden");
         }
 
     }
@@ -863,7 +863,7 @@ public class Forms : BasePage, System.Web.SessionState.IRequiresSessionState
         }
         if (field.Hidden ?? false)
         {
-            divSections.Attributes.Add("class", "visibility: hidden");
+            divSections.Attributes.Add("style", "visibility: hidden");
         }
 
     }
@@ -999,7 +999,7 @@ public class Forms : BasePage, System.Web.SessionState.IRequiresSessionState
         }
         if (field.Hidden ?? false)
         {
-            divSections.Attributes.Add("class", "visibility: hidden");
+            divSections.Attributes.Add("style", "visibility: hidden");
         }
     }
 
