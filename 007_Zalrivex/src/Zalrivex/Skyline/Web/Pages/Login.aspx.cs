@@ -38,6 +38,8 @@ namespace Zalrivex.Skyline.Web.Pages
                     Response.Redirect("~/SignIn.aspx");
                 }
 
+                System.Web.Security.FormsAuthentication.SignOut();
+                Session.Abandon();
                 Response.Redirect("~/Login.aspx");
             }
         }
