@@ -211,7 +211,8 @@ namespace Zalrivex.Skyline.Web.Pages
                 {
                     string returnURL = Request.QueryString["ReturnUrl"];
 
-                    if (System.Web.Security.Membership.ValidateUser(ssoUserName, ssoPassword))
+                    if (System.Web.Security.Membership.ValidateUser(ssoUserName, ssoPassword) &&
+                        UserManager.IsUserActive(UserManager.GetUserId(ssoUserName, base.ApplicationName)))
                     {
                         FormsAuthentication.SetAuthCookie(ssoUserName, true);
 
@@ -317,20 +318,16 @@ namespace Zalrivex.Skyline.Web.Pages
                 Login1.CreateUserText = string.Empty;
             }
 
-            //preset the username and password fields for Remember Me
+            //preset the username field for Remember Me
             HttpCookie hc = Request.Cookies["Login"];
             if (hc != null)
             {
                 TextBox userName = (Login1.FindControl("UserName") as TextBox);
-                TextBox password = (Login1.FindControl("Password") as TextBox);
 
                 var userNameDecrypted = LicenseHelper.Encryption.Decrypt(hc["Username"]);
                 userName.Attributes.Add("Value", userNameDecrypted);
 
-                var pwDecrypted = LicenseHelper.Encryption.Decrypt(hc["Password"]);
-                password.Attributes.Add("Value", pwDecrypted);
-
-                Login1.RememberMeSet = (!(string.IsNullOrEmpty(userNameDecrypted)) && !(string.IsNullOrEmpty(pwDecrypted)));
+                Login1.RememberMeSet = !(string.IsNullOrEmpty(userNameDecrypted));
             }
         }
 
@@ -552,10 +549,9 @@ namespace Zalrivex.Skyline.Web.Pages
 
             if (RememberMeSetting != null && RememberMeSetting.Checked && RememberMeAvailable != false)
             {
-                //persist the login and password (encrypted) 
+                //persist the login (encrypted) 
                 HttpCookie hc = new HttpCookie("Login");
                 hc["Username"] = LicenseHelper.Encryption.Encrypt(Login1.UserName);
-                hc["Password"] = LicenseHelper.Encryption.Encrypt(Login1.Password);
 
                 //hc.Expires gets reset when this page changes to search etc.
                 //to reset must: HttpContext.Current.Response.SetCookie(hc);
