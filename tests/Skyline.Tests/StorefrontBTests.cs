@@ -37,6 +37,32 @@ namespace Skyline.Tests
             Assert.True(signedIn.Status == 200 && signedIn.Body.Contains("action=\"Default.aspx\""), signedIn.Body);
         }
 
+        [Fact]
+        public void RememberMeKeepsTheUserNameButNotThePassword()
+        {
+            string[] hostAndUser = site.Host.Run(PortalWithRememberMeInSite).Split('|');
+            string host = hostAndUser[0], user = hostAndUser[1];
+            var page = Licensed(() => site.Host.Get("Login.aspx", "", host));
+            var r = Licensed(() => site.Host.Post("Login.aspx", LogInForm(page.Body, user, "Secret-1") + "&ctl00$ContentPlaceHolder1$Login1$RememberMe=on", host));
+            string login = Regex.Match(r.Headers["Set-Cookie"], "Login=[^;\n]*").Value;
+            var again = Licensed(() => site.Host.Send("GET", "Login.aspx", "", host, null, login));
+
+            Assert.Equal(302, r.Status);
+            Assert.Contains("Username=", login);
+            Assert.DoesNotContain("Password=", login);
+            Assert.Contains("value=\"" + user + "\"", again.Body, StringComparison.OrdinalIgnoreCase);
+            Assert.DoesNotContain("Secret-1", again.Body);
+        }
+
+        static string PortalWithRememberMeInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context, "Authentication.RememberMeVisible|True");
+                return website.Url + "|" + NewUser(context, website, out _);
+            }
+        }
+
 
         // ---- my account (~/UserAdmin/...) ----
 
