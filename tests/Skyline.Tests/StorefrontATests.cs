@@ -130,6 +130,7 @@ namespace Skyline.Tests
 
             Assert.Equal(302, r.Status);
             Assert.Equal("/Login.aspx", r.Location);
+            Assert.Contains(site.Host.SignIn("admin").Split('=')[0] + "=;", r.Headers.TryGetValue("Set-Cookie", out var set) ? set : "");
         }
 
         // ---- delivery address and delivery type (~/Delivery.aspx, ~/DeliveryType.aspx) ----
