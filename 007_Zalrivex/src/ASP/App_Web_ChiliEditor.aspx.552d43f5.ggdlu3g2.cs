@@ -271,6 +271,9 @@ namespace ASP {
                 seconds++;
                 UxLabelCounter.Text = seconds.ToString();
             }
+            if (string.IsNullOrEmpty(pdfUrl)) {
+                Response.Redirect("~/Error/Error.aspx?error=Unable to create the PDF document");
+            }
             Guid documentId = new Guid(hfDocId.Value);
             var product = ChiliHelper.GetAssignedProduct(GetEfContext(), documentId);
             Guid productId = product.ProductId;
