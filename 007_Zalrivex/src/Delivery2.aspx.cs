@@ -222,6 +222,7 @@ public partial class Delivery2 : BasePage
         }
         else
         {
+            xmlDocument = new XmlDocument();
             var deliveryType = DeliveryTypeManager.Selected(PortalId);
 
             if (!deliveryType.IsNew)
