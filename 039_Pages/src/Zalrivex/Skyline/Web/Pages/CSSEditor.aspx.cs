@@ -80,7 +80,7 @@ namespace Zalrivex.Skyline.Web.Pages
             }
             setColourTo = HttpUtility.HtmlEncode(setColourTo);
 
-            string cssKey = key.Replace("CSS", string.Empty);
+            string cssKey = HttpUtility.HtmlEncode(key.Replace("CSS", string.Empty));
 
             string cssLine = "#" + cssKey + " { ";
             cssLine += setColourTo == string.Empty ? string.Empty.ToString() : "background-color:" + setColourTo + ";";
