@@ -154,6 +154,15 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void EmptyPortalIdOpensTheSelectorEnabled()
+        {
+            var page = Licensed(() => AsAdmin("Admin/roles.aspx", "portalid=", null));
+
+            Assert.True(page.Status == 200, page.Body);
+            Assert.DoesNotMatch("<select[^>]*PortalSelector1\\$DropDownList1[^>]*disabled", page.Body);
+        }
+
+        [Fact]
         public void PortalAdministratorsSelectorOffersNoOtherPortal()
         {
             string[] hostAndAdmin = site.Host.Run(PortalAdministratorPayingByStripeInSite).Split('|');
