@@ -312,6 +312,24 @@ namespace Skyline.Tests
             Assert.Matches("<td>" + made[4] + "</td><td><a [^>]*DeleteUserButton[^>]*>Remove</a>", shared.Body);
         }
 
+        [Fact]
+        public void AdminTransfersTheLibraryShownOfTwoWithOneName()
+        {
+            string[] made = site.Host.Run(OwnerWithTwoLibrariesOfOneNameInSite).Split('|');
+            string host = made[0], cookie = site.Host.SignIn(made[1]), p = "ctl00$ContentPlaceHolder1$";
+
+            var r = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "UserAdmin/Library.aspx", "lid=" + made[2], host, null, cookie);
+                Assert.True(page.Status == 200, page.Body);
+                return site.Host.Send("POST", "UserAdmin/Library.aspx", "lid=" + made[2], host, Host.PostBack(page.Body, null, p + "UxListUsers=" + made[3] + "&" + p + "UxButtonTranferOwnership=Transfer"), cookie);
+            });
+
+            Assert.Equal(302, r.Status);
+            Assert.Equal(made[3], Scalar("SELECT string_agg(\"OwnerId\"::text, ',') FROM \"Library\" WHERE \"LibraryId\" = @p0", new Guid(made[2])));
+            Assert.NotEqual(made[3], Scalar("SELECT string_agg(\"OwnerId\"::text, ',') FROM \"Library\" WHERE \"LibraryId\" = @p0", new Guid(made[4])));
+        }
+
         // ---- a stored document's pages (~/Documents/<id>/...) ----
 
         [Fact]
@@ -640,6 +658,22 @@ namespace Skyline.Tests
                 string owner = NewUser(context, website, out _), user = NewUser(context, website, out Guid userId);
                 Guid library = LibraryWithDocument(context, owner, "Price list.pdf");
                 return string.Join("|", website.Url, owner, library, userId, user);
+            }
+        }
+
+        /// <summary>
+        /// A portal administrator, an owner with two libraries of one name, and a third user:
+        /// "host|administrator|second library|thirdUserId|first library".
+        /// </summary>
+        static string OwnerWithTwoLibrariesOfOneNameInSite()
+        {
+            using (var context = new SkylineEntities())
+            {
+                var website = NewPortal(context);
+                string admin = NewUser(context, website, out _, "Administrator"), owner = NewUser(context, website, out _);
+                NewUser(context, website, out Guid userId);
+                Guid first = LibraryWithDocument(context, owner, "Price list.pdf");
+                return string.Join("|", website.Url, admin, LibraryWithDocument(context, owner, "Menu.pdf"), userId, first);
             }
         }
 
