@@ -1,5 +1,5 @@
 // The product data model: a product is parts holding controls, a control holds items or a
-// group of controls, an item carries elements, and a part may take a file. ProductManager.3.cs
+// group of controls, an item carries elements, and a part may take a file. ProductManager.AddControls.cs
 // names these types in its DataModel* using aliases only; no code here uses a member of them yet.
 namespace Zalrivex.Skyline.Library.ProductDataModel
 {
