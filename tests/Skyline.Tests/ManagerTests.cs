@@ -338,7 +338,8 @@ namespace Skyline.Tests
                 Assert.Equal("/Manager/Pricing/quotecreator.aspx?id=" + request.OrderId, As(manager, "Manager/Pricing/QuoteRequests.aspx", Host.PostBack(requests.Body, Target(requests.Body, "createQuoteLink"))).Location);
                 var page = As(manager, "Manager/Pricing/quotecreator.aspx", null, "id=" + request.OrderId);
                 Assert.True(page.Body.Contains(">Poster<") && page.Body.Contains(">Leaflet<"), page.Body); // the line shows its document and product
-                As(manager, "Manager/Pricing/quotecreator.aspx", Host.PostBack(page.Body, "", Field(page.Body, "QuoteTextBox") + "=40.00&" + Field(page.Body, "QuoteNotesTextBox") + "=ten posters&" + Field(page.Body, "SubmitButton") + "=Submit"), "id=" + request.OrderId);
+                var sent = As(manager, "Manager/Pricing/quotecreator.aspx", Host.PostBack(page.Body, "", Field(page.Body, "QuoteTextBox") + "=40.00&" + Field(page.Body, "QuoteNotesTextBox") + "=ten posters&" + Field(page.Body, "SubmitButton") + "=Submit"), "id=" + request.OrderId);
+                Assert.True(sent.Status == 302 && sent.Location.EndsWith("QuoteRequests.aspx"), sent.Status + sent.Body); // the quote e-mail went out
                 return As(manager, "Manager/Pricing/QuoteRequests.aspx");
             });
             Assert.True(quoted.Status == 200 && !quoted.Body.Contains("createQuoteLink"), quoted.Body);
