@@ -222,8 +222,12 @@ namespace Skyline.Tests
         public void DroppedInDocumentIsQueuedForTheConverterWhichReportsItDone()
         {
             var p = NewPortal(false);
-            Soap("External.asmx", ExternalNs, p.Host, "AddDocumentWithUsername",
-                "<username>" + p.Customer + "</username><bytes>" + Convert.ToBase64String(Encoding.ASCII.GetBytes("%!PS dropped")) + "</bytes><filename>dropped.ps</filename>");
+            string file = "<bytes>" + Convert.ToBase64String(Encoding.ASCII.GetBytes("%!PS dropped")) + "</bytes><filename>dropped.ps</filename>";
+            // the user's name alone drops nothing into the user's library; with the password it does
+            Assert.NotEqual(200, site.Host.Send("POST", "External.asmx", "", p.Host, "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                + "<AddDocumentWithUsername xmlns=\"" + ExternalNs + "\"><username>" + p.Customer + "</username>" + file + "</AddDocumentWithUsername></soap:Body></soap:Envelope>",
+                null, "text/xml; charset=utf-8", new Dictionary<string, string> { { "SOAPAction", "\"" + ExternalNs + "AddDocumentWithUsername\"" } }).Status);
+            Soap("External.asmx", ExternalNs, p.Host, "AddDocumentWithUsernamePassword", "<username>" + p.Customer + "</username><password>" + p.Password + "</password>" + file);
             var dropped = Assert.Single(Directory.GetFiles(Path.Combine(Path.GetTempPath(), "skyline-ps-" + p.PortalId), "*.ps"));
             Assert.Equal("%!PS dropped", File.ReadAllText(dropped));
             var id = Path.GetFileNameWithoutExtension(dropped);

@@ -166,7 +166,6 @@ namespace Zalrivex.Skyline.Webservice
             AddDocumentWithUserId(userId, bytes, filename);
         }
 
-        [WebMethod]
         public void AddDocumentWithUsername(string username, byte[] bytes, string filename)
         {
             var applicationName = PortalEntity.ConvertPortalNameToMembershipApplicationName(PortalManager.GetPortalName(HttpContext.Current.Request.Url.Host, Global.GlobalWebsites));
@@ -178,7 +177,6 @@ namespace Zalrivex.Skyline.Webservice
             AddDocumentWithUserId(userId, bytes, filename);
         }
 
-        [WebMethod]
         public void AddDocumentWithUserId(Guid userid, byte[] bytes, string filename)
         {
             var libaryId = UserManager.DefaultLibrary(userid);
