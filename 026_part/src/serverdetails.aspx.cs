@@ -47,13 +47,10 @@ public partial class Admin_Chili_ServerDetails : Zalrivex.Skyline.Web.Pages.Admi
                 UxTextBoxUrl.ToolTip = fullUrl;
 
                 UxTextBoxUsername.Text = chiliConfig.WsUser;
-                UxTextboxPassword.Attributes["value"] = chiliConfig.WsPassword;
-                UxTextboxConfirmPassword.Attributes["value"] = chiliConfig.WsPassword;
 
                 UxTextBoxProxyAddress.Text = chiliConfig.ProxyUrl;
                 UxTextBoxProxyPort.Text = chiliConfig.ProxyPort == null ? string.Empty : chiliConfig.ProxyPort.ToString();
                 UxTextBoxProxyUsername.Text = chiliConfig.ProxyUsername;
-                UxTextBoxProxyPassword.Attributes["value"] = chiliConfig.ProxyPassword;
 
                 UxCheckBoxBypass.Checked = chiliConfig.ProxyBypass == null ? false : chiliConfig.ProxyBypass.Value;
                 UxCheckBoxUseProxy.Checked = chiliConfig.UseProxy == null ? false : chiliConfig.UseProxy.Value;
@@ -75,6 +72,20 @@ public partial class Admin_Chili_ServerDetails : Zalrivex.Skyline.Web.Pages.Admi
         Password2Required.Text = String.Empty;
         UxLabelProxyAddressError.Text = String.Empty;
         UxLabelProxyPortError.Text = String.Empty;
+
+        //Passwords are not written into the page: boxes left empty keep the stored ones
+        using (var data = new SkylineEntities())
+        {
+            var storedConfig = data.ChiliConfigs.Select(cc => cc).FirstOrDefault();
+            if (storedConfig != null && String.IsNullOrEmpty(UxTextboxPassword.Text) && String.IsNullOrEmpty(UxTextboxConfirmPassword.Text))
+            {
+                UxTextboxPassword.Text = UxTextboxConfirmPassword.Text = storedConfig.WsPassword;
+            }
+            if (storedConfig != null && String.IsNullOrEmpty(UxTextBoxProxyPassword.Text))
+            {
+                UxTextBoxProxyPassword.Text = storedConfig.ProxyPassword;
+            }
+        }
 
         //Url:
         var newUrl = UxTextBoxUrl.Text;

@@ -134,6 +134,26 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void ServerDetailsPageKeepsThePasswordOutOfThePageAndSavesWithoutRetypingIt()
+        {
+            var chili = ChiliStandIn.Start();
+            site.Host.Run(new In(chili.Url, chili.NewEnvironment()).SignedUpUser); // the server's settings, with its password
+            string admin = site.Host.SignIn("admin");
+
+            var (page, saved) = Licensed(() =>
+            {
+                var details = site.Host.Send("GET", "Admin/Chili/ServerDetails.aspx", "", "localhost", null, admin);
+                string save = Regex.Match(details.Body, "name=\"([^\"]*UxButtonSave)\"").Groups[1].Value;
+                return (details, site.Host.Send("POST", "Admin/Chili/ServerDetails.aspx", "", "localhost", Host.PostBack(details.Body, "", Uri.EscapeDataString(save) + "=Save"), admin));
+            });
+
+            Assert.True(page.Status == 200, page.Body);
+            Assert.DoesNotContain("secret", page.Body);
+            Assert.Equal("302 /Admin/Default.aspx", saved.Status + " " + saved.Location);
+            Assert.Equal("secret", site.Host.Run(ChiliConfigInSite).Split('|')[3]);
+        }
+
+        [Fact]
         public void FolderPageStoresTheServersFoldersForTheStorefront()
         {
             var chili = ChiliStandIn.Start();
