@@ -268,6 +268,25 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void EmailSettingsKeepTheSmtpPasswordOutOfThePageAndWhenSavedUnchanged()
+        {
+            string portal = site.Host.Run(NewPortal);
+            Response Save(Response page, string password = null) => AsAdmin("Admin/EmailSettings.aspx", Host.PostBack(page.Body, "", (password == null ? "" : Field(page.Body, "SMTPPasswordTextBox") + "=" + password + "&")
+                + Field(page.Body, "EmailTemplateEditor") + "=" + Uri.EscapeDataString("{EmailBodyText}") + "&" + Field(page.Body, "SubmitButton") + "=x"), "portalid=" + portal);
+            var (reopened, saved) = Licensed(() =>
+            {
+                Save(AsAdmin("Admin/EmailSettings.aspx", null, "portalid=" + portal), "Smtp-Word-42");
+                var page = AsAdmin("Admin/EmailSettings.aspx", null, "portalid=" + portal);
+                return (page, Save(page));
+            });
+
+            Assert.True(reopened.Status == 200, reopened.Body);
+            Assert.DoesNotContain("Smtp-Word-42", reopened.Body);
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Equal("Smtp-Word-42", Setting(portal, "email.smtppassword"));
+        }
+
+        [Fact]
         public void ApprovalOptionsAndApprovedMailAreSavedForThePortal()
         {
             string portal = site.Host.Run(NewPortal);

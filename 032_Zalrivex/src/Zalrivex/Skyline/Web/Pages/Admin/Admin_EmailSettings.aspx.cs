@@ -126,11 +126,11 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 smtpServerAddress = SMTPServerTextBox.Text;
                 smtpServerUserName = SMTPServerUsernameTextBox.Text;
 
-                // get the actual password from the hidden field, and not from the control, because you can't get the pwd from the ctrl
-                int len = hidPassword.Value.Length;
-                string pwd = new String('*', len);
+                // the control shows the stored password as stars (the password stays on the server): left so, the stored one is kept
+                string storedPwd = StoredSmtpPassword();
+                string pwd = new String('*', storedPwd.Length);
 
-                smtpServerPwd = (SMTPPasswordTextBox.Text == pwd) ? hidPassword.Value : SMTPPasswordTextBox.Text;
+                smtpServerPwd = (SMTPPasswordTextBox.Text == pwd) ? storedPwd : SMTPPasswordTextBox.Text;
             }
             if (SMTPServerPortTextBox.Text == string.Empty)
             {
@@ -233,10 +233,10 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             string smtpServerAddress = SMTPServerTextBox.Text;
             string smtpServerUserName = SMTPServerUsernameTextBox.Text;
 
-            // get the actual password from the hidden field, and not from the control, because you can't get the pwd from the ctrl
-            int len = hidPassword.Value.Length;
-            string pwd = new String('*', len);
-            string smtpServerPwd = (SMTPPasswordTextBox.Text == pwd) ? hidPassword.Value : SMTPPasswordTextBox.Text;
+            // the control shows the stored password as stars (the password stays on the server): left so, the stored one is used
+            string storedPwd = StoredSmtpPassword();
+            string pwd = new String('*', storedPwd.Length);
+            string smtpServerPwd = (SMTPPasswordTextBox.Text == pwd) ? storedPwd : SMTPPasswordTextBox.Text;
 
             string smtpServerPort = SMTPServerPortTextBox.Text;
             string useSSL = this.UseSSL.Checked.ToString();
@@ -338,8 +338,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 FromAddressTextBox.Text = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetDefaultValue("email.fromaddress");
                 SMTPServerTextBox.Text = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetDefaultValue("email.smtpserver");
                 SMTPServerUsernameTextBox.Text = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetDefaultValue("email.smtpusername");
-                hidPassword.Value = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetDefaultValue("email.smtppassword");
-                pwdLen = hidPassword.Value.Length;
+                pwdLen = StoredSmtpPassword().Length;
                 SMTPPasswordTextBox.Text = new string('*', pwdLen);
                 SMTPServerPortTextBox.Text = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetDefaultValue("email.smtpport");
                 useSslValue = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetDefaultValue("email.usessl");
@@ -353,8 +352,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             FromAddressTextBox.Text = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetValue("email.fromaddress", new Guid(PortalSelector1.Selected.ToString()));
             SMTPServerTextBox.Text = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetValue("email.smtpserver", new Guid(PortalSelector1.Selected.ToString()));
             SMTPServerUsernameTextBox.Text = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetValue("email.smtpusername", new Guid(PortalSelector1.Selected.ToString()));
-            hidPassword.Value = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetValue("email.smtppassword", new Guid(PortalSelector1.Selected.ToString()));
-            pwdLen = hidPassword.Value.Length;
+            pwdLen = StoredSmtpPassword().Length;
             SMTPPasswordTextBox.Text = new string('*', pwdLen);
             SMTPServerPortTextBox.Text = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetValue("email.smtpport", new Guid(PortalSelector1.Selected.ToString()));
             useSslValue = Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetValue("email.usessl", new Guid(PortalSelector1.Selected.ToString()));
@@ -406,6 +404,14 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         private void ShowMessageBox(string message, string title)
         {
             RadAjaxPanel1.Alert(message);
+        }
+
+        // the stored SMTP password of the selected portal (or the default one when none is selected)
+        private string StoredSmtpPassword()
+        {
+            return (PortalSelector1.Selected.HasValue
+                ? Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetValue("email.smtppassword", new Guid(PortalSelector1.Selected.ToString()))
+                : Zalrivex.Skyline.BusinessLayer.ConfigurationManager.GetDefaultValue("email.smtppassword")) ?? string.Empty;
         }
         #endregion private methods
     }
