@@ -54,6 +54,22 @@ namespace Skyline.Tests
             Assert.DoesNotContain("Secret-1", again.Body);
         }
 
+        [Fact]
+        public void SignOnLinkSignsInForTheBrowserSessionOnly()
+        {
+            // the link's query string as the site's GetToken web method hands it to a client
+            var soap = site.Host.Send("POST", "SkylineWebService.asmx", "", "localhost", "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                + "<GetToken xmlns=\"http://tempuri.org/\"><username>admin</username><password>skyline-admin</password></GetToken></soap:Body></soap:Envelope>",
+                null, "text/xml; charset=utf-8", new System.Collections.Generic.Dictionary<string, string> { { "SOAPAction", "\"http://tempuri.org/GetToken\"" } });
+            string token = HttpUtility.HtmlDecode(Regex.Match(soap.Body, "<GetTokenResult>(.*)</GetTokenResult>").Groups[1].Value);
+            var r = Licensed(() => site.Host.Get("Login.aspx", token + "&ReturnUrl=%2fDefault.aspx"));
+            string cookie = Regex.Match(r.Headers["Set-Cookie"] ?? "", FormsCookieName + "=[^\n]*").Value;
+
+            Assert.Equal("302 /Default.aspx", r.Status + " " + r.Location);
+            Assert.NotEqual("", cookie);
+            Assert.DoesNotContain("expires", cookie, StringComparison.OrdinalIgnoreCase);
+        }
+
         static string PortalWithRememberMeInSite()
         {
             using (var context = new SkylineEntities())

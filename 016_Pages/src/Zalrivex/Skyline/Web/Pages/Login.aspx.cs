@@ -214,7 +214,7 @@ namespace Zalrivex.Skyline.Web.Pages
                     if (System.Web.Security.Membership.ValidateUser(ssoUserName, ssoPassword) &&
                         UserManager.IsUserActive(UserManager.GetUserId(ssoUserName, base.ApplicationName)))
                     {
-                        FormsAuthentication.SetAuthCookie(ssoUserName, true);
+                        FormsAuthentication.SetAuthCookie(ssoUserName, false);
 
                         SkylineUser skyUser = new SkylineUser();
                         skyUser.UserId = UserManager.GetUserId(ssoUserName, base.ApplicationName);

@@ -185,7 +185,7 @@ namespace Zalrivex.Skyline.Web.Pages
                     if (Membership.ValidateUser(username, password) &&
                         UserManager.IsUserActive(UserManager.GetUserId(username, this.ApplicationName)))
                     {
-                        FormsAuthentication.SetAuthCookie(username, true);
+                        FormsAuthentication.SetAuthCookie(username, false);
 
                         var skylineUser = new SkylineUser();
                         skylineUser.UserId = UserManager.GetUserId(username, this.ApplicationName);
