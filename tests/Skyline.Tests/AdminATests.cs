@@ -309,6 +309,8 @@ namespace Skyline.Tests
             Assert.EndsWith("Language.aspx", saved.Headers["Location"]);
             Assert.Equal("de-de,fr-fr", Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'lookandfeel.availablelanguages' AND \"PortalId\" = @p0", portal));
             Assert.Equal("de-de", Scalar("SELECT \"Value\" FROM \"Configuration\" WHERE \"Key\" = 'lookandfeel.language' AND \"PortalId\" = @p0", portal));
+            // the picked portal's default tabs are checked against its new languages
+            Assert.Equal(2L, Scalar("SELECT count(DISTINCT \"Language\") FROM \"Tab\" WHERE \"PortalId\" = @p0", portal));
         }
 
         // ---- Custom pages: a page added to a portal ----

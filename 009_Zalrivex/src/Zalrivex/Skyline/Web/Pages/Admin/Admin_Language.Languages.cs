@@ -567,15 +567,15 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 				// Reloads the global configuration before reading it back, so that the culture
 				// check and the tab check see the values that were just saved.
 				Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(Skyline.Setup.Database.ContextFactory.GetEfContextPerRequest());
-				langs = DatabaseLayer.Helpers.ConfigHelper.GetConfigArray(Global.GlobalConfigs, "LookAndFeel.AvailableLanguages", PortalId);
+				langs = DatabaseLayer.Helpers.ConfigHelper.GetConfigArray(Global.GlobalConfigs, "LookAndFeel.AvailableLanguages", PortalSelector1.Selected ?? PortalId);
 
 				// Must run after the reload, because CultureIsSupported reads
 				// Global.GlobalConfigs.
 				SetCulture(default_Language);
 
-				// Checks the default tabs against the language list saved for the current page's
-				// portal.
-				TabHelper.CheckDefaultTabs(this.PortalId, langs);
+				// Checks the default tabs against the language list saved for the selected portal
+				// (the current page's portal when none is selected).
+				TabHelper.CheckDefaultTabs(PortalSelector1.Selected ?? this.PortalId, langs);
 				
 			}
 

@@ -386,9 +386,9 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 }
 
                 Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(Database.ContextFactory.GetEfContextPerRequest());
-                configurationAvailableLanguage = ConfigHelper.GetConfigArray(Global.GlobalConfigs, "LookAndFeel.AvailableLanguages", PortalId);
+                configurationAvailableLanguage = ConfigHelper.GetConfigArray(Global.GlobalConfigs, "LookAndFeel.AvailableLanguages", PortalSelector1.Selected ?? PortalId);
                 SetCulture(language);
-                TabHelper.CheckDefaultTabs(PortalId, configurationAvailableLanguage);
+                TabHelper.CheckDefaultTabs(PortalSelector1.Selected ?? PortalId, configurationAvailableLanguage);
             }
             if (languages != String.Empty)
             {
