@@ -336,8 +336,8 @@ namespace Skyline.Tests
             {
                 var page = AsAdmin("Admin/CustomEmails.aspx", null, "portalid=" + portal);
                 Assert.True(page.Status == 200, page.Body);
-                // rows: 1, 2, 6, 8, 9, 10, 11 (to the administrators when a user registers), 12, 13
-                var edit = AsAdmin("Admin/CustomEmails.aspx", Host.PostBack(page.Body, Targets(page.Body, "EditButton")[6]), "portalid=" + portal);
+                // rows: 1, 2, 5, 6, 8, 9, 10, 11 (to the administrators when a user registers), 12, 13
+                var edit = AsAdmin("Admin/CustomEmails.aspx", Host.PostBack(page.Body, Targets(page.Body, "EditButton")[7]), "portalid=" + portal);
                 return AsAdmin("Admin/CustomEmails.aspx", Host.PostBack(edit.Body, Target(edit.Body, "UpdateButton"),
                     Field(edit.Body, "SubjectTextBox") + "=" + Uri.EscapeDataString(subject) + "&" + Field(edit.Body, "EmailEditor") + "=" + Uri.EscapeDataString("<p>{username} registered</p>")), "portalid=" + portal);
             });
@@ -351,6 +351,24 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void PasswordChangedMailIsListedAndSavedOnCustomEmails()
+        {
+            string portal = site.Host.Run(NewPortal);
+            string subject = "Changed " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var saved = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/CustomEmails.aspx", null, "portalid=" + portal);
+                var edit = AsAdmin("Admin/CustomEmails.aspx", Host.PostBack(page.Body, RowCommand(page.Body, ">Password changed<", "EditButton")), "portalid=" + portal);
+                return AsAdmin("Admin/CustomEmails.aspx", Host.PostBack(edit.Body, Target(edit.Body, "UpdateButton"),
+                    Field(edit.Body, "SubjectTextBox") + "=" + Uri.EscapeDataString(subject) + "&" + Field(edit.Body, "EmailEditor") + "=" + Uri.EscapeDataString("<p>{username}: {password}</p>")), "portalid=" + portal);
+            });
+
+            Assert.True(saved.Status == 200, saved.Body);
+            Assert.Contains(subject, saved.Body);
+            Assert.Equal(subject, Scalar("SELECT \"EmailSubject\" FROM \"CustomEmail\" WHERE \"PortalId\" = @p0 AND \"EmailType\" = @p1", new Guid(portal), (int)Zalrivex.Skyline.BusinessLayer.CustomEmailManager.EmailType.PasswordChanged));
+        }
+
+        [Fact]
         public void ActivationMailTestedOnCustomEmailsCarriesTheActivationLinkWithThePortalsAddress()
         {
             string[] made = site.Host.Run(NewPortalAdministrator).Split('|');
@@ -359,8 +377,8 @@ namespace Skyline.Tests
             {
                 Assert.Contains("href=\"CustomEmails.aspx\"", As(user, host, "Admin/Default.aspx", "").Body);
                 var page = As(user, host, "Admin/CustomEmails.aspx", "");
-                // rows: 1, 2, 6, 8, 9, 10, 11, 12, 13 (the activation link)
-                var opened = As(user, host, "Admin/CustomEmails.aspx", "", Host.PostBack(page.Body, Targets(page.Body, "EditButton")[8]));
+                // rows: 1, 2, 5, 6, 8, 9, 10, 11, 12, 13 (the activation link)
+                var opened = As(user, host, "Admin/CustomEmails.aspx", "", Host.PostBack(page.Body, Targets(page.Body, "EditButton")[9]));
                 return (opened, As(user, host, "Admin/CustomEmails.aspx", "", Host.PostBack(opened.Body, Target(opened.Body, "TestEmailButton"), Field(opened.Body, "UxTextboxTestEmail") + "=" + Uri.EscapeDataString(to))));
             });
 

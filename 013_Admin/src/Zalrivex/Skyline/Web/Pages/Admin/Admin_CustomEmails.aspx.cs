@@ -93,7 +93,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
         /// <summary>
         /// Builds one grid row per system e-mail. The rows are in a fixed order: quote submitted,
-        /// change password, new quote request, no price, then templates 9–13.
+        /// change password, password changed, new quote request, no price, then templates 9–13.
         /// </summary>
         private void PopulateCustomEmails(Guid selectedPortalId)
         {
@@ -106,7 +106,8 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             var noPriceEmail = CustomEmailManager.GetEmailByType(PortalSelector1.Selected.Value, CustomEmailManager.EmailType.NoPrice);
 
             // For the older types, IsNew means no custom record exists for the portal. In that
-            // case the translated default subject and body are shown instead.
+            // case the translated default subject and body are shown instead; the password-changed
+            // e-mail has no default, so its row is then empty.
             if (quoteEmail.IsNew == false)
             {
                 AddToDataTable(dt, PortalSelector1.Selected.Value, 1, quoteEmail.EmailSubject, quoteEmail.EmailContent,
@@ -128,6 +129,9 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                 AddToDataTable(dt, PortalSelector1.Selected.Value, 2, Emails.GoToPageToChangePasswordSubject,
                     Emails.GoToPageToChangePasswordEmail, this.TypeName(CustomEmailManager.EmailType.ChangePassword));
             }
+
+            AddToDataTable(dt, PortalSelector1.Selected.Value, 5, passwordChangedEmail.EmailSubject,
+                passwordChangedEmail.EmailContent, this.TypeName(CustomEmailManager.EmailType.PasswordChanged));
 
 
             if (newQuoteRequestEmail.IsNew == false)
@@ -234,7 +238,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             var editedItem = e.Item as GridEditableItem;
             var portalId = new Guid(editedItem.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["PortalId"].ToString());
             // The key holds the int written by AddToDataTable. Enum.Parse accepts a numeric string
-            // and maps it by value. Because of this, the numbers 1, 2, 6, 8 and 9–13 used when
+            // and maps it by value. Because of this, the numbers 1, 2, 5, 6, 8 and 9–13 used when
             // filling the grid must match the EmailType values.
             CustomEmailManager.EmailType emailType = (CustomEmailManager.EmailType)Enum.Parse(typeof(CustomEmailManager.EmailType), editedItem.OwnerTableView.DataKeyValues[e.Item.ItemIndex]["EmailType"].ToString());
 

@@ -61,8 +61,9 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
         /// <summary>
         /// Builds one grid row per editable email. For types with a saved record for the portal it
-        /// shows the saved subject and content, and otherwise the translated defaults. The later
-        /// types come from UserHelper.GetSystemEmail instead.
+        /// shows the saved subject and content, and otherwise the translated defaults (the changed
+        /// password email has none and shows empty). The later types come from
+        /// UserHelper.GetSystemEmail instead.
         /// </summary>
         private void PopulateCustomEmails(Guid selectedPortalId)
         {
@@ -124,6 +125,13 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                             Emails.GoToPageToChangePasswordEmail,
                             TypeName(CustomEmailManager.EmailType.GoToPassToChangePassword));
             }
+
+            AddToDataTable(data,
+                            PortalSelector1.Selected.Value,
+                            (int)CustomEmailManager.EmailType.ChangedPassword,
+                            passwordChanged.EmailSubject,
+                            passwordChanged.EmailContent,
+                            TypeName(CustomEmailManager.EmailType.ChangedPassword));
 
             if (!staffOnNewQuote.IsNew)
             {
