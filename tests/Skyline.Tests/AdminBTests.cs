@@ -145,6 +145,22 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void RoleUsersRemovesTheApproverLinksOfTheRolesUserNotOfHisNamesakeInAnotherPortal()
+        {
+            string[] made = site.Host.Run(NewHostApproverInRoleNamedAsAnotherPortalsApprover).Split('|');
+            string user = made[0], role = made[1];
+            var removed = Licensed(() =>
+            {
+                var page = AsAdmin("Admin/RoleUsers.aspx", null, "id=" + role);
+                return AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(page.Body, Target(page.Body, "btnDelete")), "id=" + role);
+            });
+
+            Assert.True(removed.Status == 200, removed.Body);
+            // only the other portal's user of that name still approves
+            Assert.Equal(made[2], Scalar("SELECT string_agg(u.\"ApplicationName\", ',') FROM \"ApproverUser\" a JOIN \"User\" u ON u.\"UserId\" = a.\"ApproverId\" WHERE u.\"UserName\" = @p0", user));
+        }
+
+        [Fact]
         public void DocumentTypeIsAddedToTheChosenPortal()
         {
             string portal = site.Host.Run(NewPortal);
@@ -593,6 +609,31 @@ namespace Skyline.Tests
                 context.SaveChanges();
             }
             return made;
+        }
+
+        /// <summary>
+        /// An approver of another portal, then a host user of the same name in a role of its own, approver too:
+        /// "user|role|the other portal's application name".
+        /// </summary>
+        static string NewHostApproverInRoleNamedAsAnotherPortalsApprover()
+        {
+            string portal = NewPortal();
+            string[] other = NewUserOf(portal, "Approver").Split('|');
+            string name = other[2], role = NewHostRole();
+            Guid userId = Guid.NewGuid();
+            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
+            System.Web.Security.MembershipCreateStatus status;
+            System.Web.Security.Membership.CreateUser(name, "secret-" + name, name + "@example.com", null, null, true, userId, out status);
+            Assert.Equal(System.Web.Security.MembershipCreateStatus.Success, status);
+            Zalrivex.Skyline.BusinessLayer.UserManager.SetupNewUser(name, userId, "Host");
+            System.Web.Security.Roles.AddUserToRole(name, role);
+            using (var context = new SkylineEntities())
+            {
+                context.ApproverUsers.Add(new ApproverUser { ApproverUserId = Guid.NewGuid(), PortalId = new Guid(portal), ApproverId = new Guid(other[0]), UserId = Guid.NewGuid() });
+                context.ApproverUsers.Add(new ApproverUser { ApproverUserId = Guid.NewGuid(), PortalId = context.Portals.First(p => p.PortalName == "Host").PortalId, ApproverId = userId, UserId = Guid.NewGuid() });
+                context.SaveChanges();
+            }
+            return name + "|" + role + "|skyline:" + other[1].ToLower();
         }
 
         /// <summary>A new portal with Pharos settings of its own (site code "Old").</summary>

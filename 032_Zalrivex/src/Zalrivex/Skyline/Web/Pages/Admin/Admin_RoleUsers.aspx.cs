@@ -121,9 +121,8 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
             
             using (SkylineEntities db = base.GetEfContext())
             {
-                // Approver links are matched by user name alone, so the first user with this name
-                // in any application decides them.
-                var roles = from au in db.ApproverUsers where au.ApproverId == db.Users.Where(u => u.UserName == username).Select(u => u.UserId).FirstOrDefault() select au;
+                // Approver links are matched by the user of this name in the role's application.
+                var roles = from au in db.ApproverUsers where au.ApproverId == db.Users.Where(u => u.ApplicationName == Roles.ApplicationName && u.UserName == username).Select(u => u.UserId).FirstOrDefault() select au;
 
                 int cou = roles.Count();
                 db.ApproverUsers.RemoveRange(roles);
