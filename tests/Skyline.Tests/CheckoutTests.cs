@@ -238,6 +238,18 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void ReferenceTypedForAnUploadedPdfIsFilledInWhenItsOptionsAreOpenedAgain()
+        {
+            string host = SiteTestBase.PortalFromThePortalsPage(site) + ".example";
+            site.Host.Run(new UploadShop { Host = host }.OpenWithAReference);
+            var (_, cookie, query) = OrderAsNewVisitor(host, "PO-42");
+
+            var again = Licensed(() => site.Host.Send("GET", "ChooseOptions.aspx", query, host, null, cookie));
+
+            Assert.Matches("value=\"PO-42\" name=\"[^\"]*AdditionalField31\"", again.Body);
+        }
+
+        [Fact]
         public void PriceManagerBasketPricesAnUploadedPdfByItsPagesAndCardPaymentTakesIt()
         {
             var (host, user, cookie, basket) = OrderUploadedPdf(s => s.OpenPricedByPages);
@@ -329,10 +341,21 @@ namespace Skyline.Tests
         /// </summary>
         (string host, string user, string cookie, Response basket) OrderUploadedPdf(Func<UploadShop, Func<string>> open)
         {
-            string host = SiteTestBase.PortalFromThePortalsPage(site) + ".example", user = "s" + Guid.NewGuid().ToString("N").Substring(0, 12), cookie = site.Host.SignIn(user);
+            string host = SiteTestBase.PortalFromThePortalsPage(site) + ".example";
             var shop = new UploadShop { Host = host };
             site.Host.Run(open(shop));
-            return (host, user, cookie, Licensed(() =>
+            var (user, cookie, _) = OrderAsNewVisitor(host, null);
+            return (host, user, cookie, Licensed(() => site.Host.Send("GET", "basket.aspx", "", host, null, cookie)));
+        }
+
+        /// <summary>
+        /// A new visitor registers on the shop, uploads a three-page PDF and orders 4 copies of it required by 2027-01-15 from its
+        /// library tile, typing the reference where one is given: (user, cookie, the query of the options page).
+        /// </summary>
+        (string user, string cookie, string query) OrderAsNewVisitor(string host, string reference)
+        {
+            string user = "s" + Guid.NewGuid().ToString("N").Substring(0, 12), cookie = site.Host.SignIn(user);
+            return (user, cookie, Licensed(() =>
             {
                 Assert.Equal(302, Register(site, host, user).Status);
                 Upload(site, host, cookie, "Leaflet.pdf", "application/pdf", ServiceTests.AsciiPdf(3));
@@ -343,9 +366,9 @@ namespace Skyline.Tests
                 string query = options.Substring(options.IndexOf('?') + 1);
                 var page = site.Host.Send("GET", "ChooseOptions.aspx", query, host, null, cookie);
                 Func<string, string> name = id => Uri.EscapeDataString(Regex.Match(page.Body, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value);
-                string fields = name("productParts\\$c0") + "=2027-01-15&" + name("NumberOfCopies") + "=4&" + name("nextButton") + "=Next";
+                string fields = name("productParts\\$c0") + "=2027-01-15&" + (reference == null ? "" : name("AdditionalField31") + "=" + reference + "&") + name("NumberOfCopies") + "=4&" + name("nextButton") + "=Next";
                 Assert.Equal("/basket.aspx", site.Host.Send("POST", "ChooseOptions.aspx", query, host, Host.PostBack(page.Body, null, fields), cookie).Location);
-                return site.Host.Send("GET", "basket.aspx", "", host, null, cookie);
+                return query;
             }));
         }
 
@@ -380,6 +403,23 @@ namespace Skyline.Tests
                     context.SaveChanges();
                 }
                 return portalId.ToString();
+            }
+
+            /// <summary>The shop asking a Reference (additional text field 31) on the Leaflet's options.</summary>
+            public string OpenWithAReference() => Reference(OpenWith("AdditionalFields.Visible|true"));
+
+            string Reference(string portal)
+            {
+                Guid portalId = new Guid(portal);
+                using (var context = new SkylineEntities())
+                {
+                    var field = new AdditionalField { AdditionalFieldId = Guid.NewGuid(), PortalId = portalId, ControlType = "textbox", ControlId = 31, Label = "Reference" };
+                    context.AdditionalFields.Add(field);
+                    context.AdditionalFieldAssignments.Add(new AdditionalFieldAssignment { AssignmentID = Guid.NewGuid(), PortalId = portalId, AdditionalFieldId = field.AdditionalFieldId,
+                        ProductId = context.Products.Single(p => p.PortalId == portalId && p.Name == "Leaflet").ProductId, Label = "Reference", DisplayOrder = 1 });
+                    context.SaveChanges();
+                }
+                return portal;
             }
 
             /// <summary>The shop selling a Poster beside the Leaflet.</summary>

@@ -329,25 +329,6 @@ namespace Zalrivex.Skyline.Web.Pages
                 productParts.LoadXML(xmlDoc);
             }
 
-            if (!editJobTicket && DocumentId != Guid.Empty)
-            {
-                // Clear the rows
-                using (var context = new SkylineEntities())
-                {
-                    var documentAdditionalFields = context.DocumentAdditionalFields.Where(d => d.DocumentId == documentId);
-
-                    if (documentAdditionalFields.Any())
-                    {
-                        foreach (var documentAdditionalField in documentAdditionalFields)
-                        {
-                            context.DocumentAdditionalFields.Remove(documentAdditionalField);
-                        }
-
-                        context.SaveChanges();
-                    }
-                }
-            }
-
             CreateAdditionalFields(editJobTicket);
 
 
