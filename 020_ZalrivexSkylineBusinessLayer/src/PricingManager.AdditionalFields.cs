@@ -82,14 +82,15 @@ namespace Zalrivex.Skyline.BusinessLayer
 
                         var productAdditionalFields = context.AdditionalFieldAssignments.Where(ada => ada.ProductId == productId && ada.AdditionalFieldId == additionalFieldId).FirstOrDefault();
 
-                        // A field the product no longer offers is left out of the total. Only the
-                        // first DocumentAdditionalFields row with that field ID is removed, across
-                        // all documents, and the basket field row itself is kept.
+                        // A field the product no longer offers is left out of the total. Its
+                        // DocumentAdditionalFields row on the basket item's own document is
+                        // removed, and the basket field row itself is kept.
                         if (productAdditionalFields == null)
                         {
                             Logging.DebugLog("The addtional field is no longer assinged to this product! Deleting it from the Document Additional Fields");
                             //Get it anyway
-                            var documentAdditionalField = context.DocumentAdditionalFields.Where(daf => daf.AdditionalFieldId == additionalFieldId).FirstOrDefault();
+                            var documentId = context.BasketItems.Where(bi => bi.ItemId == basketItemId).Select(bi => bi.DocumentId).FirstOrDefault();
+                            var documentAdditionalField = context.DocumentAdditionalFields.Where(daf => daf.AdditionalFieldId == additionalFieldId && daf.DocumentId == documentId).FirstOrDefault();
 
                             if(documentAdditionalField != null)
                             {
@@ -240,15 +241,16 @@ namespace Zalrivex.Skyline.BusinessLayer
                         Logging.DebugLog("Checking if addtional field ID '" + additionalFieldId.ToString() + "' is still assigned to the product ID '" + productId.ToString() + "'");
 
                         // The rule is the same as per document. A field no longer assigned to the
-                        // product adds nothing, and the first matching DocumentAdditionalFields
-                        // row is removed.
+                        // product adds nothing, and its DocumentAdditionalFields row on the basket
+                        // item's own document is removed.
                         var productAdditionalFields = context.AdditionalFieldAssignments.Where(ada => ada.ProductId == productId && ada.AdditionalFieldId == additionalFieldId).FirstOrDefault();
 
                         if (productAdditionalFields == null)
                         {
                             Logging.DebugLog("The addtional field is no longer assinged to this product! Deleting it from the Document Additional Fields");
                             //Get it anyway
-                            var documentAdditionalField = context.DocumentAdditionalFields.Where(daf => daf.AdditionalFieldId == additionalFieldId).FirstOrDefault();
+                            var documentId = context.BasketItems.Where(bi => bi.ItemId == basketItemId).Select(bi => bi.DocumentId).FirstOrDefault();
+                            var documentAdditionalField = context.DocumentAdditionalFields.Where(daf => daf.AdditionalFieldId == additionalFieldId && daf.DocumentId == documentId).FirstOrDefault();
 
                             if (documentAdditionalField != null)
                             {

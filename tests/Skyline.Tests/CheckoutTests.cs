@@ -289,6 +289,23 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void PricingALineWhoseProductLostAFieldKeepsAnotherVisitorsValueOfIt()
+        {
+            string host = SiteTestBase.PortalFromThePortalsPage(site) + ".example";
+            string portal = site.Host.Run(new UploadShop { Host = host }.OpenPricedByCostManagerWithAReference);
+            var (other, _, _) = OrderAsNewVisitor(host, "PO-1");
+            var (_, cookie, _) = OrderAsNewVisitor(host, "PO-2");
+            Core.Scalar("DELETE FROM \"AdditionalFieldAssignment\" WHERE \"PortalId\"::text = @p0", portal); // the Leaflet no longer asks the reference
+
+            var basket = Licensed(() => site.Host.Send("GET", "basket.aspx", "", host, null, cookie));
+            Licensed(() => site.Host.Send("GET", "basket.aspx", "", host, null, cookie));
+
+            Assert.True(basket.Status == 200, basket.Body);
+            Assert.Equal("PO-1", Core.Scalar("SELECT f.\"AdditionalFieldValue\" FROM \"DocumentAdditionalField\" f JOIN \"Document\" d ON d.\"DocumentId\" = f.\"DocumentId\" "
+                + "JOIN \"User\" u ON u.\"UserId\" = d.\"UploadedBy\" WHERE u.\"UserName\" = @p0", other));
+        }
+
+        [Fact]
         public void CancellingOnTheConfirmationPageEmptiesTheBasket()
         {
             var (host, user, cookie, basket) = OrderUploadedPdf(s => s.OpenPricedByCostManager);
@@ -407,6 +424,18 @@ namespace Skyline.Tests
 
             /// <summary>The shop asking a Reference (additional text field 31) on the Leaflet's options.</summary>
             public string OpenWithAReference() => Reference(OpenWith("AdditionalFields.Visible|true"));
+
+            /// <summary>The shop asking the Reference, with CostManager calculating the Leaflet's price and its additional fields' prices.</summary>
+            public string OpenPricedByCostManagerWithAReference()
+            {
+                Guid portalId = new Guid(Reference(OpenWith("Pricing.Mode|CostManager", "AdditionalFields.Visible|true", "AdditionalFields.Pricing|true")));
+                using (var context = new SkylineEntities())
+                {
+                    context.PricingProducts.Add(new PricingProduct { PricingProductId = Guid.NewGuid(), ProductId = context.Products.Single(p => p.PortalId == portalId && p.Name == "Leaflet").ProductId, CalculatedPrice = true });
+                    context.SaveChanges();
+                }
+                return portalId.ToString();
+            }
 
             string Reference(string portal)
             {
