@@ -239,6 +239,34 @@ namespace Skyline.Tests
             Assert.Equal("t|f|" + made[4] + "|", Scalar("SELECT concat(\"Approved\", '|', \"ApprovalRequired\", '|', \"Approver1\", '|', \"LockUserId\") FROM \"OrderDetail\" WHERE \"OrderDetailId\" = @p0", new Guid(made[2])));
         }
 
+        [Fact]
+        public void ApproverIsOfferedTheBindingsOfTheirOwnPortalAfterAnotherPortalsApproverOpensTheApprovalPage()
+        {
+            string[] mine = site.Host.Run(OrderAwaitingApprovalWithABindingInSite).Split('|'), other = site.Host.Run(OrderAwaitingApprovalWithABindingInSite).Split('|');
+            string cookie = site.Host.SignIn(mine[1]);
+
+            var details = Licensed(() =>
+            {
+                var page = site.Host.Send("GET", "Approval.aspx", "", mine[0], null, cookie);
+                cookie += "; " + Regex.Match(page.Headers["Set-Cookie"], "ASP.NET_SessionId=[^;\\n]*").Value;
+                Assert.Equal(200, site.Host.Send("GET", "Approval.aspx", "", other[0], null, site.Host.SignIn(other[1])).Status);
+                string row = Regex.Match(page.Body, @"__doPostBack\(&#39;([^&]*B_RowClick)&#39;|__doPostBack\('([^']*B_RowClick)'").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
+                return site.Host.Send("POST", "Approval.aspx", "", mine[0], Host.PostBack(page.Body, row), cookie);
+            });
+
+            Assert.True(details.Status == 200 && details.Body.Contains(mine[5]), details.Body);
+            Assert.DoesNotContain(other[5], details.Body);
+        }
+
+        /// <summary>An order awaiting approval (as OrderAwaitingApprovalInSite) in a portal with a binding of its own: "...|binding name".</summary>
+        static string OrderAwaitingApprovalWithABindingInSite()
+        {
+            string made = OrderAwaitingApprovalInSite(), binding = "Binding" + Guid.NewGuid().ToString("N").Substring(0, 8), host = made.Split('|')[0];
+            using (var context = new SkylineEntities())
+                ProductManager.AddElement(binding, "Binding", binding, "", context.Websites.Single(w => w.Url == host).PortalId, "<loc />", 1);
+            return made + "|" + binding;
+        }
+
         // ---- orders (~/Orders.aspx) ----
 
         [Fact]

@@ -45,16 +45,28 @@ namespace Zalrivex.Skyline.Web.Pages
         public static List<Zalrivex.Skyline.Objects.Order> QueuedOrders = new List<Zalrivex.Skyline.Objects.Order>();
         /// <summary>
         /// The job ticket option lists of a portal (product elements by type, papers), filled by the
-        /// approval page for the portal it shows (Approval.PopulateMediaOptions).
+        /// approval and live orders pages for the portal they show (PopulateMediaOptions) and read back on
+        /// their postbacks: kept in the user's session, so that each user sees the lists of their own portal.
         /// </summary>
-        public static List<ProductElement> BindingOptions = new List<ProductElement>(), CustomDocumentOptions1 = new List<ProductElement>(),
-            CustomDocumentOptions2 = new List<ProductElement>(), CustomDocumentOptions3 = new List<ProductElement>(),
-            CustomDocumentOptions4 = new List<ProductElement>(), CustomDocumentOptions5 = new List<ProductElement>(),
-            CustomDocumentOptions6 = new List<ProductElement>(), DeliveryMethods = new List<ProductElement>(), Scaling = new List<ProductElement>(),
-            FoldingOptions = new List<ProductElement>(), HolePunchOptions = new List<ProductElement>(), LaminatingOptions = new List<ProductElement>(),
-            PrintedSides = new List<ProductElement>(), PrinterTypes = new List<ProductElement>(), PriorityOptions = new List<ProductElement>(),
-            StaplingOptions = new List<ProductElement>();
-        public static List<ProductControlItem> PaperList = new List<ProductControlItem>();
+        public static List<ProductElement> BindingOptions { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> CustomDocumentOptions1 { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> CustomDocumentOptions2 { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> CustomDocumentOptions3 { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> CustomDocumentOptions4 { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> CustomDocumentOptions5 { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> CustomDocumentOptions6 { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> DeliveryMethods { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> Scaling { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> FoldingOptions { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> HolePunchOptions { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> LaminatingOptions { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> PrintedSides { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> PrinterTypes { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> PriorityOptions { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductElement> StaplingOptions { get { return InSession<ProductElement>(); } set { InSession(value); } }
+        public static List<ProductControlItem> PaperList { get { return InSession<ProductControlItem>(); } set { InSession(value); } }
+        static List<T> InSession<T>([System.Runtime.CompilerServices.CallerMemberName] string name = null) { return HttpContext.Current.Session["MediaOptions." + name] as List<T> ?? new List<T>(); }
+        static void InSession<T>(List<T> value, [System.Runtime.CompilerServices.CallerMemberName] string name = null) { HttpContext.Current.Session["MediaOptions." + name] = value; }
         /// <summary>The address of the Chili document last opened in an editor page.</summary>
         public static string LastEditedUrl;
 

@@ -16,7 +16,7 @@ namespace Zalrivex.Skyline.Web.Pages
     public partial class Approval : BasePage, IRequiresSessionState
     {
         /// <summary>
-        /// Fills the shared Global option lists for one portal. Each list is replaced by a fresh
+        /// Fills the user's Global option lists for one portal. Each list is replaced by a fresh
         /// query result, so the values from any earlier call are discarded, and a type with no rows
         /// leaves an empty list, never null.
         /// </summary>

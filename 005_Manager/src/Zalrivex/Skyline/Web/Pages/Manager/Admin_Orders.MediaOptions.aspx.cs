@@ -29,7 +29,7 @@ namespace Zalrivex.Skyline.Web.Pages.Manager
                     portalId = null;
             }
 
-            // Each list is reassigned on every call, and Global holds one set for everyone, so the
+            // Each list is reassigned on every call, and Global holds one set per user session, so the
             // last portal loaded replaces earlier ones. When portalId is null, EF's default null
             // semantics match rows whose PortalId is null, which are the shared defaults. A type
             // with no rows gives an empty list, not null.
