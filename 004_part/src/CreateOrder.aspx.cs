@@ -78,12 +78,12 @@ public partial class Calviren_CreateOrder : BasePage
                 }
                 else
                 {
-                    Response.Redirect("~/Error/Error.aspx");
+                    Response.Redirect("~/Error/Error.aspx", false);
                 }
             }
             else
             {
-                Response.Redirect("~/Error/Error.aspx");
+                Response.Redirect("~/Error/Error.aspx", false);
             }
         }
     }

@@ -425,6 +425,17 @@ namespace Skyline.Tests
             Assert.Contains("(name: Card) Tj T* (address: {\"city\":\"Leeds\"}) Tj", File.ReadAllText(proof));
         }
 
+        [Fact]
+        public void CorePrintOrderOfAnEntryTheServiceDoesNotKnowGoesToTheErrorPage()
+        {
+            string cookie = site.Host.SignIn("admin");
+
+            var order = Licensed(() => site.Host.Post("Calviren/CreateOrder.aspx", "json=" + HttpUtility.UrlEncode("{\"entries\":{\"0\":1}}"), "localhost", cookie));
+
+            Assert.True(order.Status == 302, order.Status + order.Body);
+            Assert.EndsWith("/Error/Error.aspx", order.Location);
+        }
+
         // ---- library documents: rename (~/RenameDoc.aspx), merge (Libraries.aspx → ~/Concatenate.aspx) ----
 
         [Fact]
