@@ -387,6 +387,9 @@ namespace Skyline.Tests
                 var thumbnail = site.Host.Send("GET", "document.pdf", "id=" + id + "&Type=thumbnail", host, null, cookie);
                 Assert.True(thumbnail.Headers["Content-Type"].StartsWith("image/jpeg") && thumbnail.Body.Length > 0, thumbnail.Status + thumbnail.Body);
                 var pdf = site.Host.Send("GET", "pdf.pdf", "id=" + id + "&PrintStationId=" + Guid.NewGuid(), host, null, cookie);
+                Assert.False(pdf.Body.StartsWith("%PDF"), "a customer asking as a print station gets no original");
+                site.Host.Run(new In(host, made[1]).MakeAdministrator);
+                pdf = site.Host.Send("GET", "pdf.pdf", "id=" + id + "&PrintStationId=" + Guid.NewGuid(), host, null, cookie);
                 Assert.True(pdf.Body.StartsWith("%PDF") && pdf.Headers["Content-Disposition"] == "attachment;filename=Leaflet.pdf", pdf.Status + pdf.Body);
                 string book = site.Host.Send("POST", "DocumentBookService.asmx", "", host, "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
                     + "<GetAllDocumentImagesForBook xmlns=\"http://tempuri.org/\"><documentId>" + id + "</documentId></GetAllDocumentImagesForBook></soap:Body></soap:Envelope>",

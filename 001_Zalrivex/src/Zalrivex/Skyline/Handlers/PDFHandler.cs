@@ -113,7 +113,9 @@ namespace Zalrivex.Skyline.Handlers
             System.Web.HttpContext.Current.Response.ContentType = "APPLICATION/pdf";
             System.Web.HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment;filename=" + currentDocument.FileName + currentDocument.FinalExtension);
 
-            if (!string.IsNullOrEmpty(printStation))
+            // The original, unwatermarked PDF goes only to the users a print station admits (Staff, Manager, Administrator, Host).
+            bool printStationUser = Global.IsStaff() || Global.IsManager() || Global.IsAdmin() || Global.IsHost();
+            if (!string.IsNullOrEmpty(printStation) && printStationUser)
             {
                 string source = GetSource(currentDocument.DocumentId.ToString(), documentDirectory, currentDocument.DocumentId.ToString());
                 if (!System.IO.File.Exists(source))
@@ -130,7 +132,7 @@ namespace Zalrivex.Skyline.Handlers
             }
             else
             {
-                if (string.IsNullOrEmpty(printStationWatermark))
+                if (string.IsNullOrEmpty(printStationWatermark) || !printStationUser)
                 {
                     string securePdf = SecurePdf(httpContext, docid, documentDirectory, portalId);
                     if (!string.IsNullOrEmpty(securePdf))
