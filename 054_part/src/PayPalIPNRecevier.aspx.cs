@@ -188,7 +188,9 @@ public partial class PaypalReceiver_PayPalIPNRecevier : System.Web.UI.Page
                     switch (Payment_status)
                     {
                         case "Completed":
-                            if (Receiver_email == paypalID)
+                            if (Receiver_email == paypalID && Request.Form["mc_currency"] == pe.TransactionCurrency
+                                && decimal.TryParse(Request.Form["mc_gross"], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decimal gross)
+                                && gross >= OrderManager.GetOrder(new Guid(Custom), Zalrivex.Skyline.Setup.Database.ContextFactory.GetEfContextPerRequest())?.Price)
                             {
                                 switch (Txn_type)
                                 {

@@ -298,7 +298,13 @@ namespace Skyline.Tests
             var o = site.Host.Run(PayPalOrderInSite).Split('|');
 
             site.Host.SetStatic("PayPal.Server", "Answer", "VERIFIED");
-            try { site.Host.Post("PaypalReceiver/PayPalIPNReceiver.aspx", Notification(o, "Completed", "cart"), o[0]); }
+            try
+            {
+                // a payment of less than the order's 12.50 leaves it unpaid
+                site.Host.Post("PaypalReceiver/PayPalIPNReceiver.aspx", Notification(o, "Completed", "cart", "1.00"), o[0]);
+                Assert.Equal("t|t|f||", PaymentState(o[1]));
+                site.Host.Post("PaypalReceiver/PayPalIPNReceiver.aspx", Notification(o, "Completed", "cart", "12.50"), o[0]);
+            }
             finally { site.Host.SetStatic("PayPal.Server", "Answer", "INVALID"); }
 
             Assert.Equal("f|f|t|completed|T" + o[2], PaymentState(o[1]));
@@ -947,13 +953,13 @@ namespace Skyline.Tests
             }
         }
 
-        static string Notification(string[] order, string status, string txnType) =>
-            "txn_id=T" + order[2] + "&receiver_email=" + HttpUtility.UrlEncode(order[3]) + "&payment_status=" + status + "&txn_type=" + txnType + "&custom=" + order[1];
+        static string Notification(string[] order, string status, string txnType, string gross) =>
+            "txn_id=T" + order[2] + "&receiver_email=" + HttpUtility.UrlEncode(order[3]) + "&payment_status=" + status + "&txn_type=" + txnType + "&custom=" + order[1] + "&mc_gross=" + gross + "&mc_currency=GBP";
 
         static string WpmNotification(string shortOrderId, string success) =>
             "<wpmpaymentrequest msgid=\"m" + shortOrderId + "\"><transactionreference>" + shortOrderId + "</transactionreference><transaction><success>" + success + "</success></transaction></wpmpaymentrequest>";
 
-        /// <summary>A portal set up for PayPal with an order awaiting payment: "host|orderId|shortOrderId|payPalEmail".</summary>
+        /// <summary>A portal set up for PayPal with an order of 12.50 awaiting payment: "host|orderId|shortOrderId|payPalEmail".</summary>
         static string PayPalOrderInSite()
         {
             using (var context = new SkylineEntities())
@@ -962,7 +968,7 @@ namespace Skyline.Tests
                 string email = "shop" + Unique() + "@example.test";
                 PaymentProviderManager.AddPortalPaymentProvider((ushort)Zalrivex.Skyline.Library.Enums.PaymentProvider.PayPal, website.PortalId, email, "GBP");
                 string user = NewUser(context, website, out Guid userId);
-                var order = new Order { OrderId = Guid.NewGuid(), PortalId = website.PortalId, ShortOrderId = "P" + Unique(), OrderDate = DateTime.Now, UserId = userId, PendingConfirmation = true, AwaitingPayment = true };
+                var order = new Order { OrderId = Guid.NewGuid(), PortalId = website.PortalId, ShortOrderId = "P" + Unique(), OrderDate = DateTime.Now, UserId = userId, PendingConfirmation = true, AwaitingPayment = true, Price = 12.50m };
                 context.Orders.Add(order);
                 context.SaveChanges();
                 return website.Url + "|" + order.OrderId + "|" + order.ShortOrderId + "|" + email + "|" + user;
