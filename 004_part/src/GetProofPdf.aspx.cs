@@ -89,7 +89,7 @@ public partial class Calviren_GetProofPdf : BasePage
 
                 var error = ExtractH1(responseString);
 
-                Response.Redirect("~/Error/Error.aspx?error=" + error);
+                Response.Redirect("~/Error/Error.aspx?error=" + error, false);
             }
         }
     }

@@ -434,6 +434,14 @@ namespace Skyline.Tests
 
             Assert.True(order.Status == 302, order.Status + order.Body);
             Assert.EndsWith("/Error/Error.aspx", order.Location);
+            Assert.Equal(200, Licensed(() => site.Host.Get("Error/Error.aspx")).Status);
+
+            var proof = Licensed(() => site.Host.Post("Calviren/GetProofPdf.aspx", "orderId=1", "localhost", cookie));
+
+            Assert.True(proof.Status == 302, proof.Status + proof.Body);
+            string error = proof.Location.Substring(proof.Location.IndexOf('?') + 1);
+            Assert.StartsWith("/Error/Error.aspx?error=", proof.Location);
+            Assert.Equal(200, Licensed(() => site.Host.Get("Error/Error.aspx", error)).Status);
         }
 
         // ---- library documents: rename (~/RenameDoc.aspx), merge (Libraries.aspx → ~/Concatenate.aspx) ----
