@@ -282,7 +282,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                     msg.Visible = true;
                     PaymentProvidersDropDown.Visible = true;
                     var context = GetEfContext();
-                    var providerSelected = ConfigHelper.GetConfigString("checkout.payment", PortalId, context);
+                    var providerSelected = ConfigHelper.GetConfigString("checkout.payment", PortalId, context) ?? string.Empty;
                     // A missing payment-required setting is treated as "false". This keeps
                     // Convert.ToBoolean from receiving null.
                     var paymentRequired = ConfigHelper.GetConfigString("checkout.paymentrequired", PortalId,context) ?? "false";
