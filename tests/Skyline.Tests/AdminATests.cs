@@ -970,9 +970,11 @@ namespace Skyline.Tests
         }
 
         /// <summary>A user of the host portal, as registration makes one: "name|id".</summary>
-        protected static string NewHostUser()
+        protected static string NewHostUser() => NewHostUser("u" + Guid.NewGuid().ToString("N").Substring(0, 12));
+
+        /// <summary>A user of the host portal with the given name, as registration makes one: "name|id".</summary>
+        protected static string NewHostUser(string name)
         {
-            string name = "u" + Guid.NewGuid().ToString("N").Substring(0, 12);
             Guid userId = Guid.NewGuid();
             System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
             System.Web.Security.MembershipCreateStatus status;

@@ -620,12 +620,7 @@ namespace Skyline.Tests
             string portal = NewPortal();
             string[] other = NewUserOf(portal, "Approver").Split('|');
             string name = other[2], role = NewHostRole();
-            Guid userId = Guid.NewGuid();
-            System.Web.HttpContext.Current.Items["ApplicationName"] = "skyline:host";
-            System.Web.Security.MembershipCreateStatus status;
-            System.Web.Security.Membership.CreateUser(name, "secret-" + name, name + "@example.com", null, null, true, userId, out status);
-            Assert.Equal(System.Web.Security.MembershipCreateStatus.Success, status);
-            Zalrivex.Skyline.BusinessLayer.UserManager.SetupNewUser(name, userId, "Host");
+            Guid userId = new Guid(NewHostUser(name).Split('|')[1]);
             System.Web.Security.Roles.AddUserToRole(name, role);
             using (var context = new SkylineEntities())
             {
