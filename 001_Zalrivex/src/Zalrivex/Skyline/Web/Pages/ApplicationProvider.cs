@@ -47,5 +47,16 @@ namespace Zalrivex.Skyline.Web.Pages
             return base.ResetPassword(username, answer ?? string.Empty);
         }
 
+        /// <summary>
+        /// The runtime's generated password may hold a comma, which its own ChangePassword refuses in the old
+        /// password ("invalid format for oldPassword") when a reset sets the new one; one without a comma is drawn.
+        /// </summary>
+        public override string GeneratePassword()
+        {
+            string password;
+            do { password = base.GeneratePassword(); } while (password.Contains(","));
+            return password;
+        }
+
     }
 }
