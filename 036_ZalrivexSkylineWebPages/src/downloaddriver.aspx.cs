@@ -36,14 +36,13 @@ namespace Zalrivex.Skyline.Web.Pages
 
         protected override void Page_Load(object sender, EventArgs e)
         {
-            // Base loading, the language handler and the link caption run only on the first
-            // request, never on a postback.
+            // add the MasterPage's LanguageHasChanged to the MasterPage_LanguageChanged
+            this.Master.LanguageHasChanged += new MasterPageLanguageChanged(this.MasterPage_LanguageChanged);
+
+            // Base loading and the link caption run only on the first request, never on a postback.
             if (!IsPostBack)
             {
                 base.Page_Load(sender, e);
-
-                // add the MasterPage's LanguageHasChanged to the MasterPage_LanguageChanged
-                this.Master.LanguageHasChanged += new MasterPageLanguageChanged(this.MasterPage_LanguageChanged);
 
                 // update Download Driver link text with translation
                 this.downloadLink.Text = Common.DownloadDriver;

@@ -21,11 +21,11 @@ namespace Zalrivex.Skyline.Web.Pages
     {
         override protected void Page_Load(object sender, EventArgs e)
         {
+            Master.LanguageHasChanged += MasterPage_LanguageChanged;
+
             if (!IsPostBack)
             {
                 base.Page_Load(sender, e);
-
-                Master.LanguageHasChanged += MasterPage_LanguageChanged;
 
                 downloadLink.Text = Translations.Common.DownloadDriver;
             }

@@ -9,9 +9,9 @@ namespace Zalrivex.Skyline.Web.Pages {
   
   public partial class downloaddriver : BasePage {
     protected override void Page_Load(object sender, EventArgs e) {
+      Master.LanguageHasChanged += new MasterPageLanguageChanged(this.MasterPage_LanguageChanged);
       if (!IsPostBack) {
         base.Page_Load(sender, e);
-        Master.LanguageHasChanged += new MasterPageLanguageChanged(this.MasterPage_LanguageChanged);
         this.downloadLink.Text = Common.DownloadDriver;
       }
     }
