@@ -214,12 +214,13 @@ namespace Skyline.Tests
         {
             string host = PortalFromThePortalsPage(site) + ".example", name = "n" + Guid.NewGuid().ToString("N").Substring(0, 12);
             string portal = Scalar("SELECT \"PortalId\"::text FROM \"Website\" WHERE \"Url\" = @p0", host).ToString();
-            Action<Response> gone = removed =>
+            string hostUser = site.Host.Run(NewHostUser).Split('|')[0];
+            Action<Response, string> gone = (removed, who) =>
             {
                 Assert.True(removed.Status == 200, removed.Body);
-                Assert.DoesNotMatch("<td[^>]*>\\s*" + name + "\\s*</td>", removed.Body);
-                Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" WHERE u.\"UserName\" = @p0", name));
-                Assert.Null(Scalar("SELECT \"ApprovalLevel\" FROM \"User\" WHERE \"UserName\" = @p0", name));
+                Assert.DoesNotMatch("<td[^>]*>\\s*" + who + "\\s*</td>", removed.Body);
+                Assert.Equal(0L, Scalar("SELECT count(*) FROM dbo.\"aspnet_UsersInRoles\" ur JOIN dbo.\"aspnet_Users\" u ON u.\"UserId\" = ur.\"UserId\" WHERE u.\"UserName\" = @p0", who));
+                Assert.Null(Scalar("SELECT \"ApprovalLevel\" FROM \"User\" WHERE \"UserName\" = @p0", who));
             };
             var (found, listed, removed) = Licensed(() =>
             {
@@ -242,7 +243,13 @@ namespace Skyline.Tests
                 // removed straight from the page that the add's redirect brings back, the portal not picked again
                 var back = AsAdmin("Admin/RoleUsers.aspx", null, "id=Staff");
                 Assert.True(back.Status == 200 && back.Body.Contains("<td>" + name + "</td>"), back.Body);
-                gone(remove(back));
+                gone(remove(back), name);
+                // that page's user list offers the host portal's users: one added there joins the Staff of the portal picked before, where he has no Skyline user, and is removed again
+                string other = Regex.Match(back.Body, "<option[^>]*value=\"([^\"]*)\"[^>]*>" + hostUser + "<").Groups[1].Value;
+                Assert.Equal(302, AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(back.Body, "", Field(back.Body, "lstResults") + "=" + other + "&" + Field(back.Body, "btnAdd") + "=Add"), "id=Staff").Status);
+                var listedOther = AsAdmin("Admin/RoleUsers.aspx", null, "id=Staff");
+                Assert.True(listedOther.Status == 200 && listedOther.Body.Contains("<td>" + hostUser + "</td>"), listedOther.Body);
+                gone(AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(listedOther.Body, Target(listedOther.Body.Substring(listedOther.Body.IndexOf("<td>" + hostUser + "</td>")), "btnDelete")), "id=Staff"), hostUser);
                 Assert.Equal(302, AsAdmin("Admin/RoleUsers.aspx", Host.PostBack(results.Body, "", Field(results.Body, "lstResults") + "=" + user + "&" + Field(results.Body, "btnAdd") + "=Add"), "id=Staff").Status);
                 var again = AsAdmin("Admin/RoleUsers.aspx", PickPortal(AsAdmin("Admin/RoleUsers.aspx", null, "id=Staff").Body, portal), "id=Staff");
                 return (results, again, remove(again));
@@ -250,7 +257,7 @@ namespace Skyline.Tests
 
             Assert.Contains(">" + name + "</option>", found.Body);
             Assert.True(listed.Status == 200 && listed.Body.Contains(name), listed.Body);
-            gone(removed);
+            gone(removed, name);
         }
 
         // ---- Order number: the last order number of a portal ----

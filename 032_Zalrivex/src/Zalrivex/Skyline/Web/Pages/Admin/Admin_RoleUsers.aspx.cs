@@ -126,9 +126,13 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
 
                 int cou = roles.Count();
                 db.ApproverUsers.RemoveRange(roles);
-                // The user is looked up in the application that the role was removed from.
+                // The user is looked up in the application that the role was removed from; a role
+                // member with no Skyline user there has no approval level to clear.
                 var user = db.Users.Where(u => u.ApplicationName == Roles.ApplicationName && u.UserName == username).FirstOrDefault();
-                user.ApprovalLevel = null;
+                if (user != null)
+                {
+                    user.ApprovalLevel = null;
+                }
 
                 db.SaveChanges();
             }
