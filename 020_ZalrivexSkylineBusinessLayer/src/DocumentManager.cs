@@ -586,9 +586,9 @@ namespace Zalrivex.Skyline.BusinessLayer
         {
              // The query already restricts to CreatedDate before purgeDate. A document ordered on
              // or after purgeDate is kept even though it is old.
-             var documentsToRemoveFromLibrary = context.Documents.Where(d => d.LibraryId == libraryId && d.CreatedDate < purgeDate);
+             var documentsToRemoveFromLibrary = context.Documents.Where(d => d.LibraryId == libraryId && d.CreatedDate < purgeDate).ToList();
 
-            // Each DeleteDocument calls SaveChanges while this query is still being enumerated on
+            // The documents are read in full first, as each DeleteDocument calls SaveChanges on
             // the same context.
             foreach (Document document in documentsToRemoveFromLibrary)
             {
