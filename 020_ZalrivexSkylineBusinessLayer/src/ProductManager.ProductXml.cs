@@ -433,11 +433,11 @@ namespace Zalrivex.Skyline.BusinessLayer
                 controlGroupType = (Skyline.Library.ProductManagerEnums.ControlGroupType)Enum.Parse(typeof(Skyline.Library.ProductManagerEnums.ControlGroupType), productControl.GroupType, true);
 
             var controlId = productControl.ControlId;
-            // The filter matches ControlItemId against the control's ControlId, so elements are
-            // found only where those ids coincide.
+            // The elements of the items linked to the control (ProductControlControlItem).
             var elements = (from pcie in context.ProductControlItemElements
+                            join pcci in context.ProductControlControlItems on pcie.ControlItemId equals pcci.ControlItemId
                             join pe in context.ProductElements on pcie.ElementId equals pe.ElementId
-                            where pcie.ControlItemId == controlId
+                            where pcci.ControlId == controlId
                             select pe).ToList();
 
             XElement optionsE = controlXml.Element("options");
