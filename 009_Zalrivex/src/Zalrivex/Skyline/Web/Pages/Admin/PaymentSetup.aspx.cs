@@ -376,7 +376,7 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
                     // cleared with an alert.
                     if (ConfigurationManager.GetValue("checkout.paymentrequired", PortalId).ToLower() == "true")
                     {
-                        PaymentProvidersDropDown.SelectedValue = "1"; //"Credit Card / Paypal";
+                        PaymentProvidersDropDown.SelectedValue = (string)ViewState["Provider"]; // the card provider chosen before
                         if (pricingmodeDropDown.SelectedValue.ToString().ToLower() != "costmanager")
                         {
                             RadAjaxPanel1.Alert(Website.pricingmodeneedstobesettoAutomatic);
@@ -449,13 +449,14 @@ namespace Zalrivex.Skyline.Web.Pages.Admin
         }
 
         /// <summary>
-        /// Deletes the row by its configuration id and then refreshes the master page.
+        /// Deletes the row by its configuration id, reloads the cached GlobalConfigs and then refreshes the master page.
         /// </summary>
         protected void portalgrdSettings_DeleteCommand(object source, GridCommandEventArgs e)
         {
             var item = e.Item;
             var id = new Guid(((Hashtable)item.OwnerTableView.DataKeyValues[e.Item.ItemIndex])[ConfigurationFields.ConfigurationId.Name].ToString());
             ConfigurationManager.Delete(id);
+            Global.GlobalConfigs = ConfigHelper.GetGlobalConfigs(Setup.Database.ContextFactory.GetEfContextPerRequest());
             Master.Refresh();
         }
 
