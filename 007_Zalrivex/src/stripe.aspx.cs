@@ -193,6 +193,9 @@ public partial class stripe : BasePage
 
     protected void RadGrid1_DataBound(object sender, EventArgs e)
     {
+        // The order and its checkout session are made once per visit, on the first load: a
+        // postback that rebinds the grid (paging, sorting, refresh) keeps them.
+        if (IsPostBack) return;
         UxTotalPrice.Text = hidTotalPrice.Value;
         decimal totalPrice = decimal.Parse(hidTotalPrice.Value);
 
@@ -207,8 +210,6 @@ public partial class stripe : BasePage
         var membershipUser = Membership.Provider.GetUser(CurrentUserName, true);
         string email = membershipUser.Email;
         Guid orderId = Guid.Empty;
-        // The order is created on every bind of the grid, not only on the first load. Any rebind
-        // creates another order with its own number and session entry.
         string orderNumber = BasketManager.CreateOrder(CurrentUserGuid, PortalId, "false", orderMask, pricingMode, totalPrice, out orderId, email,
                                                        portalIdOrDefault, (string)"User", (string)"User",true, GetEfContext(), createUpdate);
         if (String.IsNullOrEmpty(orderNumber))
@@ -261,9 +262,9 @@ public partial class stripe : BasePage
 
         int itemCount = RadGrid1.Items.Count;
         int zeroPriced = 0;
-        // The currency comes from the region of the UI culture. A neutral culture makes RegionInfo
-        // throw, and the culture decides what the customer is charged in.
-        RegionInfo regionInfo = new RegionInfo(System.Threading.Thread.CurrentThread.CurrentUICulture.LCID);
+        // The currency is the portal's: the region of its language (LookAndFeel.Language, a neutral
+        // one taken as its specific culture), whatever language the customer reads the page in.
+        RegionInfo regionInfo = new RegionInfo(CultureInfo.CreateSpecificCulture(ConfigHelper.GetConfig(Global.GlobalConfigs, "LookAndFeel.Language", PortalId)).LCID);
         string currencyCode = regionInfo.ISOCurrencySymbol.ToLower();
         var requestOptions = _stripeRequestOptions ?? GetStripeRequestOptions();
 

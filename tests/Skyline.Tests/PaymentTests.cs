@@ -59,6 +59,13 @@ namespace Skyline.Tests
             Assert.Equal("0|1|", OrderState(user));
         }
 
+        [Fact]
+        public void CardPaymentOpensItsCheckoutSessionOnAPortalInPlainEnglish()
+        {
+            string[] hostUser = site.Host.Run(BasketInEnglishSite).Split('|'); // the portal's language "en", no country
+            PayByCard(hostUser[0], site.Host.SignIn(hostUser[1]), out _);
+        }
+
         /// <summary>Opens ~/Stripe.aspx (the order and its checkout session): the cookie with the ASP.NET session, and the session id.</summary>
         string PayByCard(string host, string cookie, out string sessionId)
         {
@@ -81,13 +88,17 @@ namespace Skyline.Tests
             "(SELECT concat(\"Price\"::numeric(9,2), '|', \"PendingConfirmation\", '|', \"AwaitingPayment\", '|', \"ShortOrderId\") FROM \"Order\" WHERE \"UserId\" = u.\"UserId\" ORDER BY \"OrderDate\" DESC LIMIT 1)) " +
             "FROM \"User\" u WHERE u.\"UserName\" = @p0", userName);
 
-        /// <summary>A portal taking payment by Stripe, with its keys, a user and one item at 12.50 in the basket: "host|userName".</summary>
-        static string BasketInSite()
+        static string BasketInSite() => Basket();
+
+        static string BasketInEnglishSite() => Basket("LookAndFeel.Language|en");
+
+        /// <summary>A portal taking payment by Stripe, with its keys (and the given settings), a user and one item at 12.50 in the basket: "host|userName".</summary>
+        static string Basket(params string[] settings)
         {
             using (var context = new SkylineEntities())
             {
-                var website = NewPortal(context, "checkout.paymentrequired|true", "checkout.payment|stripe",
-                    "stripe.secretKey|" + LicenseHelper.Encryption.Encrypt("sk_test_1"), "stripe.publicKey|" + LicenseHelper.Encryption.Encrypt("pk_test_2"));
+                var website = NewPortal(context, new[] { "checkout.paymentrequired|true", "checkout.payment|stripe",
+                    "stripe.secretKey|" + LicenseHelper.Encryption.Encrypt("sk_test_1"), "stripe.publicKey|" + LicenseHelper.Encryption.Encrypt("pk_test_2") }.Concat(settings).ToArray());
                 OrderDetailStatusManager.AddAllSystemStatusesToPortal(website.PortalId);
                 string userName = NewUser(context, website, out Guid userId);
                 var product = new Product { ProductId = Guid.NewGuid(), PortalId = website.PortalId, Name = "Flyer", ProductXml = "<product/>" };
