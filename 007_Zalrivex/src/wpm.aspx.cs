@@ -119,6 +119,8 @@ public partial class wpm : BasePage
 
     protected void RadGrid1_DataBound(object sender, EventArgs e)
     {
+        // The order is made once per visit, on the first load: a postback that rebinds the grid keeps it.
+        if (IsPostBack) return;
         this.UxTotalPrice.Text = this.TotalPrice.ToString();
 
         bool UseDefaultFormsCreator = Convert.ToBoolean(ConfigHelper.GetConfig(Zalrivex.Skyline.Web.Pages.Global.GlobalConfigs, "FormsCreator.UseDefault", this.PortalId));
