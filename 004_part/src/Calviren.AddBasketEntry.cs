@@ -46,7 +46,8 @@ public class Calviren_AddBasketEntry : Zalrivex.Skyline.Web.Pages.BasePage
                 // Blocks the request thread until the basket call completes, so the redirect below
                 // runs only after CallCalvirenApi returns.
                 bool written = Task.Run(() => CallCalvirenApi(initialToken, documentSnapshot, productId)).GetAwaiter().GetResult();
-                // Redirect to CreateOrder.aspx, unless CallCalvirenApi has already written the form.
+                // Redirect to CreateOrder.aspx, unless CallCalvirenApi has already written the form or
+                // redirected to the error page.
                 // CompleteRequest finishes the request without the ThreadAbortException that
                 // Redirect(url, true) would raise.
                 if (!written)
@@ -58,9 +59,9 @@ public class Calviren_AddBasketEntry : Zalrivex.Skyline.Web.Pages.BasePage
     }
 
     /// <summary>
-    /// On success this writes the auto-post form and returns true. On a missing id or a failed
-    /// status it returns false without writing anything, and the caller's redirect to
-    /// CreateOrder.aspx then applies.
+    /// On success this writes the auto-post form and returns true; on a failed status it redirects
+    /// to the error page and returns true. On a missing id it returns false without writing
+    /// anything, and the caller's redirect to CreateOrder.aspx then applies.
     /// </summary>
     private async Task<bool> CallCalvirenApi(string initialToken, string snapshot, string productId)
     {
@@ -148,7 +149,8 @@ public class Calviren_AddBasketEntry : Zalrivex.Skyline.Web.Pages.BasePage
             else
             {
                 string responseContent = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-
+                Response.Redirect("~/Error/Error.aspx?error=" + HttpUtility.UrlEncode("Error adding the design to the basket|" + response.StatusCode), false);
+                return true;
             }
         }
         return false;

@@ -429,6 +429,13 @@ namespace Skyline.Tests
         public void CorePrintOrderOfAnEntryTheServiceDoesNotKnowGoesToTheErrorPage()
         {
             string cookie = site.Host.SignIn("admin");
+            // a design the service refuses (too large for it) goes to the error page, not on to the order
+            string token = Regex.Match(Licensed(() => site.Host.Send("GET", "Calviren/CalviRenEditor.aspx", "", "localhost", null, cookie)).Body, "name=\"initialToken\" value=\"([^\"]+)\"").Groups[1].Value;
+            var entry = Licensed(() => site.Host.Post("Calviren/AddBasketEntry.aspx", "jsonData=" + HttpUtility.UrlEncode("{\"name\":\"Card\",\"photo\":\"" + new string('A', 2200000) + "\"}") +
+                "&initialToken=" + HttpUtility.UrlEncode(token) + "&productId=23932", "localhost", cookie));
+            Assert.True(entry.Status == 302 && entry.Location.StartsWith("/Error/Error.aspx?error="), entry.Status + entry.Location);
+            Assert.Equal(200, Licensed(() => site.Host.Get("Error/Error.aspx", entry.Location.Substring(entry.Location.IndexOf('?') + 1))).Status);
+
 
             var order = Licensed(() => site.Host.Post("Calviren/CreateOrder.aspx", "json=" + HttpUtility.UrlEncode("{\"entries\":{\"0\":1}}"), "localhost", cookie));
 
