@@ -202,8 +202,10 @@ protected override void  OnPreRender(System.EventArgs e)
         hidId.Value = document.DocumentId.ToString();
         hfDocType.Value = document.FinalExtension;
     }
+    // Filled only where the page binds the item; a postback that doesn't rebind renders the values kept in view state.
+    if (orderdetail != null) {
         
-        HiOrderDetailId.Value = orderdetail.OrderDetailId.ToString();
+        HiOrderDetailId.Value = orderdetailid = orderdetail.OrderDetailId.ToString();
 
         HiPriceQuoteId.Value = priceQuote.PriceQuoteId.ToString();
 
@@ -296,6 +298,7 @@ protected override void  OnPreRender(System.EventArgs e)
                 }
             }
         }
+    }
 }
 #endregion
 

@@ -272,10 +272,14 @@ namespace Skyline.Tests
             Assert.True(done.Status == 200 && done.Body.Contains("alert('Unable to send quote email')"), done.Status + done.Body);
             Assert.Equal("12.50|with lamination||False", site.Host.Run<string>(request.Quote));
 
-            // the customer sees the quote on MyQuotes and accepts it
+            // the customer sees the quote on MyQuotes, still after the page posts back (Edit on and off), and accepts it
             var mine = AsManager("MyQuotes.aspx");
+            mine = AsManager("MyQuotes.aspx", "", Host.PostBack(mine.Body, Target(mine.Body, "lnkEditMode")));
+            mine = AsManager("MyQuotes.aspx", "", Host.PostBack(mine.Body, Target(mine.Body, "lnkEditMode")));
+            Assert.True(mine.Status == 200, mine.Body);
             string item = mine.Body.Substring(mine.Body.IndexOf(request.OrderDetailId + ".pdf"));
             Assert.Contains(">12.50<", item.Substring(0, item.IndexOf("AcceptHyperLink")));
+            Assert.Contains("Jobticket.aspx?orderDetailId=" + request.OrderDetailId + "&", item); // its job ticket
             var accepted = AsManager("MyQuotes.aspx", "", Host.PostBack(mine.Body, Target(item, "AcceptHyperLink")));
             Assert.True(accepted.Status == 302 && accepted.Location.EndsWith("MyQuotes.aspx"), accepted.Status + accepted.Body);
             Assert.Equal("12.50|with lamination|True|False", site.Host.Run<string>(request.Quote));
