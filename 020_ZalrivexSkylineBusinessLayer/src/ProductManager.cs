@@ -114,7 +114,7 @@ namespace Zalrivex.Skyline.BusinessLayer
                 bucket.PredicateExpression.AddWithAnd(new PredicateExpression(ProductFields.TemplateProduct == false));
 
                 IPrefetchPath2 prefetch = new PrefetchPath2((int)EntityType.ProductEntity);
-                prefetch.Add(PortalProductEntity.PrefetchPathProduct);
+                prefetch.Add(ProductEntity.PrefetchPathPortalProduct);
 
                 using (var adapter = new DataAccessAdapter())
                 {

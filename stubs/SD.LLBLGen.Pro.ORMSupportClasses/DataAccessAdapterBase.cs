@@ -677,6 +677,9 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			if (prefetchPath == null || roots.Count == 0) return;
 			foreach (IPrefetchPathElement2 element in prefetchPath)
 			{
+				// As the runtime does, an element meant for another root entity type is refused.
+				if (element.ParentEntityType != roots[0].LLBLGenProEntityTypeValue)
+					throw new ORMException("The prefetch path element '" + element.PropertyName + "' is meant for another root entity type than " + roots[0].LLBLGenProEntityName + ".");
 				var fetched = element.Relations.Count > 1 ? FetchManyToMany(roots, element) : FetchDirect(roots, element);
 				if (element.SubPath != null && element.SubPath.Count > 0) FetchPrefetchPath(fetched, element.SubPath);
 			}

@@ -211,6 +211,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 	public interface IPrefetchPathElement2
 	{
 		string PropertyName { get; }
+		int ParentEntityType { get; }
 		IEntityFactory2 EntityFactoryToUse { get; }
 		IRelationCollection Relations { get; }
 		IPrefetchPath2 SubPath { get; set; }
@@ -234,6 +235,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 			FilterRelations = filterRelations;
 			EntityFactoryToUse = entityFactoryToUse ?? (retrievalCollection == null ? null : retrievalCollection.EntityFactoryToUse);
 			PropertyName = propertyName;
+			ParentEntityType = parentEntityType;
 			SubPath = new PrefetchPath2(toFetchEntityType);
 		}
 
@@ -245,6 +247,7 @@ namespace SD.LLBLGen.Pro.ORMSupportClasses
 		}
 
 		public string PropertyName { get; private set; }
+		public int ParentEntityType { get; private set; }
 		public IEntityFactory2 EntityFactoryToUse { get; private set; }
 		public IRelationCollection Relations { get { return _relations; } }
 		public IPrefetchPath2 SubPath { get; set; }

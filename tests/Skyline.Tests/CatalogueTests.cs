@@ -327,6 +327,7 @@ namespace Skyline.Tests
             var products = ProductManager.GetAllProductsByPortalCollection(Portals(portal), false).Cast<ProductEntity>();
 
             Assert.Equal(new[] { a, b }, products.Select(p => p.ProductId));
+            Assert.All(products, p => Assert.Equal(portal, p.PortalProduct.Single().PortalId)); // each with its portal link
         }
 
         [Fact]

@@ -19,6 +19,7 @@ namespace Zalrivex.Skyline.EntityClasses
 		#region Class Member Declarations
 		private static Dictionary<string, string> _customProperties;
 		private static Dictionary<string, Dictionary<string, string>> _fieldsCustomProperties;
+		private EntityCollection<PortalProductEntity> _portalProduct;
 		#endregion
 
 		/// <summary>Static CTor for setting up custom property hashtables.</summary>
@@ -81,6 +82,9 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			switch(propertyName)
 			{
+				case "PortalProduct":
+					this.PortalProduct.Add((PortalProductEntity)entity);
+					break;
 				default:
 					break;
 			}
@@ -230,6 +234,15 @@ namespace Zalrivex.Skyline.EntityClasses
 			get { return _fieldsCustomProperties; }
 		}
 
+		/// <summary>Creates a new PrefetchPathElement2 object which contains all the information to prefetch the related entities of type 'PortalProductEntity' for this entity.</summary>
+		public static IPrefetchPathElement2 PrefetchPathPortalProduct
+		{
+			get
+			{
+				return new PrefetchPathElement2(new EntityCollection(EntityFactoryCache2.GetEntityFactory(typeof(PortalProductEntityFactory))), ProductEntity.Relations.PortalProductEntityUsingProductId, (int)Zalrivex.Skyline.EntityType.ProductEntity, (int)Zalrivex.Skyline.EntityType.PortalProductEntity, 0, null, null, null, null, "PortalProduct", RelationType.OneToMany);
+			}
+		}
+
 		/// <summary>The ProductId property of the Entity Product (mapped on "Product"."ProductId").</summary>
 		public virtual System.Guid ProductId
 		{
@@ -298,6 +311,21 @@ namespace Zalrivex.Skyline.EntityClasses
 		{
 			get { return (System.Boolean)GetValue((int)ProductFieldIndex.EquitracProduct, true); }
 			set	{ SetValue((int)ProductFieldIndex.EquitracProduct, value, true); }
+		}
+
+		/// <summary>Gets the EntityCollection with the related entities of type 'PortalProductEntity'.</summary>
+		[TypeContained(typeof(PortalProductEntity))]
+		public virtual EntityCollection<PortalProductEntity> PortalProduct
+		{
+			get
+			{
+				if(_portalProduct==null)
+				{
+					_portalProduct = new EntityCollection<PortalProductEntity>(EntityFactoryCache2.GetEntityFactory(typeof(PortalProductEntityFactory)));
+					_portalProduct.SetContainingEntityInfo(this, "Product");
+				}
+				return _portalProduct;
+			}
 		}
 
 		/// <summary>Returns the EntityType enum value for this entity.</summary>
