@@ -100,8 +100,8 @@ namespace Zalrivex.Skyline.BusinessLayer
             else
             {
                 // Each portal in the first table is added as an OR alternative. If that table has
-                // no rows, the predicate stays empty and the fetch returns elements from every
-                // portal.
+                // no rows, nothing is fetched and the collection stays empty.
+                if (portals.Tables[0].Rows.Count == 0) return dataTable;
                 foreach (System.Data.DataRow row in portals.Tables[0].Rows)
                 {
                     // The first column must hold a portal id. A DBNull value makes the cast throw.

@@ -331,6 +331,20 @@ namespace Skyline.Tests
         }
 
         [Fact]
+        public void PrintStationGetsTheElementsOfItsPortalsAndNoneWithoutPortals() => site.Host.Run(PrintStationGetsTheElementsOfItsPortalsAndNoneWithoutPortalsInSite);
+
+        static void PrintStationGetsTheElementsOfItsPortalsAndNoneWithoutPortalsInSite()
+        {
+            var portal = Guid.NewGuid();
+            var element = ProductManager.AddElement(Unique("weight"), "Media", "120gsm", "", portal, "<loc />", 1);
+            var none = Portals(portal);
+            none.Tables[0].Rows.Clear();
+
+            Assert.Equal(new[] { element }, ProductManager.GetAllElementsByPortalCollection(Portals(portal), false).Cast<ProductElementEntity>().Select(e => e.ElementId));
+            Assert.Empty(ProductManager.GetAllElementsByPortalCollection(none, false));
+        }
+
+        [Fact]
         public void PrintStationGetsOnlyTheMediaControlsOfItsPortals() => site.Host.Run(PrintStationGetsOnlyTheMediaControlsOfItsPortalsInSite);
 
         static void PrintStationGetsOnlyTheMediaControlsOfItsPortalsInSite()
