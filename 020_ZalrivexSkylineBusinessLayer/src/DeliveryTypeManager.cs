@@ -143,7 +143,7 @@ namespace Zalrivex.Skyline.BusinessLayer
 			return result;
 		}
 
-		public static EntityCollection GetAllPortalsUsingDeliveryType(int deliveryTypeId)
+		public static EntityCollection GetAllPortalsUsingDeliveryType(Guid deliveryTypeId)
 		{
 			var col = new EntityCollection(new PortalDeliveryTypeEntityFactory());
 			IRelationPredicateBucket filter = new RelationPredicateBucket();

@@ -109,6 +109,7 @@ namespace Skyline.Tests
 
             DeliveryTypeManager.Select(id, portal);
             Assert.Equal(id, DeliveryTypeManager.Selected(portal).DeliveryTypeId);
+            Assert.Equal(new[] { portal }, DeliveryTypeManager.GetAllPortalsUsingDeliveryType(id).Cast<PortalDeliveryTypeEntity>().Select(p => p.PortalId));
             Assert.False(DeliveryTypeManager.Delete(id));
 
             DeliveryTypeManager.DeleteDeliveryTypeFromPortal(portal);
