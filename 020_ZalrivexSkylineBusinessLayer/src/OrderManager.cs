@@ -531,6 +531,8 @@ namespace Zalrivex.Skyline.BusinessLayer
             path.Add(OrderEntity.PrefetchPathOrderDetail);
             path.Add(OrderEntity.PrefetchPathDocumentCollectionViaOrderDetail);
             var filter = new RelationPredicateBucket();
+            filter.Relations.Add(OrderEntity.Relations.PortalEntityUsingPortalId);
+            filter.Relations.Add(PortalEntity.Relations.WebsiteEntityUsingPortalId);
             var predicate = new PredicateExpression();
             predicate.Add(WebsiteFields.WebsiteId == websiteId);
             filter.PredicateExpression.Add(predicate);
@@ -563,6 +565,7 @@ namespace Zalrivex.Skyline.BusinessLayer
             path.Add(OrderEntity.PrefetchPathOrderDetail);
             path.Add(OrderEntity.PrefetchPathDocumentCollectionViaOrderDetail);
             var filter = new RelationPredicateBucket();
+            filter.Relations.Add(OrderEntity.Relations.PortalEntityUsingPortalId);
             filter.PredicateExpression.Add(PortalFields.PortalId == portalId);
             filter.PredicateExpression.Add(OrderFields.PendingConfirmation == false);
 

@@ -136,6 +136,10 @@ namespace Skyline.Tests
             BasketManager.SetOrderConfirmed(orderId);
 
             Assert.Equal("SKY-00001", orderNumber);
+            Guid website = ef.Websites.Single(w => w.PortalId == portalId).WebsiteId;
+            var byWebsite = OrderManager.GetOrdersAndOrderDetailsByWebsite(website, false).Cast<Zalrivex.Skyline.EntityClasses.OrderEntity>().Single();
+            Assert.True(byWebsite.OrderId == orderId && byWebsite.OrderDetail.Count == 1);
+            Assert.Equal(orderId, OrderManager.GetOrdersAndOrderDetailsByPortal(portalId, false).Cast<Zalrivex.Skyline.EntityClasses.OrderEntity>().Single().OrderId);
             Guid placed = OrderDetailStatusManager.GetOrderDetailInitialStatus(portalId);
             using (var check = new SkylineEntities())
             {
