@@ -659,8 +659,8 @@ namespace Zalrivex.Skyline.BusinessLayer
             using (DataAccessAdapter adapter = new DataAccessAdapter())
                 adapter.FetchEntity(document, prefetchPath);
 
-            // This assumes a related product exists. A document with no product fails here.
-            if (document.Product.TemplateProduct)
+            // A document with no related product is not attached to a template product.
+            if (document.Product != null && document.Product.TemplateProduct)
                 return true;
             else
                 return false;

@@ -124,6 +124,7 @@ namespace Skyline.Tests
                 Guid libraryId = LibraryManager.SetLibraryAndUserLibrary(owner.UserId, "Plans " + Unique(), false);
                 Guid documentId = DocumentManager.AddNewDocument(owner.UserId, "Annual report.pdf", libraryId, portal.PortalId, context);
                 DocumentManager.UpdateDocumentToCompelte(documentId, 4, 1000, context);
+                Assert.False(DocumentManager.DocumentAttachedToTemplateProduct(documentId)); // an upload has no product
 
                 // not shared: the owner's personal library, invisible to others
                 Assert.Contains(libraryId, Ids(LibraryManager.GetUserPersonalLibraries(owner.UserId, owner.UserName)));
